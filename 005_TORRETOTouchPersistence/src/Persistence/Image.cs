@@ -1,0 +1,23 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+
+namespace TORRETO.TouchPersistence.Persistence
+{
+    public static partial class Image
+    {
+        /// <summary>
+        /// Images are stored only as raw binary data keyed by typed image ids.
+        /// </summary>
+        public interface IDatabaseImage
+        {
+            IDatabaseCrud.IDatabaseItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.TypedId<ImageIdTag>>, ObjectId.TypedId<ImageIdTag>> Crud { get; }
+            /// <summary>
+            /// Returns the images in the order of the given ids rather than storage order.
+            /// </summary>
+            Task<FSharpResult<FSharpList<IDatabaseCrud.RawBinaryData<ObjectId.TypedId<ImageIdTag>>>, Exception>> FetchOrderedImages(FSharpList<ObjectId.TypedId<ImageIdTag>> imageIds, CancellationToken cancel);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Akka.Actor;
+using Akkling;
+using Akkling.Actors;
+using Akkling.Persistence;
+using Microsoft.FSharp.Core;
+using NLog;
+
+namespace TORRETO.AkkaUtilities
+{
+    public static class PersistenceError
+    {
+        internal static readonly Logger logger = LogManager.GetLogger("AkkaUtilities.PersistenceError");
+
+        internal sealed record PersistFailed(PersistentLifecycleEvent Item);
+
+        public static void startErrorHandler(ActorSystem sys, FSharpFunc<PersistentLifecycleEvent, Unit> onError)
+        {
+            var behavior = FuncConvert.FromFunc<Actor<PersistFailed>, Effect<PersistFailed>>(ctx =>
+                ComputationExpressions.actor.Bind(
+                    ctx.Receive(),
+                    FuncConvert.FromFunc<PersistFailed, Effect<PersistFailed>>(msg =>
+                    {
+                        var err = msg.Item;
+                        logger.Error($"Persistence failure: {err}");
+                        // The log entry is written before the handler runs.
+                        onError.Invoke(err);
+                        // Each message is handled once and the behaviour is not looped, so the
+                        // actor reacts to only the first PersistFailed it receives.
+                        return ActorEffect<PersistFailed>.Ignore;
+                    })));
+
+            // The actor name is fixed, so a second call on the same actor system fails because the
+            // name is already taken.
+            Spawn.spawn(
+                sys,
+                "torreto-akka-utilities-persistence-error",
+                Props<PersistFailed>.Create<FunActor<PersistFailed>, Actor<PersistFailed>, PersistFailed>(behavior));
+        }
+    }
+}

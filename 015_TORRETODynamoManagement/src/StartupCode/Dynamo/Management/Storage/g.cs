@@ -1,0 +1,75 @@
+using System;
+using Akka.Actor;
+using Akka.Util;
+using AkkaUtilities;
+using Common;
+using FsToolkit.ErrorHandling;
+using Microsoft.FSharp.Core;
+using TORRETO.DynamoCore.Common.ColorStore;
+using TORRETO.Dynamo.Management.Database;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.Color;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.MeasToConfig;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.MeasurementResult;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.TouchState;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.Wavelength;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.WellSelection;
+using TORRETO.Dynamo.Management.Storage.Protobuffers.WorkingProtocol;
+
+namespace StartupCode.Dynamo.Management.Storage
+{
+    /// <summary>
+    /// Holds the logger for the saving actor, created once when the class is first used.
+    /// </summary>
+    internal static class ExperimentSavingActor
+    {
+        internal static readonly NLog.Logger logger;
+
+        static ExperimentSavingActor()
+        {
+            // The name is fixed text rather than taken from a type, so renaming the class leaves
+            // the log category unchanged.
+            logger = NLog.LogManager.GetLogger("TORRETO.Dynamo.Management.Storage.ExperimentSavingActor");
+        }
+    }
+}
+
+namespace TORRETO.Dynamo.Management.Storage
+{
+    [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Module)]
+    public static class ColorStoreStorageActor
+    {
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
+        [Serializable]
+        internal class Serializer : ItemStorageActor.ISerializer<ColorStore>
+        {
+            /// <summary>
+            /// Rebuilds a colour store from its stored bytes; the id passed in replaces any id
+            /// inside the record, so the store always carries its database key.
+            /// </summary>
+            FSharpResult<ColorStore, string> ItemStorageActor.ISerializer<ColorStore>.Deserialize(int id,
+                byte[] bytes)
+            {
+                // Any failure while parsing or converting becomes an error result rather than an
+                // exception, so the caller only has to check the result.
+                try
+                {
+                    var asPb = Dynamo.TouchProtocolBuffers.ColorStore.Parser.ParseFrom(bytes);
+                    var colorStore = P2D.colorStoreFromPb(asPb);
+
+                    return FSharpResult<ColorStore, string>.NewOk(new ColorStore(id,
+                        colorStore.name,
+                        colorStore.themeColors,
+                        colorStore.wellSelectionColors,
+                        colorStore.wellDataQualityColors
+                    ));
+                }
+                catch (Exception e)
+                {
+                    // The full exception text, including its stack trace, becomes the error
+                    // message.
+                    return FSharpResult<ColorStore, string>.NewError($"{e}");
+                }
+            }
+        }
+    }
+}

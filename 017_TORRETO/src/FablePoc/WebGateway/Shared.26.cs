@@ -1,0 +1,315 @@
+using System;
+using System.Collections;
+using Microsoft.FSharp.Core;
+
+namespace TORRETO.FablePoc.WebGateway
+{
+    public static partial class Shared
+    {
+        public sealed partial class InstrumentState : IEquatable<Shared.InstrumentState>
+        {
+            public bool Equals(Shared.InstrumentState obj)
+            {
+                // A null argument is never equal, so x.Equals(null) is false rather than throwing.
+                if (obj is null)
+                    return false;
+
+                // Fields compared with Equals rather than == use the type's own Equals, under
+                // which a NaN equals another NaN, so two snapshots holding NaN readings still
+                // compare equal. Changing one of these to == would make such snapshots unequal.
+                return IsAutoLockEnabled == obj.IsAutoLockEnabled
+                    && IsAutoLockLocked == obj.IsAutoLockLocked
+                    && IsAutoLockOn == obj.IsAutoLockOn
+                    && MeasLightLevel.Equals(obj.MeasLightLevel)
+                    && GreenPeakWidth.Equals(obj.GreenPeakWidth)
+                    && GreenPeakWavelength.Equals(obj.GreenPeakWavelength)
+                    && GreenCorrelationThreshold.Equals(obj.GreenCorrelationThreshold)
+                    && Setting08.Equals(obj.Setting08)
+                    && Setting09 == obj.Setting09
+                    && Setting10.Equals(obj.Setting10)
+                    && Setting11 == obj.Setting11
+                    && Setting12 == obj.Setting12
+                    && Setting13 == obj.Setting13
+                    && Setting14 == obj.Setting14
+                    && Setting15 == obj.Setting15
+                    && Setting16.Equals(obj.Setting16)
+                    && Setting17.Equals(obj.Setting17)
+                    && Setting18 == obj.Setting18
+                    && Setting19 == obj.Setting19
+                    && Setting20.Equals(obj.Setting20)
+                    && string.Equals(Setting21, obj.Setting21)
+                    && string.Equals(Setting22, obj.Setting22)
+                    && Setting23 == obj.Setting23
+                    && Setting24 == obj.Setting24
+                    && Setting25 == obj.Setting25
+                    && Setting26 == obj.Setting26
+                    && Setting27 == obj.Setting27
+                    && Setting28 == obj.Setting28
+                    && Setting29 == obj.Setting29
+                    && Setting30 == obj.Setting30
+                    && Setting31.Equals(obj.Setting31)
+                    && Setting32 == obj.Setting32
+                    && Setting33.Equals(obj.Setting33)
+                    && Setting34 == obj.Setting34
+                    && Setting35.Equals(obj.Setting35)
+                    && Setting36 == obj.Setting36
+                    && string.Equals(Setting37, obj.Setting37)
+                    && Setting38.Equals(obj.Setting38)
+                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(TimingSources, obj.TimingSources)
+                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(NetworkInfo, obj.NetworkInfo)
+                    && Setting41.Equals(obj.Setting41)
+                    && Setting42.Equals(obj.Setting42)
+                    && Setting43.Equals(obj.Setting43)
+                    && Setting44 == obj.Setting44;
+            }
+
+            public override bool Equals(object obj)
+            {
+                if (obj is Shared.InstrumentState state)
+                    return Equals(state);
+                return false;
+            }
+        }
+
+        [Serializable]
+        public class MeasurementError : IEquatable<Shared.MeasurementError>, IStructuralEquatable, IComparable<Shared.MeasurementError>, IComparable, IStructuralComparable
+        {
+            /// <summary>
+            /// Case number, 0 to 6. The Is* properties, CompareTo and Equals all rely on it.
+            /// Ordering follows it, so renumbering changes sort order.
+            /// </summary>
+            internal readonly int _tag;
+
+            /// <summary>
+            /// Cases without data are shared single instances created here. Equality still goes by
+            /// tag, not by reference.
+            /// </summary>
+            internal static readonly Shared.MeasurementError _unique_StateSetError = new Shared.MeasurementError(0);
+            internal static readonly Shared.MeasurementError _unique_DoorOpen = new Shared.MeasurementError(1);
+            internal static readonly Shared.MeasurementError _unique_LockoutFailed = new Shared.MeasurementError(2);
+            internal static readonly Shared.MeasurementError _unique_AutoAttenuationFailedError = new Shared.MeasurementError(3);
+            internal static readonly Shared.MeasurementError _unique_StateChangedError = new Shared.MeasurementError(4);
+
+            /// <summary>
+            /// Only this assembly constructs cases, so the tag stays within 0 to 6 and always
+            /// matches the subclass.
+            /// </summary>
+            internal MeasurementError(int _tag)
+            {
+                this._tag = _tag;
+            }
+
+            public static Shared.MeasurementError StateSetError => _unique_StateSetError;
+            public bool IsStateSetError => Tag == 0;
+
+            public static Shared.MeasurementError DoorOpen => _unique_DoorOpen;
+            public bool IsDoorOpen => Tag == 1;
+
+            public static Shared.MeasurementError LockoutFailed => _unique_LockoutFailed;
+            public bool IsLockoutFailed => Tag == 2;
+
+            public static Shared.MeasurementError AutoAttenuationFailedError => _unique_AutoAttenuationFailedError;
+            public bool IsAutoAttenuationFailedError => Tag == 3;
+
+            public static Shared.MeasurementError StateChangedError => _unique_StateChangedError;
+            public bool IsStateChangedError => Tag == 4;
+
+            public static Shared.MeasurementError NewWorkflowError(string item)
+            {
+                return new Shared.MeasurementError.WorkflowError(item);
+            }
+
+            public bool IsWorkflowError => Tag == 5;
+
+            public static Shared.MeasurementError NewConductivityTooLowForCuvetteError(Shared.CuvetteId item)
+            {
+                return new Shared.MeasurementError.ConductivityTooLowForCuvetteError(item);
+            }
+
+            public bool IsConductivityTooLowForCuvetteError => Tag == 6;
+
+            public int Tag => _tag;
+
+            public override string ToString()
+            {
+                // "%+A" prints the case name and its data in structured form, for example
+                // WorkflowError "text".
+                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Shared.MeasurementError, string>>(
+                    new PrintfFormat<FSharpFunc<Shared.MeasurementError, string>, Unit, string, string, Shared.MeasurementError>("%+A"))
+                    .Invoke(this);
+            }
+
+            public int CompareTo(Shared.MeasurementError obj)
+            {
+                // Null sorts before every error.
+                if (obj is null)
+                    return 1;
+                // Subtraction cannot overflow because tags are only 0 to 6. The sign gives the
+                // case order, for example DoorOpen (1) against StateChangedError (4) gives -3.
+                if (_tag != obj._tag)
+                    return _tag - obj._tag;
+
+                switch (this)
+                {
+                    case WorkflowError workflow when obj is WorkflowError other:
+                        // Ordinal comparison is culture-independent. A null message sorts before
+                        // any non-null one.
+                        return string.CompareOrdinal(workflow.item, other.item);
+                    case ConductivityTooLowForCuvetteError conductivity when obj is ConductivityTooLowForCuvetteError other:
+                        return conductivity.item.CompareTo((object)other.item, LanguagePrimitives.GenericComparer);
+                    // Cases without data that share a tag are equal.
+                    default:
+                        return 0;
+                }
+            }
+
+            public int CompareTo(object obj)
+            {
+                // A non-null argument that is not a MeasurementError throws InvalidCastException
+                // instead of being ordered.
+                return CompareTo((Shared.MeasurementError)obj);
+            }
+
+            public int CompareTo(object obj, IComparer comp)
+            {
+                // The cast throws for foreign types. Null is allowed through and sorts first.
+                var error = (Shared.MeasurementError)obj;
+                if (error is null)
+                    return 1;
+                if (_tag != error._tag)
+                    return _tag - error._tag;
+
+                switch (this)
+                {
+                    case WorkflowError workflow when error is WorkflowError other:
+                        return string.CompareOrdinal(workflow.item, other.item);
+                    case ConductivityTooLowForCuvetteError conductivity when error is ConductivityTooLowForCuvetteError other:
+                        // The comparer is passed on to the cuvette, unlike the plain overload,
+                        // which uses the generic comparer.
+                        return conductivity.item.CompareTo((object)other.item, comp);
+                    default:
+                        return 0;
+                }
+            }
+
+            public int GetHashCode(IEqualityComparer comp)
+            {
+                switch (this)
+                {
+                    case WorkflowError workflow:
+                    {
+                        int hash = 5;
+                        string item = workflow.item;
+                        // A null message hashes as 0, consistent with Equals treating two null
+                        // messages as equal.
+                        int itemHash = item == null ? 0 : item.GetHashCode();
+                        // This mixes the tag seed into the item hash. With seed 5, (5<<6)+(5>>2) =
+                        // 320+1 = 321, so a null message hashes to -1640531527+321 = -1640531206.
+                        // The addition wraps silently in unchecked arithmetic.
+                        hash = -1640531527 + (itemHash + ((hash << 6) + (hash >> 2)));
+                        return hash;
+                    }
+                    case ConductivityTooLowForCuvetteError conductivity:
+                    {
+                        // The seed is the case tag, 6, so equal cuvettes in different cases still
+                        // tend to hash apart.
+                        int hash = 6;
+                        hash = -1640531527 + (conductivity.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+                        return hash;
+                    }
+                    default:
+                        // Cases without data hash to their tag, which is enough because each such
+                        // case has only one value.
+                        return _tag;
+                }
+            }
+
+            public override int GetHashCode()
+            {
+                // This uses the same generic comparer as structural equality, so equal errors hash
+                // alike in ordinary dictionaries.
+                return GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+            }
+
+            public bool Equals(object obj, IEqualityComparer comp)
+            {
+                // Null or another type is unequal. Tags are checked first, so data is compared
+                // only within the same case.
+                if (!(obj is Shared.MeasurementError error))
+                    return false;
+                if (_tag != error._tag)
+                    return false;
+
+                switch (this)
+                {
+                    case WorkflowError workflow when error is WorkflowError other:
+                        return string.Equals(workflow.item, other.item);
+                    case ConductivityTooLowForCuvetteError conductivity when error is ConductivityTooLowForCuvetteError other:
+                        return conductivity.item.Equals((object)other.item, comp);
+                    default:
+                        return true;
+                }
+            }
+
+            public bool Equals(Shared.MeasurementError obj)
+            {
+                if (obj is null)
+                    return false;
+                if (_tag != obj._tag)
+                    return false;
+
+                switch (this)
+                {
+                    case WorkflowError workflow when obj is WorkflowError other:
+                        return string.Equals(workflow.item, other.item);
+                    case ConductivityTooLowForCuvetteError conductivity when obj is ConductivityTooLowForCuvetteError other:
+                        // This compares through the cuvette's own Equals, without an outer
+                        // comparer, unlike the IStructuralEquatable overload.
+                        return conductivity.item.Equals(other.item);
+                    default:
+                        return true;
+                }
+            }
+
+            public override bool Equals(object obj)
+            {
+                if (obj is Shared.MeasurementError error)
+                    return Equals(error);
+                return false;
+            }
+
+            [Serializable]
+            public class WorkflowError : Shared.MeasurementError
+            {
+                internal readonly string item;
+
+                /// <summary>
+                /// Tag 5 must stay in step with IsWorkflowError and the hash seed.
+                /// </summary>
+                internal WorkflowError(string item) : base(5)
+                {
+                    this.item = item;
+                }
+
+                public string Item => item;
+            }
+
+            [Serializable]
+            public class ConductivityTooLowForCuvetteError : Shared.MeasurementError
+            {
+                internal readonly Shared.CuvetteId item;
+
+                /// <summary>
+                /// Tag 6 must stay in step with IsConductivityTooLowForCuvetteError and the hash
+                /// seed.
+                /// </summary>
+                internal ConductivityTooLowForCuvetteError(Shared.CuvetteId item) : base(6)
+                {
+                    this.item = item;
+                }
+
+                public Shared.CuvetteId Item => item;
+            }
+        }
+    }
+}
