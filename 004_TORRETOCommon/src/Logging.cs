@@ -13,7 +13,7 @@ namespace TORRETO.Common
     /// </summary>
     public static class Logging
     {
-        public static void initialize(string processName)
+        public static void setupLogging(string processName)
         {
             LogManager.Configuration = new NLog.Config.XmlLoggingConfiguration("Logging.xml");
             LogManager.Configuration.Variables.Add("processName", processName);
