@@ -261,7 +261,7 @@ public static partial class Configuration
     }
 
     [CompilationMapping(SourceConstructFlags.Value)]
-    public static configuration defaultConfiguration => a.f.DataQuality.Configuration.ko;
+    public static configuration defaultConfiguration => Startup.Configuration.DefaultThresholds;
 
     /// <summary>
     /// Reads the file at path and builds a configuration on top of defaultConfiguration. An empty

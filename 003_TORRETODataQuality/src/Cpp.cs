@@ -70,7 +70,7 @@ public static class Cpp
             }
 
             var handle = (GCHandle)FromIntPtr(configPtr);
-            var config = (Config)handle.Target;
+            var config = (configuration)handle.Target;
             var violations = Main.applyRules(config, input);
             // The span covers only the violations found, so entries past the returned count are
             // left untouched.

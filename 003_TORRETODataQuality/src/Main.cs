@@ -7,7 +7,7 @@ using static TORRETO.DataQuality.Types;
 
 namespace TORRETO.DataQuality;
 
-using configuration = Configuration.Config;
+using configuration = Configuration.configuration;
 
 public static partial class Main
 {
@@ -19,15 +19,15 @@ public static partial class Main
     {
         var violations = (
             from r in Rules.rules
-            where FSharpFunc<configuration, Input>.InvokeFast(r.check, config, input)
-            select r.rule).ToArray();
+            where FSharpFunc<configuration, Input>.InvokeFast(r.checkForViolation, config, input)
+            select r.violation).ToArray();
         return Filters.filterViolations(input).Invoke(violations);
     }
 
     internal static readonly Rule[] rules = Rules.rules;
     public static ViolationInfo[] violationInfo { get; } = (
         from r in rules
-        select new ViolationInfo(r.rule, r.severity, r.description, r.summaryMessage)).ToArray();
+        select new ViolationInfo(r.violation, r.severity, r.name, r.details)).ToArray();
 
     internal static partial class Filters
     {
@@ -38,7 +38,7 @@ public static partial class Main
         internal static Rule getRuleForViolation(Violation violation)
         {
             return Array.Find(
-                rules, r => r.rule == violation);
+                rules, r => r.violation == violation);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ public static partial class Main
                     break;
                 }
             }
-            if (hasRule && (input.numberOfAcquisitions <= 1))
+            if (hasRule && (input.numAcqs <= 1))
             {
                 return new[]
                 {Violation.IncompleteMeasurement};
@@ -120,8 +120,8 @@ public static partial class Main
         {
             if (input.instrumentModel == InstrumentModel.ZetaStar)
             {
-                if (input.measurementType == MeasurementType.ElsAndSize ||
-                    input.measurementType == MeasurementType.ElsAndParticleConcentration)
+                if (input.measType == MeasurementType.ElsAndSize ||
+                    input.measType == MeasurementType.ElsAndParticleConcentration)
                 {
                     return violations;
                 }
@@ -146,7 +146,7 @@ public static partial class Main
                     return rule2.severity.CompareTo(rule1.severity);
                 }
 
-                return string.CompareOrdinal(rule1.description, rule2.description);
+                return string.CompareOrdinal(rule1.name, rule2.name);
             }
 
             var violationRules = new Rule[violations.Length];
@@ -156,7 +156,7 @@ public static partial class Main
             }
 
             var sortedRules = ArrayModule.SortWith(FuncConvert.FromFunc<Rule, Rule, int>(compareRules), violationRules);
-            return Array.ConvertAll(sortedRules, r => r.rule);
+            return Array.ConvertAll(sortedRules, r => r.violation);
         }
     }
 }

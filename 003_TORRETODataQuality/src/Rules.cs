@@ -14,7 +14,7 @@ namespace TORRETO.DataQuality
     {
       get
       {
-        return definedRules;
+        return Startup.Rules.rules;
       }
     }
 
@@ -31,7 +31,7 @@ namespace TORRETO.DataQuality
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal string detailsField;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpFunc<Configuration.bv, FSharpFunc<Types.Input, bool>> checkForViolationField;
+      internal FSharpFunc<Configuration.configuration, FSharpFunc<Types.Input, bool>> checkForViolationField;
 
       [CompilationMapping(SourceConstructFlags.Field, 0)]
       internal Types.Violation violation
@@ -70,7 +70,7 @@ namespace TORRETO.DataQuality
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 4)]
-      internal FSharpFunc<Configuration.bv, FSharpFunc<Types.Input, bool>> checkForViolation
+      internal FSharpFunc<Configuration.configuration, FSharpFunc<Types.Input, bool>> checkForViolation
       {
         get
         {
@@ -78,7 +78,7 @@ namespace TORRETO.DataQuality
         }
       }
 
-      internal Rule(Types.Violation violation, Types.Severity severity, string name, string details, FSharpFunc<Configuration.bv, FSharpFunc<Types.Input, bool>> checkForViolation)
+      internal Rule(Types.Violation violation, Types.Severity severity, string name, string details, FSharpFunc<Configuration.configuration, FSharpFunc<Types.Input, bool>> checkForViolation)
       {
         this.violationField = violation;
         this.severityField = severity;
@@ -96,7 +96,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MolarMassLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MolarMassLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MolarMassLimitCheck Instance;
 
@@ -105,18 +105,18 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            switch (input.fk)
+            switch (input.measType)
             {
               case Types.MeasurementType.MolarMassAndSize:
-                return input.fi > config.ke;
+                return input.rh > config.dlsOnlyOnOffThreshold;
               default:
                 return false;
             }
@@ -132,7 +132,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class BelowRangeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class BelowRangeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.BelowRangeCheck Instance;
 
@@ -141,24 +141,24 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Both range tests use the non-short-circuit '&', so both comparisons always run; the
         // result is the same as with '&&'. The rule fires only when ev is nonzero, ez is strictly
         // above ix and fa is strictly below iw.
-        if (input.ev == 0 || !(input.ez > config.ix & input.fa < config.iw))
+        if (input.laserOn == 0 || !(input.laserPower > config.forwardMonitorTooLowLaserPower & input.forwardMonitor < config.forwardMonitorTooLowLaserMonitor))
           return false;
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
             // NanoStar needs only ey == 0. NanoStar2 and ZetaStar also need ex nonzero, so for
             // them an ex of 0 never fires the rule, whatever ey is.
-            return input.ey == 0;
+            return input.cuvetteIsDisposable == 0;
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            if (input.ex != 0)
-              return input.ey == 0;
+            if (input.cuvetteDetected != 0)
+              return input.cuvetteIsDisposable == 0;
             return false;
           default:
             return false;
@@ -172,7 +172,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MinimumLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MinimumLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MinimumLimitCheck Instance;
 
@@ -181,11 +181,11 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Inclusive: fb equal to iy already counts as a violation, unlike the strict limit checks
         // nearby.
-        return input.fb >= config.iy;
+        return input.acfBaseline >= config.acfBaselineHighThreshold;
       }
 
       static MinimumLimitCheck()
@@ -195,7 +195,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class UpperLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class UpperLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.UpperLimitCheck Instance;
 
@@ -204,9 +204,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        return input.fc > config.iz;
+        return input.acfAmplitude > config.acfAmplitudeTooHighThreshold;
       }
 
       static UpperLimitCheck()
@@ -216,7 +216,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class LowerLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class LowerLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.LowerLimitCheck Instance;
 
@@ -225,12 +225,12 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // A strict comparison: fc equal to ja does not fire. Inputs with fm of 0 or below are
         // never checked.
-        if (input.fm > 0)
-          return input.fc < config.ja;
+        if (input.numAcqs > 0)
+          return input.acfAmplitude < config.acfAmplitudeTooLowThreshold;
         return false;
       }
 
@@ -241,7 +241,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class UnflaggedSetupCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class UnflaggedSetupCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.UnflaggedSetupCheck Instance;
 
@@ -250,9 +250,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
@@ -262,8 +262,8 @@ namespace TORRETO.DataQuality
             // UnflaggedSetupCheck and FlaggedSetupCheck differ only in fx being zero or nonzero,
             // so for a given input with fq nonzero and a non-SizeOnly type, exactly one of them
             // fires.
-            if (input.fq != 0 & input.fx == 0)
-              return !(input.fk == Types.MeasurementType.SizeOnly);
+            if (input.mwsNegative != 0 & input.normSlsIntensityOk == 0)
+              return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           default:
             return false;
@@ -277,7 +277,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class FlaggedSetupCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class FlaggedSetupCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.FlaggedSetupCheck Instance;
 
@@ -286,9 +286,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
@@ -297,8 +297,8 @@ namespace TORRETO.DataQuality
           case Types.InstrumentModel.ZetaStar:
             // Mirror of UnflaggedSetupCheck with fx nonzero; keep the model lists of the two rules
             // identical, or a model would fire only one half.
-            if (input.fq != 0 & input.fx != 0)
-              return !(input.fk == Types.MeasurementType.SizeOnly);
+            if (input.mwsNegative != 0 & input.normSlsIntensityOk != 0)
+              return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           default:
             return false;
@@ -312,7 +312,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MobiusLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MobiusLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MobiusLimitCheck Instance;
 
@@ -321,11 +321,11 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // A strict limit on fd, and it needs fo == 0; with fo nonzero it never fires.
-        if (input.et == Types.InstrumentModel.Mobius)
-          return input.fd > config.jb && input.fo == 0;
+        if (input.instrumentModel == Types.InstrumentModel.Mobius)
+          return input.countRate > config.countRateTooHighConfigMobiusThreshold && input.completeMeasurement == 0;
         return false;
       }
 
@@ -336,7 +336,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class WithinRangeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class WithinRangeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.WithinRangeCheck Instance;
 
@@ -345,23 +345,23 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // The fa window is inclusive on both ends: with jd = 10 and je = 20, fa values 10 and 20
         // both pass. If jd > je, no fa can pass and the rule never fires.
-        if (input.ev == 0 || !(input.ez > config.jc & input.fa <= config.je & input.fa >= config.jd))
+        if (input.laserOn == 0 || !(input.laserPower > config.forwardMonitorLowLaserPower & input.forwardMonitor <= config.forwardMonitorLowUpper & input.forwardMonitor >= config.forwardMonitorLowLower))
           return false;
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
             // Same model split as BelowRangeCheck: NanoStar tests only ey, while NanoStar2 and
             // ZetaStar also require ex nonzero. Keep the two rules in step when editing.
-            return input.ey == 0;
+            return input.cuvetteIsDisposable == 0;
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            if (input.ex != 0)
-              return input.ey == 0;
+            if (input.cuvetteDetected != 0)
+              return input.cuvetteIsDisposable == 0;
             return false;
           default:
             return false;
@@ -375,7 +375,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class ExcessCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class ExcessCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.ExcessCheck Instance;
 
@@ -384,9 +384,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        return input.fe > config.jf;
+        return input.polydispersity > config.polydispersityHighThreshold;
       }
 
       static ExcessCheck()
@@ -396,7 +396,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class UnflaggedExcessCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class UnflaggedExcessCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.UnflaggedExcessCheck Instance;
 
@@ -405,22 +405,22 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
             // NanoStar compares ff with jg and ignores fw, whereas NanoStar2 and ZetaStar compare
             // with jh and need fw == 0. FlaggedExcessCheck covers fw nonzero for those two models
             // only, so a NanoStar input is never checked against jh.
-            if (input.ff > config.jg)
-              return !(input.fk == Types.MeasurementType.SizeOnly);
+            if (input.slsIntensity > config.intensityTooHighThresholdDPN)
+              return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            if (input.fw == 0 && input.ff > config.jh)
-              return !(input.fk == Types.MeasurementType.SizeOnly);
+            if (input.haveTurbidityCalibration == 0 && input.slsIntensity > config.intensityTooHighThresholdNG)
+              return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           default:
             return false;
@@ -434,7 +434,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class FlaggedExcessCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class FlaggedExcessCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.FlaggedExcessCheck Instance;
 
@@ -443,18 +443,18 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
-        int flag = input.fw;
+        Types.InstrumentModel model = input.instrumentModel;
+        int flag = input.haveTurbidityCalibration;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
             // Counterpart to the NanoStar2/ZetaStar branch of UnflaggedExcessCheck, with the same
             // jh threshold; fw decides which of the two rules can fire.
-            if (flag != 0 && input.ff > config.jh)
-              return !(input.fk == Types.MeasurementType.SizeOnly);
+            if (flag != 0 && input.slsIntensity > config.intensityTooHighThresholdNG)
+              return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           default:
             return false;
@@ -468,7 +468,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class LimitWithoutSentinelCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class LimitWithoutSentinelCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.LimitWithoutSentinelCheck Instance;
 
@@ -477,13 +477,13 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // A value equal to 1.0E+07 is excluded even when it exceeds ji, because SentinelValueCheck
         // reports that exact value as its own violation; with ji = 500, an fg of 800 fires here
         // but an fg of 1.0E+07 does not.
-        if (input.fg > config.ji)
-          return input.fg != 1.0E+07;
+        if (input.sosError > config.cumulantsFitErrorHighThreshold)
+          return input.sosError != 1.0E+07;
         return false;
       }
 
@@ -494,7 +494,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MobiusBelowLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MobiusBelowLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MobiusBelowLimitCheck Instance;
 
@@ -503,25 +503,25 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        if (input.et == Types.InstrumentModel.Mobius)
+        if (input.instrumentModel == Types.InstrumentModel.Mobius)
         {
           double limit;
           // ew picks which threshold set applies: jj when ew is 0, and jm for any nonzero ew.
           // MobiusWithinRangeCheck makes the same choice between jk/jl and jn/jo.
-          if (input.ew == 0)
+          if (input.lowlaserMode == 0)
           {
-            limit = config.jj;
+            limit = config.forwardMonitorTooLowPALSThreshold;
           }
           else
           {
-            limit = config.jm;
+            limit = config.forwardMonitorTooLowPALSLowLaserThreshold;
           }
           // A strict comparison: fh equal to the limit does not fire. It also needs fn positive,
           // so an fn of 0 or below never fires.
-          if (input.fh < limit)
-            return input.fn > 0;
+          if (input.forwardMonitorPALS < limit)
+            return input.numPalsReadings > 0;
         }
         return false;
       }
@@ -533,7 +533,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MobiusWithinRangeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MobiusWithinRangeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MobiusWithinRangeCheck Instance;
 
@@ -542,27 +542,27 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        if (input.et == Types.InstrumentModel.Mobius)
+        if (input.instrumentModel == Types.InstrumentModel.Mobius)
         {
           double lower;
           double upper;
-          if (input.ew == 0)
+          if (input.lowlaserMode == 0)
           {
-            lower = config.jk;
-            upper = config.jl;
+            lower = config.forwardMonitorLowPALSLower;
+            upper = config.forwardMonitorLowPALSUpper;
           }
           else
           {
-            lower = config.jn;
-            upper = config.jo;
+            lower = config.forwardMonitorLowPALSLowLaserLower;
+            upper = config.forwardMonitorLowPALSLowLaserUpper;
           }
           // The range is inclusive on both ends, with the same fn > 0 requirement as
           // MobiusBelowLimitCheck. With jj = 5 and jk = 5, an fh of 5 fires this rule and not the
           // below-limit one.
-          if (input.fh <= upper && input.fh >= lower)
-            return input.fn > 0;
+          if (input.forwardMonitorPALS <= upper && input.forwardMonitorPALS >= lower)
+            return input.numPalsReadings > 0;
         }
         return false;
       }
@@ -574,7 +574,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class SentinelValueCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class SentinelValueCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.SentinelValueCheck Instance;
 
@@ -583,12 +583,12 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Exact floating-point equality: only the literal 1.0E+07 matches, so 9999999.9 or a
         // rounded 1.0000001E+07 is not treated as the sentinel. Keep this literal identical to the
         // ones in LimitWithoutSentinelCheck and SecondLimitWithoutSentinelCheck.
-        return input.fg == 1.0E+07;
+        return input.sosError == 1.0E+07;
       }
 
       static SentinelValueCheck()
@@ -598,7 +598,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class DynamicsLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class DynamicsLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.DynamicsLimitCheck Instance;
 
@@ -607,25 +607,25 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.Software software = input.eu;
-        Types.MeasurementType measurementType = input.fk;
+        Types.Software software = input.software;
+        Types.MeasurementType measurementType = input.measType;
         // Only DYNAMICS software, non-SizeOnly types and the WPR3 model can reach the threshold
         // test; every other combination returns false.
         if (software == Types.Software.DYNAMICS)
         {
           if (measurementType != Types.MeasurementType.SizeOnly)
           {
-            Types.InstrumentModel model = input.et;
+            Types.InstrumentModel model = input.instrumentModel;
             switch (model)
             {
               case Types.InstrumentModel.WPR3:
                 // Both comparisons run because '&' is used, and fu and fv must both be nonzero. It
                 // differs from DynamicsSecondLimitCheck only in the threshold (jq here, jt there),
                 // so with jt > jq an fi above jt fires both rules.
-                if (input.fi > config.jq & input.fu != 0)
-                  return input.fv != 0;
+                if (input.rh > config.cannotCalculateMwsWPRThreshold & input.calibrationConstant != 0)
+                  return input.solventOffset != 0;
                 return false;
               default:
                 return false;
@@ -642,7 +642,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class DynamicsSecondLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class DynamicsSecondLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.DynamicsSecondLimitCheck Instance;
 
@@ -651,20 +651,20 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.Software software = input.eu;
-        Types.MeasurementType measurementType = input.fk;
+        Types.Software software = input.software;
+        Types.MeasurementType measurementType = input.measType;
         if (software == Types.Software.DYNAMICS)
         {
           if (measurementType != Types.MeasurementType.SizeOnly)
           {
-            Types.InstrumentModel model = input.et;
+            Types.InstrumentModel model = input.instrumentModel;
             switch (model)
             {
               case Types.InstrumentModel.WPR3:
-                if (input.fi > config.jt & input.fu != 0)
-                  return input.fv != 0;
+                if (input.rh > config.cannotCalculateParticleConcWPRThreshold & input.calibrationConstant != 0)
+                  return input.solventOffset != 0;
                 return false;
               default:
                 return false;
@@ -681,7 +681,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MinimumOrFlagCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MinimumOrFlagCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MinimumOrFlagCheck Instance;
 
@@ -690,30 +690,30 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // A nonzero fy fires the rule at once, before the model is looked at, so even models
         // outside the switch report a violation in that case.
-        if (input.fy != 0)
+        if (input.attenuationFailed != 0)
           return true;
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           // NanoStar and NanoStar2/ZetaStar share the jv threshold, even though they sit in
           // separate cases.
           case Types.InstrumentModel.NanoStar:
-            return input.fd >= config.jv;
+            return input.countRate >= config.countRateHighThresholdDPN;
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            return input.fd >= config.jv;
+            return input.countRate >= config.countRateHighThresholdDPN;
           case Types.InstrumentModel.WPR1:
           case Types.InstrumentModel.WPR2:
           case Types.InstrumentModel.WPR3:
             // The three WPR models use jy and Mobius uses jx. A model not listed falls to the
             // default and never fires unless fy is nonzero.
-            return input.fd >= config.jy;
+            return input.countRate >= config.countRateHighThresholdWPR;
           case Types.InstrumentModel.Mobius:
-            return input.fd >= config.jx;
+            return input.countRate >= config.countRateHighThresholdMOB;
           default:
             return false;
         }
@@ -726,7 +726,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class BelowMinimumCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class BelowMinimumCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.BelowMinimumCheck Instance;
 
@@ -735,10 +735,10 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        if (input.fj < config.jz)
-          return input.fm > 0;
+        if (input.normCountRate < config.countRateTooLowThreshold)
+          return input.numAcqs > 0;
         return false;
       }
 
@@ -749,7 +749,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class WithinInstrumentRangeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class WithinInstrumentRangeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.WithinInstrumentRangeCheck Instance;
 
@@ -758,27 +758,27 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // The rule needs fm positive and fj at or above jz. BelowMinimumCheck covers fj below jz
         // with the same fm test, so for fm > 0 at most one of the two rules fires.
-        if (input.fm > 0 & input.fj >= config.jz)
+        if (input.numAcqs > 0 & input.normCountRate >= config.countRateTooLowThreshold)
         {
           // A model not listed leaves the switch and falls through to the final false.
-          Types.InstrumentModel model = input.et;
+          Types.InstrumentModel model = input.instrumentModel;
           switch (model)
           {
             case Types.InstrumentModel.NanoStar:
-              return input.fj <= config.ka;
+              return input.normCountRate <= config.countRateLowThresholdDPN;
             case Types.InstrumentModel.NanoStar2:
             case Types.InstrumentModel.ZetaStar:
-              return input.fj <= config.kb;
+              return input.normCountRate <= config.countRateLowThresholdNG;
             case Types.InstrumentModel.WPR1:
             case Types.InstrumentModel.WPR2:
             case Types.InstrumentModel.WPR3:
-              return input.fj <= config.kd;
+              return input.normCountRate <= config.countRateLowThresholdWPR;
             case Types.InstrumentModel.Mobius:
-              return input.fj <= config.kc;
+              return input.normCountRate <= config.countRateLowThresholdMOB;
           }
         }
         return false;
@@ -791,7 +791,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class NonZeroFlagCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class NonZeroFlagCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.NonZeroFlagCheck Instance;
 
@@ -800,9 +800,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        return input.fl != 0;
+        return input.allAcqsMarked != 0;
       }
 
       static NonZeroFlagCheck()
@@ -812,7 +812,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class NanoStarAndPlateReaderLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class NanoStarAndPlateReaderLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.NanoStarAndPlateReaderLimitCheck Instance;
 
@@ -821,9 +821,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
@@ -832,8 +832,8 @@ namespace TORRETO.DataQuality
           case Types.InstrumentModel.WPR3:
             // NanoStar and the three WPR models are checked against kf, while NanoStar2 and
             // ZetaStar use kg in the rule below. Mobius is covered by MobiusLimitCheck against jb.
-            if (input.fd > config.kf)
-              return input.fo == 0;
+            if (input.countRate > config.countRateTooHighConfigDPNWPRThreshold)
+              return input.completeMeasurement == 0;
             return false;
           default:
             return false;
@@ -847,7 +847,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class NanoStar2AndZetaStarLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class NanoStar2AndZetaStarLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.NanoStar2AndZetaStarLimitCheck Instance;
 
@@ -856,15 +856,15 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            if (input.fd > config.kg)
-              return input.fo == 0;
+            if (input.countRate > config.countRateTooHighConfigNGThreshold)
+              return input.completeMeasurement == 0;
             return false;
           default:
             return false;
@@ -878,7 +878,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class MissingValuesCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class MissingValuesCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.MissingValuesCheck Instance;
 
@@ -887,11 +887,11 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Fires only when fo and fp are both zero.
-        if (input.fo == 0)
-          return input.fp == 0;
+        if (input.completeMeasurement == 0)
+          return input.manuallyCanceled == 0;
         return false;
       }
 
@@ -902,7 +902,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class AdditionalConditionCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class AdditionalConditionCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.AdditionalConditionCheck Instance;
 
@@ -911,9 +911,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        Types.InstrumentModel model = input.et;
+        Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar:
@@ -934,7 +934,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class SecondLimitWithoutSentinelCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class SecondLimitWithoutSentinelCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.SecondLimitWithoutSentinelCheck Instance;
 
@@ -943,12 +943,12 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Same sentinel exclusion as LimitWithoutSentinelCheck, applied to ft against ki; ft equal
         // to 1.0E+07 never fires this rule, even when ki is lower.
-        if (input.ft > config.ki)
-          return input.ft != 1.0E+07;
+        if (input.bimodalSosError > config.bimodalFitErrorHighThreshold)
+          return input.bimodalSosError != 1.0E+07;
         return false;
       }
 
@@ -959,7 +959,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class BelowFirstLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class BelowFirstLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.BelowFirstLimitCheck Instance;
 
@@ -968,9 +968,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        return input.fz < config.kj;
+        return input.elsNumUnmarkedReadings < config.elsUnmarkedReadingsMinThreshold;
       }
 
       static BelowFirstLimitCheck()
@@ -980,7 +980,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class BelowSecondLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class BelowSecondLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.BelowSecondLimitCheck Instance;
 
@@ -989,9 +989,9 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        return input.ga < config.kk;
+        return input.elsAvgShift < config.elsAvgShiftMinThreshold;
       }
 
       static BelowSecondLimitCheck()
@@ -1001,7 +1001,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class ModeComparisonCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class ModeComparisonCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.ModeComparisonCheck Instance;
 
@@ -1010,14 +1010,14 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Only gd values 4 and 7 are compared; any other gd never fires. The comparison is strict,
         // so ge equal to gf does not fire.
-        bool flag1 = input.gd == 4;
-        bool flag2 = input.gd == 7;
+        bool flag1 = input.cuvetteId == 4;
+        bool flag2 = input.cuvetteId == 7;
         if (flag1 || flag2)
-          return input.ge < input.gf;
+          return input.conductivity < input.lowConductivityThreshold;
         return false;
       }
 
@@ -1028,7 +1028,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class FlaggedLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class FlaggedLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.FlaggedLimitCheck Instance;
 
@@ -1037,11 +1037,11 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // With gg at 0 the kl threshold is never tested.
-        if (input.gg != 0)
-          return input.gc > config.kl;
+        if (input.isConstCurrentEField != 0)
+          return input.elsMeasuredVoltage > config.elsVoltageMaxThreshold;
         return false;
       }
 
@@ -1052,7 +1052,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class CombinedLowLimitCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class CombinedLowLimitCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.CombinedLowLimitCheck Instance;
 
@@ -1061,11 +1061,11 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // Both strict bounds must hold: gb below km and gh below kn.
-        if (input.gb < config.km)
-          return input.gh < config.kn;
+        if (input.elsAvgAmplitude < config.elsAvgAmpMinThreshold)
+          return input.elsAvgWidth < config.elsAvgWidthMinThreshold;
         return false;
       }
 
@@ -1076,7 +1076,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class ZetaStarSizeModeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class ZetaStarSizeModeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.ZetaStarSizeModeCheck Instance;
 
@@ -1085,21 +1085,21 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         // The rule applies only to ZetaStar with the ElsAndSize type; every other model or type
         // returns false.
-        bool isZetaStarElsAndSize = input.et == Types.InstrumentModel.ZetaStar ? input.fk == Types.MeasurementType.ElsAndSize : false;
-        bool isSecondMode = (int) input.gi == 2;
+        bool isZetaStarElsAndSize = input.instrumentModel == Types.InstrumentModel.ZetaStar ? input.measType == Types.MeasurementType.ElsAndSize : false;
+        bool isSecondMode = (int) input.zetaModel == 2;
         // Exact comparison with 0.0, so a tiny nonzero fi does not count as having no value.
-        bool hasNoValue = input.fi == 0.0;
+        bool hasNoValue = input.rh == 0.0;
         bool flagCondition;
         // When fy is exactly 1, the fo test is skipped. Any other fy value, including other
         // nonzero ones, falls back to requiring fo == 0.
-        if (input.fy == 1)
+        if (input.attenuationFailed == 1)
           flagCondition = true;
         else
-          flagCondition = input.fo == 0;
+          flagCondition = input.completeMeasurement == 0;
         if (isZetaStarElsAndSize && isSecondMode && flagCondition)
           return hasNoValue;
         return false;
@@ -1112,7 +1112,7 @@ namespace TORRETO.DataQuality
     }
 
     [Serializable]
-    internal sealed class ZetaStarElsModeCheck : OptimizedClosures.FSharpFunc<Configuration.bv, Types.Input, bool>
+    internal sealed class ZetaStarElsModeCheck : OptimizedClosures.FSharpFunc<Configuration.configuration, Types.Input, bool>
     {
       internal static readonly Rules.ZetaStarElsModeCheck Instance;
 
@@ -1121,16 +1121,16 @@ namespace TORRETO.DataQuality
       {
       }
 
-      public override bool Invoke(Configuration.bv config, Types.Input input)
+      public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
-        if (input.et == Types.InstrumentModel.ZetaStar)
+        if (input.instrumentModel == Types.InstrumentModel.ZetaStar)
         {
-          Types.MeasurementType measurementType = input.fk;
+          Types.MeasurementType measurementType = input.measType;
           // Both Els measurement types apply; ElsAndSize inputs can also fire
           // ZetaStarSizeModeCheck.
           bool isEls = measurementType == Types.MeasurementType.ElsAndSize || measurementType == Types.MeasurementType.ElsAndParticleConcentration;
           if (isEls)
-            return input.gj == 1;
+            return input.elsDetectorSaturated == 1;
         }
         return false;
       }

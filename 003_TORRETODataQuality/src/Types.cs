@@ -368,7 +368,7 @@ namespace TORRETO.DataQuality {
             /// Formats the record with the F# "%+A" structured printer, so the text lists every
             /// field name with its value.
             /// </summary>
-            public override string ToString() { return PrintfModule.PrintFormatToString<FSharpFunc<Input, string>>(new PrintfFormat<FSharpFunc<Input, string>, Unit, string, string, Input>("%+A")).Invoke(this); }
+            public override string ToString() { return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Input, string>>(new PrintfFormat<FSharpFunc<Input, string>, Unit, string, string, Input>("%+A")).Invoke(this); }
 
             /// <summary>
             /// Delegates to HashInput, so two Inputs that are equal under the same comparer produce
@@ -588,7 +588,7 @@ namespace TORRETO.DataQuality {
                 this._details = details;
             }
 
-            public override string ToString() { return PrintfModule.PrintFormatToString<FSharpFunc<ViolationInfo, string>>(new PrintfFormat<FSharpFunc<ViolationInfo, string>, Unit, string, string, ViolationInfo>("%+A")).Invoke(this); }
+            public override string ToString() { return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<ViolationInfo, string>>(new PrintfFormat<FSharpFunc<ViolationInfo, string>, Unit, string, string, ViolationInfo>("%+A")).Invoke(this); }
 
             /// <summary>
             /// Orders by result, then severity, then name, then details. Null sorts before any
@@ -894,6 +894,6 @@ namespace TORRETO.DataQuality {
         /// Exposes the count of violation kinds, which is stored in the module's startup values.
         /// </summary>
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Value)]
-        internal static int numViolations { get { return global::StartupCode.DataQuality.Types.numViolations; } }
+        internal static int numViolations { get { return global::TORRETO.DataQuality.Startup.Types.ViolationCount; } }
     }
     }
