@@ -473,7 +473,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.CalculatedResult {
     /// IntensityDistributionType is the enum's zero default. It is never written, and MergeFrom
     /// cannot copy it over another value.
     /// </summary>
-    private global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType resultType_ = global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.IntensityDistributionType;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType resultType_ = global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.OkResult;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType ResultType {
       get { return resultType_; }
@@ -575,7 +575,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.CalculatedResult {
       // Defaults are skipped so the hash agrees with Equals for unset fields. Each list is always
       // mixed in because an empty list hashes the same on both sides.
       if (ErrorMessage.Length != 0) hash ^= ErrorMessage.GetHashCode();
-      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.IntensityDistributionType) hash ^= ResultType.GetHashCode();
+      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.OkResult) hash ^= ResultType.GetHashCode();
       hash ^= rawResults_.GetHashCode();
       hash ^= intensityPeaks_.GetHashCode();
       hash ^= massPeaks_.GetHashCode();
@@ -605,7 +605,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.CalculatedResult {
       }
       // When ResultType is the default, the whole field is omitted. The reader then sees the same
       // default.
-      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.IntensityDistributionType) {
+      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.OkResult) {
         output.WriteRawTag(16);
         output.WriteEnum((int) ResultType);
       }
@@ -630,7 +630,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.CalculatedResult {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(ErrorMessage);
       }
       // An enum is sized as a varint of its int value. Negative values take 10 bytes.
-      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.IntensityDistributionType) {
+      if (ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.OkResult) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ResultType);
       }
       size += rawResults_.CalculateSize(_repeated_rawResults_codec);
@@ -653,7 +653,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.CalculatedResult {
       if (other.ErrorMessage.Length != 0) {
         ErrorMessage = other.ErrorMessage;
       }
-      if (other.ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.IntensityDistributionType) {
+      if (other.ResultType != global::TORRETO.Dynamo.ProtocolBuffers.Common.ResultType.OkResult) {
         ResultType = other.ResultType;
       }
       // Repeated fields are appended, not replaced. Merging the same source twice duplicates every

@@ -70,7 +70,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Parameters {
     }
 
     public const int ZetaPotentialModelFieldNumber = 1;
-    private ZetaPotentialModel zetaPotentialModel_ = ZetaPotentialModel.Unknown;
+    private ZetaPotentialModel zetaPotentialModel_ = ZetaPotentialModel.Smoluchowski;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public ZetaPotentialModel ZetaPotentialModel {
       get { return zetaPotentialModel_; }
@@ -279,7 +279,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Parameters {
       int hash = 1;
       // Fields at their default leave the hash unchanged, so a field left unset and one set to its
       // default hash the same, just as they compare equal.
-      if (ZetaPotentialModel != ZetaPotentialModel.Unknown) hash ^= ZetaPotentialModel.GetHashCode();
+      if (ZetaPotentialModel != ZetaPotentialModel.Smoluchowski) hash ^= ZetaPotentialModel.GetHashCode();
       if (IonicStrength != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(IonicStrength);
       if (UseRhFromDlsMeasurement != false) hash ^= UseRhFromDlsMeasurement.GetHashCode();
       if (RH != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(RH);
@@ -316,7 +316,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Parameters {
     void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
       // Fields equal to their default are never written, so a zero double, a false flag,
       // ConstantCurrent or Unknown cannot be told apart from a missing field once read back.
-      if (ZetaPotentialModel != ZetaPotentialModel.Unknown) {
+      if (ZetaPotentialModel != ZetaPotentialModel.Smoluchowski) {
         // Tag 8 is field 1 shifted left by three with wire type 0 (varint): 1 * 8 + 0 = 8.
         // Changing a field number or type changes this byte, and older readers would then send the
         // field to unknown fields.
@@ -411,7 +411,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Parameters {
       // Each block must match the matching write in InternalWriteTo. The sizes are tag bytes plus
       // 8 for a double, 1 for a bool, and a varint length for an enum. For example, IonicStrength
       // set alone gives 1 + 8 = 9.
-      if (ZetaPotentialModel != ZetaPotentialModel.Unknown) {
+      if (ZetaPotentialModel != ZetaPotentialModel.Smoluchowski) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ZetaPotentialModel);
       }
       if (IonicStrength != 0D) {
@@ -475,7 +475,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Parameters {
       if (other == null) {
         return;
       }
-      if (other.ZetaPotentialModel != ZetaPotentialModel.Unknown) {
+      if (other.ZetaPotentialModel != ZetaPotentialModel.Smoluchowski) {
         ZetaPotentialModel = other.ZetaPotentialModel;
       }
       if (other.IonicStrength != 0D) {

@@ -218,7 +218,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
 
     /// <summary>Field number for the "temperatureLock" field.</summary>
     public const int TemperatureLockFieldNumber = 9;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock temperatureLock_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.TemperatureAtCollection;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock temperatureLock_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.SetAndWait;
     /// <summary>
     /// temperature lock setting
     /// </summary>
@@ -288,7 +288,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
 
     /// <summary>Field number for the "wavelengthClass" field.</summary>
     public const int WavelengthClassFieldNumber = 14;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass wavelengthClass_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Unspcified;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass wavelengthClass_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault;
     /// <summary>
     /// class of the optics for the cuvette analyzer (visible/uv)
     /// </summary>
@@ -356,12 +356,12 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
       if (SolventName.Length != 0) hash ^= SolventName.GetHashCode();
       if (CuvetteName.Length != 0) hash ^= CuvetteName.GetHashCode();
       if (sls_ != null) hash ^= Sls.GetHashCode();
-      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.TemperatureAtCollection) hash ^= TemperatureLock.GetHashCode();
+      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.SetAndWait) hash ^= TemperatureLock.GetHashCode();
       if (PostCollectionSetpoint != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(PostCollectionSetpoint);
       if (HasPostCollectionSetpoint != false) hash ^= HasPostCollectionSetpoint.GetHashCode();
       if (pc_ != null) hash ^= Pc.GetHashCode();
       if (els_ != null) hash ^= Els.GetHashCode();
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Unspcified) hash ^= WavelengthClass.GetHashCode();
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) hash ^= WavelengthClass.GetHashCode();
       if (Pressurize != false) hash ^= Pressurize.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -413,7 +413,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
         output.WriteRawTag(66);
         output.WriteMessage(Sls);
       }
-      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.TemperatureAtCollection) {
+      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.SetAndWait) {
         output.WriteRawTag(72);
         output.WriteEnum((int) TemperatureLock);
       }
@@ -433,7 +433,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
         output.WriteRawTag(106);
         output.WriteMessage(Els);
       }
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Unspcified) {
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         output.WriteRawTag(112);
         output.WriteEnum((int) WavelengthClass);
       }
@@ -473,7 +473,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
       if (sls_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Sls);
       }
-      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.TemperatureAtCollection) {
+      if (TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.SetAndWait) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TemperatureLock);
       }
       if (PostCollectionSetpoint != 0D) {
@@ -488,7 +488,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
       if (els_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Els);
       }
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Unspcified) {
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) WavelengthClass);
       }
       if (Pressurize != false) {
@@ -532,7 +532,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
         }
         Sls.MergeFrom(other.Sls);
       }
-      if (other.TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.TemperatureAtCollection) {
+      if (other.TemperatureLock != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureLock.SetAndWait) {
         TemperatureLock = other.TemperatureLock;
       }
       if (other.PostCollectionSetpoint != 0D) {
@@ -553,7 +553,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Presets {
         }
         Els.MergeFrom(other.Els);
       }
-      if (other.WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Unspcified) {
+      if (other.WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         WavelengthClass = other.WavelengthClass;
       }
       if (other.Pressurize != false) {

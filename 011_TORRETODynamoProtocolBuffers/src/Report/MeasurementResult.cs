@@ -552,7 +552,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Report {
     /// CuvetteDisposable is the value treated as the default. The writer skips it, and a missing
     /// field 42 reads back as this value.
     /// </summary>
-    private global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType cuvetteType_ = global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.CuvetteDisposable;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType cuvetteType_ = global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.NoCuvette;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType CuvetteType {
       get { return cuvetteType_; }
@@ -683,7 +683,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Report {
       if (ElectricFieldMode != global::TORRETO.Dynamo.ProtocolBuffers.Report.MeasurementResult.Types.ElectricFieldMode.ConstantCurrent) hash ^= ElectricFieldMode.GetHashCode();
       if (CurrentAmplitude != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(CurrentAmplitude);
       if (ElsCollectionPeriod != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(ElsCollectionPeriod);
-      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.CuvetteDisposable) hash ^= CuvetteType.GetHashCode();
+      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.NoCuvette) hash ^= CuvetteType.GetHashCode();
       if (ElectricFieldStrength != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(ElectricFieldStrength);
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -868,7 +868,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Report {
         output.WriteRawTag(201, 2);
         output.WriteDouble(ElsCollectionPeriod);
       }
-      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.CuvetteDisposable) {
+      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.NoCuvette) {
         output.WriteRawTag(208, 2);
         output.WriteEnum((int) CuvetteType);
       }
@@ -1004,7 +1004,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Report {
       if (ElsCollectionPeriod != 0D) {
         size += 2 + 8;
       }
-      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.CuvetteDisposable) {
+      if (CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.NoCuvette) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) CuvetteType);
       }
       if (ElectricFieldStrength != 0D) {
@@ -1172,7 +1172,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Report {
       if (other.ElsCollectionPeriod != 0D) {
         ElsCollectionPeriod = other.ElsCollectionPeriod;
       }
-      if (other.CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.CuvetteDisposable) {
+      if (other.CuvetteType != global::TORRETO.Dynamo.ProtocolBuffers.Cuvette.CuvetteType.NoCuvette) {
         CuvetteType = other.CuvetteType;
       }
       if (other.ElectricFieldStrength != 0D) {

@@ -219,7 +219,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
 
     /// <summary>Field number for the "MwRModel" field.</summary>
     public const int MwRModelFieldNumber = 15;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel mwRModel_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.Zero;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel mwRModel_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.NoMwRmodel;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel MwRModel {
       get { return mwRModel_; }
@@ -241,7 +241,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
 
     /// <summary>Field number for the "RgModel" field.</summary>
     public const int RgModelFieldNumber = 17;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel rgModel_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.None;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel rgModel_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.NoRgModel;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel RgModel {
       get { return rgModel_; }
@@ -307,7 +307,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
 
     /// <summary>Field number for the "ParticleShape" field.</summary>
     public const int ParticleShapeFieldNumber = 23;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape particleShape_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.Undefined;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape particleShape_ = global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.NoParticleShape;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape ParticleShape {
       get { return particleShape_; }
@@ -372,15 +372,15 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
       if (DielectricConstantModel.Length != 0) hash ^= DielectricConstantModel.GetHashCode();
       if (ZetaPotentialModel.Length != 0) hash ^= ZetaPotentialModel.GetHashCode();
       if (ZetaRH != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(ZetaRH);
-      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.Zero) hash ^= MwRModel.GetHashCode();
+      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.NoMwRmodel) hash ^= MwRModel.GetHashCode();
       if (A2 != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(A2);
-      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.None) hash ^= RgModel.GetHashCode();
+      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.NoRgModel) hash ^= RgModel.GetHashCode();
       if (UseInternalStandard != false) hash ^= UseInternalStandard.GetHashCode();
       if (InternalStandardRh != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(InternalStandardRh);
       if (InternalStandardRhMin != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(InternalStandardRhMin);
       if (InternalStandardRhMax != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(InternalStandardRhMax);
       if (ParticleConcentrationCalculation != false) hash ^= ParticleConcentrationCalculation.GetHashCode();
-      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.Undefined) hash ^= ParticleShape.GetHashCode();
+      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.NoParticleShape) hash ^= ParticleShape.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -455,7 +455,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
         output.WriteRawTag(113);
         output.WriteDouble(ZetaRH);
       }
-      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.Zero) {
+      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.NoMwRmodel) {
         output.WriteRawTag(120);
         output.WriteEnum((int) MwRModel);
       }
@@ -463,7 +463,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
         output.WriteRawTag(129, 1);
         output.WriteDouble(A2);
       }
-      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.None) {
+      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.NoRgModel) {
         output.WriteRawTag(136, 1);
         output.WriteEnum((int) RgModel);
       }
@@ -487,7 +487,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
         output.WriteRawTag(176, 1);
         output.WriteBool(ParticleConcentrationCalculation);
       }
-      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.Undefined) {
+      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.NoParticleShape) {
         output.WriteRawTag(184, 1);
         output.WriteEnum((int) ParticleShape);
       }
@@ -541,13 +541,13 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
       if (ZetaRH != 0D) {
         size += 1 + 8;
       }
-      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.Zero) {
+      if (MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.NoMwRmodel) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) MwRModel);
       }
       if (A2 != 0D) {
         size += 2 + 8;
       }
-      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.None) {
+      if (RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.NoRgModel) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) RgModel);
       }
       if (UseInternalStandard != false) {
@@ -565,7 +565,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
       if (ParticleConcentrationCalculation != false) {
         size += 2 + 1;
       }
-      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.Undefined) {
+      if (ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.NoParticleShape) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) ParticleShape);
       }
       if (_unknownFields != null) {
@@ -621,13 +621,13 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
       if (other.ZetaRH != 0D) {
         ZetaRH = other.ZetaRH;
       }
-      if (other.MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.Zero) {
+      if (other.MwRModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.MwRModel.NoMwRmodel) {
         MwRModel = other.MwRModel;
       }
       if (other.A2 != 0D) {
         A2 = other.A2;
       }
-      if (other.RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.None) {
+      if (other.RgModel != global::TORRETO.Dynamo.ProtocolBuffers.Sample.RgModel.NoRgModel) {
         RgModel = other.RgModel;
       }
       if (other.UseInternalStandard != false) {
@@ -645,7 +645,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.Sample {
       if (other.ParticleConcentrationCalculation != false) {
         ParticleConcentrationCalculation = other.ParticleConcentrationCalculation;
       }
-      if (other.ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.Undefined) {
+      if (other.ParticleShape != global::TORRETO.Dynamo.ProtocolBuffers.Sample.ParticleShape.NoParticleShape) {
         ParticleShape = other.ParticleShape;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);

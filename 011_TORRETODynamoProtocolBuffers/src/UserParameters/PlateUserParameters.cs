@@ -131,7 +131,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
 
     /// <summary>Field number for the "workflow" field.</summary>
     public const int WorkflowFieldNumber = 5;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow workflow_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Unknown;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow workflow_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Size;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow Workflow {
       get { return workflow_; }
@@ -142,7 +142,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
 
     /// <summary>Field number for the "temperatureRamp" field.</summary>
     public const int TemperatureRampFieldNumber = 6;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp temperatureRamp_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.Unknownramp;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp temperatureRamp_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.FixedTemp;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp TemperatureRamp {
       get { return temperatureRamp_; }
@@ -332,7 +332,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
 
     /// <summary>Field number for the "wavelengthClass" field.</summary>
     public const int WavelengthClassFieldNumber = 18;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass wavelengthClass_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Varispec400700ModuleNoIslt;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass wavelengthClass_ = global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass WavelengthClass {
       get { return wavelengthClass_; }
@@ -347,7 +347,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
     /// Sixwell is the default: a message with this value does not write field 19, and a reader that
     /// sees no field 19 gets Sixwell.
     /// </summary>
-    private global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount numberOfWells_ = global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Sixwell;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount numberOfWells_ = global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Unknown;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount NumberOfWells {
       get { return numberOfWells_; }
@@ -418,7 +418,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
 
     /// <summary>Field number for the "wellSealing" field.</summary>
     public const int WellSealingFieldNumber = 23;
-    private global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant wellSealing_ = global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.Of100400vol;
+    private global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant wellSealing_ = global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.NoSealant;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant WellSealing {
       get { return wellSealing_; }
@@ -576,8 +576,8 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (NumberOfAcquisitions != 0) hash ^= NumberOfAcquisitions.GetHashCode();
       if (NumberOfScans != 0) hash ^= NumberOfScans.GetHashCode();
       if (AcquisitionTime != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(AcquisitionTime);
-      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Unknown) hash ^= Workflow.GetHashCode();
-      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.Unknownramp) hash ^= TemperatureRamp.GetHashCode();
+      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Size) hash ^= Workflow.GetHashCode();
+      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.FixedTemp) hash ^= TemperatureRamp.GetHashCode();
       if (StartTemperature != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(StartTemperature);
       // For optional fields the presence bit, not the value, decides whether the field adds to the
       // hash.
@@ -591,12 +591,12 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (AutoAttenuationEnable != false) hash ^= AutoAttenuationEnable.GetHashCode();
       hash ^= selectedWells_.GetHashCode();
       if (HasPlateTemplateCsv) hash ^= PlateTemplateCsv.GetHashCode();
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Varispec400700ModuleNoIslt) hash ^= WavelengthClass.GetHashCode();
-      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Sixwell) hash ^= NumberOfWells.GetHashCode();
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) hash ^= WavelengthClass.GetHashCode();
+      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Unknown) hash ^= NumberOfWells.GetHashCode();
       if (selectedPlate_ != null) hash ^= SelectedPlate.GetHashCode();
       if (HasLaserPower) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(LaserPower);
       if (HasAttenuationLevel) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(AttenuationLevel);
-      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.Of100400vol) hash ^= WellSealing.GetHashCode();
+      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.NoSealant) hash ^= WellSealing.GetHashCode();
       if (CaptureImage != false) hash ^= CaptureImage.GetHashCode();
       hash ^= plates_.GetHashCode();
       hash ^= samples_.GetHashCode();
@@ -644,11 +644,11 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
         output.WriteRawTag(33);
         output.WriteDouble(AcquisitionTime);
       }
-      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Unknown) {
+      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Size) {
         output.WriteRawTag(40);
         output.WriteEnum((int) Workflow);
       }
-      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.Unknownramp) {
+      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.FixedTemp) {
         output.WriteRawTag(48);
         output.WriteEnum((int) TemperatureRamp);
       }
@@ -697,11 +697,11 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
         output.WriteRawTag(138, 1);
         output.WriteString(PlateTemplateCsv);
       }
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Varispec400700ModuleNoIslt) {
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         output.WriteRawTag(144, 1);
         output.WriteEnum((int) WavelengthClass);
       }
-      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Sixwell) {
+      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Unknown) {
         output.WriteRawTag(152, 1);
         output.WriteEnum((int) NumberOfWells);
       }
@@ -717,7 +717,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
         output.WriteRawTag(177, 1);
         output.WriteDouble(AttenuationLevel);
       }
-      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.Of100400vol) {
+      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.NoSealant) {
         output.WriteRawTag(184, 1);
         output.WriteEnum((int) WellSealing);
       }
@@ -761,10 +761,10 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
         // One tag byte plus a fixed 8-byte double.
         size += 1 + 8;
       }
-      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Unknown) {
+      if (Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Size) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Workflow);
       }
-      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.Unknownramp) {
+      if (TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.FixedTemp) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TemperatureRamp);
       }
       if (StartTemperature != 0D) {
@@ -801,10 +801,10 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
         // prefix.
         size += 2 + pb::CodedOutputStream.ComputeStringSize(PlateTemplateCsv);
       }
-      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Varispec400700ModuleNoIslt) {
+      if (WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) WavelengthClass);
       }
-      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Sixwell) {
+      if (NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Unknown) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) NumberOfWells);
       }
       if (selectedPlate_ != null) {
@@ -817,7 +817,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (HasAttenuationLevel) {
         size += 2 + 8;
       }
-      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.Of100400vol) {
+      if (WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.NoSealant) {
         size += 2 + pb::CodedOutputStream.ComputeEnumSize((int) WellSealing);
       }
       if (CaptureImage != false) {
@@ -859,10 +859,10 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (other.AcquisitionTime != 0D) {
         AcquisitionTime = other.AcquisitionTime;
       }
-      if (other.Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Unknown) {
+      if (other.Workflow != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.Workflow.Size) {
         Workflow = other.Workflow;
       }
-      if (other.TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.Unknownramp) {
+      if (other.TemperatureRamp != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.TemperatureRamp.FixedTemp) {
         TemperatureRamp = other.TemperatureRamp;
       }
       if (other.StartTemperature != 0D) {
@@ -900,10 +900,10 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (other.HasPlateTemplateCsv) {
         PlateTemplateCsv = other.PlateTemplateCsv;
       }
-      if (other.WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.Varispec400700ModuleNoIslt) {
+      if (other.WavelengthClass != global::TORRETO.Dynamo.ProtocolBuffers.Parameters.WavelengthClass.NanostarDefault) {
         WavelengthClass = other.WavelengthClass;
       }
-      if (other.NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Sixwell) {
+      if (other.NumberOfWells != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellCount.Unknown) {
         NumberOfWells = other.NumberOfWells;
       }
       // The selected plate is merged field by field into the existing one rather than replaced. A
@@ -920,7 +920,7 @@ namespace TORRETO.Dynamo.ProtocolBuffers.UserParameters {
       if (other.HasAttenuationLevel) {
         AttenuationLevel = other.AttenuationLevel;
       }
-      if (other.WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.Of100400vol) {
+      if (other.WellSealing != global::TORRETO.Dynamo.ProtocolBuffers.Plate.WellSealant.NoSealant) {
         WellSealing = other.WellSealing;
       }
       if (other.CaptureImage != false) {
