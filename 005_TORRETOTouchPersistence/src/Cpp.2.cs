@@ -3,7 +3,7 @@ using NLog;
 
 namespace TORRETO.TouchPersistence
 {
-    internal static class Cpp
+    public static partial class Cpp
     {
         /// <summary>
         /// Each thread gets its own logger instance.

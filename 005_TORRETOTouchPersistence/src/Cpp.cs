@@ -12,7 +12,7 @@ namespace TORRETO.TouchPersistence;
 /// Adapters that turn persistence results into plain values for native callers, each wrapped as an
 /// F# function so F# pipelines can use it.
 /// </summary>
-public static class Cpp
+public static partial class Cpp
 {
     /// <summary>
     /// NLog loggers are thread-safe, so one per thread only avoids sharing; every thread gets its
@@ -55,13 +55,13 @@ public static class Cpp
 
     static FSharpFunc<Persistence.IDatabaseCrud.RawBinaryData<Persistence.ObjectId.Tag<Persistence.Image.ImageIdTag>>, byte[]> rawBinaryDataToData 
         = FSharpFunc<Persistence.IDatabaseCrud.RawBinaryData<Persistence.ObjectId.Tag<Persistence.Image.ImageIdTag>>, byte[]>.FromConverter(
-            image => image.Data);
+            image => image.data);
 
     static FSharpFunc<byte[], int> array_length = FSharpFunc<byte[], int>.FromConverter(data => data.Length);
 
     static FSharpFunc<Persistence.IDatabaseCrud.RawBinaryData<Persistence.ObjectId.Tag<Persistence.Image.ImageIdTag>>, string> rawBinaryDataToIdString
         = FSharpFunc<Persistence.IDatabaseCrud.RawBinaryData<Persistence.ObjectId.Tag<Persistence.Image.ImageIdTag>>, string>.FromConverter(
-            image => image.Id.ToString());
+            image => image.id.ToString());
 
     /// <summary>
     /// Each returned pointer is ANSI memory from the COM task allocator; the receiver must free it

@@ -2,9 +2,9 @@ using System;
 using Microsoft.FSharp.Core;
 
 namespace TORRETO.FsUtilities {
-    public static class Disposer {
+    public static partial class Disposer {
         [Serializable]
-        public class DisposeHandle<T> {
+        public partial class DisposeHandle<T> {
             /// <summary>
             /// None means no action runs at finalization.
             /// </summary>

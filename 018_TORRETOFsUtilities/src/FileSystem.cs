@@ -19,7 +19,7 @@ namespace TORRETO.FsUtilities
     /// are deleted in full when released.
     /// </summary>
     [CompilationMapping(SourceConstructFlags.Module)]
-    public static class FileSystem
+    public static partial class FileSystem
     {
         /// <summary>
         /// Produces an endless sequence of nameSeed followed by a decimal index, starting at i. For
@@ -51,7 +51,7 @@ namespace TORRETO.FsUtilities
         /// </summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.ObjectType)]
-        public class TemporaryDirectory : IDisposable
+        public partial class TemporaryDirectory : IDisposable
         {
             internal DirectoryInfo dir;
 

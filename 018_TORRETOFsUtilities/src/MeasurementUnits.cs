@@ -2,7 +2,7 @@ using System;
 
 namespace TORRETO.FsUtilities
 {
-    public static class MeasurementUnits
+    public static partial class MeasurementUnits
     {
         /// <summary>
         /// One nanometre is 1e-7 centimetres, so this is 100 / 1e9 = 1e-7.

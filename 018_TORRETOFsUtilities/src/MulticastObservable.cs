@@ -17,7 +17,7 @@ namespace TORRETO.FsUtilities
     /// receive loop.
     /// </summary>
     [Serializable, CompilationMapping(SourceConstructFlags.ObjectType)]
-    public class Controller<msg> : IDisposable
+    public partial class Controller<msg> : IDisposable
     {
       /// <summary>
       /// The single mailbox that serialises Subscribe, Unsubsribe, Msg and Dispose. Because only

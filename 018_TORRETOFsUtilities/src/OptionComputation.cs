@@ -12,7 +12,7 @@ namespace TORRETO.FsUtilities
         public static OptionComputationBuilder option { get; } = new OptionComputation.OptionComputationBuilder();
 
         [Serializable]
-        public class FirstGoodComputationBuilder<value>
+        public partial class FirstGoodComputationBuilder<value>
         {
             // TryWith encapsulates a try...with inside the F# computation
             // expression and TryFinally encapsulates a try...finally.

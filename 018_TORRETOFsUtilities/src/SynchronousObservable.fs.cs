@@ -14,7 +14,7 @@ namespace TORRETO.FsUtilities
   {
     [Serializable]
     [CompilationMapping(SourceConstructFlags.ObjectType)]
-    public class Controller<msg> : IDisposable
+    public partial class Controller<msg> : IDisposable
     {
       internal FSharpMailboxProcessor<SynchronousObservable.Private.Msg<msg>> agent;
 

@@ -441,12 +441,12 @@ namespace TORRETO.TouchPersistence.Persistence
         [Microsoft.FSharp.Core.CLIMutableAttribute]
         public sealed partial class TypedBinaryData<Type, Id> : IEquatable<TypedBinaryData<Type, Id>>, IStructuralEquatable, IComparable<TypedBinaryData<Type, Id>>, IComparable, IStructuralComparable
         {
-            internal Id _id;
-            internal Type _data;
+            internal Id gj;
+            internal Type gk;
             public TypedBinaryData(Id id, Type data)
             {
-                this._id = id;
-                this._data = data;
+                this.gj = id;
+                this.gk = data;
             }
             /// <summary>
             /// Parameterless constructor for LiteDB; id and data stay at their defaults until set.
@@ -461,13 +461,13 @@ namespace TORRETO.TouchPersistence.Persistence
             [LiteDB.BsonIdAttribute()]
             public Id id
             {
-                get { return _id; }
-                set { _id = value; }
+                get { return gj; }
+                set { gj = value; }
             }
             public Type data
             {
-                get { return _data; }
-                set { _data = value; }
+                get { return gk; }
+                set { gk = value; }
             }
 
             public override string ToString()

@@ -160,6 +160,7 @@ namespace TORRETO.TouchPersistence.Persistence
         /// </summary>
         public interface IDatabaseItemCrud<Type, Id>
         {
+            Task<FSharpResult<List<Type>, Exception>> GetAll(CancellationToken cancel);
             Task<FSharpResult<FSharpOption<Type>, Exception>> Get(Id id, CancellationToken cancel);
             Task<NewResult<Type, Id>> New(Type newItem, CancellationToken cancel);
             Task<UpdateResult<Type, Id>> Update(Type item, CancellationToken cancel);
@@ -173,6 +174,8 @@ namespace TORRETO.TouchPersistence.Persistence
         /// </summary>
         public interface IDatabaseWithBinaryCrud<Type, Id>
         {
+            Task<FSharpResult<List<TypedBinaryData<Type, Id>>, Exception>> GetAll(CancellationToken cancel);
+            Task<FSharpResult<List<RawBinaryData<Id>>, Exception>> GetAllAsBinary(CancellationToken cancel);
             Task<FSharpResult<FSharpOption<TypedBinaryData<Type, Id>>, Exception>> Get(Id id, CancellationToken cancel);
             Task<FSharpResult<FSharpOption<RawBinaryData<Id>>, Exception>> GetAsBinary(Id id, CancellationToken cancel);
             Task<NewWithBinaryResult<Type, Id>> New(TypedBinaryData<Type, Id> newItem, CancellationToken cancel);

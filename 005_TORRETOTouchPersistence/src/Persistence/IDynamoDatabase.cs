@@ -9,7 +9,7 @@ namespace TORRETO.TouchPersistence.Persistence
         /// One open database; disposing it ends the session, and the stores below are grouped over
         /// the same Client.
         /// </summary>
-        public interface IDynamoDatabaseSession : IDisposable
+        public interface IDatabase : IDisposable
         {
             ILiteDatabase Client { get; }
             ExperimentInfo.IDatabaseExperimentInfo ExperimentInfos { get; }

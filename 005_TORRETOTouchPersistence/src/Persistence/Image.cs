@@ -9,15 +9,22 @@ namespace TORRETO.TouchPersistence.Persistence
     public static partial class Image
     {
         /// <summary>
+        /// Type tag that keeps Image ids apart from other ids.
+        /// </summary>
+        public sealed class ImageIdTag
+        {
+        }
+
+        /// <summary>
         /// Images are stored only as raw binary data keyed by typed image ids.
         /// </summary>
         public interface IDatabaseImage
         {
-            IDatabaseCrud.IDatabaseItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.TypedId<ImageIdTag>>, ObjectId.TypedId<ImageIdTag>> Crud { get; }
+            IDatabaseCrud.IDatabaseItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<ImageIdTag>>, ObjectId.Tag<ImageIdTag>> Crud { get; }
             /// <summary>
             /// Returns the images in the order of the given ids rather than storage order.
             /// </summary>
-            Task<FSharpResult<FSharpList<IDatabaseCrud.RawBinaryData<ObjectId.TypedId<ImageIdTag>>>, Exception>> FetchOrderedImages(FSharpList<ObjectId.TypedId<ImageIdTag>> imageIds, CancellationToken cancel);
+            Task<FSharpResult<FSharpList<IDatabaseCrud.RawBinaryData<ObjectId.Tag<ImageIdTag>>>, Exception>> FetchOrderedImages(FSharpList<ObjectId.Tag<ImageIdTag>> imageIds, CancellationToken cancel);
         }
     }
 }

@@ -10,11 +10,18 @@ namespace TORRETO.TouchPersistence.Persistence
     public static partial class Measurement
     {
         /// <summary>
+        /// Type tag that keeps Measurement ids apart from other ids.
+        /// </summary>
+        public sealed class MeasurementIdTag
+        {
+        }
+
+        /// <summary>
         /// Measurement store with a binary-capable CRUD plus queries over all measurements.
         /// </summary>
         public interface IDatabaseMeasurement
         {
-            IDatabaseCrud.IDatabaseWithBinaryCrud<MeasurementMessage, ObjectId.TypedId<MeasurementIdTag>> Crud { get; }
+            IDatabaseCrud.IDatabaseWithBinaryCrud<MeasurementMessage, ObjectId.Tag<MeasurementIdTag>> Crud { get; }
 
             Task<FSharpResult<int, Exception>> GetMeasurementCount(CancellationToken cancel);
             /// <summary>
@@ -24,7 +31,7 @@ namespace TORRETO.TouchPersistence.Persistence
             /// <summary>
             /// Result list follows the order of the given ids.
             /// </summary>
-            Task<FSharpResult<FSharpList<MeasurementMessage>, Exception>> FetchOrderedMeasurements(FSharpList<ObjectId.TypedId<MeasurementIdTag>> measurementIds, CancellationToken cancel);
+            Task<FSharpResult<FSharpList<MeasurementMessage>, Exception>> FetchOrderedMeasurements(FSharpList<ObjectId.Tag<MeasurementIdTag>> measurementIds, CancellationToken cancel);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace TORRETO.TouchPersistence.Persistence
     public static partial class ObjectId
     {
         [Serializable]
-        public partial class TypedId<T> : IComparable
+        public partial class Tag<T> : IComparable
         {
             /// <summary>
             /// The tag type T only separates id kinds at compile time; equality and order use this
@@ -14,14 +14,23 @@ namespace TORRETO.TouchPersistence.Persistence
             /// </summary>
             internal LiteDB.ObjectId objId;
 
+            public Tag(LiteDB.ObjectId objId)
+            {
+                this.objId = objId;
+            }
+
+            public override string ToString() => objId.ToString();
+
+            public override int GetHashCode() => objId.GetHashCode();
+
             /// <summary>
             /// Any parse failure becomes None (null) instead of an exception.
             /// </summary>
-            public static FSharpOption<TypedId<T>> TryParse(string str)
+            public static FSharpOption<Tag<T>> TryParse(string str)
             {
                 try
                 {
-                    return FSharpOption<TypedId<T>>.Some(new TypedId<T>(new LiteDB.ObjectId(str)));
+                    return FSharpOption<Tag<T>>.Some(new Tag<T>(new LiteDB.ObjectId(str)));
                 }
                 catch (Exception)
                 {
@@ -31,7 +40,7 @@ namespace TORRETO.TouchPersistence.Persistence
 
             public override bool Equals(object obj)
             {
-                return obj is TypedId<T> other && objId.Equals(other.objId);
+                return obj is Tag<T> other && objId.Equals(other.objId);
             }
 
             /// <summary>
@@ -42,7 +51,7 @@ namespace TORRETO.TouchPersistence.Persistence
             {
                 try
                 {
-                    var otherId = (TypedId<T>)other;
+                    var otherId = (Tag<T>)other;
                     return objId.CompareTo(otherId.objId);
                 }
                 catch (Exception)

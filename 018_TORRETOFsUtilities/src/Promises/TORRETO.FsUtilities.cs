@@ -8,7 +8,6 @@ namespace TORRETO.FsUtilities.Promises {
   using Microsoft.FSharp.Collections;
   using Microsoft.FSharp.Control;
   using Microsoft.FSharp.Reflection;
-  using DiffPlex.Differencing;
   using DiffPlex;
   using NLog;
   [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
@@ -134,7 +133,6 @@ namespace TORRETO.FsUtilities.Promises {
   using Microsoft.FSharp.Collections;
   using Microsoft.FSharp.Control;
   using Microsoft.FSharp.Reflection;
-  using DiffPlex.Differencing;
   using DiffPlex;
   using NLog;
   [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
@@ -259,7 +257,6 @@ namespace TORRETO.FsUtilities {
   using Microsoft.FSharp.Collections;
   using Microsoft.FSharp.Control;
   using Microsoft.FSharp.Reflection;
-  using DiffPlex.Differencing;
   using DiffPlex;
   using NLog;
   [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]

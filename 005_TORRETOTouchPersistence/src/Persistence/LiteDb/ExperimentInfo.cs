@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 
-using ExperimentInfoId = ObjectId.TypedObjectId<TORRETO.TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>;
+using ExperimentInfoId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>;
 
 namespace TORRETO.TouchPersistence.Persistence.LiteDb
 {
@@ -26,6 +26,14 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
       internal ILiteCollection<IDatabaseCrud.RawBinaryData<ExperimentInfoId>> experimentInfos;
       internal LiteDbCrud.ICrudWithBinaryStorage<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId> crudItem;
       internal LiteDbCrud.LiteDbWithBinaryCrud<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId> crud;
+
+      public DatabaseExperimentInfo(LiteDatabase db)
+      {
+        experimentInfos = db.GetCollection<IDatabaseCrud.RawBinaryData<ExperimentInfoId>>("experimentInfos");
+        crudItem = new ExperimentInfoCrudItem();
+        crud = new LiteDbCrud.LiteDbWithBinaryCrud<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId>(experimentInfos, crudItem);
+      }
+
       IDatabaseCrud.IDatabaseWithBinaryCrud<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId> TORRETO.TouchPersistence.Persistence.ExperimentInfo.IDatabaseExperimentInfo.Crud
       {
         get
@@ -81,13 +89,13 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
     {
       ExperimentInfoId LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ExperimentInfoId>, ExperimentInfoId>.GetId(IDatabaseCrud.RawBinaryData<ExperimentInfoId> item)
       {
-        return item.RawId;
+        return item.id;
       }
 
       IDatabaseCrud.RawBinaryData<ExperimentInfoId> LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ExperimentInfoId>, ExperimentInfoId>.WithNewId(IDatabaseCrud.RawBinaryData<ExperimentInfoId> item, ExperimentInfoId id)
       {
         // Only the id is replaced; the same byte array is reused for the new record.
-        return new IDatabaseCrud.RawBinaryData<ExperimentInfoId>(id, item.Data);
+        return new IDatabaseCrud.RawBinaryData<ExperimentInfoId>(id, item.data);
       }
 
       ExperimentInfoId LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ExperimentInfoId>, ExperimentInfoId>.EmptyId
@@ -125,7 +133,7 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
 
       ExperimentInfoId LiteDbCrud.ICrudWithBinaryStorage<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId>.GetTypedId(IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoId> data)
       {
-        return data.TypedId;
+        return data.id;
       }
     }
   }

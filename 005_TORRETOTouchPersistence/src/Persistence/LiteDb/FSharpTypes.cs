@@ -32,7 +32,7 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
             {
                 // The cast throws InvalidCastException if the value is not a TypedObjectId of T,
                 // so one serializer instance serves exactly one closed identifier type.
-                ObjectId.TypedObjectId<T> idObj2 = (ObjectId.TypedObjectId<T>)idObj;
+                ObjectId.Tag<T> idObj2 = (ObjectId.Tag<T>)idObj;
 
                 // Only the inner ObjectId is written, so the type parameter T leaves no trace in
                 // the stored value.
@@ -560,7 +560,7 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
             {
                 TypeShape.Core.Core.TypeShapeInfo.Generic d = (TypeShape.Core.Core.TypeShapeInfo.Generic)c;
                 // Only generic shapes are compared. Non-generic types fall through to None.
-                if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Type>(d.definition, FSharpTypes.objectIdGenType))
+                if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Type>(d.definition, FSharpTypes.OptionDef))
                 {
                     System.Type f = d.definition;
                     System.Type[] o = d.args;

@@ -27,9 +27,16 @@ public static class Image
         internal ILiteCollection<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>> images;
         internal LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>> crudItem;
 
-        internal LiteDbCrud.Crud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>> crud;
+        internal LiteDbCrud.LiteDbItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>> crud;
 
-        IDatabaseCrud.Crud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>> Persistence.Image.IDatabaseImage.Crud => crud;
+        public DatabaseImage(LiteDatabase db)
+        {
+            images = db.GetCollection<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>>("images");
+            crudItem = new Crud();
+            crud = new LiteDbCrud.LiteDbItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>>(images, crudItem);
+        }
+
+        IDatabaseCrud.IDatabaseItemCrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>> Persistence.Image.IDatabaseImage.Crud => crud;
 
         /// <summary>
         /// Returns the images in exactly the order of idList; duplicate ids in idList yield the
@@ -44,7 +51,7 @@ public static class Image
             {
                 // The store may return items in any order and omit unknown ids, hence the
                 // reordering and completeness check below.
-                var result = await crudItem.GetItems(idList, _cancel);
+                var result = await crud.GetItems(idList, _cancel);
 
                 if (!result.IsOk)
                 {
@@ -55,7 +62,7 @@ public static class Image
                     // Keyed by id, so if the store returned duplicates the last one wins; lookup
                     // per id is logarithmic.
                     var dataMap = new FSharpMap<ObjectId.Tag<Persistence.Image.ImageIdTag>, IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>>(
-                        result.ResultValue.Select(d => new Tuple<ObjectId.Tag<Persistence.Image.ImageIdTag>, IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>>(d.Id, d)));
+                        result.ResultValue.Select(d => new Tuple<ObjectId.Tag<Persistence.Image.ImageIdTag>, IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>>(d.id, d)));
                     
                     var resultList = idList.Select(id => dataMap.TryFind(id)).ToList();
                     
@@ -77,14 +84,14 @@ public static class Image
     [Serializable]
     internal sealed class Crud : LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>>
     {
-        ObjectId.Tag<Persistence.Image.ImageIdTag> LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>>.GetId(IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>> item) => item.Id;
+        ObjectId.Tag<Persistence.Image.ImageIdTag> LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>>.GetId(IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>> item) => item.id;
 
         /// <summary>
         /// Copies the same data array into a new record with the given id; the stored bytes are not
         /// duplicated.
         /// </summary>
         IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>> LiteDbCrud.ICrud<IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>>, ObjectId.Tag<Persistence.Image.ImageIdTag>>.WithNewId(IDatabaseCrud.RawBinaryData<ObjectId.Tag<Persistence.Image.ImageIdTag>> item, ObjectId.Tag<Persistence.Image.ImageIdTag> id)
-            => new (id, item.Data);
+            => new (id, item.data);
 
         /// <summary>
         /// An empty ObjectId marks an item that has not been assigned an id yet.

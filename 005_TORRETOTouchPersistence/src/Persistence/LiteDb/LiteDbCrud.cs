@@ -34,12 +34,18 @@ public static class LiteDbCrud
     /// work runs synchronously inside a completed Task.
     /// </summary>
     [Serializable]
-    public class LiteDbItemCrud<Type, Id> : IDatabaseCrud.dt<Type, Id>
+    public class LiteDbItemCrud<Type, Id> : IDatabaseCrud.IDatabaseItemCrud<Type, Id>
     {
         internal ILiteCollection<Type> items;
         internal ICrud<Type, Id> crudItem;
 
-        Task<FSharpResult<List<Type>, Exception>> IDatabaseCrud.dt<Type, Id>.
+        public LiteDbItemCrud(ILiteCollection<Type> items, ICrud<Type, Id> crudItem)
+        {
+            this.items = items;
+            this.crudItem = crudItem;
+        }
+
+        Task<FSharpResult<List<Type>, Exception>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.
             GetAll(CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<Type>, Exception>>.FromConverter(
@@ -47,10 +53,10 @@ public static class LiteDbCrud
                     => FSharpResult<List<Type>, Exception>.NewError(_arg1)),
                 FSharpFunc<Unit, Task<FSharpResult<List<Type>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
-                        FSharpResult<List<Type>, Exception>.NewOk(Extensions.fy<Type>(items)))));
+                        FSharpResult<List<Type>, Exception>.NewOk(items.FindAll().ToList()))));
         }
 
-        Task<FSharpResult<FSharpOption<Type>, Exception>> IDatabaseCrud.dt<Type, Id>.
+        Task<FSharpResult<FSharpOption<Type>, Exception>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.
             Get(Id id, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<FSharpOption<Type>, Exception>>.FromConverter(
@@ -62,7 +68,46 @@ public static class LiteDbCrud
                             Extensions.fy<Type>(items, crudItem.IdToBson(id))))));
         }
 
-        Task<IDatabaseCrud.UpdateResult<Type, Id>> IDatabaseCrud.dt<Type, Id>.Update(Type item,
+        /// <summary>
+        /// An item with the empty id gets a new id; an item whose id is already stored is left as
+        /// it is and reported as ExistingId.
+        /// </summary>
+        Task<IDatabaseCrud.NewResult<Type, Id>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.New(Type newItem,
+            CancellationToken _cancel)
+        {
+            return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.NewResult<Type, Id>>.FromConverter(
+                    _arg15
+                        => IDatabaseCrud.NewResult<Type, Id>.NewUnknownError(_arg15)),
+                FSharpFunc<Unit, Task<IDatabaseCrud.NewResult<Type, Id>>>.FromConverter(_ =>
+                {
+                    var id = crudItem.GetId(newItem);
+                    if (Equals(id, crudItem.EmptyId))
+                    {
+                        id = crudItem.GenerateNewId();
+                        newItem = crudItem.WithNewId(newItem, id);
+                    }
+                    else if (items.FindById(crudItem.IdToBson(id)) != null)
+                        return Task.FromResult(IDatabaseCrud.NewResult<Type, Id>.NewExistingId(id));
+                    items.Insert(newItem);
+                    return Task.FromResult(IDatabaseCrud.NewResult<Type, Id>.NewSuccess(id));
+                }));
+        }
+
+        /// <summary>
+        /// The items stored under the given ids, in storage order; unknown ids are left out.
+        /// </summary>
+        public Task<FSharpResult<List<Type>, Exception>> GetItems(IEnumerable<Id> ids, CancellationToken _cancel)
+        {
+            return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<Type>, Exception>>.FromConverter(
+                    _arg16
+                        => FSharpResult<List<Type>, Exception>.NewError(_arg16)),
+                FSharpFunc<Unit, Task<FSharpResult<List<Type>, Exception>>>.FromConverter(
+                    _ => Task.FromResult(
+                        FSharpResult<List<Type>, Exception>.NewOk(
+                            items.Find(Query.In("_id", ids.Select(id => crudItem.IdToBson(id)).ToList())).ToList()))));
+        }
+
+        Task<IDatabaseCrud.UpdateResult<Type, Id>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.Update(Type item,
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateResult<Type, Id>>.FromConverter(
@@ -78,7 +123,7 @@ public static class LiteDbCrud
                 }));
         }
 
-        Task<IDatabaseCrud.UpdateOrNewResult<Type, Id>> IDatabaseCrud.dt<Type, Id>.UpdateOrNew(Type item,
+        Task<IDatabaseCrud.UpdateOrNewResult<Type, Id>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.UpdateOrNew(Type item,
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateOrNewResult<Type, Id>>.FromConverter(
@@ -95,7 +140,7 @@ public static class LiteDbCrud
                 }));
         }
 
-        Task<IDatabaseCrud.DeleteResult<Type, Id>> IDatabaseCrud.dt<Type, Id>.Delete(Id id,
+        Task<IDatabaseCrud.DeleteResult<Type, Id>> IDatabaseCrud.IDatabaseItemCrud<Type, Id>.Delete(Id id,
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.DeleteResult<Type, Id>>.FromConverter(
@@ -125,6 +170,12 @@ public static class LiteDbCrud
         internal ICrudWithBinaryStorage<Type, Id> crudItem;
         internal ILiteCollection<IDatabaseCrud.RawBinaryData<Id>> collection;
 
+        public LiteDbWithBinaryCrud(ILiteCollection<IDatabaseCrud.RawBinaryData<Id>> collection, ICrudWithBinaryStorage<Type, Id> crudItem)
+        {
+            this.collection = collection;
+            this.crudItem = crudItem;
+        }
+
         Task<FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>
             IDatabaseCrud.IDatabaseWithBinaryCrud<Type, Id>.GetAll(CancellationToken _cancel)
         {
@@ -135,9 +186,9 @@ public static class LiteDbCrud
                 FSharpFunc<Unit, Task<FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>.
-                            NewOk(Extensions.fy<IDatabaseCrud.RawBinaryData<Id>>(collection)
-                                .Select(raw => new IDatabaseCrud.TypedBinaryData<Type, Id>(raw.gh,
-                                    crudItem.FromByteArray(raw.gi)))
+                            NewOk(collection.FindAll()
+                                .Select(raw => new IDatabaseCrud.TypedBinaryData<Type, Id>(raw.id,
+                                    crudItem.FromByteArray(raw.data)))
                                 .ToList()))));
         }
 
@@ -150,7 +201,7 @@ public static class LiteDbCrud
                 FSharpFunc<Unit, Task<FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>>>.FromConverter(
                     _
                         => Task.FromResult(FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>.
-                            NewOk(Extensions.fy<IDatabaseCrud.RawBinaryData<Id>>(collection)))));
+                            NewOk(collection.FindAll().ToList()))));
         }
 
         Task<FSharpResult<FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>
@@ -170,8 +221,8 @@ public static class LiteDbCrud
                         var typed = raw == null
                             ? FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>.None
                             : FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>.Some(
-                                new IDatabaseCrud.TypedBinaryData<Type, Id>(raw.Value.gh,
-                                    crudItem.FromByteArray(raw.Value.gi)));
+                                new IDatabaseCrud.TypedBinaryData<Type, Id>(raw.Value.id,
+                                    crudItem.FromByteArray(raw.Value.data)));
                         return Task.FromResult(
                             FSharpResult<FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>
                                 .NewOk(typed));
@@ -190,6 +241,59 @@ public static class LiteDbCrud
                         FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewOk(
                             Extensions.fy<IDatabaseCrud.RawBinaryData<Id>>(
                                 collection, crudItem.IdToBson(id))))));
+        }
+
+        /// <summary>
+        /// Same rules as the typed New: the empty id gets a new id, a stored id gives ExistingId.
+        /// </summary>
+        Task<IDatabaseCrud.NewWithBinaryResult<Type, Id>> IDatabaseCrud.IDatabaseWithBinaryCrud<Type, Id>.New(
+            IDatabaseCrud.TypedBinaryData<Type, Id> newItem, CancellationToken _cancel)
+        {
+            return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.NewWithBinaryResult<Type, Id>>.FromConverter(
+                    _arg17
+                        => IDatabaseCrud.NewWithBinaryResult<Type, Id>.NewUnknownError(_arg17)),
+                FSharpFunc<Unit, Task<IDatabaseCrud.NewWithBinaryResult<Type, Id>>>.FromConverter(_ =>
+                {
+                    var raw = new IDatabaseCrud.RawBinaryData<Id>(newItem.gj,
+                        crudItem.GetByteArray(newItem.gk));
+                    var id = crudItem.GetId(raw);
+                    if (Equals(id, crudItem.EmptyId))
+                    {
+                        id = crudItem.GenerateNewId();
+                        raw = crudItem.WithNewId(raw, id);
+                    }
+                    else if (collection.FindById(crudItem.IdToBson(id)) != null)
+                        return Task.FromResult(IDatabaseCrud.NewWithBinaryResult<Type, Id>.NewExistingId(id));
+                    collection.Insert(raw);
+                    return Task.FromResult(IDatabaseCrud.NewWithBinaryResult<Type, Id>.NewSuccess(id));
+                }));
+        }
+
+        /// <summary>
+        /// The stored bytes of the first record, for a collection that holds a single record.
+        /// </summary>
+        public FSharpOption<byte[]> GetBinaryFunc()
+        {
+            var raw = collection.FindAll().FirstOrDefault();
+            return raw == null ? null : FSharpOption<byte[]>.Some(raw.data);
+        }
+
+        public FSharpOption<Type> GetFunc()
+        {
+            var raw = collection.FindAll().FirstOrDefault();
+            return raw == null ? null : FSharpOption<Type>.Some(crudItem.FromByteArray(raw.data));
+        }
+
+        /// <summary>
+        /// Writes item as the single record: over the first stored record, or as a new one with a
+        /// new id when there is none. Exceptions are left to the caller.
+        /// </summary>
+        public IDatabaseCrud.UpdateOrNewWithBinaryResult<Type, Id> UpdateOrNew(Type item)
+        {
+            var raw = collection.FindAll().FirstOrDefault();
+            var id = raw == null ? crudItem.GenerateNewId() : crudItem.GetId(raw);
+            return IDatabaseCrud.UpdateOrNewWithBinaryResult<Type, Id>.NewSuccess(
+                collection.Upsert(new IDatabaseCrud.RawBinaryData<Id>(id, crudItem.GetByteArray(item))));
         }
 
         Task<IDatabaseCrud.UpdateWithBinaryResult<Type, Id>> IDatabaseCrud.IDatabaseWithBinaryCrud<Type, Id>.Update(

@@ -161,6 +161,22 @@ public static class LiteDbDynamoDatabase
         internal Measurement.DatabaseMeasurement measurements;
         internal Image.DatabaseImage images;
 
+        /// <summary>
+        /// Opens (or creates) the file named in config, with the F# type mapper and the default
+        /// records of the three collections registered.
+        /// </summary>
+        public Database(Config config)
+        {
+            var mapper = new FSharpTypes.Mapper();
+            ExperimentInfo.registerDefaults(mapper);
+            Measurement.registerDefaults(mapper);
+            Image.registerDefaults(mapper);
+            client = new LiteDatabase(new ConnectionString { Filename = config.Filename, ReadOnly = config.ReadOnly }, mapper);
+            experimentInfos = new ExperimentInfo.DatabaseExperimentInfo(client);
+            measurements = new Measurement.DatabaseMeasurement(client);
+            images = new Image.DatabaseImage(client);
+        }
+
         ILiteDatabase IDynamoDatabase.IDatabase.Client => client;
         Persistence.ExperimentInfo.IDatabaseExperimentInfo IDynamoDatabase.IDatabase.ExperimentInfos => experimentInfos;
         Persistence.Measurement.IDatabaseMeasurement IDynamoDatabase.IDatabase.Measurements => measurements;

@@ -1,4 +1,4 @@
-using FSharpTypes;
+using static TORRETO.TouchPersistence.Persistence.LiteDb.FSharpTypes;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -6,9 +6,9 @@ using Google.Protobuf;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using TORRETO.Dynamo.ProtocolBuffers.Measurement;
-using static LiteDbCrud;
+using static TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbCrud;
 using LiteDB;
-using MeasurementId = ObjectId.Id<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
+using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
 using IDatabaseMeasurement = TORRETO.TouchPersistence.Persistence.Measurement.IDatabaseMeasurement;
 
 namespace TORRETO.TouchPersistence.Persistence.LiteDb
@@ -153,7 +153,7 @@ namespace TORRETO.TouchPersistence.Persistence.LiteDb
                 Dynamo.ProtocolBuffers.Measurement.Measurement.Parser.ParseFrom(bytes);
 
             MeasurementId ICrudWithBinaryStorage<Dynamo.ProtocolBuffers.Measurement.Measurement, MeasurementId>.GetTypedId(IDatabaseCrud.TypedBinaryData<Dynamo.ProtocolBuffers.Measurement.Measurement, MeasurementId> data) =>
-                data._id;
+                data.id;
         }
     }
 }

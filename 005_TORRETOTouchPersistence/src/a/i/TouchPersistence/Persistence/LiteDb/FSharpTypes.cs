@@ -1,14 +1,14 @@
 using System;
 using TORRETO.TouchPersistence.Persistence;
 
-namespace a.i.TouchPersistence.Persistence.LiteDb;
+namespace TORRETO.TouchPersistence.Persistence.LiteDb;
 
-internal static class FSharpTypes
+public static partial class FSharpTypes
 {
     /// <summary>
     /// Closed over object only so its open generic definition can be taken below.
     /// </summary>
-    internal static readonly Type Option = typeof(ObjectId.Option<object>);
+    internal static readonly Type Option = typeof(ObjectId.Tag<object>);
     internal static readonly Type OptionDef;
 
     internal static int Flags = 0;
