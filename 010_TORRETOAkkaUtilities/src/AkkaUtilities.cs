@@ -36,6 +36,32 @@ namespace TORRETO.AkkaUtilities{
       {
         this.ctx = ctx;
       }
+
+      public override Akkling.Actors.Effect<c> Invoke(state state, FSharpFunc<msg, BehaviorResult<state, msg>> handler, object message)
+      {
+        // The actor is about to restart: the state from before the failing message is sent to
+        // the next incarnation, which waits for it in Simple.starting.
+        if (message is Akkling.Actors.LifecycleEvent.PreRestart preRestart)
+        {
+          RestartSimple<state> restart = new RestartSimple<state>(state, preRestart.cause, preRestart.message);
+          Akkling.ActorRefs.IActorRef<object> self = this.ctx.Self;
+          Akka.Event.LoggingExtensions.Log(this.ctx.Log.Value, Akka.Event.LogLevel.DebugLevel, ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Akkling.ActorRefs.IActorRef<object>, FSharpFunc<RestartSimple<state>, string>>>(new PrintfFormat<FSharpFunc<Akkling.ActorRefs.IActorRef<object>, FSharpFunc<RestartSimple<state>, string>>, Unit, string, string, Tuple<Akkling.ActorRefs.IActorRef<object>, RestartSimple<state>>>("%A sending restart message: %A")).Invoke(self).Invoke(restart));
+          self.Tell(restart, self.Underlying);
+          return Akkling.Actors.ActorEffect<c>.Ignore;
+        }
+        // Other lifecycle events, a late Start and the restart message put back by
+        // Simple.starting are not for the handler.
+        if (message is Akkling.Actors.LifecycleEvent || message is SimplePersist.Start || message is RestartSimple<state>)
+          return Akkling.Actors.ActorEffect<c>.Ignore;
+        if (message is msg typedMsg)
+        {
+          BehaviorResult<state, msg> result = handler.Invoke(typedMsg);
+          if (result is BehaviorResult<state, msg>.NewBehavior newBehavior)
+            return new Akkling.Actors.Become<c>(SimplePersist.jj<state, msg, c>.mt.Invoke(this.ctx).Invoke(newBehavior.Item1).Invoke(newBehavior.Item2));
+          return result.IsStop ? Akkling.Actors.ActorEffect<c>.Stop : Akkling.Actors.ActorEffect<c>.Ignore;
+        }
+        return Akkling.Actors.ActorEffect<c>.Unhandled;
+      }
     }
 
     [Serializable]
@@ -188,6 +214,13 @@ namespace TORRETO.AkkaUtilities{
         this.target = target;
         this.f = f;
       }
+
+      public override Akkling.Actors.Effect<c> Invoke(b msg)
+      {
+        // Each message is converted with f and told to the target; the forwarder keeps going.
+        Akkling.ActorRefs.tell<a>(this.target, this.f.Invoke(msg));
+        return Akkling.Actors.ActorEffect<c>.Ignore;
+      }
     }
 
     [Serializable]
@@ -239,6 +272,13 @@ namespace TORRETO.AkkaUtilities{
       internal StopAction(Akkling.ActorRefs.IActorRef<b> act)
       {
         this.act = act;
+      }
+
+      public override Unit Invoke(Unit unitVar)
+      {
+        // The target has stopped, so the forwarder in front of it is stopped too.
+        this.act.Underlying.Tell(Akka.Actor.PoisonPill.Instance, Akka.Actor.ActorRefs.NoSender);
+        return null;
       }
     }
   }

@@ -106,7 +106,7 @@ namespace TORRETO.AkkaUtilities {
         /// </summary>
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
         public static Props<a, b, c, d> defaultProps<a,b,c,d>(IActorRefFactory parent,string name,FSharpFunc<Akkling.ActorRefs.IActorRef<object>,Tuple<a,Action<b,c,d>>> init,FSharpFunc<a,FSharpFunc<Msg<b,c>,Tuple<a,Action<b,c,d>>>> update) {
-            return new Props<a,b,c,d>(parent, name, init, update, DefaultOnStop<b,c,d>.Instance, DefaultCreateActor<b>.Instance, false);
+            return new Props<a,b,c,d>(parent, name, init, update, NoNewActorsFunc<b,c,d>.Instance, NoMapMessageFunc<b>.Instance, false);
         }
         
         /// <summary>
@@ -126,14 +126,14 @@ namespace TORRETO.AkkaUtilities {
                 throw new Exception("external message type is obj");
             }
             
-            Private.Components<state,intMsg,extMsg,createActor> components = new Private.Components<state,intMsg,extMsg,createActor>(props.Init, props.Update, props.OnStop, props.CreateActor);
-            IActorRefFactory parent = props.Parent;
-            string name = props.Name;
-            bool debugMode = props.DebugMode;
+            Private.Components<state,intMsg,extMsg,createActor> components = new Private.Components<state,intMsg,extMsg,createActor>(props.init, props.update, props.createActor, props.mapMessage);
+            IActorRefFactory parent = props.parent;
+            string name = props.name;
+            bool debugMode = props.persist;
             // The actor is spawned on object so that one mailbox can receive internal, external
             // and system messages. Retype changes only the static type of the reference, not what
             // the actor accepts.
-            return Spawn.spawn<object>(parent, name, Akkling.Props.Props<object>.Create<Akkling.Actors.FunActor<object>, Akkling.Actors.Actor<object>, object>(new ActorLoop<state,intMsg,extMsg,createActor>(components, debugMode))).Retype<extMsg>();
+            return Spawn.spawn<object>(parent, name, Akkling.Props.Props<object>.Create<Akkling.Actors.FunActor<object>, Akkling.Actors.Actor<object>, object>(new StartUpFunc<state,intMsg,extMsg,createActor>(components, debugMode))).Retype<extMsg>();
         }
         
         [Serializable]

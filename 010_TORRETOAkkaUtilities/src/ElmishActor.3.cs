@@ -164,6 +164,11 @@ namespace TORRETO.AkkaUtilities
             }
 
             /// <summary>
+            /// Tells the message to the receiver, with the current actor (if any) as sender.
+            /// </summary>
+            void ISendMessage.Send() => Akkling.ActorRefs.tell<T0>(_receiver, _msg);
+
+            /// <summary>
             /// Formats with "%+A", which prints private fields as well, so the receiver and the
             /// message both appear in log output.
             /// </summary>

@@ -89,7 +89,7 @@ namespace TORRETO.AkkaUtilities
                 // CancelTimer (12) yields -6; tags are small fixed values, so the difference
                 // cannot overflow.
                 return tag == otherTag
-                    ? CompareSameCase<internalMsg, externalMsg, createActor>(this, obj, null)
+                    ? CompareActions<internalMsg, externalMsg, createActor>(this, obj, null)
                     : tag - otherTag;
             }
 
@@ -113,12 +113,12 @@ namespace TORRETO.AkkaUtilities
                 int tag = _tag;
                 int otherTag = other._tag;
                 return tag == otherTag
-                    ? CompareSameCaseWith<internalMsg, externalMsg, createActor>(comp, this, other, null)
+                    ? CompareActionsWith<internalMsg, externalMsg, createActor>(comp, this, other, null)
                     : tag - otherTag;
             }
 
             public int GetHashCode(IEqualityComparer comp) =>
-                HashCase<internalMsg, externalMsg, createActor>(comp, this, null);
+                HashAction<internalMsg, externalMsg, createActor>(comp, this, null);
 
             /// <summary>
             /// Uses the generic equality comparer so the hash agrees with Equals for structurally
@@ -137,7 +137,7 @@ namespace TORRETO.AkkaUtilities
                     return false;
                 }
 
-                return EqualsSameCaseWith<internalMsg, externalMsg, createActor>(this, other, comp, null);
+                return ActionsEqual<internalMsg, externalMsg, createActor>(this, other, comp, null);
             }
 
             public bool Equals(Action<internalMsg, externalMsg, createActor> obj)
@@ -147,7 +147,7 @@ namespace TORRETO.AkkaUtilities
                     return false;
                 }
 
-                return EqualsSameCase<internalMsg, externalMsg, createActor>(this, obj, null);
+                return ActionCaseEquals<internalMsg, externalMsg, createActor>(this, obj, null);
             }
 
             public sealed override bool Equals(object obj)

@@ -140,7 +140,7 @@ public static partial class ElmishActor
         {
             // %+A prints every field of the record, including the function values it holds.
             return
-                PrintfModule.PrintFormatToString(
+                ExtraTopLevelOperators.PrintFormatToString(
                     new PrintfFormat<FSharpFunc<Props<state, intMsg, extMsg, T3>, string>, Unit, string, string
                         , Props<state, intMsg, extMsg, T3>>("%+A")
                 ).Invoke(this);
@@ -194,13 +194,13 @@ public static partial class ElmishActor
             /// _timerCounter is a ulong, and each entry in _timers pairs a TimerId with a ulong and
             /// the ICancelable used to cancel the scheduled send.
             /// </summary>
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal ulong _timerCounter;
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal FSharpList<Tuple<TimerId, ulong, Akka.Actor.ICancelable>> _timers;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal ulong kk;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal FSharpList<Tuple<TimerId, ulong, Akka.Actor.ICancelable>> kl;
             /// <summary>
             /// _onStop holds the steps gathered from on-stop actions; each one takes Unit and
             /// returns Unit.
             /// </summary>
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal FSharpList<FSharpFunc<Unit, Unit>> _onStop;
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal FSharpList<FSharpFunc<Unit, Unit>> km;
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ public static partial class ElmishActor
         internal static ActionState initActionState
         {
             [DebuggerNonUserCode]
-            get => e.k.AkkaUtilities.ElmishActor.ld;
+            get => ElmishActor.ld;
         }
 
         internal static FSharpOption<ActionState> handleActions<state, intMsg, extMsg, T3, T4>(Akkling.Actors.Actor<object> actor, Components<state, intMsg, extMsg, T3> comps, bool isInit, ActionState curState, IEnumerable<Action<intMsg, T4, T3>> curActions)
@@ -255,7 +255,7 @@ public static partial class ElmishActor
                     // An empty action list returns the incoming state unchanged as Some. Because
                     // the loop reaches this branch once all actions have succeeded, Some here
                     // means every action in the list was applied.
-                    return OptionModule.Some<ActionState>(curState);
+                    return FSharpOption<ActionState>.Some(curState);
                 }
             }
             return result;

@@ -6,8 +6,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Akka.Event;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -416,7 +416,7 @@ public static partial class ElmishActor {
       /// arguments.
       /// </summary>
       public override FSharpOption<ActionState> Invoke(ActionState curState, IEnumerable<Action<@int, T4, createActor>> curActions) {
-        return kj<state, @int, ext, createActor, T4>(actor, comps, isInit, curState, curActions);
+        return handleActions<state, @int, ext, createActor, T4>(actor, comps, isInit, curState, curActions);
       }
     }
 

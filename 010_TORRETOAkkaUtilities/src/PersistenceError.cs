@@ -1,7 +1,8 @@
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
+using static Akkling.Actors;
 using Akkling.Persistence;
+using Akkling.Props;
 using Microsoft.FSharp.Core;
 using NLog;
 
@@ -36,5 +37,22 @@ namespace TORRETO.AkkaUtilities
                 "torreto-akka-utilities-persistence-error",
                 Props<PersistFailed>.Create<FunActor<PersistFailed>, Actor<PersistFailed>, PersistFailed>(behavior));
         }
+
+        /// <summary>
+        /// (|PersistenceError|_|): Some () when the message is a failed replay or a failed or
+        /// rejected write; the failure is then handed to the error handler actor of sys.
+        /// </summary>
+        [CompilationSourceName("|PersistenceError|_|")]
+        public static FSharpOption<Unit> __na466c1886c6adcd87dfd251c(ActorSystem sys, object msg)
+        {
+            if (msg is PersistentLifecycleEvent err && !err.IsReplaySucceed)
+            {
+                sys.ActorSelection("/user/torreto-akka-utilities-persistence-error").Tell(new PersistFailed(err), Akka.Actor.ActorRefs.NoSender);
+                return FSharpOption<Unit>.Some(null);
+            }
+            return null;
+        }
+
+        public static FSharpOption<Unit> TryMatch(ActorSystem sys, object msg) => __na466c1886c6adcd87dfd251c(sys, msg);
     }
 }

@@ -49,20 +49,6 @@ public static partial class SimplePersist
   }
 
   [Serializable]
-  internal sealed class ErrorLogger : FSharpFunc<string, Unit> {
-    public Actor<object> ctx;
-
-    [DebuggerNonUserCode]
-    internal ErrorLogger(Actor<object> ctx) => this.ctx = ctx;
-
-    /// <summary>
-    /// ctx.Log is lazy, so the first message written creates the actor's logging adapter. The line
-    /// goes through that adapter at error level, and the returned null stands for F# Unit.
-    /// </summary>
-    public override Unit Invoke(string msg) { LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, msg); return null; }
-  }
-
-  [Serializable]
   internal sealed class ObjectFormatter : FSharpFunc<PrintfFormat<FSharpFunc<object, Unit>, Unit, string, Unit>, FSharpFunc<object, Unit>> {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public FSharpFunc<string, Unit> continuation;
@@ -152,20 +138,6 @@ public static partial class SimplePersist
   }
 
   [Serializable]
-  internal sealed class DebugLogger : FSharpFunc<string, Unit> {
-    public Actor<object> ctx;
-
-    [DebuggerNonUserCode]
-    internal DebugLogger(Actor<object> ctx) => this.ctx = ctx;
-
-    /// <summary>
-    /// Writes at debug level, so the message appears only when the actor's log level lets debug
-    /// output through.
-    /// </summary>
-    public override Unit Invoke(string msg) { LoggingExtensions.Log(ctx.Log.Value, LogLevel.DebugLevel, msg); return null; }
-  }
-
-  [Serializable]
   internal sealed class DebugObjectFormatter : FSharpFunc<PrintfFormat<FSharpFunc<object, Unit>, Unit, string, Unit>, FSharpFunc<object, Unit>> {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public FSharpFunc<string, Unit> continuation;
@@ -246,15 +218,16 @@ public static partial class SimplePersist
     /// or the call fails when it reaches the log.
     /// </summary>
     internal Actor<object> ctx;
+    internal Context(Actor<object> ctx) => this.ctx = ctx;
     /// <summary>
     /// Each Log*f method returns the curried printf function for the format, so a format with two
     /// holes yields a function of two arguments; the line is written only once every argument has
     /// been supplied.
     /// </summary>
     public d LogDebugf<d>(PrintfFormat<d, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<d, Unit, string, Unit>>.InvokeFast<d>(SimplePersist.DebugLogFormat<d>.Instance, ctx, msg);
-    public c LogInfof<c>(PrintfFormat<c, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<c, Unit, string, Unit>>.InvokeFast<c>(SimplePersist.InfoLogFormat<c>.Instance, ctx, msg);
-    public b LogWarningf<b>(PrintfFormat<b, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<b, Unit, string, Unit>>.InvokeFast<b>(SimplePersist.WarningLogFormat<b>.Instance, ctx, msg);
-    public a LogErrorf<a>(PrintfFormat<a, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<a, Unit, string, Unit>>.InvokeFast<a>(SimplePersist.ErrorLogFormat<a>.Instance, ctx, msg);
+    public c LogInfof<c>(PrintfFormat<c, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<c, Unit, string, Unit>>.InvokeFast<c>(SimplePersist.LogInfo<c>.Instance, ctx, msg);
+    public b LogWarningf<b>(PrintfFormat<b, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<b, Unit, string, Unit>>.InvokeFast<b>(SimplePersist.LogWarning<b>.Instance, ctx, msg);
+    public a LogErrorf<a>(PrintfFormat<a, Unit, string, Unit> msg) => FSharpFunc<Actor<object>, PrintfFormat<a, Unit, string, Unit>>.InvokeFast<a>(SimplePersist.LogError<a>.Instance, ctx, msg);
   }
 
   [Serializable]
@@ -269,22 +242,6 @@ public static partial class SimplePersist
     /// Writes to the log of the mailbox handed in when the formatter was built, at debug level.
     /// </summary>
     public override Unit Invoke(string msg) { LoggingExtensions.Log(mailbox.Log.Value, LogLevel.DebugLevel, msg); return null; }
-  }
-
-  [Serializable]
-  internal sealed class DebugFormatter<d> : FSharpFunc<PrintfFormat<d, Unit, string, Unit>, d> {
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public FSharpFunc<string, Unit> continuation;
-
-    [DebuggerNonUserCode]
-    internal DebugFormatter(FSharpFunc<string, Unit> continuation) => this.continuation = continuation;
-
-    /// <summary>
-    /// PrintFormatThen passes the finished string to the continuation, which writes it at debug
-    /// level. The continuation's return is Unit, so the whole chain returns Unit once saturated.
-    /// </summary>
-    public override d Invoke(PrintfFormat<d, Unit, string, Unit> format) =>
-      PrintfModule.PrintFormatThen<Unit, d>(continuation, format);
   }
 
   [Serializable]

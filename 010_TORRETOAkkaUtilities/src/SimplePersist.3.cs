@@ -9,7 +9,7 @@ namespace TORRETO.AkkaUtilities;
 
 public static partial class SimplePersist
 {
-    internal sealed partial class fo : FSharpFunc<string, Unit>
+    internal sealed partial class MailboxLogger : FSharpFunc<string, Unit>
     {
         public override Unit Invoke(string msg)
         {
@@ -60,7 +60,7 @@ public static partial class SimplePersist
         /// </summary>
         public override FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult> Invoke(Actor< object> mailbox)
         {
-            FSharpFunc<string, Unit> fSharpFunc = new fo(mailbox);
+            FSharpFunc<string, Unit> fSharpFunc = new MailboxLogger(mailbox);
             return new InfoFormatter<TResult>(fSharpFunc);
         }
 
@@ -373,6 +373,7 @@ public static partial class SimplePersist
         /// them is used.
         /// </summary>
         internal Actor< object> ctx;
+        internal RestartContext(Actor< object> ctx) => this.ctx = ctx;
 
         /// <summary>
         /// TResult is the curried function over the format's arguments. With "%s took %d ms",
@@ -385,15 +386,15 @@ public static partial class SimplePersist
 
         public TResult LogInfof<TResult>(PrintfFormat<TResult, Unit, string, Unit> msg) =>
             FSharpFunc<Actor< object>, PrintfFormat<TResult, Unit, string, Unit>>.InvokeFast(
-                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)gf<TResult>.mj, ctx, msg);
+                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)InfoLoggerFactory<TResult>.Instance, ctx, msg);
 
         public TResult LogWarningf<TResult>(PrintfFormat<TResult, Unit, string, Unit> msg) =>
             FSharpFunc<Actor< object>, PrintfFormat<TResult, Unit, string, Unit>>.InvokeFast(
-                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)gi<TResult>.mk, ctx, msg);
+                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)WarningLoggerFactory<TResult>.Instance, ctx, msg);
 
         public TResult LogErrorf<TResult>(PrintfFormat<TResult, Unit, string, Unit> msg) =>
             FSharpFunc<Actor< object>, PrintfFormat<TResult, Unit, string, Unit>>.InvokeFast(
-                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)gl<TResult>.ml, ctx, msg);
+                (FSharpFunc<Actor< object>, FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>>)ErrorLoggerFactory<TResult>.Instance, ctx, msg);
     }
 
     [Serializable]

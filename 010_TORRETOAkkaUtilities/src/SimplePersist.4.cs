@@ -25,30 +25,6 @@ namespace TORRETO.AkkaUtilities
         }
 
         /// <summary>
-        /// Binds a printf-style format to the info logger; the format's arguments are collected
-        /// before the text is written.
-        /// </summary>
-        [Serializable]
-        internal sealed class InfoFormatter<TResult> : FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>
-        {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<string, Unit> continuation;
-
-            [DebuggerNonUserCode]
-            internal InfoFormatter(FSharpFunc<string, Unit> continuation)
-            {
-                this.continuation = continuation;
-            }
-
-            public override TResult Invoke(PrintfFormat<TResult, Unit, string, Unit> format)
-            {
-                // PrintFormatThen runs the continuation once all format arguments are supplied, so
-                // nothing is logged on partial application.
-                return PrintfModule.PrintFormatThen<Unit, TResult>(continuation, format);
-            }
-        }
-
-        /// <summary>
         /// Curried entry point: given an actor, returns a formatter that writes at info level; one
         /// shared instance serves each result type.
         /// </summary>
@@ -71,45 +47,6 @@ namespace TORRETO.AkkaUtilities
             internal static readonly LogInfo<TResult> Instance = new LogInfo<TResult>();
         }
 
-        [Serializable]
-        internal sealed class WarningLogger : FSharpFunc<string, Unit>
-        {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Actors.Actor<object> mailbox;
-
-            [DebuggerNonUserCode]
-            internal WarningLogger(Actors.Actor<object> mailbox)
-            {
-                this.mailbox = mailbox;
-            }
-
-            public override Unit Invoke(string msg)
-            {
-                // Same as the info path but at warning level; only the LogLevel differs among the
-                // three loggers.
-                LoggingExtensions.Log(mailbox.Log.Value, LogLevel.WarningLevel, msg);
-                return null;
-            }
-        }
-
-        [Serializable]
-        internal sealed class WarningFormatter<TResult> : FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>
-        {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<string, Unit> continuation;
-
-            [DebuggerNonUserCode]
-            internal WarningFormatter(FSharpFunc<string, Unit> continuation)
-            {
-                this.continuation = continuation;
-            }
-
-            public override TResult Invoke(PrintfFormat<TResult, Unit, string, Unit> format)
-            {
-                return PrintfModule.PrintFormatThen<Unit, TResult>(continuation, format);
-            }
-        }
-
         /// <summary>
         /// Warning counterpart of LogInfo, pairing WarningLogger with WarningFormatter.
         /// </summary>
@@ -128,44 +65,6 @@ namespace TORRETO.AkkaUtilities
             }
 
             internal static readonly LogWarning<TResult> Instance = new LogWarning<TResult>();
-        }
-
-        [Serializable]
-        internal sealed class ErrorLogger : FSharpFunc<string, Unit>
-        {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public Actors.Actor<object> mailbox;
-
-            [DebuggerNonUserCode]
-            internal ErrorLogger(Actors.Actor<object> mailbox)
-            {
-                this.mailbox = mailbox;
-            }
-
-            public override Unit Invoke(string msg)
-            {
-                // Error level writes only the formatted text; no exception object is attached.
-                LoggingExtensions.Log(mailbox.Log.Value, LogLevel.ErrorLevel, msg);
-                return null;
-            }
-        }
-
-        [Serializable]
-        internal sealed class ErrorFormatter<TResult> : FSharpFunc<PrintfFormat<TResult, Unit, string, Unit>, TResult>
-        {
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<string, Unit> continuation;
-
-            [DebuggerNonUserCode]
-            internal ErrorFormatter(FSharpFunc<string, Unit> continuation)
-            {
-                this.continuation = continuation;
-            }
-
-            public override TResult Invoke(PrintfFormat<TResult, Unit, string, Unit> format)
-            {
-                return PrintfModule.PrintFormatThen<Unit, TResult>(continuation, format);
-            }
         }
 
         /// <summary>
@@ -581,10 +480,10 @@ namespace TORRETO.AkkaUtilities
 
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
-        internal sealed partial class RestartSimple<T0> : IEquatable<RestartSimple<T0>>, IStructuralEquatable
+        internal sealed partial class RestartSimple<TState> : IEquatable<RestartSimple<TState>>, IStructuralEquatable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal T0 mm;
+            internal TState mm;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal Exception mn;
 
@@ -592,7 +491,7 @@ namespace TORRETO.AkkaUtilities
             internal object mo;
 
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            internal T0 state
+            internal TState state
             {
                 [DebuggerNonUserCode]
                 get

@@ -110,7 +110,9 @@ namespace TORRETO.AkkaUtilities
                             FuncConvert.FromFunc<object, Akkling.Actors.Effect<object>>(a =>
                                 starting<state, msg, object>(ctx, restartHandler, initState, initBehavior, a)))));
 
-                return Akkling.Spawn.spawn<object>(parent, name, props).Retype<msg>();
+                var actor = Akkling.Spawn.spawn<object>(parent, name, props);
+                actor.Tell(SimplePersist.Start.Instance, Akka.Actor.ActorRefs.NoSender);
+                return actor.Retype<msg>();
             }
 
             internal static Akkling.Actors.Effect<TEffect> starting<state, msg, TEffect>(

@@ -1,5 +1,5 @@
 namespace TORRETO.AkkaUtilities {
-  using Akkling.Actors;
+  using static Akkling.Actors;
   using Microsoft.FSharp.Core;
   using Akka.Event;
 
