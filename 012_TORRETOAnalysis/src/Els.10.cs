@@ -31,18 +31,18 @@ namespace TORRETO.Analysis
             configLogger.Debug($"Loaded config: {res.config}");
             // Swapping in the whole parsed config at once means readers see either the old config
             // or the new one, never a partly updated one.
-            Interlocked.Exchange(ref config, res.config);
+            Interlocked.Exchange(ref elsConfigValue, res.config);
           }
           else
           {
             configLogger.Debug($"Config file missing, using defaults: {defaultConfiguration}");
-            Interlocked.Exchange(ref config, defaultConfiguration);
+            Interlocked.Exchange(ref elsConfigValue, defaultConfiguration);
           }
         }
         catch (Exception ex)
         {
           configLogger.Error($"Error reading config: {ex}\n\tusing defaults: {defaultConfiguration}");
-          Interlocked.Exchange(ref config, defaultConfiguration);
+          Interlocked.Exchange(ref elsConfigValue, defaultConfiguration);
           // The message is written beside the config so the failure can be seen outside the log.
           // If this write throws, the exception leaves loadConfig after config has already been
           // set to defaults.
@@ -118,16 +118,16 @@ namespace TORRETO.Analysis
         }
       }
 
-      internal static double baseConv;
+      internal static double baseConv = 1.0 / Math.Log(10.0);
 
       internal static IFitResult wrapNonLinearFitResult(NonlinearLeastSquares.FitRes res)
       {
-        return new NonLinearFitResult(res);
+        return new bj { res = res };
       }
 
       internal static long nextFitNum = 0L;
 
-      internal static ThreadLocal<long> fitNum = default(ThreadLocal<long>);
+      internal static ThreadLocal<long> fitNum = new ThreadLocal<long>();
 
       /// <summary>
       /// Produces a one-line summary for logging: the error message on failure, otherwise the
@@ -156,13 +156,13 @@ namespace TORRETO.Analysis
       internal static int hashDualPeakFitParameters(IEqualityComparer comp, DualPeakFitParameters @this, Unit unitVar)
       {
         int num = 0;
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Background) + (((num << 6) + (num >> 2)) - 1640531527);
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.OffsetFromTopPeak) + (((num << 6) + (num >> 2)) - 1640531527);
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Width2) + (((num << 6) + (num >> 2)) - 1640531527);
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Width1) + (((num << 6) + (num >> 2)) - 1640531527);
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Area2) + (((num << 6) + (num >> 2)) - 1640531527);
-        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Area1) + (((num << 6) + (num >> 2)) - 1640531527);
-        return LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.Translation) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._d) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._w2) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._b2) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._b1) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._a2) + (((num << 6) + (num >> 2)) - 1640531527);
+        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._a1) + (((num << 6) + (num >> 2)) - 1640531527);
+        return LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._w1) + (((num << 6) + (num >> 2)) - 1640531527);
       }
 
       [Serializable]

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using TORRETO.FsUtilities;
+using c;
 
 namespace TORRETO.Analysis
 {
@@ -16,6 +17,11 @@ namespace TORRETO.Analysis
         {
             internal partial struct SingleLorentzDerivativesCols : IEquatable<SingleLorentzDerivativesCols>, IStructuralEquatable, IComparable<SingleLorentzDerivativesCols>, IComparable, IStructuralComparable
             {
+                // This piece reads the columns under these names.
+                internal int tg => this._aCol;
+                internal int th => this._w0Col;
+                internal int ti => this._bCol;
+
                 public int CompareTo(SingleLorentzDerivativesCols obj)
                 {
                     // Returns -1, 0 or 1 per field without subtraction, so large values cannot
@@ -92,7 +98,7 @@ namespace TORRETO.Analysis
                 /// R² is taken between the minimised model values and res.vv, so it is measured in
                 /// the same scaled log space as the fit.
                 /// </summary>
-                double TORRETO.Analysis.Els.IFitResult.RSquared => MathNet.Numerics.GoodnessOfFit.CoefficientOfDetermination(this.res.vs.MinimizedValues, this.res.vv);
+                double TORRETO.Analysis.Els.IFitResult.RSquared => MathNet.Numerics.GoodnessOfFit.CoefficientOfDetermination(this.res.mle.MinimizedValues, this.res.data);
             }
 
             [System.Serializable]
@@ -140,6 +146,15 @@ namespace TORRETO.Analysis
 
                 [CompilationMapping(SourceConstructFlags.Field, 6)]
                 internal double d => this._d;
+
+                // The other pieces of Els read the fields under these names.
+                internal double tj => this._a1;
+                internal double tk => this._b1;
+                internal double tl => this._w1;
+                internal double tm => this._a2;
+                internal double tn => this._b2;
+                internal double to => this._w2;
+                internal double tp => this._d;
 
                 internal DualPeakFitParameters(double a1, double b1, double w1, double a2, double b2, double w2, double d)
                 {
@@ -597,7 +612,7 @@ namespace TORRETO.Analysis
                         // The model and the analytic jacobian both work in the scaled log10 space,
                         // so logAndScaledData must already be transformed the same way as
                         // evalLogAndScaled.
-                        NonlinearLeastSquares.FitRes fitRes = NonlinearLeastSquares.fitWithErr(LogAndScaledModel.Instance, initPs2, MeasurementUnits.removeUnitsFromArray(ws), logAndScaledData, new NonlinearLeastSquares.FitOptions(FSharpOption<FSharpFunc<Vector<double>, FSharpFunc<Vector<double>, Matrix<double>>>>.Some(bq.ts), NonlinearLeastSquares.defaultOptions.vx, FSharpOption<double[]>.Some(lowerBounds), FSharpOption<double[]>.Some(upperBounds), Private.elsConfig.lw, NonlinearLeastSquares.defaultOptions.wb, NonlinearLeastSquares.defaultOptions.wc, NonlinearLeastSquares.defaultOptions.wd));
+                        NonlinearLeastSquares.FitRes fitRes = NonlinearLeastSquares.fitWithErr(LogAndScaledModel.Instance, initPs2, MeasurementUnits.removeUnitsFromArray(ws), logAndScaledData, new NonlinearLeastSquares.FitOptions(FSharpOption<FSharpFunc<Vector<double>, FSharpFunc<Vector<double>, Matrix<double>>>>.Some(bq.ts), NonlinearLeastSquares.defaultOptions.optScales, FSharpOption<double[]>.Some(lowerBounds), FSharpOption<double[]>.Some(upperBounds), Private.elsConfig.lw, NonlinearLeastSquares.defaultOptions.gradientTolerance, NonlinearLeastSquares.defaultOptions.stepTolerance, NonlinearLeastSquares.defaultOptions.functionTolerance));
 
                         // A run that finishes without an exception can still be rejected here by
                         // exit reason; that turns into an Error result, not an exception.
@@ -606,12 +621,12 @@ namespace TORRETO.Analysis
                             // Undoes the slot swap from initPs2: slot 2 goes back to b1, slot 1 to
                             // w1, slot 5 to b2, slot 4 to w2, so the record order matches the
                             // constructor's (a, b, w) order.
-                            DualPeakFitParameters item = new DualPeakFitParameters(fitRes.vs.MinimizingPoint[0], fitRes.vs.MinimizingPoint[2], fitRes.vs.MinimizingPoint[1], fitRes.vs.MinimizingPoint[3], fitRes.vs.MinimizingPoint[5], fitRes.vs.MinimizingPoint[4], fitRes.vs.MinimizingPoint[6]);
+                            DualPeakFitParameters item = new DualPeakFitParameters(fitRes.mle.MinimizingPoint[0], fitRes.mle.MinimizingPoint[2], fitRes.mle.MinimizingPoint[1], fitRes.mle.MinimizingPoint[3], fitRes.mle.MinimizingPoint[5], fitRes.mle.MinimizingPoint[4], fitRes.mle.MinimizingPoint[6]);
                             result = FSharpResult<Tuple<DualPeakFitParameters, TORRETO.Analysis.Els.IFitResult>, Exception>.NewOk(new Tuple<DualPeakFitParameters, TORRETO.Analysis.Els.IFitResult>(item, Private.wrapNonLinearFitResult(fitRes)));
                         }
                         else
                         {
-                            result = FSharpResult<Tuple<DualPeakFitParameters, TORRETO.Analysis.Els.IFitResult>, Exception>.NewError(new Exception($"Bad reason for exit: {fitRes.vs.ReasonForExit}"));
+                            result = FSharpResult<Tuple<DualPeakFitParameters, TORRETO.Analysis.Els.IFitResult>, Exception>.NewError(new Exception($"Bad reason for exit: {fitRes.mle.ReasonForExit}"));
                         }
                     }
                     catch (Exception ex)

@@ -195,7 +195,7 @@ namespace TORRETO.Analysis
                     SingleLorentzDerivativesCols.Full;
 
                 internal static SingleLorentzDerivativesCols derivResultColsPeak2 =>
-                    SingleLorentzDerivativesCols.Full;
+                    new SingleLorentzDerivativesCols(3, -1, 4);
 
                 internal static Matrix<double> jacobian(
                     double center,

@@ -12,6 +12,12 @@ namespace TORRETO.Analysis
             {
                 internal sealed partial class FitParameters : IEquatable<FitParameters>, IStructuralEquatable, IComparable<FitParameters>, IComparable, IStructuralComparable
                 {
+                    // The other pieces of Els read the fields under these names.
+                    internal double tx => fa;
+                    internal double ty => fb;
+                    internal double tz => fw;
+                    internal double ua => fd;
+
                     public int CompareTo(FitParameters obj)
                     {
                         if (this == null)

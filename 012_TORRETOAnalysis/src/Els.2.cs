@@ -33,7 +33,7 @@ namespace TORRETO.Analysis {
     }
 
     internal static FSharpResult<PeakFitResult, FitError> peakFitPrep(double[] frequencies, FitSettings fitSettings, double[] data, double center, Unit unitArg) {
-      double adjLowLimit = ((center - (fitSettings.maxShift)));
+      double adjLowLimit = ((center - (fitSettings.fitWindowHalfWidth)));
       int lowLimitWithDefault;
       // This is the first frequency strictly above the lower bound; if none is found, the window
       // starts at 0.
@@ -44,7 +44,7 @@ namespace TORRETO.Analysis {
       else {
         lowLimitWithDefault = 0;
       }
-      double adjHighLimit = ((center + (fitSettings.maxShift)));
+      double adjHighLimit = ((center + (fitSettings.fitWindowHalfWidth)));
       int highLimitWithDefault;
       // If no frequency lies above the upper bound, the last index is used, so the final point is
       // never included in the window.
@@ -83,7 +83,7 @@ namespace TORRETO.Analysis {
     }
 
     public static FSharpResult<Els.PeakFitResult, FitError> fit(double center, double[] frequencies, double[] data, Els.FitSettings fitSettings) {
-      FSharpResult<Unit, FitError> dataNonEmpty = FsToolkit.ErrorHandling.Result.requireNotEmpty<FitError, double>(FitError.NoData, (IEnumerable<double>)data);
+      FSharpResult<Unit, FitError> dataNonEmpty = FsToolkit.ErrorHandling.Result.requireNotEmpty<FitError, IEnumerable<double>, double>(FitError.NoData, (IEnumerable<double>)data);
       if (dataNonEmpty.IsError) {
         return FSharpResult<Els.PeakFitResult, FitError>.NewError(dataNonEmpty.ErrorValue);
       }
@@ -160,12 +160,12 @@ namespace TORRETO.Analysis {
     /// </summary>
     internal static int hash(IEqualityComparer comp, Els.MobilityCalcResult value, Unit unitVar) {
       int combinedHash = 0;
-      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.efield)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
-      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.ecFactor)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
-      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.ncFactor)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
+      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.eFieldStrength)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
+      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.effectiveCharge)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
+      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.netCharge)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
       combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.henrys)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
       combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.kappa)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
-      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.zeta)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
+      combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.zetaPotential)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
       combinedHash = ((-1640531527 + ((LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, value.mobility)))) + ((combinedHash << 6)) + ((combinedHash >> 2)));
       return combinedHash;
     }
@@ -247,7 +247,7 @@ namespace TORRETO.Analysis {
     /// unchanged.
     /// </summary>
     internal static T[] measureDataCompletenessSrv<T>(Els.FitSettings fitSettings, T[] srcArray) {
-      FSharpOption<int> completeness = fitSettings.measureDataCompleteness;
+      FSharpOption<int> completeness = fitSettings.decimationFactor;
       if (completeness != null) {
         if (completeness.Value >= 2) {
           int v = completeness.Value;
@@ -293,7 +293,7 @@ namespace TORRETO.Analysis {
     public static FSharpResult<Els.MobilityResult, FitError> calculateMobility(double centerFreq, double[] freqsPos, double[] freqsNeg, double[] dataPositive, double[] dataNegative, Els.EFieldParams eField, Els.SampleParams sample, Els.InstParams inst, Els.FitSettings fitSettings) {
       // Interlocked gives each call a distinct number even when calls run in parallel; the number
       // only tags the log lines.
-      Private.fitNum.Value = Interlocked.Increment(ref fitCounter);
+      Private.fitNum.Value = Interlocked.Increment(ref Private.nextFitNum);
       // Data and frequencies go through the same thinning, so their lengths stay equal for the
       // size check in fit.
       double[] processData(Func<double[], double[]> f, double[] xs) => f(measureDataCompletenessSrv<double>(fitSettings, xs));

@@ -185,6 +185,41 @@ namespace TORRETO.Analysis
             [CompilationMapping(SourceConstructFlags.Field, 27)]
             public double singlePeakConvergenceTolerance => _singlePeakConvergenceTolerance;
 
+            // The other pieces of Els read the fields under these names.
+            internal double kz => _peakThresholdMultiplier;
+            internal int la => _smoothingAverageWidth;
+            internal double lb => _dataScaleFactor;
+            internal bool lc => _useTwoPeakModel;
+            internal double ld => _fitWindowHalfWidth;
+            internal double le => _onePeakResidualDiffLimit;
+            internal int lf => _onePeakMaxIterations;
+            internal double lg => _twoPeakResidualDiffLimit;
+            internal double lh => _twoPeakMinFwhm;
+            internal double li => _twoPeakMinAmpMult;
+            internal double lj => _twoPeakMinAmpCdfCutoff;
+            internal bool lk => _twoPeakFixSecond;
+            internal bool ll => _dumpInitPs;
+            internal bool lm => _disableSingle;
+            internal double ln => _initA1Div;
+            internal bool lo => _tryPeakSwitch;
+            internal bool lp => _initPsAsSolution;
+            internal double lq => _minBForTwoPeak;
+            internal double lr => _maxB2ForTwoPeak;
+            internal bool ls => _useGregInitPs;
+            internal bool lt => _infUpperBounds;
+            internal double lu => _twoPeakADiv;
+            internal double lv => _twoPeakB1Mult;
+            internal int lw => _twoPeakMaxIterations;
+            internal bool lx => _logFitData;
+            internal double ly => _fitIterationsScaleFactor;
+            internal int lz => _dataDecimationFactor;
+            internal double ma => _singlePeakConvergenceTolerance;
+            internal double logScale => _dataScaleFactor;
+            internal double tolerance => _singlePeakConvergenceTolerance;
+            internal double amplitudeScale => _initA1Div;
+            internal double wMin => _minBForTwoPeak;
+            internal bool logFits => _logFitData;
+
             /// <summary>
             /// Stores every argument as given without range checks; limits such as iteration counts
             /// or widths are not validated here.
@@ -320,7 +355,7 @@ namespace TORRETO.Analysis
             {
                 if (this != null)
                 {
-                    return HashConfiguration(comp, this, null);
+                    return configurationHashCode(comp, this, null);
                 }
                 return 0;
             }

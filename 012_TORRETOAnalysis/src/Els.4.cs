@@ -8,6 +8,14 @@ public static partial class Els
 {
   public sealed partial class SinglePeakFitResult : IEquatable<SinglePeakFitResult>, IStructuralEquatable
   {
+    // The other pieces of Els read the fields under these names.
+    internal IFitResult mg => _fitResult;
+    internal double mh => _amp;
+    internal double mi => _center;
+    internal double mj => _fwhm;
+    internal double mk => _offset;
+    internal IFitResult fit => _fitResult;
+
     /// <summary>
     /// Doubles are compared with ==, so NaN is never equal here. The typed Equals below uses
     /// double.Equals instead.
@@ -51,6 +59,7 @@ public static partial class Els
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class DualPeakFitResult : IEquatable<DualPeakFitResult>, IStructuralEquatable
   {
     internal bool _fixedCenter;
@@ -63,22 +72,31 @@ public static partial class Els
     internal double _center2;
     internal double _offset;
 
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public bool fixedCenter => _fixedCenter;
 
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public IFitResult fitResult => _fitResult;
 
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public double amp => _amp;
 
+    [CompilationMapping(SourceConstructFlags.Field, 3)]
     public double center => _center;
 
+    [CompilationMapping(SourceConstructFlags.Field, 4)]
     public double fwhm => _fwhm;
 
+    [CompilationMapping(SourceConstructFlags.Field, 5)]
     public double amp2 => _amp2;
 
+    [CompilationMapping(SourceConstructFlags.Field, 6)]
     public double fwhm2 => _fwhm2;
 
+    [CompilationMapping(SourceConstructFlags.Field, 7)]
     public double center2 => _center2;
 
+    [CompilationMapping(SourceConstructFlags.Field, 8)]
     public double offset => _offset;
 
     public DualPeakFitResult(bool fixedCenter, IFitResult fitResult, double amp, double center, double fwhm,
@@ -194,6 +212,7 @@ public static partial class Els
   /// Fitting result discriminated union, one peak or two peaks
   /// </summary>
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.SumType)]
   public abstract class PeakFitResult : IEquatable<PeakFitResult>, IStructuralEquatable
   {
     internal PeakFitResult()
@@ -203,6 +222,7 @@ public static partial class Els
     /// <summary>
     /// Constructs a single peak fitting result
     /// </summary>
+    [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
     public static PeakFitResult NewSingle(SinglePeakFitResult item)
     {
       return new PeakFitResult.Single(item);
@@ -216,6 +236,7 @@ public static partial class Els
     /// <summary>
     /// Constructs a dual peak fitting result
     /// </summary>
+    [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
     public static PeakFitResult NewDual(DualPeakFitResult item)
     {
       return new PeakFitResult.Dual(item);
@@ -422,6 +443,7 @@ public static partial class Els
 
       internal Single(SinglePeakFitResult item) { this.item = item; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
       public SinglePeakFitResult Item => this.item;
     }
 
@@ -432,6 +454,7 @@ public static partial class Els
 
       internal Dual(DualPeakFitResult item) { this.item = item; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
       public DualPeakFitResult Item => this.item;
     }
   }

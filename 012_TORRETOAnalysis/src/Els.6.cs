@@ -20,6 +20,8 @@ namespace TORRETO.Analysis
         {
             internal partial class ay
             {
+                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                internal Els.EFieldParams.ConstantCurrent _obj;
                 /// <summary>
                 /// Wraps a ConstantCurrent case so its payload can be exposed as Item.
                 /// </summary>
@@ -298,6 +300,14 @@ namespace TORRETO.Analysis
                     return this.no;
                 }
             }
+
+            // The other pieces of Els read the fields under these names.
+            internal double refractiveIndex => this.nj;
+            internal double nRelPerm => this.nk;
+            internal double hydrodynamicRadius => this.nl;
+            internal double dispersantRelPerm => this.nm;
+            internal double ionConcentration => this.nn;
+            internal Els.ZetaModel zetaModel => this.no;
 
             /// <summary>
             /// All seven values are stored as given, with no validation. The zeta model enum takes

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
+using static Microsoft.FSharp.Core.LanguagePrimitives;
 
 namespace TORRETO.Analysis
 {
@@ -17,7 +18,7 @@ namespace TORRETO.Analysis
 			{
 				if (this != null)
 				{
-					return kc(comp, this, null);
+					return hash(comp, this, null);
 				}
 				return 0;
 			}
@@ -514,7 +515,7 @@ namespace TORRETO.Analysis
 			{
 				// Reads the settings through the owner rather than its own copy. Both are set from
 				// the same value in the constructor.
-				return kg<T>(@this.fitSettings, srcArray);
+				return measureDataCompletenessSrv<T>(@this.fitSettings, srcArray);
 			}
 		}
 

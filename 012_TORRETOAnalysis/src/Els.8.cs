@@ -11,6 +11,15 @@ namespace TORRETO.Analysis
     {
         public sealed partial class FrequencyToMobilityVoltageParams : IEquatable<Els.FrequencyToMobilityVoltageParams>, IStructuralEquatable, IComparable<Els.FrequencyToMobilityVoltageParams>, IComparable, IStructuralComparable
         {
+            // This piece reads and sets the fields under these names.
+            internal double os { get => _voltage; set => _voltage = value; }
+            internal double ot { get => _electrodeDistance; set => _electrodeDistance = value; }
+            internal double ou { get => _phaseFactor; set => _phaseFactor = value; }
+            internal double ov { get => _n; set => _n = value; }
+            internal double ow { get => _wavelength; set => _wavelength = value; }
+            internal double ox { get => _yaw; set => _yaw = value; }
+            internal double oy { get => _pitch; set => _pitch = value; }
+
             public FrequencyToMobilityVoltageParams(double voltage, double electrodeDistance, double phaseFactor, double n, double wavelength, double yaw, double pitch)
             {
                 this.os = voltage;

@@ -7,6 +7,7 @@ using Microsoft.FSharp.Core;
 using NLog;
 using TORRETO.FsUtilities;
 using c;
+using m = c.m;
 using static Microsoft.FSharp.Core.LanguagePrimitives.HashCompare;
 
 namespace TORRETO.Analysis
@@ -78,15 +79,15 @@ namespace TORRETO.Analysis
     internal static int dualPeakFitResultHashCode(IEqualityComparer comp, DualPeakFitResult @this, Unit unitVar0)
     {
       int hash = 0;
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mt) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.ms) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mr) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mq) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mp) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mo) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this.mn) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + (GenericHashWithComparerIntrinsic<IFitResult>(comp, @this.mm) + ((hash << 6) + (hash >> 2)));
-      hash = -1640531527 + ((@this.ml ? 1 : 0) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._offset) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._center2) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._fwhm2) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._amp2) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._fwhm) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._center) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<double>(comp, @this._amp) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + (GenericHashWithComparerIntrinsic<IFitResult>(comp, @this._fitResult) + ((hash << 6) + (hash >> 2)));
+      hash = -1640531527 + ((@this._fixedCenter ? 1 : 0) + ((hash << 6) + (hash >> 2)));
       return hash;
     }
 
@@ -128,7 +129,7 @@ namespace TORRETO.Analysis
         amplitude2 = lMax * initPs.a2;
       double rawWidth2;
       if (Private.elsConfig.ls)
-        rawWidth2 = initPs.b1 * initPs.b2;
+        rawWidth2 = initPs.b2 * initPs.b2;
       else
         rawWidth2 = Math.Abs(initPs.b2);
       double width2 = MeasurementUnits.addUnits(rawWidth2);
@@ -295,14 +296,14 @@ namespace TORRETO.Analysis
       // When lm is set, single-peak fitting is skipped and recorded as an error. The choice below
       // then falls to the dual result alone, or to FitFailed.
       if (!Private.elsConfig.lm)
-        res1 = Private.SinglePeak.fit(center, freqs, logData, new Private.SinglePeak.FitParameters(initPs.a1, initPs.b1, initPs.w1, initPs.d), FitSettings.FitIterations(fitSettings.mb, fitSettings.me));
+        res1 = Private.SinglePeak.fit(center, freqs, logData, new Private.SinglePeak.FitParameters(initPs.a1, initPs.b1, initPs.w1, initPs.d), FitSettings.FitIterations(fitSettings.onePeakMaxIterations, fitSettings.fitIterationsScaleFactor));
       else
         res1 = FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception>.NewError(new Exception("Single peak is disabled"));
       FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception> fsharpResult1 = res1;
       // The dual fit starts from the same estimates, reshaped. Both amplitudes are divided by lu,
       // b1 is multiplied by lv, and the second peak's position is set to the stripped centre
       // frequency.
-      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> fsharpResult2 = Private.DualPeakSecondFixed.fit(freqs, logData, new Private.DualPeakFitParameters(initPs.a1 / Private.elsConfig.lu, initPs.b1 * Private.elsConfig.lv, initPs.w1, initPs.a2 / Private.elsConfig.lu, initPs.b2, MeasurementUnits.stripUnits(center), initPs.d), FitSettings.FitIterations(fitSettings.mc, fitSettings.me));
+      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> fsharpResult2 = Private.DualPeakSecondFixed.fit(freqs, logData, new Private.DualPeakFitParameters(initPs.a1 / Private.elsConfig.lu, initPs.b1 * Private.elsConfig.lv, initPs.w1, initPs.a2 / Private.elsConfig.lu, initPs.b2, MeasurementUnits.stripUnits(center), initPs.d), FitSettings.FitIterations(fitSettings.twoPeakMaxIterations, fitSettings.fitIterationsScaleFactor));
       FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> fsharpResult5;
       if (fsharpResult2.Tag != 0)
       {

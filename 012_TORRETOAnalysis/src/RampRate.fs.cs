@@ -648,7 +648,7 @@ namespace TORRETO.Analysis
 			TemperatureUtils.EstimateResults value = fSharpOption2.Value;
 			// Multiplying by 1.0 leaves each value unchanged. The int loop count is copied
 			// directly.
-			return FSharpOption<EstimateResults>.Some(new EstimateResults(value.gk * 1.0, value.gl, value.gm * 1.0, value.gn * 1.0));
+			return FSharpOption<EstimateResults>.Some(new EstimateResults(value.rampRate * 1.0, value.totalLoops, value.totalTime * 1.0, value.timePerWell * 1.0));
 		}
 
 		[CompilationArgumentCounts(new int[] { 1, 1 })]
