@@ -1,0 +1,949 @@
+// Stand-in for the light-scattering instrument's control and data daemons, written from the code
+// that talks to them (014 Daemon/Control, Daemon/Streaming, Daemon/DaemonActions, Instrument/Info,
+// Instrument/Control, Instrument/Polling; 016's collection programs). Not the device's software.
+//
+// It plays a ZetaStar: the main daemon (ZetaStarNeon, type 41) on --port P and, chained through
+// "Next Command Port", the Dls (5), WAR (27), OS (29) and, with --atlas, Atlas (24) daemons on
+// P+1..P+4; each daemon's data stream is on P+5..P+9 ("Data Port"). All on 127.0.0.1.
+//
+// Control protocol (telnet-like, text): on connect the daemon sends a greeting ending in the prompt
+// "\r\n> ". Each command is one line (CR LF or LF); the answer is its text followed by "\r\n> ".
+// Answers are "Key=Value" lines; errors contain "!ERR"; an unknown command answers "Command not
+// found". "help" lists "name level description" (level 1: needs control, 2: needs admin).
+//
+// Data stream (binary, little-endian, one record per slice, sent to every connected client):
+//   uint32 magic 0x45434C53 ("SLCE"), uint32 kind (0 data, 1 alarm, 2 task, 3 blob),
+//   double time (Unix seconds), uint64 alarm bits (bit i = alarm i of GetAlarmDescription64),
+//   uint32 payload length L, then L bytes of payload:
+//   data:  L/8 slots of 8 bytes, one double per element in GetSliceDescription order
+//          ("name=slots*1", index = running sum of slots); "Correlation" is last and packs its
+//          channels as float32, two per slot;
+//   alarm: int32 alarm id, int32 state (0/1);
+//   task:  uint32 system id, uint32 user id, uint32 task type, uint32 status, then the task blob;
+//   blob:  the bytes.
+//
+// Instrument detection: a UDP datagram to --udp-port from this machine is answered, to its
+// sender, with "127.0.0.1:P".
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Threading;
+
+namespace InstrumentStandIn
+{
+    internal sealed class Session
+    {
+        public string ClientId = "", Name = "";
+        public bool Control;
+        public double LockoutUntil;
+    }
+
+    internal sealed class Daemon
+    {
+        public string Name, Model = "ZetaStar";
+        public int Type, ControlPort, DataPort, NextPort;
+        public string[] Alarms = new string[0];
+        public HashSet<string> Critical = new HashSet<string>(), Major = new HashSet<string>(), Minor = new HashSet<string>();
+        public (string name, int slots)[] Elements;
+        public Dictionary<string, string> Params = new Dictionary<string, string>();
+        public Dictionary<string, int> Switches = new Dictionary<string, int>();
+        public Dictionary<string, (int level, string desc)> Commands = new Dictionary<string, (int, string)>(StringComparer.OrdinalIgnoreCase);
+        public Func<double> Rate;
+        public Func<double, Daemon, HashSet<string>> ActiveAlarms;
+        public Func<double, Daemon, byte[]> Data;
+        public Func<Session, string, string[], string> Specific = (s, c, a) => null;
+        public double PulseUntil;
+        public uint TaskCounter;
+        public readonly List<Session> Sessions = new List<Session>();
+        public readonly List<Stream> DataClients = new List<Stream>();
+    }
+
+    internal static class Program
+    {
+        static Options o;
+        static Device dev;
+        static bool quiet;
+        static readonly List<Daemon> daemons = new List<Daemon>();
+        static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        const string Prompt = "\r\n> ";
+
+        static string F(double v) => v.ToString("R", Inv);
+
+        static int Main(string[] args)
+        {
+            o = new Options();
+            try
+            {
+                for (int i = 0; i < args.Length; i++)
+                {
+                    string a = args[i];
+                    string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException($"{a} needs a value");
+                    double D() => double.Parse(Next(), Inv);
+                    switch (a)
+                    {
+                        case "--port": o.Port = int.Parse(Next(), Inv); break;
+                        case "--udp-port": o.UdpPort = int.Parse(Next(), Inv); break;
+                        case "--radius-nm": o.RadiusNm = D(); break;
+                        case "--zeta-mv": o.ZetaMv = D(); break;
+                        case "--count-rate-kcps": o.CountRateKcps = D(); break;
+                        case "--conductivity": o.ConductivityMsCm = D(); break;
+                        case "--temperature": o.StartTemperature = D(); break;
+                        case "--refractive-index": o.RefractiveIndex = D(); break;
+                        case "--viscosity-cp": o.ViscosityCp = D(); break;
+                        case "--seed": o.Seed = int.Parse(Next(), Inv); break;
+                        case "--serial": o.Serial = Next(); break;
+                        case "--atlas": o.Atlas = true; break;
+                        case "--quiet": quiet = true; break;
+                        case "--help": case "-h": Usage(); return 0;
+                        default: throw new ArgumentException($"unknown option {a}");
+                    }
+                }
+                if (o.Port <= 0 || o.Port > 65535 - 9) throw new ArgumentException("--port P is required (P..P+9 are used)");
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException)
+            {
+                Console.Error.WriteLine($"instrument-standin: {e.Message}");
+                Usage();
+                return 2;
+            }
+
+            dev = new Device(o);
+            BuildDaemons();
+            try
+            {
+                foreach (var d in daemons)
+                {
+                    Listen(d.ControlPort, c => ControlSession(d, c));
+                    Listen(d.DataPort, c => { var st = c.GetStream(); st.WriteTimeout = 5000; lock (d.DataClients) d.DataClients.Add(st); });
+                }
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine($"instrument-standin: cannot listen on {o.Host} ports {o.Port}..{o.Port + 9}: {e.Message}");
+                return 1;
+            }
+            foreach (var d in daemons)
+                new Thread(() => StreamData(d)) { IsBackground = true, Name = d.Name + "-data" }.Start();
+            new Thread(Detection) { IsBackground = true, Name = "udp" }.Start();
+            Console.WriteLine($"instrument-standin: ZetaStar on {o.Host}: " +
+                string.Join(", ", daemons.Select(d => $"{d.Name} control {d.ControlPort} data {d.DataPort}")) +
+                $"; detection UDP {o.UdpPort}; sample radius {F(o.RadiusNm)} nm, zeta {F(o.ZetaMv)} mV");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+
+        static void Usage() => Console.WriteLine(
+            "usage: instrument-standin --port P [--udp-port U] [--radius-nm R] [--zeta-mv Z]\n" +
+            "         [--count-rate-kcps C] [--conductivity S] [--temperature T] [--refractive-index N]\n" +
+            "         [--viscosity-cp V] [--seed N] [--serial S] [--atlas] [--quiet]\n" +
+            "Serves a ZetaStar's daemons on 127.0.0.1: control ports P..P+4, data ports P+5..P+9.\n" +
+            "Start the server with --maindaemonport P 127.0.0.1.");
+
+        // Daemons ---------------------------------------------------------------------------------
+
+        static readonly string[] CommonCommands =
+        {
+            "help 0 Lists the commands with their access level",
+            "control 0 Takes (1) or releases (0) control",
+            "reqControl 0 Requests control",
+            "setAdvancedMode 0 Enables advanced mode with its code",
+            "SetClientName 0 Sets the name of this client",
+            "GetInstrumentInfo 0 Type, data frequency, ports and model",
+            "GetConfiguration 0 All parameters as JSON",
+            "GetSliceDescription 0 Layout of the data slices",
+            "GetAlarmDescription 0 Alarm names and severities (32 bits)",
+            "GetAlarmDescription64 0 Alarm names and severities (64 bits)",
+            "GetCtrlClients 0 Connected clients with their control level",
+            "GetNetConfig 0 Network configuration of an interface",
+            "GetParamList 0 Names of the parameters",
+            "GetSwitchList 0 Names of the switches",
+            "GetSwitch 0 State of a switch",
+            "SetSwitch 1 Sets a switch on (1) or off (0)",
+            "GetParameter 0 Value of a parameter",
+            "SetParameter 1 Sets a parameter",
+            "SetLockout 0 Locks the instrument for a client for some seconds (0 releases)",
+            "OverrideLockout 0 Takes the lockout from another client",
+            "GetCmdHelp 0 Help on one command",
+            "GetFirmwareVersion 0 Firmware version",
+            "GetComputerName 0 Computer name",
+            "SetDateTime 1 Sets the clock",
+            "ConnectObserver 0 Connects the observer display",
+        };
+
+        static readonly string[] NeonCommands =
+        {
+            "SetTemperature 1 Sets a temperature control target: index, temperature (C), ramp rate (C/min)",
+            "GetTemperature 0 Set point (C) and ramp rate of a temperature control",
+            "GetTempCtrlInfo 0 Set point, ramp rate, limits and lock range of a temperature control",
+            "SetLaser 1 Turns the laser on (1) or off (0)",
+            "EnableLaser 1 Turns the laser on (1) or off (0)",
+            "SetLaserPower 1 Sets the laser power as a fraction",
+            "SetPercentLaserPower 1 Sets the laser power as a fraction",
+            "GetLaserPower 0 Laser power as a fraction",
+            "SetAttenuation 1 Sets the transmission as a fraction",
+            "GetAttenuation 0 Transmission as a fraction",
+            "EnableAutoAttenuation 1 Turns auto attenuation on (1) or off (0)",
+            "DoAutoAttenuation 1 Runs one auto attenuation",
+            "SetAAOverride 1 0 for NoOverride, 1 for SLSDLS, 2 for DLSonly, 3 for ELSDLS",
+            "GetAAOverride 0 Auto attenuation override mode",
+            "GetAutoAttenuationConfig 0 Auto attenuation settings",
+            "SetVaporSensitivityLevel 1 Vapor sensitivity 0 (low), 1 (medium), 2 (high)",
+            "GetVaporSensitivityLevel 0 Vapor sensitivity",
+            "SetDLSSwitchState 1 DLS detector: 0 normal, 1 external fiber, 2 backscatter",
+            "GetDLSSwitchState 0 DLS detector in use",
+            "GetELSDetectorAngles 0 Pitch and yaw of the ELS detector",
+            "GetELSFrequencyInfo 0 Frequency axis of the ELS spectra",
+            "GetDDSFrequency 0 Frequency of DDS 0 or 1",
+            "SetEFieldSwitchingFrequency 1 Field reversal frequency (Hz)",
+            "SetEFieldVoltage 1 Constant voltage amplitude (V)",
+            "SetEFieldCurrent 1 Constant current amplitude (mA)",
+            "StartMeasurement 1 Starts an ELS run: interval duration (s), intervals",
+            "StartNoFieldMeasurement 1 Starts an ELS run without field: interval duration (s), intervals",
+            "StopMeasurement 1 Stops the ELS run",
+            "MeasureConductivity 1 Measures the sample conductivity",
+            "EnableN2Purge 1 Turns the N2 purge on or off",
+            "AllowInstrumentIdleMode 1 Allows (1) or forbids (0) idle mode",
+            "ResetAutoInjectCounter 1 Resets the auto inject counter",
+        };
+
+        static readonly string[] DlsCommands =
+        {
+            "GetTerms 0 Delay times of the correlator channels (ns, float32, ASC85)",
+            "SetIntegrationTime 1 Correlator integration time (s)",
+            "GetIntegrationTime 0 Correlator integration time (s)",
+            "RestartIntegration 1 Restarts the running integration",
+            "GetCollectionInterval 0 Time between correlation functions (s)",
+        };
+
+        static readonly string[] AtlasCommands =
+        {
+            "SetValveState 1 Valve state: 0 load, 1 flush, 2 leak check, 3 pressurized",
+            "GetValveState 0 Valve state",
+            "SetLeakAlarm 1 Raises (1) or clears (0) the leak alarm",
+        };
+
+        static Daemon NewDaemon(string name, int type, int offset, string[] commands, string[] alarms, (string, int)[] elements, Func<double> rate)
+        {
+            var d = new Daemon
+            {
+                Name = name, Type = type, ControlPort = o.Port + offset, DataPort = o.Port + 5 + offset,
+                Alarms = alarms, Elements = elements, Rate = rate,
+            };
+            foreach (var line in CommonCommands.Concat(commands))
+            {
+                var p = line.Split(' ', 3);
+                d.Commands[p[0]] = (int.Parse(p[1], Inv), p[2]);
+            }
+            d.Params["Firmware Version"] = "1.0.0-standin";
+            d.Params["Computer Name"] = "instrument-standin";
+            d.Params["Model"] = d.Model;
+            return d;
+        }
+
+        static void BuildDaemons()
+        {
+            var neon = NewDaemon("ZetaStarNeon", 41, 0, NeonCommands,
+                new[]
+                {
+                    "Start Up Check Running", "Start Up Check Error", "Laser On", "Cell Temperature Lock", "Door Open",
+                    "Door Closed", "Door Opening", "Door Closing", "Door Error", "Vapor", "Auto Inject",
+                    "ELS Detector Saturated", "Auto Attenuation Failed", "Enable Auto Attenuation", "Auto Attenuating",
+                    "Leak", "Front Leak", "Bench Leak", "Flow Path Leak", "Laser Interlock", "Disposable Cuvette",
+                    "Parameters updated", "ELS Measurement Running",
+                },
+                new[]
+                {
+                    ("Cell Temperature", 1), ("System Temperature", 1), ("Heated Line Temperature", 1), ("Dry Gas Pressure", 1),
+                    ("LS Detector", 1), ("Forward Monitor", 1), ("Laser Monitor", 1), ("Fan Speed", 1), ("Laser Drive Current", 1),
+                    ("ELS Detector", 1), ("ELS Detector Beat Amplitude", 1), ("Electric Field Current", 1),
+                    ("Electric Field Voltage", 1), ("Interval Index", 1), ("Laser Power", 1), ("Attenuation", 1), ("Cell ID", 1),
+                },
+                () => 10.0);
+            neon.Critical.UnionWith(new[] { "Start Up Check Error", "Leak", "Front Leak", "Bench Leak", "Flow Path Leak" });
+            neon.Major.UnionWith(new[] { "Laser Interlock", "Door Error" });
+            neon.Minor.UnionWith(new[] { "Vapor", "Auto Attenuation Failed", "ELS Detector Saturated" });
+            foreach (var (k, v) in new[]
+            {
+                ("SerialNumber", o.Serial), ("Optical Bench Serial Number", "OB-" + o.Serial), ("Production Model", "ZetaStar"),
+                ("Model Number", "ZetaStar"), ("DetectorAngle", "90"), ("DLS Detector Angles", "90,163.5"),
+                ("LowConductivityThreshold", "0.05"), ("FanControlViewEnabled", "1"), ("FanControlEnabled", "1"),
+                ("N2PressureLimit", "0.5"), ("ColdRoom", "0"), ("CollectionLockout", "0"), ("USBExportLockout", "0"),
+                ("TempCtrl_0_Min", "0"), ("TempCtrl_0_Max", "120"), ("TempLockRange", "0.1"),
+                ("Cell 1 PhaseFactor", "1"), ("Cell 1 CellArea", "0.001"), ("Cell 1 ElectrodeGap", "0.001"),
+                ("AlarmOutActiveLow", "0"), ("ObserverUiGateway", ""), ("LaserWavelength", F(Device.Wavelength)),
+                ("DDS0Frequency", "80000000"), ("DDS1Frequency", "80008300"), ("AutoInjectCounter", "0"),
+                ("InstrumentIdleModeAllowed", "1"),
+            }) neon.Params[k] = v;
+            neon.Switches["Laser Dither"] = 0;
+            neon.Switches["Constant Current Mode"] = 0;
+            neon.Switches["Alarm Out"] = 0;
+            neon.Switches["External Fiber"] = 0;
+            neon.ActiveAlarms = NeonAlarms;
+            neon.Data = NeonData;
+            neon.Specific = (s, c, a) => NeonCommand(neon, c, a);
+
+            var dls = NewDaemon("Dls", 5, 1, DlsCommands, new[] { "Parameters updated", "Correlator Overflow" },
+                new[] { ("Integration Time", 1), ("Intensity", 1), ("Flags", 1), ("Correlation", Device.AcfChannels / 2) },
+                () => 1.0 / dev.IntegrationTime);
+            dls.Params["IntegrationTime"] = "1";
+            dls.ActiveAlarms = (now, d) => new HashSet<string>();
+            dls.Data = DlsData;
+            dls.Specific = (s, c, a) => DlsCommand(dls, c, a);
+
+            var war = NewDaemon("WAR", 27, 2, new string[0], new[] { "Parameters updated" }, new[] { ("Heartbeat", 1) }, () => 2.0);
+            war.ActiveAlarms = (now, d) => new HashSet<string>();
+            war.Data = (now, d) => Slots(now);
+
+            var os = NewDaemon("OS", 29, 3, new string[0], new[] { "Power Button Released", "Parameters updated" },
+                new[] { ("CPU Temperature", 1), ("Uptime", 1) }, () => 2.0);
+            var started = Device.Now();
+            os.ActiveAlarms = (now, d) => new HashSet<string>();
+            os.Data = (now, d) => Slots(45.0, now - started);
+
+            daemons.AddRange(new[] { neon, dls, war, os });
+            if (o.Atlas)
+            {
+                var atlas = NewDaemon("Atlas", 24, 4, AtlasCommands,
+                    new[] { "Load", "Flush", "Leak Check", "Pressurized", "Atlas Pressure Lock", "Leak", "Parameters updated" },
+                    new[]
+                    {
+                        ("Pressure", 1), ("Pressure (High Resolution)", 1), ("Chassis Temperature", 1), ("Electronics Temperature", 1),
+                        ("Valve Temperature", 1), ("Valve Temp Control Power", 1),
+                    },
+                    () => 10.0);
+                foreach (var (k, v) in new[]
+                {
+                    ("PressurizationDuration", "30"), ("EquilibrationDuration", "10"), ("LeakCheckDuration", "30"),
+                    ("PressureDropThreshold", "0.1"), ("HiResBias", "0.5"), ("AtlasIsPresent", "1"), ("ValveState", "0"),
+                }) atlas.Params[k] = v;
+                atlas.ActiveAlarms = AtlasAlarms;
+                atlas.Data = AtlasData;
+                atlas.Specific = (s, c, a) => AtlasCommand(atlas, c, a);
+                daemons.Add(atlas);
+            }
+            for (int i = 0; i < daemons.Count; i++)
+                daemons[i].NextPort = i + 1 < daemons.Count ? daemons[i + 1].ControlPort : 0;
+        }
+
+        static byte[] Slots(params double[] values)
+        {
+            var b = new byte[values.Length * 8];
+            for (int i = 0; i < values.Length; i++) BitConverter.TryWriteBytes(b.AsSpan(i * 8), values[i]);
+            return b;
+        }
+
+        static double Noise(double scale) => (dev.Rng.NextDouble() - 0.5) * 2 * scale;
+
+        static HashSet<string> NeonAlarms(double now, Daemon d)
+        {
+            var on = new HashSet<string> { "Door Closed" };
+            if (dev.LaserOn) on.Add("Laser On");
+            if (!dev.TemperatureLocked) on.Add("Cell Temperature Lock");
+            if (dev.AutoAttenuation) on.Add("Enable Auto Attenuation");
+            if (dev.AutoAttFailed) on.Add("Auto Attenuation Failed");
+            if (now < dev.AutoAttenuatingUntil) on.Add("Auto Attenuating");
+            if (dev.Els != null) on.Add("ELS Measurement Running");
+            return on;
+        }
+
+        static byte[] NeonData(double now, Daemon d)
+        {
+            int interval = -1;
+            var (field, volts, amps) = dev.EField(d.Params);
+            var run = dev.Els;
+            if (run != null)
+            {
+                int cur = (int)Math.Floor((now - run.Start) / run.Duration);
+                // An interval's task follows the data slices of that interval.
+                while (run.Sent < Math.Min(cur, run.Count) - 1)
+                {
+                    run.Sent++;
+                    dev.NeonTasks.Enqueue((5u, dev.ElsTaskBlob(run.Sent, d.Params)));
+                }
+                if (run.Sent >= run.Count - 1) dev.Els = null;
+                else interval = cur;
+            }
+            if (!double.IsNaN(dev.ConductivityDueAt) && now >= dev.ConductivityDueAt)
+            {
+                dev.ConductivityDueAt = double.NaN;
+                dev.NeonTasks.Enqueue((6u, Slots(dev.Conductivity)));
+            }
+            double sign = Math.Sin(2 * Math.PI * dev.SwitchingFrequency * now) >= 0 ? 1.0 : -1.0;
+            bool inRun = interval >= 0;
+            double rate = dev.CountRate;
+            return Slots(
+                dev.CellTemp + Noise(0.005), dev.CellTemp + 1.5 + Noise(0.01), 35.0 + Noise(0.01), 2.0 + Noise(0.002),
+                rate / 1e6 + Noise(1e-4), dev.LaserOn ? 2.0 * dev.LaserPowerPct / 100 : 0.0, dev.LaserOn ? 1.5 * dev.LaserPowerPct / 100 : 0.0,
+                3000.0 + Noise(10), dev.LaserOn ? 60.0 * dev.LaserPowerPct / 100 : 0.0,
+                rate * 0.1, rate * 0.01, inRun ? amps : 0.0, inRun ? sign * volts : 0.0, interval,
+                dev.LaserPowerPct, dev.AttenuationPct, 1.0);
+        }
+
+        static byte[] DlsData(double now, Daemon d)
+        {
+            var acf = dev.Acf(out double intensity);
+            var b = new byte[(3 + Device.AcfChannels / 2) * 8];
+            BitConverter.TryWriteBytes(b.AsSpan(0), dev.IntegrationTime);
+            BitConverter.TryWriteBytes(b.AsSpan(8), intensity);
+            BitConverter.TryWriteBytes(b.AsSpan(16), 0.0);
+            for (int k = 0; k < acf.Length; k++) BitConverter.TryWriteBytes(b.AsSpan(24 + 4 * k), acf[k]);
+            return b;
+        }
+
+        static readonly string[] ValveStates = { "Load", "Flush", "Leak Check", "Pressurized" };
+        static double atlasPressure;
+
+        static HashSet<string> AtlasAlarms(double now, Daemon d)
+        {
+            int state = (int)Device.Num(d.Params, "ValveState", 0);
+            var on = new HashSet<string> { ValveStates[Math.Clamp(state, 0, 3)] };
+            if (state >= 2 && atlasPressure > 9.5) on.Add("Atlas Pressure Lock");
+            if (d.Params.TryGetValue("LeakAlarm", out var l) && l == "1") on.Add("Leak");
+            return on;
+        }
+
+        static byte[] AtlasData(double now, Daemon d)
+        {
+            int state = (int)Device.Num(d.Params, "ValveState", 0);
+            double target = state == 0 ? 0.0 : state == 1 ? 1.0 : 10.0;
+            atlasPressure += (target - atlasPressure) * 0.05;
+            return Slots(atlasPressure + Noise(0.01), atlasPressure + Noise(0.001), 30.0, 35.0, 40.0, 20.0);
+        }
+
+        // Data streams ----------------------------------------------------------------------------
+
+        static void StreamData(Daemon d)
+        {
+            double next = Device.Now();
+            while (true)
+            {
+                double period;
+                lock (dev.Lock) period = 1.0 / d.Rate();
+                next += period;
+                double wait = next - Device.Now();
+                if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));
+                else next = Device.Now();
+                var records = new List<byte[]>();
+                lock (dev.Lock)
+                {
+                    double now = Device.Now();
+                    dev.Step(now);
+                    var payload = d.Data(now, d);
+                    ulong bits = AlarmBits(now, d);
+                    records.Add(Record(0, now, bits, payload));
+                    if (d.Type == 41)
+                        while (dev.NeonTasks.Count > 0)
+                        {
+                            var (type, blob) = dev.NeonTasks.Dequeue();
+                            var task = new byte[16 + blob.Length];
+                            BitConverter.TryWriteBytes(task.AsSpan(0), ++d.TaskCounter);
+                            BitConverter.TryWriteBytes(task.AsSpan(4), 0u);
+                            BitConverter.TryWriteBytes(task.AsSpan(8), type);
+                            BitConverter.TryWriteBytes(task.AsSpan(12), 3u); // Complete
+                            blob.CopyTo(task, 16);
+                            records.Add(Record(2, now, bits, task));
+                        }
+                }
+                lock (d.DataClients)
+                    foreach (var c in d.DataClients.ToArray())
+                        try { foreach (var r in records) c.Write(r, 0, r.Length); }
+                        catch (Exception) { d.DataClients.Remove(c); c.Dispose(); }
+            }
+        }
+
+        static ulong AlarmBits(double now, Daemon d)
+        {
+            var on = d.ActiveAlarms(now, d);
+            if (now < d.PulseUntil) on.Add("Parameters updated");
+            ulong bits = 0;
+            for (int i = 0; i < d.Alarms.Length && i < 64; i++)
+                if (on.Contains(d.Alarms[i])) bits |= 1UL << i;
+            return bits;
+        }
+
+        static byte[] Record(uint kind, double time, ulong alarms, byte[] payload)
+        {
+            var r = new byte[28 + payload.Length];
+            BitConverter.TryWriteBytes(r.AsSpan(0), 0x45434C53u);
+            BitConverter.TryWriteBytes(r.AsSpan(4), kind);
+            BitConverter.TryWriteBytes(r.AsSpan(8), time);
+            BitConverter.TryWriteBytes(r.AsSpan(16), alarms);
+            BitConverter.TryWriteBytes(r.AsSpan(24), (uint)payload.Length);
+            payload.CopyTo(r, 28);
+            return r;
+        }
+
+        // Control sessions ------------------------------------------------------------------------
+
+        static void Listen(int port, Action<TcpClient> onClient)
+        {
+            var listener = new TcpListener(IPAddress.Parse(o.Host), port);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    var c = listener.AcceptTcpClient();
+                    c.NoDelay = true;
+                    onClient(c);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        static void ControlSession(Daemon d, TcpClient client)
+        {
+            new Thread(() =>
+            {
+                var s = new Session();
+                lock (dev.Lock) d.Sessions.Add(s);
+                try
+                {
+                    using var stream = client.GetStream();
+                    void Send(string text) { var b = Encoding.UTF8.GetBytes(text + Prompt); stream.Write(b, 0, b.Length); }
+                    Send($"{d.Name} stand-in daemon, ZetaStar {o.Serial}");
+                    var buf = new byte[4096];
+                    var pending = new StringBuilder();
+                    int n;
+                    while ((n = stream.Read(buf, 0, buf.Length)) > 0)
+                    {
+                        pending.Append(Encoding.UTF8.GetString(buf, 0, n));
+                        string text = pending.ToString();
+                        int nl;
+                        while ((nl = text.IndexOf('\n')) >= 0)
+                        {
+                            string line = text.Substring(0, nl).TrimEnd('\r').Trim();
+                            text = text.Substring(nl + 1);
+                            string reply = Handle(d, s, line);
+                            if (!quiet) Console.WriteLine($"[{d.Name}] {line} -> {reply.Split('\n')[0].TrimEnd('\r')}");
+                            Send(reply);
+                        }
+                        pending.Clear().Append(text);
+                    }
+                }
+                catch (Exception) { }
+                finally { lock (dev.Lock) d.Sessions.Remove(s); client.Dispose(); }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Splits a command line into words; double quotes group words.</summary>
+        static List<string> Words(string line)
+        {
+            var words = new List<string>();
+            var cur = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char ch in line)
+            {
+                if (ch == '"') { quoted = !quoted; any = true; }
+                else if (char.IsWhiteSpace(ch) && !quoted) { if (any) words.Add(cur.ToString()); cur.Clear(); any = false; }
+                else { cur.Append(ch); any = true; }
+            }
+            if (any) words.Add(cur.ToString());
+            return words;
+        }
+
+        static string Lines(params string[] lines) => string.Join("\r\n", lines);
+
+        static string Handle(Daemon d, Session s, string line)
+        {
+            var w = Words(line);
+            if (w.Count == 0) return "";
+            string cmd = w[0];
+            string[] a = w.Skip(1).ToArray();
+            lock (dev.Lock)
+            {
+                double now = Device.Now();
+                dev.Step(now);
+                try
+                {
+                    return Common(d, s, cmd, a, now) ?? d.Specific(s, cmd, a) ?? Generic(d, cmd, a, now) ?? "Command not found";
+                }
+                catch (Exception e)
+                {
+                    return $"!ERR Bad arguments for {cmd}: {e.Message}";
+                }
+            }
+        }
+
+        static bool Is(string cmd, string name) => string.Equals(cmd, name, StringComparison.OrdinalIgnoreCase);
+        static double Arg(string[] a, int i) => double.Parse(a[i], Inv);
+        static bool Flag(string[] a, int i) => Arg(a, i) != 0;
+
+        static string Common(Daemon d, Session s, string cmd, string[] a, double now)
+        {
+            switch (cmd.ToLowerInvariant())
+            {
+                case "help":
+                    return string.Join("\r\n", d.Commands.Select(c => $"{c.Key} {c.Value.level} {c.Value.desc}"));
+                case "control":
+                    s.Control = a.Length == 0 || Flag(a, 0);
+                    return Lines($"Status={(s.Control ? 1 : 0)}");
+                case "reqcontrol":
+                    s.Control = true;
+                    return "Status=1";
+                case "setadvancedmode":
+                    return "Success=1";
+                case "setclientname":
+                    s.ClientId = a.Length > 0 ? a[0] : "";
+                    s.Name = a.Length > 1 ? a[1] : s.ClientId;
+                    return "Success=1";
+                case "getinstrumentinfo":
+                    return Lines($"type={d.Type}", $"Frequency (Hz)={F(d.Rate())}", $"Data Port={d.DataPort}",
+                        $"Next Command Port={d.NextPort}", $"Model={d.Model}", $"wavelength={F(Device.Wavelength)}");
+                case "getconfiguration":
+                    return "Configuration=" + JsonSerializer.Serialize(d.Params,
+                        new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
+                case "getslicedescription":
+                    return "Slice Description=" + string.Join(",", d.Elements.Select(e => $"{e.name}={e.slots}*1"));
+                case "getalarmdescription":
+                case "getalarmdescription64":
+                {
+                    ulong Mask(HashSet<string> set)
+                    {
+                        ulong m = 0;
+                        for (int i = 0; i < d.Alarms.Length && i < 64; i++) if (set.Contains(d.Alarms[i])) m |= 1UL << i;
+                        return Is(cmd, "GetAlarmDescription") ? m & 0xFFFFFFFFUL : m;
+                    }
+                    var info = new HashSet<string>(d.Alarms.Except(d.Critical).Except(d.Major).Except(d.Minor));
+                    var names = Is(cmd, "GetAlarmDescription") ? d.Alarms.Take(32) : d.Alarms;
+                    return Lines("Alarm Names=" + string.Join(",", names), $"Bitmask (critical)={Mask(d.Critical)}",
+                        $"Bitmask (Major)={Mask(d.Major)}", $"Bitmask (Minor)={Mask(d.Minor)}", $"Bitmask (Informational)={Mask(info)}");
+                }
+                case "getctrlclients":
+                    return "Control Clients=" + string.Join(",", d.Sessions.Select(c =>
+                        $"{c.ClientId}|{(c.Control || c.LockoutUntil > now ? 1 : 0)}|{c.Name}"));
+                case "getnetconfig":
+                    return Lines($"IP={o.Host}", "mask=255.0.0.0", "DHCP enabled=0", $"Command Port={d.ControlPort}");
+                case "getparamlist":
+                    return "Param Names=" + string.Join("=", d.Params.Keys);
+                case "getswitchlist":
+                    return "Switch Names=" + string.Join(",", d.Switches.Keys);
+                case "getswitch":
+                {
+                    string name = string.Join(" ", a);
+                    return d.Switches.TryGetValue(name, out int v) ? Lines($"Switch State={v}", $"{name}={v}") : $"!ERR Unknown switch {name}";
+                }
+                case "setswitch":
+                {
+                    string name = string.Join(" ", a.Take(a.Length - 1));
+                    if (!d.Switches.ContainsKey(name)) return $"!ERR Unknown switch {name}";
+                    int v = Flag(a, a.Length - 1) ? 1 : 0;
+                    d.Switches[name] = v;
+                    if (name == "Constant Current Mode") dev.ConstantCurrent = v == 1;
+                    return Lines($"Switch State={v}", "Success=1");
+                }
+                case "getparameter":
+                case "getparam":
+                {
+                    string name = string.Join(" ", a);
+                    return d.Params.TryGetValue(name, out var v) ? Lines($"{name}={v}", $"Value={v}") : $"!ERR Unknown parameter {name}";
+                }
+                case "setparameter":
+                case "setparam":
+                {
+                    if (a.Length == 0) return "!ERR SetParameter needs a name";
+                    string name = a[0], value = string.Join(" ", a.Skip(1));
+                    d.Params[name] = value;
+                    d.PulseUntil = now + 1.5;
+                    return Lines("Success=1", $"{name}={value}");
+                }
+                case "setlockout":
+                case "overridelockout":
+                {
+                    double secs = a.Length > 1 ? Arg(a, 1) : 60;
+                    if (a.Length > 0) s.ClientId = a[0];
+                    if (s.Name == "") s.Name = s.ClientId;
+                    if (Is(cmd, "OverrideLockout")) foreach (var other in d.Sessions) other.LockoutUntil = 0;
+                    var holder = d.Sessions.FirstOrDefault(c => c != s && c.LockoutUntil > now && c.ClientId != s.ClientId);
+                    if (holder != null && secs > 0) return Lines("Success=0", "Status=0", $"Locked By={holder.ClientId}");
+                    s.LockoutUntil = secs > 0 ? now + secs : 0;
+                    return Lines("Success=1", "Status=1");
+                }
+                case "getcmdhelp":
+                {
+                    string name = a.Length > 0 ? a[0] : "";
+                    return d.Commands.TryGetValue(name, out var c)
+                        ? Lines($"Command={name}", $"Access={c.level}", $"Description={c.desc}")
+                        : "Command not found";
+                }
+                case "getfirmwareversion":
+                {
+                    var v = d.Params["Firmware Version"];
+                    return Lines($"Firmware Version={v}", $"Version={v}", $"Value={v}");
+                }
+                case "getcomputername":
+                {
+                    var v = d.Params["Computer Name"];
+                    return Lines($"Computer Name={v}", $"Name={v}", $"Value={v}");
+                }
+                case "setdatetime":
+                case "connectobserver":
+                    return "Success=1";
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Commands not in the tables: Get&lt;Name&gt; answers the parameter Name (spaces and case
+        /// ignored) as "Name=value" and "Value=value"; Set&lt;Name&gt; / Enable&lt;Name&gt; store it.
+        /// </summary>
+        static string Generic(Daemon d, string cmd, string[] a, double now)
+        {
+            string Key(string x) => new string(x.Where(char.IsLetterOrDigit).ToArray()).ToLowerInvariant();
+            string Find(string name) => d.Params.Keys.FirstOrDefault(k => Key(k) == Key(name));
+            if (cmd.Length > 3 && cmd.StartsWith("Get", StringComparison.OrdinalIgnoreCase))
+            {
+                string name = cmd.Substring(3), key = Find(name) ?? (a.Length > 0 ? Find(name + string.Join("", a)) : null);
+                return key == null ? null : Lines($"{name}={d.Params[key]}", $"Value={d.Params[key]}");
+            }
+            foreach (var prefix in new[] { "Set", "Enable" })
+                if (cmd.Length > prefix.Length && cmd.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) && a.Length > 0)
+                {
+                    string name = cmd.Substring(prefix.Length), value = string.Join(" ", a);
+                    d.Params[Find(name) ?? name] = value;
+                    d.PulseUntil = now + 1.5;
+                    return Lines("Success=1", $"Value Set={value}", $"{name}={value}");
+                }
+            return null;
+        }
+
+        // Daemon specific commands ------------------------------------------------------------------
+
+        static string NeonCommand(Daemon d, string cmd, string[] a)
+        {
+            double now = Device.Now();
+            string Store(string name, string value) { d.Params[name] = value; return value; }
+            switch (cmd.ToLowerInvariant())
+            {
+                case "settemperature":
+                {
+                    int index = (int)Arg(a, 0);
+                    double t = Arg(a, 1), r = a.Length > 2 ? Arg(a, 2) : dev.RampRate;
+                    if (t < dev.TempMin || t > dev.TempMax) return $"!ERR Temperature {F(t)} is outside {F(dev.TempMin)} to {F(dev.TempMax)}";
+                    if (index == 0) { dev.Target = t; dev.RampRate = r; }
+                    else Store($"TempCtrl_{index}_Target", F(t));
+                    return Lines("Success=1", $"Temperature Set={F(t)}", $"TargetSetPoint={F(t)}", $"Value Set={F(t)}", $"Ramp rate (C/min)={F(r)}");
+                }
+                case "gettemperature":
+                case "gettemperaturesetpoint":
+                case "getsetpoint":
+                {
+                    int index = a.Length > 0 ? (int)Arg(a, 0) : 0;
+                    double target = index == 0 ? dev.Target : Device.Num(d.Params, $"TempCtrl_{index}_Target", 25.0);
+                    return Lines($"Temperature (C)={F(target)}", $"Ramp rate (C/min)={F(dev.RampRate)}", $"Current Temperature (C)={F(Math.Round(dev.CellTemp, 3))}");
+                }
+                case "gettempctrlinfo":
+                case "gettemperaturecontrolinfo":
+                    return Lines($"TargetSetPoint={F(dev.Target)}", $"RampRate={F(dev.RampRate)}", $"Ramp rate (C/min)={F(dev.RampRate)}",
+                        $"MinTemp={F(dev.TempMin)}", $"MaxTemp={F(dev.TempMax)}", $"TempLockRange={F(dev.LockRange)}",
+                        $"Min Temperature={F(dev.TempMin)}", $"Max Temperature={F(dev.TempMax)}", $"Temperature Lock Range={F(dev.LockRange)}");
+                case "setlaser":
+                case "enablelaser":
+                    dev.LaserOn = Flag(a, 0);
+                    return Lines("Success=1", $"Laser={(dev.LaserOn ? 1 : 0)}");
+                case "setlaserpower":
+                case "setpercentlaserpower":
+                {
+                    double f = Math.Clamp(Arg(a, 0), 0.0, 1.0);
+                    dev.LaserPowerPct = f * 100;
+                    return Lines("Success=1", $"PercentPower Set={F(f)}", $"Value Set={F(f)}");
+                }
+                case "getlaserpower":
+                    return Lines($"PercentPower={F(dev.LaserPowerPct / 100)}", $"Value={F(dev.LaserPowerPct / 100)}");
+                case "setattenuation":
+                {
+                    double f = Math.Clamp(Arg(a, 0), 0.001, 1.0);
+                    dev.AttenuationPct = f * 100;
+                    return Lines("Success=1", $"Value set={F(f)}");
+                }
+                case "getattenuation":
+                    return Lines($"Attenuation={F(dev.AttenuationPct / 100)}", $"Value={F(dev.AttenuationPct / 100)}");
+                case "enableautoattenuation":
+                    dev.AutoAttenuation = Flag(a, 0);
+                    if (dev.AutoAttenuation) dev.DoAutoAttenuation(now);
+                    return "Success=1";
+                case "doautoattenuation":
+                    dev.DoAutoAttenuation(now);
+                    return Lines(dev.AutoAttFailed ? "Success=0" : "Success=1", $"Attenuation={F(dev.AttenuationPct / 100)}");
+                case "setaaoverride":
+                case "getaaoverride":
+                    if (Is(cmd, "SetAAOverride")) dev.AAOverride = (int)Arg(a, 0);
+                    return Lines($"Success={dev.AAOverride}", $"0 for NoOverride, 1 for SLSDLS, 2 for DLSonly, 3 for ELSDLS={dev.AAOverride}", $"AAOverride={dev.AAOverride}");
+                case "getautoattenuationconfig":
+                case "getautoattenuationdefaults":
+                    return Lines($"Enabled={(dev.AutoAttenuation ? 1 : 0)}", "Target Count Rate (kcps)=500", "Min Attenuation=0.001", "Max Attenuation=1");
+                case "setvaporsensitivitylevel":
+                    dev.VaporLevel = (int)Arg(a, 0);
+                    Store("VaporSensitivityLevel", dev.VaporLevel.ToString(Inv));
+                    return "Success=1";
+                case "getvaporsensitivitylevel":
+                    return Lines($"VaporSensitivityLevel={dev.VaporLevel}", $"Vapor Sensitivity Level={dev.VaporLevel}", $"Value={dev.VaporLevel}");
+                case "setdlsswitchstate":
+                    dev.DlsSwitch = (int)Arg(a, 0);
+                    d.Switches["External Fiber"] = dev.DlsSwitch == 1 ? 1 : 0;
+                    return "Success=1";
+                case "getdlsswitchstate":
+                    return Lines($"DLSSwitchState={dev.DlsSwitch}", $"DLS Switch State={dev.DlsSwitch}", $"Value={dev.DlsSwitch}");
+                case "getelsdetectorangles":
+                    return Lines($"pitch angle={F(Device.ElsPitch)}", $"yaw angle={F(Device.ElsYaw)}");
+                case "getelsfrequencyinfo":
+                {
+                    double start = dev.CenterFrequency(d.Params) - Device.SpectrumHalfWidth;
+                    int length = (int)(2 * Device.SpectrumHalfWidth / Device.SpectrumIncrement) + 1;
+                    return Lines($"Start={F(start)}", $"Increment={F(Device.SpectrumIncrement)}", $"Length={length}");
+                }
+                case "getddsfrequency":
+                {
+                    string v = d.Params[$"DDS{(int)Arg(a, 0)}Frequency"];
+                    return Lines($"DDS Frequency={v}", $"Frequency={v}", $"Value={v}");
+                }
+                case "setefieldswitchingfrequency":
+                    dev.SwitchingFrequency = Math.Clamp(Arg(a, 0), 0.1, 250.0);
+                    return "Success=1";
+                case "setefieldvoltage":
+                    dev.VoltageAmplitude = Arg(a, 0);
+                    dev.ConstantCurrent = false;
+                    d.Switches["Constant Current Mode"] = 0;
+                    return "Success=1";
+                case "setefieldcurrent":
+                    dev.CurrentAmplitude = Arg(a, 0);
+                    dev.ConstantCurrent = true;
+                    d.Switches["Constant Current Mode"] = 1;
+                    return "Success=1";
+                case "startmeasurement":
+                case "startnofieldmeasurement":
+                {
+                    double duration = Arg(a, 0);
+                    int count = (int)Arg(a, 1);
+                    if (duration <= 0 || count <= 0) return "!ERR Duration and interval count must be positive";
+                    dev.Els = new ElsRun { NoField = Is(cmd, "StartNoFieldMeasurement"), Duration = duration, Count = count, Start = now };
+                    return "Success=1";
+                }
+                case "stopmeasurement":
+                    dev.Els = null;
+                    return "Success=1";
+                case "measureconductivity":
+                    dev.ConductivityDueAt = now + 1.0;
+                    return "Success=1";
+                case "enablen2purge":
+                    Store("N2Purge", a.Length > 1 ? a[1] : a.Length > 0 ? a[0] : "0");
+                    return "Success=1";
+                case "allowinstrumentidlemode":
+                    Store("InstrumentIdleModeAllowed", Flag(a, 0) ? "1" : "0");
+                    return "Success=1";
+                case "resetautoinjectcounter":
+                    Store("AutoInjectCounter", "0");
+                    return "Success=1";
+            }
+            return null;
+        }
+
+        static string DlsCommand(Daemon d, string cmd, string[] a)
+        {
+            switch (cmd.ToLowerInvariant())
+            {
+                case "getterms":
+                    return Lines($"Number of Terms={Device.AcfChannels}", "Delay time list (ASC85)=" + DelayTimesAsc85());
+                case "setintegrationtime":
+                {
+                    double t = Math.Clamp(Arg(a, 0), 0.1, 100.0);
+                    dev.IntegrationTime = t;
+                    d.Params["IntegrationTime"] = F(t);
+                    return Lines("Success=1", $"Integration Time Set={F(t)}", $"Value Set={F(t)}", $"Integration Time={F(t)}");
+                }
+                case "getintegrationtime":
+                case "getcollectioninterval":
+                {
+                    string key = Is(cmd, "GetIntegrationTime") ? "Integration Time" : "Collection Interval";
+                    return Lines($"{key}={F(dev.IntegrationTime)}", $"Value={F(dev.IntegrationTime)}");
+                }
+                case "restartintegration":
+                    return "Success=1";
+            }
+            return null;
+        }
+
+        static string AtlasCommand(Daemon d, string cmd, string[] a)
+        {
+            switch (cmd.ToLowerInvariant())
+            {
+                case "setvalvestate":
+                {
+                    int v = (int)Arg(a, 0);
+                    if (v < 0 || v > 3) return $"!ERR Unknown valve state {v}";
+                    d.Params["ValveState"] = v.ToString(Inv);
+                    return Lines("Success=1", $"Valve State={v}");
+                }
+                case "setleakalarm":
+                    d.Params["LeakAlarm"] = Flag(a, 0) ? "1" : "0";
+                    return "Success=1";
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The delay times as float32 in ns, in the Ascii85 form GetTerms' reader decodes: five
+        /// characters from '!' per little-endian 32-bit word, most significant digit first, no 'z'.
+        /// </summary>
+        static string DelayTimesAsc85()
+        {
+            var delays = (double[])dev.DelayNs.Clone();
+            while (true)
+            {
+                var sb = new StringBuilder();
+                foreach (var t in delays)
+                {
+                    uint v = BitConverter.ToUInt32(BitConverter.GetBytes((float)t), 0);
+                    var chunk = new char[5];
+                    for (int i = 4; i >= 0; i--) { chunk[i] = (char)('!' + v % 85); v /= 85; }
+                    sb.Append(chunk);
+                }
+                string s = sb.ToString();
+                // The reply would read as an error if it held the error marker by chance.
+                if (!s.Contains("!ERR")) return s;
+                for (int i = 0; i < delays.Length; i++) delays[i] *= 1.0000001;
+            }
+        }
+
+        // Detection -------------------------------------------------------------------------------
+
+        static void Detection()
+        {
+            UdpClient udp;
+            try
+            {
+                udp = new UdpClient();
+                udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                udp.Client.Bind(new IPEndPoint(IPAddress.Any, o.UdpPort));
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine($"instrument-standin: no detection on UDP {o.UdpPort}: {e.Message}");
+                return;
+            }
+            var local = new HashSet<IPAddress>(NetworkInterface.GetAllNetworkInterfaces()
+                .SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(u => u.Address));
+            var answer = Encoding.UTF8.GetBytes($"{o.Host}:{o.Port}");
+            while (true)
+            {
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                try
+                {
+                    var request = udp.Receive(ref from);
+                    // Only requests from this machine are answered, and only to their sender.
+                    if (!IPAddress.IsLoopback(from.Address) && !local.Contains(from.Address)) continue;
+                    if (!quiet) Console.WriteLine($"[udp] {Encoding.UTF8.GetString(request)} from {from} -> {o.Host}:{o.Port}");
+                    udp.Send(answer, answer.Length, from);
+                }
+                catch (SocketException) { }
+            }
+        }
+    }
+}
