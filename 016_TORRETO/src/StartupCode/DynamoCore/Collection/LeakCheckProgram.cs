@@ -2,11 +2,12 @@ using Akka.Actor;
 using Akkling;
 using Akkling.Persistence;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Collection;
 using Microsoft.FSharp.Core;
 using NLog;
+using Logger = NLog.Logger;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;
 
 namespace StartupCode.DynamoCore.Collection {

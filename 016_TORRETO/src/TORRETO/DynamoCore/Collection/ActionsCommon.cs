@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static WAkka.Common.CommonActions;
 using static WAkka.Simple;
 using static WAkka.EventSourced;

@@ -5,8 +5,8 @@ namespace TORRETO.DynamoCore.Collection
     using Microsoft.FSharp.Core;
     using NLog;
     using WAkka.Common;
-    using WAkka.EventSourced;
-    using WAkka.Simple;
+    using static WAkka.EventSourced;
+    using static WAkka.Simple;
     using TORRETO.DynamoCore.Calculation;
 
     /// <summary>

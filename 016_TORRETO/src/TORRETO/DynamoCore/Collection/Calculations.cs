@@ -3,12 +3,13 @@ using System;
 using Microsoft.FSharp.Core;
 
 using NLog;
+using Logger = NLog.Logger;
 
 using Akkling;
 
 using WAkka.Common;
-using WAkka.Simple;
-using WAkka.EventSourced;
+using static WAkka.Simple;
+using static WAkka.EventSourced;
 
 using TORRETO.DynamoCore.Calculation.CalculationTypes;
 using TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;

@@ -74,10 +74,10 @@ namespace TORRETO.DynamoCore.Collection
             {
                 var colIndex = i;
                 var temperature = parameters.bjg;
-                var container = SampleContainer.NewCuvetteType(parameters.bjf.cuvette);
-                var solvent = parameters.bjf.solvent;
+                var container = SampleContainer.NewCuvetteType(parameters.userParameters.cuvette);
+                var solvent = parameters.userParameters.solvent;
                 var dlsInfo = new CalcMeasurement.DlsInfo(parameters.bjh, acqs);
-                var slsParameters = parameters.bjf.slsParameters;
+                var slsParameters = parameters.userParameters.slsParameters;
                 FSharpOption<CalcMeasurement.ElsInfo> elsInfo = null;
                 FSharpOption<InstrumentConstants.ElsConstants> elsConstants = parameters.bji;
                 if (elsConstants != null)

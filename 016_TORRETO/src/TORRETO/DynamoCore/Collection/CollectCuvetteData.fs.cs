@@ -2,6 +2,7 @@ using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
+using Logger = NLog.Logger;
 using System;
 using System.Collections;
 using System.Collections.Generic;

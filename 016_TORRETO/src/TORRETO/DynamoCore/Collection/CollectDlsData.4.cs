@@ -16,8 +16,8 @@ namespace TORRETO.DynamoCore.Collection
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
-    using WAkka.EventSourced;
-    using WAkka.Simple;
+    using static WAkka.EventSourced;
+    using static WAkka.Simple;
     using static Instrument.State.State;
     using static MeasurementBase.Program;
     using static MeasurementTypes;

@@ -5,8 +5,8 @@ using Microsoft.FSharp.Collections;
 
 using NLog;
 
-using WAkka.EventSourced;
-using WAkka.Simple;
+using static WAkka.EventSourced;
+using static WAkka.Simple;
 
 using static WAkka.Common.CommonActions;
 

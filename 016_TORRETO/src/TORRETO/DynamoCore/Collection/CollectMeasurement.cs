@@ -9,6 +9,7 @@ namespace TORRETO.DynamoCore.Collection;
 
 using FsToolkit.ErrorHandling;
 using NLog;
+using Logger = NLog.Logger;
 using WAkka;
 using WAkka.Common;
 using static Akkling.ActorRefs;

@@ -13,7 +13,7 @@ using RunConductivity = CollectElsData.RunConductivity;
 
 namespace TORRETO.DynamoCore.Collection
 {
-  public static class ConductivityProgram
+  public static partial class ConductivityProgram
   {
     /// <summary>
     /// Create a settings object for use in the workflow

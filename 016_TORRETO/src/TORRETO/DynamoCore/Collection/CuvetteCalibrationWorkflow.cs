@@ -3,13 +3,14 @@ namespace TORRETO.DynamoCore.Collection;
 using System;
 
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using Akka.Actor;
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using TORRETO.DynamoCore.Calculation;
 using Microsoft.FSharp.Core;
 using NLog;
+using Logger = NLog.Logger;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;
 
 /// <summary>

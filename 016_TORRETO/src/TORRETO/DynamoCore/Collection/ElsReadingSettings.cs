@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using NLog;
-using TORRETO.Analysis.Els;
+using static TORRETO.Analysis.Els;
 
 namespace TORRETO.DynamoCore.Collection
 {

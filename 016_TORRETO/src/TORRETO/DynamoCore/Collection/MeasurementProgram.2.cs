@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using Akka.Actor;
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka;
@@ -66,7 +66,7 @@ namespace TORRETO.DynamoCore.Collection
                 IActorRefFactory parent2 = parent;
                 string actorName = "progress";
                 MeasurementTypes.MeasurementParameters progressParameters = parameters;
-                FSharpOption<UserParameters.ElsParameters> elsParameters = parameters.bjf.elsParameters;
+                FSharpOption<UserParameters.ElsParameters> elsParameters = parameters.userParameters.elsParameters;
                 int arg;
                 if (elsParameters != null)
                 {
@@ -76,13 +76,13 @@ namespace TORRETO.DynamoCore.Collection
                     // collection period and one extra step. For example, a collection period of 20
                     // with 10 acquisitions gives 31 steps; without electrophoretic parameters the
                     // same run gives 11.
-                    arg = (int)value.elsCollectionPeriod + parameters.bjf.numberOfAcquisitions + 1;
+                    arg = (int)value.elsCollectionPeriod + parameters.userParameters.numberOfAcquisitions + 1;
                 }
                 else
                 {
                     // With no electrophoretic parameters, only acquisitions and the extra step
                     // count toward progress.
-                    arg = parameters.bjf.numberOfAcquisitions + 1;
+                    arg = parameters.userParameters.numberOfAcquisitions + 1;
                 }
 
                 return Progress.progressActor<string>(parent2, actorName, progressParameters, arg, ToProgressMessage.Instance, recv);
@@ -115,7 +115,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // The progress child actor is created before any measurement starts, so every
                 // progress report from the measurements goes to this single actor.
-                return CommonActions.bindBase(new fk(parameters, wfActions, collectionDataRecv, electrodeInfo, cuvetteId), CommonActions.createChild<IActorRef<Progress.MeasProgress>, EventSourcedExtra<NoSnapshotExtra>>(new CreateProgressActor(parameters, recv)));
+                return CommonActions.bindBase(new CollectAllMeasurements(parameters, wfActions, collectionDataRecv, electrodeInfo, cuvetteId), CommonActions.createChild<IActorRef<Progress.MeasProgress>, EventSourcedExtra<NoSnapshotExtra>>(new CreateProgressActor(parameters, recv)));
             }
         }
 
@@ -336,7 +336,7 @@ namespace TORRETO.DynamoCore.Collection
                 log.Info(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, Unit, string, string, Tuple<int, int>>("Collecting measurement %P() of %P()", new object[]
                 {
                     measNum + 1,
-                    parameters.bjf.numberOfMeasurements
+                    parameters.userParameters.numberOfMeasurements
                 }, null)));
                 Progress.MeasProgress measProgress = Progress.MeasProgress.NewMeasNum(measNum);
                 progress2.Tell(measProgress, ActorCell.GetCurrentSelfOrNoSender());
@@ -344,13 +344,13 @@ namespace TORRETO.DynamoCore.Collection
                 // index 3, giving names such as "collect-3". Both the scattering and
                 // pressurization collectors are named from this same index, so changing the offset
                 // renames both.
-                int actorIndex = measNum + parameters.bjf.numberOfMeasurements;
+                int actorIndex = measNum + parameters.userParameters.numberOfMeasurements;
                 SendMeasurementResult sendResult = new SendMeasurementResult(parameters, collectionDataRecv, electrodeInfo, measNum);
                 WorkflowActions.IWorkflowActions workflowActions = wfActions;
                 string measurementName = global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, Unit, string, string, int>("%P()", new object[] { actorIndex }, null));
                 // The trailing true and null are passed unchanged to the scattering collection
                 // settings.
-                FSharpOption<MeasurementTypes.DlsCollectionParameters> dlsParameters = FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(new MeasurementTypes.DlsCollectionParameters(parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, Unit, string, string, int>("collect-%P()", new object[] { actorIndex }, null))), parameters.bjf.numberOfAcquisitions, parameters.bjf.acquisitionTime, new ReportAcquisitionDone(progress2), true, null));
+                FSharpOption<MeasurementTypes.DlsCollectionParameters> dlsParameters = FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(new MeasurementTypes.DlsCollectionParameters(parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, Unit, string, string, int>("collect-%P()", new object[] { actorIndex }, null))), parameters.userParameters.numberOfAcquisitions, parameters.userParameters.acquisitionTime, new ReportAcquisitionDone(progress2), true, null));
                 uint elsCollectionPeriod = (uint)elsPs.elsCollectionPeriod;
                 double electricFieldFrequency = elsPs.electricFieldFrequency;
                 CuvetteId.CuvetteId cuvette = cuvetteId;
@@ -392,7 +392,7 @@ namespace TORRETO.DynamoCore.Collection
                         // The initial value of 0.0 is passed first, and the electrode geometry,
                         // solvent properties, model thresholds and instrument orientation are
                         // copied from the current run.
-                        adaptiveParameters = FSharpOption<ElsReadingActor.AdaptiveElsParameters>.Some(new ElsReadingActor.AdaptiveElsParameters(0.0, new ElsReadingActor.ElectrodeInfo(value.Distance, value.Area, value.PhaseFactor), new ElsReadingActor.SampleInfo(parameters.bjf.solvent.refractiveIndex, parameters.bjf.solvent.viscosity, parameters.bjf.solvent.dielectricConstant, elsPs.ionicStrength), new ElsReadingActor.ElsParameters(elsPs.zetaPotentialModel, elsPs.adaptiveRelStdErrorThreshold, elsPs.adaptiveAbsStdErrorThreshold, parameters.bjg), new ElsReadingActor.InstParameters(instrumentConstants.yaw, instrumentConstants.pitch, instrumentConstants.centerFrequency), elsPs.nominalFieldStrength, elsPs.adaptiveFieldStrength));
+                        adaptiveParameters = FSharpOption<ElsReadingActor.AdaptiveElsParameters>.Some(new ElsReadingActor.AdaptiveElsParameters(0.0, new ElsReadingActor.ElectrodeInfo(value.Distance, value.Area, value.PhaseFactor), new ElsReadingActor.SampleInfo(parameters.userParameters.solvent.refractiveIndex, parameters.userParameters.solvent.viscosity, parameters.userParameters.solvent.dielectricConstant, elsPs.ionicStrength), new ElsReadingActor.ElsParameters(elsPs.zetaPotentialModel, elsPs.adaptiveRelStdErrorThreshold, elsPs.adaptiveAbsStdErrorThreshold, parameters.bjg), new ElsReadingActor.InstParameters(instrumentConstants.yaw, instrumentConstants.pitch, instrumentConstants.centerFrequency), elsPs.nominalFieldStrength, elsPs.adaptiveFieldStrength));
                     }
                     else
                     {
@@ -437,7 +437,7 @@ namespace TORRETO.DynamoCore.Collection
                 // Measurements run for indices 0 to numberOfMeasurements - 1. A count of zero or
                 // less gives an empty list, so nothing is collected. The per-measurement results
                 // are unit and are discarded.
-                return CommonActions.bindBase(IgnoreMeasurementResults.Instance, EventSourced.mapList(new CollectSingleMeasurement(parameters, wfActions, collectionDataRecv, elsPs, electrodeInfo, cuvetteId, progress2), SeqModule.ToList(Operators.CreateSequence(Operators.OperatorIntrinsics.RangeInt32(0, 1, parameters.bjf.numberOfMeasurements - 1)))));
+                return CommonActions.bindBase(IgnoreMeasurementResults.Instance, EventSourced.mapList(new CollectSingleMeasurement(parameters, wfActions, collectionDataRecv, elsPs, electrodeInfo, cuvetteId, progress2), SeqModule.ToList(Operators.CreateSequence(Operators.OperatorIntrinsics.RangeInt32(0, 1, parameters.userParameters.numberOfMeasurements - 1)))));
             }
         }
     }

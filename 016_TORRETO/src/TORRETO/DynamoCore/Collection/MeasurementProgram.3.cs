@@ -1,6 +1,7 @@
 using System;
 using Akka.Actor;
 using Akkling;
+using ActorRefs = Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static WAkka.Common.CommonActions;
@@ -22,7 +23,7 @@ public static partial class MeasurementProgram
         {
             // measNum is zero-based, so the log shows it plus one. Index 0 of 3 is logged as
             // "Collecting measurement 1 of 3".
-            log.Info($"Collecting measurement {measNum + 1} of {parameters.userParams.numberOfMeasurements}");
+            log.Info($"Collecting measurement {measNum + 1} of {parameters.userParameters.numberOfMeasurements}");
             // The progress actor hears the new measurement index before collection starts, so
             // acquisition progress that follows is counted against this measurement.
             Progress.MeasProgress measProgress = Progress.MeasProgress.NewMeasNum(measNum);
@@ -37,8 +38,8 @@ public static partial class MeasurementProgram
                         FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(
                             new MeasurementTypes.DlsCollectionParameters(
                                 parameters.ActorName<string>($"collect-{measNum}"),
-                                parameters.userParams.numberOfAcquisitions,
-                                parameters.userParams.acquisitionTime,
+                                parameters.userParameters.numberOfAcquisitions,
+                                parameters.userParameters.acquisitionTime,
                                 new DlsProgress(progress),
                                 true,
                                 null)),
@@ -52,7 +53,7 @@ public static partial class MeasurementProgram
     }
 
     [Serializable]
-    internal sealed class CollectAllMeasurements : FSharpFunc<ActorRefs.IActorRef<Progress.MeasProgress>, UnitAction>
+    internal sealed class SeparateCollectAllMeasurements : FSharpFunc<ActorRefs.IActorRef<Progress.MeasProgress>, UnitAction>
     {
         public MeasurementTypes.MeasurementParameters parameters;
         public ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv;
@@ -61,7 +62,7 @@ public static partial class MeasurementProgram
         public ElsParameters elsPs;
 
         [System.Diagnostics.DebuggerNonUserCode]
-        internal CollectAllMeasurements(MeasurementTypes.MeasurementParameters parameters, ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv, WorkflowActions.IWorkflowActions wfActions, ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, ElsParameters elsPs)
+        internal SeparateCollectAllMeasurements(MeasurementTypes.MeasurementParameters parameters, ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv, WorkflowActions.IWorkflowActions wfActions, ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, ElsParameters elsPs)
         {
             this.parameters = parameters;
             this.recv = recv;
@@ -77,7 +78,7 @@ public static partial class MeasurementProgram
             // the range is empty, so no measurement is collected and FinishCollection still runs.
             FSharpList<int> measurementNumbers = SeqModule.ToList<int>(
                 Operators.CreateSequence<int>(
-                    Operators.OperatorIntrinsics.RangeInt32(0, 1, parameters.userParams.numberOfMeasurements - 1)));
+                    Operators.OperatorIntrinsics.RangeInt32(0, 1, parameters.userParameters.numberOfMeasurements - 1)));
             // The measurements run one after another through mapList, and FinishCollection
             // receives the list of their unit results only after the last measurement completes.
             return bindBase<FSharpList<Unit>, Unit, Extra>(
@@ -89,38 +90,13 @@ public static partial class MeasurementProgram
     }
 
     [Serializable]
-    internal sealed class ToProgressMessage : FSharpFunc<Tuple<int, double>, MeasurementTypes.CollectionMsg>
-    {
-        [System.Diagnostics.DebuggerNonUserCode]
-        internal ToProgressMessage()
-        {
-        }
-
-        /// <summary>
-        /// Turns a (measurement index, fraction) pair from the progress actor into a
-        /// MeasurementProgress message for recv.
-        /// </summary>
-        public override MeasurementTypes.CollectionMsg Invoke(Tuple<int, double> tupledArg)
-        {
-            int measNum = tupledArg.Item1;
-            double fraction = tupledArg.Item2;
-            return MeasurementTypes.CollectionMsg.NewMeasurementProgress(measNum, fraction);
-        }
-
-        /// <summary>
-        /// This class holds no state, so one shared instance is enough.
-        /// </summary>
-        internal static readonly ToProgressMessage Instance = new ToProgressMessage();
-    }
-
-    [Serializable]
-    internal sealed class CreateProgressActor : FSharpFunc<IActorRefFactory, ActorRefs.IActorRef<Progress.MeasProgress>>
+    internal sealed class SeparateCreateProgressActor : FSharpFunc<IActorRefFactory, ActorRefs.IActorRef<Progress.MeasProgress>>
     {
         public MeasurementTypes.MeasurementParameters parameters;
         public ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv;
 
         [System.Diagnostics.DebuggerNonUserCode]
-        internal CreateProgressActor(MeasurementTypes.MeasurementParameters parameters, ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv)
+        internal SeparateCreateProgressActor(MeasurementTypes.MeasurementParameters parameters, ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv)
         {
             this.parameters = parameters;
             this.recv = recv;
@@ -130,7 +106,7 @@ public static partial class MeasurementProgram
         {
             // The progress actor is given numberOfAcquisitions + 1 steps per measurement. For 10
             // acquisitions it tracks 11 steps.
-            return Progress.progressActor<string>(parent, "progress", parameters, parameters.userParams.numberOfAcquisitions + 1, ToProgressMessage.Instance, recv);
+            return Progress.progressActor<string>(parent, "progress", parameters, parameters.userParameters.numberOfAcquisitions + 1, ToProgressMessage.Instance, recv);
         }
     }
 
@@ -158,8 +134,8 @@ public static partial class MeasurementProgram
         public override UnitAction Invoke(ElsParameters elsPs)
         {
             return bindBase<ActorRefs.IActorRef<Progress.MeasProgress>, Unit, Extra>(
-                new CollectAllMeasurements(parameters, recv, wfActions, collectionDataRecv, elsPs),
-                createChild<ActorRefs.IActorRef<Progress.MeasProgress>, Extra>(new CreateProgressActor(parameters, recv)));
+                new SeparateCollectAllMeasurements(parameters, recv, wfActions, collectionDataRecv, elsPs),
+                createChild<ActorRefs.IActorRef<Progress.MeasProgress>, Extra>(new SeparateCreateProgressActor(parameters, recv)));
         }
     }
 
@@ -187,7 +163,7 @@ public static partial class MeasurementProgram
         public override UnitAction Invoke(Unit unitVar0)
         {
             StartWithElsParameters withEls = new StartWithElsParameters(parameters, recv, wfActions, collectionDataRecv);
-            FSharpOption<ElsParameters> elsParameters = parameters.userParams.elsParameters;
+            FSharpOption<ElsParameters> elsParameters = parameters.userParameters.elsParameters;
             WAkka.Common.CommonActions.ActionBase<ElsParameters, Extra> getEls;
             // A missing elsParameters option is null here. The workflow is then terminated with
             // InitialActionError instead of continuing.
@@ -216,7 +192,7 @@ public static partial class MeasurementProgram
         {
             // When ELS is configured, the electrode state is required, and ElectrodeStateOf
             // terminates the workflow if it is absent.
-            if (parameters.userParams.elsParameters is not null)
+            if (parameters.userParameters.elsParameters is not null)
             {
                 return bindBase<IState, FSharpOption<IElectrodeState>, Extra>(new ElectrodeStateOf(wfActions), wfActions.GetMonitoredState());
             }
@@ -230,7 +206,7 @@ public static partial class MeasurementProgram
         [CompilationArgumentCounts(new int[] { 1, 1 })]
         internal static WAkka.Common.CommonActions.ActionBase<CuvetteId, Extra> getCuvetteId(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions)
         {
-            if (parameters.userParams.elsParameters is not null)
+            if (parameters.userParameters.elsParameters is not null)
             {
                 return bindBase<IState, CuvetteId, Extra>(new CuvetteIdOf(wfActions), wfActions.GetMonitoredState());
             }

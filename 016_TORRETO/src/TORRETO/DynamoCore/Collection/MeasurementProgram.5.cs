@@ -3,7 +3,7 @@ using System.Collections;
 using System.Globalization;
 using Akkling;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 
 namespace TORRETO.DynamoCore.Collection {
   public static partial class MeasurementProgram {

@@ -22,15 +22,15 @@ namespace TORRETO.DynamoCore.Collection {
       measurementTypes.Add(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.MeasurementType.Dls);
       // The optional parameter blocks are F# options, where None is represented as null. That is
       // why presence is tested with a reference comparison against null.
-      if ((object)parameters.bjf.slsParameters.MolarMassParams != null) {
+      if ((object)parameters.userParameters.slsParameters.MolarMassParams != null) {
         measurementTypes.Add(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.MeasurementType.NewSls(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.SlsMeasurement.MolarMass));
       } else {
       }
-      if ((object)parameters.bjf.slsParameters.ParticleConcentrationParams != null) {
+      if ((object)parameters.userParameters.slsParameters.ParticleConcentrationParams != null) {
         measurementTypes.Add(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.MeasurementType.NewSls(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.SlsMeasurement.ParticleConcentration));
       } else {
       }
-      if ((object)parameters.bjf.elsParameters != null) {
+      if ((object)parameters.userParameters.elsParameters != null) {
         measurementTypes.Add(global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.MeasurementType.Els);
       } else {
       }
@@ -41,14 +41,14 @@ namespace TORRETO.DynamoCore.Collection {
       // A temperature target is only sent when the lock mode is something other than
       // CurrentTemperature. Under CurrentTemperature the instrument stays at whatever temperature
       // it already holds.
-      if (!(parameters.bjf.temperatureLock).Equals(global::TORRETO.DynamoCore.Common.UserParameters.TemperatureLock.CurrentTemperature)) {
-        settings.Add(InstrumentSettings.Settings.NewTemperatureTarget(parameters.bjf.temperature));
+      if (!(parameters.userParameters.temperatureLock).Equals(global::TORRETO.DynamoCore.Common.UserParameters.TemperatureLock.CurrentTemperature)) {
+        settings.Add(InstrumentSettings.Settings.NewTemperatureTarget(parameters.userParameters.temperature));
       } else {
       }
       // Auto-attenuation mode is chosen by which analyses are requested: ELS together with any SLS
       // parameters gives SlsDls, ELS alone gives Els, SLS alone gives SlsDls, and neither gives
       // DlsOnly. So the SLS case wins over ELS whenever both are present.
-      settings.Add(InstrumentSettings.Settings.NewAutoAttenuationMode(((object)parameters.bjf.elsParameters != null) & (parameters.bjf.slsParameters.HasParameters) ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.SlsDls : (((object)parameters.bjf.elsParameters != null) ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.Els : (parameters.bjf.slsParameters.HasParameters ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.SlsDls : global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.DlsOnly))));
+      settings.Add(InstrumentSettings.Settings.NewAutoAttenuationMode(((object)parameters.userParameters.elsParameters != null) & (parameters.userParameters.slsParameters.HasParameters) ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.SlsDls : (((object)parameters.userParameters.elsParameters != null) ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.Els : (parameters.userParameters.slsParameters.HasParameters ? global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.SlsDls : global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride.DlsOnly))));
       settings.Add(InstrumentSettings.Settings.NewAutoAttenuationEnabled(true));
       {
         // Capability-dependent settings are added only when the instrument capabilities are known.
@@ -59,7 +59,7 @@ namespace TORRETO.DynamoCore.Collection {
           if (capabilities.dlsAngle) {
             // The DLS angle depends on the cuvette type and on whether ELS is requested.
             // Instruments with a movable DLS angle never get the optical fiber setting.
-            var dlsAngleState = Private.getDlsAngleFromCuvetteType(parameters.bjf.cuvette, (object)parameters.bjf.elsParameters != null);
+            var dlsAngleState = Private.getDlsAngleFromCuvetteType(parameters.userParameters.cuvette, (object)parameters.userParameters.elsParameters != null);
             settings.Add(InstrumentSettings.Settings.NewDlsAngleState(dlsAngleState));
           } else {
             // Without an adjustable DLS angle, an optical switch is set to the internal path
@@ -74,7 +74,7 @@ namespace TORRETO.DynamoCore.Collection {
           if (capabilities.els) {
             settings.Add(InstrumentSettings.Settings.NewConstantCurrentMode(true));
           } else {
-            settings.Add(InstrumentSettings.Settings.NewConstantCurrentMode(!parameters.bjf.slsParameters.HasParameters));
+            settings.Add(InstrumentSettings.Settings.NewConstantCurrentMode(!parameters.userParameters.slsParameters.HasParameters));
           }
         } else {
         }
@@ -87,16 +87,16 @@ namespace TORRETO.DynamoCore.Collection {
     /// </summary>
     internal static global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> makePostCollectionSettings(MeasurementTypes.MeasurementParameters parameters) {
       global::Microsoft.FSharp.Core.CompilerServices.ListCollector<InstrumentSettings.Settings> settings = default;
-      if (parameters.bjf.disableLaser) {
+      if (parameters.userParameters.disableLaser) {
         settings.Add(InstrumentSettings.Settings.NewLaserEnabled(false));
       } else {
       }
-      if ((object)parameters.bjf.postCollectionSetPoint != null) {
-        double temperature = parameters.bjf.postCollectionSetPoint.Value;
+      if ((object)parameters.userParameters.postCollectionSetPoint != null) {
+        double temperature = parameters.userParameters.postCollectionSetPoint.Value;
         settings.Add(InstrumentSettings.Settings.NewTemperatureTarget(temperature));
       } else {
       }
-      if (parameters.bjf.pressurize) {
+      if (parameters.userParameters.pressurize) {
         // When pressurization was used, the pressure state is set to Flush after collection.
         settings.Add(InstrumentSettings.Settings.NewPressurizationState(global::TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState.Flush));
       } else {
@@ -124,7 +124,7 @@ namespace TORRETO.DynamoCore.Collection {
       // Adaptive field parameters are built only when both electrode information and instrument
       // parameters exist. Otherwise this is None, and only the fixed thresholds and max period
       // passed alongside remain available. The leading 0 is passed as given.
-      var adaptiveParameters = (object)electrodeInfo != null && (object)parameters.bji != null ? new global::Microsoft.FSharp.Core.FSharpOption<ElsReadingActor.AdaptiveElsParameters>(new ElsReadingActor.AdaptiveElsParameters(0, new ElsReadingActor.ElectrodeInfo(electrodeInfo.Value.Distance, electrodeInfo.Value.Area, electrodeInfo.Value.PhaseFactor), new ElsReadingActor.SampleInfo(parameters.bjf.solvent.refractiveIndex, parameters.bjf.solvent.viscosity, parameters.bjf.solvent.dielectricConstant, elsParameters.ionicStrength), new ElsReadingActor.ElsParameters(elsParameters.zetaPotentialModel, elsParameters.adaptiveRelStdErrorThreshold, elsParameters.adaptiveAbsStdErrorThreshold, parameters.bjg), new ElsReadingActor.InstParameters(parameters.bji.Value.yaw, parameters.bji.Value.pitch, parameters.bji.Value.centerFrequency), elsParameters.nominalFieldStrength, elsParameters.adaptiveFieldStrength)) : null;
+      var adaptiveParameters = (object)electrodeInfo != null && (object)parameters.bji != null ? new global::Microsoft.FSharp.Core.FSharpOption<ElsReadingActor.AdaptiveElsParameters>(new ElsReadingActor.AdaptiveElsParameters(0, new ElsReadingActor.ElectrodeInfo(electrodeInfo.Value.Distance, electrodeInfo.Value.Area, electrodeInfo.Value.PhaseFactor), new ElsReadingActor.SampleInfo(parameters.userParameters.solvent.refractiveIndex, parameters.userParameters.solvent.viscosity, parameters.userParameters.solvent.dielectricConstant, elsParameters.ionicStrength), new ElsReadingActor.ElsParameters(elsParameters.zetaPotentialModel, elsParameters.adaptiveRelStdErrorThreshold, elsParameters.adaptiveAbsStdErrorThreshold, parameters.bjg), new ElsReadingActor.InstParameters(parameters.bji.Value.yaw, parameters.bji.Value.pitch, parameters.bji.Value.centerFrequency), elsParameters.nominalFieldStrength, elsParameters.adaptiveFieldStrength)) : null;
       return new global::Microsoft.FSharp.Core.FSharpOption<CollectElsData.ElsCollectionParameters>(new CollectElsData.ElsCollectionParameters(collectionPeriod, fieldFrequency, cuvetteId, elsReadingDone, adaptiveCollectionOn, relStdErrorThreshold, absStdErrorThreshold, maxCollectionPeriod, adaptiveParameters, lowConductivityThreshold));
     }
     /// <summary>
@@ -134,7 +134,7 @@ namespace TORRETO.DynamoCore.Collection {
     internal static WAkka.Common.CommonActions.ActionBase<MeasurementTypes.MeasurementData, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> collectMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress, int measNum) {
       // The log shows the count as one-based, so measNum 0 of 3 appears as "1 of 3". The progress
       // message, the name and the actor names all use the zero-based number.
-      log.Info(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Tuple<int, int>>("Collecting measurement %P() of %P()", new object[]{measNum + 1, parameters.bjf.numberOfMeasurements}, null)));
+      log.Info(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Tuple<int, int>>("Collecting measurement %P() of %P()", new object[]{measNum + 1, parameters.userParameters.numberOfMeasurements}, null)));
       var msg = MeasurementProgram.Progress.MeasProgress.NewMeasNum(measNum);
       progress.Tell(msg, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
       var returnResult = ReturnMeasurementData.Instance;
@@ -142,14 +142,14 @@ namespace TORRETO.DynamoCore.Collection {
       // The DLS actor and the pressurization actor below are both named "collect-<measNum>"
       // through parameters.ActorName. The ELS flag tells DLS whether ELS runs in the same
       // measurement.
-      var dlsParameters = global::Microsoft.FSharp.Core.FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(new MeasurementTypes.DlsCollectionParameters(parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, int>("collect-%P()", new object[]{measNum}, null))), parameters.bjf.numberOfAcquisitions, parameters.bjf.acquisitionTime, new AcqDoneReporter(progress), (object)parameters.bjf.elsParameters != null, null));
-      var elsCollectionParameters = (object)parameters.bjf.elsParameters != null ? makeElsCollectionParameters(parameters, electrodeInfo, cuvetteId, progress, parameters.bjf.elsParameters, null) : null;
+      var dlsParameters = global::Microsoft.FSharp.Core.FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(new MeasurementTypes.DlsCollectionParameters(parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, int>("collect-%P()", new object[]{measNum}, null))), parameters.userParameters.numberOfAcquisitions, parameters.userParameters.acquisitionTime, new AcqDoneReporter(progress), (object)parameters.userParameters.elsParameters != null, null));
+      var elsCollectionParameters = (object)parameters.userParameters.elsParameters != null ? makeElsCollectionParameters(parameters, electrodeInfo, cuvetteId, progress, parameters.userParameters.elsParameters, null) : null;
       var pressurizationActorName = parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, int>("collect-%P()", new object[]{measNum}, null)));
       global::Microsoft.FSharp.Core.FSharpFunc<int, global::Microsoft.FSharp.Core.Unit> pressurizationReadingDone = new PressurizationReadingDoneReporter(progress);
       // Pressure readings are always collected. MeasurementWait waits on the measurement, and also
       // on ELS when ELS is requested. The collected data is then returned unchanged through
       // ReturnMeasurementData.
-      return global::WAkka.Common.CommonActions.bindBase(returnResult, wfActions.CollectMeasurement(measurementName, new CollectMeasurement.MeasurementParameters(dlsParameters, elsCollectionParameters, global::Microsoft.FSharp.Core.FSharpOption<CollectPressurizationData.PressurizationCollectionParameters>.Some(new CollectPressurizationData.PressurizationCollectionParameters(pressurizationActorName, new CollectPressurizationData.MeasurementWait(true, (object)parameters.bjf.elsParameters != null), pressurizationReadingDone)))));
+      return global::WAkka.Common.CommonActions.bindBase(returnResult, wfActions.CollectMeasurement(measurementName, new CollectMeasurement.MeasurementParameters(dlsParameters, elsCollectionParameters, global::Microsoft.FSharp.Core.FSharpOption<CollectPressurizationData.PressurizationCollectionParameters>.Some(new CollectPressurizationData.PressurizationCollectionParameters(pressurizationActorName, new CollectPressurizationData.MeasurementWait(true, (object)parameters.userParameters.elsParameters != null), pressurizationReadingDone)))));
     }
     /// <summary>
     /// Both programs share Common.measurementProgram and differ only in the per-measurement body
@@ -161,7 +161,7 @@ namespace TORRETO.DynamoCore.Collection {
     }
     [global::Microsoft.FSharp.Core.CompilationArgumentCountsAttribute(new int[]{1, 1, 1, 1, 1})]
     internal static WAkka.Common.CommonActions.ActionBase<Unit, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> dlsElsSeparate(global::Akka.Actor.IActorRefFactory parent, MeasurementTypes.MeasurementParameters parameters, global::Akkling.ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv, WorkflowActions.IWorkflowActions wfActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv) {
-      return TORRETO.DynamoCore.Collection.MeasurementProgram.Common.measurementProgram(parent, parameters, recv, wfActions, new hf(parameters, recv, wfActions, collectionDataRecv));
+      return TORRETO.DynamoCore.Collection.MeasurementProgram.Common.measurementProgram(parent, parameters, recv, wfActions, new RunCollection(parameters, recv, wfActions, collectionDataRecv));
     }
     [System.Serializable]
     internal sealed class ReturnMeasurementData : global::Microsoft.FSharp.Core.FSharpFunc<MeasurementTypes.MeasurementData, WAkka.Common.CommonActions.ActionBase<MeasurementTypes.MeasurementData,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>> {
@@ -313,7 +313,7 @@ namespace TORRETO.DynamoCore.Collection {
         // Measurements run in order, 0 to numberOfMeasurements - 1, one after another through
         // mapList. If the count is zero or negative the range is empty, so nothing is collected
         // and the action just returns unit.
-        var allMeasurements = WAkka.Common.CommonActions.bindBase(ReturnUnitFromList.Instance, WAkka.EventSourced.mapList<int, Unit, WAkka.EventSourced.NoSnapshotExtra>(new CollectAndSendMeasurement(this.parameters, this.wfActions, this.collectionDataRecv, this.electrodeInfo, this.cuvetteId, progress), global::Microsoft.FSharp.Collections.SeqModule.ToList<int>(global::Microsoft.FSharp.Core.Operators.CreateSequence<int>(global::Microsoft.FSharp.Core.Operators.OperatorIntrinsics.RangeInt32(0, 1, this.parameters.bjf.numberOfMeasurements - 1)))));
+        var allMeasurements = WAkka.Common.CommonActions.bindBase(ReturnUnitFromList.Instance, WAkka.EventSourced.mapList<int, Unit, WAkka.EventSourced.NoSnapshotExtra>(new CollectAndSendMeasurement(this.parameters, this.wfActions, this.collectionDataRecv, this.electrodeInfo, this.cuvetteId, progress), global::Microsoft.FSharp.Collections.SeqModule.ToList<int>(global::Microsoft.FSharp.Core.Operators.CreateSequence<int>(global::Microsoft.FSharp.Core.Operators.OperatorIntrinsics.RangeInt32(0, 1, this.parameters.userParameters.numberOfMeasurements - 1)))));
         return allMeasurements;
       }
     }

@@ -1,12 +1,12 @@
 using Microsoft.FSharp.Core;
 using NLog;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 using TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Instrument.State;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using static TORRETO.DynamoCore.Collection.MeasurementTypes;
 using TORRETO.DynamoCore.Daemon.DaemonActions.Types;

@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Core;
 using NLog;
 using System;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using static TORRETO.DynamoCore.Instrument.Control.InstrumentActions;

@@ -11,7 +11,7 @@ using Microsoft.FSharp.Core.CompilerServices;
 using Torreto.AkkaUtilities;
 using WAkka;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using WAkka.Logging;
 using TORRETO.DynamoCore.Common.BackgroundPlot;
 using TORRETO.DynamoCore.Common.Channels;

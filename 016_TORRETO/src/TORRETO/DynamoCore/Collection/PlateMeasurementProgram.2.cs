@@ -4,7 +4,7 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Instrument;
 using static Akkling.ActorRefs;

@@ -1,5 +1,5 @@
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static WAkka.Common.CommonActions;

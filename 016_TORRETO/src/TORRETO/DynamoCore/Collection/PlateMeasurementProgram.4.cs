@@ -1,10 +1,10 @@
 using System;
 using System.Diagnostics;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using static WAkka.Common.CommonActions;
 
 namespace TORRETO.DynamoCore.Collection

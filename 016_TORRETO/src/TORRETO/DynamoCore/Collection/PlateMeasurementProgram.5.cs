@@ -1,6 +1,6 @@
 using System;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Common;

@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using TORRETO.Analysis;
 using TORRETO.DataQuality;
 using TORRETO.DynamoCore.Common;

@@ -4,8 +4,8 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.EventSourced;
-using WAkka.Simple;
+using static WAkka.EventSourced;
+using static WAkka.Simple;
 using static Akkling.ActorRefs;
 using static PlateMeasurementTypes;
 

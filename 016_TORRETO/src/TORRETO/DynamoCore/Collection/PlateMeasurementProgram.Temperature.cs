@@ -12,8 +12,8 @@ using Akkling;
 using Akka.Event;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Common.UserParameters;
-using WAkka.Common.CommonActions;
-using WAkka.EventSourced;
+using static WAkka.Common.CommonActions;
+using static WAkka.EventSourced;
 
 namespace TORRETO.DynamoCore.Collection
 {

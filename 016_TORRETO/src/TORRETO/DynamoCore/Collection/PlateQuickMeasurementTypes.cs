@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 using TORRETO.DataQuality;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Collection;

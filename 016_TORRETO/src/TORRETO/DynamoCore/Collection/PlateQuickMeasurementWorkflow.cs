@@ -1,5 +1,5 @@
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Instrument;
 using WorkflowActions;
@@ -9,6 +9,7 @@ using Microsoft.FSharp.Collections;
 using TORRETO.DynamoCore.Common.Measurements;
 using PlateQuickMeasurementTypes;
 using NLog;
+using Logger = NLog.Logger;
 
 namespace TORRETO.DynamoCore.Collection
 {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 
 
 

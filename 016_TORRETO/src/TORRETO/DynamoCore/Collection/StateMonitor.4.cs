@@ -1,13 +1,13 @@
 namespace TORRETO.DynamoCore.Collection
 {
     using Akka.Actor;
-    using Akkling.ActorRefs;
-    using Akkling.Actors;
+    using static Akkling.ActorRefs;
+    using static Akkling.Actors;
     using Akkling.Persistence;
-    using InstrumentSettings;
+    using static InstrumentSettings;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Core;
-    using Microsoft.FSharp.Core.LanguagePrimitives;
+    using static Microsoft.FSharp.Core.LanguagePrimitives;
     using NLog;
     using IState = TORRETO.DynamoCore.Instrument.State.State.IState;
     using StateUpdate = TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate;

@@ -1,7 +1,7 @@
 using Akka.Actor;
 using Akkling;
-using Akkling.ActorRefs;
-using Akkling.Actors;
+using static Akkling.ActorRefs;
+using static Akkling.Actors;
 using AkkaUtilities;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;

@@ -3,9 +3,10 @@ using System.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using NLog;
+using Logger = NLog.Logger;
 using WAkka.Common;
-using WAkka.Simple;
-using WAkka.EventSourced;
+using static WAkka.Simple;
+using static WAkka.EventSourced;
 using static WAkka.Common.CommonActions;
 using static Akkling.ActorRefs;
 using IState = TORRETO.DynamoCore.Instrument.State.State.IState;
@@ -17,9 +18,9 @@ namespace TORRETO.DynamoCore.Collection
 
     internal static partial class StateMonitoring
     {
-        internal static Logger log => g.m.DynamoCore.Collection.StateMonitoring.bdk;
-        internal static Logger logWait => g.m.DynamoCore.Collection.StateMonitoring.bdl;
-        internal static int waitIndex { get{ return g.m.DynamoCore.Collection.StateMonitoring.bdm; }set{ g.m.DynamoCore.Collection.StateMonitoring.bdm = value; } }
+        internal static Logger log => g.m.DynamoCore.Collection.StateMonitoring.logger;
+        internal static Logger logWait => g.m.DynamoCore.Collection.StateMonitoring.waitForStateLogger;
+        internal static int waitIndex { get{ return g.m.DynamoCore.Collection.StateMonitoring.waitCounter; }set{ g.m.DynamoCore.Collection.StateMonitoring.waitCounter = value; } }
         
         /// <summary>
         /// Blocks the workflow until the monitor reports that the given elements are correct. There
@@ -42,7 +43,7 @@ namespace TORRETO.DynamoCore.Collection
             return bindBase(new StartTimedWait<a>(ctx, elements, timeout), getActor<StateMonitor.StateWaitResult, EventSourcedExtra<NoSnapshotExtra>>());
 
         }
-        internal static Logger logStart => g.m.DynamoCore.Collection.StateMonitoring.bdn;
+        internal static Logger logStart => g.m.DynamoCore.Collection.StateMonitoring.startMonitoringStateLogger;
 
         /// <summary>
         /// Starts monitoring and waits for the monitor's initial check. If that check reports a bad
@@ -53,7 +54,7 @@ namespace TORRETO.DynamoCore.Collection
                             getActor<StateCheckResult, EventSourcedExtra<NoSnapshotExtra>>());
             
         }
-        internal static Logger logStop => g.m.DynamoCore.Collection.StateMonitoring.bdo;
+        internal static Logger logStop => g.m.DynamoCore.Collection.StateMonitoring.stopMonitoringStateLogger;
 
         /// <summary>
         /// The stop message is sent from inside a persisted action, so a replay does not send it a
@@ -100,7 +101,7 @@ namespace TORRETO.DynamoCore.Collection
             return bindBase(new StopNotificationAllElements<a>(ctx, resRecv), getActor<object, EventSourcedExtra<NoSnapshotExtra>>());
         }
 
-        internal static Logger logGet => g.m.DynamoCore.Collection.StateMonitoring.bdp;
+        internal static Logger logGet => g.m.DynamoCore.Collection.StateMonitoring.getStateLogger;
 
         /// <summary>
         /// The GetState request and its reply are persisted together, so a replay returns the
@@ -110,7 +111,7 @@ namespace TORRETO.DynamoCore.Collection
             return persistAction(ctx, bindBase(new RequestState<a>(ctx), getActor<IState, SimpleExtra>()));
         }
 
-        internal static int stateMonitoringActorIndex { get{ return g.m.DynamoCore.Collection.StateMonitoring.bdq; }set{ g.m.DynamoCore.Collection.StateMonitoring.bdq = value; } }
+        internal static int stateMonitoringActorIndex { get{ return g.m.DynamoCore.Collection.StateMonitoring.monitorCounter; }set{ g.m.DynamoCore.Collection.StateMonitoring.monitorCounter = value; } }
         
         [System.Serializable]
         internal sealed class StateMonitoringActor : IEquatable<StateMonitoringActor>, IStructuralEquatable, IComparable<StateMonitoringActor>, IComparable, IStructuralComparable
@@ -250,7 +251,7 @@ namespace TORRETO.DynamoCore.Collection
         internal static ActionBase<StateMonitoringActor, EventSourcedExtra<T1>> 
                 startStateMonitoringActor<T, T1>(Context<T> ctx, Akka.Actor.IActorRefFactory parent, FSharpList<InstrumentSettings.StateElement> elements) {
             // gets the next index
-            int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.bdq);
+            int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.monitorCounter);
             var act = 
             WAkka.Spawn.spawn<IActorRef<StateCheckResult>>(
                 parent,
@@ -345,7 +346,7 @@ namespace TORRETO.DynamoCore.Collection
                 // The index ties the monitor's StateIsCorrect reply to this wait. It must be taken
                 // before the WaitForState message is built, and the same value must be passed to
                 // the receive filter.
-                int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.bdm);
+                int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.waitCounter);
                 ActionBase<StateWaitResult, SimpleExtra> waitAction =
                         bindBase(
                                 new ReceiveWaitResult<a>(ctx, this.elements, index),
@@ -543,7 +544,7 @@ namespace TORRETO.DynamoCore.Collection
                 // Same index scheme as the untimed wait. The index must match the one given to
                 // WaitResultHandler, or the real reply would be skipped and only the timeout could
                 // end the wait.
-                int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.bdm);
+                int index = System.Threading.Interlocked.Increment(ref g.m.DynamoCore.Collection.StateMonitoring.waitCounter);
                 // The send, the timer and the receive are persisted as one step. A recovered
                 // workflow therefore replays the Ok or Error result and does not restart the
                 // timer.

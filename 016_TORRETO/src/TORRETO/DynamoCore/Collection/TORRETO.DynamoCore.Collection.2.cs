@@ -14,8 +14,8 @@ namespace TORRETO.DynamoCore.Collection
   using TORRETO.DynamoCore.Instrument;
   using TORRETO.FsUtilities;
   using WAkka.Common;
-  using WAkka.EventSourced;
-  using WAkka.Simple;
+  using static WAkka.EventSourced;
+  using static WAkka.Simple;
   using TORRETO.DynamoCore.Collection;
   using Instrument = TORRETO.DynamoCore.Instrument;
   
@@ -876,8 +876,8 @@ namespace TORRETO.DynamoCore.Collection.Startup
   using TORRETO.FsUtilities;
   using TORRETO.DynamoCore.Collection;
   using WAkka.Common;
-  using WAkka.EventSourced;
-  using WAkka.Simple;
+  using static WAkka.EventSourced;
+  using static WAkka.Simple;
   using Instrument = TORRETO.DynamoCore.Instrument;
   using Microsoft.FSharp.Core;
   using NLog;

@@ -181,21 +181,21 @@ namespace TORRETO.DynamoCore.Collection
             /// Unit is represented.
             /// </summary>
             [global::System.Serializable]
-            internal sealed class LogSetStateFailure : global::Microsoft.FSharp.Core.FSharpFunc<global::WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Core.Unit>
+            internal sealed class LogSetStateFailure : global::Microsoft.FSharp.Core.FSharpFunc<WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Core.Unit>
             {
-                public global::Microsoft.FSharp.Collections.FSharpList<global::InstrumentSettings.Settings> settings;
+                public global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> settings;
 
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                internal LogSetStateFailure(global::Microsoft.FSharp.Collections.FSharpList<global::InstrumentSettings.Settings> settings)
+                internal LogSetStateFailure(global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> settings)
                 {
                     this.settings = settings;
                 }
 
-                public override global::Microsoft.FSharp.Core.Unit Invoke(global::WorkflowTypes.WorkflowErrorType err)
+                public override global::Microsoft.FSharp.Core.Unit Invoke(WorkflowTypes.WorkflowErrorType err)
                 {
                     // Err and settings are formatted with %P() placeholders. The object array
                     // order must match the placeholder order: error first, then settings.
-                    global::TORRETO.DynamoCore.Collection.PlateMeasurementProgram.Private.log.Error(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, global::System.Tuple<global::WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Collections.FSharpList<global::InstrumentSettings.Settings>>>("Failed to set laser and attenuation states: %P(). settings: %P()", new object[]
+                    global::TORRETO.DynamoCore.Collection.PlateMeasurementProgram.Private.log.Error(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, global::System.Tuple<WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>>>("Failed to set laser and attenuation states: %P(). settings: %P()", new object[]
                     {
                         err,
                         settings
@@ -210,22 +210,22 @@ namespace TORRETO.DynamoCore.Collection
             /// continues instead of stopping.
             /// </summary>
             [global::System.Serializable]
-            internal sealed class ReportSetStateResult : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.Unit, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
+            internal sealed class ReportSetStateResult : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.Unit, WorkflowTypes.WorkflowErrorType>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
             {
-                public global::Microsoft.FSharp.Collections.FSharpList<global::InstrumentSettings.Settings> settings;
+                public global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> settings;
 
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                internal ReportSetStateResult(global::Microsoft.FSharp.Collections.FSharpList<global::InstrumentSettings.Settings> settings)
+                internal ReportSetStateResult(global::Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> settings)
                 {
                     this.settings = settings;
                 }
 
-                public override global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>> Invoke(global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.Unit, global::WorkflowTypes.WorkflowErrorType> res)
+                public override global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>> Invoke(global::Microsoft.FSharp.Core.FSharpResult<global::Microsoft.FSharp.Core.Unit, WorkflowTypes.WorkflowErrorType> res)
                 {
                     // teeError runs the logger only on the Error case and passes the result
                     // through unchanged. The returned value is discarded because the step succeeds
                     // either way.
-                    _ = global::FsToolkit.ErrorHandling.Result.teeError<global::WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Core.Unit>(new global::TORRETO.DynamoCore.Collection.PlateMeasurementProgram.LaserAndAttenuation.LogSetStateFailure(settings), res);
+                    _ = global::FsToolkit.ErrorHandling.Result.teeError<WorkflowTypes.WorkflowErrorType, global::Microsoft.FSharp.Core.Unit>(new global::TORRETO.DynamoCore.Collection.PlateMeasurementProgram.LaserAndAttenuation.LogSetStateFailure(settings), res);
                     // Returning unit regardless of res means callers cannot see from this step
                     // whether setting the state failed. The log is the only record of the failure.
                     return global::WAkka.EventSourced.actor.Return<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>(null);

@@ -16,26 +16,26 @@ namespace TORRETO.DynamoCore.Collection
     /// Maps a state update to the temperature Locked flag. It gives StateMissingError when the
     /// update carries no temperature state, so it does not throw on a missing one.
     /// </summary>
-    internal static global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType> getLockState(global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate update)
+    internal static global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType> getLockState(global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate update)
     {
-      global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState, global::WorkflowTypes.WorkflowErrorType> FSharpResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::WorkflowTypes.WorkflowErrorType, global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState>(global::WorkflowTypes.WorkflowErrorType.NewStateMissingError("Unable to get temperature state"), global::TORRETO.DynamoCore.Instrument.State.State.getTemperatureState.Invoke(update.state));
+      global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState, WorkflowTypes.WorkflowErrorType> FSharpResult = global::FsToolkit.ErrorHandling.Result.requireSome<WorkflowTypes.WorkflowErrorType, global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("Unable to get temperature state"), global::TORRETO.DynamoCore.Instrument.State.State.getTemperatureState.Invoke(update.state));
       // Tag 0 is Ok; any other tag passes the error through unchanged, retyped to the bool result.
       if (FSharpResult.Tag == 0)
       {
       }
       else
       {
-        return global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>.NewError(FSharpResult.ErrorValue);
+        return global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>.NewError(FSharpResult.ErrorValue);
       }
       global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState tempState = FSharpResult.ResultValue;
-      return global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>.NewOk(tempState.Locked);
+      return global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>.NewOk(tempState.Locked);
     }
     /// <summary>
     /// Entry point. It first obtains this actor's own reference, because the subscription needs it
     /// as the subscriber. It then subscribes, waits for a temperature state, and ends with the lock
     /// flag or a stopped workflow.
     /// </summary>
-    internal static global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>> getTemperatureLockState<wfResult, a>(global::WorkflowTypes.Context<wfResult> ctx)
+    internal static global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>> getTemperatureLockState<wfResult, a>(WorkflowTypes.Context<wfResult> ctx)
     {
       return global::WAkka.Common.CommonActions.bindBase<global::Akkling.ActorRefs.IActorRef<object>, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(new global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.SubscribeToState<wfResult, a>(ctx), global::WAkka.Common.CommonActions.getActor<object, global::WAkka.EventSourced.EventSourcedExtra<a>>());
     }
@@ -61,14 +61,14 @@ namespace TORRETO.DynamoCore.Collection
     /// ctx.bgo and stops.
     /// </summary>
     [global::System.SerializableAttribute]
-    internal sealed class HandleLockResult<wfResult, a> : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>>>
+    internal sealed class HandleLockResult<wfResult, a> : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>>>
     {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal HandleLockResult(global::WorkflowTypes.Context<wfResult> ctx)
+      internal HandleLockResult(WorkflowTypes.Context<wfResult> ctx)
       {
         this.ctx = ctx;
       }
-      public override global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>> Invoke(global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType> isLocked)
+      public override global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>> Invoke(global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType> isLocked)
       {
         // Tag 1 is Error and falls through to the reporting code below; Ok returns at once.
         if (isLocked.Tag == 1)
@@ -79,13 +79,13 @@ namespace TORRETO.DynamoCore.Collection
           // Tag 0 is Ok: the lock flag is returned as the result of the step.
           return global::WAkka.EventSourced.actor.Return<bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(isLocked.ResultValue);
         }
-        global::WorkflowTypes.WorkflowErrorType err = isLocked.ErrorValue;
+        WorkflowTypes.WorkflowErrorType err = isLocked.ErrorValue;
         // On error, the WorkflowError is sent to ctx.bgo before the stop action runs, so the
         // termination event goes out before this workflow stops. Because the flow stops, this
         // branch never returns a bool.
-        return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.Unit, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.StopAction<a>.instance, global::WAkka.Common.CommonActions.send<global::WorkflowTypes.WorkflowTerminatedEvent<wfResult>, global::WAkka.EventSourced.EventSourcedExtra<a>>(this.ctx.bgo, global::WorkflowTypes.WorkflowTerminatedEvent<wfResult>.NewWorkflowError(err)));
+        return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.Unit, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.StopAction<a>.instance, global::WAkka.Common.CommonActions.send<WorkflowTypes.WorkflowTerminatedEvent<wfResult>, global::WAkka.EventSourced.EventSourcedExtra<a>>(this.ctx.bgo, WorkflowTypes.WorkflowTerminatedEvent<wfResult>.NewWorkflowError(err)));
       }
-      public global::WorkflowTypes.Context<wfResult> ctx;
+      public WorkflowTypes.Context<wfResult> ctx;
     }
     /// <summary>
     /// Receive filter. It accepts an update only when getTemperatureState yields a non-null value,
@@ -110,20 +110,20 @@ namespace TORRETO.DynamoCore.Collection
     /// the result, since only its returned value is stored.
     /// </summary>
     [global::System.SerializableAttribute]
-    internal sealed class ToLockResult : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>>
+    internal sealed class ToLockResult : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>>
     {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       internal ToLockResult()
       {
       }
-      public override global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra> Invoke(global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate> msg)
+      public override global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra> Invoke(global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate> msg)
       {
         global::WAkka.Simple.ActorBuilder builder = global::WAkka.Simple.actor;
         // msg is None only when the filtered receive timed out. A received update always passed
         // HasTemperatureState, so that check decides which error occurs: a timeout gives the error
         // here, not the one in getLockState.
-        global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate, global::WorkflowTypes.WorkflowErrorType> FSharpResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::WorkflowTypes.WorkflowErrorType, global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>(global::WorkflowTypes.WorkflowErrorType.NewStateMissingError("Unable to get temperature state"), msg);
-        global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType> returnedValue;
+        global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate, WorkflowTypes.WorkflowErrorType> FSharpResult = global::FsToolkit.ErrorHandling.Result.requireSome<WorkflowTypes.WorkflowErrorType, global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("Unable to get temperature state"), msg);
+        global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType> returnedValue;
         if (FSharpResult.Tag == 0)
         {
           // The update already passed the predicate, so getLockState finds the temperature state
@@ -132,9 +132,9 @@ namespace TORRETO.DynamoCore.Collection
         }
         else
         {
-          returnedValue = global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>.NewError(FSharpResult.ErrorValue);
+          returnedValue = global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>.NewError(FSharpResult.ErrorValue);
         }
-        return builder.Return<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>(returnedValue);
+        return builder.Return<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>(returnedValue);
       }
       internal static readonly global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.ToLockResult instance = new global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.ToLockResult();
     }
@@ -146,7 +146,7 @@ namespace TORRETO.DynamoCore.Collection
     internal sealed class ReceiveTemperatureState<wfResult, a> : global::Microsoft.FSharp.Core.FSharpFunc<global::Microsoft.FSharp.Core.Unit, global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>>>
     {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ReceiveTemperatureState(global::WorkflowTypes.Context<wfResult> ctx)
+      internal ReceiveTemperatureState(WorkflowTypes.Context<wfResult> ctx)
       {
         this.ctx = ctx;
       }
@@ -158,9 +158,9 @@ namespace TORRETO.DynamoCore.Collection
         // After 10 seconds with no match, the receive yields None, and ToLockResult turns that
         // into a StateMissingError. The result is persisted in an event-sourced step, so on
         // recovery the stored Ok or Error is replayed instead of waiting again.
-        return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(getTemperatureStateLockState, global::WAkka.EventSourced.Actions.persistSimple<global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, a>(global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, global::Microsoft.FSharp.Core.FSharpResult<bool, global::WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>(global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.ToLockResult.instance, global::WAkka.Simple.Actions.Receive.FilterOnly<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>(global::System.TimeSpan.FromSeconds(10.0), predicate, (global::Microsoft.FSharp.Core.FSharpOption<global::WAkka.Simple.Actions.IOtherMsgStrategy>)null))));
+        return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(getTemperatureStateLockState, global::WAkka.EventSourced.Actions.persistSimple<global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, a>(global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, global::Microsoft.FSharp.Core.FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, global::WAkka.Simple.SimpleExtra>(global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.ToLockResult.instance, global::WAkka.Simple.Actions.Receive.FilterOnly<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>(global::System.TimeSpan.FromSeconds(10.0), predicate, (global::Microsoft.FSharp.Core.FSharpOption<global::WAkka.Simple.Actions.IOtherMsgStrategy>)null))));
       }
-      public global::WorkflowTypes.Context<wfResult> ctx;
+      public WorkflowTypes.Context<wfResult> ctx;
     }
     /// <summary>
     /// First step once the actor reference is known. It logs the start, then subscribes through
@@ -170,7 +170,7 @@ namespace TORRETO.DynamoCore.Collection
     internal sealed class SubscribeToState<wfResult, a> : global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<object>, global::WAkka.Common.CommonActions.ActionBase<bool, global::WAkka.EventSourced.EventSourcedExtra<a>>>
     {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal SubscribeToState(global::WorkflowTypes.Context<wfResult> ctx)
+      internal SubscribeToState(WorkflowTypes.Context<wfResult> ctx)
       {
         this.ctx = ctx;
       }
@@ -182,7 +182,7 @@ namespace TORRETO.DynamoCore.Collection
         // subscription is typed to that message.
         return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.Unit, bool, global::WAkka.EventSourced.EventSourcedExtra<a>>(new global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.ReceiveTemperatureState<wfResult, a>(this.ctx), global::WAkka.Common.CommonActions.send<global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, global::WAkka.EventSourced.EventSourcedExtra<a>>(this.ctx.bgu, global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>.NewSubscribe(self.Retype<global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>())));
       }
-      public global::WorkflowTypes.Context<wfResult> ctx;
+      public WorkflowTypes.Context<wfResult> ctx;
     }
   }
 }

@@ -2,7 +2,7 @@ using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Instrument;
 using static Akkling.ActorRefs;
@@ -15,6 +15,22 @@ namespace TORRETO.DynamoCore.Collection
     /// </summary>
     internal static class WorkflowActions
     {
+        [Serializable]
+        internal sealed class StopActionFunc<a> : FSharpFunc<Unit, CommonActions.ActionBase<a, EventSourcedExtra<NoSnapshotExtra>>>
+        {
+            [System.Diagnostics.DebuggerNonUserCode]
+            internal StopActionFunc() {
+            }
+
+            public override CommonActions.ActionBase<a, EventSourcedExtra<NoSnapshotExtra>> Invoke(Unit _arg1) {
+                // Builds a fresh stop action on every call, so one shared instance can back every
+                // workflow that needs to stop.
+                return CommonActions.stop<a, EventSourcedExtra<NoSnapshotExtra>>();
+            }
+
+            internal static readonly StopActionFunc<a> Instance = new StopActionFunc<a>();
+        }
+
         /// <summary>
         /// Overloads come in pairs: one form yields Unit and the other yields an FSharpResult, an
         /// actor or a listener-based variant, so the caller picks how a failure or a handle comes
@@ -34,10 +50,10 @@ namespace TORRETO.DynamoCore.Collection
             /// returned id is later passed to GetResultCuvette.
             /// </summary>
             CommonActions.ActionBase<CalculationTypes.CalculationId, EventSourcedExtra<NoSnapshotExtra>> StartCalculationCalConst(
-                double concentration, global::CalibrationTypes.CalibrationCollectionData collectionData);
+                double concentration, CalibrationTypes.CalibrationCollectionData collectionData);
 
             CommonActions.ActionBase<CalculationTypes.CalculationId, EventSourcedExtra<NoSnapshotExtra>> StartCalculationSolventOffset(
-                global::CalibrationTypes.CalibrationCollectionData collectionData);
+                CalibrationTypes.CalibrationCollectionData collectionData);
 
             CommonActions.ActionBase<CalculationTypes.CalculationResult<CalculationTypes.Cuvette.CalibrationResult>, EventSourcedExtra<NoSnapshotExtra>> GetResultCuvette(
                 CalculationTypes.CalculationId calculationId);
@@ -53,20 +69,20 @@ namespace TORRETO.DynamoCore.Collection
                 CalculationTypes.CalculationId calculationId);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> SetState(
-                FSharpList<global::InstrumentSettings.Settings> settings);
+                FSharpList<InstrumentSettings.Settings> settings);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> SetState(
-                global::SetInstrumentState.SetInstrumentStateParameters parameters);
+                SetInstrumentState.SetInstrumentStateParameters parameters);
 
             /// <summary>
             /// Unlike SetState, this returns the workflow error as a value instead of producing
             /// Unit, so the caller decides how to react.
             /// </summary>
             CommonActions.ActionBase<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, EventSourcedExtra<NoSnapshotExtra>> SetStateWithError(
-                FSharpList<global::InstrumentSettings.Settings> settings);
+                FSharpList<InstrumentSettings.Settings> settings);
 
             CommonActions.ActionBase<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, EventSourcedExtra<NoSnapshotExtra>> SetStateWithError(
-                global::SetInstrumentState.SetInstrumentStateParameters parameters);
+                SetInstrumentState.SetInstrumentStateParameters parameters);
 
             /// <summary>
             /// The callback takes two doubles in curried F# form and returns Unit.
@@ -80,7 +96,7 @@ namespace TORRETO.DynamoCore.Collection
                 IActorRef<LeakCheckTypes.LeakCheckMsg> aggregator);
 
             CommonActions.ActionBase<ConductivityTypes.ConductivityResult, EventSourcedExtra<NoSnapshotExtra>> RunConductivity(
-                global::CollectElsData.RunConductivity.RunConductivityParameters parameters);
+                CollectElsData.RunConductivity.RunConductivityParameters parameters);
 
             /// <summary>
             /// The progress callback is curried over two TimeSpan values.
@@ -89,14 +105,14 @@ namespace TORRETO.DynamoCore.Collection
                 TimeSpan interval, FSharpFunc<TimeSpan, FSharpFunc<TimeSpan, Unit>> progress);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> WaitForState(
-                FSharpList<global::InstrumentSettings.StateElement> elements);
+                FSharpList<InstrumentSettings.StateElement> elements);
 
             /// <summary>
             /// With a timeout the outcome is an FSharpResult with Unit on both sides, so the caller
             /// only learns whether the state was reached in time.
             /// </summary>
             CommonActions.ActionBase<FSharpResult<Unit, Unit>, EventSourcedExtra<NoSnapshotExtra>> WaitForState(
-                FSharpList<global::InstrumentSettings.StateElement> elements, TimeSpan timeout);
+                FSharpList<InstrumentSettings.StateElement> elements, TimeSpan timeout);
 
             /// <summary>
             /// This overload takes a workflow error and returns Unit; the other creates a
@@ -104,16 +120,16 @@ namespace TORRETO.DynamoCore.Collection
             /// StopMonitoringState.
             /// </summary>
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StartMonitoringState(
-                WorkflowTypes.WorkflowErrorType error, FSharpList<global::InstrumentSettings.StateElement> elements);
+                WorkflowTypes.WorkflowErrorType error, FSharpList<InstrumentSettings.StateElement> elements);
 
-            CommonActions.ActionBase<global::StateMonitoring.StateMonitoringActor, EventSourcedExtra<NoSnapshotExtra>> StartMonitoringState(
-                FSharpList<global::InstrumentSettings.StateElement> elements, Akka.Actor.IActorRefFactory factory);
-
-            CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopMonitoringState(
-                FSharpList<global::InstrumentSettings.StateElement> elements);
+            CommonActions.ActionBase<StateMonitoring.StateMonitoringActor, EventSourcedExtra<NoSnapshotExtra>> StartMonitoringState(
+                FSharpList<InstrumentSettings.StateElement> elements, Akka.Actor.IActorRefFactory factory);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopMonitoringState(
-                global::StateMonitoring.StateMonitoringActor monitor);
+                FSharpList<InstrumentSettings.StateElement> elements);
+
+            CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopMonitoringState(
+                StateMonitoring.StateMonitoringActor monitor);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopMonitoringStateAll();
 
@@ -122,22 +138,22 @@ namespace TORRETO.DynamoCore.Collection
             /// notifications.
             /// </summary>
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StartNotificationState(
-                FSharpList<global::InstrumentSettings.StateElement> elements, IActorRef<global::StateMonitor.StateBadMsg> listener);
+                FSharpList<InstrumentSettings.StateElement> elements, IActorRef<StateMonitor.StateBadMsg> listener);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopNotificationState(
-                FSharpList<global::InstrumentSettings.StateElement> elements, IActorRef<global::StateMonitor.StateBadMsg> listener);
+                FSharpList<InstrumentSettings.StateElement> elements, IActorRef<StateMonitor.StateBadMsg> listener);
 
             CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> StopNotificationStateAll(
-                IActorRef<global::StateMonitor.StateBadMsg> listener);
+                IActorRef<StateMonitor.StateBadMsg> listener);
 
             CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.State.State.IState, EventSourcedExtra<NoSnapshotExtra>> GetMonitoredState();
 
-            CommonActions.ActionBase<global::CalibrationTypes.CalibrationCollectionData, EventSourcedExtra<NoSnapshotExtra>> CollectCuvetteData(
-                global::CuvetteCalibrationTypes.CalibrationParameters parameters,
-                IActorRef<global::CuvetteCalibrationTypes.CalibrationMsg> aggregator);
+            CommonActions.ActionBase<CalibrationTypes.CalibrationCollectionData, EventSourcedExtra<NoSnapshotExtra>> CollectCuvetteData(
+                CuvetteCalibrationTypes.CalibrationParameters parameters,
+                IActorRef<CuvetteCalibrationTypes.CalibrationMsg> aggregator);
 
             CommonActions.ActionBase<MeasurementTypes.MeasurementData, EventSourcedExtra<NoSnapshotExtra>> CollectMeasurement(
-                string name, global::CollectMeasurement.MeasurementParameters parameters);
+                string name, CollectMeasurement.MeasurementParameters parameters);
 
             /// <summary>
             /// Returns an untyped actor reference created through the given factory.

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes;
 
 public static partial class WorkflowTypes

@@ -224,67 +224,67 @@ namespace TORRETO.DynamoCore.Collection
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     [CompilationMapping(SourceConstructFlags.SumType | SourceConstructFlags.NonPublicRepresentation)]
-    internal abstract partial class WorkflowTerminatedEvent<TRes> : IEquatable<WorkflowTerminatedEvent<TRes>>, System.Collections.IStructuralEquatable
+    internal abstract partial class WorkflowTerminatedEvent<res> : IEquatable<WorkflowTerminatedEvent<res>>, System.Collections.IStructuralEquatable
     {
       /// <summary>
-      /// WorkflowFinished and WorkflowCancelled carry no data, so one instance per TRes is created
+      /// WorkflowFinished and WorkflowCancelled carry no data, so one instance per res is created
       /// here and handed out by the static properties. Code that builds another instance of these
       /// nested types bypasses that sharing.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal static readonly WorkflowTerminatedEvent<TRes> _unique_WorkflowFinished = new WorkflowTerminatedEvent<TRes>._WorkflowFinished();
+      internal static readonly WorkflowTerminatedEvent<res> _unique_WorkflowFinished = new WorkflowTerminatedEvent<res>._WorkflowFinished();
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal static readonly WorkflowTerminatedEvent<TRes> _unique_WorkflowCancelled = new WorkflowTerminatedEvent<TRes>._WorkflowCancelled();
+      internal static readonly WorkflowTerminatedEvent<res> _unique_WorkflowCancelled = new WorkflowTerminatedEvent<res>._WorkflowCancelled();
       internal WorkflowTerminatedEvent()
       {
       }
       /// <summary>
       /// Always returns the shared instance, never a new object.
       /// </summary>
-      internal static WorkflowTerminatedEvent<TRes> WorkflowFinished { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_WorkflowFinished; }
-      internal bool IsWorkflowFinished => this is WorkflowTerminatedEvent<TRes>._WorkflowFinished;
-      internal static WorkflowTerminatedEvent<TRes> WorkflowCancelled { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_WorkflowCancelled; }
-      internal bool IsWorkflowCancelled => this is WorkflowTerminatedEvent<TRes>._WorkflowCancelled;
+      internal static WorkflowTerminatedEvent<res> WorkflowFinished { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_WorkflowFinished; }
+      internal bool IsWorkflowFinished => this is WorkflowTerminatedEvent<res>._WorkflowFinished;
+      internal static WorkflowTerminatedEvent<res> WorkflowCancelled { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_WorkflowCancelled; }
+      internal bool IsWorkflowCancelled => this is WorkflowTerminatedEvent<res>._WorkflowCancelled;
       /// <summary>
       /// Only the error case carries data, and every call creates a new WorkflowError around the
       /// given cause.
       /// </summary>
       [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-      internal static WorkflowTerminatedEvent<TRes> NewWorkflowError(WorkflowErrorType item) => new WorkflowTerminatedEvent<TRes>.WorkflowError(item);
-      internal bool IsWorkflowError => this is WorkflowTerminatedEvent<TRes>.WorkflowError;
+      internal static WorkflowTerminatedEvent<res> NewWorkflowError(WorkflowErrorType item) => new WorkflowTerminatedEvent<res>.WorkflowError(item);
+      internal bool IsWorkflowError => this is WorkflowTerminatedEvent<res>.WorkflowError;
       /// <summary>
       /// Tag follows the case order of the union: 0 finished, 1 cancelled, 2 error. Only
       /// WorkflowError is checked by type; any other instance that is not _WorkflowCancelled
       /// reports 0, so a new case must be added here as well as in GetHashCode.
       /// </summary>
-      internal int Tag => this is WorkflowTerminatedEvent<TRes>.WorkflowError ? 2 : this is WorkflowTerminatedEvent<TRes>._WorkflowCancelled ? 1 : 0;
+      internal int Tag => this is WorkflowTerminatedEvent<res>.WorkflowError ? 2 : this is WorkflowTerminatedEvent<res>._WorkflowCancelled ? 1 : 0;
       /// <summary>
       /// Debugger display formats the value with F# structural printing at a precision of 8.
       /// ToString below uses the same printer without the precision.
       /// </summary>
       [System.Runtime.CompilerServices.SpecialName]
-      internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<WorkflowTerminatedEvent<TRes>, string>>(new PrintfFormat<FSharpFunc<WorkflowTerminatedEvent<TRes>, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
-      public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<WorkflowTerminatedEvent<TRes>, string>>(new PrintfFormat<FSharpFunc<WorkflowTerminatedEvent<TRes>, string>, Unit, string, string, WorkflowTerminatedEvent<TRes>>("%+A")).Invoke(this);
+      internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<WorkflowTerminatedEvent<res>, string>>(new PrintfFormat<FSharpFunc<WorkflowTerminatedEvent<res>, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+      public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<WorkflowTerminatedEvent<res>, string>>(new PrintfFormat<FSharpFunc<WorkflowTerminatedEvent<res>, string>, Unit, string, string, WorkflowTerminatedEvent<res>>("%+A")).Invoke(this);
       public int GetHashCode(IEqualityComparer comp)
       {
         // A null receiver hashes to 0 instead of throwing, matching the else branch below.
         if ((object)this != null)
         {
-          switch (this is WorkflowTerminatedEvent<TRes>.WorkflowError ? (WorkflowTerminatedEvent<TRes>.WorkflowError)this : null)
+          switch (this is WorkflowTerminatedEvent<res>.WorkflowError ? (WorkflowTerminatedEvent<res>.WorkflowError)this : null)
           {
             // Cases without data hash to their tag, so finished gives 0 and cancelled gives 1.
             // This stays consistent because each of them exists as a single shared instance.
             case null:
               var thisTag = this;
-              return thisTag is WorkflowTerminatedEvent<TRes>.WorkflowError ? 2 :
-                     thisTag is WorkflowTerminatedEvent<TRes>._WorkflowCancelled ? 1 : 0;
+              return thisTag is WorkflowTerminatedEvent<res>.WorkflowError ? 2 :
+                     thisTag is WorkflowTerminatedEvent<res>._WorkflowCancelled ? 1 : 0;
             default:
               // An error hashes as the golden-ratio constant -1640531527 plus its payload hash
               // plus (2 << 6) + (2 >> 2) = 128 + 0 = 128. Two errors with payloads that hash
               // equally under comp therefore get the same hash, and the sum may wrap around
               // without raising an error.
               return -1640531527 +
-                ((this is WorkflowTerminatedEvent<TRes>.WorkflowError ? (WorkflowTerminatedEvent<TRes>.WorkflowError)this : null).item.GetHashCode(comp) + ((2 << 6) + (2 >> 2)));
+                ((this is WorkflowTerminatedEvent<res>.WorkflowError ? (WorkflowTerminatedEvent<res>.WorkflowError)this : null).item.GetHashCode(comp) + ((2 << 6) + (2 >> 2)));
           }
         }
         else return 0;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Instrument.Control;
 using static Akkling.ActorRefs;

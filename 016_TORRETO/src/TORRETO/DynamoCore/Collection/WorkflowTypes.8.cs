@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static WAkka.Common.CommonActions;
 using static WAkka.EventSourced.Actions;
 

@@ -25,13 +25,13 @@ namespace TORRETO.DynamoCore.Collection {
 using System;
 using System.Diagnostics;
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Akkling.Persistence;
 using Akka;
 using Akka.Actor;
 using WAkka;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using Akka.Persistence;
 using Microsoft.FSharp.Core;
 using TORRETO.Analysis.Conductivity;
