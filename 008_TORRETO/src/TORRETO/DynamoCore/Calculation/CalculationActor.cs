@@ -3,10 +3,10 @@ using System.Collections;
 using System.Threading;
 using System.Threading.Tasks;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.AkkaUtilities.SimplePersist;
+using static TORRETO.AkkaUtilities.SimplePersist;
 using Microsoft.FSharp.Control;
 using NLog;
 // ReSharper disable RedundantTypeArgumentsOfMethod
@@ -209,7 +209,7 @@ namespace TORRETO.DynamoCore.Calculation
 
             #region Log
 
-            internal readonly static Logger log = DynamoCore.Calculation.CalculationActor.Logger;
+            internal readonly static Logger log = global::DynamoCore.Calculation.CalculationActor.Logger;
 
             #endregion
 

@@ -6,7 +6,7 @@ using static TORRETO.DynamoCore.Common.ServiceAddress;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using Akka.Actor;
 using System.Collections.Generic;
 using static TORRETO.DynamoCore.Common.ActorState;

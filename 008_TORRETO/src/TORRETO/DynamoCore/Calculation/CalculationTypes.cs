@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 
 namespace TORRETO.DynamoCore.Calculation {

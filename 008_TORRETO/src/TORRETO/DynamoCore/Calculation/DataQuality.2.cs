@@ -28,13 +28,13 @@ namespace TORRETO.DynamoCore.Calculation
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly TORRETO.DataQuality.Configuration.Configuration configuration;
+        internal static readonly TORRETO.DataQuality.Configuration.configuration configuration;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly FSharpResult<TORRETO.DataQuality.Configuration.Configuration, String> loadedConfiguration;
+        internal static readonly FSharpResult<TORRETO.DataQuality.Configuration.configuration, String> loadedConfiguration;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal static readonly FSharpResult<TORRETO.DataQuality.Configuration.Configuration, String> checkedConfiguration;
+        internal static readonly FSharpResult<TORRETO.DataQuality.Configuration.configuration, String> checkedConfiguration;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static Int32 initState;

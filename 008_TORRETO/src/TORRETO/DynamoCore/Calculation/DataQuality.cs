@@ -4,12 +4,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DataQuality.Configuration;
+using static TORRETO.DataQuality.Configuration;
 using TORRETO.DataQuality.Types;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Instrument.State.CuvetteId;
 using TORRETO.FsUtilities;
-using CalculationTypes.Measurement;
+using static TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;
 using DataQualityMain = TORRETO.DataQuality.Main;
 
 namespace TORRETO.DynamoCore.Calculation
@@ -18,13 +18,13 @@ namespace TORRETO.DynamoCore.Calculation
 	public static partial class DataQuality
 	{
 		[CompilationMapping(SourceConstructFlags.Value)]
-		public static Configuration dqConfig => defaultConfig;
+		public static configuration dqConfig => defaultConfig;
 
 		[CompilationMapping(SourceConstructFlags.Value)]
-		internal static FSharpResult<Configuration, string> dataQualityConfigResult => dataQualityConfig;
+		internal static FSharpResult<configuration, string> dataQualityConfigResult => dataQualityConfig;
 
 		[CompilationMapping(SourceConstructFlags.Value)]
-		internal static FSharpResult<Configuration, string> newConfigResult => newConfig;
+		internal static FSharpResult<configuration, string> newConfigResult => newConfig;
 
 		/// <summary>
 		/// Maps a cell position to a fixed index from 0 to 7. Anything not matched also yields 0,

@@ -9,12 +9,12 @@ namespace TORRETO.DynamoCore.Calculation
     using static CalculationTypes.Measurement;
     using TORRETO.Analysis;
     using TORRETO.DataQuality.Types;
-    using TORRETO.DynamoCore.Common.Cuvettes;
-    using TORRETO.DynamoCore.Common.Measurements;
-    using TORRETO.DynamoCore.Common.Solvents;
-    using TORRETO.DynamoCore.Common.UserParameters;
+    using static TORRETO.DynamoCore.Common.Cuvettes;
+    using static TORRETO.DynamoCore.Common.Measurements;
+    using static TORRETO.DynamoCore.Common.Solvents;
+    using static TORRETO.DynamoCore.Common.UserParameters;
     using TORRETO.DynamoCore.Instrument.Data.Readings;
-    using TORRETO.DynamoCore.Instrument.InstrumentConstants;
+    using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
     using TORRETO.FsUtilities;
 
     public static partial class MeasurementCalculations

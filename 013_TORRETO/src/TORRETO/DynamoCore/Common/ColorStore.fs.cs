@@ -20,7 +20,7 @@ namespace TORRETO.DynamoCore.Common
         {
             get
             {
-                return defaultColorStoreValue;
+                return StartupCode.DynamoCore.Common.ColorStore.DefaultColorStore;
             }
         }
 

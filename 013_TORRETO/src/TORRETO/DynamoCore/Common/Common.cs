@@ -132,7 +132,7 @@ namespace TORRETO.DynamoCore.Common
         /// it as shared: it is the same list object on every access.
         /// </summary>
         [CompilationMapping(SourceConstructFlags.Value)]
-        public static Microsoft.FSharp.Collections.FSharpList<Common.SolventOffset> defaultSolventOffsets => Startup.Values.DynamoCore.Common.Common.defaultSolventOffsetsValue;
+        public static Microsoft.FSharp.Collections.FSharpList<Common.SolventOffset> defaultSolventOffsets => b.k.DynamoCore.Common.Common.KnownSolventCorrectionList;
 
         /// <summary>
         /// Mixes each field into a running hash, in the order goodData, turbidity,
@@ -805,7 +805,7 @@ namespace TORRETO.DynamoCore.Common
         [Serializable]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
-        [CompilationMapping(SourceConstructFlags.UnionType)]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class MwRModel : IEquatable<MwRModel>, IStructuralEquatable, IComparable<MwRModel>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -1104,7 +1104,7 @@ namespace TORRETO.DynamoCore.Common
         [Serializable]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
-        [CompilationMapping(SourceConstructFlags.UnionType)]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class RgModel : IEquatable<Common.RgModel>, IStructuralEquatable, IComparable<Common.RgModel>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -1465,7 +1465,7 @@ namespace TORRETO.DynamoCore.Common
         [Serializable]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
-        [CompilationMapping(SourceConstructFlags.UnionType)]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class ParticleShape : IEquatable<Common.ParticleShape>, IStructuralEquatable, IComparable<Common.ParticleShape>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -1795,7 +1795,7 @@ namespace TORRETO.DynamoCore.Common
         /// Implemented by sample containers to supply per-sample calibration data. Each member
         /// returns an option, and None means the value is not available.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Interface)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ISampleContainer
         {
             /// <summary>

@@ -607,49 +607,49 @@ namespace TORRETO.DynamoCore.Common {
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultDisposable {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.ps;
+                return b.k.DynamoCore.Common.Cuvettes.defaultDisposable;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultQuartz {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.pt;
+                return b.k.DynamoCore.Common.Cuvettes.defaultQuartz;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultPeekZeta {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.pu;
+                return b.k.DynamoCore.Common.Cuvettes.defaultPeekZeta;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultZetaDisposable {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.pv;
+                return b.k.DynamoCore.Common.Cuvettes.defaultZetaDisposable;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultDipcell {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.pw;
+                return b.k.DynamoCore.Common.Cuvettes.defaultDipcell;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultGenericDlsOnly {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.px;
+                return b.k.DynamoCore.Common.Cuvettes.defaultGenericDlsOnly;
             }
         }
         
         [CompilationMapping(SourceConstructFlags.Value)]
         public static Cuvettes.Cuvette defaultGenericDlsEls {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.py;
+                return b.k.DynamoCore.Common.Cuvettes.defaultGenericDlsEls;
             }
         }
         
@@ -659,7 +659,7 @@ namespace TORRETO.DynamoCore.Common {
         [CompilationMapping(SourceConstructFlags.Value)]
         public static FSharpList<Cuvettes.Cuvette> defaultCuvettes {
             get {
-                return b.k.DynamoCore.Common.Cuvettes.pz;
+                return b.k.DynamoCore.Common.Cuvettes.defaultCuvettes;
             }
         }
     }

@@ -6,18 +6,18 @@ using Microsoft.FSharp.Core;
 public static partial class Measurements
 {
 
-    public sealed partial record ElsFrequencies
+    public sealed partial class ElsFrequencies
     {
         /// <summary>
         /// Exposes gh as stored, so it may be negative even though ToArray rejects such a value.
         /// </summary>
-        public int number => gh;
+        public int number => _nIncrements;
 
         public ElsFrequencies(double start, double increment, int number)
         {
-            gf = start;
-            gg = increment;
-            gh = number;
+            _start = start;
+            _increment = increment;
+            _nIncrements = number;
         }
 
         public double[] ToArray
@@ -27,7 +27,7 @@ public static partial class Measurements
                 // Validated on every read, since gh is stored by the constructor without any range
                 // check; a negative number throws ArgumentException here, and zero gives an empty
                 // array.
-                var count = gh;
+                var count = _nIncrements;
                 if (count < 0)
                 {
                     var message = string.Format("{0}\n{1} = {2}",
@@ -62,8 +62,12 @@ public static partial class Measurements
     {
     }
 
-    public sealed partial record ElsDataForDataQuality(FSharpOption<ElsResults> elsCalcResults,
+    public sealed partial class ElsDataForDataQuality(FSharpOption<ElsResults> elsCalcResults,
         FSharpOption<ElsAveragedResults> elsAveragedResults)
     {
+        internal readonly FSharpOption<ElsResults> hb = elsCalcResults;
+        internal readonly FSharpOption<ElsAveragedResults> hc = elsAveragedResults;
+        public FSharpOption<ElsResults> elsCalcResults => hb;
+        public FSharpOption<ElsAveragedResults> elsAveragedResults => hc;
     }
 }

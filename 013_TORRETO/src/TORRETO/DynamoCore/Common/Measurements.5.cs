@@ -682,7 +682,7 @@ namespace TORRETO.DynamoCore.Common
 
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(q))]
+            [DebuggerTypeProxy(typeof(ConstantCurrentDebugTypeProxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class ConstantCurrent : ElsEFieldMode
             {
@@ -730,7 +730,7 @@ namespace TORRETO.DynamoCore.Common
 
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(r))]
+            [DebuggerTypeProxy(typeof(ConstantVoltageDebugTypeProxy))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public partial class ConstantVoltage : ElsEFieldMode
             {

@@ -122,7 +122,7 @@ namespace TORRETO.DynamoCore.Common
         {
             get
             {
-                return Solvents.waterValue;
+                return b.k.DynamoCore.Common.Solvents.Water;
             }
         }
 
@@ -131,7 +131,7 @@ namespace TORRETO.DynamoCore.Common
         {
             get
             {
-                return Solvents.defaultSolventsValue;
+                return b.k.DynamoCore.Common.Solvents.Compendium;
             }
         }
 
@@ -1349,7 +1349,7 @@ namespace TORRETO.DynamoCore.Common
             {
                 get
                 {
-                    return Solvents.viscCorrectionCoeffsValue;
+                    return b.k.DynamoCore.Common.Solvents.InverseSqrtViscosity;
                 }
             }
 
@@ -1358,7 +1358,7 @@ namespace TORRETO.DynamoCore.Common
             {
                 get
                 {
-                    return Solvents.evalCorrectionPolyValue;
+                    return b.k.DynamoCore.Common.Solvents.ViscCorrectionPolyCoeff;
                 }
             }
 
@@ -1367,7 +1367,7 @@ namespace TORRETO.DynamoCore.Common
             {
                 get
                 {
-                    return Solvents.aqueousDielectricConstantCoeffsValue;
+                    return b.k.DynamoCore.Common.Solvents.PlasticDishPermittivity;
                 }
             }
 

@@ -300,7 +300,7 @@ namespace TORRETO.DynamoCore.Common
                 var dQValueMeasured = MeasurementUnits.addUnits((double)dqSeverityToRanking(measurement.dataQuality.severity));
                 var newDataQuality = dataQuality.Update(dQValueMeasured);
 
-                var cumulants = measurement.cumulantsResult;
+                var cumulants = measurement.cumulants;
                 // Radius, polydispersity and diffusion come from the same cumulants result, so
                 // they either all update or all stay unchanged. Their three counts therefore
                 // always match. For example, radii 10 and 20 plus one failed fit give a count of 2
@@ -554,7 +554,7 @@ namespace TORRETO.DynamoCore.Common
 
             public SpectralMinMax Update(Measurements.Measurement measurement)
             {
-                var cumulants = measurement.cumulantsResult;
+                var cumulants = measurement.cumulants;
                 // These three fields share the cumulants result. They become Some together, on the
                 // first successful fit.
                 var (newRadius, newPolyD, newDC) =

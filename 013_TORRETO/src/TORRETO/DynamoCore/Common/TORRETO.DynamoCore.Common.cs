@@ -868,7 +868,7 @@ namespace TORRETO.DynamoCore.Common
 
 
         [global::System.Serializable]
-        [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionType)]
+        [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
         public abstract partial class OptionalCalculation<result> : 

@@ -327,13 +327,13 @@ public static partial class UserParameters
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly global::TORRETO.DynamoCore.Common.UserParameters.WellSealant nq;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal readonly FSharpOption<global::Plates.Plate> nr;
+        internal readonly FSharpOption<Plates.Plate> nr;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal readonly FSharpList<global::Plates.Plate> ns;
+        internal readonly FSharpList<Plates.Plate> ns;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.Samples.Sample> nt;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal readonly FSharpList<global::Solvents.Solvent> nu;
+        internal readonly FSharpList<Solvents.Solvent> nu;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         internal readonly FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.UserDefinedParam> nv;
         /// <summary>
@@ -526,7 +526,7 @@ public static partial class UserParameters
             }
         }
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 23)]
-        public FSharpOption<global::Plates.Plate> plate
+        public FSharpOption<Plates.Plate> plate
         {
             get
             {
@@ -534,7 +534,7 @@ public static partial class UserParameters
             }
         }
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 24)]
-        public FSharpList<global::Plates.Plate> plates
+        public FSharpList<Plates.Plate> plates
         {
             get
             {
@@ -550,7 +550,7 @@ public static partial class UserParameters
             }
         }
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 26)]
-        public FSharpList<global::Solvents.Solvent> userSolvents
+        public FSharpList<Solvents.Solvent> userSolvents
         {
             get
             {
@@ -570,7 +570,7 @@ public static partial class UserParameters
         /// valid counts, times and temperatures. Lists and options are kept by reference, which is
         /// safe because F# lists and options are immutable.
         /// </summary>
-        public PlateUserParameters(int numberOfMeasurements, int numberOfAcquisitions, int numberOfScans, double acquisitionTime, global::TORRETO.DynamoCore.Common.UserParameters.TemperatureRamp temperatureRamp, double startingTemperature, bool waitForInitialTempLock, bool n2PurgeAlwaysOn, bool captureImage, double timeBetweenMeasurements, double timeBetweenScans, FSharpOption<string> measurementsLabel, FSharpOption<double> postCollectionSetPoint, bool disableLaser, bool autoAttenuationEnabled, FSharpOption<double> laserPower, FSharpOption<double> attenuationLevel, global::TORRETO.DynamoCore.Instrument.PlateTypes.WellCount wellCount, FSharpList<global::TORRETO.DynamoCore.Instrument.PlateTypes.Position> selectedWells, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.WellParameters> wellsParameters, FSharpOption<string> wellPlateCsv, global::TORRETO.DynamoCore.Common.UserParameters.Workflow workflow, global::TORRETO.DynamoCore.Common.UserParameters.WellSealant wellSealing, FSharpOption<global::Plates.Plate> plate, FSharpList<global::Plates.Plate> plates, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.Samples.Sample> samples, FSharpList<global::Solvents.Solvent> userSolvents, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.UserDefinedParam> userDefinedParameters)
+        public PlateUserParameters(int numberOfMeasurements, int numberOfAcquisitions, int numberOfScans, double acquisitionTime, global::TORRETO.DynamoCore.Common.UserParameters.TemperatureRamp temperatureRamp, double startingTemperature, bool waitForInitialTempLock, bool n2PurgeAlwaysOn, bool captureImage, double timeBetweenMeasurements, double timeBetweenScans, FSharpOption<string> measurementsLabel, FSharpOption<double> postCollectionSetPoint, bool disableLaser, bool autoAttenuationEnabled, FSharpOption<double> laserPower, FSharpOption<double> attenuationLevel, global::TORRETO.DynamoCore.Instrument.PlateTypes.WellCount wellCount, FSharpList<global::TORRETO.DynamoCore.Instrument.PlateTypes.Position> selectedWells, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.WellParameters> wellsParameters, FSharpOption<string> wellPlateCsv, global::TORRETO.DynamoCore.Common.UserParameters.Workflow workflow, global::TORRETO.DynamoCore.Common.UserParameters.WellSealant wellSealing, FSharpOption<Plates.Plate> plate, FSharpList<Plates.Plate> plates, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.Samples.Sample> samples, FSharpList<Solvents.Solvent> userSolvents, FSharpList<global::TORRETO.DynamoCore.Common.UserParameters.UserDefinedParam> userDefinedParameters)
         {
             this.mu = numberOfMeasurements;
             this.mv = numberOfAcquisitions;

@@ -10,6 +10,7 @@ using TORRETO.DynamoCore.Instrument;
 using LanguagePrimitives = Microsoft.FSharp.Core.LanguagePrimitives;
 using PrintfModule = Microsoft.FSharp.Core.PrintfModule;
 using Unit = Microsoft.FSharp.Core.Unit;
+using static TORRETO.DynamoCore.Common.Common;
 
 namespace TORRETO.DynamoCore.Common {
   public static partial class UserParameters {

@@ -1,4 +1,4 @@
-using Common;
+
 
 namespace e.k.DynamoCore.Calculation
 {
