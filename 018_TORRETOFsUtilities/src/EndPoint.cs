@@ -8,6 +8,7 @@ namespace TORRETO.FsUtilities
     {
         /// <summary>A class representing a <c>hostname:port</c> endpoint.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class HostPort : IEquatable<EndPoint.HostPort>, IStructuralEquatable, IComparable<EndPoint.HostPort>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -17,8 +18,10 @@ namespace TORRETO.FsUtilities
             internal int portNumber;
 
             /// <summary>The hostname of the machine (e.g. <c>"my-computer.com"</c> or <c>"localhost"</c>).</summary>
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string hostname => host;
             /// <summary>The port the service expecting communication is operating on.</summary>
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public int port => portNumber;
             /// <summary>
             /// Neither part is validated: a null host and any int port, including negative or above
