@@ -2,7 +2,7 @@ using System.IO;
 using TORRETO.Common;
 using Xunit;
 
-namespace TORRETO.Tests.Common
+namespace TORRETO.Tests.CommonPart
 {
     public class DirectoriesTests
     {

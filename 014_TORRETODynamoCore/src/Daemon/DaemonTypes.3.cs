@@ -36,7 +36,7 @@ class DaemonTypes {
         bool Equals(
             CommandDescription? obj
         ) => this is not null
-             ? obj is not null && string.Equals(eer, obj.eer) && string.Equals(ees, obj.ees)
+             ? obj is not null && string.Equals(_cmd, obj._cmd) && string.Equals(_desc, obj._desc)
              : obj is null;
 
         public sealed override

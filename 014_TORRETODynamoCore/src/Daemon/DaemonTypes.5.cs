@@ -438,10 +438,10 @@ public static partial class DaemonTypes
                 // running value through (num << 6) + (num >> 2). The arithmetic wraps on overflow.
                 // Changing the order changes every hash, so stored or compared hashes would no
                 // longer match.
-                num = -1640531527 + efj + ((num << 6) + (num >> 2));
-                num = -1640531527 + efi + ((num << 6) + (num >> 2));
-                num = -1640531527 + efh + ((num << 6) + (num >> 2));
-                num = -1640531527 + efg + ((num << 6) + (num >> 2));
+                num = -1640531527 + _upperThreshold + ((num << 6) + (num >> 2));
+                num = -1640531527 + _upperTarget + ((num << 6) + (num >> 2));
+                num = -1640531527 + _lowerThreshold + ((num << 6) + (num >> 2));
+                num = -1640531527 + _lowerTarget + ((num << 6) + (num >> 2));
                 return num;
             }
             return 0;
@@ -460,13 +460,13 @@ public static partial class DaemonTypes
                 {
                     // Equality needs all four fields equal, checked in the order efg, efh, efi,
                     // efj; the first mismatch returns false.
-                    if (efg == obj.efg)
+                    if (_lowerTarget == obj._lowerTarget)
                     {
-                        if (efh == obj.efh)
+                        if (_lowerThreshold == obj._lowerThreshold)
                         {
-                            if (efi == obj.efi)
+                            if (_upperTarget == obj._upperTarget)
                             {
-                                return efj == obj.efj;
+                                return _upperThreshold == obj._upperThreshold;
                             }
                             return false;
                         }
@@ -495,13 +495,13 @@ public static partial class DaemonTypes
             {
                 if (obj != null)
                 {
-                    if (efg == obj.efg)
+                    if (_lowerTarget == obj._lowerTarget)
                     {
-                        if (efh == obj.efh)
+                        if (_lowerThreshold == obj._lowerThreshold)
                         {
-                            if (efi == obj.efi)
+                            if (_upperTarget == obj._upperTarget)
                             {
-                                return efj == obj.efj;
+                                return _upperThreshold == obj._upperThreshold;
                             }
                             return false;
                         }

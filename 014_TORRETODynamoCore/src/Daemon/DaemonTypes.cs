@@ -31,71 +31,71 @@ namespace TORRETO.DynamoCore.Daemon
             }
             
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static DaemonType NanostarControl { get { return _unique_NanostarControl; } }
+            public static DaemonType NanostarControl { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get { return _unique_NanostarControl; } }
             public bool IsNanostarControl { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 0; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-            public static DaemonType NanostarEos { get { return _unique_NanostarEos; } }
+            public static DaemonType NanostarEos { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get { return _unique_NanostarEos; } }
             public bool IsNanostarEos { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 1; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-            public static DaemonType Nanostar2Neon { get { return _unique_Nanostar2Neon; } }
+            public static DaemonType Nanostar2Neon { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get { return _unique_Nanostar2Neon; } }
             public bool IsNanostar2Neon { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 2; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
-            public static DaemonType ZetaStarNeon { get { return _unique_ZetaStarNeon; } }
+            public static DaemonType ZetaStarNeon { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get { return _unique_ZetaStarNeon; } }
             public bool IsZetaStarNeon { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 3; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
-            public static DaemonType Dls { get { return _unique_Dls; } }
+            public static DaemonType Dls { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get { return _unique_Dls; } }
             public bool IsDls { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 4; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 5)]
-            public static DaemonType OS { get { return _unique_OS; } }
+            public static DaemonType OS { [CompilationMapping(SourceConstructFlags.UnionCase, 5)] get { return _unique_OS; } }
             public bool IsOS { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 5; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 6)]
-            public static DaemonType WAR { get { return _unique_WAR; } }
+            public static DaemonType WAR { [CompilationMapping(SourceConstructFlags.UnionCase, 6)] get { return _unique_WAR; } }
             public bool IsWAR { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 6; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 7)]
-            public static DaemonType HeleosEos { get { return _unique_HeleosEos; } }
+            public static DaemonType HeleosEos { [CompilationMapping(SourceConstructFlags.UnionCase, 7)] get { return _unique_HeleosEos; } }
             public bool IsHeleosEos { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 7; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 8)]
-            public static DaemonType DawnNeon { get { return _unique_DawnNeon; } }
+            public static DaemonType DawnNeon { [CompilationMapping(SourceConstructFlags.UnionCase, 8)] get { return _unique_DawnNeon; } }
             public bool IsDawnNeon { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 8; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 9)]
-            public static DaemonType UltradawnNeon { get { return _unique_UltradawnNeon; } }
+            public static DaemonType UltradawnNeon { [CompilationMapping(SourceConstructFlags.UnionCase, 9)] get { return _unique_UltradawnNeon; } }
             public bool IsUltradawnNeon { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 9; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 10)]
-            public static DaemonType HplcControl { get { return _unique_HplcControl; } }
+            public static DaemonType HplcControl { [CompilationMapping(SourceConstructFlags.UnionCase, 10)] get { return _unique_HplcControl; } }
             public bool IsHplcControl { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 10; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 11)]
-            public static DaemonType HplcConnectControl { get { return _unique_HplcConnectControl; } }
+            public static DaemonType HplcConnectControl { [CompilationMapping(SourceConstructFlags.UnionCase, 11)] get { return _unique_HplcConnectControl; } }
             public bool IsHplcConnectControl { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 11; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 12)]
-            public static DaemonType HplcDawnControl { get { return _unique_HplcDawnControl; } }
+            public static DaemonType HplcDawnControl { [CompilationMapping(SourceConstructFlags.UnionCase, 12)] get { return _unique_HplcDawnControl; } }
             public bool IsHplcDawnControl { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 12; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 13)]
-            public static DaemonType Atlas { get { return _unique_Atlas; } }
+            public static DaemonType Atlas { [CompilationMapping(SourceConstructFlags.UnionCase, 13)] get { return _unique_Atlas; } }
             public bool IsAtlas { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 13; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 14)]
-            public static DaemonType WPRControl { get { return _unique_WPRControl; } }
+            public static DaemonType WPRControl { [CompilationMapping(SourceConstructFlags.UnionCase, 14)] get { return _unique_WPRControl; } }
             public bool IsWPRControl { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 14; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 15)]
-            public static DaemonType PR { get { return _unique_PR; } }
+            public static DaemonType PR { [CompilationMapping(SourceConstructFlags.UnionCase, 15)] get { return _unique_PR; } }
             public bool IsPR { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 15; } }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 16)]
-            public static DaemonType Camera { get { return _unique_Camera; } }
+            public static DaemonType Camera { [CompilationMapping(SourceConstructFlags.UnionCase, 16)] get { return _unique_Camera; } }
             public bool IsCamera { [System.Diagnostics.DebuggerNonUserCode] get { return this._tag == 16; } }
 
             /// <summary>
@@ -103,6 +103,7 @@ namespace TORRETO.DynamoCore.Daemon
             /// Each call creates a new object, unlike the shared instances used for the named
             /// kinds.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 17)]
             [CompilationMapping(SourceConstructFlags.UnionCase, 17)]
             public static DaemonType NewOther(int item)
             {
@@ -283,26 +284,26 @@ namespace TORRETO.DynamoCore.Daemon
                 // Ordinal comparison gives a culture-independent order, so sorting gives the same
                 // result on every machine. Only the sign is used: any negative or positive result
                 // is returned as it is.
-                res = string.CompareOrdinal(this_.efc, obj.efc);
+                res = string.CompareOrdinal(this_.name, obj.name);
                 if (res < 0) return res;
                 if (res > 0) return res;
-                var thisIndex = this_.efd;
-                var objd = obj.efd;
+                var thisIndex = this_.count;
+                var objd = obj.count;
                 // Turns the comparison into -1, 0 or 1 without subtracting, so large values cannot
                 // overflow. For example, 3 against 7 gives 0 - 1 = -1, and 7 against 3 gives 1 - 0
                 // = 1.
                 var diff = ((thisIndex > objd) ? 1 : 0) - ((thisIndex < objd) ? 1 : 0);
                 if (diff < 0) return diff;
                 if (diff > 0) return diff;
-                var thisFrom = this_.efe;
+                var thisFrom = this_.size;
                 // The same local is reused for the second key. It has to be reloaded here, before
                 // the comparison below, or efe would be compared against the old efd value.
-                objd = obj.efe;
+                objd = obj.size;
                 var res2 = ((thisFrom > objd) ? 1 : 0) - ((thisFrom < objd) ? 1 : 0);
                 if (res2 < 0) return res2;
                 if (res2 > 0) return res2;
-                var thisTo = this_.eff;
-                objd = obj.eff;
+                var thisTo = this_.index;
+                objd = obj.index;
                 var res3 = ((thisTo > objd) ? 1 : 0) - ((thisTo < objd) ? 1 : 0);
                 // The last key decides alone, so equal entries on all four keys give 0.
                 return (res3 < 0 ? res3 : res3 > 0 ? res3 : 0);
@@ -319,21 +320,21 @@ namespace TORRETO.DynamoCore.Daemon
         {
             if ((SliceElement)obj != null)
             {
-                var res = string.CompareOrdinal(this_.efc, objTemp.efc);
+                var res = string.CompareOrdinal(this_.name, objTemp.name);
                 if (res < 0) return res;
                 if (res > 0) return res;
-                var thisIndex = this_.efd;
-                var objIndex = objTemp.efd;
+                var thisIndex = this_.count;
+                var objIndex = objTemp.count;
                 var diff = ((thisIndex > objIndex) ? 1 : 0) - ((thisIndex < objIndex) ? 1 : 0);
                 if (diff < 0) return diff;
                 if (diff > 0) return diff;
-                var thisFrom = this_.efe;
-                var objd = objTemp.efe;
+                var thisFrom = this_.size;
+                var objd = objTemp.size;
                 var res2 = ((thisFrom > objd) ? 1 : 0) - ((thisFrom < objd) ? 1 : 0);
                 if (res2 < 0) return res2;
                 if (res2 > 0) return res2;
-                var thisTo = this_.eff;
-                var objd2 = objTemp.eff;
+                var thisTo = this_.index;
+                var objd2 = objTemp.index;
                 var res3 = ((thisTo > objd2) ? 1 : 0) - ((thisTo < objd2) ? 1 : 0);
                 return (res3 < 0 ? res3 : res3 > 0 ? res3 : 0);
             }

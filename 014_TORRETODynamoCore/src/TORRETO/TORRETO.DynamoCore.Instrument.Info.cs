@@ -9,8 +9,9 @@ namespace TORRETO {
       namespace Info {
         using DynamoCore.Daemon;
         using DynamoCore.Daemon.Control;
-        using DynamoCore.Instrument.State.Monitors;
-        using DynamoCore.Instrument.State.Messages;
+        using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
+        using static DynamoCore.Instrument.State.Monitors;
+        using static DynamoCore.Instrument.State.Messages;
 
         internal static partial class DefUtils {
 
@@ -209,7 +210,7 @@ namespace TORRETO {
                 }
                 else
                 {
-                  return chh(daemon, rest);
+                  return readPressureState(daemon, rest);
                 }
               }
             }
@@ -337,7 +338,7 @@ namespace TORRETO {
               /// </summary>
               public FSharpResult<Tuple<FSharpList<Change>,State>,string> Update(bool force,
                                                                                   State state) {
-                var result = chk<State>(force, this.updates, FSharpList<Change>.Empty, state);
+                var result = applyTriggerUpdates<State>(force, this.updates, FSharpList<Change>.Empty, state);
                 if (result.IsOk) {
                     var value = result.ResultValue;
                     var changes = value.Item1;
@@ -384,64 +385,64 @@ namespace TORRETO {
             }
 
             internal static IAlarmSliceMonitor<State> temperatureLock<State>(bool isPlateReader) {
-              return new AlarmSliceMonitors.qq<State>(isPlateReader);
+              return new AlarmSliceMonitors.TemperatureLockMonitor<State>(isPlateReader);
             }
 
             internal static IAlarmSliceMonitor<State> doorOpen<State>() {
-              return new AlarmSliceMonitors.qr<State>();
+              return new AlarmSliceMonitors.LaserInterlockMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> vaporDetected<State>() {
-              return new AlarmSliceMonitors.qs<State>();
+              return new AlarmSliceMonitors.VaporMonitor<State>();
             }
 
             /// <summary>
             /// Gives two monitors, in a fixed order.
             /// </summary>
             internal static FSharpList<IAlarmSliceMonitor<State>> comet<State>() {
-              return FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.qt<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.qu<State>(), FSharpList<IAlarmSliceMonitor<State>>.Empty));
+              return FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.CometBadConnectionMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.CometNotSonicatingMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Empty));
             }
 
             internal static IAlarmSliceMonitor<State> startupCheckRunning<State>() {
-              return new AlarmSliceMonitors.qv<State>();
+              return new AlarmSliceMonitors.StartUpCheckRunningMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> startupCheckError<State>() {
-              return new AlarmSliceMonitors.qw<State>();
+              return new AlarmSliceMonitors.StartUpCheckErrorMonitor<State>();
             }
 
             /// <summary>
             /// Only valid for states that have an auto-injection count element.
             /// </summary>
             internal static IAlarmSliceMonitor<State> autoInjectionState<State>() where State : InternalStateElements.IAutoInjectionCountElement<State> {
-              return new AlarmSliceMonitors.qx<State>();
+              return new AlarmSliceMonitors.AutoInjectMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> disposableCuvette<State>() {
-              return new AlarmSliceMonitors.qy<State>();
+              return new AlarmSliceMonitors.DisposableCuvetteMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> powerButtonReleased<State>() {
-              return new AlarmSliceMonitors.qz<State>();
+              return new AlarmSliceMonitors.PowerButtonReleasedMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> pressureLock<State>() {
-              return new AlarmSliceMonitors.ra<State>();
+              return new AlarmSliceMonitors.PressureLockMonitor<State>();
             }
 
             internal static IAlarmSliceMonitor<State> elsDetectorSaturated<State>() {
-              return new AlarmSliceMonitors.rb<State>();
+              return new AlarmSliceMonitors.ElsDetectorSaturatedMonitor<State>();
             }
 
             /// <summary>
             /// Gives six monitors, in a fixed order.
             /// </summary>
             internal static FSharpList<IAlarmSliceMonitor<State>> hplcConnectRuningStatus<State>() {
-              return FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.rc<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.rd<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.re<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.rf<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.rg<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.rh<State>(), FSharpList<IAlarmSliceMonitor<State>>.Empty))))));
+              return FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.StandbyMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.IdleMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.PrerunMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.InjectingMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.RunningMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Cons(new AlarmSliceMonitors.PostrunMonitor<State>(), FSharpList<IAlarmSliceMonitor<State>>.Empty))))));
             }
 
             internal static IAlarmSliceMonitor<State> stageMoving<State>() {
-              return new AlarmSliceMonitors.ri<State>();
+              return new AlarmSliceMonitors.StageMovingMonitor<State>();
             }
 
             internal sealed partial class LaserEnabledMonitor<State> : IAlarmSliceMonitor<State> {

@@ -138,7 +138,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
 			[CompilationArgumentCounts(new[] { 1, 1, 1 })]
 			internal static Common.CommandResult parseCommandResultNew(Akkling.Actors.Actor<object> ctx, Common.CommandMsg command, Common.CmdRawResults commandResult)
 			{
-				string commandName = command.Command;
+				string commandName = command.command;
 				Common.CommandOutcome outcome;
 				// Tags 1 and 2 are both reported as CommandSendFailure, and only the log text
 				// tells them apart. Tag 3 is a timeout. Every other tag is treated as a RawResults

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using static Akkling.ActorRefs;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 
 namespace TORRETO.DynamoCore.Daemon.Control
 {
@@ -33,6 +33,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class LastConnectionResult : IEquatable<LastConnectionResult>, IStructuralEquatable, IComparable<LastConnectionResult>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -45,7 +46,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             internal LastConnectionResult()
             {
             }
-            public static LastConnectionResult FirstTry => _unique_FirstTry;
+            public static LastConnectionResult FirstTry { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_FirstTry; }
             public bool IsFirstTry
             {
                 get
@@ -53,7 +54,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (this is LastConnectionResult._FirstTry);
                 }
             }
-            public static LastConnectionResult ConnectionTimeout => _unique_ConnectionTimeout;
+            public static LastConnectionResult ConnectionTimeout { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_ConnectionTimeout; }
             public bool IsConnectionTimeout
             {
                 get
@@ -65,6 +66,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// The text becomes the case payload unchanged. Null is accepted, and it hashes and
             /// compares as shown below.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
             public static LastConnectionResult NewConnectionError(string item)
             {
                 return new ConnectionError(item);
@@ -267,6 +269,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public string Item
                 {
                     get
@@ -327,6 +330,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class ConnectionState : IEquatable<ConnectionState>, IStructuralEquatable, IComparable<ConnectionState>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -341,6 +345,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// item1 is the endpoint being tried, and item2 is the result of the previous attempt,
             /// with FirstTry when there was none.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
             public static ConnectionState NewConnecting(EndPoint item1, LastConnectionResult item2)
             {
                 return new Connecting(item1, item2);
@@ -352,6 +357,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (this is Connecting);
                 }
             }
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             public static ConnectionState NewConnected(EndPoint item)
             {
                 return new Connected(item);
@@ -562,6 +568,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item2 = item2;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public EndPoint Item1
                 {
                     get
@@ -569,6 +576,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                         return item1;
                     }
                 }
+                [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
                 public LastConnectionResult Item2
                 {
                     get
@@ -592,6 +600,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public EndPoint Item
                 {
                     get
@@ -655,6 +664,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal class CmdRawResults : IEquatable<CmdRawResults>, IStructuralEquatable, IComparable<CmdRawResults>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -681,6 +691,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// Text is kept as given. Null is allowed, and it hashes as 0.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
             internal static CmdRawResults NewRawResults(string _results)
             {
                 return new RawResults(_results);
@@ -692,7 +703,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (Tag == 0);
                 }
             }
-            internal static CmdRawResults NotReadyForCommand => _unique_NotReadyForCommand;
+            internal static CmdRawResults NotReadyForCommand { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_NotReadyForCommand; }
             internal bool IsNotReadyForCommand
             {
                 get
@@ -700,7 +711,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (Tag == 1);
                 }
             }
-            internal static CmdRawResults SendError => _unique_SendError;
+            internal static CmdRawResults SendError { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_SendError; }
             internal bool IsSendError
             {
                 get
@@ -708,7 +719,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (Tag == 2);
                 }
             }
-            internal static CmdRawResults Timeout => _unique_Timeout;
+            internal static CmdRawResults Timeout { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_Timeout; }
             internal bool IsTimeout
             {
                 get
@@ -867,6 +878,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this._results = _results;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 internal string results
                 {
                     get
@@ -902,6 +914,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public class CommandOutcome : IEquatable<CommandOutcome>, IStructuralEquatable, IComparable<CommandOutcome>, IComparable, IStructuralComparable
         {
             /// <summary>
@@ -923,6 +936,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// Null results are accepted, and they compare and hash without throwing.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
             public static CommandOutcome NewCommandSuccess(string _results)
             {
                 return new CommandSuccess(_results);
@@ -935,7 +949,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (Tag == 0);
                 }
             }
-            public static CommandOutcome CommandSendFailure => _unique_CommandSendFailure;
+            public static CommandOutcome CommandSendFailure { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_CommandSendFailure; }
             public bool IsCommandSendFailure
             {
                 get
@@ -943,7 +957,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     return (Tag == 1);
                 }
             }
-            public static CommandOutcome CommandTimeout => _unique_CommandTimeout;
+            public static CommandOutcome CommandTimeout { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_CommandTimeout; }
             public bool IsCommandTimeout
             {
                 get
@@ -954,6 +968,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// The message text is the only payload. Null is accepted.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
             public static CommandOutcome NewCommandError(string _errMsg)
             {
                 return new CommandError(_errMsg);
@@ -1141,6 +1156,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this._results = _results;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public string results
                 {
                     get
@@ -1164,6 +1180,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this._errMsg = _errMsg;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 public string errMsg
                 {
                     get
@@ -1218,12 +1235,14 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// Pairs a command's text with its outcome, for sending back to the command's receiver.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CommandResult : IEquatable<CommandResult>, IStructuralEquatable, IComparable<CommandResult>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal string _command;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal CommandOutcome _outcome;
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string command
             {
                 get
@@ -1232,6 +1251,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public CommandOutcome outcome
             {
                 get
@@ -1371,6 +1391,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// the CommandResult, and the lock flag.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CommandMsg : IEquatable<CommandMsg>, IStructuralEquatable, IComparable<CommandMsg>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -1389,6 +1410,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal bool _instrumentLocked;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string command
             {
                 get
@@ -1397,6 +1419,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public TimeSpan timeout
             {
                 get
@@ -1405,6 +1428,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public IActorRef<CommandResult> resultsReceiver
             {
                 get
@@ -1413,6 +1437,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public bool instrumentLocked
             {
                 get
@@ -1625,6 +1650,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal abstract class CmdQueueMsg : IEquatable<CmdQueueMsg>, IStructuralEquatable, IComparable<CmdQueueMsg>, IComparable, IStructuralComparable
         {
             [DynamicDependency(FieldsPropertiesAndNestedTypes, typeof(CmdQueueMsg))]
@@ -1634,6 +1660,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// Carries the actor that accepts CommandMsg for a newly established link.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
             internal static CmdQueueMsg NewNewConnection(IActorRef<CommandMsg> item)
             {
                 return new NewConnection(item);
@@ -1648,6 +1675,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// Wraps what came back for a command: raw text, not ready, send error or timeout.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             internal static CmdQueueMsg NewResults(CmdRawResults item)
             {
                 return new Results(item);
@@ -1662,6 +1690,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
             /// <summary>
             /// Wraps a command queued for sending.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
             internal static CmdQueueMsg NewCmd(CommandMsg item)
             {
                 return new Cmd(item);
@@ -1858,6 +1887,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 internal IActorRef<CommandMsg> Item
                 {
                     get
@@ -1884,6 +1914,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 internal CmdRawResults Item
                 {
                     get
@@ -1910,6 +1941,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 internal CommandMsg Item
                 {
                     get

@@ -6,12 +6,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
-using Akkling.ActorRefs;
-using Common;
-using DaemonConnection;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
+using static TORRETO.DynamoCore.Daemon.Control.Common;
+using static TORRETO.DynamoCore.Daemon.Control.DaemonConnection;
 using Microsoft.FSharp.Core;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 
 namespace TORRETO.DynamoCore.Daemon.Control {
     [CompilationMapping(SourceConstructFlags.Module)]
@@ -159,7 +159,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            internal static StartConnection Instance => _unique_StartConnection;
+            internal static StartConnection Instance { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_StartConnection; }
 
             /// <summary>
             /// Always 0 because this type has only one case.

@@ -41,7 +41,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            internal static InstrumentConnState NewStartingConnection(EndPoint.EndPoint item) {
+            internal static InstrumentConnState NewStartingConnection(EndPoint.HostPort item) {
                 return new InstrumentConnState.StartingConnection(item);
             }
 
@@ -53,7 +53,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-            internal static InstrumentConnState NewConnectionTimeout(EndPoint.EndPoint item) {
+            internal static InstrumentConnState NewConnectionTimeout(EndPoint.HostPort item) {
                 return new InstrumentConnState.ConnectionTimeout(item);
             }
 
@@ -65,7 +65,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-            internal static InstrumentConnState NewConnectionFailed(EndPoint.EndPoint item1, string _msg) {
+            internal static InstrumentConnState NewConnectionFailed(EndPoint.HostPort item1, string _msg) {
                 return new InstrumentConnState.ConnectionFailed(item1, _msg);
             }
 
@@ -77,7 +77,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
-            internal static InstrumentConnState NewWaitingForPreamble(EndPoint.EndPoint item) {
+            internal static InstrumentConnState NewWaitingForPreamble(EndPoint.HostPort item) {
                 return new InstrumentConnState.WaitingForPreamble(item);
             }
 
@@ -89,7 +89,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
-            internal static InstrumentConnState NewReadyForCommands(EndPoint.EndPoint item) {
+            internal static InstrumentConnState NewReadyForCommands(EndPoint.HostPort item) {
                 return new InstrumentConnState.ReadyForCommands(item);
             }
 
@@ -110,11 +110,11 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [CompilerGenerated]
             [DebuggerNonUserCode]
             internal object __DebugDisplay() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InstrumentConnState, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InstrumentConnState, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
 
             public override string ToString() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InstrumentConnState, string>, Unit, string, string, InstrumentConnState>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InstrumentConnState, string>, Unit, string, string, InstrumentConnState>("%+A")).Invoke(this);
             }
 
             internal static int CompareSameCase(InstrumentConnState @this, InstrumentConnState obj) {
@@ -407,17 +407,17 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             internal class StartingConnection : InstrumentConnState {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly EndPoint.EndPoint item;
+                internal readonly EndPoint.HostPort item;
 
                 [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InstrumentConnState))]
                 [DebuggerNonUserCode]
-                internal StartingConnection(EndPoint.EndPoint item) : base(0) {
+                internal StartingConnection(EndPoint.HostPort item) : base(0) {
                     this.item = item;
                 }
 
                 [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 [DebuggerNonUserCode]
-                internal EndPoint.EndPoint Item {
+                internal EndPoint.HostPort Item {
                     [DebuggerNonUserCode]
                     get {
                         return item;
@@ -431,17 +431,17 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             internal class ConnectionTimeout : InstrumentConnState {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly EndPoint.EndPoint item;
+                internal readonly EndPoint.HostPort item;
 
                 [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InstrumentConnState))]
                 [DebuggerNonUserCode]
-                internal ConnectionTimeout(EndPoint.EndPoint item) : base(1) {
+                internal ConnectionTimeout(EndPoint.HostPort item) : base(1) {
                     this.item = item;
                 }
 
                 [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 [DebuggerNonUserCode]
-                internal EndPoint.EndPoint Item {
+                internal EndPoint.HostPort Item {
                     [DebuggerNonUserCode]
                     get {
                         return item;
@@ -455,21 +455,21 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             internal class ConnectionFailed : InstrumentConnState {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly EndPoint.EndPoint item1;
+                internal readonly EndPoint.HostPort item1;
 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal readonly string _msg;
 
                 [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InstrumentConnState))]
                 [DebuggerNonUserCode]
-                internal ConnectionFailed(EndPoint.EndPoint item1, string _msg) : base(2) {
+                internal ConnectionFailed(EndPoint.HostPort item1, string _msg) : base(2) {
                     this.item1 = item1;
                     this._msg = _msg;
                 }
 
                 [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 [DebuggerNonUserCode]
-                internal EndPoint.EndPoint Item1 {
+                internal EndPoint.HostPort Item1 {
                     [DebuggerNonUserCode]
                     get {
                         return item1;
@@ -492,17 +492,17 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             internal class WaitingForPreamble : InstrumentConnState {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly EndPoint.EndPoint item;
+                internal readonly EndPoint.HostPort item;
 
                 [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InstrumentConnState))]
                 [DebuggerNonUserCode]
-                internal WaitingForPreamble(EndPoint.EndPoint item) : base(3) {
+                internal WaitingForPreamble(EndPoint.HostPort item) : base(3) {
                     this.item = item;
                 }
 
                 [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 [DebuggerNonUserCode]
-                internal EndPoint.EndPoint Item {
+                internal EndPoint.HostPort Item {
                     [DebuggerNonUserCode]
                     get {
                         return item;
@@ -516,17 +516,17 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             internal class ReadyForCommands : InstrumentConnState {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly EndPoint.EndPoint item;
+                internal readonly EndPoint.HostPort item;
 
                 [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InstrumentConnState))]
                 [DebuggerNonUserCode]
-                internal ReadyForCommands(EndPoint.EndPoint item) : base(4) {
+                internal ReadyForCommands(EndPoint.HostPort item) : base(4) {
                     this.item = item;
                 }
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 [DebuggerNonUserCode]
-                internal EndPoint.EndPoint Item {
+                internal EndPoint.HostPort Item {
                     [DebuggerNonUserCode]
                     get {
                         return item;
@@ -547,7 +547,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
 
                 [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 [DebuggerNonUserCode]
-                public EndPoint.EndPoint Item => _obj.item;
+                public EndPoint.HostPort Item => _obj.item;
             }
 
             [CompilerGenerated]
@@ -563,7 +563,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
 
                 [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 [DebuggerNonUserCode]
-                public EndPoint.EndPoint Item => _obj.item;
+                public EndPoint.HostPort Item => _obj.item;
             }
 
             [CompilerGenerated]
@@ -579,7 +579,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
 
                 [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 [DebuggerNonUserCode]
-                public EndPoint.EndPoint Item1 => _obj.item1;
+                public EndPoint.HostPort Item1 => _obj.item1;
 
                 [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
                 [DebuggerNonUserCode]
@@ -599,7 +599,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
 
                 [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 [DebuggerNonUserCode]
-                public EndPoint.EndPoint Item => _obj.item;
+                public EndPoint.HostPort Item => _obj.item;
             }
 
             [CompilerGenerated]
@@ -615,7 +615,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 [DebuggerNonUserCode]
-                public EndPoint.EndPoint Item => _obj.item;
+                public EndPoint.HostPort Item => _obj.item;
             }
         }
 
@@ -643,7 +643,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             public override string ToString() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<Timeout, string>, Unit, string, string, Timeout>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Timeout, string>, Unit, string, string, Timeout>("%+A")).Invoke(this);
             }
 
             public int CompareTo(Timeout obj) {
@@ -775,11 +775,11 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             [CompilerGenerated]
             [DebuggerNonUserCode]
             internal object __DebugDisplay() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CommandTimerStarted, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CommandTimerStarted, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
 
             public override string ToString() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CommandTimerStarted, string>, Unit, string, string, CommandTimerStarted>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CommandTimerStarted, string>, Unit, string, string, CommandTimerStarted>("%+A")).Invoke(this);
             }
 
             public int CompareTo(CommandTimerStarted obj) {
@@ -915,7 +915,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             public override string ToString() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
             }
 
             public int GetHashCode(IEqualityComparer comp) {
@@ -1000,7 +1000,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             internal readonly IActorRefFactory _parent;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly EndPoint.EndPoint _endpoint;
+            internal readonly EndPoint.HostPort _endpoint;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly IActorRef<Common.CmdQueueMsg> _resultsReceiver;
@@ -1020,7 +1020,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            internal EndPoint.EndPoint endpoint {
+            internal EndPoint.HostPort endpoint {
                 [DebuggerNonUserCode]
                 get {
                     return _endpoint;
@@ -1052,7 +1052,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(DaemonConnectionProps))]
-            internal DaemonConnectionProps(IActorRefFactory parent, EndPoint.EndPoint endpoint, IActorRef<Common.CmdQueueMsg> resultsReceiver, IActorRef<InstrumentConnState> connStateReceiver, string clientId) {
+            internal DaemonConnectionProps(IActorRefFactory parent, EndPoint.HostPort endpoint, IActorRef<Common.CmdQueueMsg> resultsReceiver, IActorRef<InstrumentConnState> connStateReceiver, string clientId) {
                 this._parent = parent;
                 this._endpoint = endpoint;
                 this._resultsReceiver = resultsReceiver;
@@ -1061,7 +1061,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             }
 
             public override string ToString() {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<DaemonConnectionProps, string>, Unit, string, string, DaemonConnectionProps>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<DaemonConnectionProps, string>, Unit, string, string, DaemonConnectionProps>("%+A")).Invoke(this);
             }
 
             public int GetHashCode(IEqualityComparer comp) {
@@ -1093,8 +1093,8 @@ namespace TORRETO.DynamoCore.Daemon.Control {
                 if (this != null) {
                     if (obj != null) {
                         if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _parent, obj._parent)) {
-                            EndPoint.EndPoint item = _endpoint;
-                            EndPoint.EndPoint item2 = obj._endpoint;
+                            EndPoint.HostPort item = _endpoint;
+                            EndPoint.HostPort item2 = obj._endpoint;
                             if (item.Equals(item2, comp)) {
                                 if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _resultsReceiver, obj._resultsReceiver)) {
                                     if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _connStateReceiver, obj._connStateReceiver)) {
@@ -1298,7 +1298,7 @@ namespace TORRETO.DynamoCore.Daemon.Control {
             } else {
                 // The %A form prints the whole message, so the log shows which command was sent in
                 // the wrong state.
-                ctx.Log.Value.Log(LogLevel.ErrorLevel, PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<TMsg, string>, Unit, string, string, TMsg>("Attempt to send IO message when in wrong state: %A")).Invoke(msg));
+                ctx.Log.Value.Log(LogLevel.ErrorLevel, ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<TMsg, string>, Unit, string, string, TMsg>("Attempt to send IO message when in wrong state: %A")).Invoke(msg));
             }
         }
 

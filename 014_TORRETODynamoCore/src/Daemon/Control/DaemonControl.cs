@@ -7,7 +7,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 using SimpleExtra = WAkka.Simple.SimpleExtra;
 
 namespace TORRETO.DynamoCore.Daemon.Control
@@ -284,7 +284,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
                             var takeControl = Common.CommandMsg.Make("control 1", self, null, null);
                             var releaseControl = Common.CommandMsg.Make("control 0", self, null, null);
                             var setAdmin = Common.CommandMsg.Make("setAdvancedMode ADVANCED_MODE_CODE", self, null, null);
-                            return controlLoop<Unit>(commandQueue, commands, takeControl, releaseControl, setAdmin);
+                            return Then<Unit, Unit>(WAkka.Simple.Actions.unstashAll(), unstashed => controlLoop<Unit>(commandQueue, commands, takeControl, releaseControl, setAdmin));
                           })))))));
     }
 
@@ -345,7 +345,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
         var cmd = controlMsgCommand.Item;
         // The access table is keyed by the first space-separated word of the command string. For
         // "control 1" the key is "control". Commands not found in the table are sent on their own.
-        var key = (cmd.cmdStr.Split(" ", 2, StringSplitOptions.None))[0];
+        var key = (cmd.command.Split(" ", 2, StringSplitOptions.None))[0];
         var access = commands.TryFind(key);
 
         ActionBase<Unit, SimpleExtra> sending;
@@ -355,7 +355,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
           // control, the release is skipped, so control stays held after it runs.
           sending = Then<Unit, Unit>(sendCmd(commandQueue, takeControl), controlTaken =>
             Then<Unit, Unit>(sendCmd(commandQueue, cmd), cmdSent =>
-              cmd.takesControl
+              cmd.instrumentLocked
                 ? WAkka.Simple.actor.Zero<SimpleExtra>()
                 : Then<Unit, Unit>(sendCmd(commandQueue, releaseControl), released => done())));
         }
@@ -367,7 +367,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
           sending = Then<Unit, Unit>(sendCmd(commandQueue, setAdmin), adminSet =>
             Then<Unit, Unit>(sendCmd(commandQueue, cmd), cmdSent =>
               Then<Unit, Unit>(sendCmd(commandQueue, releaseControl), released =>
-                cmd.takesControl
+                cmd.instrumentLocked
                   ? Then<Unit, Unit>(sendCmd(commandQueue, takeControl), controlTaken => done())
                   : WAkka.Simple.actor.Zero<SimpleExtra>())));
         }

@@ -131,7 +131,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 /// </summary>
                 public override Types.Action<double[]> Invoke(string results)
                 {
-                    return Internal.convertDecodeResult<double[]>(Dls.dtj(results));
+                    return Internal.convertDecodeResult<double[]>(Dls.parseDelayTimes(results));
                 }
 
                 internal static readonly DoubleArrayAction Instance = new DoubleArrayAction();
@@ -328,7 +328,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             {
                 // Builds a Send action and does not run it. Nothing reaches the daemon until the
                 // action is run.
-                return Types.Action<string>.NewSend(cmd, daemon, any.duz);
+                return Types.Action<string>.NewSend(cmd, daemon, DoneWithResponse.Instance);
             }
 
             internal static FSharpResult<DaemonTypes.CommandDescription[], string> toCommandDescriptions(string results)
@@ -355,7 +355,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             public static Types.Action<DaemonTypes.CommandDescription[]> listCommands(ActorRefs.IActorRef<DaemonControl.ControlMsg> daemon)
             {
                 return RunActions.bindAction<string, DaemonTypes.CommandDescription[]>(aoa.dvb,
-                                                                                       Types.Action<string>.NewSend("help", daemon, aob.dvc));
+                                                                                       Types.Action<string>.NewSend("help", daemon, DoneWithResponse.Instance));
             }
 
             internal static FSharpResult<string[], string> splitResults(string results)
@@ -433,7 +433,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 hash = seed + (@this.nextCommandPort + ((hash << 6) + (hash >> 2)));
                 hash = seed + (LanguagePrimitives.GenericHashWithComparer(comp, @this.highResPort) + ((hash << 6) + (hash >> 2)));
                 hash = seed + (@this.dataPort + ((hash << 6) + (hash >> 2)));
-                hash = seed + (LanguagePrimitives.GenericHashWithComparer(comp, @this.freq) + ((hash << 6) + (hash >> 2)));
+                hash = seed + (LanguagePrimitives.GenericHashWithComparer(comp, @this.frequency) + ((hash << 6) + (hash >> 2)));
                 hash = seed + (@this.instType + ((hash << 6) + (hash >> 2)));
                 return hash;
             }
@@ -452,10 +452,10 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             {
                 var wavelengthText = resultsMap.TryFind("wavelength");
                 // Wavelength is optional in the same way. A missing key gives None.
-                var wavelength = wavelengthText != null ? dua(wavelengthText.Value) : null;
+                var wavelength = wavelengthText != null ? Internal.parseFloat(wavelengthText.Value) : null;
                 // Model is required. A missing or invalid entry turns the whole info result into
                 // an Error.
-                var modelR = Internal.getResult<string, string>(aok.dvs, "Model", "model", resultsMap);
+                var modelR = Internal.getResult<string, string>(SomeString1.Instance, "Model", "model", resultsMap);
                 if (modelR.IsError)
                     return FSharpResult<InstrumentInfo, string>.NewError(modelR.ErrorValue);
 
@@ -464,7 +464,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
             internal static FSharpResult<InstrumentInfo, string> assembleInstrumentInfoWithPorts(FSharpMap<string, string> resultsMap, int instType, double freq, int dataPort)
             {
-                var nextCommandPortR = Internal.getResult<string, int>(aoj.dvr, "Next Command Port", "next command port", resultsMap);
+                var nextCommandPortR = Internal.getResult<string, int>(ParseInt3.Instance, "Next Command Port", "next command port", resultsMap);
                 if (nextCommandPortR.IsError)
                     return FSharpResult<InstrumentInfo, string>.NewError(nextCommandPortR.ErrorValue);
 
@@ -473,7 +473,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
             internal static FSharpResult<InstrumentInfo, string> assembleInstrumentInfoWithDataPort(FSharpMap<string, string> resultsMap, int instType, double freq)
             {
-                var dataPortR = Internal.getResult<string, int>(aoi.dvq, "Data Port", "data port", resultsMap);
+                var dataPortR = Internal.getResult<string, int>(ParseInt2.Instance, "Data Port", "data port", resultsMap);
                 if (dataPortR.IsError)
                     return FSharpResult<InstrumentInfo, string>.NewError(dataPortR.ErrorValue);
 
@@ -482,7 +482,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
             internal static FSharpResult<InstrumentInfo, string> assembleInstrumentInfoWithFreq(FSharpMap<string, string> resultsMap, int instType)
             {
-                var freqR = Internal.getResult<string, double>(aoh.dvp, "Frequency (Hz)", "frequency", resultsMap);
+                var freqR = Internal.getResult<string, double>(ParseFloat1.Instance, "Frequency (Hz)", "frequency", resultsMap);
                 if (freqR.IsError)
                     return FSharpResult<InstrumentInfo, string>.NewError(freqR.ErrorValue);
 
@@ -496,7 +496,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             internal static FSharpResult<InstrumentInfo, string> toInstrumentInfo(string results)
             {
                 var resultsMap = Internal.splitResults(results);
-                var instTReturn = Internal.getResult<string, int>(aog.dvo, "type", "instrument type", resultsMap);
+                var instTReturn = Internal.getResult<string, int>(ParseInt1.Instance, "type", "instrument type", resultsMap);
                 if (instTReturn.IsError)
                     return FSharpResult<InstrumentInfo, string>.NewError(instTReturn.ErrorValue);
 
@@ -505,8 +505,8 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
             public static Types.Action<InstrumentInfo> getInstrumentInfo(ActorRefs.IActorRef<DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, InstrumentInfo>(aol.dvt,
-                                                                     Types.Action<string>.NewSend("GetInstrumentInfo", daemon, aom.dvu));
+                return RunActions.bindAction<string, InstrumentInfo>(DecodeInstrumentInfo.Instance,
+                                                                     Types.Action<string>.NewSend("GetInstrumentInfo", daemon, DoneString1.Instance));
             }
 
             internal static FSharpResult<DaemonTypes.DaemonConfig, string> getConfigurationChecked(string results)
@@ -528,25 +528,25 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 var reader = new StringReader(correctedDQ);
 
                 return FsToolkit.ErrorHandling.ResultCE.result.Using<JsonTextReader, DaemonTypes.DaemonConfig, string>(new JsonTextReader(reader),
-                                                                                                                       new aoo(configTextInJsonValidFormat, jsonSerializer));
+                                                                                                                       new ReadParameterValues(configTextInJsonValidFormat, jsonSerializer));
             }
 
             internal static FSharpResult<DaemonTypes.DaemonConfig, string> fetchConfiguration(string results)
             {
                 // Any exception thrown while parsing is caught by the TryWith and handled by aoq,
                 // which is given the raw reply.
-                return FsToolkit.ErrorHandling.ResultCE.result.TryWith<DaemonTypes.DaemonConfig, string>(new aop(results), new aoq(results));
+                return FsToolkit.ErrorHandling.ResultCE.result.TryWith<DaemonTypes.DaemonConfig, string>(new DecodeConfiguration(results), new ConfigurationFallback(results));
             }
 
             public static Types.Action<DaemonTypes.DaemonConfig> getConfiguration(ActorRefs.IActorRef<DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, DaemonTypes.DaemonConfig>(aor.dvw,
-                                                                               Types.Action<string>.NewSend("GetConfiguration", daemon, aos.dvx));
+                return RunActions.bindAction<string, DaemonTypes.DaemonConfig>(DecodeDaemonConfig.Instance,
+                                                                               Types.Action<string>.NewSend("GetConfiguration", daemon, DoneString2.Instance));
             }
 
             internal static DaemonTypes.NetworkConfig getNetworkConfigurationUnChecked(FSharpMap<string, string> resultsMap, string ipAddress, string subnetMask, bool dhcpEnabled)
             {
-                var portResult = Internal.getResult<string, int>(aph.dwg, "Command Port", "port", resultsMap);
+                var portResult = Internal.getResult<string, int>(ParseInt4.Instance, "Command Port", "port", resultsMap);
                 // When the command port is missing or does not parse, it falls back to port 23
                 // instead of failing.
                 var commandPort = portResult.IsError ? 23 : portResult.ResultValue;

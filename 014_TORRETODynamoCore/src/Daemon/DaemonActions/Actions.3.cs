@@ -20,11 +20,11 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 bool dhcp = success.ResultValue;
                 // The finished config is built by duj from the map together with all three values
                 // read so far.
-                return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string>.NewOk(Actions.Common.duj(resultsMap, ipAddress, subnetMask, dhcp));
+                return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string>.NewOk(Actions.Common.getNetworkConfigurationUnChecked(resultsMap, ipAddress, subnetMask, dhcp));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string> parseNetworkConfigMask(Microsoft.FSharp.Collections.FSharpMap<string, string> resultsMap, string ipAddress)
             {
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.apg.dwf, "mask", "subnet mask", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.SomeString5.Instance, "mask", "subnet mask", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string>.NewError(success.ErrorValue);
@@ -39,7 +39,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             internal static Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string> handleGetNetworkConfigResponse(string results)
             {
                 var resultsMap = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.apf.dwe, "IP", "ip address", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.SomeString4.Instance, "IP", "ip address", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.NetworkConfig, string>.NewError(success.ErrorValue);
@@ -50,12 +50,12 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             public static Types.Action<DaemonTypes.NetworkConfig> getNetworkConfig(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
                 // The trailing 0 is part of the command text sent to the daemon.
-                return RunActions.bindAction<string, DaemonTypes.NetworkConfig>(Actions.Common.api.dwh, Types.Action<string>.NewSend("GetNetConfig 0", daemon, Actions.Common.apj.dwi));
+                return RunActions.bindAction<string, DaemonTypes.NetworkConfig>(Actions.Common.DecodeNetworkConfig.Instance, Types.Action<string>.NewSend("GetNetConfig 0", daemon, Actions.Common.DoneString6.Instance));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<string[], string> handleGetParameterListResponse(string results)
             {
                 var parameters = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.apm.dwl, "Param Names", "parameter names", parameters);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.SomeString6.Instance, "Param Names", "parameter names", parameters);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<string[], string>.NewError(success.ErrorValue);
@@ -67,12 +67,12 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             }
             public static Types.Action<string[]> getParameterList(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, string[]>(Actions.Common.apn.dwm, Types.Action<string>.NewSend("GetParamList", daemon, Actions.Common.apo.dwn));
+                return RunActions.bindAction<string, string[]>(Actions.Common.DecodeStringArray.Instance, Types.Action<string>.NewSend("GetParamList", daemon, Actions.Common.DoneString8.Instance));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<string[], string> handleGetSwitchListResponse(string results)
             {
                 var parameters = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.apv.dws, "Switch Names", "switch names", parameters);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Switch Names", "switch names", parameters);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<string[], string>.NewError(success.ErrorValue);
@@ -83,7 +83,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             }
             public static Types.Action<string[]> getSwitchList(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, string[]>(Actions.Common.apw.dwt, Types.Action<string>.NewSend("GetSwitchList", daemon, Actions.Common.apx.dwu));
+                return RunActions.bindAction<string, string[]>(Actions.Common.apw.dwt, Types.Action<string>.NewSend("GetSwitchList", daemon, Actions.Common.done));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<bool, string> handleSetSwitchResponse(string @switch, string results)
             {
@@ -103,41 +103,41 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     value ? 1 : 0
                 }, null);
                 var cmd = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(responseType);
-                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.aqc.dwx, Types.Action<string>.NewSend(cmd, daemon, Actions.Common.aqd.dwy));
+                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.ignoreResults, Types.Action<string>.NewSend(cmd, daemon, Actions.Common.done));
             }
             internal static IEnumerable<DaemonTypes.SliceElement> splitSliceDescription(string str)
             {
                 // The counter is a shared mutable cell that starts at 0 and is handed to every
                 // element aqe builds.
                 var counter = new Microsoft.FSharp.Core.FSharpRef<int>(0);
-                var makeElement = new Actions.Common.aqe(counter);
+                var makeElement = Actions.Common.formSliceElement(counter);
                 // StringSplitOptions.None keeps empty entries. For example, "a,,b" gives three
                 // pieces, and an empty string gives one empty piece.
                 var elems = str.Split(',', System.StringSplitOptions.None);
                 // Entries are filtered before elements are built, so entries rejected by aqf.dwz
                 // never reach makeElement. The result is a lazy sequence, so nothing runs until it
                 // is enumerated.
-                return Microsoft.FSharp.Collections.SeqModule.Map<string, DaemonTypes.SliceElement>(makeElement, Microsoft.FSharp.Collections.SeqModule.Filter<string>(Actions.Common.aqf.dwz, elems));
+                return Microsoft.FSharp.Collections.SeqModule.Map<string, DaemonTypes.SliceElement>(makeElement, Microsoft.FSharp.Collections.SeqModule.Filter<string>(Microsoft.FSharp.Core.FuncConvert.FromFunc<string, bool>(Actions.Common.isNotEmpty), elems));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<DaemonTypes.SliceElement[], string> handleGetSliceElementsResponse(string results)
             {
                 var parsedResults = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqg.dxa, "Slice Description", "slice indexes", parsedResults);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Slice Description", "slice indexes", parsedResults);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.SliceElement[], string>.NewError(success.ErrorValue);
                 }
                 string rawSliceIndexString = success.ResultValue;
-                return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.SliceElement[], string>.NewOk(Actions.Common.duq(rawSliceIndexString));
+                return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.SliceElement[], string>.NewOk(Microsoft.FSharp.Collections.SeqModule.ToArray(Actions.Common.splitSliceDescription(rawSliceIndexString)));
             }
             public static Types.Action<DaemonTypes.SliceElement[]> getSliceElements(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, DaemonTypes.SliceElement[]>(Actions.Common.aqh.dxb, Types.Action<string>.NewSend("GetSliceDescription", daemon, Actions.Common.aqi.dxc));
+                return RunActions.bindAction<string, DaemonTypes.SliceElement[]>(Actions.Common.toSlice, Types.Action<string>.NewSend("GetSliceDescription", daemon, Actions.Common.done));
             }
             public static Microsoft.FSharp.Core.FSharpOption<DaemonTypes.SliceElement> getSliceElement(string name, IEnumerable<DaemonTypes.SliceElement> elems)
             {
                 // Returns the first matching element, or None (null) when there is none.
-                return Microsoft.FSharp.Collections.SeqModule.TryFind<DaemonTypes.SliceElement>(new Actions.Common.aqj(name), elems);
+                return Microsoft.FSharp.Collections.SeqModule.TryFind<DaemonTypes.SliceElement>(Actions.Common.isNamed(name), elems);
             }
             public static int getSliceElementIndex(string name, IEnumerable<DaemonTypes.SliceElement> elems)
             {
@@ -147,7 +147,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 {
                     var opt = t;
                     var x = opt.Value;
-                    maybeFound = Microsoft.FSharp.Core.FSharpOption<int>.Some(x.eff);
+                    maybeFound = Microsoft.FSharp.Core.FSharpOption<int>.Some(x.index);
                 }
                 else
                 {
@@ -181,7 +181,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 // This is the minor mask, read as text in the previous step and parsed here. Each
                 // step parses the value the step before it read.
                 ulong numMinor = Microsoft.FSharp.Core.LanguagePrimitives.ParseUInt64(minor);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqo.dxh, "Bitmask (Informational)", "informational bitmask", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Bitmask (Informational)", "informational bitmask", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string>.NewError(success.ErrorValue);
@@ -194,7 +194,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 // This is the major mask read in parseAlarmsMinor's caller. It is parsed only
                 // after critical has already been parsed.
                 ulong numMajor = Microsoft.FSharp.Core.LanguagePrimitives.ParseUInt64(major);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqn.dxg, "Bitmask (Minor)", "minor bitmask", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Bitmask (Minor)", "minor bitmask", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string>.NewError(success.ErrorValue);
@@ -206,7 +206,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             {
                 // Parse failures throw here; only a missing key becomes an Error.
                 ulong numCritical = Microsoft.FSharp.Core.LanguagePrimitives.ParseUInt64(critical);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqm.dxf, "Bitmask (Major)", "major bitmask", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Bitmask (Major)", "major bitmask", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string>.NewError(success.ErrorValue);
@@ -219,7 +219,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 // The names are split once, up front, and carried through the whole chain. Empty
                 // entries are kept, so a trailing comma adds an unnamed alarm.
                 string[] names = alarmNames.Split(',', System.StringSplitOptions.None);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aql.dxe, "Bitmask (critical)", "critical bitmask", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Bitmask (critical)", "critical bitmask", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string>.NewError(success.ErrorValue);
@@ -235,7 +235,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             internal static Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string> handleGetAlarmsResponse(string results)
             {
                 var resultsMap = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqk.dxd, "Alarm Names", "alarm names", resultsMap);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Alarm Names", "alarm names", resultsMap);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.Alarm[], string>.NewError(success.ErrorValue);
@@ -245,28 +245,28 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             }
             public static Types.Action<DaemonTypes.Alarm[]> getAlarms32(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, DaemonTypes.Alarm[]>(Actions.Common.aqq.dxi, Types.Action<string>.NewSend("GetAlarmDescription", daemon, Actions.Common.aqr.dxj));
+                return RunActions.bindAction<string, DaemonTypes.Alarm[]>(Actions.Common.aqq.dxi, Types.Action<string>.NewSend("GetAlarmDescription", daemon, Actions.Common.done));
             }
             public static Types.Action<DaemonTypes.Alarm[]> getAlarms64(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, DaemonTypes.Alarm[]>(Actions.Common.aqs.dxk, Types.Action<string>.NewSend("GetAlarmDescription64", daemon, Actions.Common.aqt.dxl));
+                return RunActions.bindAction<string, DaemonTypes.Alarm[]>(Actions.Common.aqs.dxk, Types.Action<string>.NewSend("GetAlarmDescription64", daemon, Actions.Common.done));
             }
             public static Types.Action<DaemonTypes.Alarm[]> getAlarms(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
                 // The reply to listCommands is passed to aqv together with the daemon. The command
                 // actually sent for the alarm list is chosen inside aqv.
-                return RunActions.bindAction<DaemonTypes.CommandDescription[], DaemonTypes.Alarm[]>(new Actions.Common.aqv(daemon), Actions.Common.listCommands(daemon));
+                return RunActions.bindAction<DaemonTypes.CommandDescription[], DaemonTypes.Alarm[]>(Actions.Common.handleDescribeCmds(daemon), Actions.Common.listCommands(daemon));
             }
             internal static DaemonTypes.ControlClient[] parseControlClients(string output)
             {
                 // Choose drops every entry that aqx.dxo maps to None. The result can therefore be
                 // shorter than the comma-separated list, or empty.
-                return Microsoft.FSharp.Collections.ArrayModule.Choose<string, DaemonTypes.ControlClient>(Actions.Common.aqx.dxo, output.Split(',', System.StringSplitOptions.None));
+                return Microsoft.FSharp.Collections.ArrayModule.Choose<string, DaemonTypes.ControlClient>(Microsoft.FSharp.Core.FuncConvert.FromFunc<string, Microsoft.FSharp.Core.FSharpOption<DaemonTypes.ControlClient>>(Actions.Common.parseControlClient), output.Split(',', System.StringSplitOptions.None));
             }
             internal static Microsoft.FSharp.Core.FSharpResult<DaemonTypes.ControlClient[], string> handleGetControlClientsResponse(string results)
             {
                 var parsedResults = Actions.Internal.splitResults(results);
-                var success = Actions.Internal.getResult<string, string>(Actions.Common.aqw.dxn, "Control Clients", "control clients", parsedResults);
+                var success = Actions.Internal.getResult<string, string>(Actions.Common.some, "Control Clients", "control clients", parsedResults);
                 if (!success.IsOk)
                 {
                     return Microsoft.FSharp.Core.FSharpResult<DaemonTypes.ControlClient[], string>.NewError(success.ErrorValue);
@@ -276,17 +276,17 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             }
             public static Types.Action<DaemonTypes.ControlClient[]> getControlClients(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, DaemonTypes.ControlClient[]>(Actions.Common.aqy.dxp, Types.Action<string>.NewSend("GetCtrlClients", daemon, Actions.Common.aqz.dxq));
+                return RunActions.bindAction<string, DaemonTypes.ControlClient[]>(Actions.Common.toControlClients, Types.Action<string>.NewSend("GetCtrlClients", daemon, Actions.Common.done));
             }
             public static Types.Action<Microsoft.FSharp.Core.Unit> takeControl(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
                 // The text "control 1" requests control and "control 0" releases it. The reply is
                 // handled by ard.dxt.
-                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.ard.dxt, Types.Action<string>.NewSend("control 1", daemon, Actions.Common.are.dxu));
+                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.ignoreResults, Types.Action<string>.NewSend("control 1", daemon, Actions.Common.done));
             }
             public static Types.Action<Microsoft.FSharp.Core.Unit> releaseControl(Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> daemon)
             {
-                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.arf.dxv, Types.Action<string>.NewSend("control 0", daemon, Actions.Common.arg.dxw));
+                return RunActions.bindAction<string, Microsoft.FSharp.Core.Unit>(Actions.Common.ignoreResults, Types.Action<string>.NewSend("control 0", daemon, Actions.Common.done));
             }
             [Serializable]
             [CompilationMapping(SourceConstructFlags.RecordType)]
@@ -464,7 +464,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                                     // equal. The remaining fields are compared by dtw, so the
                                     // order is instType first, then frequency, then whatever dtw
                                     // compares.
-                                    return Actions.Common.dtw(this, obj, null);
+                                    return Actions.Common.compareInstrumentInfo(this, obj, null);
                                 }
                             }
                         }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;

@@ -1,8 +1,8 @@
 using System;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Internal;
 
@@ -54,7 +54,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     return FuncConvert.FromFunc<string, Types.Action<bool>>(results =>
                      convertDecodeResult(
                        getResult(
-                           Internal.parseBool, "Result", "result", splitResults(results))));
+                           Internal.parseBool, "Result", "result", Internal.splitResults(results))));
                 }
 
             }
@@ -92,7 +92,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 get
                 {
                     return FuncConvert.FromFunc<string, Types.Action<string[]>>(results => convertDecodeResult(
-                        decodeLines(results)
+                        splitResults(results)
                         ));
                 }
 
@@ -115,7 +115,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 // The switch name is captured when the decoder is built, so one decoder checks
                 // only that switch.
                 return FuncConvert.FromFunc<string, Types.Action<bool>>(results => convertDecodeResult(
-                        hadleVerifySwitchStateResponse(@switch, results)
+                        handleSetSwitchResponse(@switch, results)
                         ));
             }
 
@@ -231,7 +231,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     // starts at 0 and leaves 32 for the next element. Elements must be formed in
                     // daemon order, and reusing the same ref carries on counting from where it
                     // stopped.
-                    index.contents = index.contents + sliceElement.number_of_bits_per_element * sliceElement.number_of_elements_per_offset;
+                    index.contents = index.contents + sliceElement.count * sliceElement.size;
                     return sliceElement;
                 });
             }
@@ -256,7 +256,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             {
                 get
                 {
-                    return FuncConvert.FromFunc<string, Types.Action<SliceElement[]>>(results => convertDecodeResult(handleGetSliceResponse(results)));
+                    return FuncConvert.FromFunc<string, Types.Action<SliceElement[]>>(results => convertDecodeResult(handleGetSliceElementsResponse(results)));
                 }
 
             }
@@ -299,14 +299,6 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
             }
 
-            /// <summary>
-            /// The daemon reference is not used while decoding; only the reply text is parsed.
-            /// </summary>
-            internal static FSharpFunc<string, Types.Action<Alarm[]>> getAlarms(IActorRef<ControlMsg> daemon)
-            {
-                return FuncConvert.FromFunc<string, Types.Action<Alarm[]>>(results => convertDecodeResult(handleGetAlarmsResponse(results)));
-            }
-
             // Internal workers
             internal static FSharpFunc<CommandDescription[], Types.Action<Alarm[]>> handleDescribeCmds(IActorRef<ControlMsg> daemon)
             {
@@ -316,7 +308,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     // "GetAlarmDescription64" is listed. The match is ordinal and case-sensitive.
                     // TryFind gives null for None, so any other list falls back to the 32-bit
                     // query.
-                    if(ArrayModule.TryFind(FuncConvert.FromFunc<CommandDescription, bool>(cmd => string.Equals(cmd.name, "GetAlarmDescription64")), cmds) != null)
+                    if(ArrayModule.TryFind(FuncConvert.FromFunc<CommandDescription, bool>(cmd => string.Equals(cmd.cmd, "GetAlarmDescription64")), cmds) != null)
                     {
                         return getAlarms64(daemon);
                     }
@@ -355,7 +347,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             {
                 get
                 {
-                    return FuncConvert.FromFunc<string, Types.Action<ControlClient[]>>(results => convertDecodeResult(evaluateListControlClientsResponse(results)));
+                    return FuncConvert.FromFunc<string, Types.Action<ControlClient[]>>(results => convertDecodeResult(handleGetControlClientsResponse(results)));
                 }
             }
 
@@ -369,7 +361,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     // Uses the same boolean parsing as parseBool but reads the "Status" entry,
                     // with "Request Control" passed where parseBool passes "result".
                     return decode(FuncConvert.FromFunc<string, FSharpResult<bool, string>>(results =>
-                        getResult(Internal.parseBool, "Status", "Request Control", splitResults(results))));
+                        getResult(Internal.parseBool, "Status", "Request Control", Internal.splitResults(results))));
                 }
             }
 

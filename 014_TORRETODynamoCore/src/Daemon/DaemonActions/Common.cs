@@ -5,7 +5,7 @@ using System.Collections.Immutable;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
@@ -33,8 +33,8 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                         if ((Common.InstrumentInfo) obj != null)
                         {
                             int result;
-                            int thisValue = this.dvh;
-                            int otherValue = other.dvh;
+                            int thisValue = this._instType;
+                            int otherValue = other._instType;
                             // Gives -1, 0 or 1 without subtracting the two values, so widely
                             // separated ints such as int.MinValue and int.MaxValue cannot overflow
                             // and flip the sign.
@@ -51,8 +51,8 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
                             // The double comparison runs only when dvh ties, so dvi never
                             // overrides the integer ordering.
-                            double thisFloat = this.dvi;
-                            double otherFloat = other.dvi;
+                            double thisFloat = this._frequency;
+                            double otherFloat = other._frequency;
                             int floatResult;
                             if (thisFloat < otherFloat)
                             {
@@ -87,7 +87,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
                             // Both values tie on dvh and dvi, so the order of the remaining fields
                             // is decided by Common.dtx with the same comparer.
-                            return Common.dtx(comp, this, other, null);
+                            return Common.compareInstrumentInfoWithComparer(comp, this, other, null);
                         }
 
                         // A non-null instance compared with null sorts after it.
@@ -116,7 +116,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 {
                     if (this != null)
                     {
-                        return Common.dty(comp, this, null);
+                        return Common.hashInstrumentInfo(comp, this, null);
                     }
 
                     return 0;
@@ -142,28 +142,28 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     {
                         if (obj != null)
                         {
-                            if (this.dvh == obj.dvh)
+                            if (this._instType == obj._instType)
                             {
                                 // Here == is used directly on the doubles, so a NaN dvi is never
                                 // equal to itself on this path. The parameterless Equals treats
                                 // two NaNs as equal.
-                                if (this.dvi == obj.dvi)
+                                if (this._frequency == obj._frequency)
                                 {
-                                    if (this.dvj == obj.dvj)
+                                    if (this._dataPort == obj._dataPort)
                                     {
                                         if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<int>>(comp,
-                                            this.dvk, obj.dvk))
+                                            this._highResPort, obj._highResPort))
                                         {
-                                            if (this.dvl == obj.dvl)
+                                            if (this._nextCommandPort == obj._nextCommandPort)
                                             {
                                                 if (LanguagePrimitives.HashCompare
                                                     .GenericEqualityWithComparerIntrinsic<FSharpOption<double>>(comp,
-                                                        this.dvm, obj.dvm))
+                                                        this._wavelength, obj._wavelength))
                                                 {
                                                     // string.Equals is ordinal and accepts nulls: two
                                                     // null dvn values are equal, and null against
                                                     // non-null is not.
-                                                    return string.Equals(this.dvn, obj.dvn);
+                                                    return string.Equals(this._model, obj._model);
                                                 }
                                                 else
                                                 {
@@ -231,10 +231,10 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     {
                         if (obj != null)
                         {
-                            if (this.dvh == obj.dvh)
+                            if (this._instType == obj._instType)
                             {
-                                double thisFloat = this.dvi;
-                                double otherFloat = obj.dvi;
+                                double thisFloat = this._frequency;
+                                double otherFloat = obj._frequency;
                                 bool floatsEqual;
                                 if (thisFloat == otherFloat)
                                 {
@@ -251,21 +251,21 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
 
                                 if (floatsEqual)
                                 {
-                                    if (this.dvj == obj.dvj)
+                                    if (this._dataPort == obj._dataPort)
                                     {
                                         // The ER equality treats NaN inside an optional value as
                                         // equal to NaN, matching the reflexive handling of dvi
                                         // above.
-                                        if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<int>>(this.dvk,
-                                            obj.dvk))
+                                        if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<int>>(this._highResPort,
+                                            obj._highResPort))
                                         {
-                                            if (this.dvl == obj.dvl)
+                                            if (this._nextCommandPort == obj._nextCommandPort)
                                             {
                                                 if (LanguagePrimitives.HashCompare
-                                                    .GenericEqualityERIntrinsic<FSharpOption<double>>(this.dvm,
-                                                        obj.dvm))
+                                                    .GenericEqualityERIntrinsic<FSharpOption<double>>(this._wavelength,
+                                                        obj._wavelength))
                                                 {
-                                                    return string.Equals(this.dvn, obj.dvn);
+                                                    return string.Equals(this._model, obj._model);
                                                 }
                                                 else
                                                 {
@@ -425,7 +425,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 /// </summary>
                 public override Types.Action<Common.InstrumentInfo> Invoke(string results)
                 {
-                    return Internal.convertDecodeResult(Common.dug(results));
+                    return Internal.convertDecodeResult(Common.toInstrumentInfo(results));
                 }
 
                 internal static readonly Common.DecodeInstrumentInfo Instance = new Common.DecodeInstrumentInfo();
@@ -540,7 +540,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                         return FSharpResult<DaemonConfig, string>.NewError(configuration.ErrorValue);
                     }
 
-                    return Common.duh(configuration.ResultValue);
+                    return Common.getConfigurationChecked(configuration.ResultValue);
                 }
             }
 
@@ -590,7 +590,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 /// </summary>
                 public override Types.Action<DaemonConfig> Invoke(string results)
                 {
-                    return Internal.convertDecodeResult(Common.dui(results));
+                    return Internal.convertDecodeResult(Common.fetchConfiguration(results));
                 }
 
                 internal static readonly Common.DecodeDaemonConfig Instance = new Common.DecodeDaemonConfig();
@@ -633,7 +633,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             /// elsewhere in the partial class.
             /// </summary>
             [Serializable]
-            internal sealed class ParseStringResult1 : FSharpFunc<string, FSharpResult<string, string>>
+            internal sealed partial class ParseStringResult1 : FSharpFunc<string, FSharpResult<string, string>>
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 public FSharpFunc<string, FSharpOption<string>> parse;
@@ -703,7 +703,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             /// elsewhere in the partial class.
             /// </summary>
             [Serializable]
-            internal sealed class ParseFloatResult : FSharpFunc<string, FSharpResult<double, string>>
+            internal sealed partial class ParseFloatResult : FSharpFunc<string, FSharpResult<double, string>>
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 public FSharpFunc<string, FSharpOption<double>> parse;
@@ -769,7 +769,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             }
 
             [Serializable]
-            internal sealed class ParseStringResult2 : FSharpFunc<string, FSharpResult<string, string>>
+            internal sealed partial class ParseStringResult2 : FSharpFunc<string, FSharpResult<string, string>>
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 public FSharpFunc<string, FSharpOption<string>> parse;
@@ -876,7 +876,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 /// </summary>
                 public override Types.Action<NetworkConfig> Invoke(string results)
                 {
-                    return Internal.convertDecodeResult(Common.dum(results));
+                    return Internal.convertDecodeResult(Common.handleGetNetworkConfigResponse(results));
                 }
 
                 internal static readonly Common.DecodeNetworkConfig Instance = new Common.DecodeNetworkConfig();
@@ -962,7 +962,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                 /// </summary>
                 public override Types.Action<string[]> Invoke(string results)
                 {
-                    return Internal.convertDecodeResult(Common.dun(results));
+                    return Internal.convertDecodeResult(Common.handleGetParameterListResponse(results));
                 }
 
                 internal static readonly Common.DecodeStringArray Instance = new Common.DecodeStringArray();
@@ -1005,7 +1005,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             /// elsewhere in the partial class.
             /// </summary>
             [Serializable]
-            internal sealed class ParseNamedStringResult : FSharpFunc<string, FSharpResult<string, string>>
+            internal sealed partial class ParseNamedStringResult : FSharpFunc<string, FSharpResult<string, string>>
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 public FSharpFunc<string, FSharpOption<string>> parse;

@@ -170,17 +170,17 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
                     // A reply whose prefix differs from the command just sent belongs to an
                     // earlier command that timed out; waiting again drops it without ending the
                     // sequence.
-                    if (!string.Equals(commandResult.prefix, dcCmd))
+                    if (!string.Equals(commandResult.command, dcCmd))
                         /// Ignore results from previous commands when they finally turn up.
                         return awaitReply(msgAction, timeout, dcCmd, cont);
-                    var outcome = commandResult.result;
+                    var outcome = commandResult.outcome;
                     if (outcome is Control.Common.CommandOutcome.CommandSuccess success)
                         return runActionsLoop(msgAction, timeout, cont.Invoke(success.results));
                     // NoReply means the command could not be delivered, so it is reported as a
                     // send error rather than a timeout.
-                    if (outcome.IsNoReply)
+                    if (outcome.IsCommandSendFailure)
                         return WAkka.Simple.actor.Return<Types.ActionResult<b>, WAkka.Simple.SimpleExtra>(Types.ActionResult<b>.NewError(Types.ActionError.SendError));
-                    if (outcome.IsTimeout)
+                    if (outcome.IsCommandTimeout)
                         return WAkka.Simple.actor.Return<Types.ActionResult<b>, WAkka.Simple.SimpleExtra>(Types.ActionResult<b>.NewError(Types.ActionError.Timeout));
                     // Success, NoReply and Timeout are handled above, so the remaining outcome
                     // must be CommandError; any other kind would make this cast throw.

@@ -17,14 +17,14 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// <summary>
         /// Wraps the handler in watchForRestart, so crashes in this state keep lastIssue.
         /// </summary>
-        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> waitingForConnection(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
+        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> waitingForConnection(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
         {
             return new ConnectionMonitor.WaitingForConnectionWatch(endpoint, dataRate, monitorTimeout, sliceRecv, pub, ctx, lastIssue, dataReader, slices);
         }
         /// <summary>
         /// Wraps the slice-monitoring handler. A crash here is recorded as ActorCrash.
         /// </summary>
-        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> monitoringSlices(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
+        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> monitoringSlices(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
         {
             return new ConnectionMonitor.MonitoringSlicesWatch(endpoint, dataRate, monitorTimeout, sliceRecv, pub, ctx, sliceMonitor);
         }
@@ -40,7 +40,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// Handles one message while connecting. The issue passed in is the state kept if the
         /// handler crashes.
         /// </summary>
-        internal static Akkling.Actors.Effect<object> connecting(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue, object msg)
+        internal static Akkling.Actors.Effect<object> connecting(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue, object msg)
         {
             // A crash while connecting uses keepStateOnCrash, so it writes no error log. Only the
             // handlers built with crashLogger log their crashes.
@@ -53,14 +53,14 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         {
             return ConnectionMonitor.KeepStateOnRestart<TState, TExc, TMsg>.Instance;
         }
-        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> waitingForRestart(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue)
+        internal static Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>> waitingForRestart(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue)
         {
             // Only ctx and issue reach the handler. The endpoint, rate and receiver arguments are
             // accepted but not used in this state.
             return new ConnectionMonitor.WaitingForRestartWatch(ctx, issue);
         }
         [Microsoft.FSharp.Core.CompilationArgumentCounts(new int[]{1, 1, 1, 1, 1, 1})]
-        internal static Akkling.ActorRefs.IActorRef<object> connectionMonitor(Akka.Actor.IActorRefFactory parent, TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
+        internal static Akkling.ActorRefs.IActorRef<object> connectionMonitor(Akka.Actor.IActorRefFactory parent, TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
         {
             // The child name is fixed. Akka rejects a second child with the same name under one
             // parent, so each parent can hold only one live monitor at a time.
@@ -310,7 +310,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed class WaitingForConnectionFunc : Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<Akkling.Actors.Actor<object>, ConnectionState.LastConnectionResult, Akkling.ActorRefs.IActorRef<object>, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>>, object, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public double dataRate;
             public bool monitorTimeout;
@@ -318,7 +318,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal WaitingForConnectionFunc(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
+            internal WaitingForConnectionFunc(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -416,7 +416,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed partial class WaitingForConnectionHandler : Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             public double dataRate;
             public bool monitorTimeout;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -427,7 +427,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public Akkling.ActorRefs.IActorRef<object> dataReader;
             public Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal WaitingForConnectionHandler(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
+            internal WaitingForConnectionHandler(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -443,7 +443,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed class WaitingForConnectionWatch : Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             public double dataRate;
             public bool monitorTimeout;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -454,7 +454,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public Akkling.ActorRefs.IActorRef<object> dataReader;
             public Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal WaitingForConnectionWatch(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
+            internal WaitingForConnectionWatch(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult lastIssue, Akkling.ActorRefs.IActorRef<object> dataReader, Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.PubSubMsg<Slices.Slice>> slices)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -543,7 +543,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         internal sealed partial class MonitoringSlicesHandler : Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public double dataRate;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -555,7 +555,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public Akkling.Actors.Actor<object> ctx;
             public Akkling.ActorRefs.IActorRef<object> sliceMonitor;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal MonitoringSlicesHandler(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
+            internal MonitoringSlicesHandler(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -570,7 +570,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         internal sealed class MonitoringSlicesWatch : Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public double dataRate;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -582,7 +582,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public Akkling.Actors.Actor<object> ctx;
             public Akkling.ActorRefs.IActorRef<object> sliceMonitor;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal MonitoringSlicesWatch(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
+            internal MonitoringSlicesWatch(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, Akkling.ActorRefs.IActorRef<object> sliceMonitor)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -621,7 +621,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         internal sealed partial class ConnectingHandler : Microsoft.FSharp.Core.FSharpFunc<object, Akkling.Actors.Effect<object>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public double dataRate;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -633,7 +633,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public Akkling.Actors.Actor<object> ctx;
             public ConnectionState.LastConnectionResult issue;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ConnectingHandler(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue)
+            internal ConnectingHandler(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx, ConnectionState.LastConnectionResult issue)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -711,14 +711,14 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed class StartFresh : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             public double dataRate;
             public bool monitorTimeout;
             public Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv;
             public Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub;
             public Akkling.Actors.Actor<object> ctx;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal StartFresh(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx)
+            internal StartFresh(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -807,14 +807,14 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed class RecoverFromState : Microsoft.FSharp.Core.FSharpFunc<ConnectionState.LastConnectionResult, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             public double dataRate;
             public bool monitorTimeout;
             public Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv;
             public Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub;
             public Akkling.Actors.Actor<object> ctx;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal RecoverFromState(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx)
+            internal RecoverFromState(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub, Akkling.Actors.Actor<object> ctx)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;
@@ -861,13 +861,13 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         [System.Serializable()]
         internal sealed class MonitorActor : Microsoft.FSharp.Core.FSharpFunc<Akkling.Actors.Actor<object>, Akkling.Actors.Effect<object>>
         {
-            public TORRETO.FsUtilities.EndPoint.EndPoint endpoint;
+            public TORRETO.FsUtilities.EndPoint.HostPort endpoint;
             public double dataRate;
             public bool monitorTimeout;
             public Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv;
             public Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal MonitorActor(TORRETO.FsUtilities.EndPoint.EndPoint endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
+            internal MonitorActor(TORRETO.FsUtilities.EndPoint.HostPort endpoint, double dataRate, bool monitorTimeout, Akkling.ActorRefs.IActorRef<Slices.Slice> sliceRecv, Akkling.ActorRefs.ICanTell<ConnectionState.avn> pub)
             {
                 this.endpoint = endpoint;
                 this.dataRate = dataRate;

@@ -345,7 +345,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
             internal avn() {
             }
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
-            public static global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn NewConnecting(global::TORRETO.FsUtilities.EndPoint.EndPoint item1, global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.LastConnectionResult item2) {
+            public static global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn NewConnecting(global::TORRETO.FsUtilities.EndPoint.HostPort item1, global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.LastConnectionResult item2) {
                 return new global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting(item1, item2);
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -355,7 +355,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                 get { return (object)this is global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting; }
             }
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
-            public static global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn NewConnected(global::TORRETO.FsUtilities.EndPoint.EndPoint item) {
+            public static global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn NewConnected(global::TORRETO.FsUtilities.EndPoint.HostPort item) {
                 return new global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected(item);
             }
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -403,8 +403,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting thisConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting otherConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)obj;
                                 global::System.Collections.IComparer comparer = global::Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnecting.item1;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnecting.item1;
                                 // The endpoint decides first. The last result only breaks ties
                                 // between attempts on the same endpoint.
                                 if ((num2 = thisEndPoint.CompareTo((object)otherEndPoint, comparer)) < 0)
@@ -426,8 +426,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected thisConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected otherConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)obj;
                                 global::System.Collections.IComparer comparer = global::Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnected.item;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnected.item;
                                 return thisEndPoint.CompareTo((object)otherEndPoint, comparer);
                             }
                         }
@@ -461,8 +461,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                             if ((object)this is global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting) {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting thisConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting otherConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)objTemp;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnecting.item1;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnecting.item1;
                                 int num1;
                                 if ((num1 = thisEndPoint.CompareTo((object)otherEndPoint, comp)) < 0)
                                     return num1;
@@ -477,8 +477,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                             else {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected thisConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected otherConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)objTemp;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnected.item;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnected.item;
                                 return thisEndPoint.CompareTo((object)otherEndPoint, comp);
                             }
                         }
@@ -543,8 +543,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                             if ((object)this is global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting) {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting thisConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting otherConnecting = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connecting)(object)obj;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnecting.item1;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnecting.item1;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnecting.item1;
                                 // The last result is compared only when the endpoints are equal,
                                 // so a mismatch returns early.
                                 if (thisEndPoint.Equals((object)otherEndPoint, comp)) {
@@ -558,8 +558,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                             else {
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected thisConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)this;
                                 global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected otherConnected = (global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn.Connected)(object)obj;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint thisEndPoint = thisConnected.item;
-                                global::TORRETO.FsUtilities.EndPoint.EndPoint otherEndPoint = otherConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort thisEndPoint = thisConnected.item;
+                                global::TORRETO.FsUtilities.EndPoint.HostPort otherEndPoint = otherConnected.item;
                                 return thisEndPoint.Equals((object)otherEndPoint, comp);
                             }
                         }
@@ -632,18 +632,18 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
             [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class Connecting : global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn {
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                internal readonly global::TORRETO.FsUtilities.EndPoint.EndPoint item1;
+                internal readonly global::TORRETO.FsUtilities.EndPoint.HostPort item1;
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 internal readonly global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.LastConnectionResult item2;
                 [global::System.Diagnostics.CodeAnalysis.DynamicDependencyAttribute(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn))]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                internal Connecting(global::TORRETO.FsUtilities.EndPoint.EndPoint item1, global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.LastConnectionResult item2) {
+                internal Connecting(global::TORRETO.FsUtilities.EndPoint.HostPort item1, global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.LastConnectionResult item2) {
                     this.item1 = item1;
                     this.item2 = item2;
                 }
                 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                public global::TORRETO.FsUtilities.EndPoint.EndPoint Item1 {
+                public global::TORRETO.FsUtilities.EndPoint.HostPort Item1 {
                     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                     get { return this.item1; }
                 }
@@ -660,15 +660,15 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
             [global::System.Diagnostics.DebuggerDisplayAttribute("{__DebugDisplay(),nq}")]
             public class Connected : global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn {
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                internal readonly global::TORRETO.FsUtilities.EndPoint.EndPoint item;
+                internal readonly global::TORRETO.FsUtilities.EndPoint.HostPort item;
                 [global::System.Diagnostics.CodeAnalysis.DynamicDependencyAttribute(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn))]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                internal Connected(global::TORRETO.FsUtilities.EndPoint.EndPoint item) {
+                internal Connected(global::TORRETO.FsUtilities.EndPoint.HostPort item) {
                     this.item = item;
                 }
                 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                public global::TORRETO.FsUtilities.EndPoint.EndPoint Item {
+                public global::TORRETO.FsUtilities.EndPoint.HostPort Item {
                     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                     get { return this.item; }
                 }
@@ -684,7 +684,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                 }
                 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                public global::TORRETO.FsUtilities.EndPoint.EndPoint Item1 {
+                public global::TORRETO.FsUtilities.EndPoint.HostPort Item1 {
                     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                     get { return this._obj.item1; }
                 }
@@ -706,7 +706,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming {
                 }
                 [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-                public global::TORRETO.FsUtilities.EndPoint.EndPoint Item {
+                public global::TORRETO.FsUtilities.EndPoint.HostPort Item {
                     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
                     get { return this._obj.item; }
                 }

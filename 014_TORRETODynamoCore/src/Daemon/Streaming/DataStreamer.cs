@@ -5,7 +5,7 @@ using System.Collections;
 using TORRETO.AkkaUtilities;
 using static Akkling.ActorRefs;
 using static Akkling.Actors;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 
 namespace TORRETO.DynamoCore.Daemon.Streaming;
 public static class DataStreamer
@@ -15,6 +15,7 @@ public static class DataStreamer
     /// record.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class DataMsg : IEquatable<DataMsg>, IStructuralEquatable, IComparable<DataMsg>, IComparable, IStructuralComparable
     {
         public DataMsg(DaemonTypes.DaemonType daemon, Slices.Slice slice)
@@ -23,8 +24,10 @@ public static class DataStreamer
             this.slice = slice;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public DaemonTypes.DaemonType daemon { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public Slices.Slice slice { get; }
 
         public override string ToString() =>
@@ -93,7 +96,7 @@ public static class DataStreamer
                 return processData(ctx, conn);
             }));
 
-    internal static IActorRef<Types.DataStreamerCommand> start(DaemonTypes.DaemonType daemonType, IActorRefFactory parent, EndPoint endpoint, double dataRate, bool monitorTimeout, IActorRef<ConnectionState.ConnStateFSM> connStateRecv, IActorRef<DataMsg> dataRecv)
+    internal static IActorRef<Types.DataStreamerCommand> start(DaemonTypes.DaemonType daemonType, IActorRefFactory parent, EndPoint endpoint, double dataRate, bool monitorTimeout, IActorRef<ConnectionState.avn> connStateRecv, IActorRef<DataMsg> dataRecv)
     {
         // The name carries daemon kind, host and port because sibling actors under one parent need
         // unique names; two streamers for the same daemon and endpoint under one parent would

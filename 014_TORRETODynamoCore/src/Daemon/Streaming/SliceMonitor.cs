@@ -2,8 +2,8 @@ using System;
 using System.Diagnostics;
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static TORRETO.FsUtilities.MeasurementUnits;
@@ -22,7 +22,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
 
             /// configure how long to wait.
             var timeout = TimeSpan.FromSeconds(
-                stripUnits<double>(
+                stripUnits(
                     dataRateHertz >= 5
                         ? 5 * dataRateHertz
                         : 5
@@ -52,6 +52,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed class SliceMonitorMsg
         :   IEquatable<SliceMonitorMsg>
         ,   System.Collections.IStructuralEquatable
@@ -78,8 +79,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal static SliceMonitorMsg TimerStarted =>
-                _unique_TimerStarted;
+            internal static SliceMonitorMsg TimerStarted { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get =>
+                _unique_TimerStarted; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -92,8 +93,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal static SliceMonitorMsg SliceTimeout =>
-                _unique_SliceTimeout;
+            internal static SliceMonitorMsg SliceTimeout { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get =>
+                _unique_SliceTimeout; }
 
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -441,6 +442,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed class PauseTimeoutMonitoringState
         :   System.IEquatable<PauseTimeoutMonitoringState>
         ,   System.Collections.IStructuralEquatable
@@ -462,7 +464,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static PauseTimeoutMonitoringState Timeout
             {
-                get { return _unique_Timeout; }
+                [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get { return _unique_Timeout; }
             }
 
             [DebuggerNonUserCode]
@@ -573,6 +575,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// their indices match.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class Timeout
         :   IEquatable<Timeout>
         ,   System.Collections.IStructuralEquatable
@@ -590,6 +593,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             }
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal UInt64 timeoutIndex
             {
                 get { return _timeoutIndex; }

@@ -289,7 +289,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class StopMeasurementResponse : FSharpFunc<string, FSharpResult<bool, string>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly StopMeasurementResponse Instance = new StopMeasurementResponse();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -308,7 +307,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class FrequencyInfoDone : FSharpFunc<ElsFrequencyInfo, Types.Action<ElsFrequencyInfo>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly FrequencyInfoDone Instance = new FrequencyInfoDone();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -329,7 +327,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class ParseStartValue : FSharpFunc<string, FSharpOption<double>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly ParseStartValue Instance = new ParseStartValue();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -350,7 +347,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class ParseFloatValue : FSharpFunc<string, FSharpOption<double>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly ParseFloatValue Instance = new ParseFloatValue();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -367,7 +363,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class ParseIntValue : FSharpFunc<string, FSharpOption<int>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly ParseIntValue Instance = new ParseIntValue();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -444,7 +439,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class VaporResponse : FSharpFunc<string, FSharpResult<Unit, string>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly VaporResponse Instance = new VaporResponse();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -499,7 +493,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
             [global::System.Serializable]
             internal sealed class DlsAngleResponse : FSharpFunc<string, FSharpResult<Unit, string>>
             {
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 internal static readonly DlsAngleResponse Instance = new DlsAngleResponse();
 
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -4,8 +4,9 @@ using Akkling;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Daemon.Control;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
+using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
 using Microsoft.FSharp.Core;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static Akkling.ActorRefs;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Internal;
@@ -184,7 +185,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// reads inside out. Each reply is dropped through ignoreResult and the action
                 /// finishes with Done.
                 /// </summary>
-                DaemonActions.Types.Action<Unit> InstrumentActions.IObserverProgressDisplayActions.Connect(TORRETO.FsUtilities.EndPoint.EndPoint endPoint) =>
+                DaemonActions.Types.Action<Unit> InstrumentActions.IObserverProgressDisplayActions.Connect(TORRETO.FsUtilities.EndPoint.HostPort endPoint) =>
                     bindAction(FSharpFunc<Unit, DaemonActions.Types.Action<Unit>>.FromConverter(_arg1 =>
                                    bindAction(FSharpFunc<Unit, DaemonActions.Types.Action<Unit>>.FromConverter(_arg2 =>
                                                   bindAction(FSharpFunc<Unit, DaemonActions.Types.Action<Unit>>.FromConverter(_arg3 =>

@@ -332,7 +332,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             /// this instrument has, so the actions can tell which outputs exist.
             /// </summary>
             [Serializable]
-            [CompilationMapping(SourceConstructFlags.Object)]
+            [CompilationMapping(SourceConstructFlags.ObjectType)]
             internal class BackPanelOutputsDefault : IBackPanelOutputActions
             {
                 internal int numAnalogOutputs;
@@ -341,7 +341,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<ControlMsg> daemon;
             }
             [Serializable]
-            [CompilationMapping(SourceConstructFlags.Object)]
+            [CompilationMapping(SourceConstructFlags.ObjectType)]
             internal class CometDefault : ICometActions
             {
                 internal IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
@@ -364,12 +364,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public bool force;
             }
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IAlarmOutActions
         {
             Types.Action<Unit> SetAlarmOutActiveLow(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IAttenuationActions
         {
             Types.Action<bool> EnableAuto(bool p0);
@@ -390,29 +390,29 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<Unit> SetUpperTarget(int p0);
             Types.Action<Unit> SetUpperThreshold(int p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IAttenuationDlsOnlyActions
         {
             Types.Action<Unit> SetDlsOnly(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IAttenuationOverrideActions
         {
             Types.Action<Unit> SetOverrideMode(AutoAttenuationOverride p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IAutoInjectCounterActions
         {
             Types.Action<Unit> Reset();
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IBackPanelOutputActions
         {
             [CompilationArgumentCounts(new int[]{1, 1})]
             Types.Action<Unit> SetAnalogOutput(int p0, double p1);
             Types.Action<Unit> SetInjectOut(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ICameraActions
         {
             [CompilationArgumentCounts(new int[]{1, 1})]
@@ -422,19 +422,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<Unit> EnableCameraLight(bool p0);
             Types.Action<Unit> EnableTopLight(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ICometActions
         {
             Types.Action<Unit> Activate();
             Types.Action<Unit> Deactivate();
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ICorrelatorActions
         {
             Types.Action<bool> RestartIntegration();
             Types.Action<double> SetIntegrationTime(double p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IDaemonActions
         {
             Types.Action<string> SendCommand(DaemonType p0, string p1);
@@ -447,12 +447,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<string> GetParameter(DaemonType p0, string p1);
             Types.Action<string> PauseDataStreamTimeoutMonitoring(TORRETO.DynamoCore.Daemon.Streaming.Types.TimeoutMonitoringPauseMsg p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IDlsAngleActions
         {
             Types.Action<Unit> SetDlsAngle(DlsAngle p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IElsActions
         {
             /// <summary>
@@ -464,17 +464,17 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<Tuple<ElsFrequencyInfo,FSharpFunc<Unit, Unit>>> StartNoFieldMeasurement(NoFieldMeasurementParameters p0);
             Types.Action<bool> StopMeasurement();
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IHplcConnectActions
         {
             Types.Action<bool> PerformInjection(string location);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IIdleModeActions
         {
             Types.Action<Unit> SetIdleModeAllowed(bool allowed);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ILaserActions
         {
             Types.Action<Unit> Enable(bool p0);
@@ -485,17 +485,17 @@ namespace TORRETO.DynamoCore.Instrument.Control
             FSharpOption<ILaserDitherActions> Dither { get; }
             FSharpOption<ILaserConstantCurrentModeActions> ConstantCurrentMode { get; }
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ILaserConstantCurrentModeActions
         {
             Types.Action<Unit> SetConstantCurrentMode(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ILaserDitherActions
         {
             Types.Action<Unit> EnableDither(DitherState p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ILockoutActions
         {
             /// <summary>
@@ -506,47 +506,47 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<InstrumentControl.LockoutResult> AcquireLockout(Akka.Actor.IActorRef p0, bool p1);
             Types.Action<Unit> ReleaseLockout(Akka.Actor.IActorRef p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IMotorDoorActions
         {
             Types.Action<Unit> OpenDoor();
             Types.Action<Unit> CloseDoor();
             Types.Action<Unit> EnableDoorHeater(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IN2Actions
         {
             Types.Action<Unit> EnableN2Purge(bool enable);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IObserverHplcActions
         {
-            Types.Action<Unit> ConnectHplcServiceToHw(TORRETO.FsUtilities.EndPoint.EndPoint p0);
+            Types.Action<Unit> ConnectHplcServiceToHw(TORRETO.FsUtilities.EndPoint.HostPort p0);
             Types.Action<Unit> EnablePump(PumpPowerState p0);
             Types.Action<Unit> SetFlowRate(double p0);
             Types.Action<Unit> SetFlowRatios(double[] p0);
             Types.Action<Unit> SetHighPressureLimit(double p0);
             Types.Action<Unit> SetLowPressureLimit(double p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IObserverProgressDisplayActions
         {
-            Types.Action<Unit> Connect(TORRETO.FsUtilities.EndPoint.EndPoint p0);
+            Types.Action<Unit> Connect(TORRETO.FsUtilities.EndPoint.HostPort p0);
             Types.Action<Unit> Disconnect();
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IOpticalFiberActions
         {
             Types.Action<Unit> SetExternal(bool p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IPressurizationSystemActions
         {
             Types.Action<Unit> SetPressureState(PressureState p0);
             Types.Action<Unit> SetLeakAlarm(bool p0);
             Types.Action<Unit> SetHiResBias(double p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IStageSystemActions
         {
             [CompilationArgumentCounts(new int[]{1, 1})]
@@ -554,7 +554,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             Types.Action<PlateTypes.WellPosition> GetWellPosition(PlateTypes.WellCount p0);
             Types.Action<Unit> SetWellPlateCount(PlateTypes.WellCount p0);
         }
-        [CompilationMapping(SourceConstructFlags.Object)]
+        [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface ITemperatureActions
         {
             /// <summary>

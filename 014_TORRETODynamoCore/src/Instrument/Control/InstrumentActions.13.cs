@@ -1,4 +1,5 @@
 using TORRETO.DynamoCore.Daemon;
+using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
 
 namespace TORRETO.DynamoCore.Instrument.Control;
 

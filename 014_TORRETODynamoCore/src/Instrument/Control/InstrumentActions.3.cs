@@ -28,6 +28,28 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     }
                 }
             }
+
+            // Debugger views named by the DebuggerTypeProxy attributes of the three cases (written
+            // from those attributes).
+            internal class zb
+            {
+                internal _Enable _obj;
+                public zb(_Enable obj) { _obj = obj; }
+            }
+
+            internal class zc
+            {
+                internal _Disable _obj;
+                public zc(_Disable obj) { _obj = obj; }
+            }
+
+            internal class zd
+            {
+                internal Measurements _obj;
+                public zd(Measurements obj) { _obj = obj; }
+
+                public FSharpList<MeasurementType> Item => _obj.item;
+            }
         }
 
         /// <summary>

@@ -4,8 +4,8 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using TORRETO.DynamoCore.Instrument.Data.Els;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Els;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static TORRETO.DynamoCore.Instrument.Data.Els;

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Actor;
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -16,7 +16,25 @@ using TORRETO.DynamoCore.Daemon.Control;
 namespace TORRETO.DynamoCore.Instrument.Control {
   public static partial class InstrumentControl {
     internal static partial class Internal {
+      [Serializable]
+      [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
       internal sealed partial class SendHeartbeat : IEquatable<SendHeartbeat>, IStructuralEquatable, IComparable<SendHeartbeat>, IComparable, IStructuralComparable {
+        /// <summary>
+        /// Heartbeat message carrying a numeric index.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        internal int _index;
+
+        /// <summary>
+        /// Record field position 0, read by F# reflection.
+        /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
+        internal int index => _index;
+
+        internal SendHeartbeat(int index) {
+          _index = index;
+        }
+
         /// <summary>
         /// "%+A" prints the record structurally with the F# formatter. The text is meant for logs
         /// and is not a stable format.
@@ -37,9 +55,9 @@ namespace TORRETO.DynamoCore.Instrument.Control {
           if (obj != null) {
             int i;
             int i2;
-            // Ordering and equality use only cuj, so two SendHeartbeat values with the same cuj
+            // Ordering and equality use only index, so two SendHeartbeat values with the same index
             // are interchangeable as keys and in sorted collections.
-            return (i = this.cuj) < (i2 = obj.cuj) ? -1 : (i > i2 ? 1 : 0);
+            return (i = this.index) < (i2 = obj.index) ? -1 : (i > i2 ? 1 : 0);
           }
 
           return 1;
@@ -70,7 +88,7 @@ namespace TORRETO.DynamoCore.Instrument.Control {
           if ((SendHeartbeat)obj != null) {
             int i;
             int i2;
-            return (i = this.cuj) < (i2 = sendHeartbeat.cuj) ? -1 : (i > i2 ? 1 : 0);
+            return (i = this.index) < (i2 = sendHeartbeat.index) ? -1 : (i > i2 ? 1 : 0);
           }
 
           return 1;
@@ -78,9 +96,9 @@ namespace TORRETO.DynamoCore.Instrument.Control {
 
         public int GetHashCode(IEqualityComparer comp) {
           if (this != null) {
-            // The shifted zeros add nothing, so the hash is the constant plus cuj: cuj = 5 gives
+            // The shifted zeros add nothing, so the hash is the constant plus index: index = 5 gives
             // -1640531522. The supplied comparer is ignored.
-            return -1640531527 + (this.cuj + ((0 << 6) + (0 >> 2)));
+            return -1640531527 + (this.index + ((0 << 6) + (0 >> 2)));
           }
 
           return 0;
@@ -96,7 +114,7 @@ namespace TORRETO.DynamoCore.Instrument.Control {
         public bool Equals(object obj, IEqualityComparer comp) {
           if (this != null) {
             if (obj is SendHeartbeat sendHeartbeat) {
-              return this.cuj == sendHeartbeat.cuj;
+              return this.index == sendHeartbeat.index;
             }
 
             return false;
@@ -108,7 +126,7 @@ namespace TORRETO.DynamoCore.Instrument.Control {
         public bool Equals(SendHeartbeat obj) {
           if (this != null) {
             if (obj != null) {
-              return this.cuj == obj.cuj;
+              return this.index == obj.index;
             }
 
             return false;

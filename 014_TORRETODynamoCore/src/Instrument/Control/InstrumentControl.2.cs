@@ -7,6 +7,9 @@ namespace TORRETO.DynamoCore.Instrument.Control
 	using static Akkling.ActorRefs;
 
 	using Microsoft.FSharp.Core;
+	using System.Diagnostics;
+	using System.Runtime.CompilerServices;
+	using ControlMsg = TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg;
 
 	public static partial class InstrumentControl
 	{
@@ -587,6 +590,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
 				[Serializable]
 				[System.Runtime.CompilerServices.SpecialName]
+				[System.Diagnostics.DebuggerTypeProxy (typeof (AcquireLockoutDebugTypeProxy))]
 				[System.Diagnostics.DebuggerDisplay ("{__DebugDisplay(),nq}")]
 				internal class AcquireLockout : InstrumentControlMsg
 				{
@@ -641,6 +645,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
 				[Serializable]
 				[System.Runtime.CompilerServices.SpecialName]
+				[System.Diagnostics.DebuggerTypeProxy (typeof (ReleaseLockoutDebugTypeProxy))]
 				[System.Diagnostics.DebuggerDisplay ("{__DebugDisplay(),nq}")]
 				internal class ReleaseLockout : InstrumentControlMsg
 				{
@@ -667,6 +672,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
 				[Serializable]
 				[System.Runtime.CompilerServices.SpecialName]
+				[System.Diagnostics.DebuggerTypeProxy (typeof (DaemonCommandDebugTypeProxy))]
 				[System.Diagnostics.DebuggerDisplay ("{__DebugDisplay(),nq}")]
 				internal partial class DaemonCommand : InstrumentControlMsg
 				{
@@ -681,7 +687,87 @@ namespace TORRETO.DynamoCore.Instrument.Control
 						this.item1 = item1;
 						this.item2 = item2;
 					}
+
+                    /// <summary>
+                    /// Case 3, field position 0. Item1 and Item2 keep the positional names of the
+                    /// union fields.
+                    /// </summary>
+                    [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
+                    [DebuggerNonUserCode]
+                    internal IActorRef<ControlMsg> Item1 => item1;
+
+                    [CompilationMapping(SourceConstructFlags.Field, 3, 1)]
+                    [DebuggerNonUserCode]
+                    internal CommandMsg Item2 => item2;
 				}
+
+
+                /// <summary>
+                /// The debugger shows this view in place of the hidden fields of an AcquireLockout.
+                /// It only reads the message and never changes it.
+                /// </summary>
+                [SpecialName]
+                internal class AcquireLockoutDebugTypeProxy {
+                    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                    internal AcquireLockout _obj;
+
+                    [DebuggerNonUserCode]
+                    public AcquireLockoutDebugTypeProxy(AcquireLockout obj) {
+                        _obj = obj;
+                    }
+
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
+                    [DebuggerNonUserCode]
+                    public bool force => _obj._force;
+
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
+                    [DebuggerNonUserCode]
+                    public IActorRef owner => _obj._owner;
+
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 2)]
+                    [DebuggerNonUserCode]
+                    public IActorRef<LockoutResult> recv => _obj._recv;
+                }
+
+                /// <summary>
+                /// Debugger view for ReleaseLockout. It exposes only the owner.
+                /// </summary>
+                [SpecialName]
+                internal class ReleaseLockoutDebugTypeProxy {
+                    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                    internal ReleaseLockout _obj;
+
+                    [DebuggerNonUserCode]
+                    public ReleaseLockoutDebugTypeProxy(ReleaseLockout obj) {
+                        _obj = obj;
+                    }
+
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
+                    [DebuggerNonUserCode]
+                    public IActorRef owner => _obj._owner;
+                }
+
+                /// <summary>
+                /// Debugger view for DaemonCommand, exposing the target and the command.
+                /// </summary>
+                [SpecialName]
+                internal class DaemonCommandDebugTypeProxy {
+                    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                    internal DaemonCommand _obj;
+
+                    [DebuggerNonUserCode]
+                    public DaemonCommandDebugTypeProxy(DaemonCommand obj) {
+                        _obj = obj;
+                    }
+
+                    [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
+                    [DebuggerNonUserCode]
+                    public IActorRef<ControlMsg> Item1 => _obj.item1;
+
+                    [CompilationMapping(SourceConstructFlags.Field, 3, 1)]
+                    [DebuggerNonUserCode]
+                    public CommandMsg Item2 => _obj.item2;
+                }
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 using System;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Akkling;
 using Akka.Actor;
 using Microsoft.FSharp.Core;
@@ -11,9 +11,10 @@ using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using TORRETO.DynamoCore.Daemon;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 
 
 namespace TORRETO.DynamoCore.Instrument.Control
@@ -172,13 +173,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
               }
               else
               {
-                if(this.cus == obj.cus)
+                if(this.heartbeatIndex == obj.heartbeatIndex)
                 {
                   // The map from actor to int is compared structurally, by keys and values, not by
                   // reference.
-                  if (HashCompare.GenericEqualityERIntrinsic<global::Microsoft.FSharp.Collections.FSharpMap<Akka.Actor.IActorRef, int>>(this.cut, obj.cut))
+                  if (HashCompare.GenericEqualityERIntrinsic<global::Microsoft.FSharp.Collections.FSharpMap<Akka.Actor.IActorRef, int>>(this.refs, obj.refs))
                   {
-                    return this.cuu.Equals(obj.cuu);
+                    return this.status.Equals(obj.status);
                   }
                   else
                   {
@@ -276,7 +277,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
           IActorRef<Internal.UpdateClients> updateClients = this.updateClients;
           Logger logger = this.logger;
           FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck = this.stashWithStopCheck;
-          return Internal.cuf<Unit>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck, state);
+          return Internal.receiveMessage<Unit>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck, state);
         }
       }
       /// <summary>
@@ -312,7 +313,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         {
           // The lockout check has to finish before RunManageLoop gets control, because the loop's
           // starting state comes from that check.
-          return CommonActions.bindBase(new Internal.RunManageLoop(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck), Internal.cuc(ps, forceCmd, logger, stashWithStopCheck, Internal.State.Start, true, false));
+          return CommonActions.bindBase(new Internal.RunManageLoop(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck), Internal.updateControlClients(ps, forceCmd, logger, stashWithStopCheck, Internal.State.Start, true, false));
         }
       }
       /// <summary>
@@ -415,7 +416,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
           FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck = Internal.StashWithStopCheck.Instance;
           // ps.cup and ps.cun are passed straight to setClientName; the name must be accepted
           // before any lockout command is sent.
-          return CommonActions.bindBase(new Internal.ScheduleClientsRefresh(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck), CommonActions.bindBase(new Internal.CheckSetNameResult(logger), DaemonActions.RunActions.runActions<Unit>(stashWithStopCheck, DaemonActions.Actions.Common.setClientName<string>(ps.cup, ps.cun))));
+          return CommonActions.bindBase(new Internal.ScheduleClientsRefresh(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClients, logger, stashWithStopCheck), CommonActions.bindBase(new Internal.CheckSetNameResult(logger), DaemonActions.RunActions.runActions<Unit>(stashWithStopCheck, DaemonActions.Actions.Common.setClientName<string>(ps.mainDaemon, ps.clientId))));
         }
       }
       /// <summary>
@@ -488,7 +489,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         }
         public override bool Invoke(DaemonTypes.ControlClient c)
         {
-              DaemonTypes.ClientControlLevel level = c.dxl;
+              DaemonTypes.ClientControlLevel level = c.controlLevel;
               DaemonTypes.ClientControlLevel noControl = DaemonTypes.ClientControlLevel.NoControl;
               // The comparison uses F# generic equality, so it compares the union case and its
               // contents, not references.
@@ -496,7 +497,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         }
       }
       [global::System.Serializable()]
-      internal sealed partial class AfterLockoutCheck : FSharpFunc<bool, CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal.State, SimpleExtra>>
+      internal sealed partial class RegainControlStep : FSharpFunc<bool, CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal.State, SimpleExtra>>
       {
         /// <summary>
         /// Settings captured from the lockout check, used to choose the next state once the command
@@ -520,7 +521,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         /// </summary>
         public bool regainControlIfLost;
         [global::System.Diagnostics.DebuggerNonUserCode()]
-        internal AfterLockoutCheck(Internal.Parameters ps, string forceCmd, Logger logger, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck, Internal.State state, bool firstTime, bool regainControlIfLost)
+        internal RegainControlStep(Internal.Parameters ps, string forceCmd, Logger logger, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck, Internal.State state, bool firstTime, bool regainControlIfLost)
         {
           this.ps = ps;
           this.forceCmd = forceCmd;

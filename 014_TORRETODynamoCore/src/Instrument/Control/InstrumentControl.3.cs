@@ -10,7 +10,7 @@ using Akka.Actor;
 using static Akkling.ActorRefs;
 using TORRETO.DynamoCore.Daemon.Control;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static WAkka.Common.CommonActions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
 using Types = TORRETO.DynamoCore.Daemon.DaemonActions.Types;

@@ -3,7 +3,7 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using ControlClient = TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient;
 using ClientsResult = TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>;
 using MessageAction = TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.MessageAction;
@@ -14,7 +14,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
     {
     internal static partial class Internal
     {
-    [Serializable]
     internal sealed partial class RegainControlStep : FSharpFunc<bool, CommonActions.ActionBase<State, SimpleExtra>>
     {
         public override CommonActions.ActionBase<State, SimpleExtra> Invoke(bool controlLost)
@@ -23,7 +22,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             // built with. False keeps the state passed in unchanged.
             if (controlLost)
             {
-                return startControl(ps, forceCmd, _arg2, stashWithStopCheck, state, firstTime, regainControlIfLost);
+                return updateControlClients(ps, forceCmd, logger, stashWithStopCheck, state, firstTime, regainControlIfLost);
             }
             return actor.Return<State, SimpleExtra>(state);
         }
@@ -47,7 +46,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         /// </summary>
         public override CommonActions.ActionBase<State, SimpleExtra> Invoke(Unit _)
         {
-            return actor.Return<State, SimpleExtra>(new State(state.clientRefs, state.clientTimerRef, newStatus));
+            return actor.Return<State, SimpleExtra>(new State(state.heartbeatIndex, state.refs, newStatus));
         }
     }
 
@@ -110,20 +109,20 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 // array) returns the state as is, so the listener hears only about changes. On the
                 // first poll the status is always worked out and sent, even if the lists happen to
                 // match.
-                if (!firstTime && LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(clients, state.lockoutStatus.clients))
+                if (!firstTime && LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(clients, state.status.clients))
                 {
                     return actor.Return<State, SimpleExtra>(state);
                 }
 
                 // Only the first client that IsLockoutHolder accepts counts as the owner; any
                 // later matches are ignored. An empty client list gives NoLockout.
-                FSharpOption<ControlClient> holder = SeqModule.TryFind(IsLockoutHolder.Instance, clients);
+                FSharpOption<ControlClient> holder = SeqModule.TryFind(HasAnyControl.Instance, clients);
                 InstrumentControl.LockoutOwner owner;
                 if (holder == null)
                 {
                     owner = InstrumentControl.LockoutOwner.NoLockout;
                 }
-                else if (string.Equals(holder.Value.name, ps.clientName))
+                else if (string.Equals(holder.Value.name, ps.clientId))
                 {
                     owner = InstrumentControl.LockoutOwner.Self;
                 }
@@ -150,7 +149,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         return CommonActions.bindBase<bool, State, SimpleExtra>(
                             new RegainControlStep(ps, forceCmd, logger, stashWithStopCheck, state, firstTime, regainControlIfLost),
-                            regainControl(ps, logger, stashWithStopCheck, forceCmd));
+                            runCommand(ps, logger, stashWithStopCheck, forceCmd));
                     }
                 }
 
@@ -159,7 +158,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 var newStatus = new InstrumentControl.LockoutStatus(owner, clients);
                 return CommonActions.bindBase<Unit, State, SimpleExtra>(
                     new StoreLockoutStatus(state, newStatus),
-                    CommonActions.send<InstrumentControl.LockoutStatus, SimpleExtra>(ps.lockoutListener, newStatus));
+                    CommonActions.send<InstrumentControl.LockoutStatus, SimpleExtra>(ps.recv, newStatus));
             }
             // The logger is fetched through an action so that logging runs inside the action
             // chain. The unsuccessful result is written out whole by its ToString.
@@ -180,25 +179,11 @@ namespace TORRETO.DynamoCore.Instrument.Control
             this.owner = owner;
             this.newCount = newCount;
         }
-    }
 
-    [Serializable]
-    internal sealed class ReturnUnit : FSharpFunc<Unit, CommonActions.ActionBase<Unit, SimpleExtra>>
-    {
-        internal ReturnUnit()
+        public override CommonActions.ActionBase<State, SimpleExtra> Invoke(Unit _)
         {
+            return actor.Return<State, SimpleExtra>(new State(state.heartbeatIndex, state.refs.Add(owner, newCount), state.status));
         }
-
-        public override CommonActions.ActionBase<Unit, SimpleExtra> Invoke(Unit _)
-        {
-            // Unit is represented by null in F#-compiled code, so this returns the unit value.
-            return actor.Return<Unit, SimpleExtra>(null);
-        }
-
-        /// <summary>
-        /// Stateless, so a single shared instance serves every bind.
-        /// </summary>
-        internal static readonly ReturnUnit Instance = new ReturnUnit();
     }
 
     [Serializable]
@@ -219,6 +204,17 @@ namespace TORRETO.DynamoCore.Instrument.Control
             this.stashWithStopCheck = stashWithStopCheck;
             this.state = state;
             this.newRefs = newRefs;
+        }
+
+        /// <summary>
+        /// Written from its caller cue: keeps the new holder counts and refreshes the client list.
+        /// When the last holder is gone the heartbeat index moves on, so the heartbeat chain of the
+        /// released lockout stops.
+        /// </summary>
+        public override CommonActions.ActionBase<State, SimpleExtra> Invoke(Unit _)
+        {
+            int heartbeatIndex = (newRefs.IsEmpty && !state.refs.IsEmpty) ? state.heartbeatIndex + 1 : state.heartbeatIndex;
+            return updateControlClients(ps, forceCmd, logger, stashWithStopCheck, new State(heartbeatIndex, newRefs, state.status), false, !newRefs.IsEmpty);
         }
     }
 
@@ -272,7 +268,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         /// </summary>
         public override CommonActions.ActionBase<T, SimpleExtra> Invoke(Unit _)
         {
-            return pollClients<T>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClientsRef, logger, stashWithStopCheck, state);
+            return receiveMessage<T>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClientsRef, logger, stashWithStopCheck, state);
         }
     }
 
@@ -306,7 +302,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         /// </summary>
         public override CommonActions.ActionBase<T, SimpleExtra> Invoke(State state)
         {
-            return pollClients<T>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClientsRef, logger, stashWithStopCheck, state);
+            return receiveMessage<T>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClientsRef, logger, stashWithStopCheck, state);
         }
     }
 
@@ -346,22 +342,22 @@ namespace TORRETO.DynamoCore.Instrument.Control
         {
             return CommonActions.bindBase<State, T, SimpleExtra>(
                 new PollStep<T>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, updateClientsRef, logger, stashWithStopCheck),
-                updateOwner(state, owner));
+                addOwner(state, owner));
         }
     }
 
     [Serializable]
-    internal sealed partial class PollContinuation<T> : FSharpFunc<Unit, CommonActions.ActionBase<T, SimpleExtra>>
+    internal sealed partial class afs<a> : FSharpFunc<Unit, CommonActions.ActionBase<a, SimpleExtra>>
     {
         public Parameters ps;
         public TimeSpan refreshTime;
         public string releaseCmd;
         public string lockoutCmd;
         public string forceCmd;
-        public Akkling.ActorRefs.IActorRef<UpdateClients> updateClientsRef;
-        public Logger logger;
+        public Akkling.ActorRefs.IActorRef<UpdateClients> _arg1;
+        public Logger _arg2;
         public FSharpFunc<object, MessageAction> stashWithStopCheck;
-        public State state;
+        public State _arg21;
     }
     }
     }

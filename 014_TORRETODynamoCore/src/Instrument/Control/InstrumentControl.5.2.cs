@@ -31,7 +31,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
         /// completed.
         /// </summary>
         public override WAkka.Common.CommonActions.ActionBase<a, WAkka.Simple.SimpleExtra> Invoke(Unit unitVar){
-          return InstrumentControl.Internal.cuf<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, _arg21);
+          return InstrumentControl.Internal.receiveMessage<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, _arg21);
         }
       }
       /// <summary>
@@ -91,7 +91,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
           // The next wait loop is built around newState, the result of notifying the owner, so
           // later commands see the locked state rather than the state from before the request.
           afs<TResult> next = new afs<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, newState);
-          LockoutType lockoutType = ps.cuk;
+          LockoutType lockoutType = ps.lockoutType;
           LockoutType commandType = LockoutType.LockoutCommand;
           WAkka.Common.CommonActions.ActionBase<Unit, WAkka.Simple.SimpleExtra> heartbeat;
           // Only lockout-by-command needs periodic heartbeats; every other lockout type skips
@@ -101,7 +101,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
             // to accept SendHeartbeat. It carries the id from the state captured before the
             // lockout, not from newState. The returned ICancelable is discarded, so this step
             // cannot cancel it later.
-            heartbeat = WAkka.Common.CommonActions.bindBase<Unit, Unit, WAkka.Simple.SimpleExtra>(ReturnUnitAction.Instance, WAkka.Common.CommonActions.ignoreResult<Akka.Actor.ICancelable, WAkka.Simple.SimpleExtra>(WAkka.Common.CommonActions.schedule<SendHeartbeat, WAkka.Simple.SimpleExtra>(refreshTime, _arg1.Retype<SendHeartbeat>(), new SendHeartbeat(state.cus))));
+            heartbeat = WAkka.Common.CommonActions.bindBase<Unit, Unit, WAkka.Simple.SimpleExtra>(ReturnUnitAction.Instance, WAkka.Common.CommonActions.ignoreResult<Akka.Actor.ICancelable, WAkka.Simple.SimpleExtra>(WAkka.Common.CommonActions.schedule<SendHeartbeat, WAkka.Simple.SimpleExtra>(refreshTime, _arg1.Retype<SendHeartbeat>(), new SendHeartbeat(state.heartbeatIndex))));
           }
           else{
             // Zero is a no-op action, which keeps both branches the same type so the bind that
@@ -163,7 +163,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
         public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.Simple.SimpleExtra> Invoke(Unit unitVar){
           // Owner notification must finish first because its resulting state is what the heartbeat
           // step passes on to the wait loop.
-          return WAkka.Common.CommonActions.bindBase<State, TResult, WAkka.Simple.SimpleExtra>(new ScheduleHeartbeatThenAwait<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state), InstrumentControl.Internal.cud(lockedState, owner));
+          return WAkka.Common.CommonActions.bindBase<State, TResult, WAkka.Simple.SimpleExtra>(new ScheduleHeartbeatThenAwait<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state), InstrumentControl.Internal.addOwner(lockedState, owner));
         }
       }
       /// <summary>
@@ -204,7 +204,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
         }
 
         public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.Simple.SimpleExtra> Invoke(Unit unitVar){
-          return InstrumentControl.Internal.cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
+          return InstrumentControl.Internal.receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
         }
       }
       /// <summary>
@@ -249,7 +249,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
         }
 
         public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.Simple.SimpleExtra> Invoke(State newState){
-          LockoutOwner currentOwner = newState.cuu.ctz;
+          LockoutOwner currentOwner = newState.status.owner;
           LockoutOwner self = LockoutOwner.Self;
           // The request counts as obtained only when the lockout step left the instrument owned by
           // this controller. Any other owner, including one that already held it, is answered with
@@ -301,7 +301,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
         }
 
         public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.Simple.SimpleExtra> Invoke(Unit unitVar){
-          return InstrumentControl.Internal.cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
+          return InstrumentControl.Internal.receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
         }
       }
       /// <summary>
@@ -353,7 +353,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
           if(allowed){
             // Both false flags are passed to cuc for a request that was allowed. Its result state
             // is checked for ownership next, and its meaning is not decided here.
-            return WAkka.Common.CommonActions.bindBase<State, TResult, WAkka.Simple.SimpleExtra>(new CheckLockoutOwner<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, recv, owner), InstrumentControl.Internal.cuc(ps, forceCmd, _arg2, stashWithStopCheck, state, false, false));
+            return WAkka.Common.CommonActions.bindBase<State, TResult, WAkka.Simple.SimpleExtra>(new CheckLockoutOwner<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, recv, owner), InstrumentControl.Internal.updateControlClients(ps, forceCmd, _arg2, stashWithStopCheck, state, false, false));
           }
           // A refused request sends Failed and never calls cuc, so the state stays unchanged and
           // no owner notification or heartbeat follows.

@@ -1,6 +1,6 @@
 using Akkling;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using Akka.Actor;
 using Microsoft.FSharp.Core;
 using System;

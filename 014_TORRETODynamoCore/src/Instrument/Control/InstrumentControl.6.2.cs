@@ -1,8 +1,8 @@
 using System;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static WAkka.Common.CommonActions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
 
@@ -56,7 +56,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public override ActionBase<TResult, SimpleExtra> Invoke(State state)
                 {
-                    return cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
+                    return receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
                 }
             }
 
@@ -93,7 +93,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public override ActionBase<TResult, SimpleExtra> Invoke(Unit unitVar)
                 {
-                    return cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
+                    return receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
                 }
             }
 
@@ -127,7 +127,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public override ActionBase<TResult, SimpleExtra> Invoke(State state)
                 {
-                    return cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
+                    return receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
                 }
             }
 
@@ -161,7 +161,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public override ActionBase<TResult, SimpleExtra> Invoke(State state)
                 {
-                    return cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
+                    return receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
                 }
             }
 
@@ -202,7 +202,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // continues from. The last argument is true only when state.cut is non-empty,
                     // so an empty cut still passes through cuc but with that flag false. The fifth
                     // argument is always false here.
-                    return bindBase<State, TResult, SimpleExtra>(new RunFromCheckedState<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck), cuc(ps, forceCmd, logger, stashWithStopCheck, state, false, !state.cut.IsEmpty));
+                    return bindBase<State, TResult, SimpleExtra>(new RunFromCheckedState<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck), updateControlClients(ps, forceCmd, logger, stashWithStopCheck, state, false, !state.refs.IsEmpty));
                 }
             }
 
@@ -238,7 +238,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public override ActionBase<TResult, SimpleExtra> Invoke(Unit unitVar)
                 {
-                    return cuf<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
+                    return receiveMessage<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, clients, logger, stashWithStopCheck, state);
                 }
             }
 
@@ -292,7 +292,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             }
 
             [Serializable]
-            internal sealed partial class HandleMessage<TResult> : FSharpFunc<object, ActionBase<TResult, SimpleExtra>>
+            internal sealed partial class agi<a> : FSharpFunc<object, ActionBase<a, SimpleExtra>>
             {
                 /// <summary>
                 /// These fields mirror the other continuations so the message handler can rebuild
@@ -303,20 +303,20 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public string releaseCmd;
                 public string lockoutCmd;
                 public string forceCmd;
-                public IActorRef<UpdateClients> clients;
-                public Logger logger;
+                public IActorRef<UpdateClients> _arg1;
+                public Logger _arg2;
                 public FSharpFunc<object, MessageAction> stashWithStopCheck;
                 public State state;
 
-                internal HandleMessage(Parameters ps, TimeSpan refreshTime, string releaseCmd, string lockoutCmd, string forceCmd, IActorRef<UpdateClients> clients, Logger logger, FSharpFunc<object, MessageAction> stashWithStopCheck, State state)
+                internal agi(Parameters ps, TimeSpan refreshTime, string releaseCmd, string lockoutCmd, string forceCmd, IActorRef<UpdateClients> _arg1, Logger _arg2, FSharpFunc<object, MessageAction> stashWithStopCheck, State state)
                 {
                     this.ps = ps;
                     this.refreshTime = refreshTime;
                     this.releaseCmd = releaseCmd;
                     this.lockoutCmd = lockoutCmd;
                     this.forceCmd = forceCmd;
-                    this.clients = clients;
-                    this.logger = logger;
+                    this._arg1 = _arg1;
+                    this._arg2 = _arg2;
                     this.stashWithStopCheck = stashWithStopCheck;
                     this.state = state;
                 }

@@ -3,7 +3,7 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using DaemonControl = TORRETO.DynamoCore.Daemon.Control.DaemonControl;
 using DaemonCommandMsg = TORRETO.DynamoCore.Daemon.Control.Common.CommandMsg;
 
@@ -30,13 +30,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
                             var recv = acquire._recv;
                             IActorRef requester = acquire._owner;
                             bool force = acquire._force;
-                            LockoutOwner currentOwner = state.cuu.ctz;
+                            LockoutOwner currentOwner = state.status.owner;
                             // Another client holds the lockout, so a plain request is refused; a
                             // forced request falls through to send the force command.
                             if (currentOwner is LockoutOwner.OtherClient && !force)
                             {
                                 return CommonActions.bindBase<Unit, a, SimpleExtra>(
-                                    new afp<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
+                                    new AwaitAfterLockoutRefused<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
                                     CommonActions.send<LockoutResult, SimpleExtra>(recv, LockoutResult.AlreadyHeld));
                             }
                             // The lockout is already held here, so the requester gets Obtained at
@@ -44,15 +44,15 @@ namespace TORRETO.DynamoCore.Instrument.Control
                             if (currentOwner is LockoutOwner._Self)
                             {
                                 return CommonActions.bindBase<Unit, a, SimpleExtra>(
-                                    new afr<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, requester),
+                                    new UpdateOwnerThenPoll<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, requester),
                                     CommonActions.send<LockoutResult, SimpleExtra>(recv, LockoutResult.Obtained));
                             }
                             // Only a request that reaches this point sends a command to the
                             // control service; its bool result goes to the continuation.
                             string command = force ? forceCmd : lockoutCmd;
                             return CommonActions.bindBase<bool, a, SimpleExtra>(
-                                new afz<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, recv, requester),
-                                cub(ps, _arg2, stashWithStopCheck, command));
+                                new HandleLockoutRequest<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state, recv, requester),
+                                runCommand(ps, _arg2, stashWithStopCheck, command));
                         }
 
                         var release = controlMsg as InstrumentControlMsg.ReleaseLockout;
@@ -62,25 +62,25 @@ namespace TORRETO.DynamoCore.Instrument.Control
                             // Release decrements this client's count, so a client that acquired
                             // twice must release twice. Example: a count of 2 becomes 1, and a
                             // count of 1 removes the entry.
-                            FSharpOption<int> uses = state.cut.TryFind(releasing);
+                            FSharpOption<int> uses = state.refs.TryFind(releasing);
                             FSharpMap<IActorRef, int> numberOfUses;
                             // A release from a client with no entry leaves the map unchanged.
                             if (uses == null)
                             {
-                                numberOfUses = state.cut;
+                                numberOfUses = state.refs;
                             }
                             else if (uses.Value > 1)
                             {
-                                numberOfUses = state.cut.Add(releasing, uses.Value - 1);
+                                numberOfUses = state.refs.Add(releasing, uses.Value - 1);
                             }
                             else
                             {
-                                numberOfUses = state.cut.Remove(releasing);
+                                numberOfUses = state.refs.Remove(releasing);
                             }
                             // The new map is passed on, and the release command can be sent from
                             // there once no client remains.
                             return CommonActions.bindBase<State, a, SimpleExtra>(
-                                new aga<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck),
+                                new RunFromState<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck),
                                 cue(ps, releaseCmd, forceCmd, _arg2, stashWithStopCheck, state, numberOfUses));
                         }
 
@@ -90,18 +90,18 @@ namespace TORRETO.DynamoCore.Instrument.Control
                             var recv = daemonCommand.item1;
                             CommandMsg msg = daemonCommand.item2;
                             return CommonActions.bindBase<Unit, a, SimpleExtra>(
-                                new agb<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
+                                new RunWithStoredState<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
                                 CommonActions.send<DaemonControl.ControlMsg, SimpleExtra>(
                                     recv,
-                                    DaemonControl.ControlMsg.NewCommand(new DaemonCommandMsg(msg.cug, msg.cuh, msg.cui, !state.cut.IsEmpty))));
+                                    DaemonControl.ControlMsg.NewCommand(new DaemonCommandMsg(msg.command, msg.timeout, msg.resultsReceiver, !state.refs.IsEmpty))));
                         }
 
                         // Any other control message is treated as a stop request: the release
                         // command is sent and its result is ignored.
                         _arg2.Info("actor stopped");
                         return CommonActions.bindBase<Unit, a, SimpleExtra>(
-                            afo<a>.cuy,
-                            CommonActions.ignoreResult<bool, SimpleExtra>(cub(ps, _arg2, stashWithStopCheck, releaseCmd)));
+                            StopStep<a>.Instance,
+                            CommonActions.ignoreResult<bool, SimpleExtra>(runCommand(ps, _arg2, stashWithStopCheck, releaseCmd)));
                     }
 
                     var terminated = message as Terminated;
@@ -109,9 +109,9 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         // A stopped client loses all of its uses at once, however many
                         // acquisitions it had.
-                        FSharpMap<IActorRef, int> numberOfUses = state.cut.Remove(terminated.ActorRef);
+                        FSharpMap<IActorRef, int> numberOfUses = state.refs.Remove(terminated.ActorRef);
                         return CommonActions.bindBase<State, a, SimpleExtra>(
-                            new agc<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck),
+                            new RunFromNextState<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck),
                             cue(ps, releaseCmd, forceCmd, _arg2, stashWithStopCheck, state, numberOfUses));
                     }
 
@@ -120,24 +120,24 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     if (message is UpdateClients)
                     {
                         return CommonActions.bindBase<Unit, a, SimpleExtra>(
-                            new age<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
+                            new CheckThenRun<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state),
                             CommonActions.ignoreResult<ICancelable, SimpleExtra>(
-                                CommonActions.schedule<UpdateClients, SimpleExtra>(TimeSpan.FromSeconds(1.0), _arg1, UpdateClients.dyn)));
+                                CommonActions.schedule<UpdateClients, SimpleExtra>(TimeSpan.FromSeconds(1.0), _arg1, UpdateClients.Value)));
                     }
 
                     var sendHeartbeat = message as SendHeartbeat;
                     if (sendHeartbeat != null)
                     {
-                        var continuation = new agf<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
+                        var continuation = new RunOnUnit<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
                         CommonActions.ActionBase<Unit, SimpleExtra> heartbeat;
                         // Each heartbeat carries a value that must match the current state. Older
                         // heartbeats fail the check and do nothing, which stops their chain.
-                        if (sendHeartbeat.cuj == state.cus)
+                        if (sendHeartbeat.index == state.heartbeatIndex)
                         {
                             // Resends the lockout command as the heartbeat; its result is ignored.
                             heartbeat = CommonActions.bindBase<Unit, Unit, SimpleExtra>(
-                                new agh(refreshTime, _arg1, sendHeartbeat),
-                                CommonActions.ignoreResult<bool, SimpleExtra>(cub(ps, _arg2, stashWithStopCheck, lockoutCmd)));
+                                new ScheduleHeartbeat(refreshTime, _arg1, sendHeartbeat),
+                                CommonActions.ignoreResult<bool, SimpleExtra>(runCommand(ps, _arg2, stashWithStopCheck, lockoutCmd)));
                         }
                         else
                         {
@@ -147,7 +147,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     }
 
                     // Messages of any other type are passed to cuf with the unchanged state.
-                    return cuf<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
+                    return receiveMessage<a>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, _arg1, _arg2, stashWithStopCheck, state);
                 }
             }
         }

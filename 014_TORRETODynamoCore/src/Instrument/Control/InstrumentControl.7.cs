@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 

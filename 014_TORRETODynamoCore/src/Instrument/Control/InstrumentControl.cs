@@ -17,50 +17,6 @@ namespace TORRETO.DynamoCore.Instrument.Control
 {
     public static partial class InstrumentControl {
         public sealed partial class LockoutResult : System.IEquatable<InstrumentControl.LockoutResult>, System.Collections.IStructuralEquatable, System.IComparable<InstrumentControl.LockoutResult>, System.IComparable, System.Collections.IStructuralComparable {
-            [System.Diagnostics.CodeAnalysis.DynamicDependency(System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicNestedTypes | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicNestedTypes | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties,
-                                                               typeof(InstrumentControl.LockoutResult))]
-            [System.Diagnostics.DebuggerNonUserCode]
-            internal LockoutResult(int _tag) {
-                // The tag is fixed at construction; the cases are shared instances exposed by the
-                // static properties below.
-                this._tag = _tag;
-            }
-
-            [System.Diagnostics.DebuggerNonUserCode]
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public static InstrumentControl.LockoutResult Obtained {
-                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)]
-                get { return _unique_Obtained; }
-            }
-
-            [System.Diagnostics.DebuggerNonUserCode]
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public bool IsObtained {
-                [System.Diagnostics.DebuggerNonUserCode]
-                get { return this.Tag == 0; }
-            }
-
-            [System.Diagnostics.DebuggerNonUserCode]
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public static InstrumentControl.LockoutResult Failed {
-                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)]
-                get { return _unique_Failed; }
-            }
-
-            [System.Diagnostics.DebuggerNonUserCode]
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public bool IsFailed {
-                [System.Diagnostics.DebuggerNonUserCode]
-                get { return this.Tag == 1; }
-            }
-
-            [System.Diagnostics.DebuggerNonUserCode]
-            [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            public static InstrumentControl.LockoutResult AlreadyHeld {
-                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2)]
-                get { return _unique_AlreadyHeld; }
-            }
-
             [System.Diagnostics.DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public bool IsAlreadyHeld {
@@ -193,19 +149,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 // The daemon's string reply is ignored; only the action result decides the bool
                 // that aea produces, and log and cmd are passed along to it.
-                return bindBase<DaemonActions.Types.ActionResult<Unit>, bool, SimpleExtra>(new aea(log, cmd),
-                                                                                          runActions<Unit>(stashWithStopCheck, DaemonActions.Actions.ignoreResult<string>(DaemonActions.Actions.Common.sendCommand(ps.cwq, cmd)))
+                return bindBase<DaemonActions.Types.ActionResult<Unit>, bool, SimpleExtra>(new CheckLockoutResult(log, cmd),
+                                                                                          runActions<Unit>(stashWithStopCheck, DaemonActions.Actions.ignoreResult<string>(DaemonActions.Actions.Common.sendCommand(ps.mainDaemon, cmd)))
                 );
             }
 
-            internal static ActionBase<State, SimpleExtra> updateControlClients(Parameters ps, Logger log, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck,
-                                                                                FSharpRef<string> forceCmd, State state, bool firstTime, bool regainControlIfLost)
+            internal static ActionBase<State, SimpleExtra> updateControlClients(Parameters ps, string forceCmd, Logger log, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck,
+                                                                                State state, bool firstTime, bool regainControlIfLost)
             {
                 // The client list is fetched first and the continuation aef builds the next State
                 // from it, using firstTime and regainControlIfLost to decide whether to issue
                 // forceCmd.
-                return bindBase<DaemonActions.Types.ActionResult<ControlClient[]>, State, SimpleExtra>(new aef(ps, log, stashWithStopCheck, forceCmd, state, firstTime, regainControlIfLost),
-                                                                                                       runActions<ControlClient[]>(stashWithStopCheck, DaemonActions.Actions.Common.getControlClients(ps.cwq)));
+                return bindBase<DaemonActions.Types.ActionResult<ControlClient[]>, State, SimpleExtra>(new ProcessPolledClients(ps, forceCmd, log, stashWithStopCheck, state, firstTime, regainControlIfLost),
+                                                                                                       runActions<ControlClient[]>(stashWithStopCheck, DaemonActions.Actions.Common.getControlClients(ps.mainDaemon)));
 
             }
 
@@ -215,12 +171,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
             /// </summary>
             internal static ActionBase<State, SimpleExtra> addOwner(State state, Akka.Actor.IActorRef owner)
             {
-                FSharpOption<int> currentCount = state.cwt.TryFind(owner);
+                FSharpOption<int> currentCount = state.refs.TryFind(owner);
                 // Counts repeated registrations from the same actor: a first add gives 1, and a
                 // second add by the same owner gives 2.
                 int ownerCount = ((currentCount == null) ? 1 : (currentCount.Value + 1));
 
-                aeg handleResult = new aeg(state, owner, ownerCount);
+                OwnerUpdateStep handleResult = new OwnerUpdateStep(state, owner, ownerCount);
 
                 ActionBase<Unit, SimpleExtra> watchAction;
                 // Only the first registration starts a watch, so each owner is watched once
@@ -228,7 +184,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 // count.
                 if (ownerCount == 1)
                 {
-                    watchAction = bindBase<Unit, Unit, SimpleExtra>(aeh.cwx,
+                    watchAction = bindBase<Unit, Unit, SimpleExtra>(ReturnUnit.Instance,
                                                              WAkka.Common.CommonActions.watch<object, SimpleExtra>(new TypedActorRef<object>(owner))
                     );
                 }
@@ -244,13 +200,34 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
             }
 
-            internal static ActionBase<TResult, SimpleExtra> receiveMessage<TResult>(Parameters ps, TimeSpan refreshTime, IActorRef<UpdateClients> self, Logger log, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck, 
-                                                                 FSharpRef<string> lockoutCmd, FSharpRef<string> forceCmd, FSharpRef<string> releaseCmd, State state)
+            /// <summary>
+            /// Written from its callers (the release and terminated branches of agi): stores the new
+            /// holder counts through ClientRefsUpdateStep, sending the release command first when
+            /// the last holder is gone.
+            /// </summary>
+            internal static ActionBase<State, SimpleExtra> cue(Parameters ps, string releaseCmd, string forceCmd, Logger log, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck, State state, Microsoft.FSharp.Collections.FSharpMap<Akka.Actor.IActorRef, int> numberOfUses)
+            {
+                ClientRefsUpdateStep next = new ClientRefsUpdateStep(ps, forceCmd, log, stashWithStopCheck, state, numberOfUses);
+                ActionBase<Unit, SimpleExtra> releaseAction;
+                if (numberOfUses.IsEmpty && !state.refs.IsEmpty)
+                {
+                    releaseAction = bindBase<Unit, Unit, SimpleExtra>(ReturnUnit.Instance,
+                                                                      ignoreResult<bool, SimpleExtra>(runCommand(ps, log, stashWithStopCheck, releaseCmd)));
+                }
+                else
+                {
+                    releaseAction = WAkka.Simple.actor.Zero<SimpleExtra>();
+                }
+                return bindBase<Unit, State, SimpleExtra>(next, releaseAction);
+            }
+
+            internal static ActionBase<TResult, SimpleExtra> receiveMessage<TResult>(Parameters ps, TimeSpan refreshTime, string releaseCmd, string lockoutCmd, string forceCmd, IActorRef<UpdateClients> self, Logger log, FSharpFunc<object, DaemonActions.RunActions.MessageAction> stashWithStopCheck, 
+                                                                 State state)
             {
 
                 // Accepts any message type. afd dispatches on it, holding the three command
                 // strings and the refresh interval it may need.
-                return bindBase<object, TResult, SimpleExtra>(new afd<TResult>(ps, refreshTime, self, log, stashWithStopCheck, lockoutCmd, forceCmd, releaseCmd, state),
+                return bindBase<object, TResult, SimpleExtra>(new agi<TResult>(ps, refreshTime, releaseCmd, lockoutCmd, forceCmd, self, log, stashWithStopCheck, state),
 
                                                          WAkka.Simple.Actions.Receive.Any());
 
@@ -463,22 +440,22 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 FSharpRef<string> lockoutCmd = new FSharpRef<string>(null), forceCmd = new FSharpRef<string>(null), releaseCmd = new FSharpRef<string>(null);
                 // With LockoutType.LockoutCommand the daemon's lockout commands are used; any
                 // other type falls back to the plain control commands.
-                if (ps.cwl.Equals(InstrumentControl.Internal.LockoutType.LockoutCommand, LanguagePrimitives.GenericEqualityComparer)) {
+                if (ps.lockoutType.Equals(InstrumentControl.Internal.LockoutType.LockoutCommand, LanguagePrimitives.GenericEqualityComparer)) {
                     lockoutCmd.contents = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Unit, string, string, Tuple<string, int, string>>("SetLockout %P() %P() %P()", new object[]{
-                     (object)ps.cwp,
+                     (object)ps.sessionId,
                      (object)60,
                      (object)"LOCKOUT_CODE"
                    }, (System.Type[])null));
                     // The override carries the same arguments as the lockout, so it can take
                     // control even when another client holds it.
                     forceCmd.contents = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Unit, string, string, Tuple<string, int, string>>("OverrideLockout %P() %P() %P()", new object[]{
-                     (object)ps.cwp,
+                     (object)ps.sessionId,
                      (object)60,
                      (object)"LOCKOUT_CODE"
                    }, (System.Type[])null));
                     // Release reuses SetLockout with 0 in place of 60.
                     releaseCmd.contents = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new Microsoft.FSharp.Core.PrintfFormat<string, Unit, string, string, Tuple<string, string>>("SetLockout %P() 0 %P()", new object[]{
-                     (object)ps.cwp,
+                     (object)ps.sessionId,
                      (object)"LOCKOUT_CODE"
                    }, (System.Type[])null));
                 } else {
@@ -489,16 +466,16 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 // Spaces are replaced because Akka rejects them in actor names. For example, "Main
                 // Lab" with cwn "A" gives "Main_Lab-A-lockout".
-                string str = ps.cwo.Replace(' ', '_');
+                string str = ps.clientId.Replace(' ', '_');
                 // The name must be unique under cwm, so a second start with the same cwo and cwn
                 // values fails to spawn.
-                IActorRef<InstrumentControlMsg> instrumentControlActor = spawn<InstrumentControlMsg>(ps.cwm,
+                IActorRef<InstrumentControlMsg> instrumentControlActor = spawn<InstrumentControlMsg>(ps.parent,
                                                                                               Props.Named(Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>((Microsoft.FSharp.Core.PrintfFormat<string, Unit, string, string>)new Microsoft.FSharp.Core.PrintfFormat<string, Unit, string, string, Tuple<string, string>>("%P()-%P()-lockout", new object[]{
                                                              (object)str,
-                                                             (object)ps.cwn
+                                                             (object)ps.instName
                                                            }, (System.Type[])null))),
                                                               checkpointed(
-                                                                  bindBase<IActorRef<UpdateClients>, Unit, SimpleExtra>(new afj(ps, refreshTime, lockoutCmd, forceCmd, releaseCmd),
+                                                                  bindBase<IActorRef<UpdateClients>, Unit, SimpleExtra>(new GetLoggerForClients(ps, refreshTime, releaseCmd.contents, lockoutCmd.contents, forceCmd.contents),
                                                                                          CommonActions.getActor<UpdateClients, SimpleExtra>())
                                                               )
                 );

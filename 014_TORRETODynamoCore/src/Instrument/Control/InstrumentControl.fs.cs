@@ -1,4 +1,4 @@
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using Akka.Actor;
 using System;

@@ -23,7 +23,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 // used at every step in this file.
                 if (dls_int_time_result.Tag != 1)
                 {
-                    return dds(sliceElements, dlsInfo, dlsElems, integrationTimeIndex, acfElem, acfFlagsMapping, dlsIntensityMapping, temperatureMapping, systemTemperatureMapping, benchTemperatureMapping, palsAmplitudeMapping, dls_int_time_result.ResultValue);
+                    return MapMultiDaemonSls(sliceElements, dlsInfo, dlsElems, integrationTimeIndex, acfElem, acfFlagsMapping, dlsIntensityMapping, temperatureMapping, systemTemperatureMapping, benchTemperatureMapping, palsAmplitudeMapping, dls_int_time_result.ResultValue);
                 }
                 else
                 {

@@ -213,7 +213,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 }
                 public override bool Invoke(DaemonTypes.SliceElement e)
                 {
-                    return string.Equals(e.efc, this.name);
+                    return string.Equals(e.name, this.name);
                 }
             }
             [Serializable]
@@ -238,6 +238,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 internal CreateSingleValueMappingWithDaemon(DaemonTypes.DaemonType daemon)
                 {
                     this.daemon = daemon;
+                }
+                public override SingleValueMappingWithDaemon Invoke(string name, int index)
+                {
+                    return new SingleValueMappingWithDaemon(this.daemon, name, index);
                 }
             }
             [Serializable]
@@ -281,94 +285,94 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 internal sealed partial class DlsSliceMapping : IEquatable<DlsSliceMapping>, System.Collections.IStructuralEquatable, IComparable<DlsSliceMapping>, IComparable, System.Collections.IStructuralComparable
                 {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly double _targetDataFrequency;
+                    internal readonly double dhm;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly DaemonTypes.DaemonType _dlsDaemon;
+                    internal readonly DaemonTypes.DaemonType dhn;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly SingleValueMapping _integrationTime;
+                    internal readonly SingleValueMapping dho;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly MultiValueMapping _acf;
+                    internal readonly MultiValueMapping dhp;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly SingleValueMapping _acfFlags;
+                    internal readonly SingleValueMapping dhq;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly SingleValueMapping _dlsIntensity;
+                    internal readonly SingleValueMapping dhr;
 
                     /// <summary>
                     /// Mappings "WithDaemon" name their own source daemon, so a temperature or
                     /// pressure may come from a different daemon than dlsDaemon.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly SingleValueMappingWithDaemon _temperature;
+                    internal readonly SingleValueMappingWithDaemon dhs;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _systemTemperature;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dht;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _benchTemperature;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dhu;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _palsAmplitude;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dhv;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly SingleValueMappingWithDaemon _n2Pressure;
+                    internal readonly SingleValueMappingWithDaemon dhw;
 
                     /// <summary>
                     /// sls is all-or-nothing: either all three mappings exist together or none do.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<aia<SingleValueMappingWithDaemon, SingleValueMappingWithDaemon, SingleValueMappingWithDaemon>> _sls;
+                    internal readonly FSharpOption<aia<SingleValueMappingWithDaemon, SingleValueMappingWithDaemon, SingleValueMappingWithDaemon>> dhx;
 
                     /// <summary>
                     /// The fan speed is a multi-value mapping, so a single entry can cover several
                     /// slice elements.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<MultiValueMappingWithDaemon> _fanSpeed;
+                    internal readonly FSharpOption<MultiValueMappingWithDaemon> dhy;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _laserDriveCurrent;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dhz;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _eFieldCurrent;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dia;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    internal readonly FSharpOption<SingleValueMappingWithDaemon> _field15;
+                    internal readonly FSharpOption<SingleValueMappingWithDaemon> dib;
 
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-                    internal double targetDataFrequency { [System.Diagnostics.DebuggerNonUserCode] get { return this._targetDataFrequency; } }
+                    internal double targetDataFrequency { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhm; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
-                    internal DaemonTypes.DaemonType dlsDaemon { [System.Diagnostics.DebuggerNonUserCode] get { return this._dlsDaemon; } }
+                    internal DaemonTypes.DaemonType dlsDaemon { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhn; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
-                    internal SingleValueMapping integrationTime { [System.Diagnostics.DebuggerNonUserCode] get { return this._integrationTime; } }
+                    internal SingleValueMapping integrationTime { [System.Diagnostics.DebuggerNonUserCode] get { return this.dho; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
-                    internal MultiValueMapping acf { [System.Diagnostics.DebuggerNonUserCode] get { return this._acf; } }
+                    internal MultiValueMapping acf { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhp; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
-                    internal SingleValueMapping acfFlags { [System.Diagnostics.DebuggerNonUserCode] get { return this._acfFlags; } }
+                    internal SingleValueMapping acfFlags { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhq; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
-                    internal SingleValueMapping dlsIntensity { [System.Diagnostics.DebuggerNonUserCode] get { return this._dlsIntensity; } }
+                    internal SingleValueMapping dlsIntensity { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhr; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
-                    internal SingleValueMappingWithDaemon temperature { [System.Diagnostics.DebuggerNonUserCode] get { return this._temperature; } }
+                    internal SingleValueMappingWithDaemon temperature { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhs; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
-                    internal FSharpOption<SingleValueMappingWithDaemon> systemTemperature { [System.Diagnostics.DebuggerNonUserCode] get { return this._systemTemperature; } }
+                    internal FSharpOption<SingleValueMappingWithDaemon> systemTemperature { [System.Diagnostics.DebuggerNonUserCode] get { return this.dht; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
-                    internal FSharpOption<SingleValueMappingWithDaemon> benchTemperature { [System.Diagnostics.DebuggerNonUserCode] get { return this._benchTemperature; } }
+                    internal FSharpOption<SingleValueMappingWithDaemon> benchTemperature { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhu; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
-                    internal FSharpOption<SingleValueMappingWithDaemon> palsAmplitude { [System.Diagnostics.DebuggerNonUserCode] get { return this._palsAmplitude; } }
+                    internal FSharpOption<SingleValueMappingWithDaemon> palsAmplitude { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhv; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10)]
-                    internal SingleValueMappingWithDaemon n2Pressure { [System.Diagnostics.DebuggerNonUserCode] get { return this._n2Pressure; } }
+                    internal SingleValueMappingWithDaemon n2Pressure { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhw; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11)]
-                    internal FSharpOption<aia<SingleValueMappingWithDaemon, SingleValueMappingWithDaemon, SingleValueMappingWithDaemon>> sls { [System.Diagnostics.DebuggerNonUserCode] get { return this._sls; } }
+                    internal FSharpOption<aia<SingleValueMappingWithDaemon, SingleValueMappingWithDaemon, SingleValueMappingWithDaemon>> sls { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhx; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12)]
-                    internal FSharpOption<MultiValueMappingWithDaemon> fanSpeed { [System.Diagnostics.DebuggerNonUserCode] get { return this._fanSpeed; } }
+                    internal FSharpOption<MultiValueMappingWithDaemon> fanSpeed { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhy; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 13)]
-                    internal FSharpOption<SingleValueMappingWithDaemon> laserDriveCurrent { [System.Diagnostics.DebuggerNonUserCode] get { return this._laserDriveCurrent; } }
+                    internal FSharpOption<SingleValueMappingWithDaemon> laserDriveCurrent { [System.Diagnostics.DebuggerNonUserCode] get { return this.dhz; } }
                     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14)]
-                    internal FSharpOption<SingleValueMappingWithDaemon> eFieldCurrent { [System.Diagnostics.DebuggerNonUserCode] get { return this._eFieldCurrent; } }
+                    internal FSharpOption<SingleValueMappingWithDaemon> eFieldCurrent { [System.Diagnostics.DebuggerNonUserCode] get { return this.dia; } }
                 }
             }
         }

@@ -5,7 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using CompilationMappingAttribute = Microsoft.FSharp.Core.CompilationMappingAttribute;
 using SourceConstructFlags = Microsoft.FSharp.Core.SourceConstructFlags;
 

@@ -198,7 +198,7 @@ public static partial class DataMapping
     internal DaemonType _dlsDaemon;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal FSharpList<MultiDaemonMappingInfo> _elements;
+    internal DlsMappingInfo<MultiDaemonMappingInfo> _elements;
 
     [global::Microsoft.FSharp.Core.CompilationMapping(SourceConstructFlags.Field, 0)]
     public double targetDataFrequency
@@ -221,7 +221,7 @@ public static partial class DataMapping
     }
 
     [global::Microsoft.FSharp.Core.CompilationMapping(SourceConstructFlags.Field, 2)]
-    public FSharpList<MultiDaemonMappingInfo> elements
+    public DlsMappingInfo<MultiDaemonMappingInfo> elements
     {
       [DebuggerNonUserCode]
       get
@@ -229,9 +229,12 @@ public static partial class DataMapping
         return _elements;
       }
     }
+    internal double dau => _targetDataFrequency;
+    internal DaemonType dav => _dlsDaemon;
+    internal DlsMappingInfo<MultiDaemonMappingInfo> daw => _elements;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(DlsMappingMultiDaemonAggregation))]
-    public DlsMappingMultiDaemonAggregation(double targetDataFrequency, DaemonType dlsDaemon, FSharpList<MultiDaemonMappingInfo> elements)
+    public DlsMappingMultiDaemonAggregation(double targetDataFrequency, DaemonType dlsDaemon, DlsMappingInfo<MultiDaemonMappingInfo> elements)
     {
       _targetDataFrequency = targetDataFrequency;
       _dlsDaemon = dlsDaemon;
@@ -300,8 +303,8 @@ public static partial class DataMapping
             return num6;
           }
           genericComparer = LanguagePrimitives.GenericComparer;
-          FSharpList<MultiDaemonMappingInfo> obj4 = _elements;
-          FSharpList<MultiDaemonMappingInfo> obj5 = obj._elements;
+          DlsMappingInfo<MultiDaemonMappingInfo> obj4 = _elements;
+          DlsMappingInfo<MultiDaemonMappingInfo> obj5 = obj._elements;
           return ((IStructuralComparable)obj4).CompareTo(obj5, genericComparer);
         }
         return 1;
@@ -369,8 +372,8 @@ public static partial class DataMapping
           {
             return num6;
           }
-          FSharpList<MultiDaemonMappingInfo> obj4 = _elements;
-          FSharpList<MultiDaemonMappingInfo> obj5 = dlsMappingMultiDaemonAggregation._elements;
+          DlsMappingInfo<MultiDaemonMappingInfo> obj4 = _elements;
+          DlsMappingInfo<MultiDaemonMappingInfo> obj5 = dlsMappingMultiDaemonAggregation._elements;
           return ((IStructuralComparable)obj4).CompareTo(obj5, comp);
         }
         return 1;

@@ -212,6 +212,13 @@ namespace TORRETO.DynamoCore.Instrument.Data {
       public string autoInjectCounter {
         get { return this._autoInjectCounter; }
       }
+      internal TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType dax => this._daemon;
+      internal string day => this._temperature;
+      internal string daz => this._lsDetectors;
+      internal string dba => this._laserMonitor;
+      internal string dbb => this._forwardMonitor;
+      internal string dbc => this._auxInputs;
+      internal string dbd => this._autoInjectCounter;
       
       /// <summary>
       /// No argument is validated, and null strings are allowed; equality treats two nulls as equal
@@ -260,7 +267,7 @@ namespace TORRETO.DynamoCore.Instrument.Data {
                 if (c2 > 0)
                   result = c2;
                 else
-                  result = DataMapping.czj(this, obj, null);
+                  result = DataMapping.CompareMals(this, obj, null);
               }
             }
           }
@@ -302,7 +309,7 @@ namespace TORRETO.DynamoCore.Instrument.Data {
                 if (c2 > 0)
                   result = c2;
                 else
-                  result = DataMapping.czk(this, typedObj, null);
+                  result = DataMapping.CompareMalsStructural(this, typedObj, null);
               }
             }
           }
@@ -316,7 +323,7 @@ namespace TORRETO.DynamoCore.Instrument.Data {
         if (this is null)
           result = 0;
         else
-          result = DataMapping.czl(comp, this, null);
+          result = DataMapping.HashMals(comp, this, null);
         return result;
       }
       /// <summary>

@@ -9,6 +9,8 @@ public static partial class DataMapping
 {
     public sealed partial class PressurizationMappingInfo : System.IEquatable<PressurizationMappingInfo>, System.Collections.IStructuralEquatable, System.IComparable<PressurizationMappingInfo>, System.IComparable, System.Collections.IStructuralComparable
     {
+        internal Daemon.DaemonTypes.DaemonType dby;
+        internal string dbz, dca, dcb, dcc, dcd, dce;
         [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
         public string pressure { [System.Diagnostics.DebuggerNonUserCodeAttribute] get { return this.dbz; } }
         [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
@@ -216,7 +218,7 @@ public static partial class DataMapping
         {
             if (this != null)
             {
-                return DataMapping.HashPressurizationMappingInfo(comp, this, null);
+                return DataMapping.HashPressurization(comp, this, null);
             }
             else
                 return 0;

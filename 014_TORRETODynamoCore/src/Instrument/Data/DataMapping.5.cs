@@ -31,7 +31,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
               })), maybeElem);
       }
 
-      internal static FSharpResult<SliceElement, string> lookupSliceElement(
+      internal static FSharpResult<SliceElement, string> dcp(
         FSharpMap<DaemonType, SliceElement[]> sliceElements, DaemonType daemon, string name)
       {
         // A daemon absent from the map fails here with its own message, before any element name is
@@ -56,11 +56,11 @@ namespace TORRETO.DynamoCore.Instrument.Data
         }
       }
 
-      internal static FSharpResult<int, string> lookupSliceElementEffIndex(
+      internal static FSharpResult<int, string> dcq(
         FSharpMap<DaemonType, SliceElement[]> sliceElements, DaemonType daemon, string name)
       {
         FSharpResult<SliceElement, string> fsharpResult1 =
-          Internal.lookupSliceElement(sliceElements, daemon, name);
+          Internal.dcp(sliceElements, daemon, name);
         switch (fsharpResult1.Tag)
         {
           case 0:
@@ -77,12 +77,12 @@ namespace TORRETO.DynamoCore.Instrument.Data
       /// transform gets the element name as well as its index, so the mapping it builds can record
       /// which element it came from.
       /// </summary>
-      internal static FSharpResult<T, string> lookupSliceElementEff<T>(
+      internal static FSharpResult<T, string> dcr<T>(
         FSharpMap<DaemonType, SliceElement[]> sliceElements, DaemonType daemon, string name,
         FSharpFunc<string, FSharpFunc<int, T>> transform)
       {
         FSharpResult<int, string> fsharpResult1 =
-          Internal.lookupSliceElementEffIndex(sliceElements, daemon, name);
+          Internal.dcq(sliceElements, daemon, name);
         switch (fsharpResult1.Tag)
         {
           case 0:
@@ -99,7 +99,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
       /// </summary>
       internal static 
           FSharpFunc<string, FSharpFunc<int, DataMapping.Internal.SingleValueMappingWithDaemon>>
-          singleValueMappingWithDaemon(DaemonType daemon)
+          dcs(DaemonType daemon)
       {
         return FuncConvert.FromFunc<string, int, SingleValueMappingWithDaemon>(
           (name, index) => new SingleValueMappingWithDaemon(daemon, name, index));
@@ -112,7 +112,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
       internal static 
           FSharpResult<
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>>, string> dlsSlsMappingInfo(
               FSharpMap<DaemonType, SliceElement[]> sliceElements,
               FSharpFunc<string, FSharpFunc<int, SingleValueMapping>> single, DlsMappingSingleDaemon dlsInfo,
@@ -120,22 +120,22 @@ namespace TORRETO.DynamoCore.Instrument.Data
               SingleValueMapping slsIntensityMapping, SingleValueMapping forwardMonitorMapping)
       {
         FSharpResult<SingleValueMapping, string> fsharpResult1 =
-          Internal.lookupSliceElementEff<SingleValueMapping>(sliceElements, dlsInfo.daemon, slsInfo.detector, single);
+          Internal.dcr<SingleValueMapping>(sliceElements, dlsInfo.daemon, slsInfo.laserMonitor, single);
         switch (fsharpResult1.Tag)
         {
           case 0:
             var resultValue = fsharpResult1.ResultValue;
             return FSharpResult<
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>>, string>.NewOk(
-                FSharpOption<SlsMapping<SingleValueMapping, SingleValueMapping, SingleValueMapping>>.Some(
-                    new SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                FSharpOption<aia<SingleValueMapping, SingleValueMapping, SingleValueMapping>>.Some(
+                    new aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>(forwardMonitorMapping, resultValue, slsIntensityMapping)));
           default:
             return FSharpResult<
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>>, string>.NewError(fsharpResult1.ErrorValue);
         }
       }
@@ -147,16 +147,16 @@ namespace TORRETO.DynamoCore.Instrument.Data
       internal static 
           FSharpResult<
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>>, string>
-          dlsSlsMappingInfoWithoutForwardMonitorMapping(
+          dcu(
               FSharpMap<DaemonType, SliceElement[]> sliceElements,
               FSharpFunc<string, FSharpFunc<int, SingleValueMapping>> single, DlsMappingSingleDaemon dlsInfo,
               SlsMappingInfo<string> slsInfo, 
               SingleValueMapping slsIntensityMapping)
       {
         FSharpResult<SingleValueMapping, string> fsharpResult1 =
-          Internal.lookupSliceElementEff<SingleValueMapping>(sliceElements, dlsInfo.daemon, slsInfo.forwardMonitor, single);
+          Internal.dcr<SingleValueMapping>(sliceElements, dlsInfo.daemon, slsInfo.forwardMonitor, single);
         switch (fsharpResult1.Tag)
         {
           case 0:
@@ -166,7 +166,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
           default:
             return FSharpResult<
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>>, string>.NewError(fsharpResult1.ErrorValue);
         }
       }
@@ -179,7 +179,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
           FSharpOption<SingleValueMapping> palsAmplitudeMapping, SingleValueMapping dlsIntensityMapping,
           SingleValueMapping n2PressureMapping,
           FSharpOption<
-              SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+              aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                   DataMapping.Internal.SingleValueMapping>> slsMapping,
           FSharpOption<MultiValueMapping> fanSpeedMapping, FSharpOption<SingleValueMapping> laserDriveCurrentMapping,
           FSharpOption<SingleValueMapping> eFieldCurrentMapping, FSharpOption<SingleValueMapping> eFieldVoltageMapping)
@@ -189,7 +189,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
         // would still compile.
         return DataMapping.Internal.DlsMapping.NewSingleDaemon(
           new DataMapping.Internal.DlsSingleDaemonMapping.DlsSliceMapping(dlsInfo.daemon, integrationTimeIndex,
-            new MultiValueMapping(dlsInfo.elements.acf, acfElem.index, acfElem.length),
+            new MultiValueMapping(dlsInfo.info.acf, acfElem.index, acfElem.count),
             acfFlags, temperatureMapping, systemTemperatureMapping, benchTemperatureMapping,
             palsAmplitudeMapping,
             dlsIntensityMapping, n2PressureMapping, slsMapping, fanSpeedMapping, laserDriveCurrentMapping,
@@ -202,7 +202,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
       /// </summary>
       internal static 
           FSharpResult<DataMapping.Internal.DlsMapping, string>
-          singleDaemonDlsMapping(FSharpMap<DaemonType, SliceElement[]> sliceElements,
+          dcw(FSharpMap<DaemonType, SliceElement[]> sliceElements,
               FSharpFunc<string, FSharpFunc<int, DataMapping.Internal.SingleValueMapping>> single,
               DlsMappingSingleDaemon dlsInfo, SingleValueMapping integrationTimeIndex,
               SliceElement acfElem, SingleValueMapping acfFlags,
@@ -213,14 +213,14 @@ namespace TORRETO.DynamoCore.Instrument.Data
               SingleValueMapping
                   n2PressureMapping,
               FSharpOption<
-                  SlsMapping<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
+                  aia<DataMapping.Internal.SingleValueMapping, DataMapping.Internal.SingleValueMapping,
                       DataMapping.Internal.SingleValueMapping>> slsMapping,
               FSharpOption<MultiValueMapping> fanSpeedMapping,
               FSharpOption<SingleValueMapping> laserDriveCurrentMapping,
               FSharpOption<SingleValueMapping> eFieldCurrentMapping)
       {
         FSharpResult<FSharpOption<SingleValueMapping>, string> fsharpResult1;
-        var maybeElem = dlsInfo.elements.eFieldVoltage;
+        var maybeElem = dlsInfo.info.eFieldVoltage;
         // An absent optional element is represented by null, which is how F# encodes None, so a
         // daemon without an eFieldVoltage entry takes the else branch and is not treated as an
         // error.
@@ -228,7 +228,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
         {
           FSharpOption<string> maybeElem2 = maybeElem;
           string elemName = maybeElem2.Value;
-          var found = Internal.lookupSliceElementEff<SingleValueMapping>(sliceElements, dlsInfo.daemon,
+          var found = Internal.dcr<SingleValueMapping>(sliceElements, dlsInfo.daemon,
             elemName, single);
           switch (found.Tag)
           {

@@ -5,7 +5,7 @@ using Microsoft.FSharp.Reflection;
 
 namespace TORRETO.DynamoCore.Instrument.Data {
   using TORRETO.DynamoCore.Daemon;
-  using TORRETO.DynamoCore.Daemon.DaemonTypes;
+  using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 
   public static partial class DataMapping {
 
@@ -100,7 +100,7 @@ namespace TORRETO.DynamoCore.Instrument.Data {
             SliceElement element = elementLookup.ResultValue;
             // The mapping copies eff and efd from the found element together with the configured
             // name.
-            MultiValueMapping mapping = new MultiValueMapping(daemonName, element.eff, element.efd);
+            MultiValueMapping mapping = new MultiValueMapping(daemonName, element.index, element.count);
             fanSpeedMapping = FSharpResult<FSharpOption<MultiValueMapping>, string>.NewOk(FSharpOption<MultiValueMapping>.Some(mapping));
           }
           else {

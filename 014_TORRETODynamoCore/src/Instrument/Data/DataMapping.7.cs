@@ -62,6 +62,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                         return _inputIndex;
                     }
                 }
+                internal int dfk => _inputIndex;
 
                 public override string ToString()
                 {
@@ -203,6 +204,8 @@ namespace TORRETO.DynamoCore.Instrument.Data
                         return _numDoubles;
                     }
                 }
+                internal int dfm => _startIndex;
+                internal int dfn => _numDoubles;
 
                 public override string ToString()
                 {
@@ -364,6 +367,9 @@ namespace TORRETO.DynamoCore.Instrument.Data
                         return _inputIndex;
                     }
                 }
+                internal DaemonTypes.DaemonType dfo => _daemon;
+                internal string dfp => _name;
+                internal int dfq => _inputIndex;
 
                 public override string ToString()
                 {
@@ -445,11 +451,11 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (hplcInfo != null)
                 {
                     var hplcValue = hplcInfo.Value;
-                    var tmpResult = DataMapping.Internal.mapInput<Internal.SingleValueMapping>(sliceElements,
-                        hplcValue.daemon, hplcValue.inputName, single);
+                    var tmpResult = DataMapping.Internal.dcr<Internal.SingleValueMapping>(sliceElements,
+                        hplcValue.dbm, hplcValue.dbn, single);
                     if (tmpResult.Tag == 0)
                     {
-                        tmp = DataMapping.Internal.mapHplc(sliceElements,
+                        tmp = DataMapping.Internal.det(sliceElements,
                             single, hplcValue, tmpResult.ResultValue);
                     }
                     else
@@ -467,7 +473,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (tmp.Tag == 0)
                 {
                     var hplcMapping = tmp.ResultValue;
-                    return DataMapping.Internal.toSliceMapping(sliceElements, mappingInfo, single,
+                    return DataMapping.Internal.dff(sliceElements, mappingInfo, single,
                         dlsMapping, malsMapping, elsMapping, hplcMapping);
                 }
 
@@ -489,11 +495,11 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (elsInfo != null)
                 {
                     var elsValue = elsInfo.Value;
-                    var tmpResult = DataMapping.Internal.mapInput<Internal.SingleValueMapping>(sliceElements,
-                        elsValue.daemon, elsValue.inputName, single);
+                    var tmpResult = DataMapping.Internal.dcr<Internal.SingleValueMapping>(sliceElements,
+                        elsValue.daemon, elsValue.intervalIndex, single);
                     if (tmpResult.Tag == 0)
                     {
-                        tmp = DataMapping.Internal.mapEls(sliceElements,
+                        tmp = DataMapping.Internal.den(sliceElements,
                             single, elsValue, tmpResult.ResultValue);
                     }
                     else
@@ -534,11 +540,11 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (malsInfo != null)
                 {
                     var malsValue = malsInfo.Value;
-                    var tmpResult = DataMapping.Internal.mapInput<Internal.SingleValueMapping>(sliceElements,
-                        malsValue.daemon, malsValue.inputName, single);
+                    var tmpResult = DataMapping.Internal.dcr<Internal.SingleValueMapping>(sliceElements,
+                        malsValue.daemon, malsValue.temperature, single);
                     if (tmpResult.Tag == 0)
                     {
-                        tmp = DataMapping.Internal.mapMals(sliceElements,
+                        tmp = DataMapping.Internal.deh(sliceElements,
                             single, malsValue, tmpResult.ResultValue);
                     }
                     else
@@ -581,16 +587,16 @@ namespace TORRETO.DynamoCore.Instrument.Data
                     case DataMapping.DlsMappingInfo.SingleDaemon dlsMappingInfoSingleDaemonValue:
                     {
                         var dlsMappingInfoSingleDaemon = dlsMappingInfoSingleDaemonValue.item;
-                        var tmpResult = DataMapping.Internal.mapInput<Internal.SingleValueMapping>(
+                        var tmpResult = DataMapping.Internal.dcr<Internal.SingleValueMapping>(
                             sliceElements, dlsMappingInfoSingleDaemon.daemon,
-                            dlsMappingInfoSingleDaemon.info.inputName,
+                            dlsMappingInfoSingleDaemon.info.integrationTime,
                             single);
                         // Tag 0 is the Ok case of FSharpResult; any other tag carries ErrorValue,
                         // which is forwarded as is so the caller sees the message mapInput
                         // produced for the missing input.
                         if (tmpResult.Tag == 0)
                         {
-                            tmp = DataMapping.Internal.mapDlsSingleDaemon(sliceElements, single,
+                            tmp = DataMapping.Internal.MapSingleDaemonAcf(sliceElements, single,
                                 dlsMappingInfoSingleDaemon, tmpResult.ResultValue);
                         }
                         else
@@ -605,17 +611,17 @@ namespace TORRETO.DynamoCore.Instrument.Data
                     {
                         var dlsMappingInfoMultiDaemonAggregation = dlsMappingInfoMultiDaemonAggregationValue.item;
                         var dlsMappingInfo =
-                            dlsMappingInfoMultiDaemonAggregation.info;
-                        var tmpResult = DataMapping.Internal.mapInput<Internal.SingleValueMapping>(
+                            dlsMappingInfoMultiDaemonAggregation.elements;
+                        var tmpResult = DataMapping.Internal.dcr<Internal.SingleValueMapping>(
                             sliceElements,
-                            dlsMappingInfoMultiDaemonAggregation.daemon, dlsMappingInfo.inputName,
+                            dlsMappingInfoMultiDaemonAggregation.dlsDaemon, dlsMappingInfo.integrationTime,
                             single);
                         if (tmpResult.Tag == 0)
                         {
                             // Unlike the single-daemon case, the aggregation record and its inner
                             // info are passed separately, because the input name was read from the
                             // inner info while the daemon comes from the outer record.
-                            tmp = DataMapping.Internal.mapDlsMultiDaemon(
+                            tmp = DataMapping.Internal.dea(
                                 sliceElements, single, dlsMappingInfoMultiDaemonAggregation,
                                 dlsMappingInfo, tmpResult.ResultValue);
                         }

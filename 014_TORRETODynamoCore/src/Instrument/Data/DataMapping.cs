@@ -374,6 +374,20 @@ namespace TORRETO.DynamoCore.Instrument.Data
         return eFieldVoltageField;
       }
     }
+    internal string dac => this.integrationTimeField;
+    internal string dad => this.acfField;
+    internal string dae => this.acfFlagsField;
+    internal string daf => this.dlsIntensityField;
+    internal info dag => this.temperatureField;
+    internal FSharpOption<info> dah => this.systemTemperatureField;
+    internal FSharpOption<info> dai => this.benchTemperatureField;
+    internal info daj => this.n2PressureField;
+    internal FSharpOption<SlsMappingInfo<info>> dak => this.slsField;
+    internal FSharpOption<info> dal => this.fanSpeedField;
+    internal FSharpOption<info> dam => this.laserDriveCurrentField;
+    internal FSharpOption<info> dan => this.palsAmplitudeField;
+    internal FSharpOption<info> dao => this.eFieldCurrentField;
+    internal FSharpOption<info> dap => this.eFieldVoltageField;
 
     /// <summary>
     /// DynamicDependency keeps the fields and properties when the app is trimmed, so
@@ -415,7 +429,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
       if (this != null)
       {
         if (obj != null)
-          return DataMapping.czc<info>(this, obj, null);
+          return DataMapping.CompareDls<info>(this, obj, null);
         return 1;
       }
       if (obj != null)
@@ -437,7 +451,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
       if (this != null)
       {
         if ((DlsMappingInfo<info>) obj != null)
-          return DataMapping.czf<info>(comp, this, dlsMappingInfo, null);
+          return DataMapping.CompareDlsStructural<info>(comp, this, dlsMappingInfo, null);
         return 1;
       }
       if ((DlsMappingInfo<info>) obj != null)
@@ -448,7 +462,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
     public int GetHashCode(IEqualityComparer comp)
     {
       if (this != null)
-        return DataMapping.czg<info>(comp, this, null);
+        return DataMapping.HashDls<info>(comp, this, null);
       return 0;
     }
 
@@ -580,6 +594,8 @@ namespace TORRETO.DynamoCore.Instrument.Data
         return infoField;
       }
     }
+    internal DaemonType daq => this.daemonField;
+    internal DlsMappingInfo<string> dar => this.infoField;
 
     [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof (DlsMappingSingleDaemon))]
     public DlsMappingSingleDaemon(DaemonType daemon, DlsMappingInfo<string> info)
@@ -783,6 +799,8 @@ namespace TORRETO.DynamoCore.Instrument.Data
         return daemonField;
       }
     }
+    internal string das => this.nameField;
+    internal DaemonType dat => this.daemonField;
 
     /// <summary>
     /// Records which service a name belongs to. A DynamicDependency keeps the members when the app

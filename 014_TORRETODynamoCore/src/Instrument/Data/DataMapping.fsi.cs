@@ -362,31 +362,31 @@ namespace TORRETO.DynamoCore.Instrument.Data
       internal sealed partial class ElsMapping : global::System.IEquatable<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.ElsMapping>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.ElsMapping>, global::System.IComparable, global::System.Collections.IStructuralComparable
       {
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType _daemon;
+        internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType dgc;
 
         /// <summary>
         /// The six single-value mappings are positional. Nothing here names what each one maps.
         /// </summary>
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue1;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dgd;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue2;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dge;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue3;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dgf;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue4;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dgg;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue5;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dgh;
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping _singleValue6;
+        internal global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SingleValueMapping dgi;
 
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-        internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon { [global::System.Diagnostics.DebuggerNonUserCode] get { return _daemon; } }
+        internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon { [global::System.Diagnostics.DebuggerNonUserCode] get { return dgc; } }
       }
     }
   }

@@ -23,6 +23,9 @@ namespace TORRETO.DynamoCore.Instrument.Data {
       public info forwardMonitor { [DebuggerNonUserCode] get => this.forwardMonitorField; }
       [CompilationMapping(SourceConstructFlags.Field, 2)]
       public info laserMonitor { [DebuggerNonUserCode] get => this.laserMonitorField; }
+      internal info czz => this.slsIntensityField;
+      internal info daa => this.forwardMonitorField;
+      internal info dab => this.laserMonitorField;
       [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(SlsMappingInfo<>))]
       public SlsMappingInfo(info slsIntensity, info forwardMonitor, info laserMonitor) {
         this.slsIntensityField = slsIntensity;
@@ -98,6 +101,65 @@ namespace TORRETO.DynamoCore.Instrument.Data {
         return result;
       return DataMapping.cze<info>(comp, @this, objTemp, result, null);
     }
+
+    // Tails of the DlsMappingInfo comparisons and equalities: the fields after temperature (dag),
+    // in declaration order. result is the (non-negative) comparison of dag.
+    internal static int czb<info>(DataMapping.DlsMappingInfo<info> @this, DataMapping.DlsMappingInfo<info> obj, int result, Unit unitVar) =>
+      cze<info>(LanguagePrimitives.GenericComparer, @this, obj, result, unitVar);
+
+    internal static int cze<info>(IComparer comp, DataMapping.DlsMappingInfo<info> @this, DataMapping.DlsMappingInfo<info> obj, int result, Unit unitVar) {
+      if (result > 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dah, obj.dah);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dai, obj.dai);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<info>(comp, @this.daj, obj.daj);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<DataMapping.SlsMappingInfo<info>>>(comp, @this.dak, obj.dak);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dal, obj.dal);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dam, obj.dam);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dan, obj.dan);
+      if (result != 0)
+        return result;
+      result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dao, obj.dao);
+      if (result != 0)
+        return result;
+      return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dap, obj.dap);
+    }
+
+    // Equality of the fields after systemTemperature (dah), with the caller's comparer.
+    internal static bool czh<info>(DataMapping.DlsMappingInfo<info> @this, DataMapping.DlsMappingInfo<info> obj, IEqualityComparer comp, Unit unitVar) =>
+      LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dai, obj.dai)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<info>(comp, @this.daj, obj.daj)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<DataMapping.SlsMappingInfo<info>>>(comp, @this.dak, obj.dak)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dal, obj.dal)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dam, obj.dam)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dan, obj.dan)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dao, obj.dao)
+      && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<info>>(comp, @this.dap, obj.dap);
+
+    // Equality of the fields after dlsIntensity (daf), F# equivalence-relation equality.
+    internal static bool czi<info>(DataMapping.DlsMappingInfo<info> @this, DataMapping.DlsMappingInfo<info> obj, Unit unitVar) =>
+      LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<info>(@this.dag, obj.dag)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dah, obj.dah)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dai, obj.dai)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<info>(@this.daj, obj.daj)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<DataMapping.SlsMappingInfo<info>>>(@this.dak, obj.dak)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dal, obj.dal)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dam, obj.dam)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dan, obj.dan)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dao, obj.dao)
+      && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<info>>(@this.dap, obj.dap);
 
     internal static int HashDls<info>(
       IEqualityComparer comp,

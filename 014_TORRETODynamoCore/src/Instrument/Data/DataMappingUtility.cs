@@ -16,7 +16,7 @@ public static partial class DataMapping
         /// </summary>
         internal static FSharpResult<DataMapping.Internal.DlsMapping, string> MapSingleDaemonAcfFlags(Microsoft.FSharp.Collections.FSharpMap<DaemonType, SliceElement[]> sliceElements, FSharpFunc<string, FSharpFunc<int, DataMapping.Internal.SingleValueMapping>> single, DataMapping.DlsMappingSingleDaemon dlsInfo, DataMapping.Internal.SingleValueMapping integrationTimeIndex, SliceElement acfElem)
         {
-            FSharpResult<DataMapping.Internal.SingleValueMapping, string> fSharpResult = DataMapping.dcr<DataMapping.Internal.SingleValueMapping>(sliceElements, dlsInfo.daq, dlsInfo.dar.dae, single);
+            FSharpResult<DataMapping.Internal.SingleValueMapping, string> fSharpResult = DataMapping.Internal.dcr<DataMapping.Internal.SingleValueMapping>(sliceElements, dlsInfo.daq, dlsInfo.dar.dae, single);
             FSharpResult<DataMapping.Internal.SingleValueMapping, string> fSharpResult2 = fSharpResult;
             // Tag 1 is the Error case of FSharpResult. Every step in this file checks it this way
             // and passes the error message up unchanged, so the first channel that fails decides
@@ -25,7 +25,7 @@ public static partial class DataMapping
             {
                 return FSharpResult<DataMapping.Internal.DlsMapping, string>.NewError(fSharpResult2.ErrorValue);
             }
-            return DataMapping.Internal.ddg(sliceElements, single, dlsInfo, integrationTimeIndex, acfElem, fSharpResult2.ResultValue);
+            return DataMapping.Internal.MapTemperature(sliceElements, single, dlsInfo, integrationTimeIndex, acfElem, fSharpResult2.ResultValue);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ public static partial class DataMapping
         /// </summary>
         internal static FSharpResult<DataMapping.Internal.DlsMapping, string> MapSingleDaemonAcf(Microsoft.FSharp.Collections.FSharpMap<DaemonType, SliceElement[]> sliceElements, FSharpFunc<string, FSharpFunc<int, DataMapping.Internal.SingleValueMapping>> single, DataMapping.DlsMappingSingleDaemon dlsInfo, DataMapping.Internal.SingleValueMapping integrationTimeIndex)
         {
-            FSharpResult<SliceElement, string> fSharpResult = DataMapping.dcp(sliceElements, dlsInfo.daq, dlsInfo.dar.dad);
+            FSharpResult<SliceElement, string> fSharpResult = DataMapping.Internal.dcp(sliceElements, dlsInfo.daq, dlsInfo.dar.dad);
             FSharpResult<SliceElement, string> fSharpResult2 = fSharpResult;
             if (fSharpResult2.Tag == 1)
             {
@@ -87,7 +87,7 @@ public static partial class DataMapping
             // mapping goes before the e-field current and voltage mappings. Keep this order if the
             // DlsSliceMapping constructor changes, because all three have the same type and a swap
             // would still compile.
-            return DataMapping.Internal.DlsMapping.NewMultiDaemon(new DataMapping.Internal.DlsMultiDaemonMapping.DlsSliceMapping(dlsInfo.dau, dlsInfo.dav, integrationTimeIndex, new DataMapping.Internal.MultiValueMapping(dlsElems.dad, acfElem.eff, acfElem.efd), acfFlagsMapping, dlsIntensityMapping, temperatureMapping, systemTemperatureMapping, benchTemperatureMapping, palsAmplitudeMapping, n2PressureMapping, slsMapping, fanSpeedMapping, laserDriveCurrentMapping, eFieldCurrentMapping, eFieldVoltageMapping));
+            return DataMapping.Internal.DlsMapping.NewMultiDaemon(new DataMapping.Internal.DlsMultiDaemonMapping.DlsSliceMapping(dlsInfo.dau, dlsInfo.dav, integrationTimeIndex, new DataMapping.Internal.MultiValueMapping(dlsElems.dad, acfElem.index, acfElem.count), acfFlagsMapping, dlsIntensityMapping, temperatureMapping, systemTemperatureMapping, benchTemperatureMapping, palsAmplitudeMapping, n2PressureMapping, slsMapping, fanSpeedMapping, laserDriveCurrentMapping, eFieldCurrentMapping, eFieldVoltageMapping));
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ public static partial class DataMapping
             FSharpResult<FSharpOption<DataMapping.Internal.MultiValueMappingWithDaemon>, string> fSharpResult = dlsInfo.daw.dal switch
             {
                 var fanInfo when fanInfo != null =>
-                    DataMapping.dcp(sliceElements, fanInfo.Value.dat, fanInfo.Value.das) is var fanResult && fanResult.Tag != 1 ?
+                    DataMapping.Internal.dcp(sliceElements, fanInfo.Value.dat, fanInfo.Value.das) is var fanResult && fanResult.Tag != 1 ?
                         FSharpResult<FSharpOption<DataMapping.Internal.MultiValueMappingWithDaemon>, string>.NewOk(DataMapping.Internal.ddm(fanInfo.Value, fanResult.ResultValue)) :
                         FSharpResult<FSharpOption<DataMapping.Internal.MultiValueMappingWithDaemon>, string>.NewError(fanResult.ErrorValue),
                 _ => FSharpResult<FSharpOption<DataMapping.Internal.MultiValueMappingWithDaemon>, string>.NewOk((FSharpOption<DataMapping.Internal.MultiValueMappingWithDaemon>)null)

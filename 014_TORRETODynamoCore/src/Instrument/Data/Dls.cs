@@ -1,10 +1,10 @@
 using Akka.Actor;
 using Akkling;
-using DataMapping.Internal;
+using static TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
-using Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -17,8 +17,8 @@ using static Akkling.Actors;
 using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
 using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
-using InstConsts = TORRETO.DynamoCore.Instrument.InstrumentConstants.aja;
-using DlsSliceMapping = DataMapping.Internal.DlsMultiDaemonMapping.DlsSliceMapping;
+using InstConsts = TORRETO.DynamoCore.Instrument.InstrumentConstants.InstrumentInfo;
+using DlsSliceMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.DlsMultiDaemonMapping.DlsSliceMapping;
 
 namespace TORRETO.DynamoCore.Instrument.Data
 {
@@ -367,6 +367,17 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 internal double[] accum;
                 internal int numValues;
                 internal bool needClear;
+                internal Aggregator(DaemonType mappingDaemon, int index, int length)
+                {
+                    this.mappingDaemon = mappingDaemon;
+                    this.index = index;
+                    this.length = length;
+                    this.accum = new double[length];
+                    this.numValues = 0;
+                    this.needClear = false;
+                }
+                internal Aggregator(SingleValueMappingWithDaemon mapping) : this(mapping.daemon, mapping.inputIndex, 1) { }
+                internal Aggregator(MultiValueMappingWithDaemon mapping) : this(mapping.daemon, mapping.startIndex, mapping.numDoubles) { }
                 [Microsoft.FSharp.Core.CompilationArgumentCounts(new int[] { 1, 1 })]
                 internal void Add(DaemonType daemon, double[] data)
                 {
@@ -761,10 +772,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 {
                     // Only a slice from daemon dhn whose ebk tag is 0 starts a reading. Its ebi
                     // becomes the reading start time, against which readingDuration is measured.
-                    if (msg.dyx.ebk.Tag == 0 && msg.dyw.Equals(mapping.dhn, LanguagePrimitives.GenericEqualityComparer))
+                    if (msg.slice.slicePayload.Tag == 0 && msg.daemon.Equals(mapping.dhn, LanguagePrimitives.GenericEqualityComparer))
                     {
                         Akka.Event.LoggingExtensions.Log(ctx.Log.Value, Akka.Event.LogLevel.DebugLevel, @"Got first slice, going to handleSlices");
-                        readingStartTime.contents = msg.dyx.ebi;
+                        readingStartTime.contents = msg.slice.sliceTime;
                         return Dls.MultiDaemon.handleSlices(instConsts, mapping, recv, ctx, readingDuration, dlsIntensity, temperature, hasSystemTemperature, systemTemperature, hasBenchTemp, benchTemperature, hasPalsAmplitude, palsAmplitude, n2Pressure, hasSls, slsIntensity, forwardMonitor, laserMonitor, hasFanSpeed, fanSpeed, hasLaserDriveCurrent, laserDriveCurrent, hasEFieldCurrent, eFieldCurrent, hasEFieldVoltage, eFieldVoltage, readingStartTime, acqStart, null);
                     }
                     // Every other message is dropped while waiting, so no aggregator sees data
@@ -923,18 +934,18 @@ namespace TORRETO.DynamoCore.Instrument.Data
             {
                 // Without DLS constants there is no delay table to trim against, so the curve is
                 // returned unchanged.
-                if (instConsts.dol != null)
+                if (instConsts.dlsConstants != null)
                 {
-                    DlsConstants value = instConsts.dol.Value;
+                    DlsConstants value = instConsts.dlsConstants.Value;
                     int num;
                     {
                         // Finds the last entry in the delay table dng that is no greater than the
                         // integration time. If no delay fits, the whole table length is used
                         // instead, so the curve is never cut below its full delay range.
-                        FSharpOption<int> delayIndex = Microsoft.FSharp.Collections.ArrayModule.TryFindIndexBack<double>(new Dls.Private.DelayWithinIntTime(intTime), value.dng);
+                        FSharpOption<int> delayIndex = Microsoft.FSharp.Collections.ArrayModule.TryFindIndexBack<double>(new Dls.Private.DelayWithinIntTime(intTime), value.delayTimes);
                         // Example: with dng = [1, 2, 4, 8] and intTime = 5 the index is 2; with
                         // intTime = 0.5 nothing matches, so the index becomes 3.
-                        num = ((delayIndex != null) ? delayIndex.Value : (value.dng.Length - 1));
+                        num = ((delayIndex != null) ? delayIndex.Value : (value.delayTimes.Length - 1));
                     }
                     int n;
                     {

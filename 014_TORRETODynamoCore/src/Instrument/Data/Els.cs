@@ -6,7 +6,7 @@ using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static Akkling.ActorRefs;
 using DataStreamer = TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
 using Slices = TORRETO.DynamoCore.Daemon.Streaming.Slices;
@@ -120,22 +120,22 @@ namespace TORRETO.DynamoCore.Instrument.Data
 
         private static CommonActions.ActionBase<Unit, SimpleExtra> onDataMsg(ActorParams ps, Logger log, Data[] data, int dataPointsPerEFieldCycle, DataStreamer.DataMsg msg)
         {
-            var payload = msg.slice.payload;
+            var payload = msg.slice.slicePayload;
             if (payload is Slices.SlicePayload.Data dataPayload)
             {
                 var slice = dataPayload.item;
                 // The interval index is carried as a double in the slice and is truncated here;
                 // out-of-range values are ignored below.
-                var interval = (int)slice.data[ps.sliceMapping.interval.index];
+                var interval = (int)slice.sliceData[ps.sliceMapping.intervalIndex.inputIndex];
                 if (interval >= 0 && interval < data.Length && !data[interval].sent)
                 {
                     // Updated by reference so the running sums are stored back in the array
                     // instead of in a copy.
                     ref var entry = ref data[interval];
                     entry.numSlices += 1;
-                    entry.temperature += MeasurementUnits.addUnits(slice.data[ps.sliceMapping.temperature.index]);
-                    entry.elsDetector += MeasurementUnits.addUnits(slice.data[ps.sliceMapping.elsDetector.index]);
-                    entry.palsAmplitude += MeasurementUnits.addUnits(slice.data[ps.sliceMapping.palsAmplitude.index]);
+                    entry.temperature += MeasurementUnits.addUnits(slice.sliceData[ps.sliceMapping.temperature.inputIndex]);
+                    entry.elsDetector += MeasurementUnits.addUnits(slice.sliceData[ps.sliceMapping.elsDetector.inputIndex]);
+                    entry.palsAmplitude += MeasurementUnits.addUnits(slice.sliceData[ps.sliceMapping.palsAmplitude.inputIndex]);
                 }
                 return collectData(ps, log, data, dataPointsPerEFieldCycle);
             }
@@ -146,12 +146,12 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (task.taskType == Slices.TaskType.ElsData && task.status == Slices.TaskStatus.Complete)
                 {
                     var headerSize = Unsafe.SizeOf<ElsTaskData>();
-                    if (task.data.Length >= headerSize)
+                    if (task.blob.Length >= headerSize)
                     {
                         // The payload starts with an ElsTaskData header laid out sequentially in
                         // native byte order; the length check above guarantees at least one full
                         // header can be read.
-                        var taskData = MemoryMarshal.Cast<byte, ElsTaskData>(task.data.AsSpan())[0];
+                        var taskData = MemoryMarshal.Cast<byte, ElsTaskData>(task.blob.AsSpan())[0];
                         var interval = (int)taskData.intervalIndex;
                         log.Debug($"Received ELS data for interval {interval}");
                         if (interval >= 0 && interval < data.Length && !data[interval].sent)
@@ -180,10 +180,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
                             // AsSpan throws if the counts in the header point past the end of the
                             // payload; the supervisor then reports the exception and stops the
                             // collection.
-                            var spectraPositive = MemoryMarshal.Cast<byte, double>(task.data.AsSpan(positiveOffset, positiveLength)).ToArray();
-                            var spectraNegative = MemoryMarshal.Cast<byte, double>(task.data.AsSpan(negativeOffset, negativeLength)).ToArray();
-                            var currentRaw = MemoryMarshal.Cast<byte, double>(task.data.AsSpan(currentOffset, currentLength)).ToArray();
-                            var voltageRaw = MemoryMarshal.Cast<byte, double>(task.data.AsSpan(voltageOffset, voltageLength)).ToArray();
+                            var spectraPositive = MemoryMarshal.Cast<byte, double>(task.blob.AsSpan(positiveOffset, positiveLength)).ToArray();
+                            var spectraNegative = MemoryMarshal.Cast<byte, double>(task.blob.AsSpan(negativeOffset, negativeLength)).ToArray();
+                            var currentRaw = MemoryMarshal.Cast<byte, double>(task.blob.AsSpan(currentOffset, currentLength)).ToArray();
+                            var voltageRaw = MemoryMarshal.Cast<byte, double>(task.blob.AsSpan(voltageOffset, voltageLength)).ToArray();
 
                             var (current, currentCycles) = averageCycles(log, currentRaw, dataPointsPerEFieldCycle);
                             var (voltage, voltageCycles) = averageCycles(log, voltageRaw, dataPointsPerEFieldCycle);
@@ -196,7 +196,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                             var numCycles = Math.Max(currentCycles, voltageCycles);
 
                             var reading = new Readings.ElsReading(
-                                msg.slice.time,
+                                msg.slice.sliceTime,
                                 entry.temperature / numSlices,
                                 entry.elsDetector / numSlices,
                                 safeArrayAverage(current),
@@ -236,10 +236,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 {
                     // Only the first double of the payload is read; shorter payloads are ignored
                     // and collection continues.
-                    if (task.data.Length >= sizeof(double))
+                    if (task.blob.Length >= sizeof(double))
                     {
                         log.Debug("Received conductivity data");
-                        var conductivity = MemoryMarshal.Cast<byte, double>(task.data.AsSpan())[0];
+                        var conductivity = MemoryMarshal.Cast<byte, double>(task.blob.AsSpan())[0];
                         // A conductivity reading is one-off: after sending it, the collection
                         // stops.
                         return bind<Unit, Unit>(

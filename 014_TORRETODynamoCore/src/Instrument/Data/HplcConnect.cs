@@ -14,11 +14,9 @@ using TORRETO.AkkaUtilities;
 
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Daemon.Streaming;
-using TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
-using TORRETO.DynamoCore.Daemon.Status;
-using TORRETO.DynamoCore.Daemon.DataProvider;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
-using DataMapping.Internal;
+using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal;
 
 namespace TORRETO.DynamoCore.Instrument.Data {
   ///////////////////////////////////////////////////////////////////////////////////////

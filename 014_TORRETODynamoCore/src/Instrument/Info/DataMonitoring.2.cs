@@ -6,12 +6,12 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using FsToolkit.ErrorHandling;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
-using TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
 using TORRETO.FsUtilities;
 namespace TORRETO.DynamoCore.Instrument.Info;
 
-using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 
 internal static partial class DefUtils
 {
@@ -52,7 +52,7 @@ internal static partial class DefUtils
                 // For example, masks 0x1 | 0x4 give 0x5.
                 ulong bitMask = num | num2 | num3 | num4;
                 // Unlike the slice-based factories, this never returns an error.
-                return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(new DefUtils.DataMonitoring.DataSliceMonitorElementImpl<DefUtils.InternalStateElements.LeakStateElementTag, State, FSharpOption<LeaksDetected>>(DefUtils.DataMonitoring.cgm<double[]>(num, num2, num3, num4, bitMask), DefUtils.DataMonitoring.nj.chc));
+                return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(new DefUtils.DataMonitoring.DataSliceMonitorElementImpl<DefUtils.InternalStateElements.LeakStateElementTag, State, FSharpOption<LeaksDetected>>(DefUtils.DataMonitoring.getLeaksDetected<double[]>(num, num2, num3, num4, bitMask), DefUtils.DataMonitoring.nj.chc));
             }
         }
 
@@ -85,7 +85,7 @@ internal static partial class DefUtils
 
             public override Action<FSharpList<Change>> Invoke(double x)
             {
-                return Action<FSharpList<Change>>.NewDone(DefUtils.DataMonitoring.cgo(x));
+                return Action<FSharpList<Change>>.NewDone(FSharpList<Change>.Cons(Change.NewLaserPower(x), FSharpList<Change>.Empty));
             }
 
             internal static readonly DefUtils.DataMonitoring.nm chd = new DefUtils.DataMonitoring.nm();
@@ -105,7 +105,7 @@ internal static partial class DefUtils
                 if (sliceIndex.IsOk)
                 {
                     int tag = sliceIndex.ResultValue;
-                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.cgp<State>(tag));
+                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.laserPowerSliceMonitorElement<State>(tag));
                 }
 
                 return FSharpResult<IDataSliceMonitorElement<State>, string>.NewError(sliceIndex.ErrorValue);
@@ -139,7 +139,7 @@ internal static partial class DefUtils
 
             public override Action<FSharpList<Change>> Invoke(double x)
             {
-                return Action<FSharpList<Change>>.NewDone(DefUtils.DataMonitoring.cgr(x));
+                return Action<FSharpList<Change>>.NewDone(FSharpList<Change>.Cons(Change.NewAttenuationLevel(x), FSharpList<Change>.Empty));
             }
 
             internal static readonly DefUtils.DataMonitoring.np che = new DefUtils.DataMonitoring.np();
@@ -157,7 +157,7 @@ internal static partial class DefUtils
                 if (sliceIndex.IsOk)
                 {
                     int tag = sliceIndex.ResultValue;
-                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.cgs<State>(tag));
+                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.attenuationLevelSliceMonitorElement<State>(tag));
                 }
 
                 return FSharpResult<IDataSliceMonitorElement<State>, string>.NewError(sliceIndex.ErrorValue);
@@ -170,6 +170,11 @@ internal static partial class DefUtils
         internal sealed class nr<State> : IDataSliceMonitorElement<State> where State : DefUtils.InternalStateElements.ITemperatureStateElements<State>
         {
             public int index;
+
+            internal nr(int index)
+            {
+                this.index = index;
+            }
 
             Action<Tuple<FSharpList<Change>, State>> IDataSliceMonitorElement<State>.Check(bool forceChanges, State state, ulong _alarms, double[] data)
             {
@@ -197,6 +202,11 @@ internal static partial class DefUtils
         {
             public bool isNano1;
 
+            internal ns(bool isNano1)
+            {
+                this.isNano1 = isNano1;
+            }
+
             FSharpResult<IDataSliceMonitorElement<State>, string> IDataSliceElementFactory<State>.CreateElement(string[] _alarms, SliceElement[] sliceElements)
             {
                 // The same pressure element reads a different slice name depending on isNano1. The
@@ -206,7 +216,7 @@ internal static partial class DefUtils
                 if (sliceIndex.IsOk)
                 {
                     int tag = sliceIndex.ResultValue;
-                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.cgt<State>(tag));
+                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.n2PressureSliceMonitorElement<State>(tag));
                 }
 
                 return FSharpResult<IDataSliceMonitorElement<State>, string>.NewError(sliceIndex.ErrorValue);
@@ -329,7 +339,7 @@ internal static partial class DefUtils
                 // alarms still build successfully instead of failing.
                 if (ListModule.Exists<ulong>(DefUtils.DataMonitoring.nt.chf, FSharpList<ulong>.Cons(num, FSharpList<ulong>.Cons(num2, FSharpList<ulong>.Cons(num3, FSharpList<ulong>.Cons(num4, FSharpList<ulong>.Cons(num5, FSharpList<ulong>.Empty)))))))
                 {
-                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(new DefUtils.DataMonitoring.DataSliceMonitorElementImpl<DefUtils.InternalStateElements.MotorDoorStateElementTag, State, PlateTypes.MotorDoorState>(DefUtils.DataMonitoring.cgu<double[]>(num, num2, num3, num4, num5), DefUtils.DataMonitoring.nv.chg));
+                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(new DefUtils.DataMonitoring.DataSliceMonitorElementImpl<DefUtils.InternalStateElements.MotorDoorStateElementTag, State, PlateTypes.MotorDoorState>(DefUtils.DataMonitoring.getMotorDoorState<double[]>(num, num2, num3, num4, num5), DefUtils.DataMonitoring.nv.chg));
                 }
 
                 // This fallback never emits changes and returns the state untouched. The door
@@ -351,6 +361,11 @@ internal static partial class DefUtils
                 this.cellId = cellId;
                 this.changes = changes;
                 this.rest = rest;
+            }
+
+            public override Action<FSharpList<c>> Invoke(FSharpList<c> newChanges)
+            {
+                return DefUtils.DataMonitoring.combineChangesFrom<a, c>(cellId, ListModule.Append(changes, newChanges), rest);
             }
         }
 
@@ -388,7 +403,7 @@ internal static partial class DefUtils
             {
                 // The CuvetteId change is put in front of whatever changes onChange produced for
                 // the same cell.
-                Change value = Change.NewCuvetteId(State.CuvetteId.cellIdToCuvetteId(id));
+                Change value = Change.NewCuvetteId(Instrument.State.CuvetteId.cellIdToCuvetteId(id));
                 return Action<FSharpList<Change>>.NewDone(FSharpList<Change>.Cons(value, otherChanges));
             }
         }
@@ -420,6 +435,11 @@ internal static partial class DefUtils
         {
             public FSharpFunc<int, Action<FSharpList<Change>>> onChange;
 
+            internal oc(FSharpFunc<int, Action<FSharpList<Change>>> onChange)
+            {
+                this.onChange = onChange;
+            }
+
             FSharpResult<IDataSliceMonitorElement<State>, string> IDataSliceElementFactory<State>.CreateElement(string[] _alarms, SliceElement[] sliceElements)
             {
                 // Cell ID is read from the data row as a double and truncated to int (see nz). A
@@ -428,7 +448,7 @@ internal static partial class DefUtils
                 if (sliceIndex.IsOk)
                 {
                     int tag = sliceIndex.ResultValue;
-                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.cgx<State>(onChange, tag));
+                    return FSharpResult<IDataSliceMonitorElement<State>, string>.NewOk(DefUtils.DataMonitoring.cellIdSliceMonitorElement<State>(onChange, tag));
                 }
 
                 return FSharpResult<IDataSliceMonitorElement<State>, string>.NewError(sliceIndex.ErrorValue);

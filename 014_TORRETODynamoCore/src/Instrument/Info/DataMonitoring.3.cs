@@ -5,11 +5,10 @@ using static TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.FsUtilities;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Daemon.Monads;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using Microsoft.FSharp.Control;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using StateMsg = TORRETO.DynamoCore.Instrument.State.Messages;
 
 namespace TORRETO.DynamoCore.Instrument.Info
@@ -33,7 +32,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             internal interface IDataSliceMonitorElement<State>
             {
-                Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> Check(bool forceChanges, State state, ulong alarms, double[] data);
+                Daemon.DaemonActions.Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> Check(bool forceChanges, State state, ulong alarms, double[] data);
             }
 
 
@@ -46,19 +45,24 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public FSharpList<IDataSliceMonitorElement<State>> elements;
 
+                internal DataSliceMonitor(FSharpList<IDataSliceMonitorElement<State>> elements)
+                {
+                    this.elements = elements;
+                }
+
                 /// <summary>
                 /// With no elements, nothing is checked and the state comes back unchanged with no
                 /// changes.
                 /// </summary>
-                Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> IDataSliceMonitor<State>.Monitor(bool forceChanges, ulong alarms, double[] data, State state)
+                Daemon.DaemonActions.Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> IDataSliceMonitor<State>.Monitor(bool forceChanges, ulong alarms, double[] data, State state)
                 {
-                    return DefUtils.DataMonitoring.cgy<State>(forceChanges, alarms, data, elements, FSharpList<StateMsg.Change>.Empty, state);
+                    return DefUtils.DataMonitoring.checkMonitorElements<State>(forceChanges, alarms, data, elements, FSharpList<StateMsg.Change>.Empty, state);
                 }
             }
 
-            internal sealed partial class od<State> : FSharpFunc<Tuple<FSharpList<StateMsg.Change>, State>, Types.Action<Tuple<FSharpList<StateMsg.Change>, State>>>
+            internal sealed partial class od<State> : FSharpFunc<Tuple<FSharpList<StateMsg.Change>, State>, Daemon.DaemonActions.Types.Action<Tuple<FSharpList<StateMsg.Change>, State>>>
             {
-                public override Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> Invoke(Tuple<FSharpList<StateMsg.Change>, State> changesAndState)
+                public override Daemon.DaemonActions.Types.Action<Tuple<FSharpList<StateMsg.Change>, State>> Invoke(Tuple<FSharpList<StateMsg.Change>, State> changesAndState)
                 {
                     State item;
                     FSharpList<StateMsg.Change> newChanges = changesAndState.Item1;
@@ -66,7 +70,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
                     // Appends this element's changes after those already collected, so the final
                     // list keeps element order.
-                    return DefUtils.DataMonitoring.cgy<State>(forceChanges, alarms, data, rest, Operators.op_Append<StateMsg.Change>(newChanges, changes), item);
+                    return DefUtils.DataMonitoring.checkMonitorElements<State>(forceChanges, alarms, data, rest, Operators.op_Append<StateMsg.Change>(newChanges, changes), item);
                 }
             }
 
@@ -80,9 +84,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public FSharpList<IDataSliceElementFactory<State>> elements;
 
+                internal DataSliceMonitorFactory(FSharpList<IDataSliceElementFactory<State>> elements)
+                {
+                    this.elements = elements;
+                }
+
                 FSharpResult<IDataSliceMonitor<State>, string> IDataSliceMonitorFactory<State>.CreateMonitor(string[] alarms, DaemonTypes.SliceElement[] sliceElements)
                 {
-                    return DefUtils.DataMonitoring.cha<State>(alarms, sliceElements, elements, FSharpList<IDataSliceMonitorElement<State>>.Empty);
+                    return DefUtils.DataMonitoring.monitorElements<State>(alarms, sliceElements, elements, FSharpList<IDataSliceMonitorElement<State>>.Empty);
                 }
             }
         }

@@ -4,15 +4,15 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using TORRETO.DynamoCore.Instrument.State;
-using TORRETO.DynamoCore.Instrument.State.Messages;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
-using static PlateTypes;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
-  using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+  using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 
   internal static partial class DefUtils
   {
@@ -118,14 +118,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
            });
 
       internal static IDataSliceElementFactory<State> leak<State>()
-        where State : InternalStateElements.ILeakElement<State> => new leakMonitorFactory<State>();
+        where State : InternalStateElements.ILeakElement<State> => new nk<State>();
 
       /// <summary>
       /// Reads the column at index directly, so an index outside the data row throws when the
       /// monitor runs rather than when it is built.
       /// </summary>
       internal static FSharpFunc<Data, FSharpFunc<double[], double>> getLaserPower<Data>(int index)
-        => FuncConvert.FromFunc<Data, double[], double>((_alarms, _data) => _data[index]);
+        => new nl<Data>(index);
 
       internal static IDataSliceMonitorElement<State>
         laserPowerSliceMonitorElement<State>(int index)
@@ -138,10 +138,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
          );
 
       internal static IDataSliceElementFactory<State> laserPower<State>()
-        where State : InternalStateElements.ILaserPowerStateElement<State> => new laserPowerMonitorFactory<State>();
+        where State : InternalStateElements.ILaserPowerStateElement<State> => new nn<State>();
 
       internal static FSharpFunc<Data, FSharpFunc<double[], double>> getAttenuationLevel<Data>(int index)
-        => FuncConvert.FromFunc<Data, double[], double>((_alarms, _data) => _data[index]);
+        => new no<Data>(index);
 
       internal static
         IDataSliceMonitorElement<State>
@@ -150,40 +150,29 @@ namespace TORRETO.DynamoCore.Instrument.Info
           (
            getAttenuationLevel<ulong>(index),
            FuncConvert.FromFunc<double, Action<FSharpList<Change>>>
-             (x => Action<FSharpList<Change>>.NewDone(FSharpList<Change>.Cons(Change.NewAttenuation(x),
+             (x => Action<FSharpList<Change>>.NewDone(FSharpList<Change>.Cons(Change.NewAttenuationLevel(x),
                                                                               FSharpList<Change>.Empty)))
          );
 
       internal static IDataSliceElementFactory<State> attenuationLevel<State>()
-        where State : InternalStateElements.IAttenuationLevelElement<State> => new attenuationLevelMonitorFactory<State>();
+        where State : InternalStateElements.IAttenuationLevelElement<State> => new nq<State>();
 
       internal static IDataSliceMonitorElement<State> n2PressureSliceMonitorElement<State>(int index)
-        where State : InternalStateElements.ITemperatureStateElements<State> => new n2PressureMonitorElement<State>(index);
+        where State : InternalStateElements.ITemperatureStateElements<State> => new nr<State>(index);
 
       internal static IDataSliceElementFactory<State> n2Pressure<State>
         (bool isNano1)
-        where State : InternalStateElements.ITemperatureStateElements<State> => new n2PressureMonitorFactory<State>(isNano1);
+        where State : InternalStateElements.ITemperatureStateElements<State> => new ns<State>(isNano1);
 
       internal static FSharpFunc<ulong, FSharpFunc<Data, MotorDoorState>> getMotorDoorState<Data>
         (ulong doorOpen, ulong doorClosed, ulong doorOpening, ulong doorClosing, ulong doorError)
-        => FuncConvert.FromFunc<ulong, Data, MotorDoorState>
-          ((_alarms, _data) =>
-           {
-             // Checks run in priority order, so if open and closed bits are both set the door is
-             // reported open; with no bit set the state falls back to Error.
-             if ((_alarms & doorOpen) != 0) return MotorDoorState.Open;
-             else if ((_alarms & doorClosed) != 0) return MotorDoorState.Closed;
-             else if ((_alarms & doorOpening) != 0) return MotorDoorState.Opening;
-             else if ((_alarms & doorClosing) != 0) return MotorDoorState.Closing;
-             else if ((_alarms & doorError) != 0) return MotorDoorState.Error;
-             else return MotorDoorState.Error;
-           });
+        => new nu<Data>(doorOpen, doorClosed, doorOpening, doorClosing, doorError);
 
       internal static IDataSliceElementFactory<State> motorDoorState<State>()
-        where State : InternalStateElements.IMotorDoorStateElement<State> => new autoDoorStateMonitorFactory<State>();
+        where State : InternalStateElements.IMotorDoorStateElement<State> => new nx<State>();
 
       internal static FSharpFunc<Data, FSharpFunc<double[], int>> getCellId<Data>(int index)
-        => FuncConvert.FromFunc<Data, double[], int>((_alarms, _data) => (int)Math.Round(_data[index]));
+        => new nz<Data>(index);
 
       internal static
         IDataSliceMonitorElement<State> cellIdSliceMonitorElement<State>
@@ -192,12 +181,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
         where State : InternalStateElements.ICellIdElement<State> => new DataSliceMonitorElementImpl<InternalStateElements.CellIdStateElementTag, State, int>
           (
            getCellId<ulong>(index),
-           onChange
+           new ob(onChange)
          );
 
       internal static IDataSliceElementFactory<State> cellId<State>
         (FSharpFunc<int, Action<FSharpList<Change>>> onChange)
-        where State : InternalStateElements.ICellIdElement<State> => new cellIdMonitorFactory<State>(onChange);
+        where State : InternalStateElements.ICellIdElement<State> => new oc<State>(onChange);
 
       internal static Action<Tuple<FSharpList<Change>, State>> checkMonitorElements<State>
         (bool forceChanges, ulong alarms, double[] data, FSharpList<IDataSliceMonitorElement<State>> elems,
@@ -210,16 +199,30 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
           IDataSliceMonitorElement<State> h = elems.HeadOrDefault;
           return RunActions.bindAction<Tuple<FSharpList<Change>, State>, Tuple<FSharpList<Change>, State>>(
-                                       new checkRemainingElements<State>(forceChanges, alarms, data, changes, tail),
+                                       new od<State>(forceChanges, alarms, data, changes, tail),
                                        h.Check(forceChanges, state, alarms, data));
         }
 
         return Action<Tuple<FSharpList<Change>, State>>.NewDone(new Tuple<FSharpList<Change>, State>(changes, state));
       }
 
+      /// <summary>
+      /// Runs every per-cell action on the same cell id, one after another, and gives all their
+      /// changes in action order (written from its caller, ZetaStarDef.CombineCellChanges).
+      /// </summary>
+      internal static Action<FSharpList<c>> combineChanges<a, c>(FSharpList<FSharpFunc<a, Action<FSharpList<c>>>> actions, a cellId)
+        => combineChangesFrom<a, c>(cellId, FSharpList<c>.Empty, actions);
+
+      internal static Action<FSharpList<c>> combineChangesFrom<a, c>(a cellId, FSharpList<c> changes, FSharpList<FSharpFunc<a, Action<FSharpList<c>>>> actions)
+      {
+        if (actions.TailOrNull != null)
+          return RunActions.bindAction<FSharpList<c>, FSharpList<c>>(new ny<a, c>(cellId, changes, actions.TailOrNull), actions.HeadOrDefault.Invoke(cellId));
+        return Action<FSharpList<c>>.NewDone(changes);
+      }
+
       internal static IDataSliceMonitor<State>
         createDataSliceMonitor<State>(FSharpList<IDataSliceMonitorElement<State>> elements)
-        => new dataSliceMonitor<State>(elements);
+        => new DataSliceMonitor<State>(elements);
 
       internal static FSharpResult<IDataSliceMonitor<State>, string> monitorElements<State>
         (string[] alarms, SliceElement[] sliceElements,
@@ -244,7 +247,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
       internal static IDataSliceMonitorFactory<State>
         monitorDataElements<State>(FSharpList<IDataSliceElementFactory<State>> elements)
-        => new dataMonitorFactory<State>(elements);
+        => new DataSliceMonitorFactory<State>(elements);
 
 
       [Serializable]
@@ -283,6 +286,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
         internal FSharpFunc<Value, Action<FSharpList<Change>>> makeChange;
 
         internal FSharpFunc<ulong, FSharpFunc<double[], Value>> getValue;
+
+        internal DataSliceMonitorElementImpl(FSharpFunc<ulong, FSharpFunc<double[], Value>> getValue, FSharpFunc<Value, Action<FSharpList<Change>>> makeChange)
+        {
+          this.getValue = getValue;
+          this.makeChange = makeChange;
+        }
 
         Action<Tuple<FSharpList<Change>, State>> IDataSliceMonitorElement<State>.Check(bool forceChanges, State state,
                                                                                        ulong alarms, double[] data)

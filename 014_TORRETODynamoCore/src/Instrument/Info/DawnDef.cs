@@ -751,7 +751,7 @@ internal static partial class DawnDef
     /// Streamed data updates laserPower and leaks. a and b are passed through untouched.
     /// </summary>
     [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-    internal static Monitors.MonitorSet<a, InternalStateNeon, b> monitorsNeon<a, b>(
+    internal static Monitors.ub<a, InternalStateNeon, b> monitorsNeon<a, b>(
         DaemonType daemonType,
         ControlRef control,
         StreamRef stream)
@@ -775,7 +775,7 @@ internal static partial class DawnDef
                     new NetworkPollingTrigger<a, b>(control),
                     FSharpList<Monitors.IAlarmTriggerMonitor<a, InternalStateNeon, b>>.Empty));
 
-        return new Monitors.MonitorSet<a, InternalStateNeon, b>(
+        return new Monitors.ub<a, InternalStateNeon, b>(
             daemonType,
             control,
             stream,

@@ -110,6 +110,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// be changed after construction and the name follows it on the next read.
                 /// </summary>
                 public bool isPlateReader = false;
+                internal TemperatureLockMonitor(bool isPlateReader)
+                {
+                    this.isPlateReader = isPlateReader;
+                }
                 string Instrument.State.Monitors.IAlarmSliceMonitor<State>.Name
                 {
                     get

@@ -33,7 +33,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // Wraps the updater in Done so that no further controller reads follow once
                     // all four strings and the bias are in hand.
                     return Action<ITriggerUpdate<State>>.NewDone(
-                        new pressurizationParamsUpdater<State>(hiResBias, pDurationInMin, eDurationInMin, lDurationInMin, pressureDropThresh));
+                        new PressurizationParamsUpdate<State>(hiResBias, pDurationInMin, eDurationInMin, lDurationInMin, pressureDropThresh));
                 }
             }
 
@@ -141,6 +141,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public DaemonTypes.TempCtrlInfo tempInfo;
                 public double n2PressureLimit;
                 public bool coldRoom;
+                internal temperatureUpdater(DaemonTypes.TempCtrlInfo tempInfo, double n2PressureLimit, bool coldRoom)
+                {
+                    this.tempInfo = tempInfo;
+                    this.n2PressureLimit = n2PressureLimit;
+                    this.coldRoom = coldRoom;
+                }
                 /// <summary>
                 /// When force is true, every field is rewritten and both changes are emitted even
                 /// if the values are equal. This is used to resend the full picture.
@@ -317,6 +323,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public DaemonTypes.TempCtrlInfo tempInfo;
                 public double n2PressureLimit;
                 public bool coldRoom;
+                internal temperatureUpdaterFromTargetAndRamp(DaemonTypes.TempCtrlInfo tempInfo, double n2PressureLimit, bool coldRoom)
+                {
+                    this.tempInfo = tempInfo;
+                    this.n2PressureLimit = n2PressureLimit;
+                    this.coldRoom = coldRoom;
+                }
                 FSharpResult<System.Tuple<FSharpList<Change>, State>, string> ITriggerUpdate<State>.UpdateState(bool force, State state)
                 {
                     var changes = ListModule.Empty<Change>();

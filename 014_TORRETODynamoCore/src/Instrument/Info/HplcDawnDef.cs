@@ -632,7 +632,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 return ActionTypes.Action<Types.InstrumentConstantsResult>.NewDone(
                     Types.InstrumentConstantsResult.NewGotConstants(
-                        new InstrumentConstants.aja(this.serialNum, string.Empty,
+                        new InstrumentConstants.InstrumentInfo(this.serialNum, string.Empty,
                                                     compName,
                                                     new InstrumentConstants.FirmwareVersions(
                                                                                 new InstrumentConstants.FirmwareVersion(daemonTypeToIndex(DaemonType.HplcConnectControl), 

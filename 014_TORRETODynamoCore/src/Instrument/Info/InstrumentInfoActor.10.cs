@@ -7,15 +7,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
   using System;
   using System.Diagnostics;
   using Unit = Microsoft.FSharp.Core.Unit;
-  using TORRETO.DynamoCore.Instrument.Data.DataMapping;
-  using TORRETO.DynamoCore.Daemon.DaemonTypes;
-  using TORRETO.DynamoCore.Instrument.Data.Readings;
+  using static TORRETO.DynamoCore.Instrument.Data.DataMapping;
+  using static TORRETO.DynamoCore.Daemon.DaemonTypes;
+  using static TORRETO.DynamoCore.Instrument.Data.Readings;
   using TORRETO.DynamoCore.Daemon.Control;
   using TORRETO.DynamoCore.Daemon.Streaming;
-  using WAkka.Simple;
+  using static WAkka.Simple;
   using WAkka.Common;
-  using TORRETO.DynamoCore.Daemon.Streaming.Types;
-  using TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal;
+  using static TORRETO.DynamoCore.Daemon.Streaming.Types;
+  using static TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal;
   using static Akkling.ActorRefs;
   using static WAkka.Common.CommonActions;
   using static TORRETO.AkkaUtilities.PubSub;
@@ -49,14 +49,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
       internal sealed class SetupSliceStreams : FSharpFunc<SliceMapping, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>>
       {
         public SliceMappingInfo mapping;
-        public InstrumentConstants.aja instConsts;
+        public InstrumentConstants.InstrumentInfo instConsts;
         public IActorRef<Reading> dataRecv;
         public FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams;
         public FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly;
         public Logger log;
 
         [DebuggerNonUserCode]
-        internal SetupSliceStreams(SliceMappingInfo mapping, InstrumentConstants.aja instConsts, IActorRef<Reading> dataRecv, FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams, FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly, Logger log)
+        internal SetupSliceStreams(SliceMappingInfo mapping, InstrumentConstants.InstrumentInfo instConsts, IActorRef<Reading> dataRecv, FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams, FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly, Logger log)
         {
           this.mapping = mapping;
           this.instConsts = instConsts;
@@ -72,7 +72,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
           // A slice whose dhc equals DlsMapping.NoDls has no data-listener allocation, so no
           // forwarding child is started and the step succeeds at once with Ok(); any other value
           // starts a child actor for this slice.
-          if (!sliceMapping.dhc.Equals(DlsMapping.NoDls, LanguagePrimitives.GenericEqualityComparer))
+          if (!sliceMapping.dls.Equals(DlsMapping.NoDls, LanguagePrimitives.GenericEqualityComparer))
           {
             /** Create anew a datastream forwarding actor for this new slice **/
             createDataStreamsErrorOrOK = createChild<FSharpResult<Unit, string>, SimpleExtra>(new cp(this.instConsts, this.dataRecv, this.mainStreamsOnly, this.log, sliceMapping));
@@ -152,13 +152,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
         public IActorRef<InstrumentInfoActor.InstrumentInfoMsg> infoRecv;
         public SliceMappingInfo mapping;
         public FSharpMap<DaemonType, IActorRef<DaemonControl.ControlMsg>> controls;
-        public InstrumentConstants.aja instConsts;
+        public InstrumentConstants.InstrumentInfo instConsts;
         public IActorRef<Reading> dataRecv;
         public FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams;
         public FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly;
 
         [DebuggerNonUserCode]
-        internal MapSlicesWithLog(IActorRef<InstrumentInfoActor.InstrumentInfoMsg> infoRecv, SliceMappingInfo mapping, FSharpMap<DaemonType, IActorRef<DaemonControl.ControlMsg>> controls, InstrumentConstants.aja instConsts, IActorRef<Reading> dataRecv, FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams, FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly)
+        internal MapSlicesWithLog(IActorRef<InstrumentInfoActor.InstrumentInfoMsg> infoRecv, SliceMappingInfo mapping, FSharpMap<DaemonType, IActorRef<DaemonControl.ControlMsg>> controls, InstrumentConstants.InstrumentInfo instConsts, IActorRef<Reading> dataRecv, FSharpMap<DaemonType, CreatedStreams<IActorRef<Subscribe<DataStreamer.DataMsg>>>> streams, FSharpMap<DaemonType, IActorRef<Subscribe<DataStreamer.DataMsg>>> mainStreamsOnly)
         {
           this.infoRecv = infoRecv;
           this.mapping = mapping;

@@ -73,7 +73,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 Logger log,
                 FSharpMap<DaemonType, FSharpList<CommandRef>> streamActors,
                 FSharpMap<DaemonType, SubscribeRef> streamSubsMainOnly,
-                StateActors<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActorStop>> stateActors,
+                sd<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActorStop>> stateActors,
                 SliceMapping sliceMapping,
                 IActorRef<InstrumentControlMsg> lockout,
                 IActorRefFactory actorParent)
@@ -121,7 +121,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 Logger log,
                 FSharpMap<DaemonType, FSharpList<CommandRef>> streamActors,
                 FSharpMap<DaemonType, SubscribeRef> streamSubsMainOnly,
-                StateActors<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActorStop>> stateActors,
+                sd<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActorStop>> stateActors,
                 SliceMapping sliceMapping,
                 IActorRef<InstrumentControlMsg> lockout)
             {

@@ -3,7 +3,7 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using TORRETO.AkkaUtilities;
 using TORRETO.DynamoCore.Instrument.Polling;
 using TORRETO.DynamoCore.Instrument.State;
@@ -32,7 +32,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public Context ctx;
                 public Types.IInstrumentConfig instDef;
                 public FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap;
-                public InstrumentConstants.aja instConsts;
+                public InstrumentConstants.InstrumentInfo instConsts;
                 public Logger log;
                 public FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs;
                 public FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors;
@@ -43,7 +43,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     Context ctx,
                     Types.IInstrumentConfig instDef,
                     FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap,
-                    InstrumentConstants.aja instConsts,
+                    InstrumentConstants.InstrumentInfo instConsts,
                     Logger log,
                     FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs,
                     FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors,
@@ -77,11 +77,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         // The error text is quoted in the log line so that empty or
                         // whitespace-only messages stay visible.
                         log.Error($"Got error starting data daemons: \"{error}\"");
-                        // Sending NewDataActorsError to ctx.bfw.bfg comes first; ei.bhn then turns
+                        // Sending NewDataActorsError to ctx.recv.informee comes first; ei.bhn then turns
                         // its Unit result into the SliceMapping value that the next step receives.
                         sliceMapping = CommonActions.bindBase<Unit, SliceMapping, SimpleExtra>(
                             ei.bhn,
-                            CommonActions.send<InstrumentInfoMsg, SimpleExtra>(ctx.bfw.bfg, InstrumentInfoMsg.NewDataActorsError(error)));
+                            CommonActions.send<InstrumentInfoMsg, SimpleExtra>(ctx.recv.informee, InstrumentInfoMsg.NewDataActorsError(error)));
                     }
                     else
                     {
@@ -105,7 +105,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public Context ctx;
                 public Types.IInstrumentConfig instDef;
                 public FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap;
-                public InstrumentConstants.aja instConsts;
+                public InstrumentConstants.InstrumentInfo instConsts;
                 public Logger log;
                 public FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs;
                 public FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors;
@@ -116,7 +116,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     Context ctx,
                     Types.IInstrumentConfig instDef,
                     FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap,
-                    InstrumentConstants.aja instConsts,
+                    InstrumentConstants.InstrumentInfo instConsts,
                     Logger log,
                     FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs,
                     FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors,
@@ -141,7 +141,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // built.
                     return CommonActions.bindBase<FSharpResult<SliceMapping, string>, Actions, SimpleExtra>(
                         new HandleSliceMapping(ctx, instDef, daemonMap, instConsts, log, streamSubs, streamActors, streamSubsMainOnly, stateActors),
-                        startDataActors(ctx.bfw.bfg, instDef.DataMap(daemonMap), daemonMap, instConsts, ctx.bfw.bfh, streamSubs));
+                        startDataActors(ctx.recv.informee, instDef.DataMap(daemonMap), daemonMap, instConsts, ctx.recv.data, streamSubs));
                 }
             }
 
@@ -194,7 +194,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public Context ctx;
                 public Types.IInstrumentConfig instDef;
                 public FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap;
-                public InstrumentConstants.aja instConsts;
+                public InstrumentConstants.InstrumentInfo instConsts;
                 public Logger log;
                 public FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs;
                 public FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors;
@@ -204,7 +204,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     Context ctx,
                     Types.IInstrumentConfig instDef,
                     FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap,
-                    InstrumentConstants.aja instConsts,
+                    InstrumentConstants.InstrumentInfo instConsts,
                     Logger log,
                     FSharpMap<DaemonType, CreatedStreams<IActorRef<PubSub.Subscribe<DataMsg>>>> streamSubs,
                     FSharpMap<DaemonType, FSharpList<IActorRef<DataStreamerCommand>>> streamActors,
@@ -261,7 +261,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // The state actor is always created under the fixed name "inst-state". A
                     // second start under the same parent would collide on that name.
-                    return StateActor.start(parent, "inst-state", instDef.StartState, monitors, ctx.bfw.bfi);
+                    Tuple<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActor.Stop>> actors = StateActor.start(parent, "inst-state", instDef.StartState, monitors, ctx.recv.state);
+                    return new sd<IActorRef<CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActor.Stop>>(actors.Item1, actors.Item2, actors.Item3);
                 }
             }
 
@@ -296,14 +297,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public Types.IInstrumentConfig instDef;
                 public FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap;
                 public FSharpMap<DaemonType, CreatedStreams<StreamInfo>> streams;
-                public InstrumentConstants.aja instConsts;
+                public InstrumentConstants.InstrumentInfo instConsts;
 
                 internal ActorWithLogger(
                     Context ctx,
                     Types.IInstrumentConfig instDef,
                     FSharpMap<DaemonType, IActorRef<ControlMsg>> daemonMap,
                     FSharpMap<DaemonType, CreatedStreams<StreamInfo>> streams,
-                    InstrumentConstants.aja instConsts)
+                    InstrumentConstants.InstrumentInfo instConsts)
                 {
                     this.ctx = ctx;
                     this.instDef = instDef;

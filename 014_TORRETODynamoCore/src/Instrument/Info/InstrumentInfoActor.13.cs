@@ -3,7 +3,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 
 using static Akkling.ActorRefs;
 using static Microsoft.FSharp.Core.PrintfModule;
@@ -83,7 +83,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
             // The error is sent to the receivers in place of the instrument information, and the
             // continuation then runs, so no instrument actors are created on this path.
-            return CommonActions.bindBase(eo.bho, CommonActions.send(ctx.bfw.bfg, errorMsg));
+            return CommonActions.bindBase(eo.bho, CommonActions.send(ctx.recv.informee, errorMsg));
           }
         }
       }
@@ -132,10 +132,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
         }
         public override ActionBase<Unit, SimpleExtra> Invoke(Logger log)
         {
-          log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<InstrumentInfoActor.Receivers, Types.InstrumentInfo>>("Sending info to %P(): %P()", new object[] { ctx.bfw, info }, null)));
+          log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<InstrumentInfoActor.Receivers, Types.InstrumentInfo>>("Sending info to %P(): %P()", new object[] { ctx.recv, info }, null)));
           // The information is sent before the stash is emptied, so the receivers get it ahead of
           // any message that was held back while startup ran.
-          return CommonActions.bindBase(UnstashAllThenReturn.Instance, CommonActions.send(ctx.bfw.bfg, InstrumentInfoActor.InstrumentInfoMsg.NewGotInformation(info)));
+          return CommonActions.bindBase(UnstashAllThenReturn.Instance, CommonActions.send(ctx.recv.informee, InstrumentInfoActor.InstrumentInfoMsg.NewGotInformation(info)));
         }
       }
 
@@ -151,7 +151,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
           // Drops the port key and keeps the daemon type with its control ref, so the pair can
           // build a map keyed by daemon type. If two ports share a type, the map keeps just one of
           // them.
-          return new Tuple<Daemon.DaemonTypes.DaemonType, IActorRef<Daemon.Control.DaemonControl.ControlMsg>>(daemon.bfy, daemon.bfz);
+          return new Tuple<Daemon.DaemonTypes.DaemonType, IActorRef<Daemon.Control.DaemonControl.ControlMsg>>(daemon.daemonType, daemon.control);
         }
 
         internal static readonly ToDaemonControl Instance = new ToDaemonControl();
@@ -209,10 +209,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
       {
         public InstrumentInfoActor.Internal.Context ctx;
         public Types.IInstrumentConfig instDef;
-        public InstrumentConstants.aja instConsts;
+        public InstrumentConstants.InstrumentInfo instConsts;
         public FSharpList<DaemonActors> daemons;
         [DebuggerNonUserCode]
-        internal OnActorsStarted(InstrumentInfoActor.Internal.Context ctx, Types.IInstrumentConfig instDef, InstrumentConstants.aja instConsts, FSharpList<DaemonActors> daemons)
+        internal OnActorsStarted(InstrumentInfoActor.Internal.Context ctx, Types.IInstrumentConfig instDef, InstrumentConstants.InstrumentInfo instConsts, FSharpList<DaemonActors> daemons)
         {
           this.ctx = ctx;
           this.instDef = instDef;
@@ -233,10 +233,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
         public InstrumentInfoActor.Internal.Context ctx;
         public Types.IInstrumentConfig instDef;
         public FSharpMap<Daemon.DaemonTypes.DaemonType, IActorRef<Daemon.Control.DaemonControl.ControlMsg>> daemonMap;
-        public InstrumentConstants.aja instConsts;
+        public InstrumentConstants.InstrumentInfo instConsts;
         public FSharpList<DaemonActors> daemons;
         [DebuggerNonUserCode]
-        internal OnStreamsCreated(InstrumentInfoActor.Internal.Context ctx, Types.IInstrumentConfig instDef, FSharpMap<Daemon.DaemonTypes.DaemonType, IActorRef<Daemon.Control.DaemonControl.ControlMsg>> daemonMap, InstrumentConstants.aja instConsts, FSharpList<DaemonActors> daemons)
+        internal OnStreamsCreated(InstrumentInfoActor.Internal.Context ctx, Types.IInstrumentConfig instDef, FSharpMap<Daemon.DaemonTypes.DaemonType, IActorRef<Daemon.Control.DaemonControl.ControlMsg>> daemonMap, InstrumentConstants.InstrumentInfo instConsts, FSharpList<DaemonActors> daemons)
         {
           this.ctx = ctx;
           this.instDef = instDef;
@@ -257,7 +257,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
       /// constants are loaded.
       /// </summary>
       [Serializable]
-      internal sealed class OnConstantsLoaded : FSharpFunc<InstrumentConstants.aja, ActionBase<Unit, SimpleExtra>>
+      internal sealed class OnConstantsLoaded : FSharpFunc<InstrumentConstants.InstrumentInfo, ActionBase<Unit, SimpleExtra>>
       {
         public InstrumentInfoActor.Internal.Context ctx;
         public FSharpMap<int, DaemonActors> daemonsByPort;

@@ -399,7 +399,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
       /// </summary>
       public int GetHashCode(IEqualityComparer comp) {
         if (this != null) {
-          return InstrumentInfoActor.bgq(comp, this, (IComparer) null);
+          return InstrumentInfoActor.GetInstrumentInfoMsgHashCode(comp, this, null);
         }
         return 0;
       }
@@ -428,7 +428,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // Cases are told apart by tag before any field is looked at, so two messages of
             // different cases are never equal, even when their payloads would compare equal.
             if (tag1 == tag2) {
-              return InstrumentInfoActor.bgr(this, obj, comp, (IComparer) null);
+              return InstrumentInfoActor.InstrumentInfoMsgEqualsWithComparer(this, obj, comp, null);
             }
             return false;
           }
@@ -461,7 +461,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             int tag2 = obj._tag;
             
             if (tag1 == tag2) {
-              return InstrumentInfoActor.bgy(this, obj, (IComparer) null);
+              return InstrumentInfoActor.InstrumentInfoMsgEquals(this, obj, null);
             }
             return false;
           }

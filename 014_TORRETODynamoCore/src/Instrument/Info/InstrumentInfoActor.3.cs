@@ -204,10 +204,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
 		{
 			public LockoutInfo lockoutInfo;
 			
-			Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> Internal.IDaemonActorFactory.DaemonControl(Akka.Actor.IActorRefFactory parent, global::TORRETO.FsUtilities.EndPoint.EndPoint endPt, Akkling.ActorRefs.ICanTell<global::TORRETO.DynamoCore.Daemon.Control.Common.ConnectionState> recv)
+			Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> Internal.IDaemonActorFactory.DaemonControl(Akka.Actor.IActorRefFactory parent, global::TORRETO.FsUtilities.EndPoint.HostPort endPt, Akkling.ActorRefs.ICanTell<global::TORRETO.DynamoCore.Daemon.Control.Common.ConnectionState> recv)
 				=> FSharpOption<Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>>.Some(global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.daemonControlImpl(TcpManagerFunc.Instance, parent, endPt, this.lockoutInfo._clientId, recv));
 			
-			Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand>> Internal.IDaemonActorFactory.DaemonStream(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType dt, Akka.Actor.IActorRefFactory parent, global::TORRETO.FsUtilities.EndPoint.EndPoint endPt, double freq, bool monitorTimeout, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn> connState, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg> data)
+			Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand>> Internal.IDaemonActorFactory.DaemonStream(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType dt, Akka.Actor.IActorRefFactory parent, global::TORRETO.FsUtilities.EndPoint.HostPort endPt, double freq, bool monitorTimeout, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn> connState, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg> data)
 				=> FSharpOption<Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand>>.Some(global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.start(dt, parent, endPt, freq, monitorTimeout, connState, data));
 		}
 
@@ -238,7 +238,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			{
 				return FsToolkit.ErrorHandling.Result.requireSome<InstrumentInfoMsg, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig>(
 					InstrumentInfoMsg.NewMissingInstrumentDef(instType),
-					ArrayModule.TryFind<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig>(new aq(instType), ctx.bfx));
+					ArrayModule.TryFind<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig>(new aq(instType), ctx.instrumentDefs));
 			}
 
 			/// <summary>
@@ -249,8 +249,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
 				// An unrecognised main daemon gives UnknownMainDaemon, and the definition lookup
 				// is skipped.
 				var maybeInstType = FsToolkit.ErrorHandling.Result.requireSome<InstrumentInfoMsg, Types.InstrumentType>(
-					InstrumentInfoMsg.NewUnknownMainDaemon(daemon.bfy),
-					InstrumentDefs.instrumentTypeFromDaemon(daemon.bfy));
+					InstrumentInfoMsg.NewUnknownMainDaemon(daemon.daemonType),
+					InstrumentDefs.instrumentTypeFromDaemon(daemon.daemonType));
 				if (maybeInstType.IsOk)
 				{
 					return instrumentDefFromType(ctx, maybeInstType.ResultValue);
@@ -271,7 +271,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 				// map, the result is MissingMainDaemon.
 				var acqMainDaemon = FsToolkit.ErrorHandling.Result.requireSome<InstrumentInfoMsg, DaemonActors>(
 					InstrumentInfoMsg.MissingMainDaemon,
-					daemons.TryFind(ctx.bft.port));
+					daemons.TryFind(ctx.endPoint.port));
 				// The lookup runs eagerly, before the action is bound, so only its outcome is
 				// passed to the logger continuation.
 				FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg> instTypeAttempt = acqMainDaemon.IsOk
@@ -288,9 +288,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Could fail if the daemon doesn't respond for some reason.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-			internal static ActionBase<InstrumentConstants.aja, SimpleExtra> getInstConsts(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap)
+			internal static ActionBase<InstrumentConstants.InstrumentInfo, SimpleExtra> getInstConsts(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap)
 			{
-				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, InstrumentConstants.aja, SimpleExtra>(
+				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, InstrumentConstants.InstrumentInfo, SimpleExtra>(
 					new bb(ctx, instDef, daemonMap), 
 					WAkka.Common.CommonActions.getLogger<SimpleExtra>());
 			}
@@ -299,7 +299,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Creates a data stream for the needed stream info at the given end point.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1 })]
-			internal static ActionBase<FSharpResult<StreamInfo, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>, SimpleExtra> createStream<a>(Context ctx, global::TORRETO.FsUtilities.EndPoint.EndPoint endPoint, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn> connStateRecv, NeededStreamInfo streamInfo, a name)
+			internal static ActionBase<FSharpResult<StreamInfo, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>, SimpleExtra> createStream<a>(Context ctx, global::TORRETO.FsUtilities.EndPoint.HostPort endPoint, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn> connStateRecv, NeededStreamInfo streamInfo, a name)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, FSharpResult<StreamInfo, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>, SimpleExtra>(
 					new bq<a>(ctx, endPoint, connStateRecv, streamInfo, name), 
@@ -333,7 +333,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Starts the data actors for the created streams.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1 })]
-			internal static ActionBase<FSharpResult<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping, string>, SimpleExtra> startDataActors(Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv, global::TORRETO.DynamoCore.Instrument.Data.DataMapping.SliceMappingInfo mapping, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> controls, InstrumentConstants.aja instConsts, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Instrument.Data.Readings.Reading> dataRecv, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<Akkling.ActorRefs.IActorRef<global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>>>> streams)
+			internal static ActionBase<FSharpResult<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping, string>, SimpleExtra> startDataActors(Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv, global::TORRETO.DynamoCore.Instrument.Data.DataMapping.SliceMappingInfo mapping, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> controls, InstrumentConstants.InstrumentInfo instConsts, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Instrument.Data.Readings.Reading> dataRecv, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<Akkling.ActorRefs.IActorRef<global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>>>> streams)
 			{
 				// Takes one subscribe ref from each daemon type's created streams; this map is
 				// handed on to the continuation below.
@@ -359,7 +359,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Starts the instrument actors for the instrument definition, daemons and streams.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1 })]
-			internal static ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra> startInstrumentActors(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>> streams, InstrumentConstants.aja instConsts)
+			internal static ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra> startInstrumentActors(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>> streams, InstrumentConstants.InstrumentInfo instConsts)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra>(
 					new ep(ctx, instDef, daemonMap, streams, instConsts), 
@@ -373,7 +373,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			{
 				return WAkka.Common.CommonActions.bindBase<FSharpMap<int, DaemonActors>, Unit, SimpleExtra>(
 					new fb(ctx),
-					connectToDaemons(ctx, MapModule.Empty<int, DaemonActors>(), ctx.bft.port, true));
+					connectToDaemons(ctx, MapModule.Empty<int, DaemonActors>(), ctx.endPoint.port, true));
 			}
 		}
 	}

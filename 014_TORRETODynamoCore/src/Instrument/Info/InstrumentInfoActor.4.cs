@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
 using ControlMsg = TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg;
 using DataMsg = TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg;

@@ -5,11 +5,11 @@ using Microsoft.FSharp.Core;
 using System;
 using System.Diagnostics;
 using WAkka.Common;
-using WAkka.Simple;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static WAkka.Simple;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using TORRETO.DynamoCore.Daemon.Streaming;
-using TORRETO.DynamoCore.Daemon.Streaming.ConnectionState;
-using TORRETO.DynamoCore.Daemon.Streaming.Types;
+using static TORRETO.DynamoCore.Daemon.Streaming.ConnectionState;
+using static TORRETO.DynamoCore.Daemon.Streaming.Types;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using static TORRETO.AkkaUtilities.PubSub;
@@ -31,9 +31,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // F# encodes None as null, so a null here means DaemonStream did not start a
                     // streamer. The result is then an Error that carries the device type from
-                    // streamInfo.bgm.bfy, which lets callers tell which device failed.
+                    // streamInfo.daemon.daemonType, which lets callers tell which device failed.
                     if (stream == null)
-                        return actor.Return<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>(FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>.NewError(this.streamInfo.bgm.bfy));
+                        return actor.Return<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>(FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>.NewError(this.streamInfo.daemon.daemonType));
                     FSharpOption<IActorRef<DataStreamerCommand>> fsharpOption = stream;
                     IActorRef<DataStreamerCommand> actorRef = fsharpOption.Value;
                     // Success pairs the subscriber created in the previous step with the new
@@ -51,7 +51,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal sealed class CreateDaemonStream : FSharpFunc<IActorRefFactory, FSharpOption<IActorRef<DataStreamerCommand>>>
             {
                 public InstrumentInfoActor.Internal.Context ctx;
-                public FsUtilities.EndPoint.EndPoint endPoint;
+                public FsUtilities.EndPoint.HostPort endPoint;
                 public IActorRef<StateChanged> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public IActorRef<DataStreamer.DataMsg> pub;
@@ -59,7 +59,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 [DebuggerNonUserCode]
                 internal CreateDaemonStream(
                   InstrumentInfoActor.Internal.Context ctx,
-                  FsUtilities.EndPoint.EndPoint endPoint,
+                  FsUtilities.EndPoint.HostPort endPoint,
                   IActorRef<StateChanged> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   IActorRef<DataStreamer.DataMsg> pub)
@@ -75,7 +75,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // The device type passed here is the same value OnStreamCreated reports on
                     // failure, so both sides name the same device.
-                    return this.ctx.bfs.DaemonStream(this.streamInfo.bgm.bfy, parent, this.endPoint, this.streamInfo.bgm.bga.bfd.dvi, this.streamInfo.bgn.cjz, this.connStateRecv, this.pub);
+                    return this.ctx.factory.DaemonStream(this.streamInfo.daemon.daemonType, parent, this.endPoint, this.streamInfo.daemon.daemonInfo.info.frequency, this.streamInfo.stream.cjz, this.connStateRecv, this.pub);
                 }
             }
 
@@ -87,7 +87,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal sealed class OnSubscriberCreated : FSharpFunc<IActorRef<Subscribe<TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>>, ActionBase<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>>
             {
                 public InstrumentInfoActor.Internal.Context ctx;
-                public FsUtilities.EndPoint.EndPoint endPoint;
+                public FsUtilities.EndPoint.HostPort endPoint;
                 public IActorRef<StateChanged> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public IActorRef<DataStreamer.DataMsg> pub;
@@ -95,7 +95,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 [DebuggerNonUserCode]
                 internal OnSubscriberCreated(
                   InstrumentInfoActor.Internal.Context ctx,
-                  FsUtilities.EndPoint.EndPoint endPoint,
+                  FsUtilities.EndPoint.HostPort endPoint,
                   IActorRef<StateChanged> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   IActorRef<DataStreamer.DataMsg> pub)
@@ -151,7 +151,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal sealed class OnPublisherCreated<TName> : FSharpFunc<IActorRef<DataStreamer.DataMsg>, ActionBase<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>>
             {
                 public InstrumentInfoActor.Internal.Context ctx;
-                public FsUtilities.EndPoint.EndPoint endPoint;
+                public FsUtilities.EndPoint.HostPort endPoint;
                 public IActorRef<StateChanged> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
@@ -160,7 +160,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 [DebuggerNonUserCode]
                 internal OnPublisherCreated(
                   InstrumentInfoActor.Internal.Context ctx,
-                  FsUtilities.EndPoint.EndPoint endPoint,
+                  FsUtilities.EndPoint.HostPort endPoint,
                   IActorRef<StateChanged> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name,
@@ -216,7 +216,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal sealed class OnPubSubCreated<TName> : FSharpFunc<IActorRef<PubSubMsg<DataStreamer.DataMsg>>, ActionBase<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>>
             {
                 public InstrumentInfoActor.Internal.Context ctx;
-                public FsUtilities.EndPoint.EndPoint endPoint;
+                public FsUtilities.EndPoint.HostPort endPoint;
                 public IActorRef<StateChanged> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
@@ -224,7 +224,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 [DebuggerNonUserCode]
                 internal OnPubSubCreated(
                   InstrumentInfoActor.Internal.Context ctx,
-                  FsUtilities.EndPoint.EndPoint endPoint,
+                  FsUtilities.EndPoint.HostPort endPoint,
                   IActorRef<StateChanged> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name)
@@ -281,7 +281,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal sealed class StartStream<TName> : FSharpFunc<Logger, ActionBase<FSharpResult<InstrumentInfoActor.Internal.StreamInfo, DaemonType>, SimpleExtra>>
             {
                 public InstrumentInfoActor.Internal.Context ctx;
-                public FsUtilities.EndPoint.EndPoint endPoint;
+                public FsUtilities.EndPoint.HostPort endPoint;
                 public IActorRef<StateChanged> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
@@ -289,7 +289,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 [DebuggerNonUserCode]
                 internal StartStream(
                   InstrumentInfoActor.Internal.Context ctx,
-                  FsUtilities.EndPoint.EndPoint endPoint,
+                  FsUtilities.EndPoint.HostPort endPoint,
                   IActorRef<StateChanged> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name)

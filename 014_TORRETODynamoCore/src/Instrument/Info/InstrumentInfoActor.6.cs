@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using static WAkka.Common.CommonActions;
 using ConnStateRecvRef = Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.ConnectionStateMsg>;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 using Logger = WAkka.Common.Logger;
 using SimpleExtra = WAkka.Simple.SimpleExtra;
 using CreatedStreamsInfo = TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<TORRETO.DynamoCore.Instrument.Info.InstrumentInfoActor.Internal.StreamInfo>;

@@ -11,7 +11,7 @@ using MessageAction = TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.Message
 using ConnectionStateMsg = TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.ConnectionStateMsg;
 using SliceMappingInfo = TORRETO.DynamoCore.Instrument.Data.DataMapping.SliceMappingInfo;
 using SliceMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
@@ -128,9 +128,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// The raw action result is kept so its full content can be printed in the error
                 /// text.
                 /// </summary>
-                public Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res;
+                public Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res;
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                internal ReturnWorkflowError(Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
+                internal ReturnWorkflowError(Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
                 {
                     this.res = res;
                 }
@@ -139,7 +139,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     {
                         // The returned text repeats the logged message, keeping the caller's error
                         // string and the log entry the same.
-                        return global::WAkka.Simple.actor.Return<FSharpResult<SliceMapping, string>, SimpleExtra>(FSharpResult<SliceMapping, string>.NewError(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>>("Got workflow error: %P()", new object[] { res }, null))));
+                        return global::WAkka.Simple.actor.Return<FSharpResult<SliceMapping, string>, SimpleExtra>(FSharpResult<SliceMapping, string>.NewError(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>>("Got workflow error: %P()", new object[] { res }, null))));
                     }
                      
                 }   
@@ -152,9 +152,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// Requester that is told of any mapping or workflow error.
                 /// </summary>
                 public global::Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv;
-                public Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res;
+                public Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res;
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                internal ReportWorkflowError(global::Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv, Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
+                internal ReportWorkflowError(global::Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv, Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
                 {
                     this.infoRecv = infoRecv;
                     this.res = res;
@@ -164,7 +164,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     {
                         // The full action result is logged, but the requester only receives the
                         // fixed ConstantsWorkflowError, not the details of res.
-                        log.Error(PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>>("Got workflow error: %P()", new object[] { res }, null)));
+                        log.Error(PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>>("Got workflow error: %P()", new object[] { res }, null)));
                         InstrumentInfoMsg err = InstrumentInfoMsg.ConstantsWorkflowError;
                         // Sending precedes the return, so the requester is notified even though
                         // the caller gets the error only as text.
@@ -175,7 +175,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
 
             [global::System.Serializable]
-            internal sealed class HandleMappingResult : FSharpFunc<Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>>
+            internal sealed class HandleMappingResult : FSharpFunc<Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>>
             {
                 /// <summary>
                 /// Receives the error message whenever mapping or the workflow fails; nothing is
@@ -189,15 +189,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     this.infoRecv = infoRecv;
                     this.log = log;
                 }
-                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
+                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>> res)
                 {
                     {
                         // A WAkka action result that is not Success (the workflow itself failed
                         // rather than the mapping) falls through to the final return below and is
                         // reported as a workflow error.
-                        if ((object)res is Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success)
+                        if ((object)res is Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success)
                         {
-                            Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success success = (Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success)(object)res;
+                            Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success success = (Daemon.DaemonActions.Types.ActionResult<FSharpResult<SliceMapping, InstrumentInfoMsg>>.Success)(object)res;
                             FSharpResult<SliceMapping, InstrumentInfoMsg> mappingRes = success.Item;
                             {
                                 // Tag 1 is the Error case of an F# Result, so an empty branch here
@@ -252,7 +252,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
 
             [global::System.Serializable]
-            internal sealed partial class CollectSliceElements : FSharpFunc<SliceElement[], Types.Action<FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg>>>
+            internal sealed partial class CollectSliceElements : FSharpFunc<SliceElement[], Daemon.DaemonActions.Types.Action<FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg>>>
             {
                 /// <summary>
                 /// Control actor per daemon type, used to request that daemon's slice elements.
@@ -280,7 +280,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
 
             [global::System.Serializable]
-            internal sealed class MapSliceElements : FSharpFunc<FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg>, Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>>>
+            internal sealed class MapSliceElements : FSharpFunc<FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg>, Daemon.DaemonActions.Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>>>
             {
                 /// <summary>
                 /// Layout used to map the collected elements into a slice mapping.
@@ -293,7 +293,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     this.mapping = mapping;
                     this.log = log;
                 }
-                public override Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>> Invoke(FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg> elemsRes)
+                public override Daemon.DaemonActions.Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>> Invoke(FSharpResult<FSharpMap<DaemonTypes.DaemonType, SliceElement[]>, InstrumentInfoMsg> elemsRes)
                 {
                     {
                         // Logged at debug level before branching, so both successful and failed
@@ -330,7 +330,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         }
                         // The result is returned as Done in both success and failure cases; errors
                         // travel inside the Result, not as a failed action.
-                        return Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>>.NewDone(res);
+                        return Daemon.DaemonActions.Types.Action<FSharpResult<SliceMapping, InstrumentInfoMsg>>.NewDone(res);
                     }
                      
                 }   

@@ -1,11 +1,11 @@
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Instrument.Data.DataMapping;
+using static TORRETO.DynamoCore.Instrument.Data.DataMapping;
 using static WAkka.Common.CommonActions;
 using SliceMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;

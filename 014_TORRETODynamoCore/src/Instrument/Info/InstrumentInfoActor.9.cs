@@ -47,7 +47,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public override SliceAction Invoke(Unit unitArg)
                 {
                     UnitAction childAction;
-                    if (sliceMapping.dhg != null)
+                    if (sliceMapping.hplcConnect != null)
                     {
                         // The child is started only when the slice mapping carries a dhg entry;
                         // the ct props get the main-only stream subscribers, not the full
@@ -143,7 +143,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     UnitAction childAction;
                     // The second child depends only on dhh being present; whether the first child
                     // was started does not matter, since an absent first child also yields Ok.
-                    if (sliceMapping.dhh != null)
+                    if (sliceMapping.pressurization != null)
                     {
                         childAction = WAkka.Common.CommonActions.createChild<UnitResult, WAkka.Simple.SimpleExtra>(new cr(dataRecv, mainStreamsOnly, log, sliceMapping));
                     }
@@ -230,7 +230,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     UnitAction childAction;
                     // The chain order is dhd, then dhh, then dhg; changing the order of these
                     // steps changes which children are running when a later start fails.
-                    if (sliceMapping.dhd != null)
+                    if (sliceMapping.mals != null)
                     {
                         // The first child gets the reading receiver and the main-only stream
                         // subscribers; an error from its start stops the chain before dhh or dhg

@@ -547,7 +547,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
         //
         // Start the Info actor
         [CompilationArgumentCounts(new int[] {1, 1, 1, 1})]
-        public static IActorRef<StopInstrument> start(IActorRefFactory parent, FSU.EndPoint.EndPoint endPoint, LockoutInfo lockoutInfo, Receivers recv) {
+        public static IActorRef<StopInstrument> start(IActorRefFactory parent, FSU.EndPoint.HostPort endPoint, LockoutInfo lockoutInfo, Receivers recv) {
           // The public entry point fixes the anonymous actor, built from the same lockoutInfo, and
           // the default instrument definitions, and leaves only the endpoint, lockout and
           // receivers to the caller.

@@ -43,7 +43,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // Instrument constants are fetched only after the instrument type is known;
                     // the continuation still receives the full port map so later steps can reach
                     // every daemon.
-                    return bindBase<InstrumentConstants.aja, Unit, SimpleExtra>(new ez(ctx, daemonsByPort, instDef, intermediates), getInstConsts(ctx, instDef, intermediates));
+                    return bindBase<InstrumentConstants.InstrumentInfo, Unit, SimpleExtra>(new ez(ctx, daemonsByPort, instDef, intermediates), getInstConsts(ctx, instDef, intermediates));
                 }
             }
 
@@ -72,10 +72,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal interface IDaemonActorFactory
             {
                 [global::Microsoft.FSharp.Core.CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-                FSharpOption<IActorRef<ControlMsg>> DaemonControl(IActorRefFactory parent, EndPoint.EndPoint endPoint, ICanTell<ConnectionState> connectionRecv);
+                FSharpOption<IActorRef<ControlMsg>> DaemonControl(IActorRefFactory parent, EndPoint.HostPort endPoint, ICanTell<ConnectionState> connectionRecv);
 
                 [global::Microsoft.FSharp.Core.CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1, 1 })]
-                FSharpOption<IActorRef<DataStreamerCommand>> DaemonStream(DaemonType daemon, IActorRefFactory parent, EndPoint.EndPoint endPoint, double period, bool enabled, IActorRef<avn> stateRecv, IActorRef<DataMsg> dataRecv);
+                FSharpOption<IActorRef<DataStreamerCommand>> DaemonStream(DaemonType daemon, IActorRefFactory parent, EndPoint.HostPort endPoint, double period, bool enabled, IActorRef<avn> stateRecv, IActorRef<DataMsg> dataRecv);
             }
         }
     }

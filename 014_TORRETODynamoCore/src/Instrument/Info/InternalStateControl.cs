@@ -3,9 +3,9 @@ using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
-using TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
 using System.Diagnostics.CodeAnalysis;
-using DefUtils.InternalStateElements;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 
 namespace TORRETO.DynamoCore.Instrument.Info;
 

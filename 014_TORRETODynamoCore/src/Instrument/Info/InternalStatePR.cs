@@ -6,7 +6,7 @@ using Microsoft.FSharp.Core;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static PlateTypes;
 using static TORRETO.DynamoCore.Instrument.State.State;
-using DefUtils.InternalStateElements;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 
 namespace TORRETO.DynamoCore.Instrument.Info;
 

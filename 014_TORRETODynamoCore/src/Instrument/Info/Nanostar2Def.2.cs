@@ -3,8 +3,8 @@ using DefUtils;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.AkkaUtilities.PubSub;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using static Akkling.ActorRefs;
 using static DefUtils.DataMonitoring;
 using Actions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions;
@@ -27,7 +27,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// monitors, two trigger monitors and data monitoring; the others have at most one slice
         /// monitor and no data monitoring.
         /// </summary>
-        internal static InstrumentMonitors<TA, InternalStateNeon, TB>
+        internal static ub<TA, InternalStateNeon, TB>
             monitorsNeon<TA, TB>(IActorRef<ControlMsg>         control,
                                  IActorRef<Subscribe<DataMsg>> stream)
         {
@@ -95,7 +95,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             // The initial state is InternalStateNeon.Default, whereas the other subsystems build
             // their initial state inline.
-            InstrumentMonitors<TA, InternalStateNeon, TB> monitors = new InstrumentMonitors<TA, InternalStateNeon, TB>(DaemonType.Nanostar2Neon,
+            ub<TA, InternalStateNeon, TB> monitors = new ub<TA, InternalStateNeon, TB>(DaemonType.Nanostar2Neon,
                                                                                      control,
                                                                                      stream,
                                                                                      InternalStateNeon.Default,
@@ -123,7 +123,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// Builds the Dls monitors. There are no alarm slice monitors (an empty list, not null) and
         /// no data monitoring; only one trigger monitor is used.
         /// </summary>
-        internal static InstrumentMonitors<TA, InternalStateDls, TB>
+        internal static ub<TA, InternalStateDls, TB>
             monitorsDls<TA, TB>(IActorRef<ControlMsg>         control,
                                 IActorRef<Subscribe<DataMsg>> stream)
         {
@@ -136,7 +136,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             // The initial state starts at 0 with a DaemonConfig holding an empty string and no
             // parameter values.
-            InstrumentMonitors<TA, InternalStateDls, TB> monitors = new InstrumentMonitors<TA, InternalStateDls, TB>(DaemonType.Dls,
+            ub<TA, InternalStateDls, TB> monitors = new ub<TA, InternalStateDls, TB>(DaemonType.Dls,
                                                                                    control,
                                                                                    stream,
                                                                                    new InternalStateDls
@@ -152,7 +152,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// Builds the OS monitors, with a single slice monitor for powerButtonReleased and one
         /// trigger monitor.
         /// </summary>
-        internal static InstrumentMonitors<TA, InternalStateOs, TB>
+        internal static ub<TA, InternalStateOs, TB>
             monitorsOs<TA, TB>(IActorRef<ControlMsg>         control,
                                IActorRef<Subscribe<DataMsg>> stream)
         {
@@ -171,7 +171,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             // The initial OS state starts with false and a DaemonConfig holding an empty string
             // and no parameter values.
-            InstrumentMonitors<TA, InternalStateOs, TB> monitors = new InstrumentMonitors<TA, InternalStateOs, TB>(DaemonType.OS,
+            ub<TA, InternalStateOs, TB> monitors = new ub<TA, InternalStateOs, TB>(DaemonType.OS,
                                                                                   control,
                                                                                   stream,
                                                                                   new InternalStateOs
@@ -187,7 +187,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// Builds the WAR monitors, with one trigger monitor, no slice monitors and no data
         /// monitoring.
         /// </summary>
-        internal static InstrumentMonitors<TA, InternalStateWAR, TB>
+        internal static ub<TA, InternalStateWAR, TB>
             monitorsWAR<TA, TB>(IActorRef<ControlMsg>         control,
                                 IActorRef<Subscribe<DataMsg>> stream)
         {
@@ -200,7 +200,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             // The initial WAR state holds only a DaemonConfig with an empty string and no
             // parameter values.
-            InstrumentMonitors<TA, InternalStateWAR, TB> monitors = new InstrumentMonitors<TA, InternalStateWAR, TB>(DaemonType.WAR,
+            ub<TA, InternalStateWAR, TB> monitors = new ub<TA, InternalStateWAR, TB>(DaemonType.WAR,
                                                                                    control,
                                                                                    stream,
                                                                                    new InternalStateWAR

@@ -62,7 +62,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 // The label "angle" is the name passed to parseValueAction for this value. The
                 // wavelength is handed on here, paired with the daemons, because the continuation
                 // needs both the angle and the wavelength.
-                return bindAction<double, Types.InstrumentConstantsResult>(new lg(daemons, wavelength), parseValueAction<string, string, double>("angle", lh.bzt, angleStr));
+                return bindAction<double, Types.InstrumentConstantsResult>(new OnAngle(daemons, wavelength), parseValueAction<string, string, double>("angle", ParseDouble.Instance, angleStr));
             }
         }
 
@@ -89,7 +89,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             public override TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<Types.InstrumentConstantsResult> Invoke(InstrumentInfo info)
             {
-                FSharpOption<double> dvm = info.dvm;
+                FSharpOption<double> dvm = info.wavelength;
                 // An F# None option is represented as null. This test is therefore the "wavelength
                 // unknown" case, not a failure check.
                 if (dvm == null)

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Core;
-using DefUtils.InternalStateElements;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 using TempCtrlInfo = TORRETO.DynamoCore.Daemon.DaemonTypes.TempCtrlInfo;
 using AutoAttenuationConfig = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationConfig;
 using AutoAttenuationOverride = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride;

@@ -4,23 +4,23 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Akkling.ActorRefs;
-using DefUtils.InternalStateElements;
+using static Akkling.ActorRefs;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Daemon.Control;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using TORRETO.DynamoCore.Instrument.Control;
-using TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal;
-using TORRETO.DynamoCore.Instrument.State.Messages;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
-using TORRETO.DynamoCore.Instrument.State.State;
+using static TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.DynamoCore.Instrument.State.State;
 using Triggers = DefUtils.Triggers;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
-    using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+    using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 
     internal static partial class Nanostar2Def
     {

@@ -1,12 +1,13 @@
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Daemon.Control;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static Microsoft.FSharp.Core.PrintfModule;
 using DaemonActionTypes = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using NanostarDaemons = TORRETO.DynamoCore.Instrument.Info.ls<Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>, Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>, Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>>;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
@@ -80,23 +81,23 @@ namespace TORRETO.DynamoCore.Instrument.Info
             NanostarDaemons found = result.ResultValue;
             // The instrument info request goes to the Neon daemon, and the continuation receives
             // all found daemons to use after the reply.
-            return RunActions.bindAction<Actions.Common.InstrumentInfo, Types.InstrumentConstantsResult>(new Nanostar2Def.InstrumentInfoContinuation(found), Actions.Common.getInstrumentInfo(found.neon));
+            return RunActions.bindAction<Actions.Common.InstrumentInfo, Types.InstrumentConstantsResult>(new Nanostar2Def.GetAngleMotorPosition(found), Actions.Common.getInstrumentInfo(found.neon));
         }
     }
 
-    internal sealed class NanostarDaemons
+    internal sealed class ls<a, b, c>
     {
-        public NanostarDaemons(IActorRef<DaemonControl.ControlMsg> dls, IActorRef<DaemonControl.ControlMsg> neon, IActorRef<DaemonControl.ControlMsg> os)
+        public ls(a dls, b neon, c os)
         {
             this.dls = dls;
             this.neon = neon;
             this.os = os;
         }
 
-        public IActorRef<DaemonControl.ControlMsg> dls { get; }
+        public a dls { get; }
 
-        public IActorRef<DaemonControl.ControlMsg> neon { get; }
+        public b neon { get; }
 
-        public IActorRef<DaemonControl.ControlMsg> os { get; }
+        public c os { get; }
     }
 }

@@ -139,8 +139,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// that re-read parameters when an alarm or command fires; and data monitors for
         /// attenuation state, laser power, attenuation level and N2 pressure.
         /// </summary>
-        internal static Monitors.MonitorSet<T1, InternalState, T2> monitors<T1, T2>(ControlRef control, StreamRef stream) =>
-            new Monitors.MonitorSet<T1, InternalState, T2>(
+        internal static Monitors.ub<T1, InternalState, T2> monitors<T1, T2>(ControlRef control, StreamRef stream) =>
+            new Monitors.ub<T1, InternalState, T2>(
                 DaemonType.NanostarControl,
                 control,
                 stream,

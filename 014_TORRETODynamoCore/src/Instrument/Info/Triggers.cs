@@ -7,15 +7,13 @@ using static TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.FsUtilities;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Daemon.Monads;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using Microsoft.FSharp.Control;
-using static TORRETO.DynamoCore.Daemon.Control.DaemonEquipMsgs;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using Microsoft.FSharp.Core.CompilerServices;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using StateMsg = TORRETO.DynamoCore.Instrument.State.Messages;
 
 namespace TORRETO.DynamoCore.Instrument.Info
@@ -89,7 +87,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
 
             [Serializable]
-            internal sealed partial class oh<State> : FSharpFunc<double, Types.Action<ITriggerUpdate<State>>> where State : InternalStateElements.IPressurizationParamsStateElements<State>
+            internal sealed partial class pressurizationParams<State> : FSharpFunc<double, Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>>> where State : InternalStateElements.IPressurizationParamsStateElements<State>
             {
                 public string getPressDuration;
                 public string getEquilibDuration;
@@ -97,7 +95,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public string getPressureDropThresh;
 
                 [DebuggerNonUserCode]
-                internal oh(string getPressDuration, string getEquilibDuration, string getLeakCheckDuration, string getPressureDropThresh)
+                internal pressurizationParams(string getPressDuration, string getEquilibDuration, string getLeakCheckDuration, string getPressureDropThresh)
                 {
                     this.getPressDuration = getPressDuration;
                     this.getEquilibDuration = getEquilibDuration;
@@ -110,9 +108,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// The pressurization duration is read first, and the remaining readings follow from
             /// it.
             /// </summary>
-            internal static Types.Action<ITriggerUpdate<State>> getPressurizationParams<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IPressurizationParamsStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getPressurizationParams<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IPressurizationParamsStateElements<State>
             {
-                return RunActions.bindAction(new ol<State>(daemon), Actions.Atlas.getPressuizationDuration(daemon));
+                return RunActions.bindAction(new pressurizationParams_events_4<State>(daemon), Actions.Atlas.getPressuizationDuration(daemon));
             }
 
 
@@ -124,110 +122,110 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             internal static double getMinTemp<State>(State state) where State : InternalStateElements.ITemperatureStateElements<State>
             {
-                return (state.ColdRoom || !(state.N2Pressure > state.N2PressureLimit)) && !state.ColdRoom ? state.MinTemperatureWithoutN2 : state.TempInfo.MinTemperature;
+                return (state.ColdRoom || !(state.N2Pressure > state.N2PressureLimit)) && !state.ColdRoom ? state.MinTemperatureWithoutN2 : state.TempInfo.minTemp;
             }
 
             /// <summary>
             /// defaultN2PressureLimit is passed on to the update built from the control info.
             /// </summary>
             [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-            internal static Types.Action<ITriggerUpdate<State>> getTempLimits<State>(IActorRef<ControlMsg> daemon, object cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempLimits<State>(IActorRef<ControlMsg> daemon, int cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
             {
-                return RunActions.bindAction(new ow<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
+                return RunActions.bindAction(new temperatureUpdater_daemon<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
             }
 
             [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-            internal static Types.Action<ITriggerUpdate<State>> getTempInfo<State>(IActorRef<ControlMsg> daemon, object cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempInfo<State>(IActorRef<ControlMsg> daemon, int cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
             {
-                return RunActions.bindAction(new pe<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
+                return RunActions.bindAction(new temperatureUpdaterFromTargetAndRamp_daemon<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
             }
 
             [CompilationArgumentCounts(new int[] { 1, 1 })]
-            internal static Types.Action<ITriggerUpdate<State>> getTemperatureSetPoint<State>(IActorRef<ControlMsg> daemon, int index) where State : InternalStateElements.ITemperatureStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTemperatureSetPoint<State>(IActorRef<ControlMsg> daemon, int index) where State : InternalStateElements.ITemperatureStateElements<State>
             {
                 return RunActions.bindAction(pg<State>.chp, Temperature.getSetPoint(daemon, index));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getDlsIntegrationTime<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IDlsIntegrationTimeElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getDlsIntegrationTime<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IDlsIntegrationTimeElement<State>
             {
                 return RunActions.bindAction(ph<State>.chq, Dls.getIntegrationTime(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getLaserDither<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ILaserDitherStateElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getLaserDither<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ILaserDitherStateElement<State>
             {
                 // The switch name must match the name the control service uses exactly.
                 return RunActions.bindAction(pi<State>.chr, Common.getSwitch(daemon, "Laser Dither"));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getLaserConstantCurrent<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ILaserConstantCurrentStateElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getLaserConstantCurrent<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ILaserConstantCurrentStateElement<State>
             {
                 return RunActions.bindAction(pj<State>.chs, Common.getSwitch(daemon, "Constant Current Mode"));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getNetworkConfig<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.INetworkConfigElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getNetworkConfig<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.INetworkConfigElement<State>
             {
                 return RunActions.bindAction(pl<State>.cht, Common.getNetworkConfig(daemon));
             }
 
             [CompilationArgumentCounts(new int[] { 1, 1 })]
-            internal static Types.Action<ITriggerUpdate<State>> getConfiguration<State>(IActorRef<ControlMsg> daemon, DaemonType daemonType) where State : InternalStateElements.IConfigurationElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getConfiguration<State>(IActorRef<ControlMsg> daemon, DaemonType daemonType) where State : InternalStateElements.IConfigurationElement<State>
             {
                 return RunActions.bindAction(new pm<State>(daemonType), Common.getConfiguration(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getAutoAttenuationOverride<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAutoAttenuationOverrideElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getAutoAttenuationOverride<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAutoAttenuationOverrideElement<State>
             {
                 return RunActions.bindAction(pn<State>.chu, Attenuation.getAutoAttenuationOverride(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getAutoAttenuationConfig<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAutoAttenuationConfigElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getAutoAttenuationConfig<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAutoAttenuationConfigElement<State>
             {
                 return RunActions.bindAction(pp<State>.chv, Attenuation.getAutoAttenuationConfig(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getCollectionEnabled<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ICollectionEnabledElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getCollectionEnabled<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.ICollectionEnabledElement<State>
             {
                 // The lockout parameter comes back as a string and is mapped to a bool before the
                 // state update is built.
                 return RunActions.bindAction<bool, ITriggerUpdate<State>>(pq<State>.chw, Actions.mapAction<string, bool>(pt.chx, Actions.Common.getParameter(daemon, "CollectionLockout")));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getUsbExportEnabled<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IUsbExportEnabledElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getUsbExportEnabled<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IUsbExportEnabledElement<State>
             {
                 // Same pattern as the collection lockout, but reads the USB export parameter.
                 return RunActions.bindAction(pu<State>.chy, Actions.mapAction<string, bool>(pv.chz, Actions.Common.getParameter(daemon, "USBExportLockout")));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getVaporSensitivity<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IVaporSensitivityElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getVaporSensitivity<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IVaporSensitivityElement<State>
             {
                 return RunActions.bindAction(pw<State>.cia, Actions.Vapor.getSensitivity(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getDlsAngle<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IDlsAngleElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getDlsAngle<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IDlsAngleElement<State>
             {
                 return RunActions.bindAction(px<State>.cib, Actions.DlsAngle.getDlsAngle(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getAlarmOutSwitchState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAlarmOutSwitchElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getAlarmOutSwitchState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAlarmOutSwitchElement<State>
             {
                 // The switch list is read first, and this switch's state is looked up from it
                 // before the update is built.
-                return RunActions.bindAction(py<State>.cic, RunActions.bindAction(new qa(daemon), Actions.Common.getSwitchList(daemon)));
+                return RunActions.bindAction(py<State>.cic, RunActions.bindAction(new DetectAlarmOutputSwitch(daemon), Actions.Common.getSwitchList(daemon)));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getOpticalFiberState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IOpticalFiberElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getOpticalFiberState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IOpticalFiberElement<State>
             {
-                return RunActions.bindAction(qb<State>.cie, RunActions.bindAction(new qd(daemon), Actions.Common.getSwitchList(daemon)));
+                return RunActions.bindAction(SetOpticalFiberSwitch<State>.Instance, RunActions.bindAction(new DetectOpticalFiberSwitch(daemon), Actions.Common.getSwitchList(daemon)));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getIdleModeAllowed<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IIdleModeAllowedElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getIdleModeAllowed<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IIdleModeAllowedElement<State>
             {
-                return RunActions.bindAction(qe<State>.cig, Actions.IdleMode.getAllowed(daemon));
+                return RunActions.bindAction(SetIdleModeAllowed<State>.Instance, Actions.IdleMode.getAllowed(daemon));
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getAtlasIsPresentState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAtlasIsPresentStateElement<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getAtlasIsPresentState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IAtlasIsPresentStateElement<State>
             {
-                return RunActions.bindAction(qf<State>.cih, Actions.Atlas.getAtlasIsPresentState(daemon));
+                return RunActions.bindAction(SetAtlasHardwareIsPresent<State>.Instance, Actions.Atlas.getAtlasIsPresentState(daemon));
             }
 
             /// <summary>
@@ -235,23 +233,23 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// read one at a time in list order. When the list runs out, or when it is empty, the
             /// result is Load.
             /// </summary>
-            internal static Types.Action<DaemonTypes.PressureState> readPressureState(IActorRef<ControlMsg> daemon, FSharpList<Tuple<string, PressureState>> values)
+            internal static Daemon.DaemonActions.Types.Action<DaemonTypes.PressureState> readPressureState(IActorRef<ControlMsg> daemon, FSharpList<Tuple<string, PressureState>> values)
             {
                 if (values.TailOrNull != null)
                 {
                     FSharpList<Tuple<string, PressureState>> tupledArg = values;
                     // Reads the head switch; the continuation gets the head's state and the rest
                     // of the list to go on with.
-                    return RunActions.bindAction(new qh(daemon, tupledArg.HeadOrDefault.Item2, tupledArg.TailOrNull), Actions.Common.getSwitch(daemon, tupledArg.HeadOrDefault.Item1));
+                    return RunActions.bindAction(new ReduceSwitches(daemon, tupledArg.HeadOrDefault.Item2, tupledArg.TailOrNull), Actions.Common.getSwitch(daemon, tupledArg.HeadOrDefault.Item1));
                 }
-                return Types.Action<PressureState>.NewDone(PressureState.Load);
+                return Daemon.DaemonActions.Types.Action<PressureState>.NewDone(PressureState.Load);
             }
 
-            internal static Types.Action<ITriggerUpdate<State>> getStageState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IStageStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getStageState<State>(IActorRef<ControlMsg> daemon) where State : InternalStateElements.IStageStateElements<State>
             {
                 // The stage update starts from the well plate count, and any further stage
                 // readings depend on it.
-                return RunActions.bindAction(new ql<State>(daemon), Stage.getWellPlateCount(daemon));
+                return RunActions.bindAction(new SetPositionOnCountTrigger<State>(daemon), Stage.getWellPlateCount(daemon));
             }
 
             /// <summary>
@@ -280,9 +278,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// Runs every handler to collect its update, starting from an empty list, then wraps
             /// the collected updates into a trigger result.
             /// </summary>
-            internal static Types.Action<ITriggerResult<State>> runTriggerHandlers<State>(FSharpList<Types.Action<ITriggerUpdate<State>>> handlers)
+            internal static Daemon.DaemonActions.Types.Action<ITriggerResult<State>> runTriggerHandlers<State>(FSharpList<Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>>> handlers)
             {
-                return RunActions.bindAction(qo<State>.cij, DefUtils.Triggers.chi<State>(handlers, FSharpList<ITriggerUpdate<State>>.Empty));
+                return RunActions.bindAction(ComputeDefinedFunctions<State>.Instance, DefUtils.Triggers.chi<State>(handlers, FSharpList<ITriggerUpdate<State>>.Empty));
             }
         }
     }

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using DefUtils.InternalStateElements;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 using Microsoft.FSharp.Core;
 using PlateTypes;
 using TORRETO.DynamoCore.Daemon;

@@ -1,8 +1,8 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using System.Collections;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
-using TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
 using PlateTypes;
 
 namespace TORRETO.DynamoCore.Instrument.Info;

@@ -3,9 +3,9 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using TORRETO.DynamoCore.Instrument.State;
-using TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {

@@ -6,7 +6,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
 
   internal static partial class ZetaStarDef
   {
-    internal sealed partial class InternalStateWAR : global::System.IEquatable<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR>, global::System.IComparable, global::System.Collections.IStructuralComparable, global::DefUtils.InternalStateElements.IConfigurationElement<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR> {
+    internal sealed partial class InternalStateWAR : global::System.IEquatable<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR>, global::System.IComparable, global::System.Collections.IStructuralComparable, global::TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements.IConfigurationElement<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR> {
       [global::Microsoft.FSharp.Core.CompilationMapping((global::Microsoft.FSharp.Core.SourceConstructFlags.Field), 0)]
       internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig configuration {
         [global::System.Diagnostics.DebuggerNonUserCode]
@@ -144,7 +144,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
       }
 
       /// <exclude />
-      global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig global::DefUtils.InternalStateElements.IStateElement<global::DefUtils.InternalStateElements.ConfigurationStateElementTag, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>.Value {
+      global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig global::TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements.IStateElement<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements.ConfigurationStateElementTag, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>.Value {
         // The interface value is the same configuration the property exposes, so both views always
         // agree.
         get {
@@ -153,7 +153,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
       }
 
       /// <exclude />
-      global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR global::DefUtils.InternalStateElements.IStateElement<global::DefUtils.InternalStateElements.ConfigurationStateElementTag, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>.Update(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig value) {
+      global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR global::TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements.IStateElement<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements.ConfigurationStateElementTag, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>.Update(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig value) {
         // Update never changes this instance; it returns a new state that holds the value given.
         // Callers must keep the returned object.
         return new global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateWAR(value);
@@ -191,7 +191,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// area are captured, and the phase factor arrives as the argument. This is the last step of
     /// the chain that starts in ReadElectrodeGap.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ElsChanges : global::Microsoft.FSharp.Core.FSharpFunc<double, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       public double distance;
 
@@ -215,7 +215,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// <summary>
     /// Holds no state, so one shared Instance is enough for every call.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ParsePhaseFactor : global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> {
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal ParsePhaseFactor() {
@@ -235,7 +235,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Turns the raw phase-factor text into a number and gives 0.0 as the fallback, so the chain
     /// always carries a double.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class PhaseFactorOrDefault : global::Microsoft.FSharp.Core.FSharpFunc<string, double> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> parser;
@@ -254,7 +254,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Third step of the chain. It carries the cell id and the gap already read, and it receives
     /// the area. Its result is the finished change list built by ElsChanges.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ReadPhaseFactor<c> : global::Microsoft.FSharp.Core.FSharpFunc<double, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
 
@@ -281,7 +281,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// <summary>
     /// Holds no state, so one shared Instance is enough for every call.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ParseCellArea : global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> {
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal ParseCellArea() {
@@ -297,7 +297,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// <summary>
     /// Same fallback rule as PhaseFactorOrDefault: text that does not parse gives 0.0.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class CellAreaOrDefault : global::Microsoft.FSharp.Core.FSharpFunc<string, double> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> parser;
@@ -316,7 +316,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Second step of the chain. It holds the control actor and the cell id, and it receives the
     /// electrode gap parsed in the step before.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ReadCellArea<c> : global::Microsoft.FSharp.Core.FSharpFunc<double, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
 
@@ -344,7 +344,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// <summary>
     /// Holds no state, so one shared Instance is enough for every call.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ParseElectrodeGap : global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> {
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal ParseElectrodeGap() {
@@ -360,7 +360,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// <summary>
     /// Same fallback rule for the electrode gap: text that does not parse gives 0.0.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ElectrodeGapOrDefault : global::Microsoft.FSharp.Core.FSharpFunc<string, double> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::Microsoft.FSharp.Core.FSharpFunc<string, global::Microsoft.FSharp.Core.FSharpOption<double>> parser;
@@ -380,7 +380,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// then the phase factor, each through getParameter on the control actor. Each read feeds the
     /// next step through bindAction, so the reads run in this order, one after another.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class ReadElectrodeGap<c> : global::Microsoft.FSharp.Core.FSharpFunc<c, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
 
@@ -406,7 +406,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Reports only the maximum temperature taken from tempInfo.efp. The action is returned as
     /// already done, with no further reads.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class MaximumTemperatureChanges : global::Microsoft.FSharp.Core.FSharpFunc<global::TORRETO.DynamoCore.Daemon.DaemonTypes.TempCtrlInfo, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal MaximumTemperatureChanges() {
@@ -422,7 +422,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
       internal static readonly global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.MaximumTemperatureChanges Instance = new global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.MaximumTemperatureChanges();
     }
 
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class CellParameterReader<c> : global::Microsoft.FSharp.Core.FSharpFunc<c, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
 
@@ -436,7 +436,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Runs when the alarm named "Parameters updated" fires. The handler then re-reads the settings
     /// listed below.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto), global::System.Runtime.CompilerServices.SpecialName, global::Microsoft.FSharp.Core.CompilationMapping((global::Microsoft.FSharp.Core.SourceConstructFlags.Closure))]
     internal sealed class ParametersUpdatedMonitor<a, b> : global::TORRETO.DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<a, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon, b> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
@@ -455,7 +455,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
           // numeric arguments to getTemperatureSetPoint and getTempLimits are passed exactly as
           // written. getConfiguration is tied to DaemonType.ZetaStarNeon, so its results go to the
           // InternalStateNeon state.
-          return global::DefUtils.Triggers.runTriggerHandlers<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getTemperatureSetPoint<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, 0), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getLaserDither<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getLaserConstantCurrent<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getTempLimits<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, (object)0, 20.0), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getAutoAttenuationConfig<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getConfiguration<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.ZetaStarNeon), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getAutoAttenuationOverride<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getCollectionEnabled<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getUsbExportEnabled<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getVaporSensitivity<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getDlsAngle<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getAlarmOutSwitchState<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Empty)))))))))))));
+          return global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.runTriggerHandlers<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getTemperatureSetPoint<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, 0), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getLaserDither<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getLaserConstantCurrent<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getTempLimits<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, (object)0, 20.0), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getAutoAttenuationConfig<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getConfiguration<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.ZetaStarNeon), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getAutoAttenuationOverride<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getCollectionEnabled<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getUsbExportEnabled<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getVaporSensitivity<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getDlsAngle<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getAlarmOutSwitchState<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Empty)))))))))))));
         }
       }
     }
@@ -464,7 +464,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// This monitor polls instead of waiting for an alarm, even though it uses the alarm monitor
     /// interface.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto), global::System.Runtime.CompilerServices.SpecialName, global::Microsoft.FSharp.Core.CompilationMapping((global::Microsoft.FSharp.Core.SourceConstructFlags.Closure))]
     internal sealed class NetworkConfigMonitor<a, b> : global::TORRETO.DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<a, global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon, b> {
       public global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control;
@@ -481,7 +481,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
         get {
           // The handler holds only one entry, so each poll refreshes the network configuration and
           // nothing else.
-          return global::DefUtils.Triggers.runTriggerHandlers<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::DefUtils.Triggers.getNetworkConfig<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Empty));
+          return global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.runTriggerHandlers<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Cons(global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.getNetworkConfig<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>(this.control), global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers.ITriggerUpdate<global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.InternalStateNeon>>>.Empty));
         }
       }
     }
@@ -490,7 +490,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
     /// Applies every per-cell action in the list to the same cell id. combineChanges merges their
     /// results into one change list.
     /// </summary>
-    [global::Serializable]
+    [global::System.Serializable]
     internal sealed class CombineCellChanges : global::Microsoft.FSharp.Core.FSharpFunc<int, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>> {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::Microsoft.FSharp.Collections.FSharpList<global::Microsoft.FSharp.Core.FSharpFunc<int, global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>>>> actions;
@@ -505,7 +505,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
       /// actions.
       /// </summary>
       public override global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>> Invoke(int cellId) {
-        return global::DefUtils.DataMonitoring.combineChanges<int, global::TORRETO.DynamoCore.Instrument.State.Messages.Change>(this.actions, cellId);
+        return global::TORRETO.DynamoCore.Instrument.Info.DefUtils.DataMonitoring.combineChanges<int, global::TORRETO.DynamoCore.Instrument.State.Messages.Change>(this.actions, cellId);
       }
     }
   }

@@ -1,7 +1,7 @@
 using System.Collections;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using HashCompare = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare;
 
 #nullable enable

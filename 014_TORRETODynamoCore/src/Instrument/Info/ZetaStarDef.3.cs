@@ -15,10 +15,10 @@ using NLog;
 using TORRETO.AkkaUtilities;
 using TORRETO.DynamoCore.Daemon.Control;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using TORRETO.DynamoCore.Daemon.Streaming;
-using TORRETO.DynamoCore.Instrument.State.Messages;
-using TORRETO.DynamoCore.Instrument.State.Monitors;
+using static TORRETO.DynamoCore.Instrument.State.Messages;
+using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using static Akkling.ActorRefs;
 using static TORRETO.AkkaUtilities.PubSub;
 using static TORRETO.DynamoCore.Instrument.Info.DefUtils;
@@ -314,12 +314,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
           1,
           1
         })]
-        internal static MonitorMessaging<a, ZetaStarDef.InternalStateNeon, b> monitorsNeon<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
+        internal static ub<a, ZetaStarDef.InternalStateNeon, b> monitorsNeon<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // The Neon unit starts from InternalStateNeon.Default. The slice monitors, the two
             // trigger monitors ke and kf, and the data elements are all fixed lists built once per
             // call. laserEnabled, temperatureLock and n2Pressure receive false as their flag.
-            return new MonitorMessaging<a, InternalStateNeon, b>(DaemonType.ZetaStarNeon, control, stream, InternalStateNeon.Default, ListModule.OfArray(new IAlarmSliceMonitor<InternalStateNeon>[]
+            return new ub<a, InternalStateNeon, b>(DaemonType.ZetaStarNeon, control, stream, InternalStateNeon.Default, ListModule.OfArray(new IAlarmSliceMonitor<InternalStateNeon>[]
             {
               startupCheckRunning<ZetaStarDef.InternalStateNeon>(),
               startupCheckError<ZetaStarDef.InternalStateNeon>(),
@@ -361,11 +361,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
           1,
           1
         })]
-        internal static MonitorMessaging<a, ZetaStarDef.InternalStateAtlas, b> monitorsAtlas<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
+        internal static ub<a, ZetaStarDef.InternalStateAtlas, b> monitorsAtlas<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // Atlas has no slice monitors and no data streaming. It only has kh and the four
             // pressure triggers, one for each named pressure state.
-            return new MonitorMessaging<a, InternalStateAtlas, b>(DaemonType.Atlas, control, stream, InternalStateAtlas.Default, FSharpList<IAlarmSliceMonitor<InternalStateAtlas>>.Empty, ListModule.OfArray(new IAlarmTriggerMonitor<a, InternalStateAtlas, b>[]
+            return new ub<a, InternalStateAtlas, b>(DaemonType.Atlas, control, stream, InternalStateAtlas.Default, FSharpList<IAlarmSliceMonitor<InternalStateAtlas>>.Empty, ListModule.OfArray(new IAlarmTriggerMonitor<a, InternalStateAtlas, b>[]
             {
               new ZetaStarDef.kh<a, b>(control),
               ZetaStarDef.atlasPressureTrigger<a, b>(control, "Flush"),
@@ -380,11 +380,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
           1,
           1
         })]
-        internal static MonitorMessaging<a, ZetaStarDef.InternalStateDls, b> monitorsDls<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
+        internal static ub<a, ZetaStarDef.InternalStateDls, b> monitorsDls<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // The Dls initial state is 0.0 with a DaemonConfig that has an empty name and no
             // parameters. It has a single trigger monitor, kj, and no slice or data monitoring.
-            return new MonitorMessaging<a, InternalStateDls, b>(DaemonType.Dls, control, stream, new ZetaStarDef.InternalStateDls(0.0, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateDls>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Cons(new ZetaStarDef.kj<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Empty), noDataMonitoring<InternalStateDls>());
+            return new ub<a, InternalStateDls, b>(DaemonType.Dls, control, stream, new ZetaStarDef.InternalStateDls(0.0, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateDls>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Cons(new ZetaStarDef.kj<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Empty), noDataMonitoring<InternalStateDls>());
         }
 
         [CompilationArgumentCounts(new int[]
@@ -392,11 +392,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
           1,
           1
         })]
-        internal static MonitorMessaging<a, ZetaStarDef.InternalStateOs, b> monitorsOs<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
+        internal static ub<a, ZetaStarDef.InternalStateOs, b> monitorsOs<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // The Os initial state is false with an empty DaemonConfig. Its only slice monitor
             // watches for the power button being released, and kk is its only trigger.
-            return new MonitorMessaging<a, InternalStateOs, b>(DaemonType.OS, control, stream, new ZetaStarDef.InternalStateOs(false, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Cons(AlarmSliceMonitors.powerButtonReleased<ZetaStarDef.InternalStateOs>(), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Empty), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Cons(new ZetaStarDef.kk<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Empty), noDataMonitoring<InternalStateOs>());
+            return new ub<a, InternalStateOs, b>(DaemonType.OS, control, stream, new ZetaStarDef.InternalStateOs(false, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Cons(AlarmSliceMonitors.powerButtonReleased<ZetaStarDef.InternalStateOs>(), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Empty), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Cons(new ZetaStarDef.kk<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Empty), noDataMonitoring<InternalStateOs>());
         }
 
         [CompilationArgumentCounts(new int[]
@@ -404,11 +404,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
           1,
           1
         })]
-        internal static MonitorMessaging<a, ZetaStarDef.InternalStateWAR, b> monitorsWAR<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
+        internal static ub<a, ZetaStarDef.InternalStateWAR, b> monitorsWAR<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // The WAR state holds nothing but its DaemonConfig, which starts out empty. kl is its
             // only monitor.
-            return new MonitorMessaging<a, InternalStateWAR, b>(DaemonType.WAR, control, stream, new ZetaStarDef.InternalStateWAR(new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateWAR>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Cons(new ZetaStarDef.kl<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Empty), noDataMonitoring<InternalStateWAR>());
+            return new ub<a, InternalStateWAR, b>(DaemonType.WAR, control, stream, new ZetaStarDef.InternalStateWAR(new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateWAR>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Cons(new ZetaStarDef.kl<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Empty), noDataMonitoring<InternalStateWAR>());
         }
 
         [CompilationMapping(SourceConstructFlags.Value)]

@@ -167,7 +167,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 bool waiveConfigAcceptedSign = false;
                 // Two slots are passed as null, and these settings are left out of the constants
                 // for this instrument.
-                InstrumentConstants.aja constants = new InstrumentConstants.aja(serialNums, benchSerialNums, compName, firmwareVersions, prodModelNum, laser, fan, attenuation, dls, sls, null, els, waiveConfigAcceptedSign, null);
+                InstrumentConstants.InstrumentInfo constants = new InstrumentConstants.InstrumentInfo(serialNums, benchSerialNums, compName, firmwareVersions, prodModelNum, laser, fan, attenuation, dls, sls, null, els, waiveConfigAcceptedSign, null);
                 return Action<InstrumentConstantsResult>.NewDone(InstrumentConstantsResult.NewGotConstants(constants));
             }
         }

@@ -1121,7 +1121,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 // firmware array is empty, and the unused text fields are empty or null as
                 // written.
                 return TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<Types.InstrumentConstantsResult>.NewDone(
-                  Types.InstrumentConstantsResult.NewGotConstants(new InstrumentConstants.aja(this.serialNum,
+                  Types.InstrumentConstantsResult.NewGotConstants(new InstrumentConstants.InstrumentInfo(this.serialNum,
                     string.Empty, compName, new InstrumentConstants.FirmwareVersions(
                       new InstrumentConstants.FirmwareVersion(
                         TORRETO.DynamoCore.Daemon.DaemonTypes.daemonTypeToIndex(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.HplcControl),

@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using WAkka;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using static WAkka.Common.CommonActions;
 using static WAkka.Simple.Actions.Receive;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;

@@ -98,9 +98,9 @@ namespace TORRETO.DynamoCore.Instrument.Polling
             void IUDPClient.Send(string data)
             {
                 var reqBuffer = Encoding.UTF8.GetBytes(data);
-                // Sends to IPAddress.Broadcast on the configured port, so every listener on the
-                // local segment gets the name; the count returned by Send is not checked.
-                var bytesSent = udpClient.Send(reqBuffer, reqBuffer.Length, IPAddress.Broadcast.ToString(), port);
+                // Sends to the detection address (IPAddress.Broadcast unless the setting names
+                // another) on the configured port; the count returned by Send is not checked.
+                var bytesSent = udpClient.Send(reqBuffer, reqBuffer.Length, DetectionAddress(), port);
             }
 
             string IUDPClient.Receive()

@@ -23,7 +23,7 @@ using DataSlice = TORRETO.DynamoCore.Daemon.Streaming.Slices.DataSlice;
 using Slice = TORRETO.DynamoCore.Daemon.Streaming.Slices.Slice;
 using SlicePayload = TORRETO.DynamoCore.Daemon.Streaming.Slices.SlicePayload;
 using ActionError = TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError;
-using Change = TORRETO.DynamoCore.Instrument.Messages.Change;
+using Change = TORRETO.DynamoCore.Instrument.State.Messages.Change;
 
 namespace TORRETO.DynamoCore.Instrument.State
 {
@@ -119,7 +119,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 ulong mask = 1UL << alarmIndex;
                 // Example: ebj = 0b1010 with index 1 gives mask 0b0010, so the alarm is present.
                 // With index 2, mask is 0b0100 and the alarm is absent.
-                bool slicePresent = (firstSlice.ebj & mask) != 0UL;
+                bool slicePresent = (firstSlice.sliceAlarms & mask) != 0UL;
                 Tuple<Change, FSharpOption<State>> changed = alarm.Changed(slicePresent, state);
                 Tuple<Change, State> updated = updateState<State>(changed.Item1, changed.Item2, state);
                 State newState = updated.Item2;
@@ -150,7 +150,7 @@ namespace TORRETO.DynamoCore.Instrument.State
             // for the same daemon type and instrument under the same factory would produce the
             // same name. Akka rejects duplicate names among siblings. The actor is not persisted,
             // so after a restart the state is rebuilt from a fresh first slice.
-            return WAkka.Spawn.spawn<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.CommandSent>(actorFactory, WAkka.Common.Props.Named(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<string, string>>("%s%P()-tracker-%s%P()", new object[] { monitors.cme.Name, instName }, null))), WAkka.Spawn.notPersisted(CommonActions.bindBase<Logger, Microsoft.FSharp.Core.Unit, SimpleExtra>(new StartTracker<triggerResult, state, triggerInfo>(instName, monitors, actorFactory, changeReceiver), CommonActions.getLogger<SimpleExtra>())));
+            return WAkka.Spawn.spawn<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.CommandSent>(actorFactory, WAkka.Common.Props.Named(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<string, string>>("%s%P()-tracker-%s%P()", new object[] { monitors.daemon.Name, instName }, null))), WAkka.Spawn.notPersisted(CommonActions.bindBase<Logger, Microsoft.FSharp.Core.Unit, SimpleExtra>(new StartTracker<triggerResult, state, triggerInfo>(instName, monitors, actorFactory, changeReceiver), CommonActions.getLogger<SimpleExtra>())));
         }
 
         [Serializable]
@@ -276,7 +276,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 {
                     if (pc == 0)
                     {
-                        @enum = ((IEnumerable<Monitors.IAlarmSliceMonitor<state>>)monitors.cmi).GetEnumerator();
+                        @enum = ((IEnumerable<Monitors.IAlarmSliceMonitor<state>>)monitors.alarms).GetEnumerator();
                         pc = 1;
                     }
 
@@ -464,7 +464,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 {
                     if (pc == 0)
                     {
-                        @enum = ((IEnumerable<Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>>)monitors.cmj).GetEnumerator();
+                        @enum = ((IEnumerable<Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>>)monitors.triggers).GetEnumerator();
                         pc = 1;
                     }
 
@@ -1220,7 +1220,7 @@ namespace TORRETO.DynamoCore.Instrument.State
             public override ActionBase<a, SimpleExtra> Invoke(state monitorState)
             {
                 ContinueTrackingWithState<triggerResult, state, triggerInfo, a> newActions = new ContinueTrackingWithState<triggerResult, state, triggerInfo, a>(changeReceiver, log, alarmMonitors, alarmTriggers, commandTriggers, pollingTriggers, dataMonitor, self);
-                FSharpOption<Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>> foundTrigger = MapModule.TryFind<int, Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>>(alarm.eba, alarmTriggers);
+                FSharpOption<Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>> foundTrigger = MapModule.TryFind<int, Monitors.IAlarmTriggerMonitor<triggerResult, state, triggerInfo>>(alarm.alarmId, alarmTriggers);
                 ActionBase<state, SimpleExtra> triggerActions;
                 if (foundTrigger != null)
                 {
@@ -1653,14 +1653,14 @@ namespace TORRETO.DynamoCore.Instrument.State
                 SendInitialChanges<triggerResult, state, triggerInfo> onceActions = new SendInitialChanges<triggerResult, state, triggerInfo>(changeReceiver, log, alarmMonitors, alarmTriggers, commandTriggers, pollingTriggers, dataMonitor, self);
                 // MapModule.ToList orders the monitors by ascending alarm index, so alarms are
                 // evaluated from the lowest bit up.
-                Tuple<FSharpList<Change>, state> alarmResult = handleAlarms<state>(firstSlice, MapModule.ToList<int, Monitors.IAlarmSliceMonitor<state>>(alarmMonitors), FSharpList<Change>.Empty, monitors.cmh);
+                Tuple<FSharpList<Change>, state> alarmResult = handleAlarms<state>(firstSlice, MapModule.ToList<int, Monitors.IAlarmSliceMonitor<state>>(alarmMonitors), FSharpList<Change>.Empty, monitors.initialState);
                 state newMonitorState = alarmResult.Item2;
                 FSharpList<Change> changes = alarmResult.Item1;
                 ActionBase<Tuple<FSharpList<Change>, state>, SimpleExtra> initialResult;
                 if (dataMonitor != null)
                 {
                     Monitors.IDataSliceMonitor<state> monitor = dataMonitor.Value;
-                    initialResult = CommonActions.bindBase<TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Tuple<FSharpList<Change>, state>>, Tuple<FSharpList<Change>, state>, SimpleExtra>(new HandleInitialDataResult<state>(log, changes), TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.runActions<Tuple<FSharpList<Change>, state>>(StashWhileMonitoringFirstSlice.Instance, monitor.Monitor(true, firstSlice.ebj, secondSlice.eaz, newMonitorState)));
+                    initialResult = CommonActions.bindBase<TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Tuple<FSharpList<Change>, state>>, Tuple<FSharpList<Change>, state>, SimpleExtra>(new HandleInitialDataResult<state>(log, changes), TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.runActions<Tuple<FSharpList<Change>, state>>(StashWhileMonitoringFirstSlice.Instance, monitor.Monitor(true, firstSlice.sliceAlarms, secondSlice.sliceData, newMonitorState)));
                 }
                 else
                 {
@@ -1685,11 +1685,11 @@ namespace TORRETO.DynamoCore.Instrument.State
 
             public override ActionBase<Tuple<Slice, DataSlice>, SimpleExtra> Invoke(DataMsg msg)
             {
-                SlicePayload payload = msg.dyx.ebk;
+                SlicePayload payload = msg.slice.slicePayload;
                 if (payload is SlicePayload.Data data)
                 {
                     DataSlice secondSlice = data.item;
-                    return WAkka.Simple.actor.Return<Tuple<Slice, DataSlice>, SimpleExtra>(new Tuple<Slice, DataSlice>(msg.dyx, secondSlice));
+                    return WAkka.Simple.actor.Return<Tuple<Slice, DataSlice>, SimpleExtra>(new Tuple<Slice, DataSlice>(msg.slice, secondSlice));
                 }
                 else
                 {
@@ -1872,7 +1872,7 @@ namespace TORRETO.DynamoCore.Instrument.State
 
             public override ActionBase<Microsoft.FSharp.Core.Unit, SimpleExtra> Invoke(IActorRef<PollingTriggerMsg> self)
             {
-                return CommonActions.bindBase<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, SimpleExtra>(new SchedulePollingTriggers<triggerResult, state, triggerInfo>(monitors, changeReceiver, log, alarmMonitors, alarmTriggers, commandTriggers, pollingTriggers, dataMonitor, self), CommonActions.send<TORRETO.AkkaUtilities.PubSub.Subscribe<DataMsg>, SimpleExtra>(monitors.cmg, TORRETO.AkkaUtilities.PubSub.Subscribe<DataMsg>.NewSubscribe(self.Retype<DataMsg>())));
+                return CommonActions.bindBase<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit, SimpleExtra>(new SchedulePollingTriggers<triggerResult, state, triggerInfo>(monitors, changeReceiver, log, alarmMonitors, alarmTriggers, commandTriggers, pollingTriggers, dataMonitor, self), CommonActions.send<TORRETO.AkkaUtilities.PubSub.Subscribe<DataMsg>, SimpleExtra>(monitors.stream, TORRETO.AkkaUtilities.PubSub.Subscribe<DataMsg>.NewSubscribe(self.Retype<DataMsg>())));
             }
         }
 
@@ -1974,7 +1974,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                     int i = 0;
                     while (i < names.Length)
                     {
-                        names[i] = alarms[i].efa;
+                        names[i] = alarms[i].name;
                         i = i + 1;
                     }
                 }
@@ -2001,7 +2001,7 @@ namespace TORRETO.DynamoCore.Instrument.State
 
             public override TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<Tuple<string[], SliceElement[]>> Invoke(Alarm[] alarms)
             {
-                return TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.bindAction<SliceElement[], Tuple<string[], SliceElement[]>>(new CollectAlarmNames(alarms), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Common.getSliceElements(monitors.cmf));
+                return TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.bindAction<SliceElement[], Tuple<string[], SliceElement[]>>(new CollectAlarmNames(alarms), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Common.getSliceElements(monitors.control));
             }
         }
 
@@ -2031,11 +2031,11 @@ namespace TORRETO.DynamoCore.Instrument.State
 
             public override ActionBase<Microsoft.FSharp.Core.Unit, SimpleExtra> Invoke(Logger log)
             {
-                log.Info(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<string, DaemonType>>("Starting tracker for instrument %s%P() daemon %A%P()", new object[] { instName, monitors.cme }, new Type[] { typeof(DaemonType) })));
+                log.Info(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<string, DaemonType>>("Starting tracker for instrument %s%P() daemon %A%P()", new object[] { instName, monitors.daemon }, new Type[] { typeof(DaemonType) })));
                 log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Akka.Actor.IActorRefFactory>("factory = %A%P()", new object[] { actorFactory }, new Type[] { typeof(Akka.Actor.IActorRefFactory) })));
                 log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, IActorRef<FSharpList<Change>>>("receiver = %A%P()", new object[] { changeReceiver }, new Type[] { typeof(IActorRef<FSharpList<Change>>) })));
                 log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Monitors.ub<triggerResult, state, triggerInfo>>("monitors = %A%P()", new object[] { monitors }, new Type[] { typeof(Monitors.ub<triggerResult, state, triggerInfo>) })));
-                return CommonActions.bindBase<Tuple<string[], SliceElement[]>, Microsoft.FSharp.Core.Unit, SimpleExtra>(new SetUpTracking<triggerResult, state, triggerInfo>(monitors, changeReceiver, log), CommonActions.bindBase<TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Tuple<string[], SliceElement[]>>, Tuple<string[], SliceElement[]>, SimpleExtra>(HandleAlarmInfoResult.Instance, TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.runActions<Tuple<string[], SliceElement[]>>(StashWhileLoadingAlarms.Instance, TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.bindAction<Alarm[], Tuple<string[], SliceElement[]>>(new LoadSliceElements<triggerResult, state, triggerInfo>(monitors), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Common.getAlarms(monitors.cmf)))));
+                return CommonActions.bindBase<Tuple<string[], SliceElement[]>, Microsoft.FSharp.Core.Unit, SimpleExtra>(new SetUpTracking<triggerResult, state, triggerInfo>(monitors, changeReceiver, log), CommonActions.bindBase<TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Tuple<string[], SliceElement[]>>, Tuple<string[], SliceElement[]>, SimpleExtra>(HandleAlarmInfoResult.Instance, TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.runActions<Tuple<string[], SliceElement[]>>(StashWhileLoadingAlarms.Instance, TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.bindAction<Alarm[], Tuple<string[], SliceElement[]>>(new LoadSliceElements<triggerResult, state, triggerInfo>(monitors), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Common.getAlarms(monitors.control)))));
             }
         }
 

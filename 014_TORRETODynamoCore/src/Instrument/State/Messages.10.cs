@@ -494,15 +494,15 @@ namespace TORRETO.DynamoCore.Instrument.State {
         public class WellPosition : Messages.Change {
 
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal readonly global::TORRETO.PlateTypes.WellPosition item;
+        internal readonly global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition item;
         [global::System.Diagnostics.CodeAnalysis.DynamicDependencyAttribute(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicFields | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties | global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(global::TORRETO.DynamoCore.Instrument.State.Messages.Change))]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal WellPosition(global::TORRETO.PlateTypes.WellPosition item) : base(62){
+        internal WellPosition(global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition item) : base(62){
           this.item = item;
         }
         [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 62, 0)]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::TORRETO.PlateTypes.WellPosition Item{
+        public global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition Item{
           [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             get{
               return this.item;

@@ -9,13 +9,13 @@ namespace TORRETO.DynamoCore.Instrument.State
     {
         public partial class Change : IEquatable<Messages.Change>, IStructuralEquatable, IComparable<Messages.Change>, IComparable, IStructuralComparable
         {
-            internal partial class PowerButtonReleasedView {
+            internal partial class PowerButtonReleasedDebugTypeProxy {
                 /// <summary>
                 /// This half of the partial class holds only the constructor and property. The _obj
                 /// field it assigns is declared in the other half, so renaming that field means
                 /// editing both places.
                 /// </summary>
-                public PowerButtonReleasedView(Messages.Change.PowerButtonReleased obj) {
+                public PowerButtonReleasedDebugTypeProxy(Messages.Change.PowerButtonReleased obj) {
                     _obj = obj;
                 }
 
@@ -28,7 +28,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class CuvetteIdView {
+            internal class CuvetteIdDebugTypeProxy {
                 /// <summary>
                 /// Each view keeps a reference to the message and reads through it on every
                 /// property get. What the debugger shows is therefore the message's current state,
@@ -36,7 +36,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// </summary>
                 internal Messages.Change.CuvetteId _obj;
 
-                public CuvetteIdView(Messages.Change.CuvetteId obj) {
+                public CuvetteIdDebugTypeProxy(Messages.Change.CuvetteId obj) {
                     _obj = obj;
                 }
 
@@ -48,10 +48,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class ControlClientsView {
+            internal class ControlClientsDebugTypeProxy {
                 internal Messages.Change.ControlClients _obj;
 
-                public ControlClientsView(Messages.Change.ControlClients obj) {
+                public ControlClientsDebugTypeProxy(Messages.Change.ControlClients obj) {
                     _obj = obj;
                 }
 
@@ -64,10 +64,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class IPAddressView {
+            internal class IPAddressDebugTypeProxy {
                 internal Messages.Change.IPAddress _obj;
 
-                public IPAddressView(Messages.Change.IPAddress obj) {
+                public IPAddressDebugTypeProxy(Messages.Change.IPAddress obj) {
                     _obj = obj;
                 }
 
@@ -80,10 +80,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class SubnetMaskView {
+            internal class SubnetMaskDebugTypeProxy {
                 internal Messages.Change.SubnetMask _obj;
 
-                public SubnetMaskView(Messages.Change.SubnetMask obj) {
+                public SubnetMaskDebugTypeProxy(Messages.Change.SubnetMask obj) {
                     _obj = obj;
                 }
 
@@ -95,10 +95,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class DHCPEnabledView {
+            internal class DHCPEnabledDebugTypeProxy {
                 internal Messages.Change.DHCPEnabled _obj;
 
-                public DHCPEnabledView(Messages.Change.DHCPEnabled obj) {
+                public DHCPEnabledDebugTypeProxy(Messages.Change.DHCPEnabled obj) {
                     _obj = obj;
                 }
 
@@ -107,10 +107,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class PortView {
+            internal class PortDebugTypeProxy {
                 internal Messages.Change.Port _obj;
 
-                public PortView(Messages.Change.Port obj) {
+                public PortDebugTypeProxy(Messages.Change.Port obj) {
                     _obj = obj;
                 }
 
@@ -122,10 +122,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class CollectionEnabledView {
+            internal class CollectionEnabledDebugTypeProxy {
                 internal Messages.Change.CollectionEnabled _obj;
 
-                public CollectionEnabledView(Messages.Change.CollectionEnabled obj) {
+                public CollectionEnabledDebugTypeProxy(Messages.Change.CollectionEnabled obj) {
                     _obj = obj;
                 }
 
@@ -134,10 +134,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class USBExportEnabledView {
+            internal class USBExportEnabledDebugTypeProxy {
                 internal Messages.Change.USBExportEnabled _obj;
 
-                public USBExportEnabledView(Messages.Change.USBExportEnabled obj) {
+                public USBExportEnabledDebugTypeProxy(Messages.Change.USBExportEnabled obj) {
                     _obj = obj;
                 }
 
@@ -146,10 +146,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class ConfigurationView {
+            internal class ConfigurationDebugTypeProxy {
                 internal Messages.Change.Configuration _obj;
 
-                public ConfigurationView(Messages.Change.Configuration obj) {
+                public ConfigurationDebugTypeProxy(Messages.Change.Configuration obj) {
                     _obj = obj;
                 }
 
@@ -166,10 +166,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class OpticalFiberSwitchView {
+            internal class OpticalFiberSwitchDebugTypeProxy {
                 internal Messages.Change.OpticalFiberSwitch _obj;
 
-                public OpticalFiberSwitchView(Messages.Change.OpticalFiberSwitch obj) {
+                public OpticalFiberSwitchDebugTypeProxy(Messages.Change.OpticalFiberSwitch obj) {
                     _obj = obj;
                 }
 
@@ -178,10 +178,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class AlarmOutSwitchStateView {
+            internal class AlarmOutSwitchStateDebugTypeProxy {
                 internal Messages.Change.AlarmOutSwitchState _obj;
 
-                public AlarmOutSwitchStateView(Messages.Change.AlarmOutSwitchState obj) {
+                public AlarmOutSwitchStateDebugTypeProxy(Messages.Change.AlarmOutSwitchState obj) {
                     _obj = obj;
                 }
 
@@ -190,10 +190,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class VaporSensitivityLevelView {
+            internal class VaporSensitivityLevelDebugTypeProxy {
                 internal Messages.Change.VaporSensitivityLevel _obj;
 
-                public VaporSensitivityLevelView(Messages.Change.VaporSensitivityLevel obj) {
+                public VaporSensitivityLevelDebugTypeProxy(Messages.Change.VaporSensitivityLevel obj) {
                     _obj = obj;
                 }
 
@@ -202,10 +202,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class VaporDetectedView {
+            internal class VaporDetectedDebugTypeProxy {
                 internal Messages.Change.VaporDetected _obj;
 
-                public VaporDetectedView(Messages.Change.VaporDetected obj) {
+                public VaporDetectedDebugTypeProxy(Messages.Change.VaporDetected obj) {
                     _obj = obj;
                 }
 
@@ -214,10 +214,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class IdleModeAllowedView {
+            internal class IdleModeAllowedDebugTypeProxy {
                 internal Messages.Change.IdleModeAllowed _obj;
 
-                public IdleModeAllowedView(Messages.Change.IdleModeAllowed obj) {
+                public IdleModeAllowedDebugTypeProxy(Messages.Change.IdleModeAllowed obj) {
                     _obj = obj;
                 }
 
@@ -226,10 +226,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class AAOverrideView {
+            internal class AAOverrideDebugTypeProxy {
                 internal Messages.Change.AAOverride _obj;
 
-                public AAOverrideView(Messages.Change.AAOverride obj) {
+                public AAOverrideDebugTypeProxy(Messages.Change.AAOverride obj) {
                     _obj = obj;
                 }
 
@@ -238,10 +238,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class ConstantCurrentModeView {
+            internal class ConstantCurrentModeDebugTypeProxy {
                 internal Messages.Change.ConstantCurrentMode _obj;
 
-                public ConstantCurrentModeView(Messages.Change.ConstantCurrentMode obj) {
+                public ConstantCurrentModeDebugTypeProxy(Messages.Change.ConstantCurrentMode obj) {
                     _obj = obj;
                 }
 
@@ -250,10 +250,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class LeakView {
+            internal class LeakDebugTypeProxy {
                 internal Messages.Change.Leak _obj;
 
-                public LeakView(Messages.Change.Leak obj) {
+                public LeakDebugTypeProxy(Messages.Change.Leak obj) {
                     _obj = obj;
                 }
 
@@ -266,10 +266,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class CometView {
+            internal class CometDebugTypeProxy {
                 internal Messages.Change.Comet _obj;
 
-                public CometView(Messages.Change.Comet obj) {
+                public CometDebugTypeProxy(Messages.Change.Comet obj) {
                     _obj = obj;
                 }
 
@@ -278,10 +278,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class PumpConnectedView {
+            internal class PumpConnectedDebugTypeProxy {
                 internal Messages.Change.PumpConnected _obj;
 
-                public PumpConnectedView(Messages.Change.PumpConnected obj) {
+                public PumpConnectedDebugTypeProxy(Messages.Change.PumpConnected obj) {
                     _obj = obj;
                 }
 
@@ -290,10 +290,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class PumpInitializedView {
+            internal class PumpInitializedDebugTypeProxy {
                 internal Messages.Change.PumpInitialized _obj;
 
-                public PumpInitializedView(Messages.Change.PumpInitialized obj) {
+                public PumpInitializedDebugTypeProxy(Messages.Change.PumpInitialized obj) {
                     _obj = obj;
                 }
 
@@ -302,10 +302,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class PumpPowerView {
+            internal class PumpPowerDebugTypeProxy {
                 internal Messages.Change.PumpPower _obj;
 
-                public PumpPowerView(Messages.Change.PumpPower obj) {
+                public PumpPowerDebugTypeProxy(Messages.Change.PumpPower obj) {
                     _obj = obj;
                 }
 
@@ -314,10 +314,10 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal class FlowRatiosView {
+            internal class FlowRatiosDebugTypeProxy {
                 internal Messages.Change.FlowRatios _obj;
 
-                public FlowRatiosView(Messages.Change.FlowRatios obj) {
+                public FlowRatiosDebugTypeProxy(Messages.Change.FlowRatios obj) {
                     _obj = obj;
                 }
 
@@ -331,7 +331,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
             }
 
-            internal partial class FlowRateView {
+            internal partial class FlowRateDebugTypeProxy {
                 /// <summary>
                 /// This half only declares the field. Any constructor or property reading _obj
                 /// lives in the other half of the partial class and must use this name.

@@ -384,7 +384,7 @@ namespace TORRETO.DynamoCore.Instrument.State
             /// which come from DaemonTypes.
             /// </summary>
             [CompilationMapping(SourceConstructFlags.UnionCase, 19)]
-            public static global::TORRETO.DynamoCore.Instrument.State.Messages.Change NewMotorDoorState(global::TORRETO.DynamoCore.Instrument.State.PlateTypes.MotorDoorState item)
+            public static global::TORRETO.DynamoCore.Instrument.State.Messages.Change NewMotorDoorState(global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState item)
             {
                 return new global::TORRETO.DynamoCore.Instrument.State.Messages.Change.MotorDoorState(item);
             }

@@ -9,8 +9,7 @@ namespace TORRETO.DynamoCore.Instrument.State
   [CompilationMapping(SourceConstructFlags.Module)]
   public static partial class Messages
   {
-    [Serializable, StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), CompilationMapping(SourceConstructFlags.SumType), DebuggerDisplay("{__DebugDisplay(),nq}")]
-    public abstract partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable<Change>, IComparable, IStructuralComparable
+    public partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable<Change>, IComparable, IStructuralComparable
     {
       #region Equality & comparison operators
 

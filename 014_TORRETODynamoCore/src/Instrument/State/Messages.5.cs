@@ -303,8 +303,8 @@ namespace TORRETO.DynamoCore.Instrument.State
                 global::TORRETO.DynamoCore.Instrument.State.Messages.Change.MotorDoorState _obj = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.MotorDoorState)obj;
                 IComparer comp = LanguagePrimitives.GenericComparer;
                 // The door motor state is ordered by its own comparison.
-                global::PlateTypes.MotorDoorState r_tail = _this.item;
-                global::PlateTypes.MotorDoorState s_tail = _obj.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState r_tail = _this.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState s_tail = _obj.item;
                 return (r_tail.CompareTo(s_tail));
               }
               case 20: {
@@ -811,16 +811,16 @@ namespace TORRETO.DynamoCore.Instrument.State
                 IComparer comp = LanguagePrimitives.GenericComparer;
                 // The well position, well count and camera position each defer to their value
                 // type's own ordering, defined with the plate types.
-                global::PlateTypes.WellPosition r_tail = _this.item;
-                global::PlateTypes.WellPosition s_tail = _obj.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition r_tail = _this.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition s_tail = _obj.item;
                 return (r_tail.CompareTo(s_tail));
               }
               case 63: {
                 global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount _this = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount)this;
                 global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount _obj = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount)obj;
                 IComparer comp = LanguagePrimitives.GenericComparer;
-                global::PlateTypes.WellCount r_tail = _this.item;
-                global::PlateTypes.WellCount s_tail = _obj.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellCount r_tail = _this.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellCount s_tail = _obj.item;
                 return (r_tail.CompareTo(s_tail));
               }
               case 64: {
@@ -836,8 +836,8 @@ namespace TORRETO.DynamoCore.Instrument.State
                 global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition _this = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition)this;
                 global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition _obj = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition)obj;
                 IComparer comp = LanguagePrimitives.GenericComparer;
-                global::PlateTypes.CameraPosition r_tail = _this.item;
-                global::PlateTypes.CameraPosition s_tail = _obj.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition r_tail = _this.item;
+                global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition s_tail = _obj.item;
                 return (r_tail.CompareTo(s_tail));
               }
               default: {

@@ -9,7 +9,7 @@ namespace TORRETO.DynamoCore.Instrument.State
 {
     public static partial class Messages
     {
-        public abstract partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable<Change>, IComparable,
+        public partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable<Change>, IComparable,
             IStructuralComparable
         {
             public partial class AttenuationLevel : Change
@@ -324,18 +324,40 @@ namespace TORRETO.DynamoCore.Instrument.State
             [SpecialName]
             [Serializable]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
+            [DebuggerTypeProxy(typeof(MotorDoorStateDebugTypeProxy))]
+            public class MotorDoorState : Change
+            {
+                [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly PlateTypes.MotorDoorState item;
+
+                [DebuggerNonUserCodeAttribute]
+                internal MotorDoorState(PlateTypes.MotorDoorState item) : base(19)
+                {
+                    this.item = item;
+                }
+
+                [CompilationMapping(SourceConstructFlags.Field, 19, 0)]
+                [DebuggerNonUserCode]
+                public PlateTypes.MotorDoorState Item
+                {
+                    [DebuggerNonUserCode] get => item;
+                }
+            }
+
+            [SpecialName]
+            [Serializable]
+            [DebuggerDisplay("{__DebugDisplay(),nq}")]
             [DebuggerTypeProxy(typeof(PowerButtonReleasedDebugTypeProxy))]
             public class PowerButtonReleased : Change
             {
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly bool _released;
 
                 [DebuggerNonUserCodeAttribute]
-                internal PowerButtonReleased(bool _released) : base(19)
+                internal PowerButtonReleased(bool _released) : base(20)
                 {
                     this._released = _released;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 19, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 20, 0)]
                 [DebuggerNonUserCode]
                 public bool released
                 {
@@ -354,17 +376,17 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// CuvetteId and would otherwise hide the outer type.
                 /// </summary>
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-                internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.Id item;
+                internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item;
 
                 [DebuggerNonUserCode]
-                internal CuvetteId(TORRETO.DynamoCore.Instrument.State.CuvetteId.Id item) : base(20)
+                internal CuvetteId(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) : base(21)
                 {
                     this.item = item;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 20, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 21, 0)]
                 [DebuggerNonUserCode]
-                public TORRETO.DynamoCore.Instrument.State.CuvetteId.Id Item
+                public TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item
                 {
                     [DebuggerNonUserCode] get => item;
                 }
@@ -387,7 +409,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// Tag 21 must match the CompilationMapping number on Item, as in every case here.
                 /// </summary>
                 [DebuggerNonUserCodeAttribute]
-                internal ControlClients(DaemonTypes.ControlClient[] item) : base(21)
+                internal ControlClients(DaemonTypes.ControlClient[] item) : base(22)
                 {
                     // The array is stored by reference, not copied, so a caller that keeps the
                     // array and later changes its elements also changes what this message reports.
@@ -398,7 +420,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// The getter hands out the same array instance, so a reader that writes into it
                 /// alters the message for every other holder. Copy it before changing it.
                 /// </summary>
-                [CompilationMapping(SourceConstructFlags.Field, 21, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 22, 0)]
                 [DebuggerNonUserCode]
                 public DaemonTypes.ControlClient[] Item
                 {
@@ -419,12 +441,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly string item;
 
                 [DebuggerNonUserCodeAttribute]
-                internal IPAddress(string item) : base(22)
+                internal IPAddress(string item) : base(23)
                 {
                     this.item = item;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 22, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 23, 0)]
                 [DebuggerNonUserCode]
                 public string Item
                 {
@@ -445,12 +467,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly string item;
 
                 [DebuggerNonUserCodeAttribute]
-                internal SubnetMask(string item) : base(23)
+                internal SubnetMask(string item) : base(24)
                 {
                     this.item = item;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 23, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 24, 0)]
                 [DebuggerNonUserCode]
                 public string Item
                 {
@@ -467,12 +489,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly bool _enabled;
 
                 [DebuggerNonUserCodeAttribute]
-                internal DHCPEnabled(bool _enabled) : base(24)
+                internal DHCPEnabled(bool _enabled) : base(25)
                 {
                     this._enabled = _enabled;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 24, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 25, 0)]
                 [DebuggerNonUserCode]
                 public bool enabled
                 {
@@ -493,12 +515,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly int item;
 
                 [DebuggerNonUserCodeAttribute]
-                internal Port(int item) : base(25)
+                internal Port(int item) : base(26)
                 {
                     this.item = item;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 25, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 26, 0)]
                 [DebuggerNonUserCode]
                 public int Item
                 {
@@ -515,12 +537,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly bool _enabled;
 
                 [DebuggerNonUserCodeAttribute]
-                internal CollectionEnabled(bool _enabled) : base(26)
+                internal CollectionEnabled(bool _enabled) : base(27)
                 {
                     this._enabled = _enabled;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 26, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 27, 0)]
                 [DebuggerNonUserCode]
                 public bool enabled
                 {
@@ -537,12 +559,12 @@ namespace TORRETO.DynamoCore.Instrument.State
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)] internal readonly bool _enabled;
 
                 [DebuggerNonUserCodeAttribute]
-                internal USBExportEnabled(bool _enabled) : base(27)
+                internal USBExportEnabled(bool _enabled) : base(28)
                 {
                     this._enabled = _enabled;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 27, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 28, 0)]
                 [DebuggerNonUserCode]
                 public bool enabled
                 {
@@ -571,7 +593,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// them without the other. Neither argument is checked for null.
                 /// </summary>
                 [DebuggerNonUserCodeAttribute]
-                internal Configuration(DaemonTypes.DaemonType _daemon, DaemonTypes.DaemonConfig _config) : base(28)
+                internal Configuration(DaemonTypes.DaemonType _daemon, DaemonTypes.DaemonConfig _config) : base(29)
                 {
                     // Field order matters: daemon is field 0 and config is field 1 under case 28,
                     // as the two CompilationMapping attributes below declare.
@@ -579,7 +601,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                     this._config = _config;
                 }
 
-                [CompilationMapping(SourceConstructFlags.Field, 28, 0)]
+                [CompilationMapping(SourceConstructFlags.Field, 29, 0)]
                 [DebuggerNonUserCode]
                 public DaemonTypes.DaemonType daemon
                 {
@@ -590,7 +612,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// The trailing 1 marks this as the second field of case 28. Swapping the two
                 /// fields' indexes would change how reflection over the union reports them.
                 /// </summary>
-                [CompilationMapping(SourceConstructFlags.Field, 28, 1)]
+                [CompilationMapping(SourceConstructFlags.Field, 29, 1)]
                 [DebuggerNonUserCode]
                 public DaemonTypes.DaemonConfig config
                 {

@@ -6,7 +6,7 @@ using TORRETO.DynamoCore.Daemon;
 
 namespace TORRETO.DynamoCore.Instrument.State {
   public static partial class Messages {
-    public abstract partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable, IComparable<Change>, IStructuralComparable
+    public partial class Change : IEquatable<Change>, IStructuralEquatable, IComparable, IComparable<Change>, IStructuralComparable
     {
       /// <summary>
       /// Each nested class is one kind of change notice. The number passed to base() is its tag,
@@ -30,7 +30,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// The wrapped value is stored as given and never changes afterward.
         /// </summary>
         [DebuggerNonUserCode]
-        internal OpticalFiberSwitch(DaemonTypes.OpticalFiberState item) : base(29)
+        internal OpticalFiberSwitch(DaemonTypes.OpticalFiberState item) : base(30)
         {
           this.item = item;
         }
@@ -40,7 +40,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// tag identify the same case, and a mismatch would let the two disagree about which kind
         /// of notice this is.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 29, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 30, 0)]
         [DebuggerNonUserCode]
         public DaemonTypes.OpticalFiberState Item
         {
@@ -56,12 +56,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly DaemonTypes.AlarmOutSwitchState item;
 
         [DebuggerNonUserCode]
-        internal AlarmOutSwitchState(DaemonTypes.AlarmOutSwitchState item) : base(30)
+        internal AlarmOutSwitchState(DaemonTypes.AlarmOutSwitchState item) : base(31)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 30, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 31, 0)]
         [DebuggerNonUserCode]
         public DaemonTypes.AlarmOutSwitchState Item
         {
@@ -77,12 +77,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly DaemonTypes.VaporSensitivity item;
 
         [DebuggerNonUserCode]
-        internal VaporSensitivityLevel(DaemonTypes.VaporSensitivity item) : base(31)
+        internal VaporSensitivityLevel(DaemonTypes.VaporSensitivity item) : base(32)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 31, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 32, 0)]
         [DebuggerNonUserCode]
         public DaemonTypes.VaporSensitivity Item
         {
@@ -102,7 +102,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly bool _detected;
 
         [DebuggerNonUserCode]
-        internal VaporDetected(bool _detected) : base(32)
+        internal VaporDetected(bool _detected) : base(33)
         {
           (this)._detected = _detected;
         }
@@ -111,7 +111,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// Unlike most cases, the value is exposed under a named property rather than Item. Code
         /// that reads this notice must use detected.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 32, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 33, 0)]
         [DebuggerNonUserCode]
         public bool detected
         {
@@ -127,7 +127,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly bool _allowed;
 
         [DebuggerNonUserCode]
-        internal IdleModeAllowed(bool _allowed) : base(33)
+        internal IdleModeAllowed(bool _allowed) : base(34)
         {
           this._allowed = _allowed;
         }
@@ -135,7 +135,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// <summary>
         /// Exposed as allowed rather than Item. Keep the name in step with the field it wraps.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 33, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 34, 0)]
         [DebuggerNonUserCode]
         public bool allowed
         {
@@ -151,12 +151,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly DaemonTypes.AutoAttenuationOverride item;
 
         [DebuggerNonUserCode]
-        internal AAOverride(DaemonTypes.AutoAttenuationOverride item) : base(34)
+        internal AAOverride(DaemonTypes.AutoAttenuationOverride item) : base(35)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 34, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 35, 0)]
         [DebuggerNonUserCode]
         public DaemonTypes.AutoAttenuationOverride Item
         {
@@ -172,7 +172,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly bool _constantCurrent;
 
         [DebuggerNonUserCode]
-        internal ConstantCurrentMode(bool _constantCurrent) : base(35)
+        internal ConstantCurrentMode(bool _constantCurrent) : base(36)
         {
           this._constantCurrent = _constantCurrent;
         }
@@ -180,7 +180,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// <summary>
         /// Exposed as constantCurrent rather than Item.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 35, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 36, 0)]
         [DebuggerNonUserCode]
         public bool constantCurrent
         {
@@ -204,12 +204,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// missing argument.
         /// </summary>
         [DebuggerNonUserCode]
-        internal Leak(FSharpOption<LeaksDetected> item) : base(36)
+        internal Leak(FSharpOption<LeaksDetected> item) : base(37)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 36, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 37, 0)]
         [DebuggerNonUserCode]
         public FSharpOption<LeaksDetected> Item
         {
@@ -230,12 +230,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly Messages.Comet item;
 
         [DebuggerNonUserCode]
-        internal Comet(Messages.Comet item) : base(37)
+        internal Comet(Messages.Comet item) : base(38)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 37, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 38, 0)]
         [DebuggerNonUserCode]
         public Messages.Comet Item
         {
@@ -251,7 +251,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly bool _connected;
 
         [DebuggerNonUserCode]
-        internal PumpConnected(bool _connected) : base(38)
+        internal PumpConnected(bool _connected) : base(39)
         {
           this._connected = _connected;
         }
@@ -259,7 +259,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// <summary>
         /// Exposed as connected rather than Item.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 38, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 39, 0)]
         [DebuggerNonUserCode]
         public bool connected
         {
@@ -275,7 +275,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly bool _initialized;
 
         [DebuggerNonUserCode]
-        internal PumpInitialized(bool _initialized) : base(39)
+        internal PumpInitialized(bool _initialized) : base(40)
         {
           this._initialized = _initialized;
         }
@@ -283,7 +283,7 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// <summary>
         /// Exposed as initialized rather than Item.
         /// </summary>
-        [CompilationMapping(SourceConstructFlags.Field, 39, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 40, 0)]
         [DebuggerNonUserCode]
         public bool initialized
         {
@@ -299,12 +299,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         internal readonly DaemonTypes.PumpPowerState item;
 
         [DebuggerNonUserCode]
-        internal PumpPower(DaemonTypes.PumpPowerState item) : base(40)
+        internal PumpPower(DaemonTypes.PumpPowerState item) : base(41)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 40, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 41, 0)]
         [DebuggerNonUserCode]
         public DaemonTypes.PumpPowerState Item
         {
@@ -328,12 +328,12 @@ namespace TORRETO.DynamoCore.Instrument.State {
         /// Null and empty arrays are both accepted. Nothing here checks the length or the values.
         /// </summary>
         [DebuggerNonUserCode]
-        internal FlowRatios(double[] item) : base(41)
+        internal FlowRatios(double[] item) : base(42)
         {
           this.item = item;
         }
 
-        [CompilationMapping(SourceConstructFlags.Field, 41, 0)]
+        [CompilationMapping(SourceConstructFlags.Field, 42, 0)]
         [DebuggerNonUserCode]
         public double[] Item
         {
@@ -341,232 +341,6 @@ namespace TORRETO.DynamoCore.Instrument.State {
           // all other holders.
           [DebuggerNonUserCode] get => (this).item;
         }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class FlowRate : Change
-      {
-        /// <summary>
-        /// The value is stored unchecked. NaN, infinities and negative numbers pass through
-        /// unchanged.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal FlowRate(double item) : base(42)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 42, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class HighPressureLimit : Change
-      {
-        /// <summary>
-        /// No ordering against LowPressureLimit is enforced here. Each limit arrives as its own
-        /// notice, so a reader may briefly see the high limit below the low one.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal HighPressureLimit(double item) : base(43)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 43, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class LowPressureLimit : Change
-      {
-        /// <summary>
-        /// Stored unchecked. Any relation to HighPressureLimit has to be kept by whatever sends
-        /// these notices.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal LowPressureLimit(double item) : base(44)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 44, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class DlsAngleSwitch : Change
-      {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DaemonTypes.DlsAngle item;
-
-        [DebuggerNonUserCode]
-        internal DlsAngleSwitch(DaemonTypes.DlsAngle item) : base(45)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 45, 0)]
-        [DebuggerNonUserCode]
-        public DaemonTypes.DlsAngle Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class ElectrodeDistance : Change
-      {
-        /// <summary>
-        /// Stored as sent, with no unit conversion or range check. A zero value reaches readers
-        /// unchanged.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal ElectrodeDistance(double item) : base(46)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 46, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class ElectrodeArea : Change
-      {
-        /// <summary>
-        /// Stored as sent. A zero or negative area is not rejected here.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal ElectrodeArea(double item) : base(47)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 47, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class ElsPhaseFactor : Change
-      {
-        /// <summary>
-        /// Stored as sent, with no clamping.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
-
-        [DebuggerNonUserCode]
-        internal ElsPhaseFactor(double item) : base(48)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 48, 0)]
-        [DebuggerNonUserCode]
-        public double Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class PressurizationState : Change
-      {
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly DaemonTypes.PressureState item;
-
-        [DebuggerNonUserCode]
-        internal PressurizationState(DaemonTypes.PressureState item) : base(49)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 49, 0)]
-        [DebuggerNonUserCode]
-        public DaemonTypes.PressureState Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public class PressurizationHardwarePresent : Change
-      {
-        /// <summary>
-        /// Exposed as Item even though the payload is a bool. This differs from the other bool
-        /// notices, which use named properties.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly bool item;
-
-        [DebuggerNonUserCode]
-        internal PressurizationHardwarePresent(bool item) : base(50)
-        {
-          this.item = item;
-        }
-
-        [CompilationMapping(SourceConstructFlags.Field, 50, 0)]
-        [DebuggerNonUserCode]
-        public bool Item
-        {
-          [DebuggerNonUserCode] get => (this).item;
-        }
-      }
-
-      [Serializable]
-      [DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public partial class PressurizationDuration : Change
-      {
-        /// <summary>
-        /// This is the payload for tag 51, the next tag after PressurizationHardwarePresent's 50.
-        /// </summary>
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly double item;
       }
     }
   }

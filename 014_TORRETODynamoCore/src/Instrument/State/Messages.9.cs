@@ -793,6 +793,38 @@ namespace TORRETO.DynamoCore.Instrument.State
         {
           this._enabled = _enabled;
         }
+
+        public bool enabled => _enabled;
+      }
+
+      [Serializable]
+      public class AttenuationAutoState : Change
+      {
+        internal readonly AutoAttenuationState item;
+
+        public AutoAttenuationState Item => item;
+
+        /// <summary>
+        /// Tag 5. The carried state is compared with its own Equals, not ==.
+        /// </summary>
+        internal AttenuationAutoState(AutoAttenuationState item) : base(5)
+        {
+          this.item = item;
+        }
+      }
+
+      [Serializable]
+      public partial class AttenuationLevel : Change
+      {
+        internal readonly double item;
+
+        /// <summary>
+        /// Tag 6. Equals(Change) compares this double with Equals, so NaN matches NaN.
+        /// </summary>
+        internal AttenuationLevel(double item) : base(6)
+        {
+          this.item = item;
+        }
       }
     }
   }

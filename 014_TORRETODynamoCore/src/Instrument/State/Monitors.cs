@@ -19,7 +19,7 @@ namespace TORRETO.DynamoCore.Instrument.State
         /// first mismatch returns false without looking at later fields. Both arguments must be
         /// non-null, because the caller checks that before it gets here.
         /// </summary>
-        internal static bool EqualsWithComparer<workflowResult, state, triggerInfo>(TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> @this, TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> obj, IEqualityComparer comp, global::Microsoft.FSharp.Core.Unit unitVar)
+        internal static bool EqualsWithComparer<workflowResult, state, triggerInfo>(TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> @this, TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> obj, IEqualityComparer comp, global::Microsoft.FSharp.Core.Unit unitVar)
         {
             global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon = @this._daemon;
             global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon2 = obj._daemon;
@@ -366,14 +366,14 @@ namespace TORRETO.DynamoCore.Instrument.State
             }
 
             /// <summary>
-            /// MonitorConfig is an immutable record. Fields are set only in the constructor and
+            /// ub is an immutable record. Fields are set only in the constructor and
             /// exposed read-only. It bundles everything a monitor needs: the daemon, the control
             /// and stream handles, the starting state, the alarm and trigger watchers, and the
             /// factory for live-data watchers.
             /// </summary>
             [Serializable]
             [CompilationMapping(SourceConstructFlags.RecordType)]
-            public sealed class MonitorConfig<workflowResult, state, triggerInfo> : global::System.IEquatable<TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>>, IStructuralEquatable
+            public sealed class ub<workflowResult, state, triggerInfo> : global::System.IEquatable<TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>>, IStructuralEquatable
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType _daemon;
@@ -459,8 +459,8 @@ namespace TORRETO.DynamoCore.Instrument.State
                     }
                 }
 
-                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<, , >))]
-                public MonitorConfig(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control, Akkling.ActorRefs.IActorRef<global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>> stream, state initialState, global::Microsoft.FSharp.Collections.FSharpList<Monitors.IAlarmSliceMonitor<state>> alarms, global::Microsoft.FSharp.Collections.FSharpList<Monitors.IAlarmTriggerMonitor<workflowResult, state, triggerInfo>> triggers, TORRETO.DynamoCore.Instrument.State.Monitors.IDataSliceMonitorFactory<state> data)
+                [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(TORRETO.DynamoCore.Instrument.State.Monitors.ub<, , >))]
+                public ub(global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemon, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control, Akkling.ActorRefs.IActorRef<global::TORRETO.AkkaUtilities.PubSub.Subscribe<global::TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>> stream, state initialState, global::Microsoft.FSharp.Collections.FSharpList<Monitors.IAlarmSliceMonitor<state>> alarms, global::Microsoft.FSharp.Collections.FSharpList<Monitors.IAlarmTriggerMonitor<workflowResult, state, triggerInfo>> triggers, TORRETO.DynamoCore.Instrument.State.Monitors.IDataSliceMonitorFactory<state> data)
                 {
                     this._daemon = daemon;
                     this._control = control;
@@ -472,7 +472,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 }
                 public override string ToString()
                 {
-                    return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>, string>>(new PrintfFormat<FSharpFunc<TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>, string>, global::Microsoft.FSharp.Core.Unit, string, string, TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>>("%+A")).Invoke(this);
+                    return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>, string>>(new PrintfFormat<FSharpFunc<TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>, string>, global::Microsoft.FSharp.Core.Unit, string, string, TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>>("%+A")).Invoke(this);
                 }
 
                 public int GetHashCode(IEqualityComparer comp)
@@ -510,7 +510,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                     return GetHashCode(LanguagePrimitives.GenericEqualityComparer);
                 }
 
-                public bool Equals(TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> obj, IEqualityComparer comp)
+                public bool Equals(TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> obj, IEqualityComparer comp)
                 {
                     if (this != null)
                     {
@@ -527,8 +527,8 @@ namespace TORRETO.DynamoCore.Instrument.State
 
                 public bool Equals(object obj, IEqualityComparer comp)
                 {
-                    TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> config = obj as TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>;
-                    // Any object that is null or of another type, including a MonitorConfig with
+                    TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> config = obj as TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>;
+                    // Any object that is null or of another type, including a ub with
                     // different type arguments, is unequal.
                     return config != null && this.Equals(config, comp);
                 }
@@ -538,7 +538,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                 /// which NaN inside the state equals NaN. This lets the record behave consistently
                 /// as a dictionary key.
                 /// </summary>
-                public bool Equals(TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> obj)
+                public bool Equals(TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> obj)
                 {
                     bool result;
                     if (this != null)
@@ -595,7 +595,7 @@ namespace TORRETO.DynamoCore.Instrument.State
 
                 public sealed override bool Equals(object obj)
                 {
-                    TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo> config = obj as TORRETO.DynamoCore.Instrument.State.Monitors.MonitorConfig<workflowResult, state, triggerInfo>;
+                    TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo> config = obj as TORRETO.DynamoCore.Instrument.State.Monitors.ub<workflowResult, state, triggerInfo>;
                     // Routes through the typed Equals, so the object and typed overloads always
                     // agree.
                     return config != null && this.Equals(config);

@@ -4,6 +4,7 @@ namespace TORRETO.DynamoCore.Instrument.State
   using System;
   using Microsoft.FSharp.Core;
   using Microsoft.FSharp.Collections;
+  using Instrument = TORRETO.DynamoCore.Instrument.State; // the file names Messages as Instrument.Messages
 
   public static partial class State
   {
@@ -418,6 +419,11 @@ namespace TORRETO.DynamoCore.Instrument.State
       return listCollector.AddManyAndClose(FSharpList<Instrument.Messages.Change>.Empty);
     }
 
+    // Written from their callers below: a sub-state is the state object itself seen through one
+    // of the sub-state interfaces.
+    internal static bool hasSubState<T>(State.IState state) => state is T;
+    internal static FSharpOption<T> getSubState<T>(State.IState state) => state is T sub ? FSharpOption<T>.Some(sub) : null;
+
     /// <summary>
     /// Each sub-state gets a has/get pair exposed as FSharpFunc values, so F# code can apply and
     /// pass them like ordinary functions. These are static initializers: they are created once,
@@ -545,7 +551,7 @@ namespace TORRETO.DynamoCore.Instrument.State
     }
     public interface ICuvetteState
     {
-      CuvetteId.Identifier CuvetteId { get; }
+      CuvetteId.yz CuvetteId { get; }
     }
 
     public interface IDlsAngleState

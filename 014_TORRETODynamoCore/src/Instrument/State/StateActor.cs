@@ -6,16 +6,17 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Akkling.Persistence;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using ControlClient = TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
 using CommandSent = TORRETO.DynamoCore.Instrument.Control.InstrumentActions.CommandSent;
-using M = TORRETO.DynamoCore.Instrument.Messages;
+using M = TORRETO.DynamoCore.Instrument.State.Messages;
 using NLog;
+using static TORRETO.DynamoCore.Instrument.State.State;
 
 namespace TORRETO.DynamoCore.Instrument.State
 {
@@ -148,7 +149,7 @@ namespace TORRETO.DynamoCore.Instrument.State
             /// </summary>
             public override Tuple<IActorRef<CommandSent>, DaemonType> Invoke(IActorRefFactory parent, IActorRef<FSharpList<M.Change>> receiver)
             {
-                return new Tuple<IActorRef<CommandSent>, DaemonType>(DaemonTracking.start<workflowResult, state, info>("inst", monitors, parent, receiver), monitors.monitorType);
+                return new Tuple<IActorRef<CommandSent>, DaemonType>(DaemonTracking.start<workflowResult, state, info>("inst", monitors, parent, receiver), monitors.daemon);
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 using NLog;
 using System.Collections.Immutable;
 using TORRETO.FsUtilities;
-using TORRETO.FsUtilities.Data.ByteStream.Fs;
+//using TORRETO.FsUtilities.Data.ByteStream.Fs;
 using TORRETO.DynamoCore.Daemon.Integration.Internal;
 
 namespace TORRETO.DynamoCore.Daemon.Streaming.ByteStream.Internal {
