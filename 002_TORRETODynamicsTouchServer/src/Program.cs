@@ -18,6 +18,7 @@ namespace TORRETO.DynamicsTouch.Server
 {
 	public static class Main
 	{
+		[CompilationMapping(SourceConstructFlags.SumType)]
 		public abstract class Args : IArgParserTemplate
 		{
 			internal Args(int tag)
@@ -27,22 +28,27 @@ namespace TORRETO.DynamicsTouch.Server
 
 			public int Tag { get; }
 
+			[CompilationMapping(SourceConstructFlags.UnionCase, 0)]
 			public static Args NewGuid(string guid) => new Guid(guid);
 			public bool IsGuid => Tag == 0;
 
+			[CompilationMapping(SourceConstructFlags.UnionCase, 1)]
 			public static Args NewWatch(int pid) => new Watch(pid);
 			public bool IsWatch => Tag == 1;
 
+			[CompilationMapping(SourceConstructFlags.UnionCase, 2)]
 			public static Args NewPort(int port) => new Port(port);
 			public bool IsPort => Tag == 2;
 
+			[CompilationMapping(SourceConstructFlags.UnionCase, 3)]
 			public static Args NewMainDaemonPort(int mainDaemonPort) => new MainDaemonPort(mainDaemonPort);
 			public bool IsMainDaemonPort => Tag == 3;
 
+			[CompilationMapping(SourceConstructFlags.UnionCase, 4)]
 			public static Args NewPortListenerFile(string file) => new PortListenerFile(file);
 			public bool IsPortListenerFile => Tag == 4;
 
-			public static Args NewInstrument(string instrument) => new Instrument(instrument);
+			public bool IsInstrument => Tag == 5;
 			/// <summary>
 			/// The Argu attributes mark the instrument as the positional main command, which must
 			/// come last and may appear only once.
@@ -50,7 +56,8 @@ namespace TORRETO.DynamicsTouch.Server
 			[ArguAttributes.Last]
 			[ArguAttributes.MainCommand]
 			[ArguAttributes.Unique]
-			public bool IsInstrument => Tag == 5;
+			[CompilationMapping(SourceConstructFlags.UnionCase, 5)]
+			public static Args NewInstrument(string instrument) => new Instrument(instrument);
 
 			string IArgParserTemplate.Usage
 			{
@@ -82,6 +89,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.guid = guid;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 0, 0)]
 				public string guid { get; }
 			}
 
@@ -92,6 +100,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.pid = pid;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 1, 0)]
 				public int pid { get; }
 			}
 
@@ -102,6 +111,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.port = port;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 2, 0)]
 				public int port { get; }
 			}
 
@@ -112,6 +122,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.mainDaemonPort = mainDaemonPort;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 3, 0)]
 				public int mainDaemonPort { get; }
 			}
 
@@ -122,6 +133,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.file = file;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 4, 0)]
 				public string file { get; }
 			}
 
@@ -132,6 +144,7 @@ namespace TORRETO.DynamicsTouch.Server
 					this.instrument = instrument;
 				}
 
+				[CompilationMapping(SourceConstructFlags.Field, 5, 0)]
 				public string instrument { get; }
 			}
 		}
@@ -233,6 +246,8 @@ namespace TORRETO.DynamicsTouch.Server
 			return 0;
 		}
 	}
+
+	internal static class Program { public static int Main(string[] argv) => global::TORRETO.DynamicsTouch.Server.Main.main(argv); }
 
 	internal static class LoggerExtensions
 	{
