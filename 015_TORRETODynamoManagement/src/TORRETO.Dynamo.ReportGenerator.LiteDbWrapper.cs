@@ -35,7 +35,7 @@ namespace TORRETO.Dynamo.Management
                 this.defaultTransforms.Add(typeof(T), FSharpFunc<object, object>.FromConverter(o => f.Invoke((T)o)));
             }
 
-            public override CreateObject GetTypeCtor(EntityMapper mapper) {
+            protected override CreateObject GetTypeCtor(EntityMapper mapper) {
                 var ctor = base.GetTypeCtor(mapper);
                 if(ctor == null) {
                     // Used only when the base mapper finds no constructor. It takes the first
@@ -57,7 +57,7 @@ namespace TORRETO.Dynamo.Management
                 }
             }
 
-            public override EntityMapper BuildAddEntityMapper(Type objType) {
+            protected override EntityMapper BuildAddEntityMapper(Type objType) {
                 var entity = base.BuildAddEntityMapper(objType);
                 var members = entity.Members;
                 // Each member whose type is an option, union or primitive gets its serializers
@@ -107,7 +107,7 @@ namespace TORRETO.Dynamo.Management
                 }
                 // A type matching none of these shapes is left unchanged and keeps the base
                 // mapper's serializer.
-                FSharpOption<Unit> otherPrimitive = matchShape<Unit>("|Primitive|_|", shape);
+                FSharpOption<Unit> otherPrimitive = matchShape<Unit>("|Double|_|", shape);
                 if(otherPrimitive != null) { 
                     var serialize = FSharpFunc<object, BsonValue>.FromConverter(data => new BsonValue(data));
                     // Every primitive is read back as a double, whatever its declared member type.

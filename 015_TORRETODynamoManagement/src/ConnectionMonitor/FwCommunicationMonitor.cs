@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using Akkling;
-using Akkling.ActorRefs;
-using Akkling.Actors;
+using static Akkling.ActorRefs;
+using static Akkling.Actors;
 using Microsoft.FSharp.Core;
 
 namespace TORRETO.Dynamo.Management.ConnectionMonitor

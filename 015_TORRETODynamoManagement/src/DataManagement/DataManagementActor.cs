@@ -7,14 +7,14 @@ using Akka.Actor;
 using Akkling;
 using static Akkling.ActorRefs;
 using static Akkling.Actors;
-using static Akkling.Props;
+using Akkling.Props;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.AkkaUtilities;
 using static TORRETO.AkkaUtilities.PubSub;
 using static TORRETO.Common.Directories;
 using TORRETO.DynamoCore.Collection;
-using TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
+using static TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes;
 using static TORRETO.DynamoCore.Instrument.Types;
 using TORRETO.Dynamo.Management.Export;
@@ -23,10 +23,10 @@ using TORRETO.Dynamo.Management.Storage;
 using static TORRETO.Dynamo.Management.Export.ExportActor;
 using static TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor;
 using static TORRETO.Dynamo.Management.Storage.AnalyticsStorageActor;
-using TORRETO.Dynamo.Management.Storage.Experiments;
+using static TORRETO.Dynamo.Management.Storage.Experiments;
 using static TORRETO.Dynamo.Management.Storage.ExperimentStorageActor;
 using static TORRETO.Dynamo.Management.Storage.StorageSpaceMonitor;
-using TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.Dynamo.Management.XML.Config;
 using static Akkling.Spawn;
 
 namespace TORRETO.Dynamo.Management.DataManagement
@@ -1577,18 +1577,18 @@ namespace TORRETO.Dynamo.Management.DataManagement
         /// callers own each returned instance.
         /// </summary>
         [Serializable]
-        internal sealed class DatabaseFactory : OptimizedClosures.FSharpFunc<string, bool, IDynamoDatabase>
+        internal sealed class DatabaseFactory : OptimizedClosures.FSharpFunc<string, bool, IDatabase>
         {
             [DebuggerNonUserCode]
             internal DatabaseFactory()
             {
             }
 
-            public override IDynamoDatabase Invoke(string path, bool @readonly)
+            public override IDatabase Invoke(string path, bool @readonly)
             {
                 TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Config _arg2 =
                     new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Config(path, @readonly);
-                return (IDynamoDatabase) new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Database(_arg2);
+                return (IDatabase) new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Database(_arg2);
             }
 
             /// <summary>

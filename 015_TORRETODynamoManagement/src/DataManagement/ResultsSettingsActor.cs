@@ -3,15 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using Akkling;
 using NLog;
-using TORRETO.Dynamo.Management.XML.Config;
-using WAkka.Simple.Actions;
+using static TORRETO.Dynamo.Management.XML.Config;
+using static WAkka.Simple.Actions;
 
 namespace TORRETO.Dynamo.Management.DataManagement
 {
     /// <summary>
     /// Module ResultsSettingsActor
     /// </summary>
-    public static class ResultsSettingsActor
+    public static partial class ResultsSettingsActor
     {
         /// <summary>
         /// A named logger for the settings handler, keyed by the full module path so its output can

@@ -4,11 +4,11 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using NLog;
-using WAkka.Simple.Actions;
-using TORRETO.Dynamo.Management.XML.Config;
+using static WAkka.Simple.Actions;
+using static TORRETO.Dynamo.Management.XML.Config;
 
 namespace TORRETO.Dynamo.Management.DataManagement
 {

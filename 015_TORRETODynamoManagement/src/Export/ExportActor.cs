@@ -6,12 +6,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Event;
 using Akkling;
-using Akkling.ActorRefs;
-using Akkling.Actors;
+using static Akkling.ActorRefs;
+using static Akkling.Actors;
 using Microsoft.FSharp.Core;
 using SimpleImpersonation;
 using TORRETO.Common;
-using TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.Dynamo.Management.XML.Config;
 
 namespace TORRETO.Dynamo.Management.Export;
 
@@ -1282,13 +1282,13 @@ public static partial class ExportActor
                 // File.Copy is called without the overwrite flag, so exporting the same experiment
                 // name twice to the same network folder throws. The .dyno file is required, and a
                 // missing source file surfaces as FileNotFound through catchExportErrors.
-                File.Copy(Path.Combine(Directories.directories.Experiments, this.info.name + ".dyno"), Path.Combine(this.exportSettings.afl, this.info.name + ".dyno"));
+                File.Copy(Path.Combine(Directories.directories.Experiments, this.info.name + ".dyno"), Path.Combine(this.exportSettings.NetworkExportLocation, this.info.name + ".dyno"));
                 // For network export the PDF report is optional and is copied only if it exists.
                 // For USB export it is required.
                 string path = Path.Combine(Directories.directories.Reports, this.info.name + ".pdf");
                 if (File.Exists(path))
                 {
-                    File.Copy(Path.Combine(Directories.directories.Reports, this.info.name + ".pdf"), Path.Combine(this.exportSettings.afl, this.info.name + ".pdf"));
+                    File.Copy(Path.Combine(Directories.directories.Reports, this.info.name + ".pdf"), Path.Combine(this.exportSettings.NetworkExportLocation, this.info.name + ".pdf"));
                 }
                 // Success is returned only after every copy in this method has finished without
                 // throwing. A throw from either copy skips this line.
@@ -1386,7 +1386,7 @@ public static partial class ExportActor
                 // autoDelete runs only when this setting is true and both copies above finished.
                 // If either copy throws, execution never reaches this point and the experiment is
                 // kept.
-                if (this.exportSettings.afp)
+                if (this.exportSettings.AutoDeleteAfterUSBExport)
                 {
                     // The experiment is deleted by its id, and only after a full copy. Moving this
                     // call above the File.Copy lines could delete an experiment that was never

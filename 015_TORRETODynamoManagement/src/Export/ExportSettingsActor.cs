@@ -1,10 +1,10 @@
 using Akka.Event;
 using Akkling;
-using Common;
+using TORRETO.Common;
 using Microsoft.FSharp.Core;
 using System;
 using System.IO;
-using TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.Dynamo.Management.XML.Config;
 
 namespace TORRETO.Dynamo.Management.Export;
 
@@ -12,7 +12,7 @@ namespace TORRETO.Dynamo.Management.Export;
 /// Receives each export-settings change, applies it to the shared DynamoConfig, saves the config
 /// XML to path, and tells the exporter about a new network location.
 /// </summary>
-public static class ExportSettingsActor
+public static partial class ExportSettingsActor
 {
     /// <summary>
     /// Ordering goes by Tag first, so messages of different kinds sort in declaration order
@@ -122,7 +122,7 @@ public static class ExportSettingsActor
                             config.ExportSettings.NetworkExportUsername = usernameAndPassword.Value.Item1;
                             // The password is stored encrypted and Base64-encoded; only the
                             // username goes into the XML as given.
-                            config.ExportSettings.NetworkExportPassword = Encryption.encryptStringToBase64(usernameAndPassword.Value.Item2);
+                            config.ExportSettings.NetworkExportPasswordEnc = Encryption.encryptStringToBase64(usernameAndPassword.Value.Item2);
                         }
 
                         // The exporter gets only the location, never the credentials.
@@ -130,7 +130,7 @@ public static class ExportSettingsActor
                         {
                             // Sent with no sender, so any reply from the exporter never comes back
                             // here.
-                            export.Tell(new ExportActor.ExportActorMsg.SetNetworkLocation(l), Akka.Actor.ActorRefs.NoSender);
+                            export.Tell(ExportActor.ExportActorMsg.NewValidateNetworkExportLocation(new NetworkLocationInfo<string, FSharpOption<ActorRefs.IActorRef<ExportActor.ExportResult>>, FSharpOption<Tuple<string, string>>>(l, null, null)), Akka.Actor.ActorRefs.NoSender);
                             return Ignore;
                         }));
                         break;
@@ -150,7 +150,7 @@ public static class ExportSettingsActor
                         config.ExportSettings.MobileEnabled = enabled;
                         break;
                     case ExportSettingsActorMsg.SizeAsDiameter(var b):
-                        config.ExportSettings.SizeIsDiameter = b;
+                        config.ExportSettings.SizeAsDiameter = b;
                         break;
                 }
 

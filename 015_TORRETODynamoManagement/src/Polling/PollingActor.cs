@@ -6,11 +6,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Akka.Actor;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 using Microsoft.FSharp.Core;
 using Akkling;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 namespace TORRETO.Dynamo.Management.Polling
 {
     [CompilationMapping(SourceConstructFlags.Module)]

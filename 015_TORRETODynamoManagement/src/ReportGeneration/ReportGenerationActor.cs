@@ -962,7 +962,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             {
                 get
                 {
-                    return ReportGenerationActor.log;
+                    return g.q.Dynamo.Management.ReportGeneration.ReportGenerationActor.Log;
                 }
             }
 

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Akka.Actor;
-using LiteDbWrapper;
+using static TORRETO.Dynamo.Management.LiteDbWrapper;
 using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -11,7 +11,7 @@ using NLog;
 using static Akkling.ActorRefs;
 using static Akkling.Actors;
 using static Akkling.ComputationExpressions;
-using static Akkling.Props;
+using Akkling.Props;
 using static Akkling.Spawn;
 
 namespace TORRETO.Dynamo.Management.Storage;

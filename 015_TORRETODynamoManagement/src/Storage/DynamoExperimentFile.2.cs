@@ -4,15 +4,15 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using FsToolkit.ErrorHandling;
-using ExperimentInfoData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>>;
-using MeasurementData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
-using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
+using ExperimentInfoData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Experiment.ExperimentInfo, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>>;
+using MeasurementData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
+using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
 using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
     [CompilationMapping(SourceConstructFlags.Module)]
-    public static class DynamoExperimentFile
+    public static partial class DynamoExperimentFile
     {
         /// <summary>
         /// Closure holding the error to return when no experiment-info record exists, so the same

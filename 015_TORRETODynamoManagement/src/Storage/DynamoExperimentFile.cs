@@ -4,15 +4,15 @@ using System.IO;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment;
+using static TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment;
 using TORRETO.Dynamo.ProtocolBuffers.Experiment;
-using TORRETO.TouchPersistence.Persistence.ExperimentInfo;
-using TORRETO.TouchPersistence.Persistence.ObjectId;
+using static TORRETO.TouchPersistence.Persistence.ExperimentInfo;
+using static TORRETO.TouchPersistence.Persistence.ObjectId;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
     [CompilationMapping(SourceConstructFlags.Module)]
-    public static class DynamoExperimentFile {
+    public static partial class DynamoExperimentFile {
         /// <summary>
         /// Wraps the string error from P2D in an Exception, so that all storage lookups share one
         /// error type.
@@ -40,7 +40,7 @@ namespace TORRETO.Dynamo.Management.Storage
             return extractExperimentInfo(protocolBufferOption.ResultValue);
         }
 
-        internal static FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, ObjectId<ExperimentInfoIdTag>>, Exception> extractExperimentInfoWithId(TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<ExperimentInfo, ObjectId<ExperimentInfoIdTag>> fetchData)
+        internal static FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, Tag<ExperimentInfoIdTag>>, Exception> extractExperimentInfoWithId(TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<ExperimentInfo, Tag<ExperimentInfoIdTag>> fetchData)
         {
             // The id is attached only when extraction succeeds; on error it is dropped.
             var result0 = P2D.extractExperimentInfo(fetchData.data);
@@ -54,10 +54,10 @@ namespace TORRETO.Dynamo.Management.Storage
             }
             var result = result1;
             if (result.IsError) {
-                return FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, ObjectId<ExperimentInfoIdTag>>, Exception>.NewError(result.ErrorValue);
+                return FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, Tag<ExperimentInfoIdTag>>, Exception>.NewError(result.ErrorValue);
             }
             var expInfo = result.ResultValue;
-            return FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, ObjectId<ExperimentInfoIdTag>>, Exception>.NewOk(new Tuple<P2D.ExperimentInfoRehydrationInfo, ObjectId<ExperimentInfoIdTag>>(expInfo, fetchData.id));
+            return FSharpResult<Tuple<P2D.ExperimentInfoRehydrationInfo, Tag<ExperimentInfoIdTag>>, Exception>.NewOk(new Tuple<P2D.ExperimentInfoRehydrationInfo, Tag<ExperimentInfoIdTag>>(expInfo, fetchData.id));
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1 })]

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.TouchPersistence.Persistence;
-using TORRETO.TouchPersistence.Persistence.ObjectId;
+using static TORRETO.TouchPersistence.Persistence.ObjectId;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
@@ -84,20 +84,20 @@ namespace TORRETO.Dynamo.Management.Storage
                 [Serializable]
                 internal class SavingImageDone : DatabaseStatus
                 {
-                    internal readonly ObjectId<Image.ImageIdTag> _id;
+                    internal readonly Tag<Image.ImageIdTag> _id;
                     internal readonly MeasurementData _meas;
 
                     /// <summary>
                     /// Tag 1 marks a finished image save; the tag values 1, 2 and 3 must stay
                     /// distinct because equality relies on them.
                     /// </summary>
-                    internal SavingImageDone(ObjectId<Image.ImageIdTag> id, MeasurementData meas) : base(1)
+                    internal SavingImageDone(Tag<Image.ImageIdTag> id, MeasurementData meas) : base(1)
                     {
                         _id = id;
                         _meas = meas;
                     }
 
-                    internal ObjectId<Image.ImageIdTag> id => _id;
+                    internal Tag<Image.ImageIdTag> id => _id;
 
                     internal MeasurementData meas => _meas;
                 }
@@ -105,17 +105,17 @@ namespace TORRETO.Dynamo.Management.Storage
                 [Serializable]
                 internal class SavingMeasurementDone : DatabaseStatus
                 {
-                    internal readonly ObjectId<Measurement.MeasurementIdTag> _id;
+                    internal readonly Tag<Measurement.MeasurementIdTag> _id;
 
                     /// <summary>
                     /// Tag 2 marks a finished measurement save and carries only the new id.
                     /// </summary>
-                    internal SavingMeasurementDone(ObjectId<Measurement.MeasurementIdTag> id) : base(2)
+                    internal SavingMeasurementDone(Tag<Measurement.MeasurementIdTag> id) : base(2)
                     {
                         _id = id;
                     }
 
-                    internal ObjectId<Measurement.MeasurementIdTag> id => _id;
+                    internal Tag<Measurement.MeasurementIdTag> id => _id;
                 }
 
                 [Serializable]

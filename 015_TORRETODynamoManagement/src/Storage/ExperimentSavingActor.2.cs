@@ -1,10 +1,10 @@
 using System;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument.Info.Types;
-using TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
+using static TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
 
 namespace TORRETO.Dynamo.Management.Storage;
 
@@ -333,7 +333,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
-        public FSharpFunc<string, IDynamoDatabase> createDatabase {
+        public FSharpFunc<string, IDatabase> createDatabase {
             get {
                 return this._createDatabase;
             }
@@ -386,7 +386,7 @@ public static partial class ExperimentSavingActor {
         /// Stores every argument unchecked; null references pass through to whatever uses the props
         /// later.
         /// </summary>
-        public ExperimentSavingActorProps(Akka.Actor.IActorRefFactory parent, FSharpFunc<string, IDynamoDatabase> createDatabase, MeasurementUserParameters userParameters, InstrumentInfo instInfo, string expFilePath, IActorRef<ExperimentSavingActorResponseMsg> recv, FSharpFunc<Unit, Unit> stopPubSub, FSharpOption<int> id) {
+        public ExperimentSavingActorProps(Akka.Actor.IActorRefFactory parent, FSharpFunc<string, IDatabase> createDatabase, MeasurementUserParameters userParameters, InstrumentInfo instInfo, string expFilePath, IActorRef<ExperimentSavingActorResponseMsg> recv, FSharpFunc<Unit, Unit> stopPubSub, FSharpOption<int> id) {
             this._parent = parent;
             this._createDatabase = createDatabase;
             this._userParameters = userParameters;
@@ -401,7 +401,7 @@ public static partial class ExperimentSavingActor {
         
         internal readonly Akka.Actor.IActorRefFactory _parent;
         
-        internal readonly FSharpFunc<string, IDynamoDatabase> _createDatabase;
+        internal readonly FSharpFunc<string, IDatabase> _createDatabase;
         
         internal readonly MeasurementUserParameters _userParameters;
         
@@ -428,7 +428,7 @@ public static partial class ExperimentSavingActor {
         
         internal string filePath;
         
-        internal IDynamoDatabase db;
+        internal IDatabase db;
         
         internal System.Threading.CancellationTokenSource cts;
         

@@ -13,7 +13,7 @@ namespace TORRETO.Dynamo.Management.Storage {
 
     using NLog;
 
-    using ProtocolBuffers;
+    using static ProtocolBuffers;
 
     using System;
     using System.Data;
@@ -27,12 +27,12 @@ namespace TORRETO.Dynamo.Management.Storage {
     using WAkka;
     using WAkka.Common;
     using static WAkka.Common.CommonActions;
-    using WAkka.EventSourced;
-    using WAkka.Simple;
+    using static WAkka.EventSourced;
+    using static WAkka.Simple;
     
-    using ExperimentInfoOid = TouchPersistence.Persistence.ObjectId.ObjectId<TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>;
-    using MeasurementOid = TouchPersistence.Persistence.ObjectId.ObjectId<TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
-    using ImagesOid = TouchPersistence.Persistence.ObjectId.ObjectId<TouchPersistence.Persistence.Image.ImageIdTag>;
+    using ExperimentInfoOid = TouchPersistence.Persistence.ObjectId.Tag<TouchPersistence.Persistence.ExperimentInfo.ExperimentInfoIdTag>;
+    using MeasurementOid = TouchPersistence.Persistence.ObjectId.Tag<TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
+    using ImagesOid = TouchPersistence.Persistence.ObjectId.Tag<TouchPersistence.Persistence.Image.ImageIdTag>;
     using EsExtra = WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.SnapshotExtra<TORRETO.Dynamo.Management.Storage.ExperimentSavingActor.Private.SnapshotState>>;
 
 
@@ -303,7 +303,7 @@ namespace TORRETO.Dynamo.Management.Storage {
         internal static FSharpResult<ActorImpl, string> tryMakeExperimentSavingActor(ExperimentSavingActorProps ps) {
             try {
                 logger.Info($"Creating ExperimentSavingActor with file path {ps.filePath}");
-                IDynamoDatabase.IDynamoDatabase db = ps.createDb.Invoke(ps.filePath);
+                IDynamoDatabase.IDatabase db = ps.createDb.Invoke(ps.filePath);
                 return FSharpResult<ActorImpl, string>.NewOk(
                     new ActorImpl(db, ps.userParameters, ps.instInfo, ps.filePath, ps.cts, ps.deleteExpOnExit));
             }

@@ -5,10 +5,10 @@ using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using static WAkka.Simple;
 using CoreMeasurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
-using ImageId = TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>;
-using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
-using ImageBinaryData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.RawBinaryData<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>;
-using MeasurementBinaryData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
+using ImageId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>;
+using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
+using ImageBinaryData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.RawBinaryData<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>;
+using MeasurementBinaryData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
 
 namespace TORRETO.Dynamo.Management.Storage
 {

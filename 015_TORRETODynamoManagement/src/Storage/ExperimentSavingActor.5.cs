@@ -2,7 +2,7 @@ namespace TORRETO.Dynamo.Management.Storage
 {
     using Akka.Persistence;
     using Akkling;
-    using Akkling.ActorRefs;
+    using static Akkling.ActorRefs;
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Control;
     using Microsoft.FSharp.Core;
@@ -16,11 +16,11 @@ namespace TORRETO.Dynamo.Management.Storage
     using System.Runtime.InteropServices;
     using WAkka;
     using WAkka.Common;
-    using WAkka.EventSourced;
+    using static WAkka.EventSourced;
     using TORRETO.TouchPersistence;
-    using TORRETO.TouchPersistence.Persistence.ObjectId;
-    using TORRETO.TouchPersistence.Persistence.Image;
-    using TORRETO.TouchPersistence.Persistence.Measurement;
+    using static TORRETO.TouchPersistence.Persistence.ObjectId;
+    using static TORRETO.TouchPersistence.Persistence.Image;
+    using static TORRETO.TouchPersistence.Persistence.Measurement;
     using static WAkka.Common.CommonActions;
     using TORRETO.TouchPersistence.Persistence;
 
@@ -46,7 +46,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 /// its image, and the image bytes.
                 /// </summary>
                 [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-                internal static SavingInProgressState NewImageSavingInProgress(MeasurementData item1, ObjectId<ImageIdTag> _id, byte[] item3)
+                internal static SavingInProgressState NewImageSavingInProgress(MeasurementData item1, Tag<ImageIdTag> _id, byte[] item3)
                 {
                     return new SavingInProgressState.ImageSavingInProgress(item1, _id, item3);
                 }
@@ -66,7 +66,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 /// Union case for a measurement record being saved under the given id.
                 /// </summary>
                 [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-                internal static SavingInProgressState NewMeasurementInProgress(ObjectId<MeasurementIdTag> _id, MeasurementData item2)
+                internal static SavingInProgressState NewMeasurementInProgress(Tag<MeasurementIdTag> _id, MeasurementData item2)
                 {
                     return new SavingInProgressState.MeasurementInProgress(_id, item2);
                 }
@@ -289,12 +289,12 @@ namespace TORRETO.Dynamo.Management.Storage
                         {
                             Private.Evt.ImageSaved _imageSaved = (Private.Evt.ImageSaved)evt;
                             MeasurementData _meas = _imageSaved._meas;
-                            ObjectId<ImageIdTag> _id = _imageSaved._id;
+                            Tag<ImageIdTag> _id = _imageSaved._id;
                             // Once an image is saved, the measurement itself is requested next,
                             // with the image id wrapped in Some so the record can refer to it. The
                             // state is left unchanged, so InProgress still holds the image entry
                             // until the measurement finishes.
-                            return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(new ExperimentSavingActor.ContinueAfterImageSaved(this.@this, state), CommonActions.send<Private.InternalMsg, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(self, Private.InternalMsg.NewRequestSavingMeasurement(new Private.RequestSavingMeasurementData(_meas, state.Measurements, FSharpOption<ObjectId<ImageIdTag>>.Some(_id)))));
+                            return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(new ExperimentSavingActor.ContinueAfterImageSaved(this.@this, state), CommonActions.send<Private.InternalMsg, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(self, Private.InternalMsg.NewRequestSavingMeasurement(new Private.RequestSavingMeasurementData(_meas, state.Measurements, FSharpOption<Tag<ImageIdTag>>.Some(_id)))));
                         }
                     case 5:
                         {

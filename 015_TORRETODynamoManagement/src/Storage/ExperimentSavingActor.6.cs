@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.TouchPersistence.Persistence;
-using TORRETO.TouchPersistence.Persistence.Image;
-using TORRETO.TouchPersistence.Persistence.Measurement;
-using TORRETO.TouchPersistence.Persistence.ObjectId;
+using static TORRETO.TouchPersistence.Persistence.Image;
+using static TORRETO.TouchPersistence.Persistence.Measurement;
+using static TORRETO.TouchPersistence.Persistence.ObjectId;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
@@ -33,7 +33,6 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static partial class Private
         {
-            [Serializable]
             [CompilationMapping(SourceConstructFlags.SumType | SourceConstructFlags.NonPublicRepresentation)]
             internal abstract partial class SavingInProgressState : IEquatable<SavingInProgressState>, IStructuralEquatable, IComparable<SavingInProgressState>, IComparable, IStructuralComparable
             {
@@ -93,7 +92,7 @@ namespace TORRETO.Dynamo.Management.Storage
                                 }
                                 else
                                 {
-                                    var num2 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<ObjectId<ImageIdTag>>(LanguagePrimitives.GenericComparer, objTag._id, objTag2._id);
+                                    var num2 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tag<ImageIdTag>>(LanguagePrimitives.GenericComparer, objTag._id, objTag2._id);
                                     // Equal measurement and image id fall through to comparing the
                                     // byte arrays with the same comparer, so two states differing
                                     // only in image bytes still order deterministically rather
@@ -105,7 +104,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             {
                                 SavingInProgressState.MeasurementInProgress objTag = (SavingInProgressState.MeasurementInProgress) (object) this;
                                 SavingInProgressState.MeasurementInProgress objTag2 = (SavingInProgressState.MeasurementInProgress) (object) obj;
-                                var num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<ObjectId<MeasurementIdTag>>(LanguagePrimitives.GenericComparer, objTag._id, objTag2._id);
+                                var num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tag<MeasurementIdTag>>(LanguagePrimitives.GenericComparer, objTag._id, objTag2._id);
                                 // Measurement states order by measurement id first and fall back
                                 // to the measurement data only when the ids compare equal, the
                                 // opposite field order from the image case.
@@ -173,7 +172,7 @@ namespace TORRETO.Dynamo.Management.Storage
                                 }
                                 else
                                 {
-                                    var num2 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<ObjectId<ImageIdTag>>(comp, objTag._id, objTag2._id);
+                                    var num2 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tag<ImageIdTag>>(comp, objTag._id, objTag2._id);
                                     return num2 < 0 ? num2 : num2 <= 0 ? LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<byte[]>(comp, objTag.Item3, objTag2.Item3) : num2;
                                 }
                             }
@@ -181,7 +180,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             {
                                 SavingInProgressState.MeasurementInProgress objTag = (SavingInProgressState.MeasurementInProgress) (object) this;
                                 SavingInProgressState.MeasurementInProgress objTag2 = (SavingInProgressState.MeasurementInProgress) (object) objAsSavingInProgressState;
-                                var num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<ObjectId<MeasurementIdTag>>(comp, objTag._id, objTag2._id);
+                                var num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tag<MeasurementIdTag>>(comp, objTag._id, objTag2._id);
                                 return num < 0 ? num : num <= 0 ? ((MeasurementData) objTag.Item2).CompareTo((object) ((MeasurementData) objTag2.Item2), comp) : num;
                             }
                         }
@@ -220,7 +219,7 @@ namespace TORRETO.Dynamo.Management.Storage
                         // states still hash equally only if the same comparer semantics as Equals
                         // are kept.
                         num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<byte[]>(comp, objTag.Item3) + ((num << 6) + (num >> 2)) - 1640531527;
-                        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<ObjectId<ImageIdTag>>(comp, objTag._id) + ((num << 6) + (num >> 2)) - 1640531527;
+                        num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Tag<ImageIdTag>>(comp, objTag._id) + ((num << 6) + (num >> 2)) - 1640531527;
                         num = ((MeasurementData) objTag.Item1).GetHashCode(comp) + ((num << 6) + (num >> 2)) - 1640531527;
                         return num;
                     }
@@ -230,7 +229,7 @@ namespace TORRETO.Dynamo.Management.Storage
                     // from different values even when their fields hash alike.
                     num = 1;
                     num = ((MeasurementData) objTag2.Item2).GetHashCode(comp) + ((num << 6) + (num >> 2)) - 1640531527;
-                    num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<ObjectId<MeasurementIdTag>>(comp, objTag2._id) + ((num << 6) + (num >> 2)) - 1640531527;
+                    num = LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Tag<MeasurementIdTag>>(comp, objTag2._id) + ((num << 6) + (num >> 2)) - 1640531527;
                     return num;
                 }
 
@@ -265,12 +264,12 @@ namespace TORRETO.Dynamo.Management.Storage
                                 SavingInProgressState.ImageSavingInProgress objTag2 = (SavingInProgressState.ImageSavingInProgress) (object) objAsSavingInProgressState;
                                 // The && chain stops at the first unequal field, so the cheaper
                                 // measurement comparison runs before the byte array one.
-                                return objTag.Item1.Equals((object) objTag2.Item1, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<ObjectId<ImageIdTag>>(comp, objTag._id, objTag2._id) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<byte[]>(comp, objTag.Item3, objTag2.Item3);
+                                return objTag.Item1.Equals((object) objTag2.Item1, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Tag<ImageIdTag>>(comp, objTag._id, objTag2._id) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<byte[]>(comp, objTag.Item3, objTag2.Item3);
                             }
 
                             SavingInProgressState.MeasurementInProgress objTag3 = (SavingInProgressState.MeasurementInProgress) (object) this;
                             SavingInProgressState.MeasurementInProgress objTag4 = (SavingInProgressState.MeasurementInProgress) (object) objAsSavingInProgressState;
-                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<ObjectId<MeasurementIdTag>>(comp, objTag3._id, objTag4._id) && ((MeasurementData) objTag3.Item2).Equals((object) objTag4.Item2, comp);
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Tag<MeasurementIdTag>>(comp, objTag3._id, objTag4._id) && ((MeasurementData) objTag3.Item2).Equals((object) objTag4.Item2, comp);
                         }
 
                         return false;
@@ -300,12 +299,12 @@ namespace TORRETO.Dynamo.Management.Storage
                             {
                                 SavingInProgressState.ImageSavingInProgress objTag = (SavingInProgressState.ImageSavingInProgress) (object) this;
                                 SavingInProgressState.ImageSavingInProgress objTag2 = (SavingInProgressState.ImageSavingInProgress) (object) obj;
-                                return objTag.Item1.Equals(objTag2.Item1) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<ObjectId<ImageIdTag>>(objTag._id, objTag2._id) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<byte[]>(objTag.Item3, objTag2.Item3);
+                                return objTag.Item1.Equals(objTag2.Item1) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Tag<ImageIdTag>>(objTag._id, objTag2._id) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<byte[]>(objTag.Item3, objTag2.Item3);
                             }
 
                             SavingInProgressState.MeasurementInProgress objTag3 = (SavingInProgressState.MeasurementInProgress) (object) this;
                             SavingInProgressState.MeasurementInProgress objTag4 = (SavingInProgressState.MeasurementInProgress) (object) obj;
-                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<ObjectId<MeasurementIdTag>>(objTag3._id, objTag4._id) && objTag3.Item2.Equals(objTag4.Item2);
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Tag<MeasurementIdTag>>(objTag3._id, objTag4._id) && objTag3.Item2.Equals(objTag4.Item2);
                         }
 
                         return false;
@@ -337,19 +336,19 @@ namespace TORRETO.Dynamo.Management.Storage
                 internal class ImageSavingInProgress : SavingInProgressState
                 {
                     internal readonly ExperimentSavingActor.MeasurementData item1;
-                    internal readonly ObjectId<ImageIdTag> _id;
+                    internal readonly Tag<ImageIdTag> _id;
                     internal readonly byte[] item3;
 
                     [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                     internal ExperimentSavingActor.MeasurementData Item1 => this.item1;
 
                     [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
-                    internal ObjectId<ImageIdTag> id => this._id;
+                    internal Tag<ImageIdTag> id => this._id;
 
                     [CompilationMapping(SourceConstructFlags.Field, 0, 2)]
                     internal byte[] Item3 => this.item3;
 
-                    internal ImageSavingInProgress(ExperimentSavingActor.MeasurementData item1, ObjectId<ImageIdTag> _id, byte[] item3)
+                    internal ImageSavingInProgress(ExperimentSavingActor.MeasurementData item1, Tag<ImageIdTag> _id, byte[] item3)
                     {
                         this.item1 = item1;
                         this._id = _id;
@@ -364,16 +363,16 @@ namespace TORRETO.Dynamo.Management.Storage
                 [System.Serializable]
                 internal class MeasurementInProgress : SavingInProgressState
                 {
-                    internal readonly ObjectId<MeasurementIdTag> _id;
+                    internal readonly Tag<MeasurementIdTag> _id;
                     internal readonly ExperimentSavingActor.MeasurementData item2;
 
                     [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
-                    internal ObjectId<MeasurementIdTag> id => this._id;
+                    internal Tag<MeasurementIdTag> id => this._id;
 
                     [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
                     internal ExperimentSavingActor.MeasurementData Item2 => this.item2;
 
-                    internal MeasurementInProgress(ObjectId<MeasurementIdTag> _id, ExperimentSavingActor.MeasurementData item2)
+                    internal MeasurementInProgress(Tag<MeasurementIdTag> _id, ExperimentSavingActor.MeasurementData item2)
                     {
                         this._id = _id;
                         this.item2 = item2;

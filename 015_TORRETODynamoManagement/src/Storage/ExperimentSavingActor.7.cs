@@ -16,7 +16,7 @@ public static partial class ExperimentSavingActor
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             internal Microsoft.FSharp.Collections.FSharpList<ExperimentSavingActor.MeasurementData> queuedMeasValue;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageIdValue;
+            internal Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageIdValue;
             [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
             internal ExperimentSavingActor.MeasurementData meas
             {
@@ -36,7 +36,7 @@ public static partial class ExperimentSavingActor
             }
 
             [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
-            internal Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageId
+            internal Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageId
             {
                 get
                 {
@@ -48,7 +48,7 @@ public static partial class ExperimentSavingActor
             /// All three values are stored as given; imageId may be the empty option when no image
             /// has been saved yet.
             /// </summary>
-            internal RequestSavingMeasurementData(ExperimentSavingActor.MeasurementData meas, Microsoft.FSharp.Collections.FSharpList<ExperimentSavingActor.MeasurementData> queuedMeas, Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageId)
+            internal RequestSavingMeasurementData(ExperimentSavingActor.MeasurementData meas, Microsoft.FSharp.Collections.FSharpList<ExperimentSavingActor.MeasurementData> queuedMeas, Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>> imageId)
             {
                 this.measValue = meas;
                 this.queuedMeasValue = queuedMeas;
@@ -116,7 +116,7 @@ public static partial class ExperimentSavingActor
 
                 // An absent image id is the null option value, so it is compared through the
                 // generic comparer rather than by calling a method on it.
-                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, imageIdValue, obj.imageIdValue);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, imageIdValue, obj.imageIdValue);
             }
 
             public int CompareTo(object obj)
@@ -176,7 +176,7 @@ public static partial class ExperimentSavingActor
                     return num2;
                 }
 
-                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue, requestSavingMeasurementData.imageIdValue);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue, requestSavingMeasurementData.imageIdValue);
             }
 
             public int GetHashCode(System.Collections.IEqualityComparer comp)
@@ -190,7 +190,7 @@ public static partial class ExperimentSavingActor
                 // The hash folds fields in reverse order (imageId first, meas last), each step
                 // mixing the running value by shifting it left 6 and right 2 and adding the
                 // constant; any change here must keep it consistent with Equals.
-                num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue) + ((num << 6) + (num >> 2)));
                 num = -1640531527 + (queuedMeasValue.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                 return -1640531527 + (measValue.GetHashCode(comp) + ((num << 6) + (num >> 2)));
             }
@@ -232,7 +232,7 @@ public static partial class ExperimentSavingActor
 
                 // The image id goes through the comparer-aware equality so a missing id (null
                 // option) matches only another missing id.
-                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue, requestSavingMeasurementData.imageIdValue);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(comp, imageIdValue, requestSavingMeasurementData.imageIdValue);
             }
 
             public bool Equals(RequestSavingMeasurementData obj)
@@ -261,7 +261,7 @@ public static partial class ExperimentSavingActor
 
                 // Two requests with the same measurement and queue still differ when only one of
                 // them carries an image id.
-                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(imageIdValue, obj.imageIdValue);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Microsoft.FSharp.Core.FSharpOption<TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag>>>(imageIdValue, obj.imageIdValue);
             }
 
             public sealed override bool Equals(object obj)
@@ -686,7 +686,7 @@ public static partial class ExperimentSavingActor
             /// measurement can be saved next with that id.
             /// </summary>
             [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 4)]
-            internal static ExperimentSavingActor.Private.Evt NewImageSaved(TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag> _id, ExperimentSavingActor.MeasurementData _meas)
+            internal static ExperimentSavingActor.Private.Evt NewImageSaved(TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Image.ImageIdTag> _id, ExperimentSavingActor.MeasurementData _meas)
             {
                 return new ExperimentSavingActor.Private.Evt.ImageSaved(_id, _meas);
             }

@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using TORRETO.TouchPersistence.Persistence.Image;
-using TORRETO.TouchPersistence.Persistence.ObjectId;
+using static TORRETO.TouchPersistence.Persistence.Image;
+using static TORRETO.TouchPersistence.Persistence.ObjectId;
 
 
 namespace TORRETO.Dynamo.Management.Storage;
@@ -106,7 +106,7 @@ public static partial class ExperimentSavingActor
                 /// measurement under different ids are different events.
                 /// </summary>
                 [DebuggerNonUserCode]
-                internal ImageSaved(ObjectId<ImageIdTag> _id, MeasurementData _meas) : base(4)
+                internal ImageSaved(Tag<ImageIdTag> _id, MeasurementData _meas) : base(4)
                 {
                     this._id = _id;
                     this._meas = _meas;
@@ -114,14 +114,14 @@ public static partial class ExperimentSavingActor
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 [DebuggerNonUserCode]
-                internal ObjectId<ImageIdTag> id => _id;
+                internal Tag<ImageIdTag> id => _id;
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 1)]
                 [DebuggerNonUserCode]
                 internal MeasurementData meas => _meas;
 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal readonly ObjectId<ImageIdTag> _id;
+                internal readonly Tag<ImageIdTag> _id;
 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal readonly MeasurementData _meas;
@@ -522,7 +522,7 @@ public static partial class ExperimentSavingActor
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 [DebuggerNonUserCode]
-                public ObjectId<ImageIdTag> id => _obj._id;
+                public Tag<ImageIdTag> id => _obj._id;
 
                 [CompilationMapping(SourceConstructFlags.Field, 4, 1)]
                 [DebuggerNonUserCode]

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.TouchPersistence.Persistence.Image;
-using TORRETO.TouchPersistence.Persistence.Measurement;
-using TORRETO.TouchPersistence.Persistence.ObjectId;
+using static TORRETO.TouchPersistence.Persistence.Image;
+using static TORRETO.TouchPersistence.Persistence.Measurement;
+using static TORRETO.TouchPersistence.Persistence.ObjectId;
 
 namespace TORRETO.Dynamo.Management.Storage;
 
@@ -218,14 +218,14 @@ public static partial class ExperimentSavingActor
 
             internal bool IsSavingExperimentInfoDone => Tag == 0;
 
-            internal static DatabaseStatus NewSavingImageDone(ObjectId<ImageIdTag> id, MeasurementData meas)
+            internal static DatabaseStatus NewSavingImageDone(Tag<ImageIdTag> id, MeasurementData meas)
             {
                 return new SavingImageDone(id, meas);
             }
 
             internal bool IsSavingImageDone => Tag == 1;
 
-            internal static DatabaseStatus NewSavingMeasurementDone(ObjectId<MeasurementIdTag> id)
+            internal static DatabaseStatus NewSavingMeasurementDone(Tag<MeasurementIdTag> id)
             {
                 return new SavingMeasurementDone(id);
             }

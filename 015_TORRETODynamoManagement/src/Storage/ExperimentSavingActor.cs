@@ -3,13 +3,14 @@ using System.Collections;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using NLog;
 using WAkka.Common;
-using WAkka.EventSourced;
+using static WAkka.EventSourced;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
+using Logger = NLog.Logger;
 
 namespace TORRETO.Dynamo.Management.Storage; 
 

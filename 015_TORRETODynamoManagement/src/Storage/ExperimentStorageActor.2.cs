@@ -1,5 +1,5 @@
 using Akkling;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using TORRETO.Dynamo.Management.ReportGeneration;
 using TORRETO.Dynamo.Management.ReportGeneration.Messages;
 using TORRETO.DynamoCore.Calculation;

@@ -75,7 +75,7 @@ public static partial class ExperimentStorageActor {
     /// wanted.
     /// </summary>
     [CompilationMappingAttribute(SourceConstructFlags.UnionCase, 7)]
-    public static ExperimentStorageActorMsg NewUpdateNameOperatorComments(UpdateNameOperatorCommentsArgs<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item) {
+    public static ExperimentStorageActorMsg NewUpdateNameOperatorComments(ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item) {
       return new UpdateNameOperatorComments(item);
     }
 
@@ -347,15 +347,15 @@ public static partial class ExperimentStorageActor {
     [DebuggerTypeProxyAttribute(typeof(ExperimentStorageActorMsg.UpdateNameOperatorCommentsDebugProxy))]
     public class UpdateNameOperatorComments : ExperimentStorageActorMsg {
       [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-      internal readonly UpdateNameOperatorCommentsArgs<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item;
+      internal readonly ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item;
 
       [DebuggerNonUserCodeAttribute]
-      internal UpdateNameOperatorComments(UpdateNameOperatorCommentsArgs<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item) : base(7) {
+      internal UpdateNameOperatorComments(ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> item) : base(7) {
         this.item = item;
       }
       [CompilationMappingAttribute(SourceConstructFlags.Field, 7, 0)]
       [DebuggerNonUserCodeAttribute]
-      public UpdateNameOperatorCommentsArgs<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> Item {
+      public ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>> Item {
         [DebuggerNonUserCodeAttribute]
         get { return item; }
       }

@@ -12,8 +12,8 @@ using TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.Dynamo.Management.Export;
 using TORRETO.Dynamo.Management.ReportGeneration;
-using TORRETO.Dynamo.Management.XML.Config;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.AkkaUtilities.PubSub;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using static TORRETO.DynamoCore.Instrument.Info.Types;
@@ -320,9 +320,9 @@ namespace TORRETO.Dynamo.Management.Storage {
       /// <summary>
       /// Curried factory: takes a string and then a bool, and returns a database handle.
       /// </summary>
-      public FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase>> getDynamoDatabase { get; }
+      public FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase>> getDynamoDatabase { get; }
 
-      public ExperimentStorageActorArgs(IActorRefFactory parent, ExperimentDirectories directories, IActorRef<CalculationTypes.CalculationMsg> calcActor, IActorRef<ReportGenerationActor.ReportGenerationActorMsg> reportGenerationActor, IActorRef<StorageSpaceMonitor.StorageSpaceMonitorMsg> storageSpaceMonitor, IActorRef<ExportActor.ExportActorMsg> exportActor, IActorRef<Subscribe<Types.InstrumentMsg>> instrumentDetectSub, IActorRef<Subscribe<ExperimentStorageActorMsg>> experimentStorageSub, IActorRef<Subscribe<ExportSettings>> exportSettingsSub, FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase>> getDynamoDatabase) {
+      public ExperimentStorageActorArgs(IActorRefFactory parent, ExperimentDirectories directories, IActorRef<CalculationTypes.CalculationMsg> calcActor, IActorRef<ReportGenerationActor.ReportGenerationActorMsg> reportGenerationActor, IActorRef<StorageSpaceMonitor.StorageSpaceMonitorMsg> storageSpaceMonitor, IActorRef<ExportActor.ExportActorMsg> exportActor, IActorRef<Subscribe<Types.InstrumentMsg>> instrumentDetectSub, IActorRef<Subscribe<ExperimentStorageActorMsg>> experimentStorageSub, IActorRef<Subscribe<ExportSettings>> exportSettingsSub, FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase>> getDynamoDatabase) {
         this.parent = parent;
         this.directories = directories;
         this.calcActor = calcActor;
@@ -553,9 +553,9 @@ namespace TORRETO.Dynamo.Management.Storage {
 
       public ExperimentStorageState state;
 
-      public gn<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info;
+      public GenerateExperimentFileArgs<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info;
 
-      internal InfoHandler(ExperimentStorageActorArgs args, FSharpFunc<string, string> archiveFilePath, Logger fileLogger, IActorRef<FSharpList<Experiments.Experiment>> pub, Actor<object> ctx, IActorRef<ReportGenerationActor.ReportStatusMsg> reportStatusActor, ExperimentStorageState state, gn<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info) {
+      internal InfoHandler(ExperimentStorageActorArgs args, FSharpFunc<string, string> archiveFilePath, Logger fileLogger, IActorRef<FSharpList<Experiments.Experiment>> pub, Actor<object> ctx, IActorRef<ReportGenerationActor.ReportStatusMsg> reportStatusActor, ExperimentStorageState state, GenerateExperimentFileArgs<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info) {
         this.args = args;
         this.archiveFilePath = archiveFilePath;
         this.fileLogger = fileLogger;
@@ -575,7 +575,7 @@ namespace TORRETO.Dynamo.Management.Storage {
 
       public Actor<object> ctx;
 
-      public gn<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info;
+      public GenerateExperimentFileArgs<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> info;
     }
   }
 }

@@ -2,8 +2,8 @@ namespace TORRETO.Dynamo.Management.Storage {
 
  using System;
  using Akka.Event;
- using Akkling.ActorRefs;
- using Akkling.Actors;
+ using static Akkling.ActorRefs;
+ using static Akkling.Actors;
  using Microsoft.FSharp.Collections;
  using Microsoft.FSharp.Core;
  using NLog;
@@ -15,7 +15,7 @@ namespace TORRETO.Dynamo.Management.Storage {
      ExperimentStorageActorArgs args,
      Logger fileLogger,
      Actor<object> ctx,
-     ExperimentFileRequest<IActorRef<ExperimentIdMsg>, TORRETO.DynamoCore.Instrument.Info.Types.InstrumentInfo, FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement>, string, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>, TORRETO.DynamoCore.Common.UserParameters.CuvetteUserParameters> info,
+     GenerateExperimentFileArgs<IActorRef<ExperimentIdMsg>, TORRETO.DynamoCore.Instrument.Info.Types.InstrumentInfo, FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement>, string, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>, TORRETO.DynamoCore.Common.UserParameters.CuvetteUserParameters> info,
      Exception e) {
      // Logs the whole exception through the actor's own logger; the report below carries only the
      // experiment name, not the exception.
@@ -28,7 +28,7 @@ namespace TORRETO.Dynamo.Management.Storage {
 
    /// true when the experiment is the one the rehydration asks for.
    internal static bool IsRequestedExperiment(
-     RehydrationRequest<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>> info,
+     LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>> info,
      Experiments.Experiment experiment) {
      // Matches on acc alone, so two experiments sharing an acc would both count as requested.
      return experiment.acc == info.experimentId;
@@ -40,7 +40,7 @@ namespace TORRETO.Dynamo.Management.Storage {
      Actor<object> ctx,
      IActorRef<ReportGeneration.ReportGenerationActor.ReportStatusMsg> reportStatusActor,
      ExperimentStorageState state,
-     RehydrationRequest<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>> info,
+     LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>> info,
      Experiments.Experiment experiment,
      TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment.P2D.LegacyRehydrationInfo rehydrationInfo,
      Actor<object> measurementsRecvCtx) {

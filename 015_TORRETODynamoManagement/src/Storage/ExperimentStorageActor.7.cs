@@ -5,7 +5,7 @@ using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment.P2D;
+using static TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment.P2D;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using Experiment = Experiments.Experiment;
@@ -37,9 +37,9 @@ namespace TORRETO.Dynamo.Management.Storage
         {
             public ExperimentStorageActorArgs args;
             public Logger fileLogger;
-            public ExperimentLoadInfo<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> info;
+            public LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> info;
 
-            internal LoadingDone(ExperimentStorageActorArgs args, Logger fileLogger, ExperimentLoadInfo<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> info)
+            internal LoadingDone(ExperimentStorageActorArgs args, Logger fileLogger, LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> info)
             {
                 this.args = args;
                 this.fileLogger = fileLogger;

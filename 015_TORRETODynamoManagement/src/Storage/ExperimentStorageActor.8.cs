@@ -10,10 +10,11 @@ namespace TORRETO.Dynamo.Management.Storage {
     using TORRETO.Dynamo.Management.ReportGeneration;
     using TORRETO.Dynamo.Management.Storage.Protobuffers;
     using TORRETO.Dynamo.ProtocolBuffers.Experiment;
+    using LegacyExperiment = TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment;
     using TORRETO.DynamoCore.Instrument.Control;
     using static Akkling.Actors;
     using static Akkling.ActorRefs;
-    using ExperimentUpdate = ExperimentUpdateInfo<string, int, string, string, Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, Akkling.ActorRefs.IActorRef<TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor.ReportDoneMsg>>;
+    using ExperimentUpdate = ExperimentRehydrationInfo<string, int, string, string, Microsoft.FSharp.Core.FSharpOption<Akkling.ActorRefs.IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, Akkling.ActorRefs.IActorRef<TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor.ReportDoneMsg>>;
 
     public static partial class ExperimentStorageActor {
 

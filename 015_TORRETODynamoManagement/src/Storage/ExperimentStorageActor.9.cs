@@ -3,8 +3,8 @@ namespace TORRETO.Dynamo.Management.Storage
   using System;
   using System.Collections;
   using System.Diagnostics;
-  using Akkling.ActorRefs;
-  using Akkling.Actors;
+  using static Akkling.ActorRefs;
+  using static Akkling.Actors;
   using Microsoft.FSharp.Collections;
   using Microsoft.FSharp.Core;
   using TORRETO.Dynamo.Management.ReportGeneration;

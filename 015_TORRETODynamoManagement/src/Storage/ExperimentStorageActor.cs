@@ -8,20 +8,20 @@ using Akkling;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using static Akkling.ComputationExpressions;
-using static Akkling.Props;
+using Akkling.Props;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
 using Experiments;
 using TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Common.Cuvettes;
-using TORRETO.DynamoCore.Common.Solvents;
+using static TORRETO.DynamoCore.Common.Solvents;
 using TORRETO.DynamoCore.Instrument;
 using TORRETO.DynamoCore.Instrument.Control;
 using TORRETO.Dynamo.Management.ReportGeneration;
 using TORRETO.Dynamo.ProtocolBuffers.Experiment;
 using TORRETO.Dynamo.ProtocolBuffers.Measurement;
-using TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
+using static TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
 using static TORRETO.AkkaUtilities.PubSub;
 using static TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment.P2D;
 using LegacyRehydrationInfo = TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment.P2D.LegacyRehydrationInfo;
@@ -155,7 +155,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// lookup gives an error. The call blocks on the async result, so it must not run on a
         /// thread that the task's continuation needs.
         /// </summary>
-        internal static FSharpOption<DateTime> tryGetCollectionTime(IDynamoDatabase db, CancellationTokenSource cts, Unit unitVar0)
+        internal static FSharpOption<DateTime> tryGetCollectionTime(IDatabase db, CancellationTokenSource cts, Unit unitVar0)
         {
             FSharpOption<FSharpOption<Measurement>> maybeMeasurement = null;
             var measurement = db.Measurements.GetFirst(cts.Token).Result;
@@ -177,7 +177,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// database, then the file's last write time.
         /// </summary>
         internal static FSharpResult<FSharpOption<ExperimentFileMetaInfo>, string> tryParseNextGenExperimentInfo(string experimentFile,
-            IDynamoDatabase db, CancellationTokenSource cts, ExperimentInfoRehydrationInfo expInfo)
+            IDatabase db, CancellationTokenSource cts, ExperimentInfoRehydrationInfo expInfo)
         {
             var maybeStartTime = expInfo.timestamp;
             DateTime createdTimestamp;

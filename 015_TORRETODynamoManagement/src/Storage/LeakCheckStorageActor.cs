@@ -3,7 +3,7 @@ using Akkling;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Common.LeakCheck;
 using TORRETO.Dynamo.Management.Database;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.LeakCheck;
+using static TORRETO.Dynamo.Management.Storage.Protobuffers.LeakCheck;
 
 namespace TORRETO.Dynamo.Management.Storage;
 

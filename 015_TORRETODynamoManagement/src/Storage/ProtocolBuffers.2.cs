@@ -41,16 +41,16 @@ namespace TORRETO.Dynamo.Management.Storage
 {
     public static partial class ProtocolBuffers
     {
-        internal static FSharpOption<RehydrationElsData> extractElsData(Pb.Measurement measurement)
+        internal static FSharpOption<RehydrationElsData> extractElsData(Pb.Measurement.LegacyMeasurement measurement)
         {
             //eField mode
             FSharpOption<RehydrationElsEFieldMode> eFieldMode;
             // The e-field mode is a protobuf oneof; when neither case is set the mode stays None.
-            if (measurement.Els.EFieldModeCase == Pb.ElsData.EFieldModeOneofCase.ConstantCurrentMAmps)
+            if (measurement.Els.EFieldModeCase == Pb.Readings.LegacyElsData.EFieldModeOneofCase.ConstantCurrentMAmps)
             {
                 eFieldMode = FSharpOption<RehydrationElsEFieldMode>.Some(RehydrationElsEFieldMode.NewConstantCurrent(addUnits(measurement.Els.ConstantCurrentMAmps)));
             }
-            else if (measurement.Els.EFieldModeCase == Pb.ElsData.EFieldModeOneofCase.ConstantVoltageV)
+            else if (measurement.Els.EFieldModeCase == Pb.Readings.LegacyElsData.EFieldModeOneofCase.ConstantVoltageV)
             {
                 eFieldMode = FSharpOption<RehydrationElsEFieldMode>.Some(RehydrationElsEFieldMode.NewConstantVoltage(addUnits(measurement.Els.ConstantVoltageV)));
             }
@@ -124,12 +124,12 @@ namespace TORRETO.Dynamo.Management.Storage
         /// Extracts a list of rehydration measurements (which contain all the data that
         /// is persisted in an experiment) from a list of experiments containing a list
         /// of measurements
-        public static FSharpList<RehydrationMeasurement> extractMeasurements(Pb.ExperimentList experimentList)
+        public static FSharpList<RehydrationMeasurement> extractMeasurements(Pb.Experiment.LegacyExperimentList experimentList)
         {
             // Only the first experiment in the list is read; an empty Experiments list throws
             // here, and any further experiments are ignored.
             var experiment = experimentList.Experiments[0];
-            var state = new List<Pb.InstrumentState>();
+            var state = new List<Pb.Instrument.InstrumentState>();
             for (int i = 0; i < experiment.States.Count; i++)
             {
                 state.Add(extractState(experiment, i));
@@ -391,7 +391,7 @@ namespace TORRETO.Dynamo.Management.Storage
             return ListModule.OfSeq(result);
         }
 
-        public static DlsConstants extractDlsConstants(Pb.ExperimentList experimentList)
+        public static DlsConstants extractDlsConstants(Pb.Experiment.LegacyExperimentList experimentList)
         {
             var instr = experimentList.Instrument;
             DlsAngles scatteringAngle;
@@ -426,7 +426,7 @@ namespace TORRETO.Dynamo.Management.Storage
             return new DlsConstants(scatteringAngle, delayTimes, 0.0);
         }
 
-        public static SlsConstants extractSlsConstants(Pb.ExperimentList experimentList)
+        public static SlsConstants extractSlsConstants(Pb.Experiment.LegacyExperimentList experimentList)
         {
             var instr = experimentList.Instrument;
             var angle = addUnits(instr.ScatteringAngle);
@@ -437,10 +437,10 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 switch (instr.InstrumentType)
                 {
-                    case Pb.Instrument.Types.InstrumentType.Nanostar:
+                    case Pb.Instrument.Instrument.Types.InstrumentType.Nanostar:
                         intensityLimit = 11.35;
                         break;
-                    case Pb.Instrument.Types.InstrumentType.Nanostar2:
+                    case Pb.Instrument.Instrument.Types.InstrumentType.Nanostar2:
                         intensityLimit = 10.0;
                         break;
                     default:
@@ -455,18 +455,18 @@ namespace TORRETO.Dynamo.Management.Storage
             return new SlsConstants(angle, intensityLimit);
         }
 
-        internal static FSharpOption<RehydrationElsInfo> buildElsInfo(Pb.Instrument instrument, Pb.Experiment exp)
+        internal static FSharpOption<RehydrationElsInfo> buildElsInfo(Pb.Instrument.Instrument instrument, Pb.Experiment.LegacyExperiment exp)
         {
             ZetaPotentialModel zetaModel;
             switch (exp.Els.ZetaPotentialModel)
             {
-                case Pb.ElsParameters.Types.ZetaPotentialModel.Smoluchowski:
+                case Pb.Parameters.ZetaPotentialModel.Smoluchowski:
                     zetaModel = ZetaPotentialModel.Smoluchowski;
                     break;
-                case Pb.ElsParameters.Types.ZetaPotentialModel.Huckel:
+                case Pb.Parameters.ZetaPotentialModel.Huckel:
                     zetaModel = ZetaPotentialModel.Huckel;
                     break;
-                case Pb.ElsParameters.Types.ZetaPotentialModel.Henry:
+                case Pb.Parameters.ZetaPotentialModel.Henry:
                     zetaModel = ZetaPotentialModel.Henry;
                     break;
                 // An unrecognised model value falls back to Smoluchowski instead of throwing.
@@ -504,7 +504,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         //NOTE This supports only one ELS measurement per 'experiment'
-        public static FSharpOption<RehydrationElsInfo> extractEls(Pb.ExperimentList experimentList)
+        public static FSharpOption<RehydrationElsInfo> extractEls(Pb.Experiment.LegacyExperimentList experimentList)
         {
             var instrument = experimentList.Instrument;
             var experiment = experimentList.Experiments[0];
@@ -522,7 +522,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         /// Functions for the project library
-        public static TurbidityCalibration turbidityFromPb(Pb.TurbidityCalibration turbidity)
+        public static TurbidityCalibration turbidityFromPb(Pb.Common.TurbidityCalibration turbidity)
         {
             var turbidityOffset = addUnits(turbidity.Offset);
             var turbiditySlope = addUnits(turbidity.Slope);
@@ -558,7 +558,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 addUnits(lCheck.EndPressure));
         }
 
-        public static Cuvette cuvetteFromPb(Pb.Cuvette cuvette)
+        public static Cuvette cuvetteFromPb(Pb.Cuvette.Cuvette cuvette)
         {
             var cuvetteId = 0;
             var cuvetteName = cuvette.Name;
@@ -641,7 +641,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 serialNumber);
         }
 
-        public static Solvent solventFromPb(Pb.Solvent solvent)
+        public static Solvent solventFromPb(Pb.Solvent.Solvent solvent)
         {
             var solventId = 0;
 
@@ -656,7 +656,7 @@ namespace TORRETO.Dynamo.Management.Storage
             Viscosity solventViscosity;
             switch (solvent.ViscosityTemperatureModel)
             {
-                case Pb.Solvent.Types.ViscosityTemperatureModel.Constant:
+                case Pb.Solvent.Solvent.Types.ViscosityTemperatureModel.Constant:
                     solventViscosity = Viscosity.NewConstant(addUnits(solvent.Viscosity));
                     break;
                 // Any model other than Constant, including an unset one, is read as the aqueous
@@ -669,12 +669,12 @@ namespace TORRETO.Dynamo.Management.Storage
             DielectricConstant dielectricModel;
             switch (solvent.DielectricConstantModel)
             {
-                case Pb.Solvent.Types.DielectricConstantModel.Fixed:
+                case Pb.Solvent.Solvent.Types.DielectricConstantModel.Fixed:
                     // We can end up with 0.0 here if the dielectric constant is not present;
                     // this works around this.
                     dielectricModel = DielectricConstant.NewFixedDielectricConstant(solvent.DielectricConstant >= 1.0 ? solvent.DielectricConstant : 1.0);
                     break;
-                case Pb.Solvent.Types.DielectricConstantModel.Water:
+                case Pb.Solvent.Solvent.Types.DielectricConstantModel.Aqueous:
                     dielectricModel = DielectricConstant.AqueousDielectricConstant;
                     break;
                 default:
@@ -694,7 +694,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
         /// Extracts SlsParameters from a protobuf experiment for use
         /// by the project library.
-        public static SlsParameters extractSlsParameters(Pb.Experiment experiment, SlsConstants slsConstants, InstrumentType instrumentType)
+        public static SlsParameters extractSlsParameters(Pb.Experiment.LegacyExperiment experiment, SlsConstants slsConstants, InstrumentType instrumentType)
         {
             var slsProto = experiment.SlsParamaters;
             // Molar mass parameters take priority; particle concentration is only checked when
@@ -748,15 +748,15 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         ///Function to convert InstrumentType proto enums into dtf.
-        public static InstrumentType extractInstrumentType(Pb.Instrument.Types.InstrumentType instrumentType)
+        public static InstrumentType extractInstrumentType(Pb.Instrument.Instrument.Types.InstrumentType instrumentType)
         {
             switch (instrumentType)
             {
-                case Pb.Instrument.Types.InstrumentType.Nanostar:
+                case Pb.Instrument.Instrument.Types.InstrumentType.Nanostar:
                     return InstrumentType.Nanostar;
-                case Pb.Instrument.Types.InstrumentType.Nanostar2:
+                case Pb.Instrument.Instrument.Types.InstrumentType.Nanostar2:
                     return InstrumentType.Nanostar2;
-                case Pb.Instrument.Types.InstrumentType.ZetaStar:
+                case Pb.Instrument.Instrument.Types.InstrumentType.ZetaStar:
                     return InstrumentType.ZetaStar;
                 // Any instrument type other than the three listed throws rather than mapping to a
                 // default.

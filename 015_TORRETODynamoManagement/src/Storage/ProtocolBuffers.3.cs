@@ -28,9 +28,9 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         private static int goodDataFlag(bool b) => b ? 1 : 0;
 
-        private static void setTurbidityCalibration(this TORRETO.Dynamo.ProtocolBuffers.Cuvette cuvette, TORRETO.DynamoCore.Common.Cuvettes.TurbidityCalibration turbidity)
+        private static void setTurbidityCalibration(this TORRETO.Dynamo.ProtocolBuffers.Cuvette.Cuvette cuvette, TORRETO.DynamoCore.Common.Cuvettes.TurbidityCalibration turbidity)
         {
-            var buffer = new TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration();
+            var buffer = new TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration();
             buffer.Offset = MeasurementUnits.stripUnits(turbidity.offset);
             buffer.Slope = MeasurementUnits.stripUnits(turbidity.slope);
             buffer.LaserPower = MeasurementUnits.stripUnits(turbidity.laserPower);
@@ -57,9 +57,9 @@ namespace TORRETO.Dynamo.Management.Storage
             cuvette.TurbidityCalibration = buffer;
         }
 
-        private static TORRETO.Dynamo.ProtocolBuffers.DaemonConfig makeDaemonConfig(CommonMeasurements.DaemonConfig config, string firmwareVersion)
+        private static TORRETO.Dynamo.ProtocolBuffers.Instrument.DaemonConfig makeDaemonConfig(CommonMeasurements.DaemonConfig config, string firmwareVersion)
         {
-            var pbBuffer = new TORRETO.Dynamo.ProtocolBuffers.DaemonConfig();
+            var pbBuffer = new TORRETO.Dynamo.ProtocolBuffers.Instrument.DaemonConfig();
             
             pbBuffer.DaemonIndex     = config.daemonIndex;
             pbBuffer.FirmwareVersion = firmwareVersion;
@@ -73,9 +73,9 @@ namespace TORRETO.Dynamo.Management.Storage
         /// callers can drop configs whose firmware is unknown rather than store them with an empty
         /// version.
         /// </summary>
-        private static FSharpOption<TORRETO.Dynamo.ProtocolBuffers.DaemonConfig> tryMakeDaemonConfig(
+        private static FSharpOption<TORRETO.Dynamo.ProtocolBuffers.Instrument.DaemonConfig> tryMakeDaemonConfig(
             this CommonMeasurements.DaemonConfig config, InstrumentInfo instInfo) =>
-        OptionModule.Map(FSharpFunc<string, TORRETO.Dynamo.ProtocolBuffers.DaemonConfig>.FromConverter(v => makeDaemonConfig(config, v))
+        OptionModule.Map(FSharpFunc<string, TORRETO.Dynamo.ProtocolBuffers.Instrument.DaemonConfig>.FromConverter(v => makeDaemonConfig(config, v))
                        , instInfo.constants.firmwareVersions.GetVersion(config.daemonIndex));
 
         /// <summary>
@@ -99,13 +99,13 @@ namespace TORRETO.Dynamo.Management.Storage
                                   CommonMeasurements.InstrumentState>.FromConverter(acquisitionInstState)
                      , meas.acqs);
 
-        private static TORRETO.Dynamo.ProtocolBuffers.DlsReading convertReading(CommonMeasurements.DlsReading reading) => makeReading(reading);
+        private static TORRETO.Dynamo.ProtocolBuffers.Readings.DlsReading convertReading(CommonMeasurements.DlsReading reading) => makeReading(reading);
 
         /// <summary>
         /// instStateMap maps each instrument state to its index, so the acquisition can refer to a
         /// shared state by number rather than embed it.
         /// </summary>
-        private static TORRETO.Dynamo.ProtocolBuffers.DlsAquisition convertAcquisition(this CommonMeasurements.DlsAcquisition acq
+        private static TORRETO.Dynamo.ProtocolBuffers.Readings.LegacyDlsAcquisition convertAcquisition(this CommonMeasurements.DlsAcquisition acq
                                                                                  , FSharpMap<CommonMeasurements.InstrumentState, int> instStateMap) =>
         makeAcquisition(instStateMap, acq);
 
@@ -113,7 +113,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// Lazy: readings are converted only as the result is enumerated, so mobilityData.readings
         /// is read at that time, not when this method is called.
         /// </summary>
-        private static IEnumerable<TORRETO.Dynamo.ProtocolBuffers.ElsReading> makeElsReadings(this CommonMeasurements.ElsData mobilityData) {
+        private static IEnumerable<TORRETO.Dynamo.ProtocolBuffers.Readings.ElsReading> makeElsReadings(this CommonMeasurements.ElsData mobilityData) {
             // The enumerator is walked by hand inside try/finally so it is disposed even when the
             // consumer stops iterating early or a reading conversion throws.
             var en = ((IEnumerable<DaqData.ElsReading>)mobilityData.readings).GetEnumerator();
@@ -122,7 +122,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             while (en.MoveNext()) {
                 var r = en.Current;
-                var pbReading = new TORRETO.Dynamo.ProtocolBuffers.ElsReading();
+                var pbReading = new TORRETO.Dynamo.ProtocolBuffers.Readings.ElsReading();
                 pbReading.Current       = MeasurementUnits.stripUnits(r.current);
                 pbReading.Intensity     = MeasurementUnits.stripUnits(r.intensity);
                 pbReading.Temperature   = MeasurementUnits.stripUnits(r.temperature);
@@ -140,9 +140,9 @@ namespace TORRETO.Dynamo.Management.Storage
             }
         }
 
-        private static void setMobilityData(this TORRETO.Dynamo.ProtocolBuffers.ElsData els, CommonMeasurements.ElsData mobilityData)
+        private static void setMobilityData(this TORRETO.Dynamo.ProtocolBuffers.Readings.LegacyElsData els, CommonMeasurements.ElsData mobilityData)
         {
-            els.MobilityFrequencies                  = new TORRETO.Dynamo.ProtocolBuffers.ElsFrequencies();
+            els.MobilityFrequencies                  = new TORRETO.Dynamo.ProtocolBuffers.Readings.ElsFrequencies();
             els.MobilityFrequencies.Start            = MeasurementUnits.stripUnits(mobilityData.frequencies.start);
             els.MobilityFrequencies.Increment        = MeasurementUnits.stripUnits(mobilityData.frequencies.increment);
             // The count is cast to uint without a check; a negative number would wrap to a very
@@ -154,9 +154,9 @@ namespace TORRETO.Dynamo.Management.Storage
             els.Readings.AddRange(mobilityData.makeElsReadings());
         }
 
-        private static void setElsData(this TORRETO.Dynamo.ProtocolBuffers.Measurement measurement, CommonMeasurements.ElsDataAndResults dnr)
+        private static void setElsData(this TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement measurement, CommonMeasurements.ElsDataAndResults dnr)
         {
-            var els = new TORRETO.Dynamo.ProtocolBuffers.ElsData();
+            var els = new TORRETO.Dynamo.ProtocolBuffers.Readings.LegacyElsData();
 
             // A null eFieldMode yields a null Value, so neither case matches and neither
             // ConstantVoltageV nor ConstantCurrentMAmps is set; any other mode case is also left
@@ -179,7 +179,7 @@ namespace TORRETO.Dynamo.Management.Storage
                                 , dnr.mobilityData);
 
             // ElectrodeInfo is always written, so dnr.electrodeInfo must be non-null.
-            els.ElectrodeInfo                  = new TORRETO.Dynamo.ProtocolBuffers.ElectrodeInfo();
+            els.ElectrodeInfo                  = new TORRETO.Dynamo.ProtocolBuffers.Readings.ElectrodeInfo();
             els.ElectrodeInfo.DistanceCm       = MeasurementUnits.stripUnits(dnr.electrodeInfo.distance);
             els.ElectrodeInfo.AreaCm2          = MeasurementUnits.stripUnits(dnr.electrodeInfo.area);
             els.ElectrodeInfo.PhaseFactor      = dnr.electrodeInfo.phaseFactor;
@@ -194,9 +194,9 @@ namespace TORRETO.Dynamo.Management.Storage
         /// Pressure values keep their source order; an empty list produces a PressurizationData
         /// message with no entries.
         /// </summary>
-        private static void setPressurization(this TORRETO.Dynamo.ProtocolBuffers.Measurement measurement, CommonMeasurements.PressurizationData pressurization)
+        private static void setPressurization(this TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement measurement, CommonMeasurements.PressurizationData pressurization)
         {
-            measurement.Pressurization = new TORRETO.Dynamo.ProtocolBuffers.PressurizationData();
+            measurement.Pressurization = new TORRETO.Dynamo.ProtocolBuffers.Readings.PressurizationData();
             measurement.Pressurization.Pressure.AddRange(ListModule.Map(FSharpFunc<double, double>.FromConverter(stripPressureUnits)
                                                                       , pressurization.pressure));
         }
@@ -205,11 +205,11 @@ namespace TORRETO.Dynamo.Management.Storage
         /// The same instStateMap must be used for all measurements so that state indices agree
         /// across the experiment.
         /// </summary>
-        private static TORRETO.Dynamo.ProtocolBuffers.Measurement convertMeasurement(FSharpMap<CommonMeasurements.InstrumentState, int> instStateMap,
+        private static TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement convertMeasurement(FSharpMap<CommonMeasurements.InstrumentState, int> instStateMap,
                                                                                  CommonMeasurements.Measurement meas) =>
         makeMeasurement(instStateMap, meas);
 
-        private static TORRETO.Dynamo.ProtocolBuffers.InstrumentState
+        private static TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState
         convertInstState(Tuple<CommonMeasurements.InstrumentState, int> tupledArg, TORRETO.DynamoCore.Instrument.Info.Types.InstrumentInfo instInfo)
         {
             CommonMeasurements.InstrumentState instState = tupledArg.Item1;
@@ -217,17 +217,17 @@ namespace TORRETO.Dynamo.Management.Storage
             return makeInstState(instState, instInfo, index);
         }
 
-        private static void setElsParameters(this TORRETO.Dynamo.ProtocolBuffers.Experiment experiment, CommonUserParameters.ElsParameters els)
+        private static void setElsParameters(this TORRETO.Dynamo.ProtocolBuffers.Experiment.LegacyExperiment experiment, CommonUserParameters.ElsParameters els)
         {
-            var pbEls = new TORRETO.Dynamo.ProtocolBuffers.ElsParameters();
+            var pbEls = new TORRETO.Dynamo.ProtocolBuffers.Parameters.ElsParameters();
 
             // Only HenryRFunction and SmoluchowskiModel are matched by tag; every other model tag,
             // present or future, falls through to OverrideRh.
             pbEls.ZetaPotentialModel = els.zetaPotentialModel.Tag == CommonUserParameters.ZetaPotentialModel.Tags.HenryRFunction
-                ? D.ElsParameters.Types.ZetaPotentialModel.Henry
+                ? D.Parameters.ZetaPotentialModel.Henry
                 : els.zetaPotentialModel.Tag == CommonUserParameters.ZetaPotentialModel.Tags.SmoluchowskiModel
-                      ? D.ElsParameters.Types.ZetaPotentialModel.Smoluchowski
-                      : D.ElsParameters.Types.ZetaPotentialModel.OverrideRh;
+                      ? D.Parameters.ZetaPotentialModel.Smoluchowski
+                      : D.Parameters.ZetaPotentialModel.OverrideRh;
             pbEls.IonicStrength  = MeasurementUnits.stripUnits(els.ionicStrength);
             pbEls.UseRhFromDlsMeasurement = els.useRhFromDlsMeasurement;
             pbEls.RH = MeasurementUnits.stripUnits(els.rH);

@@ -4,7 +4,7 @@ using System;
 using System.Collections;
 using TORRETO.DynamoCore.Instrument;
 using TORRETO.DynamoCore.Common.Cuvettes;
-using TORRETO.DynamoCore.Common.Solvents;
+using static TORRETO.DynamoCore.Common.Solvents;
 using TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Common.Measurements;

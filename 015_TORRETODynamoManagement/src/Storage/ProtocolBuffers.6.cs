@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Instrument.Data.Readings;
 using TORRETO.FsUtilities;
-using Measurement = TORRETO.Dynamo.ProtocolBuffers.Measurement;
-using Instrument = TORRETO.Dynamo.ProtocolBuffers.Instrument;
-using InstrumentState = TORRETO.Dynamo.ProtocolBuffers.InstrumentState;
+using Measurement = TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement;
+using Instrument = TORRETO.Dynamo.ProtocolBuffers.Instrument.Instrument;
+using InstrumentState = TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
@@ -17,7 +17,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// Lazy iterator: the states are read from the experiment only as the caller enumerates, so
         /// later changes to the repeated field show up in an unfinished enumeration.
         /// </summary>
-        static IEnumerable<InstrumentState> extractInstState(TORRETO.Dynamo.ProtocolBuffers.Experiment experiment)
+        static IEnumerable<InstrumentState> extractInstState(TORRETO.Dynamo.ProtocolBuffers.Experiment.LegacyExperiment experiment)
         {
             foreach (var instState in experiment.InstrumentStates)
                 yield return instState;  

@@ -32,7 +32,7 @@ namespace TORRETO.Dynamo.Management.Storage
     [global::System.Serializable]
     internal sealed class NormalizedVoltageSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<double>
     {
-      public TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity;
+      public TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity;
 
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::System.Collections.Generic.IEnumerator<double> enumerator;
@@ -43,7 +43,7 @@ namespace TORRETO.Dynamo.Management.Storage
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public double current;
 
-      public NormalizedVoltageSequence(TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<double> enumerator, int state, double current)
+      public NormalizedVoltageSequence(TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<double> enumerator, int state, double current)
       {
         this.turbidity = turbidity;
         this.enumerator = enumerator;
@@ -152,7 +152,7 @@ namespace TORRETO.Dynamo.Management.Storage
     [global::System.Serializable]
     internal sealed class TurbidityDataSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<double>
     {
-      public TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity;
+      public TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity;
 
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::System.Collections.Generic.IEnumerator<double> enumerator;
@@ -163,7 +163,7 @@ namespace TORRETO.Dynamo.Management.Storage
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public double current;
 
-      public TurbidityDataSequence(TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<double> enumerator, int state, double current)
+      public TurbidityDataSequence(TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<double> enumerator, int state, double current)
       {
         this.turbidity = turbidity;
         this.enumerator = enumerator;
@@ -259,7 +259,7 @@ namespace TORRETO.Dynamo.Management.Storage
     [global::System.Serializable]
     internal sealed class GoodDataSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<bool>
     {
-      public TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity;
+      public TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity;
 
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::System.Collections.Generic.IEnumerator<int> enumerator;
@@ -270,7 +270,7 @@ namespace TORRETO.Dynamo.Management.Storage
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public bool current;
 
-      public GoodDataSequence(TORRETO.Dynamo.ProtocolBuffers.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<int> enumerator, int state, bool current)
+      public GoodDataSequence(TORRETO.Dynamo.ProtocolBuffers.Common.TurbidityCalibration turbidity, global::System.Collections.Generic.IEnumerator<int> enumerator, int state, bool current)
       {
         this.turbidity = turbidity;
         this.enumerator = enumerator;
@@ -368,15 +368,15 @@ namespace TORRETO.Dynamo.Management.Storage
     [global::System.Serializable]
     internal sealed class SolventOffsetSequence : global::Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<global::TORRETO.DynamoCore.Common.Cuvettes.SolventOffset>
     {
-      public TORRETO.Dynamo.ProtocolBuffers.Cuvette cuvette;
+      public TORRETO.Dynamo.ProtocolBuffers.Cuvette.Cuvette cuvette;
 
-      public TORRETO.Dynamo.ProtocolBuffers.SolventOffsets solventOffset;
-
-      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffsets> solventEnumerator;
+      public TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets solventOffset;
 
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      public global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffset> offsetEnumerator;
+      public global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets> solventEnumerator;
+
+      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+      public global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset> offsetEnumerator;
 
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public int state;
@@ -384,7 +384,7 @@ namespace TORRETO.Dynamo.Management.Storage
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       public global::TORRETO.DynamoCore.Common.Cuvettes.SolventOffset current;
 
-      public SolventOffsetSequence(TORRETO.Dynamo.ProtocolBuffers.Cuvette cuvette, TORRETO.Dynamo.ProtocolBuffers.SolventOffsets solventOffset, global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffsets> solventEnumerator, global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffset> offsetEnumerator, int state, global::TORRETO.DynamoCore.Common.Cuvettes.SolventOffset current)
+      public SolventOffsetSequence(TORRETO.Dynamo.ProtocolBuffers.Cuvette.Cuvette cuvette, TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets solventOffset, global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets> solventEnumerator, global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset> offsetEnumerator, int state, global::TORRETO.DynamoCore.Common.Cuvettes.SolventOffset current)
       {
         this.cuvette = cuvette;
         this.solventOffset = solventOffset;
@@ -412,14 +412,14 @@ namespace TORRETO.Dynamo.Management.Storage
           }
           else if (this.state != 3)
           {
-            this.solventEnumerator = ((global::System.Collections.Generic.IEnumerable<TORRETO.Dynamo.ProtocolBuffers.SolventOffsets>) this.cuvette.SolventOffsets).GetEnumerator();
+            this.solventEnumerator = ((global::System.Collections.Generic.IEnumerable<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets>) this.cuvette.SolventOffsets).GetEnumerator();
             this.state = 1;
           }
           if (this.MoveNextOffset())
             return 1;
         }
         this.state = 4;
-        global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffsets>>(this.solventEnumerator);
+        global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets>>(this.solventEnumerator);
         this.solventEnumerator = null;
         this.current = null;
         return 0;
@@ -433,7 +433,7 @@ namespace TORRETO.Dynamo.Management.Storage
         {
           if (this.offsetEnumerator.MoveNext())
           {
-            TORRETO.Dynamo.ProtocolBuffers.SolventOffset offset = this.offsetEnumerator.Current;
+            TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset offset = this.offsetEnumerator.Current;
             this.state = 3;
             // The solvent name comes from the enclosing group, so solventOffset must still be set
             // when each offset is read.
@@ -452,7 +452,7 @@ namespace TORRETO.Dynamo.Management.Storage
         if (!this.solventEnumerator.MoveNext())
           return false;
         this.solventOffset = this.solventEnumerator.Current;
-        this.offsetEnumerator = ((global::System.Collections.Generic.IEnumerable<TORRETO.Dynamo.ProtocolBuffers.SolventOffset>) this.solventOffset.Offsets).GetEnumerator();
+        this.offsetEnumerator = ((global::System.Collections.Generic.IEnumerable<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset>) this.solventOffset.Offsets).GetEnumerator();
         this.state = 2;
         return true;
       }
@@ -462,7 +462,7 @@ namespace TORRETO.Dynamo.Management.Storage
         // Drops back to state 1 before disposing, so a failing Dispose never leaves a stale offset
         // enumerator to be disposed a second time.
         this.state = 1;
-        global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffset>>(this.offsetEnumerator);
+        global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset>>(this.offsetEnumerator);
         this.offsetEnumerator = null;
         this.solventOffset = null;
       }
@@ -481,10 +481,10 @@ namespace TORRETO.Dynamo.Management.Storage
               if (this.state != 1)
               {
                 this.state = 1;
-                global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffset>>(this.offsetEnumerator);
+                global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffset>>(this.offsetEnumerator);
               }
               this.state = 4;
-              global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.SolventOffsets>>(this.solventEnumerator);
+              global::Microsoft.FSharp.Core.LanguagePrimitives.IntrinsicFunctions.Dispose<global::System.Collections.Generic.IEnumerator<TORRETO.Dynamo.ProtocolBuffers.Cuvette.SolventOffsets>>(this.solventEnumerator);
             }
             this.state = 4;
             this.current = null;
@@ -532,14 +532,14 @@ namespace TORRETO.Dynamo.Management.Storage
     /// Function value that reads a measurement's timestamp string as a DateTime.
     /// </summary>
     [global::System.Serializable]
-    internal sealed class TimestampParser : global::Microsoft.FSharp.Core.FSharpFunc<TORRETO.Dynamo.ProtocolBuffers.Measurement, global::System.DateTime>
+    internal sealed class TimestampParser : global::Microsoft.FSharp.Core.FSharpFunc<TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement, global::System.DateTime>
     {
       [global::System.Diagnostics.DebuggerNonUserCode]
       internal TimestampParser()
       {
       }
 
-      public override global::System.DateTime Invoke(TORRETO.Dynamo.ProtocolBuffers.Measurement meas)
+      public override global::System.DateTime Invoke(TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement meas)
       {
         // Expects exactly the compact form with a literal T, for example "20240131T235959" gives
         // 2024-01-31 23:59:59. Any other text throws FormatException. The result has Unspecified

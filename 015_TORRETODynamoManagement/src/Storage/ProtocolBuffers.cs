@@ -27,13 +27,13 @@ namespace TORRETO.Dynamo.Management.Storage
 {
         // Get the protobuf type representation of the user parameters in a measurement. Adds
         // the cuvette, solvent, and instrument states
-        public static TORRETO.Dynamo.ProtocolBuffers.Experiment makeExperiment(FSharpList<Measurement> measurements, UserParameters userParameters, CommonInfo.InstrumentInfo instInfo)
+        public static TORRETO.Dynamo.ProtocolBuffers.Experiment.LegacyExperiment makeExperiment(FSharpList<Measurement> measurements, UserParameters userParameters, CommonInfo.InstrumentInfo instInfo)
         {
             var cuvette = makeCuvette(userParameters.cuvette);
 
             var solvent = makeSolvent(userParameters.solvent);
 
-            var experiment = new TORRETO.Dynamo.ProtocolBuffers.Experiment
+            var experiment = new TORRETO.Dynamo.ProtocolBuffers.Experiment.LegacyExperiment
             {
                 Cuvette = cuvette,
                 Solvent = solvent
@@ -44,17 +44,17 @@ namespace TORRETO.Dynamo.Management.Storage
 
             // The mapped list keeps the input order of the measurements; an empty list adds no
             // measurements.
-            experiment.Measurements.Add(ListModule.Map(FSharpFunc<Measurement, TORRETO.Dynamo.ProtocolBuffers.Measurement>.FromConverter(meas => makePMeas(instStateMap, meas)), measurements));
+            experiment.Measurements.Add(ListModule.Map(FSharpFunc<Measurement, TORRETO.Dynamo.ProtocolBuffers.Measurement.LegacyMeasurement>.FromConverter(meas => makePMeas(instStateMap, meas)), measurements));
 
             // Each map entry is emitted as one instrument state, so the message holds exactly one
             // state per map entry.
-            experiment.InstrumentStates.Add(ListModule.Map(FSharpFunc<Tuple<InstrumentState, int>, TORRETO.Dynamo.ProtocolBuffers.InstrumentState>.FromConverter(tuple => makeInstState(instInfo, tuple)), MapModule.ToList(instStateMap)));
+            experiment.InstrumentStates.Add(ListModule.Map(FSharpFunc<Tuple<InstrumentState, int>, TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState>.FromConverter(tuple => makeInstState(instInfo, tuple)), MapModule.ToList(instStateMap)));
 
             experiment.EquilibrationTime = stripUnits(userParameters.equilibrationTime);
 
             // Both flags start false, so a receiver can tell a missing parameter block from one
             // filled with zero values.
-            var slsParams = new TORRETO.Dynamo.ProtocolBuffers.SLSParameters { HasParameters = false, HasParticleConcParameters = false };
+            var slsParams = new TORRETO.Dynamo.ProtocolBuffers.Parameters.LegacySLSParameters { HasParameters = false, HasParticleConcParameters = false };
             {
                 var o = userParameters.slsParameters.MolarMassParams;
                 FSharpOption<MolarMassParameters> optTemp;
@@ -135,7 +135,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
         // extracts relevant InstrumentState information to be 
         // stored in LiteDB database
-        public static InstrumentState extractInstrumentState(TORRETO.Dynamo.ProtocolBuffers.InstrumentState instState)
+        public static InstrumentState extractInstrumentState(TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState instState)
         {
             var temperature = addUnits(instState.TemperatureSetPoint);
             var tempSetPoint = addUnits(instState.TemperatureSetPoint);
@@ -210,7 +210,7 @@ namespace TORRETO.Dynamo.Management.Storage
         
         // extracts relevant DlsAcquistion information to be 
         // stored in LiteDB database
-        public static DlsAcquisition extractAcquisition(TORRETO.Dynamo.ProtocolBuffers.DlsAquisition acq, FSharpList<TORRETO.Dynamo.ProtocolBuffers.InstrumentState> instStates)
+        public static DlsAcquisition extractAcquisition(TORRETO.Dynamo.ProtocolBuffers.Readings.LegacyDlsAcquisition acq, FSharpList<TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState> instStates)
         {
 
             // The timestamp must match this compact invariant-culture pattern exactly, for example
@@ -221,7 +221,7 @@ namespace TORRETO.Dynamo.Management.Storage
             // Only the first state whose index matches is used; with duplicate indices, later
             // matches are ignored.
             var foundInstStateOption = ListModule.TryFind(
-                FSharpFunc<TORRETO.Dynamo.ProtocolBuffers.InstrumentState, bool>.FromConverter(state => state.InstStateIndex == acq.InstStateIndex),
+                FSharpFunc<TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState, bool>.FromConverter(state => state.InstStateIndex == acq.InstStateIndex),
                 instStates);
             
             
@@ -234,7 +234,7 @@ namespace TORRETO.Dynamo.Management.Storage
             }
             else
             {
-                FSharpOption<TORRETO.Dynamo.ProtocolBuffers.InstrumentState> foundInstStateTempValue = foundInstStateOption; 
+                FSharpOption<TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState> foundInstStateTempValue = foundInstStateOption; 
                 instState = extractInstrumentState (foundInstStateTempValue.Value);
             }
 
@@ -257,7 +257,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
 
-        public static TORRETO.DynamoCore.Instrument.Data.Readings.ElsReading extractElsReading(TORRETO.Dynamo.ProtocolBuffers.ElsReading reading)
+        public static TORRETO.DynamoCore.Instrument.Data.Readings.ElsReading extractElsReading(TORRETO.Dynamo.ProtocolBuffers.Readings.ElsReading reading)
         {
             var time = addUnits(reading.Time);
             var temp = addUnits(reading.Temperature);

@@ -10,11 +10,9 @@ using static WAkka.Common.CommonActions;
 using Logger = WAkka.Common.Logger;
 using Spawn = WAkka.Spawn;
 using SimpleExtra = WAkka.Simple.SimpleExtra;
-using SimpleActor = WAkka.Simple.actor;
 using SimpleActions = WAkka.Simple.Actions;
 using NoSnapshotExtra = WAkka.EventSourced.NoSnapshotExtra;
 using ESExtra = WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>;
-using EventSourcedActor = WAkka.EventSourced.actor;
 using EventSourcedActions = WAkka.EventSourced.Actions;
 using CalculationTypes = TORRETO.DynamoCore.Calculation.CalculationTypes;
 using CalcMeasurement = TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;
@@ -31,6 +29,8 @@ namespace TORRETO.Dynamo.Management.Storage
 {
     public static partial class ResultsRehydrationActor
     {
+        private static readonly WAkka.Simple.ActorBuilder SimpleActor = WAkka.Simple.actor;
+        private static readonly WAkka.EventSourced.ActorBuilder EventSourcedActor = WAkka.EventSourced.actor;
         /// <summary>
         /// This wraps a C# delegate as an F# function, for the F#-based actor combinators.
         /// </summary>

@@ -1,9 +1,9 @@
 using Akka.Actor;
 using Akkling;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.Solvents;
+using static TORRETO.DynamoCore.Common.Solvents;
 using TORRETO.Dynamo.Management.Database;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.Solvent;
+using static TORRETO.Dynamo.Management.Storage.Protobuffers.Solvent;
 
 namespace TORRETO.Dynamo.Management.Storage;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.Dynamo.Management.XML.Config;
 using static Akkling.Actors;
 using Ar = Akkling.ActorRefs;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using TORRETO.Dynamo.Management.XML.Config;
+using static TORRETO.Dynamo.Management.XML.Config;
 using Microsoft.FSharp.Core;
 using static Akkling.Actors;
 using static Akkling.ComputationExpressions;

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 
 namespace TORRETO.Dynamo.Management.XML {
 [CompilationMappingAttribute(SourceConstructFlags.Module)]
-public static class Config {
+public static partial class Config {
   /// <summary>
   /// Configuration settings to monitor percentage full of the storage space to control oldest test deletion
   /// </summary>
@@ -176,7 +176,7 @@ public static class Config {
   /// </summary>
   [Serializable]
   [CompilationMappingAttribute(SourceConstructFlags.ObjectType)]
-  public class DynamoConfig {
+  public partial class DynamoConfig {
     /// <summary>
     /// Shared by all instances and set up once in the static constructor below.
     /// </summary>

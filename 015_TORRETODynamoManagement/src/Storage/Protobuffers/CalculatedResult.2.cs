@@ -26,7 +26,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     var c = cumulants.ResultValue;
                     return new R.CumulantsResult
                     {
-                        ResultType = PB.Common.ResultType.SUCCESS,
+                        ResultType = PB.Common.ResultType.OkResult,
                         DecayTime = c.decayTime.stripUnits(),
                         PercentPolyD = c.percentPolyD.stripUnits(),
                         Radius = c.radius.stripUnits(),
@@ -40,7 +40,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // keeps its message default.
                 return new R.CumulantsResult
                 {
-                    ResultType = PB.Common.ResultType.ERROR,
+                    ResultType = PB.Common.ResultType.ErrorResult,
                     ErrorMessage = cumulants.ErrorValue
                 };
             }
@@ -53,13 +53,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 {
                     return new R.ParticleConcentrationResult
                     {
-                        ResultType = PB.Common.ResultType.SUCCESS,
+                        ResultType = PB.Common.ResultType.OkResult,
                         Pc = pc.ResultValue.stripUnits()
                     };
                 }
                 return new R.ParticleConcentrationResult
                 {
-                    ResultType = PB.Common.ResultType.ERROR,
+                    ResultType = PB.Common.ResultType.ErrorResult,
                     ErrorMessage = pc.ErrorValue
                 };
             }
@@ -98,7 +98,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     var r = regularizationResult.ResultValue;
                     var results = new R.RegularizationResults
                     {
-                        ResultType = PB.Common.ResultType.SUCCESS,
+                        ResultType = PB.Common.ResultType.OkResult,
                     };
                     // Peak lists are written in the same order as the model, so index positions
                     // are kept across a round trip.
@@ -116,7 +116,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 }
                 return new R.RegularizationResults
                 {
-                    ResultType = PB.Common.ResultType.ERROR,
+                    ResultType = PB.Common.ResultType.ErrorResult,
                     ErrorMessage = regularizationResult.ErrorValue
                 };
             }
@@ -133,7 +133,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     var e = elsResults.ResultValue;
                     var results = new R.ElsResults
                     {
-                        ResultType = PB.Common.ResultType.SUCCESS,
+                        ResultType = PB.Common.ResultType.OkResult,
                         Mobility = e.mobility.stripUnits(),
                         ZetaPotential = e.zetaPotential.stripUnits(),
                         ZetaPotentialModel =
@@ -158,7 +158,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // The error branch writes no spectra and no numeric fields.
                 return new R.ElsResults
                 {
-                    ResultType = PB.Common.ResultType.ERROR,
+                    ResultType = PB.Common.ResultType.ErrorResult,
                     ErrorMessage = elsResults.ErrorValue
                 };
             }

@@ -24,15 +24,15 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // error text, so a failure is not stored as a zero.
                 switch (molarMassCal.CalResultType)
                 {
-                    case PB.Common.CalculationResultType.CALCULATIONNOTDONE:
+                    case PB.Common.CalculationResultType.NoCalculation:
                         // Not-done falls through to the shared NotCalculated return below.
                         break;
 
-                    case PB.Common.CalculationResultType.CALCULATIONSUCCEEDED:
+                    case PB.Common.CalculationResultType.OkCalculation:
                         return D.OptionalCalculation<double>
                                 .NewCalculationSucceeded(molarMassCal.MolarMass.addUnits());
 
-                    case PB.Common.CalculationResultType.CALCULATIONFAILED:
+                    case PB.Common.CalculationResultType.ErrorCalculation:
                         return D.OptionalCalculation<double>.NewCalculationFailed(molarMassCal.ErrorMessage);
                 }
                 // Also reached for any tag value not listed above, so an unknown tag reads as not
@@ -46,13 +46,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // Follows the same three-way mapping as the molar mass extractor.
                 switch (particleConcentrationCal.CalResultType)
                 {
-                    case PB.Common.CalculationResultType.CALCULATIONNOTDONE:
+                    case PB.Common.CalculationResultType.NoCalculation:
                         break;
 
-                    case PB.Common.CalculationResultType.CALCULATIONSUCCEEDED:
+                    case PB.Common.CalculationResultType.OkCalculation:
                         return D.OptionalCalculation<double>.NewCalculationSucceeded(particleConcentrationCal.ParticleConcentration.addUnits());
 
-                    case PB.Common.CalculationResultType.CALCULATIONFAILED:
+                    case PB.Common.CalculationResultType.ErrorCalculation:
                         return D.OptionalCalculation<double>.NewCalculationFailed(particleConcentrationCal.ErrorMessage);
                 }
                 // Covers both not-done and any unlisted tag.
@@ -65,13 +65,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // Follows the same three-way mapping as the molar mass extractor.
                 switch (turbidityCal.CalResultType)
                 {
-                    case PB.Common.CalculationResultType.CALCULATIONNOTDONE:
+                    case PB.Common.CalculationResultType.NoCalculation:
                         break;
 
-                    case PB.Common.CalculationResultType.CALCULATIONSUCCEEDED:
+                    case PB.Common.CalculationResultType.OkCalculation:
                         return D.OptionalCalculation<double>.NewCalculationSucceeded(turbidityCal.Turbidity.addUnits());
 
-                    case PB.Common.CalculationResultType.CALCULATIONFAILED:
+                    case PB.Common.CalculationResultType.ErrorCalculation:
                         return D.OptionalCalculation<double>.NewCalculationFailed(turbidityCal.ErrorMessage);
                 }
                 // Covers both not-done and any unlisted tag.
@@ -84,7 +84,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // case carrying the stored message.
                 switch (elsResults.ResultType)
                 {
-                    case PB.Common.ResultType.SUCCESS:
+                    case PB.Common.ResultType.OkResult:
                         // Argument order must match the ElsResults constructor. Shift, width and
                         // amplitude pass through without units, and the spectra are copied into
                         // new arrays.
@@ -101,7 +101,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                             elsResults.ElectricFieldStrength.addUnits()
                             )
                         );
-                    case PB.Common.ResultType.ERROR:
+                    case PB.Common.ResultType.ErrorResult:
                         break;
                 }
                 // Reached for ERROR and for any unlisted tag, so the result is never Ok without

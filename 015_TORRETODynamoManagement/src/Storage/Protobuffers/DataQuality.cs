@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using TORRETO.DataQuality.Types;
+using static TORRETO.DataQuality.Types;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Violation = TORRETO.Dynamo.ProtocolBuffers.DataQuality.Violation;
@@ -70,7 +70,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 var index = (int)violation;
                 return index >= 0 && index < ViolationCount
                     ? (Violation)(index + 1)
-                    : Violation.DqNone;
+                    : Violation.Unknown;
             }
 
             public static ProtoDataQuality makeDataQuality(MeasuredDataQuality dataQuality)

@@ -74,7 +74,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 {
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar => Info.Types.InstrumentType.Nanostar,
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar2 => Info.Types.InstrumentType.Nanostar2,
-                    Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Zetastar => Info.Types.InstrumentType.ZetaStar,
+                    Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.ZetaStar => Info.Types.InstrumentType.ZetaStar,
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Wpr3 => Info.Types.InstrumentType.WPR3,
                     _ => throw new Exception($"Unsupported instrument: {instrumentType}")
                 };
@@ -141,7 +141,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                     {
                         { Tag: Info.Types.InstrumentType.Tags.Nanostar } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar,
 		                { Tag: Info.Types.InstrumentType.Tags.Nanostar2 } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar2,
-                        { Tag: Info.Types.InstrumentType.Tags.ZetaStar } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Zetastar,
+                        { Tag: Info.Types.InstrumentType.Tags.ZetaStar } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.ZetaStar,
 		                { Tag: Info.Types.InstrumentType.Tags.WPR3 } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Wpr3,
                         _ => throw new Exception($"Unknown instrument type: {args.instrumentType}")
                     },

@@ -141,7 +141,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             {
                 case ProtoParameters.TemperatureRamp.FixedTemp:
                     return UserParameters.TemperatureRamp.FixedTemp;
-                case ProtoParameters.TemperatureRamp.ContinuousRamp:
+                case ProtoParameters.TemperatureRamp.ContinuousTempRamp:
                     tempTarget = extractTemperatureTarget(userParams, null);
                     // When no temperature target can be read, the continuous ramp falls back to
                     // FixedTemp instead of failing, so a ramp without a target loads as a fixed
@@ -149,7 +149,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     return tempTarget == null
                         ? UserParameters.TemperatureRamp.FixedTemp
                         : UserParameters.TemperatureRamp.NewContinuousTempRamp(tempTarget.Value);
-                case ProtoParameters.TemperatureRamp.DiscreteIncrement:
+                case ProtoParameters.TemperatureRamp.DiscreteTempIncrement:
                     tempTarget = extractTemperatureTarget(userParams, null);
                     // Same fallback as the continuous ramp: a discrete increment with no target
                     // becomes FixedTemp.
@@ -168,11 +168,11 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         {
             switch (wellCount)
             {
-                case Plate.WellCount.W96:
+                case Plate.WellCount._96:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W96;
-                case Plate.WellCount.W384:
+                case Plate.WellCount._384:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W384;
-                case Plate.WellCount.W1536:
+                case Plate.WellCount._1536:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W1536;
                 default:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W96;
@@ -191,13 +191,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // The stored names differ from the domain names: Rheology maps to MolarMass and
                 // Property maps to ParticleConcentration. makeWorkflow maps them back the same
                 // way, so both must change together.
-                case ProtoParameters.Workflow.Rheology:
+                case ProtoParameters.Workflow.MolarMassAndSize:
                     return UserParameters.Workflow.MolarMass;
-                case ProtoParameters.Workflow.Property:
+                case ProtoParameters.Workflow.ParticleConcentrationAndSize:
                     return UserParameters.Workflow.ParticleConcentration;
                 case ProtoParameters.Workflow.Els:
                     return UserParameters.Workflow.Els;
-                case ProtoParameters.Workflow.ElsAndProperty:
+                case ProtoParameters.Workflow.ElsAndParticleConcentration:
                     return UserParameters.Workflow.ElsAndParticleConcentration;
                 case ProtoParameters.Workflow.PlateSls:
                     return UserParameters.Workflow.PlateSls;
@@ -297,13 +297,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             if (workflow.IsSize)
                 return ProtoParameters.Workflow.Size;
             else if (workflow.IsMolarMass)
-                return ProtoParameters.Workflow.Rheology;
+                return ProtoParameters.Workflow.MolarMassAndSize;
             else if (workflow.IsParticleConcentration)
-                return ProtoParameters.Workflow.Property;
+                return ProtoParameters.Workflow.ParticleConcentrationAndSize;
             else if (workflow.IsEls)
                 return ProtoParameters.Workflow.Els;
             else if (workflow.IsElsAndParticleConcentration)
-                return ProtoParameters.Workflow.ElsAndProperty;
+                return ProtoParameters.Workflow.ElsAndParticleConcentration;
             else
                 return ProtoParameters.Workflow.PlateSls;
         }
@@ -322,11 +322,11 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         public static Plate.WellCount makeWellCount(DynamoCore.Instrument.PlateTypes.WellCount wellCount)
         {
             if (wellCount.IsW96)
-                return Plate.WellCount.W96;
+                return Plate.WellCount._96;
             else if (wellCount.IsW384)
-                return Plate.WellCount.W384;
+                return Plate.WellCount._384;
             else
-                return Plate.WellCount.W1536;
+                return Plate.WellCount._1536;
         }
     }
   }

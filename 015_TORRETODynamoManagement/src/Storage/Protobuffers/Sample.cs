@@ -126,7 +126,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         TORRETO.DynamoCore.Common.Common.ParticleShape particleShape;
         switch (protoSample.ParticleShape)
         {
-          case ProtocolBuffers.Sample.ParticleShape.Sphere:
+          case ProtocolBuffers.Sample.ParticleShape.SphereShape:
             particleShape = DynamoCore.Common.Common.ParticleShape.Sphere;
             break;
           case ProtocolBuffers.Sample.ParticleShape.CoatedSphere:
@@ -197,7 +197,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         result.InternalStandardRhMax = MeasurementUnits.stripUnits(sample.internalStandardRhMax);
         result.ParticleConcentrationCalculation = sample.particleConcentrationCalculation;
         // Every shape other than Sphere is written as CoatedSphere.
-        result.ParticleShape = sample.particleShape.IsSphere ? ProtocolBuffers.Sample.ParticleShape.Sphere : ProtocolBuffers.Sample.ParticleShape.CoatedSphere;
+        result.ParticleShape = sample.particleShape.IsSphere ? ProtocolBuffers.Sample.ParticleShape.SphereShape : ProtocolBuffers.Sample.ParticleShape.CoatedSphere;
         return result;
       }
     }

@@ -5,7 +5,7 @@ using AkkaUtilities;
 using Common;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.ColorStore;
+using static TORRETO.DynamoCore.Common.ColorStore;
 using TORRETO.Dynamo.Management.Database;
 using TORRETO.Dynamo.Management.Storage.Protobuffers.Color;
 using TORRETO.Dynamo.Management.Storage.Protobuffers.MeasToConfig;
