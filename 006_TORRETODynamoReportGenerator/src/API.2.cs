@@ -93,7 +93,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           // inclusive, so a Length of 3 reads fields 1, 2 and 3. A Length of 0 or less gives an
           // empty list, and only the title is yielded.
           case 1:
-            ReportTypes.IReportSection section = this.model.ps.ahc;
+            ReportTypes.IReportSection section = this.model.content.sampleSection;
             int Length = section.Length;
             FSharpList<string> flist = ListModule.Map<int, string>(new API.SampleFieldReader(section), SeqModule.ToList<int>(Operators.CreateSequence<int>(Operators.OperatorIntrinsics.RangeInt32(1, 1, Length))));
             this.@enum = ((IEnumerable<string>) flist).GetEnumerator();
@@ -259,7 +259,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         switch (this.pc)
         {
           case 1:
-            ReportTypes.IReportSection section = this.model.ps.ahd;
+            ReportTypes.IReportSection section = this.model.content.instrumentSection;
             int Length = section.Length;
             FSharpList<string> flist = ListModule.Map<int, string>(new API.InstrumentFieldReader(section), SeqModule.ToList<int>(Operators.CreateSequence<int>(Operators.OperatorIntrinsics.RangeInt32(1, 1, Length))));
             this.@enum = ((IEnumerable<string>) flist).GetEnumerator();
@@ -387,7 +387,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           // A null option means the size section is absent. Length is then 0, the range is empty,
           // and only the column title is yielded.
           case 1:
-            FSharpOption<ReportTypes.SizeSection> sizeOption = this.model.ps.ahe;
+            FSharpOption<ReportTypes.SizeSection> sizeOption = this.model.content.sizeSection;
             int Length;
             if (sizeOption == null)
             {
@@ -425,7 +425,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         this.pc = 3;
         // Row paragraphs have no id or class. Degree entities are replaced before the text is
         // encoded.
-        this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.p, FSharpList<XmlAttribute>.Empty, FSharpList<XmlNode>.Cons(HtmlElements.str.Invoke(API.pg(this.model, index).Replace("&#176;", "°")), FSharpList<XmlNode>.Empty));
+        this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.p, FSharpList<XmlAttribute>.Empty, FSharpList<XmlNode>.Cons(HtmlElements.str.Invoke(API.cumulantsField(this.model, index).Replace("&#176;", "°")), FSharpList<XmlNode>.Empty));
         return 1;
       }
 
@@ -530,7 +530,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           // An absent molar-mass section (null option) gives Length 0, so only the column title is
           // yielded.
           case 1:
-            FSharpOption<ReportTypes.MolarMassSection> molarMassOption = this.model.ps.ahf;
+            FSharpOption<ReportTypes.MolarMassSection> molarMassOption = this.model.content.molarMassSection;
             int Length;
             if (molarMassOption == null)
             {
@@ -566,7 +566,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         this.pc = 3;
         // Unlike the Size column, this row text is passed to str without degree-entity
         // replacement.
-        this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.p, FSharpList<XmlAttribute>.Empty, FSharpList<XmlNode>.Cons(HtmlElements.str.Invoke(API.ph(this.model, index)), FSharpList<XmlNode>.Empty));
+        this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.p, FSharpList<XmlAttribute>.Empty, FSharpList<XmlNode>.Cons(HtmlElements.str.Invoke(API.mwsField(this.model, index)), FSharpList<XmlNode>.Empty));
         return 1;
       }
 

@@ -20,26 +20,26 @@ public static partial class API
     {
         // Only when size results exist are the other result sections emitted; without them, zeta
         // potential is the sole possible section.
-        if (null != model.ps.PgCumulants)
+        if (null != model.content.sizeSection)
         {
             //size section
-            yield return div(FSharpList<XmlAttribute>.Cons(_id("size-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(sizeView(model)));
-            if (null != model.ps.PgDataSetSummary)
+            yield return div(FSharpList<XmlAttribute>.Cons(_id("size-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(new at(model, null, 0, null)));
+            if (null != model.content.molarMassSection)
             {
                 //molar mass section
-                yield return div(FSharpList<XmlAttribute>.Cons(_id("molar-mass-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(molarMassView(model)));
+                yield return div(FSharpList<XmlAttribute>.Cons(_id("molar-mass-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(new au(model, null, 0, null)));
             }
-            if (null != model.ps.PgZetaSummary)
+            if (null != model.content.zetaSection)
             {
                 //zeta potential
                 yield return div(FSharpList<XmlAttribute>.Cons(_id("zeta-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(zetaPotentialView(model)));
             }
-            if (null != model.ps.PgPcDataSetSummary)
+            if (null != model.content.particleConcSection)
             {
                 //particle concentration section
                 yield return div(FSharpList<XmlAttribute>.Cons(_id("pc-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(pcView(model)));
             }
-            if (null != model.ps.PgTurbiditySummary)
+            if (null != model.content.turbiditySection)
             {
                 //turbidity section
                 yield return div(FSharpList<XmlAttribute>.Cons(_id("turbidity-section"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(turbidityView(model)));
@@ -47,7 +47,7 @@ public static partial class API
         }
         else
         {
-            if (null != model.ps.PgZetaSummary)
+            if (null != model.content.zetaSection)
             {
                 //zeta potential
                 yield return div(FSharpList<XmlAttribute>.Cons(_id("zeta-column"),FSharpList<XmlAttribute>.Empty),SeqModule.ToList(zetaPotentialView(model)));
@@ -63,7 +63,7 @@ public static partial class API
         //"Results" section title
         yield return p(FSharpList<XmlAttribute>.Cons(_id("results-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Results"),FSharpList<XmlNode>.Empty));
         // single result sections titles
-        if (null != model.ps.PgCumulants)
+        if (null != model.content.sizeSection)
         {
             //size section title
             yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Size (Cumulants)"),FSharpList<XmlNode>.Empty));
@@ -74,7 +74,7 @@ public static partial class API
             yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Zeta Potential"),FSharpList<XmlNode>.Empty));
         }
         int singleResultsSectionLength = 0;
-        FSharpOption<ReportTypes.SingleResultsSection> a = model.ps.PgSingleResultsSection;
+        FSharpOption<ReportTypes.SingleResultsSection> a = model.content.singleResultsSection;
         // An F# None option is represented as null, so a missing single-results section gives zero
         // metric rows rather than throwing.
         singleResultsSectionLength = ((a == null) ? 0 :
@@ -89,12 +89,12 @@ public static partial class API
                 // With a length of 3 or more, the molar mass title comes before the particle
                 // concentration title, and both precede the text of column 3. With fewer than 3
                 // columns, neither title is emitted.
-                if (null != model.ps.PgDataSetSummary)
+                if (null != model.content.molarMassSection)
                 {
                     //molar mass section title
                     yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Molar Mass"),FSharpList<XmlNode>.Empty));
                 }
-                if (null != model.ps.PgPcDataSetSummary)
+                if (null != model.content.particleConcSection)
                 {
                     //Particle Concentration
                     yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Particle Concentration"),FSharpList<XmlNode>.Empty));
@@ -103,21 +103,21 @@ public static partial class API
             //last column -> turbidity
             if (singleResultsSectionLength == n)
             {
-                if (null != model.ps.PgTurbiditySummary)
+                if (null != model.content.turbiditySection)
                 {
                     //turbidity section title
                     yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("Turbidity"),FSharpList<XmlNode>.Empty));
                 }
             }
             //metrics description
-            yield return p(FSharpList<XmlAttribute>.Empty,FSharpList<XmlNode>.Cons(XmlNode.NewText(singleResultText(model,n)),FSharpList<XmlNode>.Empty));
+            yield return p(FSharpList<XmlAttribute>.Empty,FSharpList<XmlNode>.Cons(XmlNode.NewText(singleResultsField(model,n)),FSharpList<XmlNode>.Empty));
         }
         // ELS results columns
-        if (null != model.ps.PgZetaResultsSection)
+        if (null != model.content.zetaResultsSection)
         {
-            if (null != model.ps.PgZetaSummary)
+            if (null != model.content.zetaSection)
             {
-                FSharpOption<ReportTypes.ZetaResultsSection> b = model.ps.PgZetaResultsSection;
+                FSharpOption<ReportTypes.ZetaResultsSection> b = model.content.zetaResultsSection;
                 int i;
                 if (b == null)
                 {
@@ -136,14 +136,14 @@ public static partial class API
                     //first column
                     if (1 == n0)
                     {
-                        if (null != model.ps.PgZetaSummary)
+                        if (null != model.content.zetaSection)
                         {
                             //Zeta results section
                             yield return p(FSharpList<XmlAttribute>.Cons(_class("column-title"),FSharpList<XmlAttribute>.Empty),FSharpList<XmlNode>.Cons(XmlNode.NewText("ELS"),FSharpList<XmlNode>.Empty));
                         }
                     }
                     //metrics description
-                    yield return p(FSharpList<XmlAttribute>.Empty,FSharpList<XmlNode>.Cons(XmlNode.NewText(zetaResultText(model,n0)),FSharpList<XmlNode>.Empty));
+                    yield return p(FSharpList<XmlAttribute>.Empty,FSharpList<XmlNode>.Cons(XmlNode.NewText(zetaResultsField(model,n0)),FSharpList<XmlNode>.Empty));
                 }
             }
         }

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Giraffe.ViewEngine;
-using ReportTypes;
+using static TORRETO.Dynamo.ReportGenerator.ReportTypes;
 using XmlNode = Giraffe.ViewEngine.HtmlElements.XmlNode;
 using XmlAttribute = Giraffe.ViewEngine.HtmlElements.XmlAttribute;
 
@@ -134,7 +134,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
           case 1:
             // With zero issues only the heading is produced; the line break and issue span are
             // skipped and control falls through to the end state.
-            if (this.dq.noOfIssues > 0) {
+            if (this.dq.Item2 > 0) {
               this.pc = 2;
               this.current = HtmlElements.br.Invoke(ListModule.Empty<XmlAttribute>());
               return 1;
@@ -144,7 +144,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
             this.pc = 3;
             // The span gets the id data-quality-content so the issue list can be found in the
             // rendered HTML; its text is dq.issuesStr as given.
-            this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.span, ListModule.OfArray<XmlAttribute>(new XmlAttribute[] { Attributes._id.Invoke("data-quality-content") }), ListModule.OfArray<XmlNode>(new XmlNode[] { XmlNode.NewText(this.dq.issuesStr) }));
+            this.current = FSharpFunc<FSharpList<XmlAttribute>, FSharpList<XmlNode>>.InvokeFast<XmlNode>(HtmlElements.span, ListModule.OfArray<XmlAttribute>(new XmlAttribute[] { Attributes._id.Invoke("data-quality-content") }), ListModule.OfArray<XmlNode>(new XmlNode[] { XmlNode.NewText(this.dq.Item1) }));
             return 1;
           case 3:
             break;
@@ -155,11 +155,11 @@ namespace TORRETO.Dynamo.ReportGenerator {
             // Issues are fetched here, on the first step of each enumeration, not in the
             // constructor, so each fresh enumerator reads the model again. The argument 160 is
             // passed through as is.
-            this.dq = this.model.ps.DataQualityIssuesInfo(160);
+            this.dq = this.model.content.DataQualityIssuesInfo(160);
             this.pc = 1;
             // The count is formatted with %P(), so the heading reads e.g. "Data Quality: 3 issues
             // detected" for three issues.
-            this.current = XmlNode.NewText("Data Quality: " + PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, int>("%P() issues detected", new object[] { this.dq.noOfIssues }, null)));
+            this.current = XmlNode.NewText("Data Quality: " + PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, int>("%P() issues detected", new object[] { this.dq.Item2 }, null)));
             return 1;
         }
         // Dropping dq once finished stops a spent enumerator from holding the issue data.
@@ -169,7 +169,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
         return 0;
       }
 
-      public DataQualitySequence(ReportModel model, DataQualityIssues<string, int> dq, int pc, XmlNode current)
+      public DataQualitySequence(ReportModel model, Tuple<string, int> dq, int pc, XmlNode current)
         : base() {
         this.model = model;
         this.dq = dq;
@@ -222,7 +222,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
 
       [global::System.Diagnostics.DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public ReportModel model;
-      public DataQualityIssues<string, int> dq;
+      public Tuple<string, int> dq;
       [global::System.Diagnostics.DebuggerBrowsable(DebuggerBrowsableState.Never)]
       public int pc;
       [global::System.Diagnostics.DebuggerBrowsable(DebuggerBrowsableState.Never)]

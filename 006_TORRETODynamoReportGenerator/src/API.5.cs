@@ -8,7 +8,7 @@ using static Giraffe.ViewEngine.HtmlElements;
 /// <summary>
 /// The methods are iterators, so headings are built on each enumeration, in column order.
 /// </summary>
-public static class API
+public static partial class API
 {
   /// <summary>
   /// Column headings of the range tables

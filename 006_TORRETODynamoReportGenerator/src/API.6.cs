@@ -27,46 +27,46 @@ namespace TORRETO.Dynamo.ReportGenerator
 
         public static IEnumerable<XmlNode> GenerateHistBodyRows(ReportModel model, bool tableHasCumulants, bool tableHasPc, bool tableHasTurbidity, bool tableHasMw, bool tableHasZeta, int nRanges, int splitAfter, int i)
         {
-            yield return TextCell(pe(model, i));
+            yield return TextCell(statName(model, i));
             if (tableHasCumulants)
             {
-                yield return TextCell(op(model, i));
-                yield return TextCell(oq(model, i));
+                yield return TextCell(radiusStat(model, i));
+                yield return TextCell(polyDStat(model, i));
                 // The percentage cell inside the cumulant block is emitted only when cumulants are
                 // also on, unlike the per-range percentage cell.
                 if (tableHasPc)
                 {
-                    yield return TextCell(os(model, i));
+                    yield return TextCell(pcStat(model, i));
                 }
             }
             if (tableHasMw)
             {
-                yield return TextCell(ot(model, i));
+                yield return TextCell(mwsStat(model, i));
             }
             if (tableHasZeta)
             {
-                yield return TextCell(ou(model, i));
-                yield return TextCell(ov(model, i));
-                yield return TextCell(ow(model, i));
+                yield return TextCell(mobilityStat(model, i));
+                yield return TextCell(zetaPotentialStat(model, i));
+                yield return TextCell(conductivityStat(model, i));
             }
             // Ranges 1..splitAfter are emitted; splitAfter of zero or less gives no range groups.
             foreach (int j in Microsoft.FSharp.Core.Operators.OperatorIntrinsics.RangeInt32(1, 1, splitAfter))
             {
                 // Key packs stat and range as i * 100 + j, e.g. stat 3, range 7 gives 307; it
                 // stays distinct per pair only while splitAfter is below 100.
-                yield return TextCell(ox(model, i * 100 + j));
-                yield return TextCell(oy(model, i * 100 + j));
-                yield return TextCell(oz(model, i * 100 + j));
+                yield return TextCell(reguRadiusStat(model, i * 100 + j));
+                yield return TextCell(reguPolyDStat(model, i * 100 + j));
+                yield return TextCell(reguIntensityStat(model, i * 100 + j));
                 if (tableHasPc)
                 {
-                    yield return TextCell(pa(model, i * 100 + j));
+                    yield return TextCell(reguPcStat(model, i * 100 + j));
                 }
             }
             // The turbidity cell appears only when the split limit reaches the range count;
             // otherwise the row ends after the range groups.
             if (splitAfter >= nRanges && tableHasTurbidity)
             {
-                yield return TextCell(pb(model, i));
+                yield return TextCell(turbidityStat(model, i));
             }
         }
     }

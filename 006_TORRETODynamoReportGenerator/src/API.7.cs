@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Giraffe.ViewEngine;
+using static Giraffe.ViewEngine.HtmlElements;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
@@ -22,11 +23,6 @@ namespace TORRETO.Dynamo.ReportGenerator
             return FSharpList<XmlAttribute>.Cons(Attributes._id.Invoke(id), FSharpList<XmlAttribute>.Empty);
         }
 
-        private static XmlNode TextCell(string text)
-        {
-            return RenderTag(HtmlElements.td, FSharpList<XmlAttribute>.Empty, new[] { XmlNode.NewText(text) });
-        }
-
         /// <summary>
         /// The cells of one statistics row of the table holding the ranges after the split.
         /// </summary>
@@ -34,7 +30,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         {
             // This iterator is lazy, so the model is read only when the row's children are
             // enumerated.
-            yield return TextCell(pe(model, i));
+            yield return TextCell(statName(model, i));
 
             // Ranges from splitAfterInc to nRanges inclusive go in this table, three cells each.
             // If splitAfterInc is above nRanges, the row holds only the statistic cell and the
@@ -43,14 +39,14 @@ namespace TORRETO.Dynamo.ReportGenerator
             {
                 // Row and range share one key as i * 100 + j, so statistic 2 with range 5 gives
                 // 205. Keys stay distinct only while j is below 100.
-                yield return TextCell(ox(model, i * 100 + j));
-                yield return TextCell(oy(model, i * 100 + j));
-                yield return TextCell(oz(model, i * 100 + j));
+                yield return TextCell(reguRadiusStat(model, i * 100 + j));
+                yield return TextCell(reguPolyDStat(model, i * 100 + j));
+                yield return TextCell(reguIntensityStat(model, i * 100 + j));
             }
 
             if (tableHasTurbidity)
             {
-                yield return TextCell(pb(model, i));
+                yield return TextCell(turbidityStat(model, i));
             }
         }
 
@@ -83,7 +79,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             yield return RenderTag(
                 HtmlElements.div,
                 WithId("statistics-table-section"),
-                new bv(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, nRanges, nStats, splitAfter, 0, null));
+                StatisticsTable(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, nRanges, nStats, splitAfter));
 
             // The second table appears only when some ranges fall after the split. Otherwise only
             // the first block is produced.
@@ -94,7 +90,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     WithId("splitAfter-less-than-nRanges"),
                     new[]
                     {
-                        RenderTag(HtmlElements.thead, FSharpList<XmlAttribute>.Empty, new bx(model, tableHasTurbidity, sizeAsDiameter, nRanges, splitAfterInc, null, 0, null)),
+                        RenderTag(HtmlElements.thead, FSharpList<XmlAttribute>.Empty, SplitTableHeadings(model, tableHasTurbidity, sizeAsDiameter, nRanges, splitAfterInc)),
                         RenderTag(HtmlElements.tbody, FSharpList<XmlAttribute>.Empty, SplitTableRows(model, tableHasTurbidity, nRanges, nStats, splitAfterInc)),
                     });
             }
@@ -145,7 +141,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 return FuncConvert.FromFunc<string, string>(name => name ?? string.Empty);
             }
 
-            internal static FSharpList<string> graphColors => graphColorValues;
+            internal static FSharpList<string> graphColors => StartupCode.API.graphColors;
         }
     }
 }

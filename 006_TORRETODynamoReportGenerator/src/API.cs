@@ -32,7 +32,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     {
       get
       {
-        return temporaryPath;
+        return StartupCode.API.tempPath;
       }
     }
 
@@ -54,7 +54,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string radiusStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       // A single-result table carries no statistics, so the lookup yields "" instead of a value.
       // The same shape repeats in every *Stat helper below.
@@ -66,7 +66,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string polyDStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -76,7 +76,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string pcStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -86,7 +86,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string mwsStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -96,7 +96,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string mobilityStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -106,7 +106,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string zetaPotentialStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -116,7 +116,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string conductivityStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -126,7 +126,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string reguRadiusStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -138,7 +138,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string reguPolyDStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -148,7 +148,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string reguIntensityStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -158,7 +158,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string reguPcStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -168,7 +168,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     }
 
     internal static string turbidityStat(ReportModel model, int n) {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
 
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -179,21 +179,21 @@ namespace TORRETO.Dynamo.ReportGenerator
 
     internal static int rangeIndex(ReportModel model, int n)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       // n is 1-based. A single-result table has no range indices and yields 0 for any n.
       return !(reportTable is ReportTypes.ReportTable.SingleResultTableCase) ? ((ReportTypes.ReportTable.MultipleResultsTableCase)reportTable).item.rangeIndicies[n - 1] : 0;
     }
 
     internal static string statName(ReportModel model, int n)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       // n is 1-based. A single-result table has no stat names and yields "".
       return !(reportTable is ReportTypes.ReportTable.SingleResultTableCase) ? ((ReportTypes.ReportTable.MultipleResultsTableCase)reportTable).item.statNames[n - 1] : "";
     }
 
     internal static string statsHeader(ReportModel model, int n)
     {
-      FSharpList<string> fsharpList = SeqModule.ToList<string>(new StatsHeadersSeq(model, 0, null));
+      FSharpList<string> fsharpList = SeqModule.ToList<string>(StatsHeaders(model));
       // With exactly three headers the first is dropped, so that n counts from the second. Any
       // other count is used as it stands.
       FSharpList<string> source2 = fsharpList.Length != 3 ? fsharpList : fsharpList.Tail;
@@ -206,35 +206,35 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// A missing size section yields "". Every *Field helper below follows this shape: absent
     /// section gives "", otherwise the cell at n.
     /// </summary>
-    internal static string cumulantsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.SizeSection, string>(new CumulantsAt(n), model.content.sizeBody));
+    internal static string cumulantsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.SizeSection, string>(new SizeSectionText(n), model.content.sizeSection));
 
-    internal static string mwsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.MolarMassSection, string>(new MwsAt(n), model.content.molarMassBody));
+    internal static string mwsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.MolarMassSection, string>(new MolarMassSectionText(n), model.content.molarMassSection));
 
-    internal static string zetaField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaSection, string>(new ZetaAt(n), model.content.zetaBody));
+    internal static string zetaField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaSection, string>(new ZetaSectionDiameterText(n), model.content.zetaSection));
 
-    internal static string concField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ParticleConcSection, string>(new ConcAt(n), model.content.concBody));
+    internal static string concField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ParticleConcSection, string>(new ParticleConcSectionText(n), model.content.particleConcSection));
 
-    internal static string turbidityField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.TurbiditySection, string>(new TurbidityAt(n), model.content.turbidityBody));
+    internal static string turbidityField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.TurbiditySection, string>(new TurbiditySectionText(n), model.content.turbiditySection));
 
     /// <summary>
     /// Conductivity is read from the zeta section, so it is empty whenever zetaBody is absent.
     /// </summary>
-    internal static string conductivityField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaSection, string>(new ConductivityAt(n), model.content.zetaBody));
+    internal static string conductivityField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaSection, string>(new ZetaSectionPotentialText(n), model.content.zetaSection));
 
-    internal static string singleResultsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.SingleResultsSection, string>(new SingleResultsAt(n), model.content.singleBody));
+    internal static string singleResultsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.SingleResultsSection, string>(new SingleResultsSectionText(n), model.content.singleResultsSection));
 
-    internal static string zetaResultsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaResultsSection, string>(new ZetaResultsAt(n), model.content.zetaResultsBody));
+    internal static string zetaResultsField(ReportModel model, int n) => OptionModule.DefaultValue<string>("", OptionModule.Map<ReportTypes.ZetaResultsSection, string>(new ZetaResultsSectionText(n), model.content.zetaResultsSection));
 
     internal static string singleHeader(ReportModel model, int n)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       // n is 1-based into headers. A multiple-results table yields "".
       return !(reportTable is ReportTypes.ReportTable.MultipleResultsTableCase) ? ((ReportTypes.ReportTable.SingleResultTableCase)reportTable).item.headers[n - 1] : "";
     }
 
     internal static string singleField(ReportModel model, int n)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.MultipleResultsTableCase))
       {
         var singleResultTableCase = (ReportTypes.ReportTable.SingleResultTableCase) reportTable;
@@ -251,7 +251,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
     internal static IEnumerable<XmlNode> generateResults(ReportModel model, bool tableHasCumulants, bool tableHasPc, bool tableHasTurbidity, bool tableHasMw, bool tableHasZeta, bool hasNoRanges, bool sizeAsDiameter, Unit unitVar)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       int num1;
       if (!(reportTable is ReportTypes.ReportTable.MultipleResultsTableCase))
       {
@@ -267,7 +267,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         num1 = multipleResultsTable.rangeIndicies.Length;
       }
       int num2 = num1;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       int num3;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -280,7 +280,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       else
         num3 = 0;
       int num4 = num3;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       int splitAfterRange;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
@@ -295,13 +295,13 @@ namespace TORRETO.Dynamo.ReportGenerator
       // The statistics header section always comes first, and the result tables follow lazily.
       // Nothing inside ResultsTablesDelay runs until the sequence is enumerated.
       return SeqModule.Append<XmlNode>(
-        SeqModule.Singleton<XmlNode>(div.Invoke(FSharpList<XmlAttribute>.Cons(_id.Invoke("statistics-header-section"), FSharpList<XmlAttribute>.Empty)).Invoke(FSharpList<XmlNode>.Cons(p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(XmlNode.NewText("Results - Statistics Table"), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Cons(p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(SeqModule.ToList<XmlNode>(new StatisticsHeaderSeq(model, null, 0, null))), FSharpList<XmlNode>.Empty)))),
-        SeqModule.Delay<XmlNode>(new ResultsTablesDelay(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, num2, num4, num5, num6)));
+        SeqModule.Singleton<XmlNode>(HtmlElements.div.Invoke(FSharpList<XmlAttribute>.Cons(Attributes._id.Invoke("statistics-header-section"), FSharpList<XmlAttribute>.Empty)).Invoke(FSharpList<XmlNode>.Cons(HtmlElements.p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(XmlNode.NewText("Results - Statistics Table"), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Cons(HtmlElements.p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(SeqModule.ToList<XmlNode>(StatisticsHeader(model))), FSharpList<XmlNode>.Empty)))),
+        SeqModule.Delay<XmlNode>(FuncConvert.FromFunc((Unit _) => StatisticsTableColumn(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, num2, num4, num5, num6))));
     }
 
     internal static int resultRangeIndex(ReportModel model, int n)
     {
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       return !(reportTable is ReportTypes.ReportTable.SingleResultTableCase) ? ((ReportTypes.ReportTable.MultipleResultsTableCase)reportTable).item.rangeIndicies[n - 1] : 0;
     }
 
@@ -319,7 +319,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       bool hasNoRanges;
       int numPlotToDisplay;
 
-      ReportTypes.ReportTable reportTable = model.content.headerBody;
+      ReportTypes.ReportTable reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var multipleResultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable;
@@ -327,7 +327,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         tableHasCumulants = false;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var multipleResultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable;
@@ -335,7 +335,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         tableHasPc = false;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var multipleResultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable;
@@ -343,7 +343,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         tableHasTurbidity = false;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var multipleResultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable;
@@ -351,7 +351,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         tableHasMw = false;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var multipleResultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable;
@@ -359,7 +359,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         tableHasZeta = false;
-      reportTable = model.content.headerBody;
+      reportTable = model.content.table;
       if (!(reportTable is ReportTypes.ReportTable.MultipleResultsTableCase))
       {
         var singleResultTableCase = (ReportTypes.ReportTable.SingleResultTableCase) reportTable;
@@ -376,11 +376,11 @@ namespace TORRETO.Dynamo.ReportGenerator
       bool sizeAsDiameter = model.content.sizeAsDiameter;
       // Counts how many of the ACF, regularisation and mobility graphs are shown, capped at two.
       // With all three shown, numPlotToDisplay is 2.
-      numPlotToDisplay = Math.Min(2, ListModule.Filter<bool>(ShownGraph.isShown, FSharpList<bool>.Cons(model.content.HasAcfGraph, FSharpList<bool>.Cons(model.content.HasReguGraph, FSharpList<bool>.Cons(model.content.HasMobilityGraph, FSharpList<bool>.Empty)))).Length);
+      numPlotToDisplay = Math.Min(2, ListModule.Filter<bool>(FuncConvert.FromFunc<bool, bool>(shown => shown), FSharpList<bool>.Cons(model.content.HasAcfGraph, FSharpList<bool>.Cons(model.content.HasReguGraph, FSharpList<bool>.Cons(model.content.HasMobilityGraph, FSharpList<bool>.Empty)))).Length);
       // Builds html > header > stylesheet link plus body > #report-container, and renders it as a
       // full document string. The report sections are materialised into a list here, so all
       // lookups run during this call.
-      return RenderView.AsString.htmlDocument(html.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(header.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(XmlNode.NewVoidElement(new Tuple<string, XmlAttribute[]>("link", ArrayModule.OfList<XmlAttribute>(FSharpList<XmlAttribute>.Cons(_rel.Invoke("stylesheet"), FSharpList<XmlAttribute>.Cons(_type.Invoke("text/css"), FSharpList<XmlAttribute>.Cons(_href.Invoke(model.stylesheetPath), FSharpList<XmlAttribute>.Empty)))))), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Cons(body.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(div.Invoke(FSharpList<XmlAttribute>.Cons(_id.Invoke("report-container"), FSharpList<XmlAttribute>.Empty)).Invoke(SeqModule.ToList<XmlNode>(new ReportSectionsSeq(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, numPlotToDisplay, null, 0, null))), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Empty))));
+      return RenderView.AsString.htmlDocument(html.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(header.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(XmlNode.NewVoidElement(new Tuple<string, XmlAttribute[]>("link", ArrayModule.OfList<XmlAttribute>(FSharpList<XmlAttribute>.Cons(_rel.Invoke("stylesheet"), FSharpList<XmlAttribute>.Cons(_type.Invoke("text/css"), FSharpList<XmlAttribute>.Cons(_href.Invoke(model.stylesheetPath), FSharpList<XmlAttribute>.Empty)))))), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Cons(body.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(HtmlElements.div.Invoke(FSharpList<XmlAttribute>.Cons(Attributes._id.Invoke("report-container"), FSharpList<XmlAttribute>.Empty)).Invoke(SeqModule.ToList<XmlNode>(ReportBody(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, numPlotToDisplay))), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Empty))));
     }
   }
 }

@@ -24,10 +24,10 @@ namespace TORRETO.Dynamo.ReportGenerator
         /// Layout is keyed by element id, so the id strings here must match the report stylesheet.
         /// </summary>
         private static XmlNode Section(string id, IEnumerable<XmlNode> children) =>
-            Element(div, Attributes._id.Invoke(id), children);
+            Element(HtmlElements.div, Attributes._id.Invoke(id), children);
 
         private static XmlNode Divider() =>
-            Element(div, Attributes._class.Invoke("divider"), Enumerable.Empty<XmlNode>());
+            Element(HtmlElements.div, Attributes._class.Invoke("divider"), Enumerable.Empty<XmlNode>());
 
         /// <summary>
         /// Sections making up the body of a generated report.
@@ -47,7 +47,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             // file.
             yield return Section("title-section", new[]
             {
-                Section("title-column", TitleColumn(model)),
+                Section("title-column", new an(model, 0, null)),
                 img.Invoke(ListModule.OfArray(new[]
                 {
                     Attributes._src.Invoke("data:image/png;base64," + model.MelsaliaLogo),
@@ -59,33 +59,33 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             yield return Section("details-section", new[]
             {
-                Section("sample-column", SampleColumn(model)),
-                Section("instrument-column", InstrumentColumn(model))
+                Section("sample-column", new ap(model, null, 0, null)),
+                Section("instrument-column", new ar(model, null, 0, null))
             });
 
             yield return Divider();
 
             yield return Section("measurements-column", new[]
             {
-                Element(p, Attributes._class.Invoke("section-title"), new[] { str.Invoke("Measurements") }),
-                Section("size-section", SizeSection(model))
+                Element(HtmlElements.p, Attributes._class.Invoke("section-title"), new[] { str.Invoke("Measurements") }),
+                Section("size-section", ResultsSections(model))
             });
 
             yield return Divider();
 
             // A null peak list stands for "no peaks in the selected size ranges"; the notice below
             // replaces the results and data quality columns rather than rendering them empty.
-            if (model.Report.Peaks != null)
+            if (model.content.singleResultsSection != null)
             {
                 yield return Section("results-section", new[]
                 {
-                    Section("results-column", ResultsColumn(model)),
-                    Section("data-quality-column", DataQualityColumn(model))
+                    Section("results-column", ResultsColumns(model)),
+                    Section("data-quality-column", SingleResultsSection(model))
                 });
             }
             else
             {
-                yield return Element(p, Attributes._id.Invoke("no-peaks-text"), new[]
+                yield return Element(HtmlElements.p, Attributes._id.Invoke("no-peaks-text"), new[]
                 {
                     XmlNode.NewText("No peaks to display in selected size ranges")
                 });
@@ -93,11 +93,11 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             // A single-result table adds no rows beyond the results column, so the separate result
             // tables are emitted only for the other table kinds.
-            if (!(model.Report.Table is ReportTypes.ReportTable.SingleResultTableCase))
+            if (!(model.content.table is ReportTypes.ReportTable.SingleResultTableCase))
             {
                 // The result tables are flattened into the body's sequence, so they sit between
                 // the results and the final divider rather than inside a wrapping section.
-                foreach (var node in ResultTables(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter))
+                foreach (var node in generateResults(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, null))
                 {
                     yield return node;
                 }
@@ -105,7 +105,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             yield return Divider();
 
-            yield return Section("graphs-section", GraphsSection(model, numGraphs));
+            yield return Section("graphs-section", GraphImages(model, numGraphs));
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             // Timeline, comparison and stability reports never show the type-specific text, even
             // when it is set.
-            switch (model.Report.Type)
+            switch (model.content.reportType)
             {
                 case ReportTypes.ReportType.Timeline:
                 case ReportTypes.ReportType.Comparison:

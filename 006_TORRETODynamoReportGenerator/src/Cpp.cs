@@ -7,6 +7,10 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using TORRETO.FsUtilities;
 using TORRETO.Dynamo.ProtocolBuffers;
+using TORRETO.Dynamo.ProtocolBuffers.Report;
+using TORRETO.Dynamo.ProtocolBuffers.Cuvette;
+using ResultType = TORRETO.Dynamo.ProtocolBuffers.Common.CalculationResultType;
+using SolventInfo = TORRETO.Dynamo.ProtocolBuffers.Solvent.Solvent;
 using System.Threading;
 
 namespace TORRETO.Dynamo.ReportGenerator
@@ -40,10 +44,10 @@ namespace TORRETO.Dynamo.ReportGenerator
                 // and is reported like any other failure.
                 Span<byte> buffer = new Span<byte>(pointer, dataLength);
                 byte[] data = buffer.ToArray();
-                var fields = TORRETO.Dynamo.ProtocolBuffers.ReportFields.Parser.ParseFrom(data);
+                var fields = TORRETO.Dynamo.ProtocolBuffers.Report.ReportFields.Parser.ParseFrom(data);
                 // Results are converted once here and shared by every section built below.
                 var results = Private.getResults(fields.Results);
-                (var showSize, var showMw, var showZeta, var showPc) = fields.ReportType switch
+                (var showSize, var showMw, var showZeta, var showPc) = (ReportTypes.ReportType)fields.ReportType switch
                 {
                     ReportTypes.ReportType.Size => (true, false, false, false),
                     ReportTypes.ReportType.SizeMw => (true, true, false, false),
@@ -115,7 +119,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     : null;
 
                 var pdfPayload = new ReportTypes.Report(
-                    fields.ReportType,
+                    (ReportTypes.ReportType)fields.ReportType,
                     sampleSection,
                     instrumentSection,
                     sizeSection,
@@ -132,7 +136,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                                     OptionModule.Map(
                                         FSharpFunc<FSharpResult<ReportTypes.Regularization, string>, FSharpList<ReportTypes.Range>>.FromConverter(
                                             regu => regu.IsError ? FSharpList<ReportTypes.Range>.Empty : regu.ResultValue.Ranges),
-                                        results[0].Regularization)),
+                                        results[0].regularization)),
                                 fields.SizeAsDiameter))
                             : ReportTypes.ReportTable.NewMultipleResultsTableCase(
                                 new ReportTypes.MultipleResultsTable(results, fields.SizeAsDiameter)),
@@ -225,9 +229,9 @@ namespace TORRETO.Dynamo.ReportGenerator
             {
                 switch (resultType)
                 {
-                    case ResultType.NO_RESULT:
+                    case ResultType.NoCalculation:
                         return null;
-                    case ResultType.OK_RESULT:
+                    case ResultType.OkCalculation:
                         // If building the value throws, the result is treated as absent (None),
                         // not as an error, so one bad field drops that value instead of failing
                         // the whole report.
@@ -242,7 +246,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                         }
                     // Only the fact of an error crosses over; the text is always the fixed word
                     // "error", whatever the input carried.
-                    case ResultType.ERROR_RESULT:
+                    case ResultType.ErrorCalculation:
                         return FSharpOption<FSharpResult<T, string>>.Some
                             (FSharpResult<T, string>.NewError("error"));
                     // Any result type other than the three listed is treated like NO_RESULT.
@@ -251,7 +255,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 }
             }
 
-            internal static FSharpList<ReportTypes.Range> getRanges(IEnumerable<ProtocolBuffers.Range> ranges)
+            internal static FSharpList<ReportTypes.Range> getRanges(IEnumerable<ProtocolBuffers.Report.Range> ranges)
             {
                 // The local iterator runs in full inside OfSeq, so the input is read once, in
                 // order, before this method returns.
@@ -319,7 +323,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 // enumerated.
                 return SeqModule.Map<MeasurementDataQuality, ReportTypes.MeasurementDataQuality>(
                     FSharpFunc<MeasurementDataQuality, ReportTypes.MeasurementDataQuality>.FromConverter(dq =>
-                        new ReportTypes.MeasurementDataQuality(dq.Severity, dq.Name)),
+                        new ReportTypes.MeasurementDataQuality((ReportTypes.MeasurementDataSeverity)dq.Severity, dq.Name)),
                     dataQualityIssues);
             }
 
@@ -329,12 +333,12 @@ namespace TORRETO.Dynamo.ReportGenerator
             internal static ReportTypes.CuvetteId getCuvetteId(CuvetteType cuvetteId) =>
                 cuvetteId switch
                 {
-                    CuvetteType.None => ReportTypes.CuvetteId.NoCuvette,
+                    CuvetteType.NoCuvette => ReportTypes.CuvetteId.NoCuvette,
                     CuvetteType.PeekZetaCell => ReportTypes.CuvetteId.PEEKZetaCell,
-                    CuvetteType.Quartz => ReportTypes.CuvetteId.MelsaliaQuartz,
-                    CuvetteType.Disposable => ReportTypes.CuvetteId.MelsaliaDisposable,
-                    CuvetteType.DisposableZetaCell => ReportTypes.CuvetteId.MelsaliaDisposableZetaCell,
-                    CuvetteType.Dip => ReportTypes.CuvetteId.DipCell,
+                    CuvetteType.MelsaliaQuartz => ReportTypes.CuvetteId.MelsaliaQuartz,
+                    CuvetteType.MelsaliaDisposable => ReportTypes.CuvetteId.MelsaliaDisposable,
+                    CuvetteType.MelsaliaDisposableZetaCell => ReportTypes.CuvetteId.MelsaliaDisposableZetaCell,
+                    CuvetteType.DipCell => ReportTypes.CuvetteId.DipCell,
                     CuvetteType.GenericDlsEls => ReportTypes.CuvetteId.GenericDlsEls,
                     CuvetteType.GenericDlsOnly => ReportTypes.CuvetteId.GenericDlsOnly,
                     _ => ReportTypes.CuvetteId.NoCuvette
@@ -441,7 +445,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 {
                     foreach (var info in solventInfos)
                     {
-                        yield return info.Ri;
+                        yield return info.RefractiveIndex589Nm20C;
                     }
                 }
             }

@@ -46,7 +46,7 @@ public abstract partial class ElectricFieldMode : IEquatable<ElectricFieldMode>,
   /// </summary>
   public int CompareTo(ReportTypes.ElectricFieldMode obj) {
     if (this != null) {
-      int result = ReportTypes.zr(this, obj, null);
+      int result = ReportTypes.compareElectricFieldMode(this, obj, null);
       return result;
     }
     if (obj != null) return -1;
@@ -65,7 +65,7 @@ public abstract partial class ElectricFieldMode : IEquatable<ElectricFieldMode>,
   public int CompareTo(object obj, global::System.Collections.IComparer comp) {
     ReportTypes.ElectricFieldMode y = (ReportTypes.ElectricFieldMode) obj;
     if (this != null) {
-      int result = ReportTypes.zs(comp, this, obj, y, null);
+      int result = ReportTypes.compareElectricFieldModeWith(comp, this, obj, y, null);
       return result;
     }
     if ((ReportTypes.ElectricFieldMode) obj != null) return -1;

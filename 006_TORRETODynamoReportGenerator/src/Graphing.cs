@@ -39,9 +39,9 @@ namespace TORRETO.Dynamo.ReportGenerator
                         // e.g. "Measurement 3" for the third result.
                         var seriesName = OptionModule.DefaultValue($"Measurement {i}", measurementData.name);
 
-                        xAxisRange = Math.Max(xAxisRange, graph.mobUpdateRate);
+                        xAxisRange = Math.Max(xAxisRange, graph.xAxisRange);
 
-                        yield return new SeriesInfo<MobilityGraph>(seriesName, graph, hasGoodQuality(graph.mobData));
+                        yield return new SeriesInfo<MobilityGraph>(seriesName, graph, hasGoodQuality(graph.fittedData));
                     }
                 }
 
@@ -53,8 +53,8 @@ namespace TORRETO.Dynamo.ReportGenerator
                 // Emits one warning per matching issue, so several affected results give repeated
                 // identical messages.
                 return results
-                    .SelectMany(result => result.dataQuality)
-                    .Where(issue => string.Equals(issue.description, "Conductivity is too low for sample cell"))
+                    .SelectMany(result => result.dataQualityIssues)
+                    .Where(issue => string.Equals(issue.name, "Conductivity is too low for sample cell"))
                     .Select(_issue => "Conductivity is too low for sample cell");
             }
 
@@ -74,17 +74,17 @@ namespace TORRETO.Dynamo.ReportGenerator
             internal static IEnumerable<ChartPoint<double, double>> createGraphDataFor(SeriesInfo<MobilityGraph> graphData)
             {
                 // mobData is indexed with the same i, so it must be at least as long as mobCond.
-                var descalingFactor = (int)getDescalingFactor(graphData.graphData.mobCond.Length);
+                var descalingFactor = (int)getDescalingFactor(graphData.data.dopplerShift.Length);
 
-                for (var i = 0; i <= graphData.graphData.mobCond.Length - 1; i++)
+                for (var i = 0; i <= graphData.data.dopplerShift.Length - 1; i++)
                 {
-                    var mobCond = graphData.graphData.mobCond[i];
+                    var mobCond = graphData.data.dopplerShift[i];
                     // Points outside the open range -500 to 500 are dropped even when their index
                     // is kept, so a series can end up with fewer points than the thinning alone
                     // leaves.
                     if (mobCond > -500.0 && mobCond < 500.0 && i % descalingFactor == 0)
                     {
-                        yield return new ChartPoint<double, double>(graphData.graphData.mobCond[i], graphData.graphData.mobData[i]);
+                        yield return new ChartPoint<double, double>(graphData.data.dopplerShift[i], graphData.data.fittedData[i]);
                     }
                 }
             }
@@ -94,14 +94,14 @@ namespace TORRETO.Dynamo.ReportGenerator
                 // Drops low-quality series and those whose mobility values are all zero; colours
                 // are assigned after filtering, so they follow position among the kept series.
                 var graphsWithData = graphs
-                    .Where(d => d.isGoodQuality)
-                    .Where(d => d.graphData.mobData.Any(mobData => mobData != 0.0));
+                    .Where(d => d.hasPlotableData)
+                    .Where(d => d.data.fittedData.Any(mobData => mobData != 0.0));
 
                 return ListModule.OfSeq(graphsWithData.Select((graphData, i) =>
                     new ChartSeries<string, ChartPoint<double, double>[], string, string>(
                         graphColors[i % graphColors.Length],
                         createGraphDataFor(graphData).ToArray(),
-                        graphData.seriesName,
+                        graphData.name,
                         "line")));
             }
 
@@ -111,8 +111,8 @@ namespace TORRETO.Dynamo.ReportGenerator
                 {
                     return ListModule.OfSeq(
                         graph.SmoothedAcf()
-                            .Where(dataPoint => dataPoint.time >= graph.timeOfFirstPoint)
-                            .Select(dataPoint => new AcfDataPoint(dataPoint.time, ((dataPoint.value - 1.0) * scaleFactor) + 1.0)));
+                            .Where(dataPoint => dataPoint.time >= graph.minCutoff)
+                            .Select(dataPoint => new AcfDataPoint(dataPoint.time, ((dataPoint.correlation - 1.0) * scaleFactor) + 1.0)));
                 }
 
                 double getPeakValue(AcfGraph graph)
@@ -123,7 +123,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     {
                         // The third smoothed point stands in for the peak; the baseline of 1 is
                         // subtracted so scaling acts on the height above it.
-                        return smoothedAcf[2].value - 1.0;
+                        return smoothedAcf[2].correlation - 1.0;
                     }
 
                     return 0.0;
@@ -162,7 +162,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 return ListModule.OfSeq(namesAndGraphData.Select((tupledArg, i) =>
                     new ChartSeries<string, FSharpList<ChartPoint<double, double>>, string, string>(
                         graphColors[i % graphColors.Length],
-                        ListModule.OfSeq(displayAcfs[i].Select(dataPoint => new ChartPoint<double, double>(dataPoint.time, dataPoint.value))),
+                        ListModule.OfSeq(displayAcfs[i].Select(dataPoint => new ChartPoint<double, double>(dataPoint.time, dataPoint.correlation))),
                         seriesNameFormatter(namesAndGraphData.Length).Invoke(tupledArg.Item1),
                         "line")));
             }

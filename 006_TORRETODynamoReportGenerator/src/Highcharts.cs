@@ -33,7 +33,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     {
       get
       {
-        return logger;
+        return global::e.l.Dynamo.ReportGenerator.Highcharts.logger;
       }
     }
     /// <summary>
@@ -151,14 +151,14 @@ namespace TORRETO.Dynamo.ReportGenerator
       {
         get
         {
-          return assemblyDirectory;
+          return global::e.l.Dynamo.ReportGenerator.Highcharts.assemblyDir;
         }
       }
       internal static string highchartsPath
       {
         get
         {
-          return highchartsDirectory;
+          return global::e.l.Dynamo.ReportGenerator.Highcharts.highchartsDir;
         }
       }
       /// <summary>
@@ -344,7 +344,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       {
         get
         {
-          return highchartsManager;
+          return global::e.l.Dynamo.ReportGenerator.Highcharts.manager;
         }
       }
       /// <summary>

@@ -19,12 +19,12 @@ public sealed partial class MeasurementDataQuality : IEquatable<ReportTypes.Meas
   /// Severity of the quality entry. It is stored as a field with no validation.
   /// </summary>
   [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal ReportTypes.MeasurementDataSeverity severity;
+  internal ReportTypes.MeasurementDataSeverity aby;
   /// <summary>
   /// The message text. Nothing here checks it for null or empty.
   /// </summary>
   [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal string message;
+  internal string abz;
 }
 }
 }

@@ -29,7 +29,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         yield return BuildElement(
           th,
           ListModule.Singleton(Attributes._scope.Invoke("col")),
-          ListModule.Singleton(XmlNode.NewText(po(model, col).Replace("<br><br>", "<br>"))));
+          ListModule.Singleton(XmlNode.NewText(singleHeader(model, col).Replace("<br><br>", "<br>"))));
       }
     }
 
@@ -42,7 +42,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         yield return BuildElement(
           td,
           FSharpList<XmlAttribute>.Empty,
-          ListModule.Singleton(XmlNode.NewText(pp(model, row * 100 + col))));
+          ListModule.Singleton(XmlNode.NewText(singleField(model, row * 100 + col))));
       }
     }
 
@@ -59,25 +59,25 @@ namespace TORRETO.Dynamo.ReportGenerator
 
     internal static IEnumerable<XmlNode> SingleResultsSection(ReportModel model)
     {
-      var dq = model.ps.DataQualityIssuesInfo(210);
+      var dq = model.content.DataQualityIssuesInfo(210);
       yield return BuildElement(
-        p,
+        HtmlElements.p,
         ListModule.Singleton(Attributes._id.Invoke("data-quality-title")),
-        ListModule.Singleton(XmlNode.NewText("Data Quality: " + $"{dq.noOfIssues} issues detected")));
+        ListModule.Singleton(XmlNode.NewText("Data Quality: " + $"{dq.Item2} issues detected")));
 
       // The content paragraph is emitted only when issues exist; the title always appears, even
       // with zero issues.
-      if (dq.noOfIssues > 0)
+      if (dq.Item2 > 0)
       {
         yield return BuildElement(
-          p,
+          HtmlElements.p,
           ListModule.Singleton(Attributes._id.Invoke("data-quality-content")),
-          ListModule.Singleton(XmlNode.NewText(dq.issuesStr)));
+          ListModule.Singleton(XmlNode.NewText(dq.Item1)));
       }
 
       // Only the single-result case has ranges and headers here, so the multiple-results case
       // yields an empty table with no rows or columns.
-      ReportTypes.ReportTable resultTable = model.ps.ahl;
+      ReportTypes.ReportTable resultTable = model.content.table;
       bool hasRanges;
       if (resultTable is ReportTypes.ReportTable.MultipleResultsTableCase multipleCase)
       {
@@ -93,12 +93,12 @@ namespace TORRETO.Dynamo.ReportGenerator
       if (hasRanges)
       {
         yield return BuildElement(
-          p,
+          HtmlElements.p,
           ListModule.Singleton(Attributes._class.Invoke("column-title")),
           ListModule.Singleton(XmlNode.NewText("Size (Regularization)")));
       }
 
-      resultTable = model.ps.ahl;
+      resultTable = model.content.table;
       int nRows;
       if (resultTable is ReportTypes.ReportTable.MultipleResultsTableCase)
       {
@@ -109,7 +109,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         nRows = ((ReportTypes.ReportTable.SingleResultTableCase)resultTable).item.ranges.Length;
       }
 
-      resultTable = model.ps.ahl;
+      resultTable = model.content.table;
       int nCols;
       if (resultTable is ReportTypes.ReportTable.MultipleResultsTableCase)
       {
@@ -140,7 +140,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     {
       for (int graph = 1; graph <= numGraphs; graph++)
       {
-        string image = pf(model, graph);
+        string image = graphImage(model, graph);
         // A null image still produces an img tag, with an empty data URI, so the image count
         // always equals numGraphs.
         yield return img.Invoke(ListModule.Singleton(Attributes._src.Invoke("data:image/png;base64," + (image ?? ""))));

@@ -14,15 +14,15 @@ namespace TORRETO.Dynamo.ReportGenerator
         public static IEnumerable<double> getZetaPotentials(FSharpList<MeasurementResult> measurements)
         {
             return from measurement in measurements
-                   select measurement.ZetaPotentialResult into activeResult
-                   from acc in FSharpOption<FSharpResult<ZetaPotential, String>>.get_IsNone(activeResult) || !activeResult.Value.IsOk ? Enumerable.Empty<double>() : FSharpOption<double>.get_IsNone((((ZetaPotential)activeResult.Value.ResultValue).Potential)) ? Enumerable.Empty<double>() : SeqModule.Singleton<double>(((ZetaPotential)activeResult.Value.ResultValue).Potential.Value)
+                   select measurement.zeta into activeResult
+                   from acc in FSharpOption<FSharpResult<ZetaPotential, String>>.get_IsNone(activeResult) || !activeResult.Value.IsOk ? Enumerable.Empty<double>() : FSharpOption<double>.get_IsNone((((ZetaPotential)activeResult.Value.ResultValue).zeta_pot_avg)) ? Enumerable.Empty<double>() : SeqModule.Singleton<double>(((ZetaPotential)activeResult.Value.ResultValue).zeta_pot_avg.Value)
                    select acc;
         }
 
         public static IEnumerable<double> getZetaPotentialVariations(FSharpList<MeasurementResult> measurements)
         {
             return from measurement in measurements
-                   select measurement.ZetaPotentialResult into activeResult
+                   select measurement.zeta into activeResult
                    from acc in FSharpOption<FSharpResult<ZetaPotential, String>>.get_IsNone(activeResult) || !activeResult.Value.IsOk ? Enumerable.Empty<double>() : FSharpOption<double>.get_IsNone((((ZetaPotential)activeResult.Value.ResultValue).PotentialVariation)) ? Enumerable.Empty<double>() : SeqModule.Singleton<double>(((ZetaPotential)activeResult.Value.ResultValue).PotentialVariation.Value)
                    select acc;
         }
@@ -30,7 +30,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         public static IEnumerable<double> getIntensityMeans(FSharpList<MeasurementResult> measurements)
         {
             return from measurement in measurements
-                   select measurement.ZetaPotentialResult into activeResult
+                   select measurement.zeta into activeResult
                    from acc in FSharpOption<FSharpResult<ZetaPotential, String>>.get_IsNone(activeResult) || !activeResult.Value.IsOk ? Enumerable.Empty<double>() : SeqModule.Singleton<double>(((ZetaPotential)activeResult.Value.ResultValue).IntensityMean)
                    select acc;
         }
@@ -38,7 +38,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         public static IEnumerable<Range> getRegularizationRanges(FSharpList<MeasurementResult> measurements)
         {
             return from measurement in measurements
-                   select measurement.RegularizationResult into activeResult
+                   select measurement.regularization into activeResult
                    from regularization in FSharpOption<FSharpResult<Regularization, String>>.get_IsNone(activeResult) || !activeResult.Value.IsOk ? Enumerable.Empty<Range>() : ((Regularization)activeResult.Value.ResultValue).Ranges
                    select regularization;
         }

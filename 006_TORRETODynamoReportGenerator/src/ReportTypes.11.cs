@@ -13,9 +13,7 @@ using static Microsoft.FSharp.Core.LanguagePrimitives.HashCompare;
 using static Microsoft.FSharp.Core.OptionModule;
 using static Microsoft.FSharp.Core.Operators;
 using static TORRETO.Dynamo.ReportGenerator.ReportTypes;
-using static TORRETO.FsUtilities.InfluxDB;
 using static TORRETO.FsUtilities.MeasurementUnits;
-using static TORRETO.FsUtilities.Misc;
 
 namespace TORRETO.Dynamo.ReportGenerator
 {

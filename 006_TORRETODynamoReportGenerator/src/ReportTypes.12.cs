@@ -183,7 +183,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 get
                 {
                     return ListModule.Exists(FuncConvert.FromFunc<ReportTypes.MeasurementResult, bool>(result =>
-                        result.mobility != null), _results);
+                        result.mobilityGraph != null), _results);
                 }
             }
 
@@ -192,7 +192,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 get
                 {
                     return ListModule.Exists(FuncConvert.FromFunc<ReportTypes.MeasurementResult, bool>(result =>
-                        result.acf != null), _results);
+                        result.acfGraph != null), _results);
                 }
             }
 
@@ -211,7 +211,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 else
                 {
                     var allIssues = ListModule.Collect(
-                        FuncConvert.FromFunc<ReportTypes.MeasurementResult, FSharpList<ReportTypes.MeasurementDataQuality>>(result => SeqModule.ToList(result.dataQuality)),
+                        FuncConvert.FromFunc<ReportTypes.MeasurementResult, FSharpList<ReportTypes.MeasurementDataQuality>>(result => SeqModule.ToList(result.dataQualityIssues)),
                         _results);
                     // Stable sort by severity, highest enum value first; issues of equal severity
                     // keep their per-result order, so the result list order decides ties.
@@ -240,7 +240,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     // occurrence. The count returned below still counts every issue, duplicates
                     // included.
                     FSharpList<string> descriptions = ListModule.Distinct(ListModule.Map(
-                        FuncConvert.FromFunc<ReportTypes.MeasurementDataQuality, string>(quality => quality.description),
+                        FuncConvert.FromFunc<ReportTypes.MeasurementDataQuality, string>(quality => quality.name),
                         issues));
                     // Room for the trailing "..." is reserved up front, so a truncated text stays
                     // within the limit.
@@ -343,7 +343,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     return FSharpOption<double>.Some(0d);
                 }
                 double degreesOfFreedom = items.Length - 1;
-                return OptionModule.Map(new StddevFromMean(items, degreesOfFreedom), mean(items));
+                return OptionModule.Map(new StddevAroundMean(items, degreesOfFreedom), mean(items));
             }
 
             /// <summary>
@@ -360,7 +360,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 {
                     return FSharpOption<double>.Some(0d);
                 }
-                return OptionModule.Bind(new PctStddevFromMean(items), mean(items));
+                return OptionModule.Bind(new RelativeStddev(items), mean(items));
             }
 
             /// <summary>

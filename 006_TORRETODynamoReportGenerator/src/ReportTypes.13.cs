@@ -217,7 +217,10 @@ namespace TORRETO.Dynamo.ReportGenerator
             Zeta,
             SizeZeta,
             SizePc,
-            ZetaPc
+            ZetaPc,
+            Timeline,
+            Comparison,
+            Stability
         }
 
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.ObjectType)]
@@ -243,7 +246,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         /*       Helper Functions for implementation                                  */
         /******************************************************************************/
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-        internal static class AcfSmoothing
+        internal static partial class AcfSmoothing
         {
             /// <summary>
             /// Returns an odd window length in samples that covers about 4.8e-07 of delay time,

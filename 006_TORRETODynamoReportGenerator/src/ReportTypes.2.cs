@@ -54,9 +54,9 @@ namespace TORRETO.Dynamo.ReportGenerator {
                     // Each field is folded in with the golden-ratio constant plus shifted copies
                     // of the running value; fields are hashed in the order abe, abd, abc. Changing
                     // that order changes every hash but not equality.
-                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, abe) + (num << 6) + (num >> 2);
-                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, abd) + (num << 6) + (num >> 2);
-                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, abc) + (num << 6) + (num >> 2);
+                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, _laserPower) + (num << 6) + (num >> 2);
+                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, _offset) + (num << 6) + (num >> 2);
+                    num = -1640531527 + (int)global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, _slope) + (num << 6) + (num >> 2);
                     return num;
                 }
             }
@@ -74,7 +74,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
                     // Doubles are compared with ==, so NaN fields make two calibrations unequal
                     // here, while the IEquatable Equals below uses Double.Equals, where NaN equals
                     // NaN.
-                    return (obj2 != null) && (abc == obj2.abc) && (abd == obj2.abd) && (abe == obj2.abe);
+                    return (obj2 != null) && (_slope == obj2._slope) && (_offset == obj2._offset) && (_laserPower == obj2._laserPower);
                 }
             }
 
@@ -85,7 +85,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
             public bool Equals(ReportTypes.TurbidityCalibration? obj) {
                 if (this != null) {
                     if (obj != null)
-                        return this.abc.Equals(obj.abc) && this.abd.Equals(obj.abd) && this.abe.Equals(obj.abe);
+                        return this._slope.Equals(obj._slope) && this._offset.Equals(obj._offset) && this._laserPower.Equals(obj._laserPower);
                     else
                         return false;
                 }
@@ -436,7 +436,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
                     return 0;
                 }
                 else {
-                    return (int)ReportTypes.HashSampleFields(comp, this!, null);
+                    return (int)ReportTypes.hashSample(comp, this!, null);
                 }
             }
 

@@ -318,30 +318,6 @@ namespace TORRETO.Dynamo.ReportGenerator
         }
 
         [Serializable]
-        [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-        [CompilationMapping(SourceConstructFlags.Closure)]
-        internal sealed partial class InstrumentSectionLines
-          : GeneratedSequenceBase<string>
-        {
-            /// <summary>
-            /// State for the instrument-section line sequence. It follows the same pc/current
-            /// scheme as SampleSectionLines, and the strings are the values already formatted for
-            /// display.
-            /// </summary>
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public InstrumentSection @this;
-            public string collectedBy;
-            public string savedBy;
-            public string firmware;
-            public string laserPower;
-            public string genStr;
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public int pc;
-            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public string current;
-        }
-
-        [Serializable]
         internal sealed class CollectedByText
           : FSharpFunc<ReportTypes.MeasurementResult, string>
         {
@@ -356,7 +332,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override string Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acl;
+                return meas.collectedByVersion;
             }
 
             internal static readonly ReportTypes.CollectedByText Instance = new ReportTypes.CollectedByText();
@@ -373,7 +349,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override string Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acm;
+                return meas.savedByVersion;
             }
 
             internal static readonly ReportTypes.SavedByText Instance = new ReportTypes.SavedByText();
@@ -390,7 +366,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override string Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acn;
+                return meas.firmwareVersion;
             }
 
             internal static readonly ReportTypes.FirmwareText Instance = new ReportTypes.FirmwareText();
@@ -410,7 +386,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override string Invoke(ReportTypes.MeasurementResult meas)
             {
-                return PrintfModule.PrintFormatToStringThen<FSharpFunc<double, string>>(new PrintfFormat<FSharpFunc<double, string>, Unit, string, string>("%.1f")).Invoke(meas.acw);
+                return PrintfModule.PrintFormatToStringThen<FSharpFunc<double, string>>(new PrintfFormat<FSharpFunc<double, string>, Unit, string, string>("%.1f")).Invoke(meas.laserPower);
             }
 
             internal static readonly ReportTypes.LaserPowerText Instance = new ReportTypes.LaserPowerText();
@@ -430,7 +406,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.he.adx, meas.acp.abo);
+                return OptionModule.Map<double, string>(ReportTypes.FormatGeneralValue.Instance, meas.sample.dndc);
             }
 
             internal static readonly ReportTypes.DndcOption Instance = new ReportTypes.DndcOption();
@@ -451,7 +427,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acp.abq;
+                return meas.sample.dielectricConstantModel;
             }
 
             internal static readonly ReportTypes.DielectricConstantModelOption Instance = new ReportTypes.DielectricConstantModelOption();
@@ -488,7 +464,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.DielectricConstantFormat.Instance, meas.acp.abp);
+                return OptionModule.Map<double, string>(ReportTypes.DielectricConstantFormat.Instance, meas.sample.dielectricConstant);
             }
 
             internal static readonly ReportTypes.DielectricConstantOption Instance = new ReportTypes.DielectricConstantOption();
@@ -509,7 +485,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acp.abw;
+                return meas.sample.zetaPotentialModel;
             }
 
             internal static readonly ReportTypes.ZetaPotentialModelOption Instance = new ReportTypes.ZetaPotentialModelOption();
@@ -546,7 +522,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.IonicStrengthFormat.Instance, meas.acp.abr);
+                return OptionModule.Map<double, string>(ReportTypes.IonicStrengthFormat.Instance, meas.sample.ionicStrength);
             }
 
             internal static readonly ReportTypes.IonicStrengthOption Instance = new ReportTypes.IonicStrengthOption();
@@ -583,7 +559,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.RhFormat.Instance, meas.acp.abx);
+                return OptionModule.Map<double, string>(ReportTypes.RhFormat.Instance, meas.sample.zetaRh);
             }
 
             internal static readonly ReportTypes.RhOption Instance = new ReportTypes.RhOption();
@@ -628,7 +604,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<bool, string>(ReportTypes.YesNoFormat.Instance, meas.adm);
+                return OptionModule.Map<bool, string>(ReportTypes.YesNoFormat.Instance, meas.useRhFromDlsMeasurement);
             }
 
             internal static readonly ReportTypes.UseRhFromDlsOption Instance = new ReportTypes.UseRhFromDlsOption();
@@ -645,7 +621,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acp.abs;
+                return meas.sample.name;
             }
 
             internal static readonly ReportTypes.SampleNameOption Instance = new ReportTypes.SampleNameOption();
@@ -662,7 +638,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return meas.acp.abt;
+                return meas.sample.materialName;
             }
 
             internal static readonly ReportTypes.MaterialNameOption Instance = new ReportTypes.MaterialNameOption();
@@ -698,7 +674,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.RealRiFormat.Instance, meas.acp.abu);
+                return OptionModule.Map<double, string>(ReportTypes.RealRiFormat.Instance, meas.sample.realRI);
             }
 
             internal static readonly ReportTypes.RealRiOption Instance = new ReportTypes.RealRiOption();
@@ -735,7 +711,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(ReportTypes.MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(ReportTypes.ImaginaryRiFormat.Instance, meas.acp.abv);
+                return OptionModule.Map<double, string>(ReportTypes.ImaginaryRiFormat.Instance, meas.sample.imaginaryRI);
             }
 
             internal static readonly ReportTypes.ImaginaryRiOption Instance = new ReportTypes.ImaginaryRiOption();

@@ -42,7 +42,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// <summary>
     /// Section detailing salient details of the size measurement.
     /// </summary>
-    public class SizeSection : IReportSection
+    public partial class SizeSection : IReportSection
     {
       internal FSharpList<string> fields;
       int IReportSection.Length => fields.Length;
@@ -58,7 +58,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
     internal static FSharpOption<string> CuvetteVolumeOf(MeasurementResult meas) => meas.cuvetteVolume;
 
-    internal static FSharpOption<string> SampleCellsOf(MeasurementResult meas) => meas.sampleCells;
+    internal static FSharpOption<string> SampleCellsOf(MeasurementResult meas) => meas.sampleCellType;
 
     internal static string TemperatureText(MeasurementResult meas) => meas.temperature.ToString("F1", CultureInfo.InvariantCulture);
 
@@ -101,7 +101,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// <summary>
     /// Section detailing the turbidity measurement data
     /// </summary>
-    public class TurbiditySection : IReportSection
+    public partial class TurbiditySection : IReportSection
     {
       internal FSharpList<string> fields;
       int IReportSection.Length => fields.Length;
@@ -117,14 +117,14 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// example, intercept 0.0123 and slope 0.00456 give "0.0123V + 0.00456V/NTU * T".
     /// </summary>
     internal static string CalibrationText(TurbidityCalibration c) =>
-      c.intercept.ToString("G4", CultureInfo.InvariantCulture) + "V + " + c.slope.ToString("G4", CultureInfo.InvariantCulture) + "V/NTU * T";
+      c.offset.ToString("G4", CultureInfo.InvariantCulture) + "V + " + c.slope.ToString("G4", CultureInfo.InvariantCulture) + "V/NTU * T";
 
     /// <summary>
     /// A missing calibration maps to a null option, which makes the turbidity section have no
     /// lines.
     /// </summary>
     internal static FSharpOption<string> CalibrationTextOf(MeasurementResult meas) =>
-      meas.turbidityCalibration == null ? null : FSharpOption<string>.Some(CalibrationText(meas.turbidityCalibration.Value));
+      meas.cuvetteTurbidityCalibration == null ? null : FSharpOption<string>.Some(CalibrationText(meas.cuvetteTurbidityCalibration.Value));
 
     /// <summary>
     /// Lines of the turbidity section, in report order
@@ -139,7 +139,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// <summary>
     /// Section detailing the molar mass measurement data
     /// </summary>
-    public class MolarMassSection : IReportSection
+    public partial class MolarMassSection : IReportSection
     {
       internal FSharpList<string> fields;
       int IReportSection.Length => fields.Length;

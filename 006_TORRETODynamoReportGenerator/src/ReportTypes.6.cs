@@ -14,7 +14,7 @@ namespace TORRETO.Dynamo.ReportGenerator
   public static partial class ReportTypes
   {
     [Serializable]
-    public class SingleResultsSection : IReportSection
+    public partial class SingleResultsSection : IReportSection
     {
       int IReportSection.Length
       {
@@ -57,7 +57,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     [Serializable]
     [StructLayout(LayoutKind.Auto, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
     [SpecialName]
-    internal sealed partial class SingleResultsFieldsSequence : GeneratedSequenceBase<string> {
+    internal sealed partial class SingleResultsFieldSequence : GeneratedSequenceBase<string> {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)] public ReportTypes.SingleResultsSection @this;
       public ReportTypes.MeasurementResult meas;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)] public IEnumerator<string> @enum;
@@ -77,7 +77,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       internal MapFirstGeneralOption() {}
       public override FSharpOption<string> Invoke(MeasurementResult meas) {
         // A missing acz gives None, so the caller can show a placeholder instead of a number.
-        return OptionModule.Map(FormatGeneralValue.Instance, meas.acz);
+        return OptionModule.Map(FormatGeneralValue.Instance, meas.cuvetteCalibrationConstant);
       }
       internal static readonly MapFirstGeneralOption Instance = new MapFirstGeneralOption();
     }
@@ -115,11 +115,11 @@ namespace TORRETO.Dynamo.ReportGenerator
           }
           while (@enum.MoveNext()) {
             MeasurementResult measurementResult = @enum.Current;
-            int tag = measurementResult.acr.Tag;
+            int tag = measurementResult.cuvetteType.Tag;
             // Measurements whose acr case tag is 1, 4 or 5 add nothing to this sequence, whatever
             // their adb value.
             if (tag == 1 || tag == 4 || tag == 5) continue;
-            FSharpOption<double> value = measurementResult.adb;
+            FSharpOption<double> value = measurementResult.normalizedStaticScatteringDetector;
             // A measurement with no adb value is skipped, not yielded as zero, so the sequence can
             // be shorter than the list or empty.
             if (value == null) continue;
@@ -198,7 +198,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       internal MapKiloCountOption() {}
       public override FSharpOption<string> Invoke(MeasurementResult meas) {
         // A missing adc stays None rather than becoming "0.0".
-        return OptionModule.Map(FormatKiloCounts.Instance, meas.adc);
+        return OptionModule.Map(FormatKiloCounts.Instance, meas.solventScatteringIntensity);
       }
       internal static readonly MapKiloCountOption Instance = new MapKiloCountOption();
     }
@@ -216,7 +216,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       [DebuggerNonUserCode]
       internal MapSecondGeneralOption() {}
       public override FSharpOption<string> Invoke(MeasurementResult meas) {
-        return OptionModule.Map(FormatOtherGeneralValue.Instance, meas.ade);
+        return OptionModule.Map(FormatOtherGeneralValue.Instance, meas.solventOffset);
       }
       internal static readonly MapSecondGeneralOption Instance = new MapSecondGeneralOption();
     }
@@ -246,7 +246,7 @@ namespace TORRETO.Dynamo.ReportGenerator
       internal MapValueList() {}
       public override FSharpList<string> Invoke(MeasurementResult meas) {
         // Every value in ada is formatted and order is kept; an empty list gives an empty result.
-        return ListModule.Map(FormatFourSignificant.Instance, meas.ada);
+        return ListModule.Map(FormatFourSignificant.Instance, meas.plateCalibrationConstant);
       }
       internal static readonly MapValueList Instance = new MapValueList();
     }

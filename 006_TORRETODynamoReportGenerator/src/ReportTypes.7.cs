@@ -29,12 +29,12 @@ namespace TORRETO.Dynamo.ReportGenerator {
       if (result.IsError) {
        // A failed cumulants result still yields a size line, shown as a dash, followed by the
        // fields from EmptyFields.
-       fields = Append<string>(Singleton<string>(this.@this.sprintfSize("-")), Delay<string>(EmptyFields.Instance));
+       fields = Append<string>(Singleton<string>(this.@this.sprintfSize("-")), Delay<string>(MissingPolydispersityLine.Instance));
       } else {
        Cumulants cumulants = result.ResultValue;
        double averageLength = this.@this.sizeTransform(cumulants.avLength);
        FSharpFunc<double,string> format = PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.1f"));
-       fields = Append<string>(Singleton<string>(this.@this.sprintfSize(ReportTypes.Private.formatFloatEx(averageLength, new AverageLengthFormat(format)))), Delay<string>(new CumulantsFields(cumulants)));
+       fields = Append<string>(Singleton<string>(this.@this.sprintfSize(ReportTypes.Private.formatFloatEx(averageLength, new WrappedFormatterA(format)))), Delay<string>(new PolydispersityLine(cumulants)));
       }
      }
      // pc is set to 1 before the first MoveNext. If enumeration stops early, CheckClose and Close
@@ -62,7 +62,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
      this.pc = 9;
      Dispose<IEnumerator<string>>(this.@enum);
      this.@enum = null;
-     FSharpOption<FSharpResult<double,string>> molarMass = meas.molarMass;
+     FSharpOption<FSharpResult<double,string>> molarMass = meas.mw;
      if (molarMass != null) {
       FSharpResult<double,string> result = molarMass.Value;
       if (result.IsError) {
@@ -75,7 +75,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
       this.pc = 3;
       // The stored value is scaled by 0.001 for the kDa line. For example, 150000 becomes "Molar
       // Mass (kDa): 150.00".
-      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Molar Mass (kDa): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue * 0.001, new MolarMassFormat(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.2f")))));
+      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Molar Mass (kDa): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue * 0.001, new WrappedFormatterC(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.2f")))));
       return 1;
      }
      stage = 3;
@@ -90,7 +90,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
        return 1;
       }
       this.pc = 5;
-      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Particle Concentration (1/mL): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue, new ParticleConcentrationFormat(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.1f")))));
+      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Particle Concentration (1/mL): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue, new WrappedFormatterD(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.1f")))));
       return 1;
      }
      stage = 5;
@@ -105,7 +105,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
        return 1;
       }
       this.pc = 7;
-      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Turbidity (NTU): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue, new TurbidityFormat(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.2f")))));
+      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Turbidity (NTU): %s")).Invoke(ReportTypes.Private.formatFloatEx(result.ResultValue, new WrappedFormatterE(PrintFormatToStringThen<FSharpFunc<double,string>>(new PrintfFormat<FSharpFunc<double,string>, Unit, string, string, double>("%.2f")))));
       return 1;
      }
      stage = 7;
@@ -151,7 +151,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
   /// sections
   [Serializable]
   [CompilationMapping(SourceConstructFlags.ObjectType)]
-  public class ZetaResultsSection : IReportSection {
+  public partial class ZetaResultsSection : IReportSection {
    /// Section fields values
    internal FSharpList<string> fields;
    /// <summary>
@@ -214,7 +214,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
      case 1:
       this.pc = 2;
       // mu_avg is optional. When it is absent, formatOption prints a dash in place of a number.
-      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Mobility (μm cm/s V): %s")).Invoke(ReportTypes.formatOption<double>(MobilityFormatter.Instance).Invoke(this.zeta.mu_avg));
+      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Mobility (μm cm/s V): %s")).Invoke(ReportTypes.formatOptional<double>(MobilityFormatter.Instance).Invoke(this.zeta.mu_avg));
       return 1;
      case 2:
       this.pc = 3;
@@ -240,7 +240,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
      case 7:
       break;
      default:
-      FSharpOption<FSharpResult<ZetaPotential,string>> zetaResult = meas.zetaPotential;
+      FSharpOption<FSharpResult<ZetaPotential,string>> zetaResult = meas.zeta;
       // A missing zeta result yields no lines, unlike a failed one, which yields dashes.
       if (zetaResult == null) {
        this.pc = 7;
@@ -256,7 +256,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
       // call returns.
       this.zeta = result.ResultValue;
       this.pc = 1;
-      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Zeta Potential (mV): %s")).Invoke(ReportTypes.formatOption<double>(ZetaPotentialFormatter.Instance).Invoke(this.zeta.zeta_pot_avg));
+      this.current = PrintFormatToStringThen<FSharpFunc<string,string>>(new PrintfFormat<FSharpFunc<string,string>, Unit, string, string, string>("Zeta Potential (mV): %s")).Invoke(ReportTypes.formatOptional<double>(ZetaPotentialFormatter.Instance).Invoke(this.zeta.zeta_pot_avg));
       return 1;
     }
     this.current = null;
@@ -289,7 +289,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
   /// sections
   [Serializable]
   [CompilationMapping(SourceConstructFlags.ObjectType)]
-  public class ZetaSection : IReportSection {
+  public partial class ZetaSection : IReportSection {
    /// Section fields values
    internal FSharpList<string> fields;
    /// <summary>
@@ -314,7 +314,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
    /// becomes "12.3".
    /// </summary>
    public override FSharpOption<string> Invoke(MeasurementResult meas) => OptionModule.Map<double,string>(
-    FirstValueFormat.Instance, meas.zetaFirstValue
+    FirstValueFormat.Instance, meas.electricFieldFrequency
    );
    internal static readonly FirstValueField Instance = new FirstValueField();
   }
@@ -329,7 +329,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
    /// An absent mode yields no string.
    /// </summary>
    public override FSharpOption<string> Invoke(MeasurementResult meas) => OptionModule.Map<ElectricFieldMode,string>(
-    new ElectricFieldModeFormat(this.@this), meas.electricFieldMode
+    new ElectricFieldModeFormat { @this = this.@this }, meas.electricFieldMode
    );
   }
   [Serializable] internal sealed class SecondValueFormat : FSharpFunc<double,string> {
@@ -344,7 +344,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
    /// "7.1".
    /// </summary>
    public override FSharpOption<string> Invoke(MeasurementResult meas) => OptionModule.Map<double,string>(
-    SecondValueFormat.Instance, meas.zetaSecondValue
+    SecondValueFormat.Instance, meas.voltageAmplitude
    );
    internal static readonly SecondValueField Instance = new SecondValueField();
   }

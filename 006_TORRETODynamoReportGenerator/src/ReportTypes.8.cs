@@ -9,14 +9,14 @@ namespace TORRETO.Dynamo.ReportGenerator
 {
     public static partial class ReportTypes
     {
-        internal sealed partial class jy : FSharpFunc<MeasurementResult, FSharpOption<string>>
+        internal sealed partial class ThirdValueField : FSharpFunc<MeasurementResult, FSharpOption<string>>
         {
             public override FSharpOption<string> Invoke(MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(jx.afq, meas.ado);
+                return OptionModule.Map<double, string>(ThirdValueFormat.Instance, meas.currentAmplitude);
             }
 
-            internal static readonly jy Instance = new jy();
+            internal static readonly ThirdValueField Instance = new ThirdValueField();
         }
 
         [Serializable]
@@ -51,7 +51,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             {
                 // A None value in adp stays None, so the report can leave the field out rather
                 // than printing an empty number.
-                return OptionModule.Map<double, string>(OneDecimalFormatter.Instance, meas.adp);
+                return OptionModule.Map<double, string>(OneDecimalFormatter.Instance, meas.elsCollectionPeriod);
             }
 
             internal static readonly OneDecimalTextSelector Instance;
@@ -63,7 +63,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         }
 
         [Serializable]
-        public class ParticleConcSection : IReportSection
+        public partial class ParticleConcSection : IReportSection
         {
             int ReportTypes.IReportSection.Length => fields.Length;
 
@@ -264,7 +264,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             public override FSharpOption<string> Invoke(MeasurementResult meas)
             {
                 // The text is returned exactly as stored, with no number formatting applied.
-                return meas.acy;
+                return meas.sampleCellSerialNumber;
             }
 
             internal static readonly RawTextSelector Instance;
@@ -306,7 +306,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(GeneralFormatter.Instance, meas.acz);
+                return OptionModule.Map<double, string>(GeneralFormatter.Instance, meas.cuvetteCalibrationConstant);
             }
 
             internal static readonly GeneralTextSelector Instance;
@@ -359,14 +359,14 @@ namespace TORRETO.Dynamo.ReportGenerator
                         while (@enum.MoveNext())
                         {
                             var meas = @enum.Current;
-                            int tag = meas.acr.Tag;
+                            int tag = meas.cuvetteType.Tag;
                             // Measurements whose acr union case has tag 1, 4 or 5 add no value.
                             // Measurements whose adb is None are also skipped without ending the
                             // sequence.
                             if (tag == 1 || tag == 4 || tag == 5)
                                 continue;
 
-                            FSharpOption<double> valueOption = meas.adb;
+                            FSharpOption<double> valueOption = meas.normalizedStaticScatteringDetector;
                             if (valueOption != null)
                             {
                                 pc = 2;
@@ -461,7 +461,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override FSharpOption<string> Invoke(MeasurementResult meas)
             {
-                return OptionModule.Map<double, string>(SecondaryFormatter.Instance, meas.ade);
+                return OptionModule.Map<double, string>(SecondaryFormatter.Instance, meas.solventOffset);
             }
 
             internal static readonly SecondaryTextSelector Instance;
@@ -578,7 +578,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         }
 
         [Serializable]
-        public class SingleResultTable
+        public partial class SingleResultTable
         {
             /// <summary>
             /// The row count comes from ranges, not from fields, so callers rely on the two lists

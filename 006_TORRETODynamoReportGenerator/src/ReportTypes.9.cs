@@ -31,7 +31,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             {
                 FSharpFunc<double, string> applied;
                 applied = format.Invoke(value);
-                return new kl(applied);
+                return new ForwardingFormatter(applied);
             }
         }
 
@@ -475,7 +475,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 double lower = (this).sizeTransform(val.Head.aad);
                 double upper = (this).sizeTransform(val.Head.aae);
                 FSharpFunc<double, FSharpFunc<double, string>> format = PrintfModule.PrintFormatToStringThen<FSharpFunc<double, FSharpFunc<double, string>>>(new PrintfFormat<FSharpFunc<double, FSharpFunc<double, string>>, Unit, string, string, Tuple<double, double>>("[%g - %gnm]"));
-                return FSharpFunc<double, double>.InvokeFast<string>(new lk(format), lower, upper);
+                return FSharpFunc<double, double>.InvokeFast<string>(format, lower, upper);
             }
 
             public int NumStats
@@ -504,47 +504,47 @@ namespace TORRETO.Dynamo.ReportGenerator
                     if (string.Equals(name, "Radius"))
                     {
                         data = this.radiusResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], lm.agg, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else if (string.Equals(name, "PolyD"))
                     {
                         data = this.polyDResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], lo.agh, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else if (string.Equals(name, "Mws"))
                     {
                         data = this.mwResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], lq.agi, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "Turbidity"))
                     {
                         data = this.turbidityResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], ls.agj, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "Mobility"))
                     {
                         data = this.zetaMobilityResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], lu.agk, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "ZetaPotential"))
                     {
                         data = this.zetaPotentialResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], lw.agl, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "Conductivity"))
                     {
                         data = this.zetaConductivityResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], ly.agm, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "EffectiveCharge"))
                     {
                         data = this.zetaEffectiveCharge;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], ma.agn, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "Pc"))
                     {
                         data = this.pcResults;
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], mc.ago, data);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else
                     {
@@ -578,25 +578,25 @@ namespace TORRETO.Dynamo.ReportGenerator
                     FSharpList<double> data;
                     if (string.Equals(name, "Radius"))
                     {
-                        data = ListModule.Map<Range, double>(new md(this), ranges);
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], mf.agp, data);
+                        data = ListModule.Map<Range, double>(FuncConvert.FromFunc<Range, double>(r => sizeTransform(r.aaf)), ranges);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else if (string.Equals(name, "PolyD"))
                     {
-                        data = ListModule.Map<Range, double>(mg.agq, ranges);
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], mi.agr, data);
+                        data = ListModule.Map<Range, double>(FuncConvert.FromFunc<Range, double>(r => r.aag), ranges);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(2), data);
                     }
                     else if (string.Equals(name, "Intensity"))
                     {
-                        data = ListModule.Map<Range, double>(mj.ags, ranges);
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], ml.agt, data);
+                        data = ListModule.Map<Range, double>(FuncConvert.FromFunc<Range, double>(r => r.aah), ranges);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else if (string.Equals(name, "Pc"))
                     {
                         // Pc uses Choose rather than Map, so ranges without a usable Pc value are
                         // dropped from the statistic instead of adding an entry.
-                        data = ListModule.Choose<Range, double>(mm.agu, ranges);
-                        result = (this).getDisplayedStatString(this.statNames[n - 1], mo.agv, data);
+                        data = ListModule.Choose<Range, double>(FuncConvert.FromFunc<Range, FSharpOption<double>>(r => r.aaj != null && r.aaj.Value.IsOk ? FSharpOption<double>.Some(r.aaj.Value.ResultValue) : null), ranges);
+                        result = (this).getDisplayedStatString(this.statNames[n - 1], statFormat(1), data);
                     }
                     else
                     {
@@ -661,7 +661,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             internal FSharpList<Range> rangesForIndex(int i)
             {
-                return ListModule.Filter<Range>(new mp(i), ranges);
+                return ListModule.Filter<Range>(new RangeMatchesIndex(i), ranges);
             }
 
             [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
@@ -670,23 +670,23 @@ namespace TORRETO.Dynamo.ReportGenerator
                 FSharpFunc<FSharpList<double>, FSharpOption<double>> computeStat;
                 if (string.Equals(statName, "Mean"))
                 {
-                    FSharpFunc<double, double> stat = mq.agw;
-                    computeStat = new ms(new mr(stat));
+                    FSharpFunc<double, double> stat = MeanStripUnits.Instance;
+                    computeStat = new MeanOfList(new MeanMapOption(stat));
                 }
                 else if (string.Equals(statName, "S"))
                 {
-                    FSharpFunc<double, double> stat = mt.agx;
-                    computeStat = new mv(new mu(stat));
+                    FSharpFunc<double, double> stat = StddevStripUnits.Instance;
+                    computeStat = new StddevOfList(new StddevMapOption(stat));
                 }
                 else if (string.Equals(statName, "%S"))
                 {
-                    FSharpFunc<double, double> stat = mx.agy;
-                    computeStat = new mz(new my(stat));
+                    FSharpFunc<double, double> stat = PctStddevStripUnits.Instance;
+                    computeStat = new PctStddevOfList(new PctStddevMapOption(stat));
                 }
                 else if (string.Equals(statName, "Min"))
                 {
-                    FSharpFunc<double, double> stat = na.agz;
-                    computeStat = new nc(new nb(stat));
+                    FSharpFunc<double, double> stat = MinStripUnits.Instance;
+                    computeStat = new MinOfList(new MinMapOption(stat));
                 }
                 else
                 {
@@ -696,8 +696,8 @@ namespace TORRETO.Dynamo.ReportGenerator
                         throw new Exception(PrintfModule.PrintFormatToStringThen<FSharpFunc<string, string>>(new PrintfFormat<FSharpFunc<string, string>, Unit, string, string, string>("Unrecognized statistic: %A")).Invoke(statName));
                     }
 
-                    FSharpFunc<double, double> stat = nd.aha;
-                    computeStat = new nf(new ne(stat));
+                    FSharpFunc<double, double> stat = MaxStripUnits.Instance;
+                    computeStat = new MaxOfList(new MaxMapOption(stat));
                 }
 
                 return OptionModule.DefaultValue<string>("-", OptionModule.Map<double, string>(formatter, computeStat.Invoke(data)));
@@ -719,7 +719,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override bool Invoke(MeasurementResult meas)
             {
-                return meas.acb != null;
+                return meas.cumulants != null;
             }
         }
 
@@ -738,7 +738,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 
             public override bool Invoke(MeasurementResult meas)
             {
-                return meas.adg != null;
+                return meas.turbidity != null;
             }
         }
     }

@@ -393,21 +393,21 @@ namespace TORRETO.Dynamo.ReportGenerator
       // Structural hash for Sample over abx down to abl, then abk. Adding a field to Sample
       // equality means adding it here too.
       int num = 0;
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abx) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abw) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abv) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abu) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abt) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abs) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abr) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abq) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abp) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abo) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abn) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abm) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this.abl) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._zetaRh) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._zetaPotentialModel) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._imaginaryRI) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._realRI) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._materialName) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._name) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._ionicStrength) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._dielectricConstantModel) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._dielectricConstant) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._dndc) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._concentration) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._viscosity) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, @this._ri) + ((num << 6) + (num >> 2)));
       // A null abk string hashes as 0 instead of throwing.
-      string text = @this.abk;
+      string text = @this._solvent;
       return -1640531527 + ((text == null ? 0 : text.GetHashCode()) + ((num << 6) + (num >> 2)));
     }
 
@@ -570,7 +570,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     /// </summary>
     internal static FSharpFunc<FSharpOption<t>, string> formatOptional<t>(FSharpFunc<t, string> formatter)
     {
-      return new jq<t>(formatter);
+      return new OptionFormatter<t>(formatter);
     }
   }
 }

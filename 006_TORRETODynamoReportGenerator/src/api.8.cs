@@ -49,7 +49,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                         ReportTypes.Regularization resultData = regularization.Value.ResultValue;
 
                         // A title, when present, replaces the positional default name.
-                        string seriesName = OptionModule.DefaultValue($"Measurement {i}", result.title);
+                        string seriesName = OptionModule.DefaultValue($"Measurement {i}", result.name);
 
                         yield return new SeriesInfo<FSharpList<ReportTypes.ReguDataPoint>>(
                             seriesName,
@@ -59,37 +59,37 @@ namespace TORRETO.Dynamo.ReportGenerator
                 }
             }
 
-            internal static PlotPoint<double, double> reguGraphPoint(bool sizeAsDiameter, ReportTypes.ReguDataPoint dataPoint)
+            internal static ChartPoint<double, double> reguGraphPoint(bool sizeAsDiameter, ReportTypes.ReguDataPoint dataPoint)
             {
                 double height;
                 // Diameter mode doubles the stored height, for example a height of 3.5 plots at
                 // 7.0. Weight is the y value in both modes.
                 if (sizeAsDiameter)
                 {
-                    height = dataPoint.height * 2.0;
+                    height = dataPoint.radius * 2.0;
                 }
                 else
                 {
-                    height = dataPoint.height;
+                    height = dataPoint.radius;
                 }
 
-                return new PlotPoint<double, double>(height, dataPoint.weight);
+                return new ChartPoint<double, double>(height, dataPoint.percent_intensity);
             }
 
-            internal static PlotTrace<string, FSharpList<PlotPoint<double, double>>, string, string> reguTrace(
+            internal static ChartSeries<string, FSharpList<ChartPoint<double, double>>, string, string> reguTrace(
                 bool sizeAsDiameter,
                 FSharpList<SeriesInfo<FSharpList<ReportTypes.ReguDataPoint>>> namesAndGraphData,
                 int i,
                 SeriesInfo<FSharpList<ReportTypes.ReguDataPoint>> graphData)
             {
-                FSharpList<PlotPoint<double, double>> dataPoints =
+                FSharpList<ChartPoint<double, double>> dataPoints =
                     ListModule.OfSeq(graphData.data.Select(dataPoint => reguGraphPoint(sizeAsDiameter, dataPoint)));
 
                 // The formatter depends on the total series count, so every trace in one chart is
                 // named under the same rule.
                 string seriesName = seriesNameFormatter(namesAndGraphData.Length).Invoke(graphData.name);
 
-                return new PlotTrace<string, FSharpList<PlotPoint<double, double>>, string, string>(
+                return new ChartSeries<string, FSharpList<ChartPoint<double, double>>, string, string>(
                     graphColors[i % graphColors.Length],
                     dataPoints,
                     seriesName,
@@ -111,7 +111,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 // There is one entry per graph, and the result keeps that length so
                 // calcDisplayAcfs can pair it with the graphs.
                 FSharpList<double> largestValues =
-                    ListModule.OfSeq(graphs.Select(graphData => (double)graphData.largestValueInSeries));
+                    ListModule.OfSeq(graphs.Select(graphData => graphData.data.Max(dp => dp.correlation)));
 
                 // Both maxima start at zero, so negative or zero largest values never raise either
                 // one.
@@ -176,11 +176,8 @@ namespace TORRETO.Dynamo.ReportGenerator
                 {
                     return ListModule.OfSeq(
                         graph.data.Select(dp => new ReportTypes.AcfDataPoint(
-                            dp.phaseAngle,
-                            dp.rs,
-                            dp.xs,
-                            dp.modulus / range,
-                            dp.frequencyHz)));
+                            dp.time,
+                            dp.correlation / range)));
                 }
 
                 // Map2 needs both lists to be the same length. Both lists are built from graphs,
@@ -215,18 +212,18 @@ namespace TORRETO.Dynamo.ReportGenerator
                 for (int i = 1; i <= results.Length; i++)
                 {
                     ReportTypes.MeasurementResult result = results[i - 1];
-                    FSharpOption<FSharpResult<ReportTypes.AcfGraph, string>> graphResult = result.graphModulusEntropyResult;
+                    FSharpOption<ReportTypes.AcfGraph> graphResult = result.acfGraph;
 
                     // Measurements without an ACF result, or with a failed one, are left out.
                     // Their positions still advance the default numbering.
-                    if (graphResult != null && graphResult.Value.IsOk)
+                    if (graphResult != null)
                     {
-                        string seriesName = OptionModule.DefaultValue($"Measurement {i}", result.title);
+                        string seriesName = OptionModule.DefaultValue($"Measurement {i}", result.name);
 
                         // Truncate the name if it exceeds 17 characters
                         string truncatedName = API.truncateStringMiddle(17, seriesName);
 
-                        yield return Tuple.Create(truncatedName, graphResult.Value.ResultValue);
+                        yield return Tuple.Create(truncatedName, graphResult.Value);
                     }
                 }
             }

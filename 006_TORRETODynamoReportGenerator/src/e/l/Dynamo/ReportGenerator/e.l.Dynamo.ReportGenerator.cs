@@ -37,7 +37,7 @@ namespace e.l.Dynamo.ReportGenerator
       highchartsDir = Path.Combine(HighchartsPrivate.assemblyDir, "highcharts");
       // Starts the agent immediately; a null option means no cancellation token, so it runs for
       // the process lifetime and handles messages one at a time.
-      manager = FSharpMailboxProcessor<HighchartsManagerMsg>.Start(HighchartsPrivate.fe.yg, (FSharpOption<CancellationToken>)null);
+      manager = FSharpMailboxProcessor<HighchartsManagerMsg>.Start(FSharpFunc<FSharpMailboxProcessor<HighchartsManagerMsg>, FSharpAsync<Unit>>.FromConverter(HighchartsPrivate.managerBody), (FSharpOption<CancellationToken>)null);
     }
   }
 }
