@@ -4,7 +4,7 @@ using System;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 internal static partial class Alarms {
   /// <summary>

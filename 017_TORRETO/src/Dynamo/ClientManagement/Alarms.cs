@@ -11,7 +11,7 @@ using TORRETO.DynamoCore.Calculation;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
-  internal static class Alarms
+  internal static partial class Alarms
   {
     /// <summary>
     /// Read from Shared on every access, so no copy is held here.

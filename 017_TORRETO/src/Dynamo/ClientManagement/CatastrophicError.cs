@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 
 namespace TORRETO.Dynamo.ClientManagement;
 

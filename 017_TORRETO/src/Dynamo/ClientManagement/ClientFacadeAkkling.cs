@@ -9,8 +9,8 @@ using static TORRETO.Dynamo.ClientManagement.ClientFacade;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections; 
-using TORRETO.FablePoc.WebGateway.Shared;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.AkkaUtilities.PubSub;
 namespace TORRETO.Dynamo.ClientManagement {
     static partial class ClientFacade {
         internal sealed record FacadeParameters(FSharpFunc < ClientMsg, Unit> dispatch,

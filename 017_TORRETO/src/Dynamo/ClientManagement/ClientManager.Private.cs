@@ -5,7 +5,7 @@ namespace TORRETO.Dynamo.ClientManagement
     /// <summary>
     /// Shared static state; no locking is shown here.
     /// </summary>
-    internal static class ClientManager
+    static partial class ClientManager
     {
         internal static readonly TimeSpan CountdownPeriod = TimeSpan.FromSeconds(10);
         /// <summary>

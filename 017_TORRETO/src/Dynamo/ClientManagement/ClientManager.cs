@@ -6,14 +6,15 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Akka.Actor;
 using Akkling;
-using Akkling.Actors;
+using ActorRefs = Akkling.ActorRefs;
+using static Akkling.Actors;
 using Akkling.Persistence;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.PubSub;
 using TORRETO.Dynamo.Management;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement;
 

@@ -1,12 +1,13 @@
 using System;
 using Akka.Actor;
 using Akkling;
+using ActorRefs = Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
-using WAkka.Simple.Actions;
+using static WAkka.Simple.Actions;
 using TORRETO.AkkaUtilities;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Collection;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement
 {

@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using TORRETO.Dynamo.Management.Types;
 using TORRETO.DynamoCore.Common;
 

@@ -5,8 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Akka.Actor;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
@@ -31,7 +31,7 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             get
             {
-                return h.q.Dynamo.ClientManagement.Dispatcher.ayc;
+                return Dispatcher.logger;
             }
         }
 
@@ -318,7 +318,7 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             get
             {
-                return h.q.Dynamo.ClientManagement.Dispatcher.ayd;
+                return Dispatcher.timeout;
             }
         }
 

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using NLog;
 using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
@@ -14,7 +14,7 @@ using MolarMass = TORRETO.DynamoCore.Calculation.MolarMass;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
-    internal static class Dispatcher
+    internal static partial class Dispatcher
     {
         internal static readonly Logger logger = LogManager.GetLogger("TORRETO.Dynamo.ClientManagement.Dispatcher");
         internal static readonly TimeSpan timeout = TimeSpan.FromMilliseconds(1000.0);

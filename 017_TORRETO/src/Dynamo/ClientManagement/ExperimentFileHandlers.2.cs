@@ -1,5 +1,5 @@
 namespace TORRETO.Dynamo.ClientManagement;
-internal static class ExperimentFileHandlers
+static partial class ExperimentFileHandlers
 {
     /// <summary>
     /// Shared logger for this class's handlers; assigned once in the static constructor.

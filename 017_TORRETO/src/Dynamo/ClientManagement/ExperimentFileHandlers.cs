@@ -9,7 +9,7 @@ using Microsoft.FSharp.Core;
 using NLog;
 using TORRETO.Dynamo.Management.Storage;
 using TORRETO.DynamoCore.Instrument;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 
 namespace TORRETO.Dynamo.ClientManagement {
@@ -21,7 +21,7 @@ namespace TORRETO.Dynamo.ClientManagement {
   using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase;
   using InstrumentD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Instrument.D2P;
   using ManagementMsg = TORRETO.Dynamo.Management.DataManagement.DataManagementActor.ManagementMsg;
-  using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
+  using MeasurementResult = TORRETO.DynamoCore.Common.Measurements.Measurement;
   using MeasurementD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Measurement.D2P;
   using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
   using PlateUserParameters = TORRETO.DynamoCore.Common.UserParameters.PlateUserParameters;
@@ -92,9 +92,9 @@ namespace TORRETO.Dynamo.ClientManagement {
 
     internal static Tuple<SpectralData, int> accumulateSpectralData(
         (FSharpFunc<ClientMsg, Unit> dispatch, FSharpFunc<string, string> experimentFilePath, int experimentId, FSharpList<Experiment> experiments, FSharpFunc<string, string> getArchiveFilePath, FSharpFunc<string, IDynamoDatabase> getDynamoDatabase, ActorRefs.IActorRef<ExperimentFileMsg> self) ps,
-        FSharpList<Tuple<MeasurementId, Measurement>> measurementsWithId,
+        FSharpList<Tuple<MeasurementId, MeasurementResult>> measurementsWithId,
         SpectralData accSpectralData, int idx,
-        Tuple<MeasurementId, Measurement> measurementWithId) {
+        Tuple<MeasurementId, MeasurementResult> measurementWithId) {
       var spectralData = accSpectralData.Update(measurementWithId.Item2);
       // idx is zero-based; measNum is the one-based count of measurements processed so far.
       var measNum = idx + 1;
@@ -126,7 +126,7 @@ namespace TORRETO.Dynamo.ClientManagement {
 
     internal static void sendMeasurements(
         (FSharpFunc<ClientMsg, Unit> dispatch, FSharpFunc<string, string> experimentFilePath, int experimentId, FSharpList<Experiment> experiments, FSharpFunc<string, IDynamoDatabase> getDynamoDatabase, FSharpMap<CollectionInfo, MeasurementId> measurementIdsMap, FSharpList<MeasurementsQuery> queries, ActorRefs.IActorRef<ExperimentFileMsg> self) ps,
-        CancellationToken cancel, IDynamoDatabase db, FSharpList<Measurement> measurements) {
+        CancellationToken cancel, IDynamoDatabase db, FSharpList<MeasurementResult> measurements) {
       // Data quality is sent before the measurements and image, in that order.
       var dataQualities = ListModule.Map(FuncConvert.FromFunc<Measurement, DataQuality>(meas => meas.dataQuality), measurements);
 
@@ -575,7 +575,7 @@ namespace TORRETO.Dynamo.ClientManagement {
       /// Measurements without plate collection info are left out. If two measurements have equal
       /// collection info, OfList keeps the later one.
       /// </summary>
-      internal static FSharpMap<CollectionInfo, MeasurementId> createMeasurementIdMap(FSharpList<Tuple<MeasurementId, Measurement>> measurementsWithId) {
+      internal static FSharpMap<CollectionInfo, MeasurementId> createMeasurementIdMap(FSharpList<Tuple<MeasurementId, MeasurementResult>> measurementsWithId) {
         return MapModule.OfList(ListModule.Choose(
           FuncConvert.FromFunc<Tuple<MeasurementId, Measurement>, FSharpOption<Tuple<CollectionInfo, MeasurementId>>>(e =>
             e.Item2.plateCollectionInfo == null
@@ -588,7 +588,7 @@ namespace TORRETO.Dynamo.ClientManagement {
       /// Only measurements from scan 0 of the first selected well are returned; no selected wells
       /// gives an empty list.
       /// </summary>
-      internal static FSharpList<Measurement> getMeasurementsFromFirstWell<T>(PlateUserParameters platePs, FSharpList<Tuple<T, Measurement>> measurementsWithId) {
+      internal static FSharpList<MeasurementResult> getMeasurementsFromFirstWell<T>(PlateUserParameters platePs, FSharpList<Tuple<T, MeasurementResult>> measurementsWithId) {
         var firstSelectedWell = ListModule.TryHead(platePs.selectedWells);
         if (firstSelectedWell == null) return FSharpList<Measurement>.Empty;
 

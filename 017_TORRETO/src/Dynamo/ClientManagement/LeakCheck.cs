@@ -1,5 +1,5 @@
 using System;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using static TORRETO.DynamoCore.Collection.Workflow;
 using TORRETO.DynamoCore.Collection;
 using Microsoft.FSharp.Core;

@@ -509,14 +509,14 @@ namespace TORRETO.Dynamo.ClientManagement
         /// instance serves every map.
         /// </summary>
         [Serializable]
-        internal sealed class DataQualityOf : FSharpFunc<MeasurementResult, DataQuality>
+        internal sealed class DataQualityOf : FSharpFunc<MeasurementResult, TORRETO.DynamoCore.Common.Measurements.DataQuality>
         {
             [DebuggerNonUserCode()]
             internal DataQualityOf()
             {
             }
 
-            public override DataQuality Invoke(MeasurementResult result)
+            public override TORRETO.DynamoCore.Common.Measurements.DataQuality Invoke(MeasurementResult result)
             {
                 return result.dataQuality;
             }

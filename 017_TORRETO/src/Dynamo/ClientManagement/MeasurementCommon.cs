@@ -4,14 +4,14 @@ using System.Linq;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DataQuality.Types;
+using static TORRETO.DataQuality.Types;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Common.Plates.CSharpHelpers;
 using TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument;
 using TORRETO.DynamoCore.Instrument.Data.Readings;
 using TORRETO.DynamoCore.Instrument.InstrumentConstants;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using TORRETO.FsUtilities;
 
 namespace TORRETO.Dynamo.ClientManagement

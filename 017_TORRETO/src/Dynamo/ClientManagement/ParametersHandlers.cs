@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using CommonUserParameters = TORRETO.DynamoCore.Common.UserParameters;
 using CommonCommon = TORRETO.DynamoCore.Common.Common;
 using CommonInstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using S = TORRETO.FablePoc.WebGateway.Shared;
 using SSamples = TORRETO.FablePoc.WebGateway.Shared.Samples;
 using TORRETO.FsUtilities;

@@ -5,4 +5,4 @@ using NLog;
 /// <summary>
 /// Counter is a plain static field, so concurrent increments need Interlocked or a lock.
 /// </summary>
-internal static class PlateCommon { internal static readonly Logger Log = LogManager.GetLogger("TORRETO.Dynamo.ClientManagement.PlateCommon"); internal static int Counter = 0; }
+static partial class PlateCommon { internal static readonly Logger Log = LogManager.GetLogger("TORRETO.Dynamo.ClientManagement.PlateCommon"); internal static int Counter = 0; }

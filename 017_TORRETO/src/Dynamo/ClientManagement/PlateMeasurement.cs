@@ -688,7 +688,7 @@ public static partial class PlateMeasurement
     internal static partial class Private
     {
         [CompilationMapping(SourceConstructFlags.Value)]
-        internal static NLog.Logger logger => PlateMeasurement.logger;
+        internal static NLog.Logger logger => h.q.Dynamo.ClientManagement.PlateMeasurement.logger;
 
         #region ExpSavings
 

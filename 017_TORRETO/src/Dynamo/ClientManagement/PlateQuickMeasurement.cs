@@ -1,12 +1,12 @@
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
-using WAkka.Simple.Actions;
-using TORRETO.AkkaUtilities.PubSub;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static WAkka.Simple.Actions;
+using static TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 using Cancel = TORRETO.DynamoCore.Collection.Workflow.Cancel;
 using CalculationMsg = TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg;
@@ -14,7 +14,7 @@ using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using DlsConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants.DlsConstants;
 using Instrument = TORRETO.Dynamo.Common.Types.Instrument;
 using ItemStorageActor = TORRETO.Dynamo.Management.Database.ItemStorageActor;
-using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
+using MeasurementResult = TORRETO.DynamoCore.Common.Measurements.Measurement;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
 using PlateQuickMeasurementMsg = TORRETO.DynamoCore.Collection.PlateQuickMeasurementTypes.PlateQuickMeasurementMsg;
 using PlateQuickMeasurementParameters = TORRETO.DynamoCore.Collection.PlateQuickMeasurementTypes.PlateQuickMeasurementParameters;
@@ -131,7 +131,7 @@ public static partial class PlateQuickMeasurement {
     private static FSharpFunc<PlateQuickMeasurementMsg, HandleMessagesResult<PlateQuickMeasurementMsg, Unit>> handleMsg(
         FSharpFunc<ClientMsg, Unit> dispatch,
         NLog.Logger logger,
-        FSharpOption<Measurement> result) {
+        FSharpOption<MeasurementResult> result) {
 
         return FSharpFunc<PlateQuickMeasurementMsg, HandleMessagesResult<PlateQuickMeasurementMsg, Unit>>.FromConverter(msg => {
             switch(msg) {
@@ -358,14 +358,14 @@ public static partial class PlateQuickMeasurement {
     /// <summary>
     /// Wraps the newly received measurement so pickFirstResult only evaluates it when asked.
     /// </summary>
-    private sealed class CliClosure4 : FSharpFunc<Unit, FSharpOption<Measurement>> {
-        public Measurement res;
+    private sealed class CliClosure4 : FSharpFunc<Unit, FSharpOption<MeasurementResult>> {
+        public MeasurementResult res;
 
-        public CliClosure4(Measurement res) {
+        public CliClosure4(MeasurementResult res) {
             this.res = res;
         }
 
-        public override FSharpOption<Measurement> Invoke(Unit unitVar0) {
+        public override FSharpOption<MeasurementResult> Invoke(Unit unitVar0) {
             return FSharpOption<Measurement>.Some(res);
         }
     }

@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using FsToolkit.ErrorHandling;
 using TORRETO.FablePoc.WebGateway;
-using TORRETO.FablePoc.WebGateway.Shared;
-using TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
-using TORRETO.FablePoc.WebGateway.Shared.Samples;
+using static TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
+using static TORRETO.FablePoc.WebGateway.Shared.Samples;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Common;
 using static TORRETO.FablePoc.WebGateway.CsvToTraitTemplate;
@@ -105,7 +105,7 @@ namespace TORRETO.Dynamo.ClientManagement
       /// </summary>
       public override FSharpList<WellTraits> Invoke(WellCount wellCount, string wellPlateCsv)
       {
-        return CsvToTraitTemplate.WellTraitsCsv.parseWellTraitsFromCsvString(wellCount, wellPlateCsv);
+        return CsvToTraitTemplate.CsvParsing.parseWellTraitsFromCsvString(wellCount, wellPlateCsv);
       }
       internal static readonly TranslateWellPlateCsv Instance = new TranslateWellPlateCsv();
     }

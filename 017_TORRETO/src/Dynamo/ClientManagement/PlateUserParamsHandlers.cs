@@ -2,8 +2,8 @@ namespace TORRETO.Dynamo.ClientManagement;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Common.UserParameters;
-using TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using Workflow = TORRETO.FablePoc.WebGateway.Shared.Workflow;
 using PlateTypes = TORRETO.DynamoCore.Instrument.PlateTypes;
 

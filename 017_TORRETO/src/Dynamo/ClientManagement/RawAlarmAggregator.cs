@@ -5,8 +5,8 @@ using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using TORRETO.AkkaUtilities;
-using TORRETO.AkkaUtilities.PubSub;
-using TORRETO.AkkaUtilities.SimplePersist;
+using static TORRETO.AkkaUtilities.PubSub;
+using static TORRETO.AkkaUtilities.SimplePersist;
 using TORRETO.DynamoCore.Instrument.Info.Types;
 using static Akkling.ActorRefs;
 

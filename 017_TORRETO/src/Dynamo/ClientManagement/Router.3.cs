@@ -4,7 +4,7 @@ using TORRETO.DynamoCore.Daemon.DaemonTypes;
 using WAkkaCoreDaemon.EntityMessages;
 using WAkkaCoreDaemon.Management;
 using TORRETO.DynamoCore.Instrument.PlateTypes;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using static TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
@@ -89,7 +89,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// Applies all four continuous-attenuation thresholds and targets as one chained action,
         /// then re-triggers automatic attenuation.
         /// </summary>
-        internal static ActionM<Unit> attenSetContinuousParametersCommand(Eventsourced<object> ctx, AttenuationContinuousParameters<int, int, int, int> parameters)
+        internal static ActionM<Unit> attenSetContinuousParametersCommand(Eventsourced<object> ctx, AttenuationParametersArgs<int, int, int, int> parameters)
         {
             FSharpOption<Eventsourced<object>> instrument = IInstrumentContext(ctx);
             if (instrument == null)

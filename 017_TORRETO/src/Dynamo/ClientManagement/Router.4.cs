@@ -12,16 +12,16 @@ using static Akkling.ActorRefs;
 using TORRETO.Common;
 using TORRETO.Dynamo.Management;
 using TORRETO.Dynamo.Management.Storage;
-using TORRETO.Dynamo.Management.Storage.Experiments;
+using static TORRETO.Dynamo.Management.Storage.Experiments;
 using TORRETO.Dynamo.Management.Types;
 using TORRETO.DynamoCore.Common.Cuvettes;
-using TORRETO.DynamoCore.Common.Solvents;
+using static TORRETO.DynamoCore.Common.Solvents;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Daemon.Control;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
 using TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using TORRETO.DynamoCore.Instrument.Control.InstrumentControl;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using ActionTypes = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
@@ -35,7 +35,7 @@ namespace TORRETO.Dynamo.ClientManagement
 {
     internal static partial class Router
     {
-        public static partial class Private
+        internal static partial class Private
         {
             #region Types
 

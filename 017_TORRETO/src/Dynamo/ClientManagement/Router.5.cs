@@ -4,7 +4,7 @@ using Akka.Actor;
 using Akka.Event;
 using Microsoft.FSharp.Core;
 using TORRETO.AkkaUtilities;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement
 {

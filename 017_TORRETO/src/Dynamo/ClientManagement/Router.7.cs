@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using Akkling;
 using Microsoft.FSharp.Core;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement
 {

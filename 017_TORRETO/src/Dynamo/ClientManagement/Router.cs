@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement
 {

@@ -37,8 +37,8 @@ namespace TORRETO.Dynamo.ClientManagement
             if (daemon.IsDls) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.Dls;
             if (daemon.IsNanostar2Neon) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.Nanostar2Neon;
             if (daemon.IsZetaStarNeon) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.ZetaStarNeon;
-            if (daemon.IsOs) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.OS;
-            if (daemon.IsWar) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.WAR;
+            if (daemon.IsOS) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.OS;
+            if (daemon.IsWAR) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.WAR;
             if (daemon.IsAtlas) return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.Atlas;
             return TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.WPRControl;
         }

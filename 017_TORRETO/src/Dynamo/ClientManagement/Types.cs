@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Akka.Actor;
-using Akkling.ActorRefs;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Collection;
 using CalculationTypes = TORRETO.DynamoCore.Calculation.CalculationTypes;

@@ -5,7 +5,7 @@ namespace TORRETO.Dynamo.ClientManagement
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Akkling;
-    using Akkling.ActorRefs;
+    using static Akkling.ActorRefs;
     using Microsoft.FSharp.Core;
     using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
     internal static partial class WorkflowManager

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using WAkka.Simple;
+using static WAkka.Simple;
 using TORRETO.Dynamo.Management.Storage;
-using TORRETO.FablePoc.WebGateway.Shared;
+using static TORRETO.FablePoc.WebGateway.Shared;
 using TORRETO.TouchPersistence.Persistence.LiteDb;
 
 namespace TORRETO.Dynamo.ClientManagement

@@ -1,8 +1,8 @@
 using System.IO;
 using Akka.Actor;
 using Akka.Event;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Akkling.Persistence;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;

@@ -2,20 +2,20 @@ using System;
 using System.Collections;
 using System.Threading;
 using Akka.Actor;
-using Akkling.Actors;
-using Akkling.ActorRefs;
+using static Akkling.Actors;
+using static Akkling.ActorRefs;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka;
 using WAkka.Common;
-using WAkka.Simple;
+using static WAkka.Simple;
 using ActionTypes = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 using RunActions = TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
 using PressureState = TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState;
 using ClientMsg = TORRETO.FablePoc.WebGateway.Shared.ClientMsg;
 using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
-using LeakCheck = TORRETO.DynamoCore.Common.LeakCheck.LeakCheck;
+using LeakCheckRecord = TORRETO.DynamoCore.Common.LeakCheck.LeakCheck;
 
 namespace TORRETO.Dynamo.ClientManagement;
 
@@ -357,7 +357,7 @@ internal static partial class WorkflowManager
             /// only, unlike WorkflowInfo and WorkflowState.
             /// </summary>
             internal Items(Types.Instrument instrument, FSharpList<Cuvette> cuvettes, FSharpList<Solvent> solvents,
-                FSharpList<LeakCheck> leakCheck, FSharpMap<int, FSharpFunc<ClientMsg, Unit>> clients)
+                FSharpList<LeakCheckRecord> leakCheck, FSharpMap<int, FSharpFunc<ClientMsg, Unit>> clients)
             {
                 this.instrument = instrument;
                 this.cuvettes = cuvettes;
@@ -372,7 +372,7 @@ internal static partial class WorkflowManager
 
             internal FSharpList<Solvent> solvents { get; }
 
-            internal FSharpList<LeakCheck> leakCheck { get; }
+            internal FSharpList<LeakCheckRecord> leakCheck { get; }
 
             /// <summary>
             /// Clients are keyed by client id. Each value is the callback that pushes a ClientMsg

@@ -1,6 +1,6 @@
 using Akka.Event;
 using Microsoft.FSharp.Core;
-using WAkka.Simple;
+using static WAkka.Simple;
 using TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
 using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 using static WAkka.Common.CommonActions;
@@ -9,10 +9,10 @@ namespace TORRETO.Dynamo.ClientManagement {
   internal static partial class WorkflowManager {
     internal static partial class Private {
 
-      internal abstract partial record StartRes {
-        public record Started(WorkflowInfo Item) : StartRes;
-        public record FailedToStart : StartRes;
-        public record NoClient : StartRes;
+      internal abstract partial class StartRes {
+        public class Started(WorkflowInfo item) : StartRes { public WorkflowInfo Item => item; }
+        public class _FailedToStart : StartRes { }
+        public class _NoClient : StartRes { }
       }
 
       /// <summary>

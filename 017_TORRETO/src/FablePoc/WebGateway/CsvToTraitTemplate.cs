@@ -3,10 +3,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Shared;
-using Trait = Shared.PlateTraitTemplate.Trait;
-using CsvTraitType = Shared.PlateTraitTemplate.CsvTraitType;
-using WellTraits = Shared.PlateTraitTemplate.WellTraits;
+using static TORRETO.FablePoc.WebGateway.Shared;
+using Trait = TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate.Trait;
+using CsvTraitType = TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate.CsvTraitType;
+using WellTraits = TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate.WellTraits;
 
 namespace TORRETO.FablePoc.WebGateway
 {
@@ -14,7 +14,7 @@ namespace TORRETO.FablePoc.WebGateway
     public static partial class CsvToTraitTemplate
     {
         /// Regex for matching a 1536 plate well name.
-        internal static Regex wellNameFormat1536 { get; } = new Regex(@"(\w)([a-zA-Z])(\d{1,2})");
+        internal static Regex wellNameFormat1536 { get; } = new Regex("([A-Ha-h])(0?[1-9]|1[0-2])([A-Da-d])([1-4])");
 
         private static FSharpFunc<T, TResult> toFunc<T, TResult>(Func<T, TResult> f) =>
             FSharpFunc<T, TResult>.FromConverter(x => f(x));

@@ -586,14 +586,14 @@ namespace TORRETO.FablePoc.WebGateway {
                 /// comparison interfaces, so both fields are expected to take part in them.
                 /// </summary>
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal Shared.Position _well;
+                internal Shared.Position cbm;
 
                 /// <summary>
                 /// This is an immutable F# list. An empty list means the well has no recorded
                 /// characteristics, and the same case may appear more than once.
                 /// </summary>
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal FSharpList<Shared.PlateTraitTemplate.Trait> _traits;
+                internal FSharpList<Shared.PlateTraitTemplate.Trait> cbn;
 
                 /// <summary>
                 /// Field 0 of the record. Position is the only member exposed by a property here,
@@ -602,7 +602,7 @@ namespace TORRETO.FablePoc.WebGateway {
                 [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public Shared.Position well {
                     get {
-                        return _well;
+                        return cbm;
                     }
                 }
             }

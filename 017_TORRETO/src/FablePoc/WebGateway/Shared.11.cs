@@ -1096,109 +1096,109 @@ namespace TORRETO.FablePoc.WebGateway
       /// are not rejected here.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal int _numScans;
+      internal int bqg;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal int _numMeasurements;
+      internal int bqh;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal int _numAcqs;
+      internal int bqi;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _acqTime;
+      internal double bqj;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _timeBetweenScans;
+      internal double bqk;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _timeBetweenMeasurements;
+      internal double bql;
       
       /// <summary>
       /// None means no label was given. This is different from Some with an empty string.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<string> _measurementsLabel;
+      internal FSharpOption<string> bqm;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.TemperatureRamp _temperatureRamp;
+      internal Shared.TemperatureRamp bqn;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _startingTemperature;
+      internal double bqo;
       
       /// <summary>
       /// Optional, unlike startingTemperature, so a run can have a start temperature without an
       /// end.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _endingTemperature;
+      internal FSharpOption<double> bqp;
       
       /// <summary>
       /// Fields named only by position keep their declaration slot. Reordering any field shifts
       /// every later CompilationMapping index.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _field10;
+      internal FSharpOption<double> bqq;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool _field11;
+      internal bool bqr;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _field12;
+      internal FSharpOption<double> bqs;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool _field13;
+      internal bool bqt;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.WellCount _wellCount;
+      internal Shared.WellCount bqu;
       
       /// <summary>
       /// F# immutable list. An empty list is the empty value, not null.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<Shared.Position> _positions;
+      internal FSharpList<Shared.Position> bqv;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool _field16;
+      internal bool bqw;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool _field17;
+      internal bool bqx;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _field18;
+      internal FSharpOption<double> bqy;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _field19;
+      internal FSharpOption<double> bqz;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<Shared.PlateTraitTemplate.Template> _template;
+      internal FSharpOption<Shared.PlateTraitTemplate.Template> bra;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal string _field21;
+      internal string brb;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.WellSealant _wellSealant;
+      internal Shared.WellSealant brc;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<Shared.Plate> _plate;
+      internal FSharpOption<Shared.Plate> brd;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool _field24;
+      internal bool bre;
       
       /// <summary>
       /// A list of plates sits alongside the optional single plate above. The shown code does not
       /// tie the two together.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<Shared.Plate> _plates;
+      internal FSharpList<Shared.Plate> brf;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<Shared.Samples.Sample> _samples;
+      internal FSharpList<Shared.Samples.Sample> brg;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<Shared.Solvent> _solvents;
+      internal FSharpList<Shared.Solvent> brh;
       
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<Shared.UserDefinedParam> _userDefinedParams;
+      internal FSharpList<Shared.UserDefinedParam> bri;
       
       /// <summary>
       /// Getter for the field stored at record position 0.
@@ -1208,7 +1208,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._numScans;
+          return this.bqg;
         }
       }
       
@@ -1217,7 +1217,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._numMeasurements;
+          return this.bqh;
         }
       }
       
@@ -1226,7 +1226,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._numAcqs;
+          return this.bqi;
         }
       }
       
@@ -1235,7 +1235,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._acqTime;
+          return this.bqj;
         }
       }
       
@@ -1244,7 +1244,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._timeBetweenScans;
+          return this.bqk;
         }
       }
       
@@ -1253,7 +1253,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._timeBetweenMeasurements;
+          return this.bql;
         }
       }
       
@@ -1262,7 +1262,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._measurementsLabel;
+          return this.bqm;
         }
       }
       
@@ -1271,7 +1271,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._temperatureRamp;
+          return this.bqn;
         }
       }
       
@@ -1280,7 +1280,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._startingTemperature;
+          return this.bqo;
         }
       }
       
@@ -1289,7 +1289,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return this._endingTemperature;
+          return this.bqp;
         }
       }
     }

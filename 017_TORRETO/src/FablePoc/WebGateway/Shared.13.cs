@@ -36,39 +36,39 @@ namespace TORRETO.FablePoc.WebGateway
             public int GetHashCode(IEqualityComparer comp)
             {
                 int hash = 0;
-                hash = CombineHash(hash, userDefined.GetHashCode(comp));
-                hash = CombineHash(hash, solvents.GetHashCode(comp));
+                hash = CombineHash(hash, userDefinedParameters.GetHashCode(comp));
+                hash = CombineHash(hash, userSolvents.GetHashCode(comp));
                 hash = CombineHash(hash, samples.GetHashCode(comp));
                 hash = CombineHash(hash, plates.GetHashCode(comp));
                 // Booleans feed 1 or 0, and the int fields below feed their value directly, so
                 // false and 0 add the same amount.
-                hash = CombineHash(hash, reusePlate ? 1 : 0);
+                hash = CombineHash(hash, captureImage ? 1 : 0);
                 hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, plate));
-                hash = CombineHash(hash, cuvetteLayout.GetHashCode(comp));
-                // plateName uses the string's own hash rather than comp, matching the ordinal
+                hash = CombineHash(hash, wellSealing.GetHashCode(comp));
+                // resultName uses the string's own hash rather than comp, matching the ordinal
                 // string.Equals used in both Equals methods. A null name hashes as 0.
-                hash = CombineHash(hash, plateName == null ? 0 : plateName.GetHashCode());
+                hash = CombineHash(hash, resultName == null ? 0 : resultName.GetHashCode());
                 hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, plateTraitTemplate));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, xScanLimit));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, yScanLimit));
-                hash = CombineHash(hash, mixBeforeTransfer ? 1 : 0);
-                hash = CombineHash(hash, fillFromBottom ? 1 : 0);
-                hash = CombineHash(hash, plateTrackCoordinates.GetHashCode(comp));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, attenuationLevel));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, laserPower));
+                hash = CombineHash(hash, autoAttenuationEnabled ? 1 : 0);
+                hash = CombineHash(hash, disableLaser ? 1 : 0);
+                hash = CombineHash(hash, selectedWells.GetHashCode(comp));
                 hash = CombineHash(hash, wellCount.GetHashCode(comp));
-                hash = CombineHash(hash, pressureTare ? 1 : 0);
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, sampleVolume));
-                hash = CombineHash(hash, platePresence ? 1 : 0);
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, testcellVolume));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, reagentVolume));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, targetTemperature));
+                hash = CombineHash(hash, n2PurgeAlwaysOn ? 1 : 0);
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, postCollectionSetPoint));
+                hash = CombineHash(hash, waitForInitialTempLock ? 1 : 0);
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, deltaTPerScan));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, endingTemperature));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, startingTemperature));
                 hash = CombineHash(hash, temperatureRamp.GetHashCode(comp));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, plateTraitName));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, adapterType));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, waterImmerse));
-                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, volumeTolerance));
-                hash = CombineHash(hash, gasCapacity);
-                hash = CombineHash(hash, mixCycles);
-                hash = CombineHash(hash, testCellReplicates);
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, measurementsLabel));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, timeBetweenMeasurements));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, timeBetweenScans));
+                hash = CombineHash(hash, GenericHashWithComparerIntrinsic(comp, acqTime));
+                hash = CombineHash(hash, numAcqs);
+                hash = CombineHash(hash, numMeasurements);
+                hash = CombineHash(hash, numScans);
                 return hash;
             }
 
@@ -91,35 +91,35 @@ namespace TORRETO.FablePoc.WebGateway
                 }
                 // Scalar fields are compared first, so a cheap mismatch short-circuits before the
                 // list and record comparisons run.
-                return testCellReplicates == other.testCellReplicates
-                    && mixCycles == other.mixCycles
-                    && gasCapacity == other.gasCapacity
-                    && volumeTolerance == other.volumeTolerance
-                    && waterImmerse == other.waterImmerse
-                    && adapterType == other.adapterType
-                    && GenericEqualityWithComparerIntrinsic(comp, plateTraitName, other.plateTraitName)
+                return numScans == other.numScans
+                    && numMeasurements == other.numMeasurements
+                    && numAcqs == other.numAcqs
+                    && acqTime == other.acqTime
+                    && timeBetweenScans == other.timeBetweenScans
+                    && timeBetweenMeasurements == other.timeBetweenMeasurements
+                    && GenericEqualityWithComparerIntrinsic(comp, measurementsLabel, other.measurementsLabel)
                     && temperatureRamp.Equals((object)other.temperatureRamp, comp)
-                    && targetTemperature == other.targetTemperature
-                    && GenericEqualityWithComparerIntrinsic(comp, reagentVolume, other.reagentVolume)
-                    && GenericEqualityWithComparerIntrinsic(comp, testcellVolume, other.testcellVolume)
-                    && platePresence == other.platePresence
-                    && GenericEqualityWithComparerIntrinsic(comp, sampleVolume, other.sampleVolume)
-                    && pressureTare == other.pressureTare
+                    && startingTemperature == other.startingTemperature
+                    && GenericEqualityWithComparerIntrinsic(comp, endingTemperature, other.endingTemperature)
+                    && GenericEqualityWithComparerIntrinsic(comp, deltaTPerScan, other.deltaTPerScan)
+                    && waitForInitialTempLock == other.waitForInitialTempLock
+                    && GenericEqualityWithComparerIntrinsic(comp, postCollectionSetPoint, other.postCollectionSetPoint)
+                    && n2PurgeAlwaysOn == other.n2PurgeAlwaysOn
                     && wellCount.Equals((object)other.wellCount, comp)
-                    && plateTrackCoordinates.Equals((object)other.plateTrackCoordinates, comp)
-                    && fillFromBottom == other.fillFromBottom
-                    && mixBeforeTransfer == other.mixBeforeTransfer
-                    && GenericEqualityWithComparerIntrinsic(comp, yScanLimit, other.yScanLimit)
-                    && GenericEqualityWithComparerIntrinsic(comp, xScanLimit, other.xScanLimit)
+                    && selectedWells.Equals((object)other.selectedWells, comp)
+                    && disableLaser == other.disableLaser
+                    && autoAttenuationEnabled == other.autoAttenuationEnabled
+                    && GenericEqualityWithComparerIntrinsic(comp, laserPower, other.laserPower)
+                    && GenericEqualityWithComparerIntrinsic(comp, attenuationLevel, other.attenuationLevel)
                     && GenericEqualityWithComparerIntrinsic(comp, plateTraitTemplate, other.plateTraitTemplate)
-                    && string.Equals(plateName, other.plateName)
-                    && cuvetteLayout.Equals((object)other.cuvetteLayout, comp)
+                    && string.Equals(resultName, other.resultName)
+                    && wellSealing.Equals((object)other.wellSealing, comp)
                     && GenericEqualityWithComparerIntrinsic(comp, plate, other.plate)
-                    && reusePlate == other.reusePlate
+                    && captureImage == other.captureImage
                     && plates.Equals((object)other.plates, comp)
                     && samples.Equals((object)other.samples, comp)
-                    && solvents.Equals((object)other.solvents, comp)
-                    && userDefined.Equals((object)other.userDefined, comp);
+                    && userSolvents.Equals((object)other.userSolvents, comp)
+                    && userDefinedParameters.Equals((object)other.userDefinedParameters, comp);
             }
 
             /// <summary>
@@ -132,35 +132,35 @@ namespace TORRETO.FablePoc.WebGateway
                 {
                     return false;
                 }
-                return testCellReplicates == obj.testCellReplicates
-                    && mixCycles == obj.mixCycles
-                    && gasCapacity == obj.gasCapacity
-                    && DoubleEqualsNaN(volumeTolerance, obj.volumeTolerance)
-                    && DoubleEqualsNaN(waterImmerse, obj.waterImmerse)
-                    && DoubleEqualsNaN(adapterType, obj.adapterType)
-                    && GenericEqualityERIntrinsic(plateTraitName, obj.plateTraitName)
+                return numScans == obj.numScans
+                    && numMeasurements == obj.numMeasurements
+                    && numAcqs == obj.numAcqs
+                    && DoubleEqualsNaN(acqTime, obj.acqTime)
+                    && DoubleEqualsNaN(timeBetweenScans, obj.timeBetweenScans)
+                    && DoubleEqualsNaN(timeBetweenMeasurements, obj.timeBetweenMeasurements)
+                    && GenericEqualityERIntrinsic(measurementsLabel, obj.measurementsLabel)
                     && temperatureRamp.Equals(obj.temperatureRamp)
-                    && DoubleEqualsNaN(targetTemperature, obj.targetTemperature)
-                    && GenericEqualityERIntrinsic(reagentVolume, obj.reagentVolume)
-                    && GenericEqualityERIntrinsic(testcellVolume, obj.testcellVolume)
-                    && platePresence == obj.platePresence
-                    && GenericEqualityERIntrinsic(sampleVolume, obj.sampleVolume)
-                    && pressureTare == obj.pressureTare
+                    && DoubleEqualsNaN(startingTemperature, obj.startingTemperature)
+                    && GenericEqualityERIntrinsic(endingTemperature, obj.endingTemperature)
+                    && GenericEqualityERIntrinsic(deltaTPerScan, obj.deltaTPerScan)
+                    && waitForInitialTempLock == obj.waitForInitialTempLock
+                    && GenericEqualityERIntrinsic(postCollectionSetPoint, obj.postCollectionSetPoint)
+                    && n2PurgeAlwaysOn == obj.n2PurgeAlwaysOn
                     && wellCount.Equals(obj.wellCount)
-                    && GenericEqualityERIntrinsic(plateTrackCoordinates, obj.plateTrackCoordinates)
-                    && fillFromBottom == obj.fillFromBottom
-                    && mixBeforeTransfer == obj.mixBeforeTransfer
-                    && GenericEqualityERIntrinsic(yScanLimit, obj.yScanLimit)
-                    && GenericEqualityERIntrinsic(xScanLimit, obj.xScanLimit)
+                    && GenericEqualityERIntrinsic(selectedWells, obj.selectedWells)
+                    && disableLaser == obj.disableLaser
+                    && autoAttenuationEnabled == obj.autoAttenuationEnabled
+                    && GenericEqualityERIntrinsic(laserPower, obj.laserPower)
+                    && GenericEqualityERIntrinsic(attenuationLevel, obj.attenuationLevel)
                     && GenericEqualityERIntrinsic(plateTraitTemplate, obj.plateTraitTemplate)
-                    && string.Equals(plateName, obj.plateName)
-                    && cuvetteLayout.Equals(obj.cuvetteLayout)
+                    && string.Equals(resultName, obj.resultName)
+                    && wellSealing.Equals(obj.wellSealing)
                     && GenericEqualityERIntrinsic(plate, obj.plate)
-                    && reusePlate == obj.reusePlate
+                    && captureImage == obj.captureImage
                     && GenericEqualityERIntrinsic(plates, obj.plates)
                     && GenericEqualityERIntrinsic(samples, obj.samples)
-                    && GenericEqualityERIntrinsic(solvents, obj.solvents)
-                    && GenericEqualityERIntrinsic(userDefined, obj.userDefined);
+                    && GenericEqualityERIntrinsic(userSolvents, obj.userSolvents)
+                    && GenericEqualityERIntrinsic(userDefinedParameters, obj.userDefinedParameters);
             }
 
             /// <summary>

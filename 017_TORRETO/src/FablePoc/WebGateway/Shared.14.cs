@@ -515,11 +515,11 @@ namespace TORRETO.FablePoc.WebGateway
     public sealed partial class ElsResults : IEquatable<ElsResults>, IStructuralEquatable, IComparable<ElsResults>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _mobility;
+      internal double brs;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _zetaPotential;
+      internal double brt;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal ZetaPotentialModel _zetaPotentialModel;
+      internal ZetaPotentialModel bru;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal double[] _dopplerShift;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -536,7 +536,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _mobility;
+          return brs;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 1)]
@@ -544,7 +544,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _zetaPotential;
+          return brt;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 2)]
@@ -552,7 +552,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _zetaPotentialModel;
+          return bru;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 3)]
@@ -602,9 +602,9 @@ namespace TORRETO.FablePoc.WebGateway
       /// </summary>
       public ElsResults(double mobility, double zetaPotential, ZetaPotentialModel zetaPotentialModel, double[] dopplerShift, double[] mobilityGraphData, double mobilityGraphMin, double mobilityGraphMax, double shift)
       {
-        _mobility = mobility;
-        _zetaPotential = zetaPotential;
-        _zetaPotentialModel = zetaPotentialModel;
+        brs = mobility;
+        brt = zetaPotential;
+        bru = zetaPotentialModel;
         // Arrays are kept by reference, not copied. If the caller later changes an element, this
         // record's equality, ordering and hash change with it.
         _dopplerShift = dopplerShift;
@@ -627,8 +627,8 @@ namespace TORRETO.FablePoc.WebGateway
           {
             int num;
             IComparer genericComparer = LanguagePrimitives.GenericComparer;
-            double num2 = this._mobility;
-            double num3 = obj._mobility;
+            double num2 = this.brs;
+            double num3 = obj.brs;
             int num4;
             if ((num = ((!(num2 < num3)) ? ((!(num2 > num3)) ? ((num2 == num3) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(genericComparer, num2, num3)) : 1) : (-1))) < 0)
             {
@@ -639,8 +639,8 @@ namespace TORRETO.FablePoc.WebGateway
               return num;
             }
             genericComparer = LanguagePrimitives.GenericComparer;
-            num2 = this._zetaPotential;
-            num3 = obj._zetaPotential;
+            num2 = this.brt;
+            num3 = obj.brt;
             int num5;
             if ((num4 = ((!(num2 < num3)) ? ((!(num2 > num3)) ? ((num2 == num3) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(genericComparer, num2, num3)) : 1) : (-1))) < 0)
             {
@@ -651,8 +651,8 @@ namespace TORRETO.FablePoc.WebGateway
               return num4;
             }
             genericComparer = LanguagePrimitives.GenericComparer;
-            ZetaPotentialModel zetaPotentialModel = this._zetaPotentialModel;
-            ZetaPotentialModel zetaPotentialModel2 = obj._zetaPotentialModel;
+            ZetaPotentialModel zetaPotentialModel = this.bru;
+            ZetaPotentialModel zetaPotentialModel2 = obj.bru;
             int num6;
             if ((num5 = zetaPotentialModel.CompareTo(zetaPotentialModel2, genericComparer)) < 0)
             {
@@ -707,8 +707,8 @@ namespace TORRETO.FablePoc.WebGateway
           if ((ElsResults)obj != null)
           {
             int num;
-            double num2 = _mobility;
-            double num3 = elsResults._mobility;
+            double num2 = brs;
+            double num3 = elsResults.brs;
             int num4;
             if ((num = ((!(num2 < num3)) ? ((!(num2 > num3)) ? ((num2 == num3) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, num2, num3)) : 1) : (-1))) < 0)
             {
@@ -718,8 +718,8 @@ namespace TORRETO.FablePoc.WebGateway
             {
               return num;
             }
-            num2 = _zetaPotential;
-            num3 = elsResults._zetaPotential;
+            num2 = brt;
+            num3 = elsResults.brt;
             int num5;
             if ((num4 = ((!(num2 < num3)) ? ((!(num2 > num3)) ? ((num2 == num3) ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, num2, num3)) : 1) : (-1))) < 0)
             {
@@ -729,8 +729,8 @@ namespace TORRETO.FablePoc.WebGateway
             {
               return num4;
             }
-            ZetaPotentialModel zetaPotentialModel = _zetaPotentialModel;
-            ZetaPotentialModel zetaPotentialModel2 = elsResults._zetaPotentialModel;
+            ZetaPotentialModel zetaPotentialModel = bru;
+            ZetaPotentialModel zetaPotentialModel2 = elsResults.bru;
             int num6;
             if ((num5 = zetaPotentialModel.CompareTo(zetaPotentialModel2, comp)) < 0)
             {
@@ -781,9 +781,9 @@ namespace TORRETO.FablePoc.WebGateway
           num = -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _mobilityGraphMin));
           num = -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _mobilityGraphData));
           num = -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _dopplerShift));
-          num = -1640531527 + ((num << 6) + (num >> 2) + _zetaPotentialModel.GetHashCode(comp));
-          num = -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _zetaPotential));
-          return -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _mobility));
+          num = -1640531527 + ((num << 6) + (num >> 2) + bru.GetHashCode(comp));
+          num = -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, brt));
+          return -1640531527 + ((num << 6) + (num >> 2) + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, brs));
         }
         return 0;
       }
@@ -801,11 +801,11 @@ namespace TORRETO.FablePoc.WebGateway
             // Plain == on doubles, so a result whose mobility is NaN is never equal to itself
             // under this overload. The same goes for zeta potential, the graph bounds and shift
             // below.
-            if (_mobility == elsResults._mobility)
+            if (brs == elsResults.brs)
             {
-              if (_zetaPotential == elsResults._zetaPotential)
+              if (brt == elsResults.brt)
               {
-                if (_zetaPotentialModel.Equals(elsResults._zetaPotentialModel, comp))
+                if (bru.Equals(elsResults.bru, comp))
                 {
                   // Arrays here are equal when their elements are equal under the comparer. Two
                   // null arrays are equal, and null never equals an array.

@@ -399,16 +399,18 @@ namespace TORRETO.FablePoc.WebGateway
         [Serializable]
         public sealed partial class MinMax : IEquatable<MinMax>, IStructuralEquatable, IComparable<MinMax>, IComparable, IStructuralComparable
         {
-            public double min { get; }
-            public double max { get; }
+            internal double btc;
+            internal double btd;
+            public double min => btc;
+            public double max => btd;
 
             /// <summary>
             /// Stores both bounds as given without validation.
             /// </summary>
             public MinMax(double min, double max)
             {
-                this.min = min;
-                this.max = max;
+                this.btc = min;
+                this.btd = max;
             }
 
             public override string ToString() =>

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.Dynamo.Management;
 
 namespace TORRETO.FablePoc.WebGateway {
   public static partial class Shared {

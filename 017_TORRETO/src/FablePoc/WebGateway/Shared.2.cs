@@ -194,11 +194,11 @@ namespace TORRETO.FablePoc.WebGateway {
             // The prefix names the workflow. The combined workflow gets "PC+ZP", and Size and any
             // tag not listed fall to the default "Size" prefix.
             switch (workflow.Tag) {
-                case Workflow.Tags.Mw: base_ = "Mw" + dtStr; return base_;
-                case Workflow.Tags.PC: base_ = "PC" + dtStr; return base_;
-                case Workflow.Tags.ZP: base_ = "ZP" + dtStr; return base_;
-                case Workflow.Tags.PC_ZP: base_ = "PC+ZP" + dtStr; return base_;
-                case Workflow.Tags.SLS: base_ = "SLS" + dtStr; return base_;
+                case Workflow.Tags.MolarMass: base_ = "Mw" + dtStr; return base_;
+                case Workflow.Tags.ParticleConcentration: base_ = "PC" + dtStr; return base_;
+                case Workflow.Tags.Els: base_ = "ZP" + dtStr; return base_;
+                case Workflow.Tags.ElsAndParticleConcentration: base_ = "PC+ZP" + dtStr; return base_;
+                case Workflow.Tags.PlateSls: base_ = "SLS" + dtStr; return base_;
                 default: base_ = "Size" + dtStr; return base_;
             }
         }
@@ -579,7 +579,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// </summary>
             public double pctIntensity {
                 get {
-                    return _pctIntensity;
+                    return bnk;
                 }
             }
 
@@ -588,7 +588,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// </summary>
             public double pctMass {
                 get {
-                    return _pctMass;
+                    return bnl;
                 }
             }
 
@@ -597,13 +597,13 @@ namespace TORRETO.FablePoc.WebGateway {
             /// </summary>
             public double pctNumber {
                 get {
-                    return _pctNumber;
+                    return bnm;
                 }
             }
 
             public double decayTime {
                 get {
-                    return _decayTime;
+                    return bnn;
                 }
             }
 
@@ -612,45 +612,45 @@ namespace TORRETO.FablePoc.WebGateway {
             /// </summary>
             public double radius {
                 get {
-                    return _radius;
+                    return bno;
                 }
             }
 
             public int firstRawDataIndex {
                 get {
-                    return _firstRawDataIndex;
+                    return bnp;
                 }
             }
 
             public int numRawDataPoints {
                 get {
-                    return _numRawDataPoints;
+                    return bnq;
                 }
             }
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _pctIntensity;
+            internal readonly double bnk;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _pctMass;
+            internal readonly double bnl;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _pctNumber;
+            internal readonly double bnm;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _decayTime;
+            internal readonly double bnn;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _radius;
+            internal readonly double bno;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly int _firstRawDataIndex;
+            internal readonly int bnp;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly int _numRawDataPoints;
+            internal readonly int bnq;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly double _additionalValue;
+            internal readonly double bnr;
         }
     }
 }

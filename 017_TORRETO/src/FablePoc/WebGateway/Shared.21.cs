@@ -417,7 +417,7 @@ public static partial class Shared
     public sealed partial class HardwareInfo : IEquatable<Shared.HardwareInfo>, IComparable<Shared.HardwareInfo>, IStructuralEquatable, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool _loaded;
+        internal bool btu;
 
         /// <summary>
         /// The loaded flag is the first sort key, so all records with it false sort before all
@@ -428,180 +428,180 @@ public static partial class Shared
         {
             get
             {
-                return this._loaded;
+                return this.btu;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string _benchSerialNumber;
+        internal string btv;
 
         [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string benchSerialNumber
         {
             get
             {
-                return this._benchSerialNumber;
+                return this.btv;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal double _collectionInterval;
+        internal double btw;
 
         [CompilationMapping(SourceConstructFlags.Field, 2)]
         public double collectionInterval
         {
             get
             {
-                return this._collectionInterval;
+                return this.btw;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string _computerName;
+        internal string btx;
 
         [CompilationMapping(SourceConstructFlags.Field, 3)]
         public string computerName
         {
             get
             {
-                return this._computerName;
+                return this.btx;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal double[] _delayTimes;
+        internal double[] bty;
 
         [CompilationMapping(SourceConstructFlags.Field, 4)]
         public double[] delayTimes
         {
             get
             {
-                return this._delayTimes;
+                return this.bty;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string _firmwareVersion;
+        internal string btz;
 
         [CompilationMapping(SourceConstructFlags.Field, 5)]
         public string firmwareVersion
         {
             get
             {
-                return this._firmwareVersion;
+                return this.btz;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal InstrumentType _instrumentType;
+        internal InstrumentType bua;
 
         [CompilationMapping(SourceConstructFlags.Field, 6)]
         public InstrumentType instrumentType
         {
             get
             {
-                return this._instrumentType;
+                return this.bua;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string _productionModelNumber;
+        internal string bub;
 
         [CompilationMapping(SourceConstructFlags.Field, 7)]
         public string productionModelNumber
         {
             get
             {
-                return this._productionModelNumber;
+                return this.bub;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string _serialNumber;
+        internal string buc;
 
         [CompilationMapping(SourceConstructFlags.Field, 8)]
         public string serialNumber
         {
             get
             {
-                return this._serialNumber;
+                return this.buc;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal double _wavelength;
+        internal double bud;
 
         [CompilationMapping(SourceConstructFlags.Field, 9)]
         public double wavelength
         {
             get
             {
-                return this._wavelength;
+                return this.bud;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal WavelengthClass _wavelengthClass;
+        internal WavelengthClass bue;
 
         [CompilationMapping(SourceConstructFlags.Field, 10)]
         public WavelengthClass wavelengthClass
         {
             get
             {
-                return this._wavelengthClass;
+                return this.bue;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool _hasFan;
+        internal bool buf;
 
         [CompilationMapping(SourceConstructFlags.Field, 11)]
         public bool hasFan
         {
             get
             {
-                return this._hasFan;
+                return this.buf;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool _fanControlEnabled;
+        internal bool bug;
 
         [CompilationMapping(SourceConstructFlags.Field, 12)]
         public bool fanControlEnabled
         {
             get
             {
-                return this._fanControlEnabled;
+                return this.bug;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool _fanControlViewEnabled;
+        internal bool buh;
 
         [CompilationMapping(SourceConstructFlags.Field, 13)]
         public bool fanControlViewEnabled
         {
             get
             {
-                return this._fanControlViewEnabled;
+                return this.buh;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal AttenuationDefaults _attenuationDefaults;
+        internal AttenuationDefaults bui;
 
         [CompilationMapping(SourceConstructFlags.Field, 14)]
         public AttenuationDefaults attenuationDefaults
         {
             get
             {
-                return this._attenuationDefaults;
+                return this.bui;
             }
         }
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal FSharpMap<Daemon, agu<string, string>[]> _commands;
+        internal FSharpMap<Daemon, agu<string, string>[]> buj;
 
         /// <summary>
         /// The map is keyed by service. Each value is an array of command pairs, and the map's own
@@ -612,7 +612,7 @@ public static partial class Shared
         {
             get
             {
-                return this._commands;
+                return this.buj;
             }
         }
 
@@ -623,22 +623,22 @@ public static partial class Shared
         /// </summary>
         public HardwareInfo(bool loaded, string benchSerialNumber, double collectionInterval, string computerName, double[] delayTimes, string firmwareVersion, InstrumentType instrumentType, string productionModelNumber, string serialNumber, double wavelength, WavelengthClass wavelengthClass, bool hasFan, bool fanControlEnabled, bool fanControlViewEnabled, AttenuationDefaults attenuationDefaults, FSharpMap<Daemon, agu<string, string>[]> commands)
         {
-            this._loaded = loaded;
-            this._benchSerialNumber = benchSerialNumber;
-            this._collectionInterval = collectionInterval;
-            this._computerName = computerName;
-            this._delayTimes = delayTimes;
-            this._firmwareVersion = firmwareVersion;
-            this._instrumentType = instrumentType;
-            this._productionModelNumber = productionModelNumber;
-            this._serialNumber = serialNumber;
-            this._wavelength = wavelength;
-            this._wavelengthClass = wavelengthClass;
-            this._hasFan = hasFan;
-            this._fanControlEnabled = fanControlEnabled;
-            this._fanControlViewEnabled = fanControlViewEnabled;
-            this._attenuationDefaults = attenuationDefaults;
-            this._commands = commands;
+            this.btu = loaded;
+            this.btv = benchSerialNumber;
+            this.btw = collectionInterval;
+            this.btx = computerName;
+            this.bty = delayTimes;
+            this.btz = firmwareVersion;
+            this.bua = instrumentType;
+            this.bub = productionModelNumber;
+            this.buc = serialNumber;
+            this.bud = wavelength;
+            this.bue = wavelengthClass;
+            this.buf = hasFan;
+            this.bug = fanControlEnabled;
+            this.buh = fanControlViewEnabled;
+            this.bui = attenuationDefaults;
+            this.buj = commands;
         }
 
         /// <summary>
@@ -666,20 +666,20 @@ public static partial class Shared
                     // Booleans become 0 or 1 before subtracting, so the result is always -1, 0 or
                     // 1 and false sorts before true. The later flag comparisons follow the same
                     // rule.
-                    int result = (this._loaded ? 1 : 0) - (obj._loaded ? 1 : 0);
+                    int result = (this.btu ? 1 : 0) - (obj.btu ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
                     // Strings compare ordinally, so case and culture never affect the order. A
                     // null string sorts before any non-null string.
-                    result = string.CompareOrdinal(this._benchSerialNumber, obj._benchSerialNumber);
+                    result = string.CompareOrdinal(this.btv, obj.btv);
                     if (result != 0)
                     {
                         return result;
                     }
-                    double thisValue = this._collectionInterval;
-                    double otherValue = obj._collectionInterval;
+                    double thisValue = this.btw;
+                    double otherValue = obj.btw;
                     // Doubles are ordered by the plain operators first. If none of <, > or ==
                     // holds, which happens only when a value is NaN, the generic comparer decides,
                     // so a NaN interval still gets a definite place instead of comparing equal to
@@ -689,7 +689,7 @@ public static partial class Shared
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._computerName, obj._computerName);
+                    result = string.CompareOrdinal(this.btx, obj.btx);
                     if (result != 0)
                     {
                         return result;
@@ -697,35 +697,35 @@ public static partial class Shared
                     // Delay times are compared by content through the generic comparer, not by
                     // array reference. Two distinct arrays with equal elements therefore fall
                     // through to the next field.
-                    result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double[]>(comparer, this._delayTimes, obj._delayTimes);
+                    result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double[]>(comparer, this.bty, obj.bty);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._firmwareVersion, obj._firmwareVersion);
+                    result = string.CompareOrdinal(this.btz, obj.btz);
                     if (result != 0)
                     {
                         return result;
                     }
                     // Instrument type and wavelength class use their own structural CompareTo with
                     // the shared comparer.
-                    result = this._instrumentType.CompareTo(obj._instrumentType, comparer);
+                    result = this.bua.CompareTo(obj.bua, comparer);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._productionModelNumber, obj._productionModelNumber);
+                    result = string.CompareOrdinal(this.bub, obj.bub);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._serialNumber, obj._serialNumber);
+                    result = string.CompareOrdinal(this.buc, obj.buc);
                     if (result != 0)
                     {
                         return result;
                     }
-                    thisValue = this._wavelength;
-                    otherValue = obj._wavelength;
+                    thisValue = this.bud;
+                    otherValue = obj.bud;
                     // Wavelength uses the same NaN fallback as the collection interval, through
                     // the generic comparer taken at the start of this method.
                     result = thisValue < otherValue ? -1 : (thisValue > otherValue ? 1 : (thisValue == otherValue ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comparer, thisValue, otherValue)));
@@ -733,29 +733,29 @@ public static partial class Shared
                     {
                         return result;
                     }
-                    result = this._wavelengthClass.CompareTo(obj._wavelengthClass, comparer);
+                    result = this.bue.CompareTo(obj.bue, comparer);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._hasFan ? 1 : 0) - (obj._hasFan ? 1 : 0);
+                    result = (this.buf ? 1 : 0) - (obj.buf ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._fanControlEnabled ? 1 : 0) - (obj._fanControlEnabled ? 1 : 0);
+                    result = (this.bug ? 1 : 0) - (obj.bug ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._fanControlViewEnabled ? 1 : 0) - (obj._fanControlViewEnabled ? 1 : 0);
+                    result = (this.buh ? 1 : 0) - (obj.buh ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
                     // Nested limits compare by value through their own structural comparison,
                     // ahead of the command map.
-                    result = this._attenuationDefaults.CompareTo(obj._attenuationDefaults, comparer);
+                    result = this.bui.CompareTo(obj.bui, comparer);
                     if (result != 0)
                     {
                         return result;
@@ -763,7 +763,7 @@ public static partial class Shared
                     // The command map is the final tiebreaker and is compared structurally through
                     // the generic comparer. Two records are equal in order only when every field,
                     // including all command entries, matches.
-                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<Daemon, agu<string, string>[]>>(comparer, this._commands, obj._commands);
+                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<Daemon, agu<string, string>[]>>(comparer, this.buj, obj.buj);
                 }
                 else
                 {
@@ -797,18 +797,18 @@ public static partial class Shared
             {
                 if (obj != null)
                 {
-                    int result = (this._loaded ? 1 : 0) - (x._loaded ? 1 : 0);
+                    int result = (this.btu ? 1 : 0) - (x.btu ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._benchSerialNumber, x._benchSerialNumber);
+                    result = string.CompareOrdinal(this.btv, x.btv);
                     if (result != 0)
                     {
                         return result;
                     }
-                    double thisValue = this._collectionInterval;
-                    double otherValue = x._collectionInterval;
+                    double thisValue = this.btw;
+                    double otherValue = x.btw;
                     // Same NaN fallback as in the typed CompareTo, but it goes through the
                     // comparer passed in by the caller rather than the generic comparer.
                     result = thisValue < otherValue ? -1 : (thisValue > otherValue ? 1 : (thisValue == otherValue ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue)));
@@ -816,72 +816,72 @@ public static partial class Shared
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._computerName, x._computerName);
+                    result = string.CompareOrdinal(this.btx, x.btx);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double[]>(comp, this._delayTimes, x._delayTimes);
+                    result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double[]>(comp, this.bty, x.bty);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._firmwareVersion, x._firmwareVersion);
+                    result = string.CompareOrdinal(this.btz, x.btz);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = this._instrumentType.CompareTo(x._instrumentType, comp);
+                    result = this.bua.CompareTo(x.bua, comp);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._productionModelNumber, x._productionModelNumber);
+                    result = string.CompareOrdinal(this.bub, x.bub);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = string.CompareOrdinal(this._serialNumber, x._serialNumber);
+                    result = string.CompareOrdinal(this.buc, x.buc);
                     if (result != 0)
                     {
                         return result;
                     }
-                    thisValue = this._wavelength;
-                    otherValue = x._wavelength;
+                    thisValue = this.bud;
+                    otherValue = x.bud;
                     // Wavelength NaN fallback, again through the caller's comparer.
                     result = thisValue < otherValue ? -1 : (thisValue > otherValue ? 1 : (thisValue == otherValue ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue)));
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = this._wavelengthClass.CompareTo(x._wavelengthClass, comp);
+                    result = this.bue.CompareTo(x.bue, comp);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._hasFan ? 1 : 0) - (x._hasFan ? 1 : 0);
+                    result = (this.buf ? 1 : 0) - (x.buf ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._fanControlEnabled ? 1 : 0) - (x._fanControlEnabled ? 1 : 0);
+                    result = (this.bug ? 1 : 0) - (x.bug ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = (this._fanControlViewEnabled ? 1 : 0) - (x._fanControlViewEnabled ? 1 : 0);
+                    result = (this.buh ? 1 : 0) - (x.buh ? 1 : 0);
                     if (result != 0)
                     {
                         return result;
                     }
-                    result = this._attenuationDefaults.CompareTo(x._attenuationDefaults, comp);
+                    result = this.bui.CompareTo(x.bui, comp);
                     if (result != 0)
                     {
                         return result;
                     }
                     // Commands are the final tiebreaker here too, compared with the caller's
                     // comparer.
-                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<Daemon, agu<string, string>[]>>(comp, this._commands, x._commands);
+                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<Daemon, agu<string, string>[]>>(comp, this.buj, x.buj);
                 }
                 else
                 {

@@ -376,7 +376,7 @@ namespace TORRETO.FablePoc.WebGateway
     [Serializable]
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [CompilationMapping(SourceConstructFlags.UnionType)]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class VaporSensitivity :
       IEquatable<VaporSensitivity>,
       IStructuralEquatable,
@@ -532,13 +532,13 @@ namespace TORRETO.FablePoc.WebGateway
       {
         // The debugger view uses a width-limited structured format, while ToString uses the
         // unlimited one.
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<VaporSensitivity, string>, Unit, string, string>("%+0.8A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<VaporSensitivity, string>, Unit, string, string>("%+0.8A")).Invoke(this);
       }
 
       public override string ToString()
       {
         // Prints the case name through F# structured formatting, for example "Medium".
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<VaporSensitivity, string>, Unit, string, string, VaporSensitivity>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<VaporSensitivity, string>, Unit, string, string, VaporSensitivity>("%+A")).Invoke(this);
       }
 
       /// <summary>
@@ -709,7 +709,7 @@ namespace TORRETO.FablePoc.WebGateway
     [Serializable]
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [CompilationMapping(SourceConstructFlags.UnionType)]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class DlsAngle : IEquatable<DlsAngle>, IStructuralEquatable, IComparable<DlsAngle>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -854,12 +854,12 @@ namespace TORRETO.FablePoc.WebGateway
       internal object __DebugDisplay()
       {
         // Debugger text is width-limited; ToString below is not.
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<DlsAngle, string>, Unit, string, string>("%+0.8A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<DlsAngle, string>, Unit, string, string>("%+0.8A")).Invoke(this);
       }
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<DlsAngle, string>, Unit, string, string, DlsAngle>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<DlsAngle, string>, Unit, string, string, DlsAngle>("%+A")).Invoke(this);
       }
 
       /// <summary>
@@ -1024,7 +1024,7 @@ namespace TORRETO.FablePoc.WebGateway
     [Serializable]
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [CompilationMapping(SourceConstructFlags.UnionType)]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed partial class PressureState :
       IEquatable<PressureState>,
       IStructuralEquatable,

@@ -17,50 +17,50 @@ namespace TORRETO.FablePoc.WebGateway
                 // Fields compared with Equals rather than == use the type's own Equals, under
                 // which a NaN equals another NaN, so two snapshots holding NaN readings still
                 // compare equal. Changing one of these to == would make such snapshots unequal.
-                return IsAutoLockEnabled == obj.IsAutoLockEnabled
-                    && IsAutoLockLocked == obj.IsAutoLockLocked
-                    && IsAutoLockOn == obj.IsAutoLockOn
-                    && MeasLightLevel.Equals(obj.MeasLightLevel)
-                    && GreenPeakWidth.Equals(obj.GreenPeakWidth)
-                    && GreenPeakWavelength.Equals(obj.GreenPeakWavelength)
-                    && GreenCorrelationThreshold.Equals(obj.GreenCorrelationThreshold)
-                    && Setting08.Equals(obj.Setting08)
-                    && Setting09 == obj.Setting09
-                    && Setting10.Equals(obj.Setting10)
-                    && Setting11 == obj.Setting11
-                    && Setting12 == obj.Setting12
-                    && Setting13 == obj.Setting13
-                    && Setting14 == obj.Setting14
-                    && Setting15 == obj.Setting15
-                    && Setting16.Equals(obj.Setting16)
-                    && Setting17.Equals(obj.Setting17)
-                    && Setting18 == obj.Setting18
-                    && Setting19 == obj.Setting19
-                    && Setting20.Equals(obj.Setting20)
-                    && string.Equals(Setting21, obj.Setting21)
-                    && string.Equals(Setting22, obj.Setting22)
-                    && Setting23 == obj.Setting23
-                    && Setting24 == obj.Setting24
-                    && Setting25 == obj.Setting25
-                    && Setting26 == obj.Setting26
-                    && Setting27 == obj.Setting27
-                    && Setting28 == obj.Setting28
-                    && Setting29 == obj.Setting29
-                    && Setting30 == obj.Setting30
-                    && Setting31.Equals(obj.Setting31)
-                    && Setting32 == obj.Setting32
-                    && Setting33.Equals(obj.Setting33)
-                    && Setting34 == obj.Setting34
-                    && Setting35.Equals(obj.Setting35)
-                    && Setting36 == obj.Setting36
-                    && string.Equals(Setting37, obj.Setting37)
-                    && Setting38.Equals(obj.Setting38)
-                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(TimingSources, obj.TimingSources)
-                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(NetworkInfo, obj.NetworkInfo)
-                    && Setting41.Equals(obj.Setting41)
-                    && Setting42.Equals(obj.Setting42)
-                    && Setting43.Equals(obj.Setting43)
-                    && Setting44 == obj.Setting44;
+                return starting == obj.starting
+                    && startupChecksFailed == obj.startupChecksFailed
+                    && temperatureLocked == obj.temperatureLocked
+                    && temperatureSetPoint.Equals(obj.temperatureSetPoint)
+                    && temperatureMinimum.Equals(obj.temperatureMinimum)
+                    && temperatureMaximum.Equals(obj.temperatureMaximum)
+                    && temperatureLockRange.Equals(obj.temperatureLockRange)
+                    && cuvetteId.Equals(obj.cuvetteId)
+                    && autoAttenuationEnabled == obj.autoAttenuationEnabled
+                    && attenuationLevel.Equals(obj.attenuationLevel)
+                    && attenuationLowerTarget == obj.attenuationLowerTarget
+                    && attenuationLowerThreshold == obj.attenuationLowerThreshold
+                    && attenuationUpperTarget == obj.attenuationUpperTarget
+                    && attenuationUpperThreshold == obj.attenuationUpperThreshold
+                    && laserEnabled == obj.laserEnabled
+                    && laserPower.Equals(obj.laserPower)
+                    && integrationTime.Equals(obj.integrationTime)
+                    && powerButtonReleased == obj.powerButtonReleased
+                    && doorOpen == obj.doorOpen
+                    && motorDoorState.Equals(obj.motorDoorState)
+                    && string.Equals(ipAddress, obj.ipAddress)
+                    && string.Equals(subnetMask, obj.subnetMask)
+                    && dhcpEnabled == obj.dhcpEnabled
+                    && port == obj.port
+                    && collectionEnabled == obj.collectionEnabled
+                    && usbExportEnabled == obj.usbExportEnabled
+                    && opticalFiberHasSwitch == obj.opticalFiberHasSwitch
+                    && opticalFiberSwitchIsExternal == obj.opticalFiberSwitchIsExternal
+                    && alarmOutHasSwitch == obj.alarmOutHasSwitch
+                    && alarmOutIsActiveLow == obj.alarmOutIsActiveLow
+                    && vaporSensitivity.Equals(obj.vaporSensitivity)
+                    && hasSwitchableDlsAngle == obj.hasSwitchableDlsAngle
+                    && dlsAngle.Equals(obj.dlsAngle)
+                    && pressurizationHardwarePresent == obj.pressurizationHardwarePresent
+                    && pressurizationState.Equals(obj.pressurizationState)
+                    && autoInjectionCount == obj.autoInjectionCount
+                    && string.Equals(lastIpValidated, obj.lastIpValidated)
+                    && lastIpValidationResult.Equals(obj.lastIpValidationResult)
+                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(configuration, obj.configuration)
+                    && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(fwCommunicationError, obj.fwCommunicationError)
+                    && wellCount.Equals(obj.wellCount)
+                    && wellPosition.Equals(obj.wellPosition)
+                    && cameraPosition.Equals(obj.cameraPosition)
+                    && stageMoving == obj.stageMoving;
             }
 
             public override bool Equals(object obj)

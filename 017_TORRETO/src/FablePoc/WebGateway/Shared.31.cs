@@ -8,7 +8,6 @@ using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Reflection;
-using TORRETO.Dynamo.Management;
 using FSharp = Microsoft.FSharp.Core;
 namespace TORRETO.FablePoc.WebGateway
 {
@@ -59,7 +58,7 @@ namespace TORRETO.FablePoc.WebGateway
     /// </summary>
     [DebuggerNonUserCode]
     [CompilationMapping(SourceConstructFlags.UnionCase, 21)]
-    public static InstrumentStoreRequestMsg NewMoveCameraToWell(Tuple<Position, WellCount> item)
+    public static InstrumentStoreRequestMsg NewMoveCameraToWell(CameraWellArgs<Position, WellCount> item)
     {
       return new InstrumentStoreRequestMsg.MoveCameraToWell(item);
     }
@@ -70,7 +69,7 @@ namespace TORRETO.FablePoc.WebGateway
 
     [DebuggerNonUserCode]
     [CompilationMapping(SourceConstructFlags.UnionCase, 22)]
-    public static InstrumentStoreRequestMsg NewMoveLaserToWell(Tuple<Position, WellCount> item)
+    public static InstrumentStoreRequestMsg NewMoveLaserToWell(LaserWellArgs<Position, WellCount> item)
     {
       return new InstrumentStoreRequestMsg.MoveLaserToWell(item);
     }
@@ -186,11 +185,11 @@ namespace TORRETO.FablePoc.WebGateway
                   InstrumentStoreRequestMsg.SetAttenuationParameters setAttenuationParameters = (InstrumentStoreRequestMsg.SetAttenuationParameters)this;
                   InstrumentStoreRequestMsg.SetAttenuationParameters setAttenuationParameters2 = (InstrumentStoreRequestMsg.SetAttenuationParameters)obj;
                   IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                  Tuple<int, int, int, int> item5 = setAttenuationParameters.item;
-                  Tuple<int, int, int, int> item6 = setAttenuationParameters2.item;
+                  AttenuationParametersArgs<int, int, int, int> item5 = setAttenuationParameters.item;
+                  AttenuationParametersArgs<int, int, int, int> item6 = setAttenuationParameters2.item;
                   // Tuples compare element by element from the left, so the fourth value matters
                   // only when the first three are equal.
-                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tuple<int, int, int, int>>(genericComparer, item5, item6);
+                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<AttenuationParametersArgs<int, int, int, int>>(genericComparer, item5, item6);
                 }
               case 4:
                 {
@@ -270,11 +269,11 @@ namespace TORRETO.FablePoc.WebGateway
                   InstrumentStoreRequestMsg.SetTemperatureTarget setTemperatureTarget = (InstrumentStoreRequestMsg.SetTemperatureTarget)this;
                   InstrumentStoreRequestMsg.SetTemperatureTarget setTemperatureTarget2 = (InstrumentStoreRequestMsg.SetTemperatureTarget)obj;
                   IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                  Tuple<FSharpOption<double>, FSharpOption<double>> item11 = setTemperatureTarget.item;
-                  Tuple<FSharpOption<double>, FSharpOption<double>> item12 = setTemperatureTarget2.item;
+                  TemperatureTargetArgs<FSharpOption<double>, FSharpOption<double>> item11 = setTemperatureTarget.item;
+                  TemperatureTargetArgs<FSharpOption<double>, FSharpOption<double>> item12 = setTemperatureTarget2.item;
                   // Each option orders None before Some. When the first target is equal, the
                   // second one decides.
-                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tuple<FSharpOption<double>, FSharpOption<double>>>(genericComparer, item11, item12);
+                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<TemperatureTargetArgs<FSharpOption<double>, FSharpOption<double>>>(genericComparer, item11, item12);
                 }
               case 11:
                 {
@@ -297,11 +296,11 @@ namespace TORRETO.FablePoc.WebGateway
                   InstrumentStoreRequestMsg.SetNetworkConfig setNetworkConfig = (InstrumentStoreRequestMsg.SetNetworkConfig)this;
                   InstrumentStoreRequestMsg.SetNetworkConfig setNetworkConfig2 = (InstrumentStoreRequestMsg.SetNetworkConfig)obj;
                   IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                  Tuple<string, string> item14 = setNetworkConfig.item;
-                  Tuple<string, string> item15 = setNetworkConfig2.item;
+                  NetworkConfigArgs<string, string> item14 = setNetworkConfig.item;
+                  NetworkConfigArgs<string, string> item15 = setNetworkConfig2.item;
                   // The two strings are compared in order, so the second matters only when the
                   // first strings are equal.
-                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tuple<string, string>>(genericComparer, item14, item15);
+                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<NetworkConfigArgs<string, string>>(genericComparer, item14, item15);
                 }
               case 14:
                 {
@@ -354,22 +353,22 @@ namespace TORRETO.FablePoc.WebGateway
                   InstrumentStoreRequestMsg.MoveCameraToWell moveCameraToWell = (InstrumentStoreRequestMsg.MoveCameraToWell)this;
                   InstrumentStoreRequestMsg.MoveCameraToWell moveCameraToWell2 = (InstrumentStoreRequestMsg.MoveCameraToWell)obj;
                   IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                  Tuple<Position, WellCount> item16 = moveCameraToWell.item;
-                  Tuple<Position, WellCount> item17 = moveCameraToWell2.item;
+                  CameraWellArgs<Position, WellCount> item16 = moveCameraToWell.item;
+                  CameraWellArgs<Position, WellCount> item17 = moveCameraToWell2.item;
                   // The Position decides first. The WellCount matters only for two requests aimed
                   // at the same position.
-                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tuple<Position, WellCount>>(genericComparer, item16, item17);
+                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<CameraWellArgs<Position, WellCount>>(genericComparer, item16, item17);
                 }
               case 22:
                 {
                   InstrumentStoreRequestMsg.MoveLaserToWell moveLaserToWell = (InstrumentStoreRequestMsg.MoveLaserToWell)this;
                   InstrumentStoreRequestMsg.MoveLaserToWell moveLaserToWell2 = (InstrumentStoreRequestMsg.MoveLaserToWell)obj;
                   IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                  Tuple<Position, WellCount> item18 = moveLaserToWell.item;
-                  Tuple<Position, WellCount> item19 = moveLaserToWell2.item;
+                  LaserWellArgs<Position, WellCount> item18 = moveLaserToWell.item;
+                  LaserWellArgs<Position, WellCount> item19 = moveLaserToWell2.item;
                   // Ordered the same way as MoveCameraToWell, with Position first and WellCount
                   // second.
-                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<Tuple<Position, WellCount>>(genericComparer, item18, item19);
+                  return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<LaserWellArgs<Position, WellCount>>(genericComparer, item18, item19);
                 }
               case 23:
                 {

@@ -2,23 +2,8 @@ namespace TORRETO.FablePoc.WebGateway {
 
 public static partial class Shared
 {
-  [global::System.Serializable]
-  [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
-  [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
-  [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   public partial class InstrumentStoreRequestMsg : global::System.IEquatable<Shared.InstrumentStoreRequestMsg>, global::System.Collections.IStructuralEquatable, global::System.IComparable<Shared.InstrumentStoreRequestMsg>, global::System.IComparable, global::System.Collections.IStructuralComparable
   {
-    [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-    internal readonly int _tag;
-
-    public int Tag
-    {
-      get
-      {
-          return this._tag;
-      }
-    }
-
     /// <summary>
     /// Orders two commands first by case tag, then by the case's payload. Comparing with an object
     /// that is not an InstrumentStoreRequestMsg throws InvalidCastException at the cast below. A
@@ -97,11 +82,11 @@ public static partial class Shared
               {
                 InstrumentStoreRequestMsg.SetAttenuationParameters TI = (InstrumentStoreRequestMsg.SetAttenuationParameters)this;
                 InstrumentStoreRequestMsg.SetAttenuationParameters _parameters = (InstrumentStoreRequestMsg.SetAttenuationParameters)obj2;
-                global::System.Tuple<int, int, int, int> t0 = TI.item;
-                global::System.Tuple<int, int, int, int> t1 = _parameters.item;
+                AttenuationParametersArgs<int, int, int, int> t0 = TI.item;
+                AttenuationParametersArgs<int, int, int, int> t1 = _parameters.item;
                 // Tuples compare element by element, left to right, through the F# generic
                 // comparer. The first element that differs decides.
-                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::System.Tuple<int, int, int, int>>(comp, t0, t1);
+                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<AttenuationParametersArgs<int, int, int, int>>(comp, t0, t1);
               }
 
               case 4:
@@ -183,11 +168,11 @@ public static partial class Shared
               {
                 InstrumentStoreRequestMsg.SetTemperatureTarget TI = (InstrumentStoreRequestMsg.SetTemperatureTarget)this;
                 InstrumentStoreRequestMsg.SetTemperatureTarget _arg_3 = (InstrumentStoreRequestMsg.SetTemperatureTarget)obj2;
-                global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t0 = TI.item;
-                global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t1 = _arg_3.item;
+                TemperatureTargetArgs<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t0 = TI.item;
+                TemperatureTargetArgs<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t1 = _arg_3.item;
                 // An F# option of None is represented as null, and the generic comparer places
                 // None before any Some value.
-                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>>>(comp, t0, t1);
+                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<TemperatureTargetArgs<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>>>(comp, t0, t1);
               }
 
               case 11:
@@ -210,11 +195,11 @@ public static partial class Shared
               {
                 InstrumentStoreRequestMsg.SetNetworkConfig TI = (InstrumentStoreRequestMsg.SetNetworkConfig)this;
                 InstrumentStoreRequestMsg.SetNetworkConfig _arg_5 = (InstrumentStoreRequestMsg.SetNetworkConfig)obj2;
-                global::System.Tuple<string, string> t0 = TI.item;
-                global::System.Tuple<string, string> t1 = _arg_5.item;
+                NetworkConfigArgs<string, string> t0 = TI.item;
+                NetworkConfigArgs<string, string> t1 = _arg_5.item;
                 // The two strings are compared in order; the second string matters only when the
                 // first strings are equal.
-                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::System.Tuple<string, string>>(comp, t0, t1);
+                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<NetworkConfigArgs<string, string>>(comp, t0, t1);
               }
 
               case 14:
@@ -256,20 +241,20 @@ public static partial class Shared
               {
                 InstrumentStoreRequestMsg.MoveCameraToWell TI = (InstrumentStoreRequestMsg.MoveCameraToWell)this;
                 InstrumentStoreRequestMsg.MoveCameraToWell _arg_6 = (InstrumentStoreRequestMsg.MoveCameraToWell)obj2;
-                global::System.Tuple<Shared.Position, Shared.WellCount> t0 = TI.item;
-                global::System.Tuple<Shared.Position, Shared.WellCount> t1 = _arg_6.item;
+                CameraWellArgs<Shared.Position, Shared.WellCount> t0 = TI.item;
+                CameraWellArgs<Shared.Position, Shared.WellCount> t1 = _arg_6.item;
                 // Position decides first, and WellCount is compared only when the positions are
                 // equal.
-                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::System.Tuple<Shared.Position, Shared.WellCount>>(comp, t0, t1);
+                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<CameraWellArgs<Shared.Position, Shared.WellCount>>(comp, t0, t1);
               }
 
               case 22:
               {
                 InstrumentStoreRequestMsg.MoveLaserToWell TI = (InstrumentStoreRequestMsg.MoveLaserToWell)this;
                 InstrumentStoreRequestMsg.MoveLaserToWell _arg_7 = (InstrumentStoreRequestMsg.MoveLaserToWell)obj2;
-                global::System.Tuple<Shared.Position, Shared.WellCount> t0 = TI.item;
-                global::System.Tuple<Shared.Position, Shared.WellCount> t1 = _arg_7.item;
-                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<global::System.Tuple<Shared.Position, Shared.WellCount>>(comp, t0, t1);
+                LaserWellArgs<Shared.Position, Shared.WellCount> t0 = TI.item;
+                LaserWellArgs<Shared.Position, Shared.WellCount> t1 = _arg_7.item;
+                return global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<LaserWellArgs<Shared.Position, Shared.WellCount>>(comp, t0, t1);
               }
 
               case 23:
@@ -381,10 +366,10 @@ public static partial class Shared
           {
             var TI = (InstrumentStoreRequestMsg.SetAttenuationParameters)this;
             hashCode = 3;
-            global::System.Tuple<int, int, int, int> t0 = TI.item;
+            AttenuationParametersArgs<int, int, int, int> t0 = TI.item;
             // The tuple hash combines all four integers, so changing any one of them changes the
             // hash.
-            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::System.Tuple<int, int, int, int>>(comp, t0);
+            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<AttenuationParametersArgs<int, int, int, int>>(comp, t0);
             hashCode = hash + ((hashCode << 6) + (hashCode >> 2));
             return hashCode;
           }
@@ -455,9 +440,9 @@ public static partial class Shared
           {
             var TI = (InstrumentStoreRequestMsg.SetTemperatureTarget)this;
             hashCode = 10;
-            global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t0 = TI.item;
+            TemperatureTargetArgs<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>> t0 = TI.item;
             // An option of None is null, and the F# hasher handles it without throwing.
-            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::System.Tuple<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>>>(comp, t0);
+            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<TemperatureTargetArgs<global::Microsoft.FSharp.Core.FSharpOption<double>, global::Microsoft.FSharp.Core.FSharpOption<double>>>(comp, t0);
             hashCode = hash + ((hashCode << 6) + (hashCode >> 2));
             return hashCode;
           }
@@ -498,7 +483,7 @@ public static partial class Shared
             var TI = (InstrumentStoreRequestMsg.SetNetworkConfig)this;
             hashCode = 13;
             // Strings inside the tuple go through the F# hasher, which also accepts null elements.
-            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::System.Tuple<string, string>>(comp, TI.item);
+            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<NetworkConfigArgs<string, string>>(comp, TI.item);
             hashCode = hash + ((hashCode << 6) + (hashCode >> 2));
             return hashCode;
           }
@@ -564,7 +549,7 @@ public static partial class Shared
             hashCode = 21;
             // Position and WellCount are each hashed structurally and combined by the F# tuple
             // hash.
-            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::System.Tuple<Shared.Position, Shared.WellCount>>(comp, TI.item);
+            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<CameraWellArgs<Shared.Position, Shared.WellCount>>(comp, TI.item);
             hashCode = hash + ((hashCode << 6) + (hashCode >> 2));
             return hashCode;
           }
@@ -573,7 +558,7 @@ public static partial class Shared
           {
             var TI = (InstrumentStoreRequestMsg.MoveLaserToWell)this;
             hashCode = 22;
-            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<global::System.Tuple<Shared.Position, Shared.WellCount>>(comp, TI.item);
+            int hash = (-1640531527) + global::Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<LaserWellArgs<Shared.Position, Shared.WellCount>>(comp, TI.item);
             hashCode = hash + ((hashCode << 6) + (hashCode >> 2));
             return hashCode;
           }

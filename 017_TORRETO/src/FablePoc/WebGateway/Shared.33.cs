@@ -635,10 +635,10 @@ public static partial class Shared
 		public class SetAttenuationParameters : InstrumentStoreRequestMsg
 		{
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-			internal readonly Tuple<int, int, int, int> item;
+			internal readonly AttenuationParametersArgs<int, int, int, int> item;
 
 			[DebuggerNonUserCode]
-			internal SetAttenuationParameters(Tuple<int, int, int, int> item)
+			internal SetAttenuationParameters(AttenuationParametersArgs<int, int, int, int> item)
 				: base(3)
 			{
 				this.item = item;
@@ -646,7 +646,7 @@ public static partial class Shared
 
 			[DebuggerNonUserCode]
 			[CompilationMapping(SourceConstructFlags.Field, 3, 0)]
-			public Tuple<int, int, int, int> Item
+			public AttenuationParametersArgs<int, int, int, int> Item
 			{
 				[DebuggerNonUserCode]
 				get

@@ -6,7 +6,6 @@ namespace TORRETO.FablePoc.WebGateway
     {
         public partial class InstrumentStoreRequestMsg : IEquatable<InstrumentStoreRequestMsg>, global::System.Collections.IStructuralEquatable, System.IComparable<InstrumentStoreRequestMsg>, IComparable, global::System.Collections.IStructuralComparable
         {
-            [Serializable]
             public partial class SetLaserPower : InstrumentStoreRequestMsg
             {
                 /// <summary>

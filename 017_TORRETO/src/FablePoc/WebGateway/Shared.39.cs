@@ -273,7 +273,7 @@ namespace TORRETO.FablePoc.WebGateway
       /// </summary>
       [Serializable]
       [System.Runtime.CompilerServices.SpecialName]
-      [System.Diagnostics.DebuggerTypeProxy(typeof(Shared.ResultStoreRequestMsg.SetMaxNumberOfGraphTracesDebugView))]
+      [System.Diagnostics.DebuggerTypeProxy(typeof(Shared.ResultStoreRequestMsg.SetMaxNumberOfGraphTracesProxy))]
       [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class SetMaxNumberOfGraphTraces : ResultStoreRequestMsg
       {

@@ -249,7 +249,7 @@ namespace TORRETO.FablePoc.WebGateway
         [Serializable]
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
-        [CompilationMapping(SourceConstructFlags.UnionType)]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class ParticleMaterial : IEquatable<ParticleMaterial>, System.Collections.IStructuralEquatable, IComparable<ParticleMaterial>, IComparable, System.Collections.IStructuralComparable
         {
             /// <summary>

@@ -630,8 +630,8 @@ namespace TORRETO.FablePoc.WebGateway {
       /// The device id and name are both kept for each entry that selects a device whose results
       /// are loaded.
       /// </summary>
-      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly int _deviceId;
-      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly string _deviceName;
+      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly int bxh;
+      [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly string bxi;
     }
   }
 }

@@ -634,87 +634,87 @@ public static partial class Shared
   public sealed partial class ExportSettings : IEquatable<ExportSettings>, IStructuralEquatable, IComparable<ExportSettings>, IComparable, IStructuralComparable
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _networkExportEnabled;
+    internal bool bxl;
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-    public bool networkExportEnabled => _networkExportEnabled;
+    public bool networkExportEnabled => bxl;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _autoDeleteAfterNetworkExport;
+    internal bool bxm;
 
     [CompilationMapping(SourceConstructFlags.Field, 1)]
-    public bool autoDeleteAfterNetworkExport => _autoDeleteAfterNetworkExport;
+    public bool autoDeleteAfterNetworkExport => bxm;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string _networkExportLocation;
+    internal string bxn;
 
     [CompilationMapping(SourceConstructFlags.Field, 2)]
-    public string networkExportLocation => _networkExportLocation;
+    public string networkExportLocation => bxn;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string _networkExportUsername;
+    internal string bxo;
 
     [CompilationMapping(SourceConstructFlags.Field, 3)]
-    public string networkExportUsername => _networkExportUsername;
+    public string networkExportUsername => bxo;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _usbExportEnabled;
+    internal bool bxp;
 
     [CompilationMapping(SourceConstructFlags.Field, 4)]
-    public bool usbExportEnabled => _usbExportEnabled;
+    public bool usbExportEnabled => bxp;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _autoDeleteAfterUSBExport;
+    internal bool bxq;
 
     [CompilationMapping(SourceConstructFlags.Field, 5)]
-    public bool autoDeleteAfterUSBExport => _autoDeleteAfterUSBExport;
+    public bool autoDeleteAfterUSBExport => bxq;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _mobileExportEnabled;
+    internal bool bxr;
 
     [CompilationMapping(SourceConstructFlags.Field, 6)]
-    public bool mobileExportEnabled => _mobileExportEnabled;
+    public bool mobileExportEnabled => bxr;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _autoDeleteAfterMobileExport;
+    internal bool bxs;
 
     [CompilationMapping(SourceConstructFlags.Field, 7)]
-    public bool autoDeleteAfterMobileExport => _autoDeleteAfterMobileExport;
+    public bool autoDeleteAfterMobileExport => bxs;
 
     /// <summary>
     /// This flag is stored separately from mobileExportEnabled, and the constructor sets each one
     /// independently of the other.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _mobileEnabled;
+    internal bool bxt;
 
     [CompilationMapping(SourceConstructFlags.Field, 8)]
-    public bool mobileEnabled => _mobileEnabled;
+    public bool mobileEnabled => bxt;
 
     /// <summary>
     /// When this is true, size is shown as a diameter.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool _sizeAsDiameter;
+    internal bool bxu;
 
     [CompilationMapping(SourceConstructFlags.Field, 9)]
-    public bool sizeAsDiameter => _sizeAsDiameter;
+    public bool sizeAsDiameter => bxu;
 
     /// <summary>
     /// The strings are stored as given, with no null or empty check. Consumers have to handle a
     /// missing location or username themselves.
     /// </summary>
     public ExportSettings(bool networkExportEnabled, bool autoDeleteAfterNetworkExport, string networkExportLocation, string networkExportUsername, bool usbExportEnabled, bool autoDeleteAfterUSBExport, bool mobileExportEnabled, bool autoDeleteAfterMobileExport, bool mobileEnabled, bool sizeAsDiameter) {
-      _networkExportEnabled = networkExportEnabled;
-      _autoDeleteAfterNetworkExport = autoDeleteAfterNetworkExport;
-      _networkExportLocation = networkExportLocation;
-      _networkExportUsername = networkExportUsername;
-      _usbExportEnabled = usbExportEnabled;
-      _autoDeleteAfterUSBExport = autoDeleteAfterUSBExport;
-      _mobileExportEnabled = mobileExportEnabled;
-      _autoDeleteAfterMobileExport = autoDeleteAfterMobileExport;
-      _mobileEnabled = mobileEnabled;
-      _sizeAsDiameter = sizeAsDiameter;
+      bxl = networkExportEnabled;
+      bxm = autoDeleteAfterNetworkExport;
+      bxn = networkExportLocation;
+      bxo = networkExportUsername;
+      bxp = usbExportEnabled;
+      bxq = autoDeleteAfterUSBExport;
+      bxr = mobileExportEnabled;
+      bxs = autoDeleteAfterMobileExport;
+      bxt = mobileEnabled;
+      bxu = sizeAsDiameter;
     }
   }
 }

@@ -268,7 +268,7 @@ namespace TORRETO.FablePoc.WebGateway {
           int tagEq;
           tagEq = (_tag - objTemp._tag);
           if (tagEq == 0) {
-            return Shared.bmo(this, (ExportStoreRequestMsg)objTemp, comp, null);
+            return Shared.exportStoreRequestMsgEqualsWithComparer(this, (ExportStoreRequestMsg)objTemp, comp, null);
           }
           else {
             return false;
@@ -288,7 +288,7 @@ namespace TORRETO.FablePoc.WebGateway {
           int tagEq;
           tagEq = (_tag - obj._tag);
           if (tagEq == 0) {
-            return Shared.bmp(this, obj, null);
+            return Shared.exportStoreRequestMsgEquals(this, obj, null);
           }
           else {
             return false;

@@ -286,17 +286,6 @@ namespace TORRETO.FablePoc.WebGateway
             { return this.item; }
         }
       }
-
-      [global::System.Serializable]
-      [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
-      public sealed partial class DriveExportStatus : ExportStoreResponseMsg
-      {
-        /// <summary>
-        /// Case 1 payload, compared and hashed through the IStructural* overloads of ExportStatus.
-        /// </summary>
-        [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        internal readonly Shared.ExportStatus item;
-      }
     }
   }
 }

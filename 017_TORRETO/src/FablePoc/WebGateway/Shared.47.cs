@@ -235,27 +235,27 @@ namespace TORRETO.FablePoc.WebGateway
     public sealed class TurbidityCalibration : IEquatable<TurbidityCalibration>, IStructuralEquatable, IComparable<TurbidityCalibration>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _offset;
+      internal double bxy;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _slope;
+      internal double bxz;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _laserPower;
+      internal double bya;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _filterThreshold;
+      internal double byb;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double _rSquared;
+      internal double byc;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double[] _normalizedVoltage;
+      internal double[] byd;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal double[] _turbidity;
+      internal double[] bye;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal bool[] _goodData;
+      internal bool[] byf;
       [CompilationMapping(SourceConstructFlags.Field, 0)]
       public double offset
       {
         get
         {
-          return _offset;
+          return bxy;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 1)]
@@ -263,7 +263,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _slope;
+          return bxz;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 2)]
@@ -271,7 +271,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _laserPower;
+          return bya;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 3)]
@@ -279,7 +279,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _filterThreshold;
+          return byb;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 4)]
@@ -287,7 +287,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _rSquared;
+          return byc;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 5)]
@@ -295,7 +295,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _normalizedVoltage;
+          return byd;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 6)]
@@ -303,7 +303,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _turbidity;
+          return bye;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 7)]
@@ -311,7 +311,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _goodData;
+          return byf;
         }
       }
       /// <summary>
@@ -327,14 +327,14 @@ namespace TORRETO.FablePoc.WebGateway
       /// <param name="goodData">The initializing value for the <c>goodData</c> field.</param>
       public TurbidityCalibration(double offset, double slope, double laserPower, double filterThreshold, double rSquared, double[] normalizedVoltage, double[] turbidity, bool[] goodData)
       {
-        this._offset = offset;
-        this._slope = slope;
-        this._laserPower = laserPower;
-        this._filterThreshold = filterThreshold;
-        this._rSquared = rSquared;
-        this._normalizedVoltage = normalizedVoltage;
-        this._turbidity = turbidity;
-        this._goodData = goodData;
+        this.bxy = offset;
+        this.bxz = slope;
+        this.bya = laserPower;
+        this.byb = filterThreshold;
+        this.byc = rSquared;
+        this.byd = normalizedVoltage;
+        this.bye = turbidity;
+        this.byf = goodData;
       }
       public override string ToString()
       {
@@ -348,8 +348,8 @@ namespace TORRETO.FablePoc.WebGateway
           {
             int compareResult;
             IComparer comp = LanguagePrimitives.GenericComparer;
-            double c = this._offset;
-            double d = obj._offset;
+            double c = this.bxy;
+            double d = obj.bxy;
             int computeCompareExpr;
             if (c < d)
             {
@@ -387,8 +387,8 @@ namespace TORRETO.FablePoc.WebGateway
               else
               {
                 comp = LanguagePrimitives.GenericComparer;
-                c = this._slope;
-                d = obj._slope;
+                c = this.bxz;
+                d = obj.bxz;
                 int secondCompareExpr;
                 if (c < d)
                 {
@@ -453,8 +453,8 @@ namespace TORRETO.FablePoc.WebGateway
           if ((TurbidityCalibration)obj != null)
           {
             int compareResult;
-            double c = this._offset;
-            double d = uobj._offset;
+            double c = this.bxy;
+            double d = uobj.bxy;
             int computeCompareExpr;
             if (c < d)
             {
@@ -491,8 +491,8 @@ namespace TORRETO.FablePoc.WebGateway
               }
               else
               {
-                c = this._slope;
-                d = uobj._slope;
+                c = this.bxz;
+                d = uobj.bxz;
                 int secondCompareExpr;
                 if (c < d)
                 {
@@ -549,7 +549,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         if (this != null)
         {
-          return Shared.GetJsonTypeHashCode(comp, this, null);
+          return Shared.turbidityCalibrationHashWithComparer(comp, this, null);
         }
         else
         {
@@ -561,7 +561,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         if (this != null)
         {
-          return Shared.JsonTypeEquals(this, obj, comp, null);
+          return Shared.turbidityCalibrationEqualsWithComparer(this, obj, comp, null);
         }
         else
         {
@@ -574,8 +574,8 @@ namespace TORRETO.FablePoc.WebGateway
         {
           if (obj != null)
           {
-            double a = this._offset;
-            double b = obj._offset;
+            double a = this.bxy;
+            double b = obj.bxy;
             bool computeBoolResult;
             if (a == b)
             {
@@ -594,8 +594,8 @@ namespace TORRETO.FablePoc.WebGateway
             }
             if (computeBoolResult)
             {
-              a = this._slope;
-              b = obj._slope;
+              a = this.bxz;
+              b = obj.bxz;
               bool secondBoolResult;
               if (a == b)
               {
@@ -655,27 +655,27 @@ namespace TORRETO.FablePoc.WebGateway
     public sealed partial class Cuvette : IEquatable<Cuvette>, IStructuralEquatable, IComparable<Cuvette>, IComparable, IStructuralComparable
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal int _id;
+      internal int byg;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal string _name;
+      internal string byh;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal CuvetteId _cuvetteId;
+      internal CuvetteId byi;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<double> _calibrationConstant;
+      internal FSharpOption<double> byj;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpList<SolventOffset> _solventOffsets;
+      internal FSharpList<SolventOffset> byk;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<TurbidityCalibration> _turbidity;
+      internal FSharpOption<TurbidityCalibration> byl;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal CuvetteVolume _cuvetteVolume;
+      internal CuvetteVolume bym;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal FSharpOption<string> _serialNumber;
+      internal FSharpOption<string> byn;
       [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int id
       {
         get
         {
-          return _id;
+          return byg;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 1)]
@@ -683,7 +683,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _name;
+          return byh;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 2)]
@@ -691,7 +691,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _cuvetteId;
+          return byi;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 3)]
@@ -699,7 +699,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _calibrationConstant;
+          return byj;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 4)]
@@ -707,7 +707,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _solventOffsets;
+          return byk;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 5)]
@@ -715,7 +715,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _turbidity;
+          return byl;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 6)]
@@ -723,7 +723,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _cuvetteVolume;
+          return bym;
         }
       }
       [CompilationMapping(SourceConstructFlags.Field, 7)]
@@ -731,7 +731,7 @@ namespace TORRETO.FablePoc.WebGateway
       {
         get
         {
-          return _serialNumber;
+          return byn;
         }
       }
       /// <summary>
@@ -747,14 +747,14 @@ namespace TORRETO.FablePoc.WebGateway
       /// <param name="serialNumber">The initializing value for the <c>serialNumber</c> field.</param>
       public Cuvette(int id, string name, CuvetteId cuvetteId, FSharpOption<double> calibrationConstant, FSharpList<SolventOffset> solventOffsets, FSharpOption<TurbidityCalibration> turbidity, CuvetteVolume cuvetteVolume, FSharpOption<string> serialNumber)
       {
-        this._id = id;
-        this._name = name;
-        this._cuvetteId = cuvetteId;
-        this._calibrationConstant = calibrationConstant;
-        this._solventOffsets = solventOffsets;
-        this._turbidity = turbidity;
-        this._cuvetteVolume = cuvetteVolume;
-        this._serialNumber = serialNumber;
+        this.byg = id;
+        this.byh = name;
+        this.byi = cuvetteId;
+        this.byj = calibrationConstant;
+        this.byk = solventOffsets;
+        this.byl = turbidity;
+        this.bym = cuvetteVolume;
+        this.byn = serialNumber;
       }
       public override string ToString()
       {
@@ -768,8 +768,8 @@ namespace TORRETO.FablePoc.WebGateway
           {
             int compareResult;
             IComparer comp = LanguagePrimitives.GenericComparer;
-            int c = this._id;
-            int d = obj._id;
+            int c = this.byg;
+            int d = obj.byg;
             int computeCompareExpr = (c > d ? 1 : 0) - (c < d ? 1 : 0);
             compareResult = computeCompareExpr;
             if (compareResult < 0)
@@ -785,7 +785,7 @@ namespace TORRETO.FablePoc.WebGateway
               else
               {
                 comp = LanguagePrimitives.GenericComparer;
-                c = string.CompareOrdinal(this._name, obj._name);
+                c = string.CompareOrdinal(this.byh, obj.byh);
                 if (c < 0)
                 {
                   return c;
@@ -799,8 +799,8 @@ namespace TORRETO.FablePoc.WebGateway
                   else
                   {
                     comp = LanguagePrimitives.GenericComparer;
-                    CuvetteId a_2 = this._cuvetteId;
-                    CuvetteId b_2 = obj._cuvetteId;
+                    CuvetteId a_2 = this.byi;
+                    CuvetteId b_2 = obj.byi;
                     int compareResult_2 = a_2.CompareTo((object)b_2, comp);
                     {
                       if (compareResult_2 < 0)
@@ -815,7 +815,7 @@ namespace TORRETO.FablePoc.WebGateway
                         }
                         else
                         {
-                          int v = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< double>>(LanguagePrimitives.GenericComparer, this._calibrationConstant, obj._calibrationConstant);
+                          int v = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< double>>(LanguagePrimitives.GenericComparer, this.byj, obj.byj);
                           if (v < 0)
                           {
                             return v;
@@ -829,8 +829,8 @@ namespace TORRETO.FablePoc.WebGateway
                             else
                             {
                               comp = LanguagePrimitives.GenericComparer;
-                              FSharpList<SolventOffset> a_3 = this._solventOffsets;
-                              FSharpList<SolventOffset> b_3 = obj._solventOffsets;
+                              FSharpList<SolventOffset> a_3 = this.byk;
+                              FSharpList<SolventOffset> b_3 = obj.byk;
                               int compareResult_3 = a_3.CompareTo((object)b_3, comp);
                               {
                                 if (compareResult_3 < 0)
@@ -845,7 +845,7 @@ namespace TORRETO.FablePoc.WebGateway
                                   }
                                   else
                                   {
-                                    int turbidityResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< TurbidityCalibration>>(LanguagePrimitives.GenericComparer, this._turbidity, obj._turbidity);
+                                    int turbidityResult = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< TurbidityCalibration>>(LanguagePrimitives.GenericComparer, this.byl, obj.byl);
                                     if (turbidityResult < 0)
                                     {
                                       return turbidityResult;
@@ -859,8 +859,8 @@ namespace TORRETO.FablePoc.WebGateway
                                       else
                                       {
                                         comp = LanguagePrimitives.GenericComparer;
-                                        CuvetteVolume a_5 = this._cuvetteVolume;
-                                        CuvetteVolume b_5 = obj._cuvetteVolume;
+                                        CuvetteVolume a_5 = this.bym;
+                                        CuvetteVolume b_5 = obj.bym;
                                         int compareResult_4 = a_5.CompareTo((object)b_5, comp);
                                         {
                                           if (compareResult_4 < 0)
@@ -875,7 +875,7 @@ namespace TORRETO.FablePoc.WebGateway
                                             }
                                             else
                                             {
-                                              return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< string>>(LanguagePrimitives.GenericComparer, this._serialNumber, obj._serialNumber);
+                                              return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption< string>>(LanguagePrimitives.GenericComparer, this.byn, obj.byn);
                                             }
                                           }
                                         }

@@ -786,7 +786,7 @@ return num2 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<F
       /// matches the tag order used by CompareTo.
       /// </summary>
       public static FSharpList<string> GetStringItems() {
-        return ListModule.Map(xu.boh,
+        return ListModule.Map(FieldStrengthToString.Instance,
                               FSharpList<ElsAdaptiveFieldStrength>.Cons(ElsAdaptiveFieldStrength.High,
                                                                         FSharpList<ElsAdaptiveFieldStrength>.Cons(ElsAdaptiveFieldStrength.Medium,
                                                                                                                   FSharpList<ElsAdaptiveFieldStrength>.Cons(ElsAdaptiveFieldStrength.Low,

@@ -731,7 +731,7 @@ namespace TORRETO.FablePoc.WebGateway {
 
       [Serializable]
       [SpecialName]
-      [DebuggerTypeProxy(typeof(ada))]
+      [DebuggerTypeProxy(typeof(SuccessDebugTypeProxy))]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class Success : LeakCheckResult {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -754,7 +754,7 @@ namespace TORRETO.FablePoc.WebGateway {
 
       [Serializable]
       [SpecialName]
-      [DebuggerTypeProxy(typeof(adb))]
+      [DebuggerTypeProxy(typeof(PressureLowDebugTypeProxy))]
       [DebuggerDisplay("{__DebugDisplay(),nq}")]
       public partial class PressureLow : LeakCheckResult {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]

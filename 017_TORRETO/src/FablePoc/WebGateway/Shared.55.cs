@@ -371,46 +371,46 @@ namespace TORRETO.FablePoc.WebGateway {
     [Serializable]
     public sealed partial class Preset : IEquatable<Shared.Preset>, IStructuralEquatable, IComparable<Shared.Preset>, IComparable, IStructuralComparable {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal int _id;
+      internal int bze;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal string _name;
+      internal string bzf;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal DateTime _date;
+      internal DateTime bzg;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.Workflow _workflow;
+      internal Shared.Workflow bzh;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.UserParameters _userParameters;
+      internal Shared.UserParameters bzi;
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Shared.WavelengthClass _wavelengthClass;
+      internal Shared.WavelengthClass bzj;
 
       [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int id {
-        get => this._id;
+        get => this.bze;
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 1)]
       public string name {
-        get => this._name;
+        get => this.bzf;
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 2)]
       public DateTime date {
-        get => this._date;
+        get => this.bzg;
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 3)]
       public Shared.Workflow workflow {
-        get => this._workflow;
+        get => this.bzh;
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 4)]
       public Shared.UserParameters userParameters {
-        get => this._userParameters;
+        get => this.bzi;
       }
 
       [CompilationMapping(SourceConstructFlags.Field, 5)]
       public Shared.WavelengthClass wavelengthClass {
-        get => this._wavelengthClass;
+        get => this.bzj;
       }
 
       /// <summary>
@@ -424,12 +424,12 @@ namespace TORRETO.FablePoc.WebGateway {
         Shared.Workflow workflow,
         Shared.UserParameters userParameters,
         Shared.WavelengthClass wavelengthClass) {
-        this._id = id;
-        this._name = name;
-        this._date = date;
-        this._workflow = workflow;
-        this._userParameters = userParameters;
-        this._wavelengthClass = wavelengthClass;
+        this.bze = id;
+        this.bzf = name;
+        this.bzg = date;
+        this.bzh = workflow;
+        this.bzi = userParameters;
+        this.bzj = wavelengthClass;
       }
 
       public override string ToString() => PrintFormatToString(new PrintfFormat<FSharpFunc<Shared.Preset,string>,Unit,string,string,Shared.Preset>("%+A")).Invoke(this);

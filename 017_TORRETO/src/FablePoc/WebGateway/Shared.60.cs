@@ -95,7 +95,7 @@ namespace TORRETO.FablePoc.WebGateway
                                     // than Tuple.Equals. That compares the volume, the name and
                                     // the optional string element by element, and treats two
                                     // absent options (None, which is null at runtime) as equal.
-                                    return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Tuple<CuvetteVolume, string, FSharpOption<string>>>(x, y);
+                                    return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<agt<CuvetteVolume, string, FSharpOption<string>>>(x, y);
                                 }
                                 case 14:
                                 {
@@ -334,20 +334,20 @@ namespace TORRETO.FablePoc.WebGateway
                 
                 
                 [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-                internal readonly Tuple<CuvetteVolume, string, FSharpOption<string>> item;
+                internal readonly agt<CuvetteVolume, string, FSharpOption<string>> item;
                 
                 /// <summary>
                 /// Tag 13 must match case 13 in Equals. The tuple is stored as given, so a null
                 /// tuple is kept as well.
                 /// </summary>
                 [DebuggerNonUserCode]
-                internal NewCuvette(Tuple<CuvetteVolume, string, FSharpOption<string>> item) : base(13)
+                internal NewCuvette(agt<CuvetteVolume, string, FSharpOption<string>> item) : base(13)
                 {
                     this.item = item;
                 }
                 [DebuggerNonUserCode]
                 [CompilationMapping(SourceConstructFlags.Field,13,0)]
-                public Tuple<CuvetteVolume, string, FSharpOption<string>> Item => item;
+                public agt<CuvetteVolume, string, FSharpOption<string>> Item => item;
                 
                 
             }
@@ -602,7 +602,7 @@ namespace TORRETO.FablePoc.WebGateway
                     SourceConstructFlags.Field,
                     13,
                     0)]
-                public Tuple<CuvetteVolume, string, FSharpOption<string>> Item => _obj.item;
+                public agt<CuvetteVolume, string, FSharpOption<string>> Item => _obj.item;
             }
             /// <summary>
             /// This is the debugger view of UpdateCuvette.

@@ -73,21 +73,21 @@ namespace TORRETO.FablePoc.WebGateway
       public bool IsCuvetteCalibrationState { [global::System.Diagnostics.DebuggerNonUserCodeAttribute] get {   return this.Tag == 4; } }
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 5)]
-      public static WorkflowStoreResponseMsg NewLeakCheckState(LeakCheckState item)
+      public static WorkflowStoreResponseMsg NewLeakCheckState(Shared.LeakCheckState item)
         {   return new WorkflowStoreResponseMsg.LeakCheckState(item); }
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public bool IsLeakCheckState { [global::System.Diagnostics.DebuggerNonUserCodeAttribute] get {   return this.Tag == 5; } }
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 6)]
-      public static WorkflowStoreResponseMsg NewConductivityState(ConductivityState item)
+      public static WorkflowStoreResponseMsg NewConductivityState(Shared.ConductivityState item)
         {   return new WorkflowStoreResponseMsg.ConductivityState(item); }
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       public bool IsConductivityState { [global::System.Diagnostics.DebuggerNonUserCodeAttribute] get {   return this.Tag == 6; } }
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 7)]
-      public static WorkflowStoreResponseMsg NewPlateQuickMeasurementState(PlateQuickMeasurementState item)
+      public static WorkflowStoreResponseMsg NewPlateQuickMeasurementState(Shared.PlateQuickMeasurementState item)
         {   return new WorkflowStoreResponseMsg.PlateQuickMeasurementState(item); }
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -9,11 +9,6 @@ namespace TORRETO.FablePoc.WebGateway
         {
             public partial class LeakCheck : WorkflowStoreResponseMsg
             {
-                /// <summary>
-                /// Unlike the other cases, this one has no constructor in view, so its field is
-                /// assigned elsewhere.
-                /// </summary>
-                internal readonly Shared.LeakCheckResultData item;
 
                 public Shared.LeakCheckResultData Item
                 {

@@ -440,43 +440,43 @@ internal System.Object __DebugDisplay() {
 [System.Serializable][Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
 public sealed partial class Experiment : System.IEquatable<Experiment>, System.Collections.IStructuralEquatable, System.IComparable<Experiment>, System.IComparable, System.Collections.IStructuralComparable {
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal string _name;
+  internal string can;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal int _id;
+  internal int cao;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal System.DateTime _date;
+  internal System.DateTime cap;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal Workflow _workflow;
+  internal Workflow caq;
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-  internal InstrumentType _instType;
+  internal InstrumentType car;
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
   public string name {
     get {
-      return this._name;
+      return this.can;
     }
   }
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
   public int id {
     get {
-      return this._id;
+      return this.cao;
     }
   }
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
   public System.DateTime date {
     get {
-      return this._date;
+      return this.cap;
     }
   }
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
   public Workflow workflow {
     get {
-      return this._workflow;
+      return this.caq;
     }
   }
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
   public InstrumentType instType {
     get {
-      return this._instType;
+      return this.car;
     }
   }
   /// <summary>
@@ -484,11 +484,11 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
   /// non-null one.
   /// </summary>
   public Experiment (string name, int id, System.DateTime date, Workflow workflow, InstrumentType instType) {
-    this._name = name;
-    this._id = id;
-    this._date = date;
-    this._workflow = workflow;
-    this._instType = instType;
+    this.can = name;
+    this.cao = id;
+    this.cap = date;
+    this.caq = workflow;
+    this.car = instType;
   }
   public override string ToString() {
     return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<Experiment, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<Experiment, string>, Microsoft.FSharp.Core.Unit, string, string, Experiment>("%+A")).Invoke(this);
@@ -505,7 +505,7 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
         // This is an ordinal comparison, so case and culture rules are ignored: "B" sorts before
         // "a" because uppercase code points are lower. The result can be any negative or positive
         // number, not only -1 or 1.
-        nameOrder = System.String.CompareOrdinal(this._name, obj._name);
+        nameOrder = System.String.CompareOrdinal(this.can, obj.can);
         if (nameOrder < 0) {
           return nameOrder;
         }
@@ -519,7 +519,7 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
             int idCompare;
             // An explicit three-way test is used because subtracting two ids could overflow, for
             // example int.MinValue minus 1.
-            idCompare = this._id < obj._id ? -1 : (this._id > obj._id ? 1 : 0);
+            idCompare = this.cao < obj.cao ? -1 : (this.cao > obj.cao ? 1 : 0);
             idOrder = idCompare;
             if (idOrder < 0) {
               return idOrder;
@@ -533,7 +533,7 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
                 int dateOrder = 0;
                 // DateTime.Compare looks only at ticks, so two dates with the same ticks but
                 // different Kind are treated as equal here.
-                dateOrder = System.DateTime.Compare(this._date, obj._date);
+                dateOrder = System.DateTime.Compare(this.cap, obj.cap);
                 if (dateOrder < 0) {
                   return dateOrder;
                 }
@@ -544,8 +544,8 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
                   else {
                     comparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
                     int workflowOrder = 0;
-                    Workflow item1_1 = this._workflow;
-                    Workflow item2_1 = obj._workflow;
+                    Workflow item1_1 = this.caq;
+                    Workflow item2_1 = obj.caq;
                     workflowOrder = item1_1.CompareTo(item2_1, comparer);
                     if (workflowOrder < 0) {
                       return workflowOrder;
@@ -556,8 +556,8 @@ public sealed partial class Experiment : System.IEquatable<Experiment>, System.C
                       }
                       else {
                         comparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                        InstrumentType item1_2 = this._instType;
-                        InstrumentType item2_2 = obj._instType;
+                        InstrumentType item1_2 = this.car;
+                        InstrumentType item2_2 = obj.car;
                         return item1_2.CompareTo(item2_2, comparer);
                       }
                     }

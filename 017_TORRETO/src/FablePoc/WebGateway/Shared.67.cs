@@ -428,7 +428,7 @@ namespace TORRETO.FablePoc.WebGateway
             }
 
             [Serializable]
-            [DebuggerTypeProxy(typeof(RecordPageChangeProxy))]
+            [DebuggerTypeProxy(typeof(aey))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class RecordPageChange : AnalyticsStoreRequestMsg
             {
@@ -475,7 +475,7 @@ namespace TORRETO.FablePoc.WebGateway
             }
 
             [Serializable]
-            [DebuggerTypeProxy(typeof(GetHeatmapProxy))]
+            [DebuggerTypeProxy(typeof(aez))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class GetHeatmap : AnalyticsStoreRequestMsg
             {
@@ -522,7 +522,7 @@ namespace TORRETO.FablePoc.WebGateway
             }
 
             [Serializable]
-            [DebuggerTypeProxy(typeof(GetUserFlowProxy))]
+            [DebuggerTypeProxy(typeof(afa))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class GetUserFlow : AnalyticsStoreRequestMsg
             {

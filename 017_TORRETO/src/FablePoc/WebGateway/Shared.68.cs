@@ -8,7 +8,7 @@ namespace TORRETO.FablePoc.WebGateway{
   public static partial class Shared{
     public abstract partial class AnalyticsStoreRequestMsg : IEquatable<AnalyticsStoreRequestMsg>, IStructuralEquatable, IComparable<AnalyticsStoreRequestMsg>, IComparable, IStructuralComparable{
       [global::System.Runtime.CompilerServices.SpecialName]
-      internal partial class aex{
+      internal partial class RecordClickProxy{
         /// <summary>
         /// Field mapping for case 0, field 2 of the request message.
         /// </summary>
@@ -53,7 +53,7 @@ namespace TORRETO.FablePoc.WebGateway{
         public global::TORRETO.FablePoc.WebGateway.Shared.Page to{
           [global::System.Diagnostics.DebuggerNonUserCode]
           get{
-{ return _obj.cba; }
+{ return _obj._to; }
 }
 }
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 2)]

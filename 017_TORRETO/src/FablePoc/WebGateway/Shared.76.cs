@@ -49,49 +49,49 @@ namespace TORRETO.FablePoc.WebGateway
       [System.Serializable]
       public sealed partial class Sample : System.IEquatable<Shared.Samples.Sample>, System.Collections.IStructuralEquatable, System.IComparable<Shared.Samples.Sample>, System.IComparable, System.Collections.IStructuralComparable
       {
-        internal string _name;
+        internal string cbs;
 
-        internal string _solvent;
+        internal string cbt;
 
-        internal double _concentration;
+        internal double cbu;
 
-        internal double _dndc;
+        internal double cbv;
 
-        internal double _ionicStrength;
+        internal double cbw;
 
-        internal string _materialName;
+        internal string cbx;
 
-        internal double _realRi;
+        internal double cby;
 
-        internal double _imaginaryRi;
+        internal double cbz;
 
-        internal Shared.ZetaPotentialModel _zetaPotentialModel;
+        internal Shared.ZetaPotentialModel cca;
 
-        internal double _zetaRH;
+        internal double ccb;
 
-        internal Shared.Samples.MwRModel _mwRModel;
+        internal Shared.Samples.MwRModel ccc;
 
-        internal double _a2;
+        internal double ccd;
 
-        internal Shared.Samples.RgModel _rgModel;
+        internal Shared.Samples.RgModel cce;
 
-        internal bool _useInternalStandard;
+        internal bool ccf;
 
-        internal double _internalStandardRh;
+        internal double ccg;
 
-        internal double _internalStandardRhMin;
+        internal double cch;
 
-        internal double _internalStandardRhMax;
+        internal double cci;
 
-        internal bool _particleConcentrationCalculation;
+        internal bool ccj;
 
-        internal Shared.Samples.ParticleShape _particleShape;
+        internal Shared.Samples.ParticleShape cck;
 
         public string name
         {
           get
           {
-            return _name;
+            return cbs;
           }
         }
 
@@ -99,7 +99,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _solvent;
+            return cbt;
           }
         }
 
@@ -107,7 +107,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _concentration;
+            return cbu;
           }
         }
 
@@ -115,7 +115,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _dndc;
+            return cbv;
           }
         }
 
@@ -123,7 +123,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _ionicStrength;
+            return cbw;
           }
         }
 
@@ -131,7 +131,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _materialName;
+            return cbx;
           }
         }
 
@@ -139,7 +139,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _realRi;
+            return cby;
           }
         }
 
@@ -147,7 +147,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _imaginaryRi;
+            return cbz;
           }
         }
 
@@ -155,7 +155,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _zetaPotentialModel;
+            return cca;
           }
         }
 
@@ -163,7 +163,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _zetaRH;
+            return ccb;
           }
         }
 
@@ -171,7 +171,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _mwRModel;
+            return ccc;
           }
         }
 
@@ -179,7 +179,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _a2;
+            return ccd;
           }
         }
 
@@ -187,7 +187,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _rgModel;
+            return cce;
           }
         }
 
@@ -195,7 +195,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _useInternalStandard;
+            return ccf;
           }
         }
 
@@ -203,7 +203,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _internalStandardRh;
+            return ccg;
           }
         }
 
@@ -211,7 +211,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _internalStandardRhMin;
+            return cch;
           }
         }
 
@@ -219,7 +219,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _internalStandardRhMax;
+            return cci;
           }
         }
 
@@ -227,7 +227,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _particleConcentrationCalculation;
+            return ccj;
           }
         }
 
@@ -235,7 +235,7 @@ namespace TORRETO.FablePoc.WebGateway
         {
           get
           {
-            return _particleShape;
+            return cck;
           }
         }
 
@@ -263,25 +263,25 @@ namespace TORRETO.FablePoc.WebGateway
                       bool particleConcentrationCalculation,
                       Shared.Samples.ParticleShape particleShape)
         {
-          this._name = name;
-          this._solvent = solvent;
-          this._concentration = concentration;
-          this._dndc = dndc;
-          this._ionicStrength = ionicStrength;
-          this._materialName = materialName;
-          this._realRi = realRi;
-          this._imaginaryRi = imaginaryRi;
-          this._zetaPotentialModel = zetaPotentialModel;
-          this._zetaRH = zetaRH;
-          this._mwRModel = mwRModel;
-          this._a2 = a2;
-          this._rgModel = rgModel;
-          this._useInternalStandard = useInternalStandard;
-          this._internalStandardRh = internalStandardRh;
-          this._internalStandardRhMin = internalStandardRhMin;
-          this._internalStandardRhMax = internalStandardRhMax;
-          this._particleConcentrationCalculation = particleConcentrationCalculation;
-          this._particleShape = particleShape;
+          this.cbs = name;
+          this.cbt = solvent;
+          this.cbu = concentration;
+          this.cbv = dndc;
+          this.cbw = ionicStrength;
+          this.cbx = materialName;
+          this.cby = realRi;
+          this.cbz = imaginaryRi;
+          this.cca = zetaPotentialModel;
+          this.ccb = zetaRH;
+          this.ccc = mwRModel;
+          this.ccd = a2;
+          this.cce = rgModel;
+          this.ccf = useInternalStandard;
+          this.ccg = internalStandardRh;
+          this.cch = internalStandardRhMin;
+          this.cci = internalStandardRhMax;
+          this.ccj = particleConcentrationCalculation;
+          this.cck = particleShape;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace TORRETO.FablePoc.WebGateway
             {
               // Ordinal comparison is culture-independent and case-sensitive. For example, "B"
               // sorts before "a", and a null name sorts before any non-null name.
-              int nameOrder = string.CompareOrdinal(this._name, obj._name);
+              int nameOrder = string.CompareOrdinal(this.cbs, obj.cbs);
 
               if (nameOrder < 0)
               {
@@ -324,7 +324,7 @@ namespace TORRETO.FablePoc.WebGateway
                 // The comparer is only used when the double comparisons below fall through to
                 // their last branch.
                 System.Collections.IComparer genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                int solventOrder = string.CompareOrdinal(this._solvent, obj._solvent);
+                int solventOrder = string.CompareOrdinal(this.cbt, obj.cbt);
 
                 if (solventOrder < 0)
                 {
@@ -338,8 +338,8 @@ namespace TORRETO.FablePoc.WebGateway
                 {
                   genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                  double thisValue = this._concentration;
-                  double otherValue = obj._concentration;
+                  double thisValue = this.cbu;
+                  double otherValue = obj.cbu;
                   int concentrationOrder;
 
                   // The <, > and == tests decide every ordinary value. Only when neither value is
@@ -375,8 +375,8 @@ namespace TORRETO.FablePoc.WebGateway
                   else
                   {
                     genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                    thisValue = this._dndc;
-                    otherValue = obj._dndc;
+                    thisValue = this.cbv;
+                    otherValue = obj.cbv;
 
                     int dndcComparison;
 
@@ -410,8 +410,8 @@ namespace TORRETO.FablePoc.WebGateway
                     else
                     {
                       genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                      thisValue = this._ionicStrength;
-                      otherValue = obj._ionicStrength;
+                      thisValue = this.cbw;
+                      otherValue = obj.cbw;
 
                       int ionicStrengthComparison;
 
@@ -446,7 +446,7 @@ namespace TORRETO.FablePoc.WebGateway
                       {
                         genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                        int materialNameOrder = string.CompareOrdinal(this._materialName, obj._materialName);
+                        int materialNameOrder = string.CompareOrdinal(this.cbx, obj.cbx);
 
                         if (materialNameOrder < 0)
                         {
@@ -459,8 +459,8 @@ namespace TORRETO.FablePoc.WebGateway
                         else
                         {
                           genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                          thisValue = this._realRi;
-                          otherValue = obj._realRi;
+                          thisValue = this.cby;
+                          otherValue = obj.cby;
 
                           int realRiComparison;
 
@@ -494,8 +494,8 @@ namespace TORRETO.FablePoc.WebGateway
                           else
                           {
                             genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                            thisValue = this._imaginaryRi;
-                            otherValue = obj._imaginaryRi;
+                            thisValue = this.cbz;
+                            otherValue = obj.cbz;
 
                             int imaginaryRiComparison;
 
@@ -530,8 +530,8 @@ namespace TORRETO.FablePoc.WebGateway
                             {
                               genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                              Shared.ZetaPotentialModel zetaPotentialModel = this._zetaPotentialModel;
-                              Shared.ZetaPotentialModel otherZetaPotentialModel = obj._zetaPotentialModel;
+                              Shared.ZetaPotentialModel zetaPotentialModel = this.cca;
+                              Shared.ZetaPotentialModel otherZetaPotentialModel = obj.cca;
                               // The model types order themselves. The same comparer is passed
                               // along so that nested doubles follow the same NaN handling.
                               int zetaPotentialModelOrder = zetaPotentialModel.CompareTo(otherZetaPotentialModel, genericComparer);
@@ -547,8 +547,8 @@ namespace TORRETO.FablePoc.WebGateway
                               else
                               {
                                 genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                thisValue = this._zetaRH;
-                                otherValue = obj._zetaRH;
+                                thisValue = this.ccb;
+                                otherValue = obj.ccb;
 
                                 int zetaRHComparison;
 
@@ -583,8 +583,8 @@ namespace TORRETO.FablePoc.WebGateway
                                 {
                                   genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                                  Shared.Samples.MwRModel mwRModel = this._mwRModel;
-                                  Shared.Samples.MwRModel otherMwRModel = obj._mwRModel;
+                                  Shared.Samples.MwRModel mwRModel = this.ccc;
+                                  Shared.Samples.MwRModel otherMwRModel = obj.ccc;
                                   int mwRModelOrder = mwRModel.CompareTo(otherMwRModel, genericComparer);
 
                                   if (mwRModelOrder < 0)
@@ -598,8 +598,8 @@ namespace TORRETO.FablePoc.WebGateway
                                   else
                                   {
                                     genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                    thisValue = this._a2;
-                                    otherValue = obj._a2;
+                                    thisValue = this.ccd;
+                                    otherValue = obj.ccd;
 
                                     int a2Comparison;
 
@@ -634,8 +634,8 @@ namespace TORRETO.FablePoc.WebGateway
                                     {
                                       genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                                      Shared.Samples.RgModel rgModel = this._rgModel;
-                                      Shared.Samples.RgModel otherRgModel = obj._rgModel;
+                                      Shared.Samples.RgModel rgModel = this.cce;
+                                      Shared.Samples.RgModel otherRgModel = obj.cce;
                                       int rgModelOrder = rgModel.CompareTo(otherRgModel, genericComparer);
 
                                       if (rgModelOrder < 0)
@@ -650,8 +650,8 @@ namespace TORRETO.FablePoc.WebGateway
                                       {
                                         genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                                        bool thisFlag = this._useInternalStandard;
-                                        bool otherFlag = obj._useInternalStandard;
+                                        bool thisFlag = this.ccf;
+                                        bool otherFlag = obj.ccf;
                                         // Flags are mapped to 0 and 1 and subtracted, so false
                                         // sorts before true. The result is always -1, 0 or 1.
                                         int useInternalStandardOrder = (thisFlag ? 1 : 0) - (otherFlag ? 1 : 0);
@@ -667,8 +667,8 @@ namespace TORRETO.FablePoc.WebGateway
                                         else
                                         {
                                           genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                          thisValue = this._internalStandardRh;
-                                          otherValue = obj._internalStandardRh;
+                                          thisValue = this.ccg;
+                                          otherValue = obj.ccg;
 
                                           int internalStandardRhComparison;
 
@@ -702,8 +702,8 @@ namespace TORRETO.FablePoc.WebGateway
                                           else
                                           {
                                             genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                            thisValue = this._internalStandardRhMin;
-                                            otherValue = obj._internalStandardRhMin;
+                                            thisValue = this.cch;
+                                            otherValue = obj.cch;
 
                                             int internalStandardRhMinComparison;
 
@@ -737,8 +737,8 @@ namespace TORRETO.FablePoc.WebGateway
                                             else
                                             {
                                               genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                              thisValue = this._internalStandardRhMax;
-                                              otherValue = obj._internalStandardRhMax;
+                                              thisValue = this.cci;
+                                              otherValue = obj.cci;
 
                                               int internalStandardRhMaxComparison;
 
@@ -772,8 +772,8 @@ namespace TORRETO.FablePoc.WebGateway
                                               else
                                               {
                                                 genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                                                thisFlag = this._particleConcentrationCalculation;
-                                                otherFlag = obj._particleConcentrationCalculation;
+                                                thisFlag = this.ccj;
+                                                otherFlag = obj.ccj;
 
                                                 int particleConcentrationCalculationOrder = (thisFlag ? 1 : 0) - (otherFlag ? 1 : 0);
 
@@ -789,8 +789,8 @@ namespace TORRETO.FablePoc.WebGateway
                                                 {
                                                   genericComparer = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
 
-                                                  Shared.Samples.ParticleShape particleShape = this._particleShape;
-                                                  Shared.Samples.ParticleShape otherParticleShape = obj._particleShape;
+                                                  Shared.Samples.ParticleShape particleShape = this.cck;
+                                                  Shared.Samples.ParticleShape otherParticleShape = obj.cck;
 
                                                   // Particle shape is the last tie-breaker. If all
                                                   // nineteen fields compare equal, the samples are
@@ -855,7 +855,7 @@ namespace TORRETO.FablePoc.WebGateway
           {
             if (!(other is null))
             {
-              var nameOrder = string.CompareOrdinal(this._name, other._name);
+              var nameOrder = string.CompareOrdinal(this.cbs, other.cbs);
 
               if (nameOrder < 0)
               {
@@ -867,7 +867,7 @@ namespace TORRETO.FablePoc.WebGateway
               }
               else
               {
-                int solventOrder = string.CompareOrdinal(this._solvent, other._solvent);
+                int solventOrder = string.CompareOrdinal(this.cbt, other.cbt);
 
                 if (solventOrder < 0)
                 {
@@ -879,8 +879,8 @@ namespace TORRETO.FablePoc.WebGateway
                 }
                 else
                 {
-                  double thisValue = this._concentration;
-                  double otherValue = other._concentration;
+                  double thisValue = this.cbu;
+                  double otherValue = other.cbu;
                   // The ternary chain mirrors the typed overload: ordinary doubles are decided
                   // directly, and only unordered values such as NaN reach the supplied comparer.
                   int concentrationOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
@@ -895,8 +895,8 @@ namespace TORRETO.FablePoc.WebGateway
                   }
                   else
                   {
-                    thisValue = this._dndc;
-                    otherValue = other._dndc;
+                    thisValue = this.cbv;
+                    otherValue = other.cbv;
                     int dndcOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                     if (dndcOrder < 0)
@@ -909,8 +909,8 @@ namespace TORRETO.FablePoc.WebGateway
                     }
                     else
                     {
-                      thisValue = this._ionicStrength;
-                      otherValue = other._ionicStrength;
+                      thisValue = this.cbw;
+                      otherValue = other.cbw;
                       int ionicStrengthOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                       if (ionicStrengthOrder < 0)
@@ -923,7 +923,7 @@ namespace TORRETO.FablePoc.WebGateway
                       }
                       else
                       {
-                        int materialNameOrder = string.CompareOrdinal(this._materialName, other._materialName);
+                        int materialNameOrder = string.CompareOrdinal(this.cbx, other.cbx);
 
                         if (materialNameOrder < 0)
                         {
@@ -935,8 +935,8 @@ namespace TORRETO.FablePoc.WebGateway
                         }
                         else
                         {
-                          thisValue = this._realRi;
-                          otherValue = other._realRi;
+                          thisValue = this.cby;
+                          otherValue = other.cby;
                           int realRiOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                           if (realRiOrder < 0)
@@ -949,8 +949,8 @@ namespace TORRETO.FablePoc.WebGateway
                           }
                           else
                           {
-                            thisValue = this._imaginaryRi;
-                            otherValue = other._imaginaryRi;
+                            thisValue = this.cbz;
+                            otherValue = other.cbz;
                             int imaginaryRiOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                             if (imaginaryRiOrder < 0)
@@ -963,8 +963,8 @@ namespace TORRETO.FablePoc.WebGateway
                             }
                             else
                             {
-                              Shared.ZetaPotentialModel zetaPotentialModel = this._zetaPotentialModel;
-                              Shared.ZetaPotentialModel otherZetaPotentialModel = other._zetaPotentialModel;
+                              Shared.ZetaPotentialModel zetaPotentialModel = this.cca;
+                              Shared.ZetaPotentialModel otherZetaPotentialModel = other.cca;
                               int zetaPotentialModelOrder = zetaPotentialModel.CompareTo(otherZetaPotentialModel, comp);
 
                               if (zetaPotentialModelOrder < 0)
@@ -977,8 +977,8 @@ namespace TORRETO.FablePoc.WebGateway
                               }
                               else
                               {
-                                thisValue = this._zetaRH;
-                                otherValue = other._zetaRH;
+                                thisValue = this.ccb;
+                                otherValue = other.ccb;
                                 int zetaRHOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                                 if (zetaRHOrder < 0)
@@ -991,8 +991,8 @@ namespace TORRETO.FablePoc.WebGateway
                                 }
                                 else
                                 {
-                                  Shared.Samples.MwRModel mwRModel = this._mwRModel;
-                                  Shared.Samples.MwRModel otherMwRModel = other._mwRModel;
+                                  Shared.Samples.MwRModel mwRModel = this.ccc;
+                                  Shared.Samples.MwRModel otherMwRModel = other.ccc;
                                   int mwRModelOrder = mwRModel.CompareTo(otherMwRModel, comp);
 
                                   if (mwRModelOrder < 0)
@@ -1005,8 +1005,8 @@ namespace TORRETO.FablePoc.WebGateway
                                   }
                                   else
                                   {
-                                    thisValue = this._a2;
-                                    otherValue = other._a2;
+                                    thisValue = this.ccd;
+                                    otherValue = other.ccd;
                                     int a2Order = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                                     if (a2Order < 0)
@@ -1019,8 +1019,8 @@ namespace TORRETO.FablePoc.WebGateway
                                     }
                                     else
                                     {
-                                      Shared.Samples.RgModel rgModel = this._rgModel;
-                                      Shared.Samples.RgModel otherRgModel = other._rgModel;
+                                      Shared.Samples.RgModel rgModel = this.cce;
+                                      Shared.Samples.RgModel otherRgModel = other.cce;
                                       int rgModelOrder = rgModel.CompareTo(otherRgModel, comp);
 
                                       if (rgModelOrder < 0)
@@ -1033,8 +1033,8 @@ namespace TORRETO.FablePoc.WebGateway
                                       }
                                       else
                                       {
-                                        bool thisFlag = this._useInternalStandard;
-                                        bool otherFlag = other._useInternalStandard;
+                                        bool thisFlag = this.ccf;
+                                        bool otherFlag = other.ccf;
                                         int useInternalStandardOrder = (thisFlag ? 1 : 0) - (otherFlag ? 1 : 0);
 
                                         if (useInternalStandardOrder < 0)
@@ -1047,8 +1047,8 @@ namespace TORRETO.FablePoc.WebGateway
                                         }
                                         else
                                         {
-                                          thisValue = this._internalStandardRh;
-                                          otherValue = other._internalStandardRh;
+                                          thisValue = this.ccg;
+                                          otherValue = other.ccg;
                                           int internalStandardRhOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                                           if (internalStandardRhOrder < 0)
@@ -1061,8 +1061,8 @@ namespace TORRETO.FablePoc.WebGateway
                                           }
                                           else
                                           {
-                                            thisValue = this._internalStandardRhMin;
-                                            otherValue = other._internalStandardRhMin;
+                                            thisValue = this.cch;
+                                            otherValue = other.cch;
                                             int internalStandardRhMinOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                                             if (internalStandardRhMinOrder < 0)
@@ -1075,8 +1075,8 @@ namespace TORRETO.FablePoc.WebGateway
                                             }
                                             else
                                             {
-                                              thisValue = this._internalStandardRhMax;
-                                              otherValue = other._internalStandardRhMax;
+                                              thisValue = this.cci;
+                                              otherValue = other.cci;
                                               int internalStandardRhMaxOrder = thisValue < otherValue ? -1 : thisValue > otherValue ? 1 : thisValue == otherValue ? 0 : Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, thisValue, otherValue);
 
                                               if (internalStandardRhMaxOrder < 0)
@@ -1089,8 +1089,8 @@ namespace TORRETO.FablePoc.WebGateway
                                               }
                                               else
                                               {
-                                                thisFlag = this._particleConcentrationCalculation;
-                                                otherFlag = other._particleConcentrationCalculation;
+                                                thisFlag = this.ccj;
+                                                otherFlag = other.ccj;
                                                 int particleConcentrationCalculationOrder = (thisFlag ? 1 : 0) - (otherFlag ? 1 : 0);
 
                                                 if (particleConcentrationCalculationOrder < 0)
@@ -1103,8 +1103,8 @@ namespace TORRETO.FablePoc.WebGateway
                                                 }
                                                 else
                                                 {
-                                                  Shared.Samples.ParticleShape particleShape = this._particleShape;
-                                                  Shared.Samples.ParticleShape otherParticleShape = other._particleShape;
+                                                  Shared.Samples.ParticleShape particleShape = this.cck;
+                                                  Shared.Samples.ParticleShape otherParticleShape = other.cck;
 
                                                   return particleShape.CompareTo(otherParticleShape, comp);
                                                 }
@@ -1156,31 +1156,31 @@ namespace TORRETO.FablePoc.WebGateway
 
             // Starting from 0, the shifted terms are 0, so the first step is simply the constant
             // plus the shape's hash.
-            hash = -1640531527 + (this._particleShape.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (this.cck.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
             // Flags contribute only 0 or 1 before mixing.
-            hash = -1640531527 + ((this._particleConcentrationCalculation ? 1 : 0) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((this.ccj ? 1 : 0) + ((hash << 6) + (hash >> 2)));
             // Doubles are hashed through the comparer, keeping the result consistent with the
             // equality that comp defines.
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._internalStandardRhMax) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._internalStandardRhMin) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._internalStandardRh) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + ((this._useInternalStandard ? 1 : 0) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (this._rgModel.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._a2) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (this._mwRModel.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._zetaRH) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (this._zetaPotentialModel.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._imaginaryRi) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._realRi) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cci) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cch) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.ccg) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((this.ccf ? 1 : 0) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (this.cce.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.ccd) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (this.ccc.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.ccb) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (this.cca.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cbz) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cby) + ((hash << 6) + (hash >> 2)));
             // Strings use their own GetHashCode rather than comp, and a null string contributes 0.
             // String hashes can differ between process runs, so these values should not be
             // persisted.
-            hash = -1640531527 + ((this._materialName == null ? 0 : (this._materialName).GetHashCode()) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._ionicStrength) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._dndc) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._concentration) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + ((this._solvent == null ? 0 : (this._solvent).GetHashCode()) + ((hash << 6) + (hash >> 2)));
-            hash = -1640531527 + ((this._name == null ? 0 : (this._name).GetHashCode()) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((this.cbx == null ? 0 : (this.cbx).GetHashCode()) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cbw) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cbv) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + (Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.cbu) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((this.cbt == null ? 0 : (this.cbt).GetHashCode()) + ((hash << 6) + (hash >> 2)));
+            hash = -1640531527 + ((this.cbs == null ? 0 : (this.cbs).GetHashCode()) + ((hash << 6) + (hash >> 2)));
 
             return hash;
           }

@@ -875,59 +875,59 @@ namespace TORRETO.FablePoc.WebGateway
             /// The correlation data array is held by reference.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal double[] _acf;
+            internal double[] bsj;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal double _temperature;
+            internal double bsk;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal double _dlsIntensity;
+            internal double bsl;
             /// <summary>
             /// cumulants and regularization are always present, as either a result or an error
             /// message.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.CumulantsResults, string> _cumulants;
+            internal global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.CumulantsResults, string> bsm;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.RegularizationResults, string> _regularization;
+            internal global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.RegularizationResults, string> bsn;
             /// <summary>
             /// The optional results use two layers: None means the value was not produced at all,
             /// and an Error carries the message explaining why it could not be computed.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> _molarMass;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> bso;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> _particleConcentration;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> bsp;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> _extraResult;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> bsq;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.ElsResults, string>> _elsResults;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.ElsResults, string>> bsr;
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.ElsAveragedResults, string>> _elsAveragedResults;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.ElsAveragedResults, string>> bss;
             /// <summary>
             /// plateInfo is None for a reading that has no plate well attached.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.FablePoc.WebGateway.Shared.PlateCollectionInfo> _plateInfo;
+            internal global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.FablePoc.WebGateway.Shared.PlateCollectionInfo> bst;
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
-            public double[] acf { get { return _acf; } }
+            public double[] acf { get { return bsj; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
-            public double temperature { get { return _temperature; } }
+            public double temperature { get { return bsk; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
-            public double dlsIntensity { get { return _dlsIntensity; } }
+            public double dlsIntensity { get { return bsl; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
-            public global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.CumulantsResults, string> cumulants { get { return _cumulants; } }
+            public global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.CumulantsResults, string> cumulants { get { return bsm; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
-            public global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.RegularizationResults, string> regularization { get { return _regularization; } }
+            public global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.FablePoc.WebGateway.Shared.RegularizationResults, string> regularization { get { return bsn; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
-            public global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> molarMass { get { return _molarMass; } }
+            public global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> molarMass { get { return bso; } }
 
             [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
-            public global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> particleConcentration { get { return _particleConcentration; } }
+            public global::Microsoft.FSharp.Core.FSharpOption<global::Microsoft.FSharp.Core.FSharpResult<double, string>> particleConcentration { get { return bsp; } }
         }
     }
 }

@@ -983,74 +983,74 @@ namespace TORRETO.FablePoc.WebGateway {
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
     public sealed partial class WellSelectionColorStore : System.IEquatable<Shared.WellSelectionColorStore>, System.Collections.IStructuralEquatable, System.IComparable<Shared.WellSelectionColorStore>, System.IComparable, System.Collections.IStructuralComparable {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _blank;
+      internal Shared.ColorRGB bzw;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _selected;
+      internal Shared.ColorRGB bzx;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _progressCollected;
+      internal Shared.ColorRGB bzy;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _progressCollecting;
+      internal Shared.ColorRGB bzz;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _resultsSelected;
+      internal Shared.ColorRGB caa;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _resultsMax;
+      internal Shared.ColorRGB cab;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _resultsMin;
+      internal Shared.ColorRGB cac;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal Shared.ColorRGB _resultsInvalid;
+      internal Shared.ColorRGB cad;
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
       public Shared.ColorRGB blank {
-        get { return this._blank;}
+        get { return this.bzw;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
       public Shared.ColorRGB selected {
-        get { return this._selected;}
+        get { return this.bzx;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
       public Shared.ColorRGB progressCollected {
-        get { return this._progressCollected;}
+        get { return this.bzy;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
       public Shared.ColorRGB progressCollecting {
-        get { return this._progressCollecting;}
+        get { return this.bzz;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
       public Shared.ColorRGB resultsSelected {
-        get { return this._resultsSelected;}
+        get { return this.caa;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
       public Shared.ColorRGB resultsMax {
-        get { return this._resultsMax;}
+        get { return this.cab;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
       public Shared.ColorRGB resultsMin {
-        get { return this._resultsMin;}
+        get { return this.cac;}
       }
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
       public Shared.ColorRGB resultsInvalid {
-        get { return this._resultsInvalid;}
+        get { return this.cad;}
       }
 
       /// <summary>
       /// Stores the eight well colours as passed, without null checks.
       /// </summary>
       public WellSelectionColorStore(Shared.ColorRGB blank, Shared.ColorRGB selected, Shared.ColorRGB progressCollected, Shared.ColorRGB progressCollecting, Shared.ColorRGB resultsSelected, Shared.ColorRGB resultsMax, Shared.ColorRGB resultsMin, Shared.ColorRGB resultsInvalid) {
-        this._blank = blank;
-        this._selected = selected;
-        this._progressCollected = progressCollected;
-        this._progressCollecting = progressCollecting;
-        this._resultsSelected = resultsSelected;
-        this._resultsMax = resultsMax;
-        this._resultsMin = resultsMin;
-        this._resultsInvalid = resultsInvalid;
+        this.bzw = blank;
+        this.bzx = selected;
+        this.bzy = progressCollected;
+        this.bzz = progressCollecting;
+        this.caa = resultsSelected;
+        this.cab = resultsMax;
+        this.cac = resultsMin;
+        this.cad = resultsInvalid;
       }
 
       /// <summary>
