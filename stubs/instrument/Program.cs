@@ -11,13 +11,15 @@
 // Answers are "Key=Value" lines; errors contain "!ERR"; an unknown command answers "Command not
 // found". "help" lists "name level description" (level 1: needs control, 2: needs admin).
 //
-// Data stream (binary, little-endian, one record per slice, sent to every connected client):
-//   uint32 magic 0x45434C53 ("SLCE"), uint32 kind (0 data, 1 alarm, 2 task, 3 blob),
+// Data stream (binary, little-endian, one record per slice, sent to every connected client), as
+// 014's Daemon/Streaming/ByteStream/Internal/State.cs reads it: a 24-byte header of
 //   double time (Unix seconds), uint64 alarm bits (bit i = alarm i of GetAlarmDescription64),
-//   uint32 payload length L, then L bytes of payload:
+//   uint32 kind (0 data, 1 alarm, 2 task, 3 blob), uint32 payload length L, then L bytes of payload:
 //   data:  L/8 slots of 8 bytes, one double per element in GetSliceDescription order
 //          ("name=slots*1", index = running sum of slots); "Correlation" is last and packs its
-//          channels as float32, two per slot;
+//          channels as float32, two per slot; the Dls "Flags" element holds the ACF flag bits as
+//          014's Data/Receive.cs reads them: bit 0 = an integration starts with this slice, bit 1 =
+//          the integration is done (the ACF is final); each Dls slice is one whole integration (3);
 //   alarm: int32 alarm id, int32 state (0/1);
 //   task:  uint32 system id, uint32 user id, uint32 task type, uint32 status, then the task blob;
 //   blob:  the bytes.
@@ -393,7 +395,7 @@ namespace InstrumentStandIn
             var b = new byte[(3 + Device.AcfChannels / 2) * 8];
             BitConverter.TryWriteBytes(b.AsSpan(0), dev.IntegrationTime);
             BitConverter.TryWriteBytes(b.AsSpan(8), intensity);
-            BitConverter.TryWriteBytes(b.AsSpan(16), 0.0);
+            BitConverter.TryWriteBytes(b.AsSpan(16), 3.0); // ACF flags: integration started and done
             for (int k = 0; k < acf.Length; k++) BitConverter.TryWriteBytes(b.AsSpan(24 + 4 * k), acf[k]);
             return b;
         }
@@ -471,13 +473,12 @@ namespace InstrumentStandIn
 
         static byte[] Record(uint kind, double time, ulong alarms, byte[] payload)
         {
-            var r = new byte[28 + payload.Length];
-            BitConverter.TryWriteBytes(r.AsSpan(0), 0x45434C53u);
-            BitConverter.TryWriteBytes(r.AsSpan(4), kind);
-            BitConverter.TryWriteBytes(r.AsSpan(8), time);
-            BitConverter.TryWriteBytes(r.AsSpan(16), alarms);
-            BitConverter.TryWriteBytes(r.AsSpan(24), (uint)payload.Length);
-            payload.CopyTo(r, 28);
+            var r = new byte[24 + payload.Length];
+            BitConverter.TryWriteBytes(r.AsSpan(0), time);
+            BitConverter.TryWriteBytes(r.AsSpan(8), alarms);
+            BitConverter.TryWriteBytes(r.AsSpan(16), kind);
+            BitConverter.TryWriteBytes(r.AsSpan(20), (uint)payload.Length);
+            payload.CopyTo(r, 24);
             return r;
         }
 
@@ -778,7 +779,12 @@ namespace InstrumentStandIn
                     return Lines($"Success={dev.AAOverride}", $"0 for NoOverride, 1 for SLSDLS, 2 for DLSonly, 3 for ELSDLS={dev.AAOverride}", $"AAOverride={dev.AAOverride}");
                 case "getautoattenuationconfig":
                 case "getautoattenuationdefaults":
-                    return Lines($"Enabled={(dev.AutoAttenuation ? 1 : 0)}", "Target Count Rate (kcps)=500", "Min Attenuation=0.001", "Max Attenuation=1");
+                {
+                    // The limits the Set AA commands stored (SetAALowerTarget ...), else the defaults.
+                    string Aa(string name, string def) => d.Params.TryGetValue("AA" + name, out var v) ? v : def;
+                    return Lines($"Lower Target={Aa("LowerTarget", "300")}", $"Lower Threshold={Aa("LowerThreshold", "100")}",
+                                 $"Upper Target={Aa("UpperTarget", "700")}", $"Upper Threshold={Aa("UpperThreshold", "900")}");
+                }
                 case "setvaporsensitivitylevel":
                     dev.VaporLevel = (int)Arg(a, 0);
                     Store("VaporSensitivityLevel", dev.VaporLevel.ToString(Inv));

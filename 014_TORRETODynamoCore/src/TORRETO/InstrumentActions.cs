@@ -26,20 +26,20 @@ namespace TORRETO
                                 // Fields are compared in order with the supplied comparer and the
                                 // first mismatch returns false, so later fields are not read once
                                 // one differs. The remaining fields are left to cre, which runs
-                                // only after crz through csf all match.
-                                if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, crz, obj.crz))
+                                // only after _daemons through _opticalFiber all match.
+                                if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _daemons, obj._daemons))
                                 {
-                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, csa, obj.csa))
+                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _lockout, obj._lockout))
                                     {
-                                        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, csb, obj.csb))
+                                        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _laser, obj._laser))
                                         {
-                                            if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, csc, obj.csc))
+                                            if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _attenuation, obj._attenuation))
                                             {
-                                                if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, csd, obj.csd))
+                                                if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _temperature, obj._temperature))
                                                 {
-                                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, cse, obj.cse))
+                                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _correlator, obj._correlator))
                                                     {
-                                                        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, csf, obj.csf))
+                                                        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _opticalFiber, obj._opticalFiber))
                                                         {
                                                             // cre receives the same comparer, so structural
                                                             // comparison stays consistent for the fields it
@@ -103,7 +103,7 @@ namespace TORRETO
                             }
                         }
                         /// <summary>
-                        /// This overload compares only crz through csc directly and hands the rest
+                        /// This overload compares only _daemons through _attenuation directly and hands the rest
                         /// to crg without a comparer. It can therefore disagree with the
                         /// comparer-based overload when that comparer is not the default one.
                         /// </summary>
@@ -116,13 +116,13 @@ namespace TORRETO
                             {
                                 if (obj is not null)
                                 {
-                                    if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(crz, obj.crz))
+                                    if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_daemons, obj._daemons))
                                     {
-                                        if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(csa, obj.csa))
+                                        if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_lockout, obj._lockout))
                                         {
-                                            if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(csb, obj.csb))
+                                            if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_laser, obj._laser))
                                             {
-                                                if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(csc, obj.csc))
+                                                if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_attenuation, obj._attenuation))
                                                 {
                                                     return crg(this, obj, null);
                                                 }
@@ -273,7 +273,7 @@ namespace TORRETO
                                     instControl,
                                     daemon,
                                     command,
-                                    zs.ctp
+                                    ParseUnitResult.Instance
                                 );
                         }
                         /// <summary>
@@ -451,7 +451,7 @@ namespace TORRETO
                                     els.instControl,
                                     els.daemon,
                                     cmd,
-                                    new aaz(cmd)
+                                    new CheckCommandSuccess(cmd)
                                 );
                         }
                         /// <summary>
@@ -468,7 +468,7 @@ namespace TORRETO
                                     els.instControl,
                                     els.daemon,
                                     cmd,
-                                    new abt(cmd)
+                                    new NoFieldStartResponse(cmd)
                                 );
                         }
                         /// <summary>
@@ -486,7 +486,7 @@ namespace TORRETO
                             // value, "Length" and "length". The first failure is returned as is.
                             var length =
                                 DaemonActions.Actions.Internal.getResult<string, int>(
-                                    acg.cuw,
+                                    ParseIntValue.Instance,
                                     "Length",
                                     "length",
                                     DaemonActions.Actions.Internal.splitResults(response)
@@ -515,7 +515,7 @@ namespace TORRETO
                         {
                             var increment =
                                 DaemonActions.Actions.Internal.getResult<string, double>(
-                                    ace.cuv,
+                                    ParseFloatValue.Instance,
                                     "Increment",
                                     "increment",
                                     DaemonActions.Actions.Internal.splitResults(response)
@@ -617,7 +617,7 @@ namespace TORRETO
                         /// </summary>
                         internal static FSharpFunc<a, FSharpResult<Unit, b>> unitDecoder<a, b>()
                         {
-                            return adh<a, b>.cvs;
+                            return IgnoreToOk<a, b>.Instance;
                         }
                         /// <summary>
                         /// Returns the shared decoder instance held by adi, the counterpart to
@@ -625,7 +625,7 @@ namespace TORRETO
                         /// </summary>
                         internal static FSharpFunc<a, FSharpResult<Unit, b>> unitDecoderAlt<a, b>()
                         {
-                            return adi<a, b>.cvt;
+                            return IgnoreToOk2<a, b>.Instance;
                         }
                         /// <summary>
                         /// Maps the daemon's outcome tag to an action: 1 is SendError, 2 is Timeout
@@ -641,7 +641,7 @@ namespace TORRETO
                             }
                             public override DaemonActions.Types.Action<string> Invoke(DaemonCommon.CommandResult res)
                             {
-                                var outcome = res.eds;
+                                var outcome = res.outcome;
                                 switch (outcome.Tag)
                                 {
                                     case 1:
@@ -695,7 +695,7 @@ namespace TORRETO
                                 var result = msg as DaemonCommon.CommandResult;
                                 if (result is object)
                                 {
-                                    if (string.Equals(result.edr, cmd))
+                                    if (string.Equals(result.command, cmd))
                                     {
                                         return
                                             FSharpOption<DaemonCommon.CommandResult>.Some(
@@ -784,6 +784,12 @@ namespace TORRETO
                             {
                                 this.decodeResults = decodeResults;
                             }
+                            // Written from its caller implementCmdAction: the reply is decoded and
+                            // a decode failure becomes a DecodeError.
+                            public override DaemonActions.Types.Action<a> Invoke(string results)
+                            {
+                                return convertDecodeResult<a>(decodeResults.Invoke(results));
+                            }
                         }
                         [Serializable]
                         internal partial class DaemonDefault : IDaemonActions
@@ -791,6 +797,59 @@ namespace TORRETO
                             internal Microsoft.FSharp.Collections.FSharpList<Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand>> streamActors;
                             internal Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
                             internal Microsoft.FSharp.Collections.FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemons;
+                            // The constructor and the members up to GetCommandParameters are
+                            // written from IDaemonActions and the callers (the instrument
+                            // definitions). A daemon type the instrument lacks gives the same
+                            // CommandError as GetCommandParameters, and nothing is sent.
+                            internal DaemonDefault(Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, Microsoft.FSharp.Collections.FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemons, Microsoft.FSharp.Collections.FSharpList<Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand>> streamActors)
+                            {
+                                this.streamActors = streamActors;
+                                this.instControl = instControl;
+                                this.daemons = daemons;
+                            }
+                            internal static DaemonActions.Types.Action<b> noDaemon<b>(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemonType)
+                            {
+                                var message = PrintfModule.PrintFormatToStringThen<string>(
+                                    new PrintfFormat<string, Unit, string, string, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>(
+                                        "Instrument doesn't have a daemon of type %P()",
+                                        new object[] { daemonType },
+                                        null
+                                    ));
+                                return DaemonActions.Types.Action<b>.NewError(DaemonActions.Types.ActionError.NewCommandError(message));
+                            }
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<string> IDaemonActions.SendCommand(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemonType, string cmd)
+                            {
+                                var daemon = daemons.TryFind(daemonType);
+                                return daemon != null ? sendCommand(instControl, daemon.Value, cmd) : noDaemon<string>(daemonType);
+                            }
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<res> IDaemonActions.SendAction<res>(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemonType, FSharpFunc<Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>, DaemonActions.Types.Action<res>> action)
+                            {
+                                var daemon = daemons.TryFind(daemonType);
+                                return daemon != null ? action.Invoke(daemon.Value) : noDaemon<res>(daemonType);
+                            }
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<string> IDaemonActions.GetParameter(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType daemonType, string name)
+                            {
+                                var daemon = daemons.TryFind(daemonType);
+                                if (daemon == null)
+                                {
+                                    return noDaemon<string>(daemonType);
+                                }
+                                return implementCmdAction<string>(instControl, daemon.Value, "GetParameter " + name,
+                                    FuncConvert.FromFunc<string, FSharpResult<string, string>>(results =>
+                                        DaemonActions.Actions.Internal.getResult<string, string>(
+                                            FuncConvert.FromFunc<string, FSharpOption<string>>(v => FSharpOption<string>.Some(v)),
+                                            name, name, DaemonActions.Actions.Internal.splitResults(results))));
+                            }
+                            // Every data streamer of the instrument gets the pause (or resume); the
+                            // action is done at once with an empty text.
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<string> IDaemonActions.PauseDataStreamTimeoutMonitoring(TORRETO.DynamoCore.Daemon.Streaming.Types.TimeoutMonitoringPauseMsg msg)
+                            {
+                                foreach (var streamActor in streamActors)
+                                {
+                                    streamActor.Tell(TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand.NewPauseTimeoutMonitoring(msg), Akka.Actor.ActorRefs.NoSender);
+                                }
+                                return DaemonActions.Types.Action<string>.NewDone("");
+                            }
                             /// <summary>
                             /// Asks a daemon of the given type for help on a command with
                             /// GetCmdHelp and decodes the reply into a string array with zp.ctn.
@@ -826,6 +885,24 @@ namespace TORRETO
                                      DaemonActions.Types.Action<string[]>.NewError(
                                         DaemonActions.Types.ActionError.NewCommandError(
                                             message));
+                            }
+                        }
+                        /// <summary>
+                        /// Written from its caller GetCommandParameters: the parameter lines of a
+                        /// GetCmdHelp reply, without the comment lines (starting with '#') and the
+                        /// empty ones.
+                        /// </summary>
+                        [Serializable]
+                        internal sealed class zp : FSharpFunc<string, FSharpResult<string[], string>>
+                        {
+                            internal static readonly zp ctn = new zp();
+                            public override FSharpResult<string[], string> Invoke(string results)
+                            {
+                                var lines = Microsoft.FSharp.Collections.ArrayModule.Map<string, string>(
+                                    FuncConvert.FromFunc<string, string>(line => line.Trim()), results.Split('\n'));
+                                return FSharpResult<string[], string>.NewOk(
+                                    Microsoft.FSharp.Collections.ArrayModule.Filter<string>(
+                                        FuncConvert.FromFunc<string, bool>(line => line.Length > 0 && !IsCommentLine.Instance.Invoke(line)), lines));
                             }
                         }
                         [Serializable]

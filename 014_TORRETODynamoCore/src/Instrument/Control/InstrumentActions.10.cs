@@ -20,9 +20,16 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public Akkling.ActorRefs.IActorRef<Els.Cancel> collAct;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal ConductivityStartCheck(ElsDefault @this, Akkling.ActorRefs.IActorRef<Els.Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.collAct = collAct;
+                }
+
                 public override Types.Action<System.Tuple<bool, CancelFunc>> Invoke(FSharpOption<Els.Started> first)
                 {
-                    abp next = new abp(this.@this, collAct);
+                    MeasureConductivityCommand next = new MeasureConductivityCommand(this.@this, collAct);
                     Types.Action<Unit> started;
                     // FSharpOption represents None as null, so this branch is the timeout case
                     // from the five-second wait.
@@ -31,7 +38,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                         // A missing Started message means the collection actor is already running
                         // but never reported in. Send it Cancel before reporting Timeout so it
                         // does not keep collecting with nobody waiting for its data.
-                        collAct.Tell(Els.Cancel.egb, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
+                        collAct.Tell(Els.Cancel.Instance, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
                         started = Types.Action<Unit>.NewError(Types.ActionError.Timeout);
                     }
                     else
@@ -62,7 +69,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 public override bool Invoke(Els.Started msg)
                 {
-                    return string.Equals(msg.cxj, parameters.crw);
+                    return string.Equals(msg.name, parameters.name);
                 }
             }
 
@@ -73,15 +80,22 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public ConductivityParameters parameters;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal ConductivityCollection(ElsDefault @this, ConductivityParameters parameters)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                }
+
                 public override Types.Action<System.Tuple<bool, CancelFunc>> Invoke(Akkling.ActorRefs.IActorRef<Els.Started> self)
                 {
                     // This collection is created with a fixed count of 1. The no-field collection
-                    // passes parameters.crt instead.
-                    Els.ActorParams actorParams = new Els.ActorParams(this.@this.actorParent, parameters.crw, this.@this.elsMapping, 1, this.@this.dataSub, self, parameters.crx, parameters.cry);
+                    // passes parameters.numIntervals instead.
+                    Els.ActorParams actorParams = new Els.ActorParams(this.@this.actorParent, parameters.name, this.@this.elsMapping, 1, this.@this.dataSub, self, parameters.errorRecv, parameters.dataRecv);
                     Akkling.ActorRefs.IActorRef<Els.Cancel> collAct = FSharpFunc<Els.ActorParams, FSharpOption<double>>.InvokeFast<Akkling.ActorRefs.IActorRef<Els.Cancel>>(this.@this.makeCollection, actorParams, FSharpOption<double>.None);
                     // The collection actor must be created before this wait, or its Started
                     // message could arrive with no one listening. Only a Started whose cxj equals
-                    // parameters.crw ends the wait. Any other message is stashed rather than
+                    // parameters.name ends the wait. Any other message is stashed rather than
                     // dropped, so it is still handled after this step.
                     Types.Action<FSharpOption<Els.Started>> waitForStart = DaemonActions.Actions.withWAkka<FSharpOption<Els.Started>>(
                         global::WAkka.Simple.Actions.Receive.FilterOnly<Els.Started>(
@@ -119,27 +133,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                     // Only a parsed Success value gets here. Whether false becomes an error is
                     // decided by ctb.
-                    return ctb(cmd, success.ResultValue);
-                }
-            }
-
-            [global::System.Serializable]
-            internal sealed class CancelCollection : FSharpFunc<Unit, Unit>
-            {
-                public Akkling.ActorRefs.IActorRef<Els.Cancel> collAct;
-
-                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-                internal CancelCollection(Akkling.ActorRefs.IActorRef<Els.Cancel> collAct)
-                {
-                    this.collAct = collAct;
-                }
-
-                public override Unit Invoke(Unit unitVar0)
-                {
-                    // Sent with the current actor as sender when called inside an actor, otherwise
-                    // with no sender.
-                    collAct.Tell(Els.Cancel.egb, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
-                    return default(Unit);
+                    return checkCommandResult(cmd, success.ResultValue);
                 }
             }
 
@@ -174,6 +168,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public Akkling.ActorRefs.IActorRef<Els.Cancel> collAct;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal NoFieldFrequencyRequest(ElsDefault @this, Akkling.ActorRefs.IActorRef<Els.Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.collAct = collAct;
+                }
+
                 public override Types.Action<System.Tuple<ElsFrequencyInfo, CancelFunc>> Invoke(Unit started)
                 {
                     // getELSFrequencies runs only after the start command succeeded. Its result is
@@ -191,16 +192,24 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public Akkling.ActorRefs.IActorRef<Els.Cancel> collAct;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal NoFieldStartCommand(ElsDefault @this, NoFieldMeasurementParameters parameters, Akkling.ActorRefs.IActorRef<Els.Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
+
                 public override Types.Action<System.Tuple<ElsFrequencyInfo, CancelFunc>> Invoke(Unit unitVar)
                 {
                     // Two arguments are formatted into the command text: crs as a double and crt
                     // as a uint.
-                    string command = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, System.Tuple<double, uint>>("StartNoFieldMeasurement %P() %P()", new object[] { parameters.crs, parameters.crt }, null));
+                    string command = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, System.Tuple<double, uint>>("StartNoFieldMeasurement %P() %P()", new object[] { parameters.intervalLength, parameters.numIntervals }, null));
                     // Order matters here. The start command goes out through ctc only after the
                     // collection actor has confirmed it started. The frequencies are read only
                     // after that command succeeds, so a failed command never produces a cancel
                     // handle.
-                    return DaemonActions.RunActions.bindAction<Unit, System.Tuple<ElsFrequencyInfo, CancelFunc>>(new NoFieldFrequencyRequest(this.@this, collAct), ctc(this.@this, command));
+                    return DaemonActions.RunActions.bindAction<Unit, System.Tuple<ElsFrequencyInfo, CancelFunc>>(new NoFieldFrequencyRequest(this.@this, collAct), runElsCommandAlt(this.@this, command));
                 }
             }
 
@@ -213,6 +222,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public Akkling.ActorRefs.IActorRef<Els.Cancel> collAct;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal NoFieldStartCheck(ElsDefault @this, NoFieldMeasurementParameters parameters, Akkling.ActorRefs.IActorRef<Els.Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
+
                 public override Types.Action<System.Tuple<ElsFrequencyInfo, CancelFunc>> Invoke(FSharpOption<Els.Started> first)
                 {
                     NoFieldStartCommand next = new NoFieldStartCommand(this.@this, parameters, collAct);
@@ -222,7 +239,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                         // A missing Started message means the collection actor is already running
                         // but never reported in. Send it Cancel before reporting Timeout so it
                         // does not keep collecting with nobody waiting for its data.
-                        collAct.Tell(Els.Cancel.egb, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
+                        collAct.Tell(Els.Cancel.Instance, global::Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
                         started = Types.Action<Unit>.NewError(Types.ActionError.Timeout);
                     }
                     else
@@ -253,7 +270,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 public override bool Invoke(Els.Started msg)
                 {
-                    return string.Equals(msg.cxj, parameters.crr);
+                    return string.Equals(msg.name, parameters.name);
                 }
             }
 
@@ -264,15 +281,22 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public NoFieldMeasurementParameters parameters;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal NoFieldCollection(ElsDefault @this, NoFieldMeasurementParameters parameters)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                }
+
                 public override Types.Action<System.Tuple<ElsFrequencyInfo, CancelFunc>> Invoke(Akkling.ActorRefs.IActorRef<Els.Started> self)
                 {
                     // The same crt value is sent in the start command, so the actor and the
                     // instrument are given the same count.
-                    Els.ActorParams actorParams = new Els.ActorParams(this.@this.actorParent, parameters.crr, this.@this.elsMapping, (int)parameters.crt, this.@this.dataSub, self, parameters.cru, parameters.crv);
+                    Els.ActorParams actorParams = new Els.ActorParams(this.@this.actorParent, parameters.name, this.@this.elsMapping, (int)parameters.numIntervals, this.@this.dataSub, self, parameters.errorRecv, parameters.dataRecv);
                     Akkling.ActorRefs.IActorRef<Els.Cancel> collAct = FSharpFunc<Els.ActorParams, FSharpOption<double>>.InvokeFast<Akkling.ActorRefs.IActorRef<Els.Cancel>>(this.@this.makeCollection, actorParams, FSharpOption<double>.None);
                     // The collection actor must be created before this wait, or its Started
                     // message could arrive with no one listening. Only a Started whose cxj equals
-                    // parameters.crr ends the wait. Any other message is stashed rather than
+                    // parameters.name ends the wait. Any other message is stashed rather than
                     // dropped, so it is still handled after this step.
                     Types.Action<FSharpOption<Els.Started>> waitForStart = DaemonActions.Actions.withWAkka<FSharpOption<Els.Started>>(
                         global::WAkka.Simple.Actions.Receive.FilterOnly<Els.Started>(
@@ -385,6 +409,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 public ElsDefault @this;
 
+                [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+                internal FrequencyInfoResponse(ElsDefault @this)
+                {
+                    this.@this = @this;
+                }
+
                 public override FSharpResult<ElsFrequencyInfo, string> Invoke(string response)
                 {
                     // The raw reply is logged before parsing, so an unparsable reply can still be
@@ -398,7 +428,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                         return FSharpResult<ElsFrequencyInfo, string>.NewError(start.ErrorValue);
                     }
 
-                    return cte(response, start.ResultValue);
+                    return parseElsFrequencyIncrement(response, start.ResultValue);
                 }
             }
 
@@ -408,6 +438,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
 
                 internal Akkling.ActorRefs.IActorRef<ControlMsg> daemon;
+
+                internal VaporDefault(Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, Akkling.ActorRefs.IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
 
                 Types.Action<Unit> IVaporActions.SetSensitivityLevel(VaporSensitivity sensitivity)
                 {
@@ -462,6 +498,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
 
                 internal Akkling.ActorRefs.IActorRef<ControlMsg> daemon;
+
+                internal DlsAngleDefault(Akkling.ActorRefs.IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, Akkling.ActorRefs.IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
 
                 Types.Action<Unit> IDlsAngleActions.SetDlsAngle(DlsAngle angle)
                 {

@@ -34,6 +34,17 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
 
+                internal PressurizationSystemDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from IPressurizationSystemActions: the high resolution pressure bias.
+                DaemonActions.Types.Action<Unit> InstrumentActions.IPressurizationSystemActions.SetHiResBias(double bias) =>
+                    implementCmdAction(instControl, daemon, $"SetHiResBias {bias}",
+                                       FSharpFunc<string, FSharpResult<Unit, string>>.FromConverter(s => FSharpResult<Unit, string>.NewOk(null)));
+
                 /// <summary>
                 /// The valve state goes out as its Index value, so the order of the PressureState
                 /// cases sets the numbers the daemon receives. Any reply text is accepted as
@@ -60,6 +71,38 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
 
+                internal StageSystemDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from IStageSystemActions: the well position is read back as "Row" and
+                // "Column" (zero based); a negative row is the load and eject position (-1), out of
+                // bounds (-2) or an error.
+                DaemonActions.Types.Action<PlateTypes.WellPosition> InstrumentActions.IStageSystemActions.GetWellPosition(PlateTypes.WellCount wellCount) =>
+                    implementCmdAction(instControl, daemon, $"GetWellPosition {wellCount.ToString()}",
+                                       FSharpFunc<string, FSharpResult<PlateTypes.WellPosition, string>>.FromConverter(ret =>
+                                       {
+                                           var parse = FSharpFunc<string, FSharpOption<int>>.FromConverter(s => parseInt(s));
+                                           var row = getResult(parse, "Row", "well row", splitResults(ret));
+                                           if (row.IsError)
+                                               return FSharpResult<PlateTypes.WellPosition, string>.NewError(row.ErrorValue);
+                                           if (row.ResultValue < 0)
+                                               return FSharpResult<PlateTypes.WellPosition, string>.NewOk(
+                                                   row.ResultValue == -1 ? PlateTypes.WellPosition.LoadEject
+                                                   : row.ResultValue == -2 ? PlateTypes.WellPosition.OutOfBound
+                                                   : PlateTypes.WellPosition.WellPositionError);
+                                           var col = getResult(parse, "Column", "well column", splitResults(ret));
+                                           return col.IsError
+                                               ? FSharpResult<PlateTypes.WellPosition, string>.NewError(col.ErrorValue)
+                                               : FSharpResult<PlateTypes.WellPosition, string>.NewOk(PlateTypes.WellPosition.NewAtPosition(new PlateTypes.Position(row.ResultValue, col.ResultValue)));
+                                       }));
+
+                DaemonActions.Types.Action<Unit> InstrumentActions.IStageSystemActions.SetWellPlateCount(PlateTypes.WellCount wellCount) =>
+                    implementCmdAction(instControl, daemon, $"SetWellPlateCount {wellCount.ToString()}",
+                                       FSharpFunc<string, FSharpResult<Unit, string>>.FromConverter(a => FSharpResult<Unit, string>.NewOk(null)));
+
                 /// <summary>
                 /// The well count text and the position string come from the same wellCount, so the
                 /// position is written in that plate's format. For example, a 96-well plate and its
@@ -82,7 +125,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                                                                 splitResults(ret));
                                            return res1.IsError
                                                ? FSharpResult<Unit, string>.NewError(res1.ErrorValue)
-                                               : moveToWellResult(res1.ResultValue);
+                                               : checkMoveToWellResult(res1.ResultValue);
                                        }));
             }
 
@@ -91,6 +134,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
+
+                internal MotorDoorDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
 
                 /// <summary>
                 /// The reply text is ignored, so a completed command always counts as success.
@@ -122,6 +171,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
 
+                internal IdleModeDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
                 /// <summary>
                 /// The command name on the wire differs from the method name, so searching for one
                 /// will not find the other. The flag is sent as 1 or 0.
@@ -141,6 +196,11 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 internal IActorRef<InstrumentControlMsg> instControl;
 
+                internal LockoutDefault(IActorRef<InstrumentControlMsg> instControl)
+                {
+                    this.instControl = instControl;
+                }
+
                 /// <summary>
                 /// Gets this action's own actor ref, sends the tuple (owner, self, force) to the
                 /// instrument control actor, then waits for a single LockoutResult. The reply comes
@@ -149,12 +209,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 DaemonActions.Types.Action<LockoutResult> InstrumentActions.ILockoutActions.AcquireLockout(IActorRef owner, bool force) =>
                     withWAkka(
-                        bindBase(FSharpFunc<IActorRef<LockoutResult>, ActionBase<LockoutResult, SimpleExtra>>.FromConverter(self =>
-                                     bindBase(FSharpFunc<Unit, ActionBase<LockoutResult, SimpleExtra>>.FromConverter(_ =>
-                                                  Receive.Only<LockoutResult>(null)),
-                                              sendTo(instControl,
-                                                     (owner, self, force)))),
+                        bindBase(new AcquireLockoutClosure(this, owner, force),
                                  getActor<LockoutResult, SimpleExtra>()));
+
+                // Written from ILockoutActions: the owner's hold on the lockout is given back.
+                DaemonActions.Types.Action<Unit> InstrumentActions.ILockoutActions.ReleaseLockout(IActorRef owner) =>
+                    withWAkka(send<InstrumentControlMsg, SimpleExtra>(instControl, InstrumentControlMsg.NewReleaseLockout(owner)));
             }
 
             [Serializable]
@@ -162,6 +222,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
+
+                internal AutoInjectCounterDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
 
                 /// <summary>
                 /// Takes no argument, and any reply is treated as success.
@@ -177,6 +243,16 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
+
+                internal ObserverProgressDisplayDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from IObserverProgressDisplayActions: the counterpart of Connect.
+                DaemonActions.Types.Action<Unit> InstrumentActions.IObserverProgressDisplayActions.Disconnect() =>
+                    ignoreResult(sendCommand(instControl, daemon, "ConnectObserver 0"));
 
                 /// <summary>
                 /// Sends three daemon commands in a fixed order: advanced mode first, then the
@@ -202,6 +278,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<DaemonControl.ControlMsg> daemon;
 
+                internal CameraSystemDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<DaemonControl.ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from ICameraActions: the lights are switches of the daemon.
+                DaemonActions.Types.Action<Unit> InstrumentActions.ICameraActions.EnableCameraLight(bool enable) =>
+                    setSwitch(instControl, daemon, "Camera Light", enable);
+
+                DaemonActions.Types.Action<Unit> InstrumentActions.ICameraActions.EnableTopLight(bool enable) =>
+                    setSwitch(instControl, daemon, "Top Light", enable);
+
                 DaemonActions.Types.Action<Unit> InstrumentActions.ICameraActions.MoveCameraToWell(PlateTypes.WellCount wellCount,
                                                                                                    PlateTypes.Position position) =>
                     implementCmdAction(instControl, daemon,
@@ -217,7 +306,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                                                                 splitResults(ret));
                                            return res1.IsError
                                                ? FSharpResult<Unit, string>.NewError(res1.ErrorValue)
-                                               : moveCameraToWellResult(res1.ResultValue);
+                                               : checkMoveCameraToWellResult(res1.ResultValue);
                                        }));
 
 
@@ -228,19 +317,8 @@ namespace TORRETO.DynamoCore.Instrument.Control
                                                                                             PlateTypes.Position position) =>
                     implementCmdAction(instControl, daemon,
                                        $"AcquireWellImage {wellCount.ToString()}:{position.ToInstrumentString(wellCount)}",
-                                       FSharpFunc<string, FSharpResult<AcquireImageStatus, string>>.FromConverter(results =>
-                                       {
-                                           // The reply is expected to hold a boolean result field,
-                                           // and only true maps to Success. A reply that parses as
-                                           // false becomes Failure inside an Ok, so a rejected
-                                           // image comes back as a normal result. A reply that
-                                           // cannot be parsed becomes an Error instead.
-                                           var wellResult = getResult(parseBool, "Result (0:Failure, 1:Success)", "Result",
-                                                                      splitResults(results));
-                                           return wellResult.IsError
-                                               ? FSharpResult<AcquireImageStatus, string>.NewError(wellResult.ErrorValue)
-                                               : FSharpResult<AcquireImageStatus, string>.NewOk(wellResult.ResultValue ? AcquireImageStatus.Success : AcquireImageStatus.Failure);
-                                       }));
+                                       // The reply is the job number of the image, or a negative code for an error.
+                                       ParseAcquireImageStatus.Instance);
             }
         }
     }

@@ -26,6 +26,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 {
                     Implementations.ParseUnitResult.Instance = new Implementations.ParseUnitResult();
                 }
+
+                // Written from its caller setSwitch: the reply is not inspected, as in the daemon's
+                // own Actions.Common.setSwitch.
+                public override FSharpResult<Unit, string> Invoke(string results)
+                {
+                    return FSharpResult<Unit, string>.NewOk(null);
+                }
             }
             [Serializable]
             internal sealed class ParseIntOption : FSharpFunc<string, FSharpOption<int>>
@@ -40,7 +47,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 public override FSharpOption<int> Invoke(string s)
                 {
-                    return Actions.Internal.parseInt(s);
+                    return Internal.parseInt(s);
                 }
 
                 /// <summary>
@@ -82,7 +89,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     int jobNumber = fsharpResult.ResultValue;
                     // cth maps the raw integer to an AcquireImageStatus. This parser does not
                     // check the sign or range of the integer itself.
-                    return FSharpResult<AcquireImageStatus, string>.NewOk(Implementations.cth(jobNumber));
+                    return FSharpResult<AcquireImageStatus, string>.NewOk(Implementations.parseAcquireImageStatus(jobNumber));
                 }
 
                 internal static readonly Implementations.ParseAcquireImageStatus Instance;
@@ -153,6 +160,33 @@ namespace TORRETO.DynamoCore.Instrument.Control
                         PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, double>("SetAttenuation %P()", new object[] { MeasurementUnits.stripUnits(level * 0.01) }, null)),
                         ParseLevelSet.Instance);
                 }
+
+                // Written from their callers (the attenuation implementations): each auto
+                // attenuation setting is sent, its reply is not inspected, and the state tracker is
+                // told through TrackedAction1..4.
+                internal static Types.Action<Unit> setLowerTarget(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, int value)
+                {
+                    return RunActions.bindAction<Unit, Unit>(new TrackedAction1(stateTracker),
+                        implementCmdAction<Unit>(instControl, daemon, $"SetAALowerTarget {value}", IgnoreToOk<string, string>.Instance));
+                }
+
+                internal static Types.Action<Unit> setLowerThreshold(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, int value)
+                {
+                    return RunActions.bindAction<Unit, Unit>(new TrackedAction2(stateTracker),
+                        implementCmdAction<Unit>(instControl, daemon, $"SetAALowerThreshold {value}", IgnoreToOk<string, string>.Instance));
+                }
+
+                internal static Types.Action<Unit> setUpperTarget(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, int value)
+                {
+                    return RunActions.bindAction<Unit, Unit>(new TrackedAction3(stateTracker),
+                        implementCmdAction<Unit>(instControl, daemon, $"SetAAUpperTarget {value}", IgnoreToOk<string, string>.Instance));
+                }
+
+                internal static Types.Action<Unit> setUpperThreshold(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, int value)
+                {
+                    return RunActions.bindAction<Unit, Unit>(new TrackedAction4(stateTracker),
+                        implementCmdAction<Unit>(instControl, daemon, $"SetAAUpperThreshold {value}", IgnoreToOk<string, string>.Instance));
+                }
                 [Serializable]
                 internal sealed class ParseFloatOption : FSharpFunc<string, FSharpOption<double>>
                 {
@@ -166,7 +200,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     /// </summary>
                     public override FSharpOption<double> Invoke(string s)
                     {
-                        return Actions.Internal.parseFloat(s);
+                        return Internal.parseFloat(s);
                     }
                     internal static readonly ParseFloatOption Instance;
                     static ParseFloatOption()
@@ -244,6 +278,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         this.stateTracker = stateTracker;
                     }
+
+                    // Written from the names of the pair: tells the state tracker that the auto
+                    // attenuation settings changed, then finishes through NoTrackerDone1.
+                    public override Types.Action<Unit> Invoke(Unit unused)
+                    {
+                        return RunActions.bindAction<Unit, Unit>(NoTrackerDone1.Instance,
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka<Unit>(WAkka.Common.CommonActions.send<CommandSent, WAkka.Simple.SimpleExtra>(stateTracker, CommandSent.AutoAttenuationConfigChange)));
+                    }
                 }
                 [Serializable]
                 internal sealed class NoTrackerDone2 : FSharpFunc<Unit, Types.Action<Unit>>
@@ -270,6 +312,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     internal TrackedAction2(IActorRef<CommandSent> stateTracker)
                     {
                         this.stateTracker = stateTracker;
+                    }
+
+                    // Written from the names of the pair: tells the state tracker that the auto
+                    // attenuation settings changed, then finishes through NoTrackerDone2.
+                    public override Types.Action<Unit> Invoke(Unit unused)
+                    {
+                        return RunActions.bindAction<Unit, Unit>(NoTrackerDone2.Instance,
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka<Unit>(WAkka.Common.CommonActions.send<CommandSent, WAkka.Simple.SimpleExtra>(stateTracker, CommandSent.AutoAttenuationConfigChange)));
                     }
                 }
                 [Serializable]
@@ -298,6 +348,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         this.stateTracker = stateTracker;
                     }
+
+                    // Written from the names of the pair: tells the state tracker that the auto
+                    // attenuation settings changed, then finishes through NoTrackerDone3.
+                    public override Types.Action<Unit> Invoke(Unit unused)
+                    {
+                        return RunActions.bindAction<Unit, Unit>(NoTrackerDone3.Instance,
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka<Unit>(WAkka.Common.CommonActions.send<CommandSent, WAkka.Simple.SimpleExtra>(stateTracker, CommandSent.AutoAttenuationConfigChange)));
+                    }
                 }
                 [Serializable]
                 internal sealed class NoTrackerDone4 : FSharpFunc<Unit, Types.Action<Unit>>
@@ -325,6 +383,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         this.stateTracker = stateTracker;
                     }
+
+                    // Written from the names of the pair: tells the state tracker that the auto
+                    // attenuation settings changed, then finishes through NoTrackerDone4.
+                    public override Types.Action<Unit> Invoke(Unit unused)
+                    {
+                        return RunActions.bindAction<Unit, Unit>(NoTrackerDone4.Instance,
+                            TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka<Unit>(WAkka.Common.CommonActions.send<CommandSent, WAkka.Simple.SimpleExtra>(stateTracker, CommandSent.AutoAttenuationConfigChange)));
+                    }
                 }
             }
             /// <summary>
@@ -339,6 +405,39 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
                 internal bool hasInjectOut;
                 internal IActorRef<ControlMsg> daemon;
+
+                // Written from the interface and the callers: outputs the instrument does not have
+                // give a command error without sending anything.
+                internal BackPanelOutputsDefault(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, int numAnalogOutputs, bool hasInjectOut)
+                {
+                    this.numAnalogOutputs = numAnalogOutputs;
+                    this.instControl = instControl;
+                    this.hasInjectOut = hasInjectOut;
+                    this.daemon = daemon;
+                }
+
+                internal static FSharpOption<IBackPanelOutputActions> Make(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, int numOutputs, bool supportsQC)
+                {
+                    return FSharpOption<IBackPanelOutputActions>.Some(new BackPanelOutputsDefault(instControl, daemon, numOutputs, supportsQC));
+                }
+
+                Types.Action<Unit> IBackPanelOutputActions.SetAnalogOutput(int output, double value)
+                {
+                    if (output < 0 || output >= numAnalogOutputs)
+                    {
+                        return Types.Action<Unit>.NewError(Types.ActionError.NewCommandError($"Analog output {output} does not exist"));
+                    }
+                    return implementCmdAction<Unit>(instControl, daemon, $"SetAnalogOutput {output} {value}", IgnoreToOk<string, string>.Instance);
+                }
+
+                Types.Action<Unit> IBackPanelOutputActions.SetInjectOut(bool value)
+                {
+                    if (!hasInjectOut)
+                    {
+                        return Types.Action<Unit>.NewError(Types.ActionError.NewCommandError("Instrument has no inject output"));
+                    }
+                    return implementCmdAction<Unit>(instControl, daemon, $"SetInjectOut {(value ? 1 : 0)}", IgnoreToOk<string, string>.Instance);
+                }
             }
             [Serializable]
             [CompilationMapping(SourceConstructFlags.ObjectType)]
@@ -346,7 +445,38 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
                 internal IActorRef<ControlMsg> daemon;
+
+                // Written from the interface and the callers.
+                internal CometDefault(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                Types.Action<Unit> ICometActions.Activate() => implementCmdAction<Unit>(instControl, daemon, "ActivateComet 1", IgnoreToOk<string, string>.Instance);
+
+                Types.Action<Unit> ICometActions.Deactivate() => implementCmdAction<Unit>(instControl, daemon, "ActivateComet 0", IgnoreToOk<string, string>.Instance);
             }
+            /// <summary>
+            /// Written from its callers (the instrument definitions) and IAlarmOutActions: the
+            /// alarm output polarity is a switch of the daemon.
+            /// </summary>
+            [Serializable]
+            [CompilationMapping(SourceConstructFlags.ObjectType)]
+            internal class AlarmOutDefault : IAlarmOutActions
+            {
+                internal IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl;
+                internal IActorRef<ControlMsg> daemon;
+
+                internal AlarmOutDefault(IActorRef<InstrumentControl.Internal.InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                Types.Action<Unit> IAlarmOutActions.SetAlarmOutActiveLow(bool activeLow) => setSwitch(instControl, daemon, "AlarmOutActiveLow", activeLow);
+            }
+
             /// <summary>
             /// Captures what the lockout request needs: the lockout implementation, the actor
             /// asking for exclusive access, and whether to force the lockout when the instrument
@@ -362,6 +492,22 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// </summary>
                 public Akka.Actor.IActorRef owner;
                 public bool force;
+
+                internal AcquireLockoutClosure(Implementations.LockoutDefault @this, Akka.Actor.IActorRef owner, bool force)
+                {
+                    this.@this = @this;
+                    this.owner = owner;
+                    this.force = force;
+                }
+
+                // Written from the fields: asks the lockout actor for the lockout with this
+                // actor as the receiver of the answer, then waits for that answer.
+                public override WAkka.Common.CommonActions.ActionBase<InstrumentControl.LockoutResult, WAkka.Simple.SimpleExtra> Invoke(IActorRef<InstrumentControl.LockoutResult> self)
+                {
+                    return WAkka.Common.CommonActions.bindBase<Unit, InstrumentControl.LockoutResult, WAkka.Simple.SimpleExtra>(
+                        FuncConvert.FromFunc<Unit, WAkka.Common.CommonActions.ActionBase<InstrumentControl.LockoutResult, WAkka.Simple.SimpleExtra>>(_ => WAkka.Simple.Actions.Receive.Only<InstrumentControl.LockoutResult>(FSharpOption<WAkka.Simple.Actions.IOtherMsgStrategy>.Some(WAkka.Simple.Actions.stashOthers))),
+                        WAkka.Common.CommonActions.send<InstrumentControl.Internal.InstrumentControlMsg, WAkka.Simple.SimpleExtra>(@this.instControl, InstrumentControl.Internal.InstrumentControlMsg.NewAcquireLockout(force, owner, self)));
+                }
             }
         }
         [CompilationMapping(SourceConstructFlags.ObjectType)]
@@ -450,7 +596,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
         [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IDlsAngleActions
         {
-            Types.Action<Unit> SetDlsAngle(DlsAngle p0);
+            Types.Action<Unit> SetDlsAngle(TORRETO.DynamoCore.Daemon.DaemonTypes.DlsAngle p0);
         }
         [CompilationMapping(SourceConstructFlags.ObjectType)]
         public interface IElsActions

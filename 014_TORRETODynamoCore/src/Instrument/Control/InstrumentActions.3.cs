@@ -210,7 +210,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 // any non-null value.
                 if (this != null)
                 {
-                    return InstrumentActions.cqw(this, obj, null);
+                    return InstrumentActions.CompareElsFieldModes(this, obj, null);
                 }
 
                 if (obj != null)
@@ -239,7 +239,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 ElsFieldMode elsFieldMode = (ElsFieldMode)obj;
                 if (this != null)
                 {
-                    return InstrumentActions.cqx(comp, this, obj, elsFieldMode, null);
+                    return InstrumentActions.CompareElsFieldModesWithComparer(comp, this, obj, elsFieldMode, null);
                 }
 
                 if ((ElsFieldMode)obj != null)

@@ -13,8 +13,8 @@ public static partial class InstrumentActions
 {
     public sealed partial class ElsMeasurementParameters : IEquatable<ElsMeasurementParameters>, IStructuralEquatable, IComparable<ElsMeasurementParameters>, IComparable, IStructuralComparable {
         /// <summary>
-        /// Orders fields lexicographically in declaration order: crh (ordinal,
-        /// culture-independent), cri, crj, crk, crl, crm, crn. The first non-zero result wins, so
+        /// Orders fields lexicographically in declaration order: _name (ordinal,
+        /// culture-independent), _intervalLength, _numIntervals, _eFieldFrequency, _eFieldMode, _errorRecv, _dataRecv. The first non-zero result wins, so
         /// this order is part of the sort contract and must match CompareTo(object, IComparer).
         /// </summary>
         public int CompareTo(ElsMeasurementParameters obj) {
@@ -37,7 +37,7 @@ public static partial class InstrumentActions
                     IComparer comparer = LanguagePrimitives.GenericComparer;
                     // string.CompareOrdinal may return any sign-bearing magnitude, not just
                     // -1/0/1; callers must test only the sign.
-                    num = string.CompareOrdinal(crh, obj.crh);
+                    num = string.CompareOrdinal(_name, obj._name);
                     if (num < 0) {
                         return num;
                     }
@@ -48,8 +48,8 @@ public static partial class InstrumentActions
                         else {
                             comparer = LanguagePrimitives.GenericComparer;
                             int c;
-                            double num2 = cri;
-                            double y = obj.cri;
+                            double num2 = _intervalLength;
+                            double y = obj._intervalLength;
                             if (num2 < y) {
                                 c = -1;
                             }
@@ -75,10 +75,10 @@ public static partial class InstrumentActions
                                 else {
                                     comparer = LanguagePrimitives.GenericComparer;
                                     int diff;
-                                    // crj is compared as unsigned, so values with the top bit set
+                                    // _numIntervals is compared as unsigned, so values with the top bit set
                                     // sort above small ones rather than below zero.
-                                    uint num3 = (uint)crj;
-                                    uint num4 = (uint)obj.crj;
+                                    uint num3 = (uint)_numIntervals;
+                                    uint num4 = (uint)obj._numIntervals;
                                     if (num3 > num4) {
                                         diff = 1;
                                     }
@@ -98,8 +98,8 @@ public static partial class InstrumentActions
                                         else {
                                             comparer = LanguagePrimitives.GenericComparer;
                                             int diff2;
-                                            double num5 = crk;
-                                            double y2 = obj.crk;
+                                            double num5 = _eFieldFrequency;
+                                            double y2 = obj._eFieldFrequency;
                                             if (num5 < y2) {
                                                 diff2 = -1;
                                             }
@@ -122,8 +122,8 @@ public static partial class InstrumentActions
                                                 else {
                                                     comparer = LanguagePrimitives.GenericComparer;
                                                     int num6;
-                                                    ElsFieldMode elsFieldMode = crl;
-                                                    ElsFieldMode obj2 = obj.crl;
+                                                    ElsFieldMode elsFieldMode = _eFieldMode;
+                                                    ElsFieldMode obj2 = obj._eFieldMode;
                                                     // The field mode compares itself with the supplied
                                                     // comparer so nested structural ordering uses the
                                                     // same rules as this record.
@@ -136,10 +136,10 @@ public static partial class InstrumentActions
                                                             return num6;
                                                         }
                                                         else {
-                                                            // crm and crn go through F# generic comparison; if
+                                                            // _errorRecv and _dataRecv go through F# generic comparison; if
                                                             // they are actor references this may throw when the
                                                             // types do not support ordering.
-                                                            int num7 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, crm, obj.crm);
+                                                            int num7 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, _errorRecv, obj._errorRecv);
                                                             if (num7 < 0) {
                                                                 return num7;
                                                             }
@@ -147,7 +147,7 @@ public static partial class InstrumentActions
                                                                 return num7;
                                                             }
                                                             else {
-                                                                return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, crn, obj.crn);
+                                                                return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(LanguagePrimitives.GenericComparer, _dataRecv, obj._dataRecv);
                                                             }
                                                         }
                                                     }
@@ -193,7 +193,7 @@ public static partial class InstrumentActions
                     return 1;
                 }
                 else {
-                    int num = string.CompareOrdinal(crh, other.crh);
+                    int num = string.CompareOrdinal(_name, other._name);
                     if (num < 0) {
                         return num;
                     }
@@ -203,8 +203,8 @@ public static partial class InstrumentActions
                         }
                         else {
                             int c;
-                            double num2 = cri;
-                            double num3 = other.cri;
+                            double num2 = _intervalLength;
+                            double num3 = other._intervalLength;
                             if (num2 < num3) {
                                 c = -1;
                             }
@@ -226,8 +226,8 @@ public static partial class InstrumentActions
                                 }
                                 else {
                                     int diff;
-                                    uint num4 = (uint)crj;
-                                    uint num5 = (uint)other.crj;
+                                    uint num4 = (uint)_numIntervals;
+                                    uint num5 = (uint)other._numIntervals;
                                     if (num4 > num5) {
                                         diff = 1;
                                     }
@@ -245,8 +245,8 @@ public static partial class InstrumentActions
                                             return diff;
                                         }
                                         else {
-                                            num2 = crk;
-                                            num3 = other.crk;
+                                            num2 = _eFieldFrequency;
+                                            num3 = other._eFieldFrequency;
                                             int diff2;
                                             if (num2 < num3) {
                                                 diff2 = -1;
@@ -269,8 +269,8 @@ public static partial class InstrumentActions
                                                 }
                                                 else {
                                                     int num6;
-                                                    ElsFieldMode elsFieldMode = crl;
-                                                    ElsFieldMode obj2 = other.crl;
+                                                    ElsFieldMode elsFieldMode = _eFieldMode;
+                                                    ElsFieldMode obj2 = other._eFieldMode;
                                                     num6 = elsFieldMode.CompareTo((object)obj2, comp);
                                                     if (num6 < 0) {
                                                         return num6;
@@ -280,7 +280,7 @@ public static partial class InstrumentActions
                                                             return num6;
                                                         }
                                                         else {
-                                                            int num7 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, crm, other.crm);
+                                                            int num7 = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, _errorRecv, other._errorRecv);
                                                             if (num7 < 0) {
                                                                 return num7;
                                                             }
@@ -288,7 +288,7 @@ public static partial class InstrumentActions
                                                                 return num7;
                                                             }
                                                             else {
-                                                                return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, crn, other.crn);
+                                                                return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, _dataRecv, other._dataRecv);
                                                             }
                                                         }
                                                     }
@@ -311,23 +311,23 @@ public static partial class InstrumentActions
             else {
                 int num = 0;
                 // Hash combining in the F# record style: start from 0 and fold the fields in
-                // reverse declaration order (crn first, crh last), each step adding the
+                // reverse declaration order (_dataRecv first, _name last), each step adding the
                 // golden-ratio constant -1640531527 (0x9E3779B9) to the field hash plus (num << 6)
                 // + (num >> 2). Keep this order and these fields in step with Equals, or equal
                 // records would hash differently.
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, crn) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, crm) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (crl.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, crk) + ((num << 6) + (num >> 2)));
-                // crj is folded in by its raw value rather than through the comparer; it is
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _dataRecv) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _errorRecv) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (_eFieldMode.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _eFieldFrequency) + ((num << 6) + (num >> 2)));
+                // _numIntervals is folded in by its raw value rather than through the comparer; it is
                 // compared as uint in CompareTo, so it is an unsigned value that may wrap when
                 // cast to int, which is harmless for hashing.
-                num = -1640531527 + (int)((int)crj + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, cri) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (int)((int)_numIntervals + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _intervalLength) + ((num << 6) + (num >> 2)));
                 int giving=-1640531527;
-                string text=crh;
+                string text=_name;
                 int index;
-                // A null crh hashes as 0, so a record with a null name still hashes without
+                // A null _name hashes as 0, so a record with a null name still hashes without
                 // throwing.
                 if (text==null) {
                     index=0;
@@ -353,21 +353,21 @@ public static partial class InstrumentActions
                 return obj == null;
             }
             else if (obj != null) {
-                if (string.Equals(crh, obj.crh)) {
-                    // With the IEqualityComparer overload, doubles use plain ==, so a NaN in cri
-                    // or crk makes the record unequal to itself here, unlike
+                if (string.Equals(_name, obj._name)) {
+                    // With the IEqualityComparer overload, doubles use plain ==, so a NaN in _intervalLength
+                    // or _eFieldFrequency makes the record unequal to itself here, unlike
                     // Equals(ElsMeasurementParameters).
-                    if (cri == obj.cri) {
-                        if (crj == obj.crj) {
-                            if (crk == obj.crk) {
-                                ElsFieldMode elsFieldMode = crl;
-                                ElsFieldMode obj2 = obj.crl;
+                    if (_intervalLength == obj._intervalLength) {
+                        if (_numIntervals == obj._numIntervals) {
+                            if (_eFieldFrequency == obj._eFieldFrequency) {
+                                ElsFieldMode elsFieldMode = _eFieldMode;
+                                ElsFieldMode obj2 = obj._eFieldMode;
                                 if (elsFieldMode.Equals(obj2, comp)) {
-                                    // The comparer decides equality of crm and crn, so structural
+                                    // The comparer decides equality of _errorRecv and _dataRecv, so structural
                                     // callers can substitute their own notion of receiver
                                     // equality.
-                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, crm, obj.crm)) {
-                                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, crn, obj.crn);
+                                    if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _errorRecv, obj._errorRecv)) {
+                                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _dataRecv, obj._dataRecv);
                                     }
                                     return false;
                                 }
@@ -398,9 +398,9 @@ public static partial class InstrumentActions
                 return obj == null;
             }
             else if (obj != null) {
-                if (string.Equals(crh, obj.crh)) {
-                    double num = cri;
-                    double num2=obj.cri;
+                if (string.Equals(_name, obj._name)) {
+                    double num = _intervalLength;
+                    double num2=obj._intervalLength;
                     bool result;
                     // Unlike the comparer-based Equals, this overload treats two NaN values as
                     // equal: a NaN equals a NaN and nothing else, so the value stays equal to
@@ -415,9 +415,9 @@ public static partial class InstrumentActions
                         result=false;
                     }
                     if (result) {
-                        if (crj==obj.crj) {
-                            num=crk;
-                            num2=obj.crk;
+                        if (_numIntervals==obj._numIntervals) {
+                            num=_eFieldFrequency;
+                            num2=obj._eFieldFrequency;
                             bool result2;
                             if (num==num2) {
                                 result2 = true;
@@ -429,11 +429,11 @@ public static partial class InstrumentActions
                                 result2=false;
                             }
                             if (result2) {
-                                if (crl .Equals(obj.crl)) {
+                                if (_eFieldMode .Equals(obj._eFieldMode)) {
                                     // The ER (equivalence-relation) form keeps reflexivity for
                                     // nested floats, matching the NaN handling above.
-                                    if(LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(crm, obj.crm)) {
-                                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(crn, obj.crn);
+                                    if(LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_errorRecv, obj._errorRecv)) {
+                                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_dataRecv, obj._dataRecv);
                                     }
                                     return false;
                                 }

@@ -405,7 +405,7 @@ namespace TORRETO.DynamoCore.Instrument.Control {
       /// </summary>
       public int GetHashCode(IEqualityComparer comp) {
         if (this != null) {
-          return InstrumentActions.crc(comp, this, null);
+          return InstrumentActions.HashActions(comp, this, null);
         } else {
           return 0;
         }

@@ -6,6 +6,7 @@ using TORRETO.DynamoCore.Daemon.DaemonActions;
 using TORRETO.DynamoCore.Instrument;
 using static Akkling.ActorRefs;
 using DaemonTypes = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
 using ControlMsg = TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg;
 namespace TORRETO.DynamoCore.Instrument.Control{
     using InstrumentControlMsg = InstrumentControl.Internal.InstrumentControlMsg;
@@ -31,7 +32,24 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<ControlMsg> daemon;
 
+                internal LaserNanostarDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
                 #region Interface Implementations
+
+                // Written from ILaserActions: the on/off state is sent as 1 or 0 and the reply is
+                // not inspected, as for the Dawn.
+                DaemonTypes.Action<Unit> ILaserActions.Enable(bool enable)
+                {
+                    return implementCmdAction(instControl,
+                        daemon,
+                        $"SetLaser {(enable ? 1 : 0)}",
+                        FuncConvert.FromFunc<string, FSharpResult<Unit, string>>(res => FSharpResult<Unit, string>.NewOk(null))
+                        );
+                }
 
                 DaemonTypes.Action<double> ILaserActions.SetPower(double power)
                 {
@@ -45,9 +63,9 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                             // The reply is split into key/value results and the value under
                             // "PercentPower Set" is parsed as a float; "power set" names the value
                             // in any error.
-                            var p = Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(Actions.Internal.parseFloat),
+                            var p = DaemonActions.Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(DaemonActions.Actions.Internal.parseFloat),
                                 "PercentPower Set", "power set",
-                                Actions.Internal.splitResults(results));
+                                DaemonActions.Actions.Internal.splitResults(results));
                             // The reported fraction is scaled back to percent: a reply of 0.5
                             // yields Ok 50. A parse or lookup error is passed through unchanged.
                             return p.IsOk
@@ -149,6 +167,13 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 internal new IActorRef<InstrumentControlMsg> instControl;
                 internal new IActorRef<ControlMsg> daemon;
 
+                internal LaserZetaStarDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                    : base(instControl, daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
                 #region Interface Implementations
 
                 /// <summary>
@@ -195,7 +220,19 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<ControlMsg> daemon;
 
+                internal LaserDawnDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
                 #region Interface Implementations
+
+                // Written from ILaserActions: this laser has no dither and no constant current mode
+                // (None).
+                FSharpOption<ILaserDitherActions> ILaserActions.Dither => null;
+
+                FSharpOption<ILaserConstantCurrentModeActions> ILaserActions.ConstantCurrentMode => null;
 
                 DaemonTypes.Action<Unit> ILaserActions.Enable(bool enable)
                 {
@@ -216,9 +253,9 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                         {
                             // This reads the same reply key as the NanoStar, "PercentPower Set",
                             // and the value is scaled back to percent.
-                            var p = Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(Actions.Internal.parseFloat),
+                            var p = DaemonActions.Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(DaemonActions.Actions.Internal.parseFloat),
                                 "PercentPower Set", "power set",
-                                Actions.Internal.splitResults(res));
+                                DaemonActions.Actions.Internal.splitResults(res));
                             return p.IsOk
                                 ? FSharpResult<double, string>.NewOk(p.ResultValue * 100)
                                 : FSharpResult<double, string>.NewError(p.ErrorValue);
@@ -240,7 +277,19 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 internal IActorRef<InstrumentControlMsg> instControl;
                 internal IActorRef<ControlMsg> daemon;
 
+                internal LaserPlateReaderDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
                 #region Interface Implementations
+
+                // Written from ILaserActions: this laser has no dither and no constant current mode
+                // (None).
+                FSharpOption<ILaserDitherActions> ILaserActions.Dither => null;
+
+                FSharpOption<ILaserConstantCurrentModeActions> ILaserActions.ConstantCurrentMode => null;
 
                 DaemonTypes.Action<Unit> ILaserActions.Enable(bool enable)
                 {
@@ -260,9 +309,9 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                             // This model reports the accepted power under "Value Set" instead of
                             // "PercentPower Set". The value is scaled back to percent the same
                             // way: 0.3 becomes 30.
-                            var p = Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(Actions.Internal.parseFloat),
+                            var p = DaemonActions.Actions.Internal.getResult(FuncConvert.FromFunc<string, FSharpOption<double>>(DaemonActions.Actions.Internal.parseFloat),
                                 "Value Set", "power set",
-                                Actions.Internal.splitResults(res));
+                                DaemonActions.Actions.Internal.splitResults(res));
                             return p.IsOk
                                 ? FSharpResult<double, string>.NewOk(p.ResultValue * 100)
                                 : FSharpResult<double, string>.NewError(p.ErrorValue);
@@ -289,7 +338,32 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 internal bool hasDlsOnly;
                 internal IActorRef<ControlMsg> daemon;
 
+                internal AttenuationDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, bool hasDlsOnly)
+                {
+                    this.stateTracker = stateTracker;
+                    this.instControl = instControl;
+                    this.hasDlsOnly = hasDlsOnly;
+                    this.daemon = daemon;
+                }
+
+                // Written from its callers (the instrument definitions): always Some.
+                internal static FSharpOption<IAttenuationActions> Make(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker, bool hasDlsOnly)
+                {
+                    return FSharpOption<IAttenuationActions>.Some(new AttenuationDefault(instControl, daemon, stateTracker, hasDlsOnly));
+                }
+
                 #region Interface Implementations
+
+                // Written from IAttenuationActions, through the AttenuationCommon functions.
+                DaemonTypes.Action<double> IAttenuationActions.SetLevel(double level) => AttenuationCommon.setLevel(instControl, daemon, level);
+
+                DaemonTypes.Action<Unit> IAttenuationActions.SetLowerTarget(int value) => AttenuationCommon.setLowerTarget(instControl, daemon, stateTracker, value);
+
+                DaemonTypes.Action<Unit> IAttenuationActions.SetLowerThreshold(int value) => AttenuationCommon.setLowerThreshold(instControl, daemon, stateTracker, value);
+
+                DaemonTypes.Action<Unit> IAttenuationActions.SetUpperTarget(int value) => AttenuationCommon.setUpperTarget(instControl, daemon, stateTracker, value);
+
+                DaemonTypes.Action<Unit> IAttenuationActions.SetUpperThreshold(int value) => AttenuationCommon.setUpperThreshold(instControl, daemon, stateTracker, value);
 
                 DaemonTypes.Action<bool> IAttenuationActions.EnableAuto(bool enable)
                 {
@@ -299,7 +373,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                         daemon,
                         $"EnableAutoAttenuation {(enable ? 1 : 0)}",
                         FuncConvert.FromFunc<string, FSharpResult<bool, string>>(results =>
-                            Actions.Internal.getResult(Actions.Internal.parseBool, "Success", "success", Actions.Internal.splitResults(results)))
+                            DaemonActions.Actions.Internal.getResult(DaemonActions.Actions.Internal.parseBool, "Success", "success", DaemonActions.Actions.Internal.splitResults(results)))
                         );
                 }
                 DaemonTypes.Action<Unit> IAttenuationActions.TriggerAuto()

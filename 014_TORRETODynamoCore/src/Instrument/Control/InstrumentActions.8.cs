@@ -27,13 +27,20 @@ namespace TORRETO.DynamoCore.Instrument.Control
         {
             internal sealed partial class ParseSuccessFallback : FSharpFunc<string, FSharpResult<int, string>>
             {
+                public string results { get; set; }
+
+                internal ParseSuccessFallback(string results)
+                {
+                    this.results = results;
+                }
+
                 /// <summary>
                 /// Fallback used when the descriptive-key lookup fails: re-reads the stored reply
                 /// text under "Success", ignoring its own argument.
                 /// </summary>
                 public override FSharpResult<int, string> Invoke(string _arg1)
                 {
-                    FSharpFunc<string, FSharpOption<int>> parse = ParseSuccessOverrideInt.Instance;
+                    FSharpFunc<string, FSharpOption<int>> parse = ParseSuccessInt.Instance;
                     string key = "Success";
                     string payload = "AAOverride";
                     string source = this.results;
@@ -54,6 +61,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public override FSharpOption<int> Invoke(string s)
                 {
                     return DaemonActions.Actions.Internal.parseInt(s);
+                }
+            }
+
+            /// <summary>
+            /// Written from its caller VerifyOverrideMode: a successful lookup stays as it is.
+            /// </summary>
+            internal sealed class OkInt : FSharpFunc<int, FSharpResult<int, string>>
+            {
+                internal static readonly OkInt Instance = new OkInt();
+                internal OkInt(){}
+                public override FSharpResult<int, string> Invoke(int i)
+                {
+                    return FSharpResult<int, string>.NewOk(i);
                 }
             }
 
@@ -86,7 +106,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                    else
                    {
                        int i = result.ResultValue;
-                       overrideResult = FSharpResult<AutoAttenuationOverride, string>.NewOk(InstrumentActions.Implementations.intToAutoAttenuationOverride(i));
+                       overrideResult = FSharpResult<AutoAttenuationOverride, string>.NewOk(InstrumentActions.Implementations.decToEnum(i));
                    }
 
                    // The error text from whichever lookup failed last is passed through unchanged,
@@ -100,7 +120,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                        // Parsing alone does not accept the reply: the mode the daemon reports must
                        // also match the mode that was requested, or checkOverrideMode decides the
                        // outcome.
-                       return InstrumentActions.Implementations.checkOverrideMode(this.mode, overrideResult.ResultValue);
+                       return InstrumentActions.Implementations.optValidateAutoAttenuation(this.mode, overrideResult.ResultValue);
                    }
                 }
             }
@@ -109,6 +129,11 @@ namespace TORRETO.DynamoCore.Instrument.Control
             internal sealed class AttenuationOverrideActions : InstrumentActions.IAttenuationOverrideActions
             {
                 public AttenuationDefault @this { get; set; }
+
+                internal AttenuationOverrideActions(AttenuationDefault @this)
+                {
+                    this.@this = @this;
+                }
                 
                 DaemonActions.Types.Action<Unit>  InstrumentActions.IAttenuationOverrideActions.SetOverrideMode(AutoAttenuationOverride mode)
                 {
@@ -120,16 +145,16 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // checking here.
                     switch (obj.Tag)
                     {
-                        case AutoAttenuationOverride.Tags.NoOverride:
+                        case 0: // NoOverride
                             obj2 = 0;
                             break;
-                        case AutoAttenuationOverride.Tags.SlsDls:
+                        case 1: // SlsDls
                             obj2 = 1;
                             break;
-                        case AutoAttenuationOverride.Tags.DlsOnly:
+                        case 2: // DlsOnly
                             obj2 = 2;
                             break;
-                        case AutoAttenuationOverride.Tags.ElsDls:
+                        case 3: // Els
                             obj2 = 3;
                             break;
                         default:
@@ -173,7 +198,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     }
                     else
                     {
-                        return InstrumentActions.Implementations.autoAttenuationOverrideResult(result.ResultValue);
+                        return InstrumentActions.Implementations.parseAutoAttenuationResult(result.ResultValue);
                     }
                 }
             }
@@ -182,6 +207,11 @@ namespace TORRETO.DynamoCore.Instrument.Control
             internal sealed class AttenuationDlsOnlyActions : InstrumentActions.IAttenuationDlsOnlyActions
             {
                 public AttenuationDefault @this { get; set; }
+
+                internal AttenuationDlsOnlyActions(AttenuationDefault @this)
+                {
+                    this.@this = @this;
+                }
                 
                 DaemonActions.Types.Action<Unit> InstrumentActions.IAttenuationDlsOnlyActions.SetDlsOnly(bool dlsOnly)
                 {
@@ -194,16 +224,16 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     int obj2;
                     switch (obj.Tag)
                     {
-                        case AutoAttenuationOverride.Tags.NoOverride:
+                        case 0: // NoOverride
                             obj2 = 0;
                             break;
-                        case AutoAttenuationOverride.Tags.SlsDls:
+                        case 1: // SlsDls
                             obj2 = 1;
                             break;
-                        case AutoAttenuationOverride.Tags.DlsOnly:
+                        case 2: // DlsOnly
                             obj2 = 2;
                             break;
-                        case AutoAttenuationOverride.Tags.ElsDls:
+                        case 3: // Els
                             obj2 = 3;
                             break;
                         default:
@@ -229,6 +259,30 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<CommandSent> stateTracker { get; set; }
                 internal IActorRef<InstrumentControlMsg> instControl { get; set; }
                 internal IActorRef<ControlMsg> daemon { get; set; }
+
+                internal AttenuationPlateReaderDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, IActorRef<CommandSent> stateTracker)
+                {
+                    this.stateTracker = stateTracker;
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from IAttenuationActions: the plate readers have no DLS-only mode and no
+                // override (None); the level and auto attenuation settings go through
+                // AttenuationCommon.
+                FSharpOption<IAttenuationDlsOnlyActions> IAttenuationActions.DlsOnly => null;
+
+                FSharpOption<IAttenuationOverrideActions> IAttenuationActions.AttenuationOverride => null;
+
+                DaemonActions.Types.Action<double> IAttenuationActions.SetLevel(double level) => AttenuationCommon.setLevel(instControl, daemon, level);
+
+                DaemonActions.Types.Action<Unit> IAttenuationActions.SetLowerTarget(int value) => AttenuationCommon.setLowerTarget(instControl, daemon, stateTracker, value);
+
+                DaemonActions.Types.Action<Unit> IAttenuationActions.SetLowerThreshold(int value) => AttenuationCommon.setLowerThreshold(instControl, daemon, stateTracker, value);
+
+                DaemonActions.Types.Action<Unit> IAttenuationActions.SetUpperTarget(int value) => AttenuationCommon.setUpperTarget(instControl, daemon, stateTracker, value);
+
+                DaemonActions.Types.Action<Unit> IAttenuationActions.SetUpperThreshold(int value) => AttenuationCommon.setUpperThreshold(instControl, daemon, stateTracker, value);
 
                 DaemonActions.Types.Action<bool> IAttenuationActions.EnableAuto(bool enable)
                 {
@@ -284,6 +338,17 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<ControlMsg> daemon { get; set; }
                 internal int cellIndex { get; set; }
                 internal string setTempResultStr { get; set; }
+
+                // Written from its caller Make: the plate readers report the set temperature under
+                // "Value Set", the other instruments under "Temperature Set".
+                internal TemperatureCommon(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, int cellIndex, bool isPlateReader, FSharpOption<int> systemIndex)
+                {
+                    this.systemIndex = systemIndex;
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                    this.cellIndex = cellIndex;
+                    this.setTempResultStr = isPlateReader ? "Value Set" : "Temperature Set";
+                }
                 
                 /// <summary>
                 /// Always returns Some; systemIndex defaults to null, which means system
@@ -354,6 +419,18 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 }
             }
 
+            /// <summary>
+            /// Written from its callers (the instrument definitions): the temperature actions of the
+            /// instruments that are not plate readers.
+            /// </summary>
+            internal static class TemperatureDefault
+            {
+                internal static FSharpOption<ITemperatureActions> Make(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon, int cellIndex, FSharpOption<int> systemIndex)
+                {
+                    return TemperatureCommon.Make(instControl, daemon, cellIndex, false, systemIndex);
+                }
+            }
+
             internal sealed class ParseTemperature : FSharpFunc<string, FSharpOption<double>>
             {
                 internal static readonly ParseTemperature Instance = new ParseTemperature();
@@ -388,6 +465,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControlMsg> instControl { get; set; }
                 internal IActorRef<ControlMsg> daemon { get; set; }
+
+                internal CorrelatorDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
+
+                // Written from ICorrelatorActions: the result is the integration time the daemon
+                // reports as set.
+                DaemonActions.Types.Action<double> ICorrelatorActions.SetIntegrationTime(double time)
+                {
+                    return InstrumentActions.Implementations.implementCmdAction(instControl, daemon, $"SetIntegrationTime {time}", new FloatValueResult(ParseFloatValue.Instance));
+                }
                 DaemonActions.Types.Action<bool> ICorrelatorActions.RestartIntegration()
                 {
                     return InstrumentActions.Implementations.implementCmdAction(instControl, daemon, "RestartIntegration", InstrumentActions.Implementations.RestartIntegrationResult.Instance);
@@ -407,22 +497,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 }
             }
 
-            internal sealed class ParseFloatValue : FSharpFunc<string, FSharpOption<double>>
-            {
-                internal static readonly ParseFloatValue Instance = new ParseFloatValue();
-                internal ParseFloatValue(){}
-                public override FSharpOption<double> Invoke(string s)
-                {
-                    return DaemonActions.Actions.Internal.parseFloat(s);
-                }
-            }
-
             internal sealed class FloatValueResult : FSharpFunc<string, FSharpResult<double, string>>
             {
                 public FSharpFunc<string, FSharpOption<double>> parse { get; set; }
                 internal FloatValueResult(FSharpFunc<string, FSharpOption<double>> parse)
                 {
                     this.parse = parse;
+                }
+
+                // Written from its caller SetIntegrationTime: the value the daemon reports as set.
+                public override FSharpResult<double, string> Invoke(string results)
+                {
+                    return DaemonActions.Actions.Internal.getResult(this.parse, "Value Set", "value set",
+                        DaemonActions.Actions.Internal.splitResults(results));
                 }
             }
 
@@ -431,6 +518,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 internal IActorRef<InstrumentControlMsg> instControl { get; set; }
                 internal IActorRef<ControlMsg> daemon { get; set; }
+
+                internal N2Default(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon)
+                {
+                    this.instControl = instControl;
+                    this.daemon = daemon;
+                }
                 
                 DaemonActions.Types.Action<Unit> IN2Actions.EnableN2Purge(bool enable)
                 {
@@ -454,6 +547,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 }
             }
 
+            /// <summary>
+            /// Written from its caller ElsDefault.Make: the logger of the ELS actions.
+            /// </summary>
+            internal static class ElsDefaultLogger
+            {
+                internal static readonly NLog.Logger Instance = NLog.LogManager.GetLogger("TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Els");
+            }
+
             [Serializable]
             [CompilationMapping(SourceConstructFlags.ObjectType)]
             internal partial class ElsDefault : IElsActions
@@ -465,6 +566,19 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 internal IActorRef<ControlMsg> daemon { get; set; }
                 internal IActorRefFactory actorParent { get; set; }
                 internal NLog.Logger logger { get; set; }
+
+                // Written from its caller Make; the collector actors are started by Els.start.
+                internal ElsDefault(IActorRef<InstrumentControlMsg> instControl, IActorRef<ControlMsg> daemon,
+                    IActorRef<PubSub.Subscribe<DataStreamer.DataMsg>> dataSub, ElsMapping elsMapping, IActorRefFactory actorParent, NLog.Logger logger)
+                {
+                    this.makeCollection = StartCollector.Instance;
+                    this.instControl = instControl;
+                    this.elsMapping = elsMapping;
+                    this.dataSub = dataSub;
+                    this.daemon = daemon;
+                    this.actorParent = actorParent;
+                    this.logger = logger;
+                }
                 /// <summary>
                 /// Always returns Some, with the shared ElsDefaultLogger instance as the logger.
                 /// </summary>
@@ -481,14 +595,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // continuation, so the continuation can refer to that actor when collection
                     // starts; the returned function in the tuple is the caller's handle for
                     // stopping it.
-                    return DaemonActions.RunActions.bindAction(new StartMeasurementContinuation(this, parameters), DaemonActions.Actions.withWAkka(CommonActions.getActor<Started, SimpleExtra>()));
+                    return DaemonActions.RunActions.bindAction(new StartMeasurementWithActor(this, parameters), DaemonActions.Actions.withWAkka(CommonActions.getActor<Started, SimpleExtra>()));
                 }
                 DaemonActions.Types.Action<Tuple<bool, FSharpFunc<Unit, Unit>>>
                     IElsActions.MeasureConductivity(InstrumentActions.ConductivityParameters parameters)
                 {
                     // Conductivity uses the same bind-on-Started sequence as StartMeasurement,
                     // with its own continuation carrying the conductivity parameters.
-                    return DaemonActions.RunActions.bindAction(new MeasureConductivityContinuation(this, parameters), DaemonActions.Actions.withWAkka(CommonActions.getActor<Started, SimpleExtra>()));
+                    return DaemonActions.RunActions.bindAction(new ConductivityCollection(this, parameters), DaemonActions.Actions.withWAkka(CommonActions.getActor<Started, SimpleExtra>()));
                 }
             }
         }

@@ -24,18 +24,18 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// back to this actor.
                 /// </summary>
                 Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> IElsActions.StartNoFieldMeasurement(NoFieldMeasurementParameters parameters) => RunActions.bindAction<IActorRef<Data.Els.Started>, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(
-            new StartNoFieldWithActor(this, parameters), Actions.withWAkka(WAkka.Common.CommonActions.getActor<TORRETO.DynamoCore.Instrument.Data.Els.Started, WAkka.Simple.SimpleExtra>()));
+            new NoFieldCollection(this, parameters), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka(WAkka.Common.CommonActions.getActor<TORRETO.DynamoCore.Instrument.Data.Els.Started, WAkka.Simple.SimpleExtra>()));
 
                 /// <summary>
                 /// The Stop reply is parsed to bool by ParseStopResponse.
                 /// </summary>
-                Action<bool> IElsActions.StopMeasurement() => implementCmdAction<bool>(instControl, daemon, "StopMeasurement", ParseStopResponse.Instance);
+                Action<bool> IElsActions.StopMeasurement() => implementCmdAction<bool>(instControl, daemon, "StopMeasurement", StopMeasurementResponse.Instance);
 
                 /// <summary>
                 /// The raw reply is parsed by ParseFrequencyResponse, then ReturnFrequencies is
                 /// bound over the parsed result.
                 /// </summary>
-                internal Action<ElsFrequencyInfo> getELSFrequencies() => RunActions.bindAction(ReturnFrequencies.Instance, implementCmdAction<ElsFrequencyInfo>(instControl, daemon, "GetELSFrequencyInfo", new ParseFrequencyResponse(this)));
+                internal Action<ElsFrequencyInfo> getELSFrequencies() => RunActions.bindAction(FrequencyInfoDone.Instance, implementCmdAction<ElsFrequencyInfo>(instControl, daemon, "GetELSFrequencyInfo", new FrequencyInfoResponse(this)));
             }
 
             [Serializable]
@@ -132,6 +132,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public ElsDefault @this;
                 public IActorRef<Cancel> collAct;
 
+                [DebuggerNonUserCode]
+                internal GetFrequencies(ElsDefault @this, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.collAct = collAct;
+                }
+
                 public override Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> Invoke(Unit unit)
                 {
                     // The cancel function is paired with the frequencies only after they are read
@@ -148,12 +155,20 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public IActorRef<Cancel> collAct;
 
+                [DebuggerNonUserCode]
+                internal StartMeasurementCommand(ElsDefault @this, ElsMeasurementParameters parameters, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
+
                 public override Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> Invoke(Unit unit)
                 {
                     // Frequency info is read only after StartMeasurement succeeds. The command
                     // carries the duration first, then the run count.
-                    return RunActions.bindAction<Unit, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(new GetFrequencies(@this, collAct), sendCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                        new PrintfFormat<string, Unit, string, string, Tuple<double, uint>>("StartMeasurement %P() %P()", new object[] { parameters.Duration, parameters.RunCount }, null))));
+                    return RunActions.bindAction<Unit, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(new GetFrequencies(@this, collAct), runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
+                        new PrintfFormat<string, Unit, string, string, Tuple<double, uint>>("StartMeasurement %P() %P()", new object[] { parameters.intervalLength, parameters.numIntervals }, null))));
                 }
             }
             [Serializable]
@@ -202,25 +217,33 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public IActorRef<Cancel> collAct;
 
+                [DebuggerNonUserCode]
+                internal SetFieldModeCommand(ElsDefault @this, ElsMeasurementParameters parameters, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
+
                 public override Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> Invoke(Unit unit)
                 {
                     StartMeasurementCommand startStep = new StartMeasurementCommand(@this, parameters, collAct);
                     Action<Unit> fieldStep;
-                    ElsFieldMode fieldMode = parameters.FieldMode;
+                    ElsFieldMode fieldMode = parameters.eFieldMode;
                     // Any field mode that is not ConstantVoltage is cast to ConstantCurrent. A
                     // third case would throw InvalidCastException here.
                     if (fieldMode.IsConstantVoltage)
                     {
                         ElsFieldMode.ConstantVoltage constantVoltage = (ElsFieldMode.ConstantVoltage)fieldMode;
                         double voltageAmplitude = constantVoltage._voltageAmplitude;
-                        fieldStep = RunActions.bindAction<Unit, Unit>(VoltageSet.Instance, sendCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
+                        fieldStep = RunActions.bindAction<Unit, Unit>(VoltageSet.Instance, runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
                             new PrintfFormat<string, Unit, string, string, double>("SetEFieldVoltage %P()", new object[] { voltageAmplitude }, null))));
                     }
                     else
                     {
                         ElsFieldMode.ConstantCurrent constantCurrent = (ElsFieldMode.ConstantCurrent)fieldMode;
                         double currentAmplitude = constantCurrent._currentAmplitude;
-                        fieldStep = RunActions.bindAction<Unit, Unit>(CurrentSet.Instance, sendCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
+                        fieldStep = RunActions.bindAction<Unit, Unit>(CurrentSet.Instance, runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
                             new PrintfFormat<string, Unit, string, string, double>("SetEFieldCurrent %P()", new object[] { currentAmplitude }, null))));
                     }
                     // StartMeasurement is sent only after the field amplitude command has
@@ -236,13 +259,21 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 public IActorRef<Cancel> collAct;
 
+                [DebuggerNonUserCode]
+                internal SetSwitchingFrequencyCommand(ElsDefault @this, ElsMeasurementParameters parameters, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
+
                 public override Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> Invoke(Unit unit)
                 {
                     // The switching frequency is sent before the field amplitude. If the
                     // instrument rejects it, the field mode and start commands are never sent.
                     return RunActions.bindAction<Unit, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(
-                    new SetFieldModeCommand(@this, parameters, collAct), sendCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                    new PrintfFormat<string, Unit, string, string, double>("SetEFieldSwitchingFrequency %P()", new object[] { parameters.SwitchingFrequency }, null))));
+                    new SetFieldModeCommand(@this, parameters, collAct), runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
+                    new PrintfFormat<string, Unit, string, string, double>("SetEFieldSwitchingFrequency %P()", new object[] { parameters.eFieldFrequency }, null))));
                 }
             }
             [Serializable]
@@ -252,6 +283,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public ElsMeasurementParameters parameters;
 
                 public IActorRef<Cancel> collAct;
+
+                [DebuggerNonUserCode]
+                internal AwaitStarted(ElsDefault @this, ElsMeasurementParameters parameters, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                    this.collAct = collAct;
+                }
 
                 /// <summary>
                 /// Runs after the wait for the collector's Started confirmation. Only on success
@@ -292,7 +331,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // Compares the ids by ordinal value. Two null ids also count as equal. A
                     // Started message from another measurement's collector is therefore ignored,
                     // not taken as confirmation.
-                    return string.Equals(msg.MeasurementId, parameters.MeasurementId);
+                    return string.Equals(msg.name, parameters.name);
                 }
             }
             [Serializable]
@@ -301,19 +340,26 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 public ElsDefault @this;
                 public ElsMeasurementParameters parameters;
 
+                [DebuggerNonUserCode]
+                internal StartMeasurementWithActor(ElsDefault @this, ElsMeasurementParameters parameters)
+                {
+                    this.@this = @this;
+                    this.parameters = parameters;
+                }
+
                 public override Action<Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>> Invoke(IActorRef<Data.Els.Started> self)
                 {
                     // RunCount is narrowed from uint to int here. Values above int.MaxValue would
                     // wrap negative.
-                    ActorParams params_ = new ActorParams(@this.actorParent, parameters.MeasurementId, @this.elsMapping, (int)parameters.RunCount, @this.dataSub, self, parameters.CollectionSettings, parameters.AnalysisSettings);
+                    ActorParams params_ = new ActorParams(@this.actorParent, parameters.name, @this.elsMapping, (int)parameters.numIntervals, @this.dataSub, self, parameters.errorRecv, parameters.dataRecv);
                     // The collector is created before any instrument command is sent, so it is
                     // already listening when the instrument starts producing data. The switching
                     // frequency is passed as Some so the collector knows the field frequency.
-                    IActorRef<Cancel> item = FSharpFunc<ActorParams, FSharpOption<double>>.InvokeFast<IActorRef<Cancel>>(@this.makeCollection, params_, FSharpOption<double>.Some(parameters.SwitchingFrequency));
+                    IActorRef<Cancel> item = FSharpFunc<ActorParams, FSharpOption<double>>.InvokeFast<IActorRef<Cancel>>(@this.makeCollection, params_, FSharpOption<double>.Some(parameters.eFieldFrequency));
                     // Waits at most 5 seconds for a Started message whose MeasurementId matches
                     // this measurement. Other messages are stashed, not dropped, so they are still
                     // delivered after the wait ends.
-                    return RunActions.bindAction<FSharpOption<Data.Els.Started>, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(new AwaitStarted(@this, parameters, item), Actions.withWAkka(WAkka.Simple.Actions.Receive.FilterOnly<Data.Els.Started>(
+                    return RunActions.bindAction<FSharpOption<Data.Els.Started>, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(new AwaitStarted(@this, parameters, item), TORRETO.DynamoCore.Daemon.DaemonActions.Actions.withWAkka(WAkka.Simple.Actions.Receive.FilterOnly<Data.Els.Started>(
                         TimeSpan.FromSeconds(5), new IsOwnStarted(parameters), FSharpOption<WAkka.Simple.Actions.IOtherMsgStrategy>.Some(WAkka.Simple.Actions.stashOthers))));
                 }
             }
@@ -403,6 +449,13 @@ namespace TORRETO.DynamoCore.Instrument.Control
             {
                 public ElsDefault @this;
                 public IActorRef<Cancel> collAct;
+
+                [DebuggerNonUserCode]
+                internal MeasureConductivityCommand(ElsDefault @this, IActorRef<Cancel> collAct)
+                {
+                    this.@this = @this;
+                    this.collAct = collAct;
+                }
 
                 public override Action<Tuple<bool, FSharpFunc<Unit, Unit>>> Invoke(Unit unit)
                 {

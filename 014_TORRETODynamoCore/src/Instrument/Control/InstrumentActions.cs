@@ -137,31 +137,31 @@ namespace TORRETO.DynamoCore.Instrument.Control
             // hash plus the old value shifted left 6 and right 2. The result depends on field
             // order, so reordering these lines changes every hash even though equality does not
             // change.
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IN2Actions>>(comp, @this.N2) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICameraActions>>(comp, @this.Camera) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IMotorDoorActions>>(comp, @this.MotorDoor) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IStageSystemActions>>(comp, @this.StageSystem) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IPressurizationSystemActions>>(comp, @this.PressurizationSystem) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IElsActions>>(comp, @this.Els) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IDlsAngleActions>>(comp, @this.DlsAngle) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IHplcConnectActions>>(comp, @this.HplcConnect) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IObserverHplcActions>>(comp, @this.ObserverHplc) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IObserverProgressDisplayActions>>(comp, @this.ObserverProgressDisplay) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAutoInjectCounterActions>>(comp, @this.AutoInjectCounter) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IBackPanelOutputActions>>(comp, @this.BackPanelOutput) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICometActions>>(comp, @this.Comet) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IIdleModeActions>>(comp, @this.IdleMode) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IVaporActions>>(comp, @this.Vapor) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAlarmOutActions>>(comp, @this.AlarmOut) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IOpticalFiberActions>>(comp, @this.OpticalFiber) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICorrelatorActions>>(comp, @this.Correlator) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ITemperatureActions>>(comp, @this.Temperature) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAttenuationActions>>(comp, @this.Attenuation) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ILaserActions>>(comp, @this.Laser) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IN2Actions>>(comp, @this.n2) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICameraActions>>(comp, @this.camera) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IMotorDoorActions>>(comp, @this.motorDoor) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IStageSystemActions>>(comp, @this.stageSystem) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IPressurizationSystemActions>>(comp, @this.pressurizationSystem) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IElsActions>>(comp, @this.els) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IDlsAngleActions>>(comp, @this.dlsAngle) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IHplcConnectActions>>(comp, @this.hplcConnect) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IObserverHplcActions>>(comp, @this.observerHplc) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IObserverProgressDisplayActions>>(comp, @this.observerProgressDisplay) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAutoInjectCounterActions>>(comp, @this.autoInjectCounter) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IBackPanelOutputActions>>(comp, @this.backPanelOutputs) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICometActions>>(comp, @this.comet) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IIdleModeActions>>(comp, @this.idleMode) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IVaporActions>>(comp, @this.vapor) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAlarmOutActions>>(comp, @this.alarmOut) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IOpticalFiberActions>>(comp, @this.opticalFiber) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ICorrelatorActions>>(comp, @this.correlator) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ITemperatureActions>>(comp, @this.temperature) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.IAttenuationActions>>(comp, @this.attenuation) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<InstrumentActions.ILaserActions>>(comp, @this.laser) + (num << 6) + (num >> 2));
             // Lockout and Daemon are hashed as plain values, while every field above is hashed as
             // an option. An absent option and a present one give different contributions.
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<InstrumentActions.ILockoutActions>(comp, @this.Lockout) + (num << 6) + (num >> 2));
-            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<InstrumentActions.IDaemonActions>(comp, @this.Daemon) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<InstrumentActions.ILockoutActions>(comp, @this.lockout) + (num << 6) + (num >> 2));
+            num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<InstrumentActions.IDaemonActions>(comp, @this.daemons) + (num << 6) + (num >> 2));
             // The arithmetic is unchecked int, so overflow wraps silently and any int, negative
             // included, is a valid result.
             return num;

@@ -1,8 +1,11 @@
-// Written new for the build: the receive steps of the DLS (single- and multi-daemon), MALS and
-// camera data actors, which Dls.cs, Mals.cs and Camera.cs declare without their bodies. Each turns
-// the daemon's slices into readings for the reading receiver. ACF flags element: bit 0 set = a new
+// Written new for the build: the start functions and receive steps of the DLS (single- and
+// multi-daemon), MALS, HPLC Connect and camera data actors, which Dls.cs, Mals.cs, HplcConnect.cs
+// and Camera.cs call or declare without their bodies. Each start spawns the actor and subscribes it
+// to the data streams of the daemons it reads (an error lists the daemons that have no stream);
+// each receive step turns the daemon's slices into readings for the reading receiver. ACF flags element: bit 0 set = a new
 // integration started with this slice, bit 1 set = the integration is done (the ACF is final).
 using System;
+using Akka.Actor;
 using Akkling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -14,6 +17,8 @@ using DataMsg = TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg;
 using SlicePayload = TORRETO.DynamoCore.Daemon.Streaming.Slices.SlicePayload;
 using InstConsts = TORRETO.DynamoCore.Instrument.InstrumentConstants.InstrumentInfo;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
+using Subscriber = Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>>;
+using Subscribe = TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Daemon.Streaming.DataStreamer.DataMsg>;
 
 namespace TORRETO.DynamoCore.Instrument.Data
 {
@@ -28,6 +33,24 @@ namespace TORRETO.DynamoCore.Instrument.Data
       (((long)flags) & 2L) != 0L ? Acf.NewIntegrationDone(acf) : Acf.NewIntegrating(acf);
 
     internal static bool IntegrationStart(double flags) => (((long)flags) & 1L) != 0L;
+
+    /// <summary>
+    /// Spawns the data actor and subscribes it to the stream of each needed daemon; when a daemon
+    /// has no stream nothing is spawned and the missing daemons are returned.
+    /// </summary>
+    internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, E> start<E>(IActorRefFactory parent, FSharpList<DaemonType> needed, FSharpMap<DaemonType, Subscriber> daemons,
+      FSharpFunc<Actor<DataMsg>, Effect<DataMsg>> body, Func<FSharpList<DaemonType>, E> missingDaemons)
+    {
+      FSharpList<FSharpResult<Subscriber, DaemonType>> subs = ListModule.Map(FuncConvert.FromFunc<DaemonType, FSharpResult<Subscriber, DaemonType>>(d =>
+        MapModule.TryFind(d, daemons) is FSharpOption<Subscriber> s ? FSharpResult<Subscriber, DaemonType>.NewOk(s.Value) : FSharpResult<Subscriber, DaemonType>.NewError(d)), needed);
+      FSharpList<DaemonType> missing = ListModule.Choose(Dls.MultiDaemon.ChooseMissingDaemon.Instance, subs);
+      if (!missing.IsEmpty)
+        return FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, E>.NewError(missingDaemons(missing));
+      Akkling.ActorRefs.IActorRef<DataMsg> actor = Akkling.Spawn.spawn<DataMsg>(parent, null, Akkling.Props.Props<DataMsg>.Create<FunActor<DataMsg>, Actor<DataMsg>, DataMsg>(body));
+      foreach (Subscriber sub in ListModule.Choose(Dls.MultiDaemon.ChooseSubscription.Instance, subs))
+        sub.Tell(Subscribe.NewSubscribe(actor), actor.Underlying);
+      return FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, E>.NewOk(actor.Retype<Unit>());
+    }
   }
 
   internal static partial class Dls
@@ -36,6 +59,9 @@ namespace TORRETO.DynamoCore.Instrument.Data
     {
       internal static Effect<DataMsg> run(InstConsts instConsts, DlsSingleDaemonMapping.DlsSliceMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv, Actor<DataMsg> ctx) =>
         loop(instConsts, mapping, recv, ctx, null);
+
+      internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, DlsError> start(IActorRefFactory parent, FSharpMap<DaemonType, Subscriber> daemons, InstConsts instConsts, DlsSingleDaemonMapping.DlsSliceMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv) =>
+        ReceiveCommon.start(parent, FSharpList<DaemonType>.Cons(mapping.dic, FSharpList<DaemonType>.Empty), daemons, new SingleDaemonProps(instConsts, mapping, recv), DlsError.NewMissingDaemons);
 
       internal sealed partial class SingleDaemonReceive
       {
@@ -64,6 +90,9 @@ namespace TORRETO.DynamoCore.Instrument.Data
 
     internal static partial class MultiDaemon
     {
+      internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, DlsError> start(IActorRefFactory parent, FSharpMap<DaemonType, Subscriber> daemons, InstConsts instConsts, DlsMultiDaemonMapping.DlsSliceMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv) =>
+        ReceiveCommon.start(parent, mapping.NeededDaemons, daemons, new MultiDaemonProps(instConsts, mapping, recv), DlsError.NewMissingDaemons);
+
       internal sealed partial class HandleSlicesReceive
       {
         /// <summary>
@@ -123,6 +152,9 @@ namespace TORRETO.DynamoCore.Instrument.Data
       internal static Effect<DataMsg> run(MalsMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv, Actor<DataMsg> ctx) =>
         receiveMessage(mapping, recv, ctx, null);
 
+      internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, MalsError> start(IActorRefFactory parent, FSharpMap<DaemonType, Subscriber> daemons, MalsMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv) =>
+        ReceiveCommon.start(parent, FSharpList<DaemonType>.Cons(mapping.daemon, FSharpList<DaemonType>.Empty), daemons, new ActorBody(mapping, recv), MalsError.NewMissingDaemons);
+
       internal sealed partial class MessageHandler
       {
         /// <summary>Every data slice of the MALS daemon gives one MALS reading.</summary>
@@ -148,6 +180,12 @@ namespace TORRETO.DynamoCore.Instrument.Data
     {
       internal static Effect<DataMsg> run(Akkling.ActorRefs.IActorRef<Reading> recv, Actor<DataMsg> ctx) => receiveLoop(recv, ctx, null);
 
+      /// <summary>The camera reads the additional (high resolution) stream of its daemon when there is one.</summary>
+      internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, CameraError> start(IActorRefFactory parent, DaemonType requiredDaemon, FSharpMap<DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<Subscriber>> daemons, Akkling.ActorRefs.IActorRef<Reading> recv) =>
+        ReceiveCommon.start(parent, FSharpList<DaemonType>.Cons(requiredDaemon, FSharpList<DaemonType>.Empty),
+          MapModule.Map(FuncConvert.FromFunc<DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<Subscriber>, Subscriber>((d, s) => s.additionalStream != null ? s.additionalStream.Value : s.mainStream), daemons),
+          new RunActor(recv), CameraError.NewMissingDaemons);
+
       internal sealed partial class ReceiveHandler
       {
         /// <summary>
@@ -169,5 +207,55 @@ namespace TORRETO.DynamoCore.Instrument.Data
         }
       }
     }
+  }
+
+  internal static partial class HplcConnect
+  {
+    internal static class HplcConnectDaemon
+    {
+      internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, HplcConnectError> start(IActorRefFactory parent, FSharpMap<DaemonType, Subscriber> daemons, HplcConnectMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv) =>
+        ReceiveCommon.start(parent, FSharpList<DaemonType>.Cons(mapping.daemon, FSharpList<DaemonType>.Empty), daemons,
+          FuncConvert.FromFunc<Actor<DataMsg>, Effect<DataMsg>>(ctx => receive(mapping, recv, ctx)), HplcConnectError.NewMissingDaemons);
+
+      /// <summary>Every data slice of the HPLC Connect daemon gives one HPLC Connect reading.</summary>
+      internal static Effect<DataMsg> receive(HplcConnectMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv, Actor<DataMsg> ctx) =>
+        Akkling.ComputationExpressions.actor.Bind<DataMsg>(ctx.Receive(), FuncConvert.FromFunc<DataMsg, Effect<DataMsg>>(msg =>
+        {
+          if (msg.slice.slicePayload is SlicePayload.Data payload && msg.daemon.Equals(mapping.daemon))
+          {
+            double[] data = payload.item.sliceData;
+            recv.Tell(Reading.NewHplcConnect(new HplcConnectReading(msg.slice.sliceTime, ReceiveCommon.Value(mapping.pressure, data), ReceiveCommon.Value(mapping.ripple, data),
+              ReceiveCommon.Value(mapping.flowRate, data), Private.getSliceElementData(mapping.uv, data))), ctx.Self.Underlying);
+          }
+          return receive(mapping, recv, ctx);
+        }));
+    }
+  }
+
+  /// <summary>The pressurization (Atlas) data actor: every data slice of its daemon gives one pressurization reading.</summary>
+  internal static class Pressurization
+  {
+    internal static FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, string> create(IActorRefFactory parent, FSharpOption<PressurizationMapping> mapping, Akkling.ActorRefs.IActorRef<Reading> recv, FSharpMap<DaemonType, Subscriber> daemons)
+    {
+      if (mapping == null)
+        return FSharpResult<Akkling.ActorRefs.IActorRef<Unit>, string>.NewError("Pressurization not supported");
+      PressurizationMapping m = mapping.Value;
+      return ReceiveCommon.start(parent, FSharpList<DaemonType>.Cons(m.daemon, FSharpList<DaemonType>.Empty), daemons,
+        FuncConvert.FromFunc<Actor<DataMsg>, Effect<DataMsg>>(ctx => receive(m, recv, ctx)),
+        missing => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<FSharpList<DaemonType>, string>, Unit, string, string, FSharpList<DaemonType>>("Missing daemons %A")).Invoke(missing));
+    }
+
+    internal static Effect<DataMsg> receive(PressurizationMapping mapping, Akkling.ActorRefs.IActorRef<Reading> recv, Actor<DataMsg> ctx) =>
+      Akkling.ComputationExpressions.actor.Bind<DataMsg>(ctx.Receive(), FuncConvert.FromFunc<DataMsg, Effect<DataMsg>>(msg =>
+      {
+        if (msg.slice.slicePayload is SlicePayload.Data payload && msg.daemon.Equals(mapping.daemon))
+        {
+          double[] data = payload.item.sliceData;
+          recv.Tell(Reading.NewPressurization(new PressurizationReading(msg.slice.sliceTime, ReceiveCommon.Value(mapping.pressure, data), ReceiveCommon.Value(mapping.highResolutionPressure, data),
+            ReceiveCommon.Value(mapping.chassisTemperature, data), ReceiveCommon.Value(mapping.electronicsTemperature, data), HplcConnect.Private.getSliceElementData(mapping.valveTemperatures, data),
+            ReceiveCommon.Value(mapping.valveTempControlPower, data))), ctx.Self.Underlying);
+        }
+        return receive(mapping, recv, ctx);
+      }));
   }
 }

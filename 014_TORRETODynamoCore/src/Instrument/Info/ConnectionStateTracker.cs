@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Diagnostics;
 using Akka.Actor;
 using Akka.Event;
@@ -47,6 +48,46 @@ internal static partial class ConnectionStateTracker
 			this.recv = recv;
 			this.ctx = ctx;
 			this.connecting = connecting;
+		}
+
+		/// <summary>
+		/// A stream's connection state (written from its callers): the daemon of the end point
+		/// leaves or joins the set of daemons still connecting. When the last one connects the
+		/// receiver is told Connected; when one drops after a failed or timed-out attempt it is
+		/// told ConnectionTimeout, after a first try Connecting.
+		/// </summary>
+		public override Effect<object> Invoke(object msg)
+		{
+			TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn state = msg as TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn;
+			if (state == null)
+			{
+				return ActorEffect<object>.Unhandled;
+			}
+			EndPoint endPoint = state is avn.Connected connected ? connected.item : ((avn.Connecting)state).item1;
+			FSharpOption<DaemonType> daemon = endPoints.TryFind(endPoint);
+			if (daemon == null)
+			{
+				LoggingExtensions.Log(ctx.Log.Value, LogLevel.WarningLevel, $"Connection state of an unknown end point {endPoint.hostname}:{endPoint.port}");
+				return ActorEffect<object>.Ignore;
+			}
+			FSharpSet<DaemonType> newConnecting;
+			if (state.IsConnected)
+			{
+				LoggingExtensions.Log(ctx.Log.Value, LogLevel.DebugLevel, $"Daemon {daemon.Value} connected");
+				newConnecting = connecting.Remove(daemon.Value);
+				if (newConnecting.IsEmpty && !connecting.IsEmpty)
+				{
+					recv.Tell(Types.ConnectionState.Connected, ctx.Self.Underlying);
+				}
+			}
+			else
+			{
+				LastConnectionResult last = ((avn.Connecting)state).item2;
+				LoggingExtensions.Log(ctx.Log.Value, LogLevel.DebugLevel, $"Daemon {daemon.Value} connecting ({last})");
+				newConnecting = connecting.Add(daemon.Value);
+				recv.Tell(last.IsFirstTry ? Types.ConnectionState.Connecting : Types.ConnectionState.ConnectionTimeout, ctx.Self.Underlying);
+			}
+			return new Become<object>(behavior(endPoints, recv, ctx, newConnecting));
 		}
 	}
 
@@ -898,6 +939,15 @@ internal static partial class ConnectionStateTracker
 			this.endPoints = endPoints;
 			this.recv = recv;
 			this.ctx = ctx;
+		}
+
+		/// <summary>At the start every daemon of the end points is still connecting.</summary>
+		public override Effect<object> Invoke(Unit _)
+		{
+			FSharpSet<DaemonType> connecting = SetModule.OfSeq(MapModule.ToSeq(endPoints).Select(entry => entry.Item2));
+			LoggingExtensions.Log(ctx.Log.Value, LogLevel.InfoLevel, $"Connecting: {connecting}");
+			recv.Tell(Types.ConnectionState.Connecting, ctx.Self.Underlying);
+			return new Become<object>(behavior(endPoints, recv, ctx, connecting));
 		}
 	}
 

@@ -33,8 +33,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
     {
       // The first slice element whose name matches exactly is used; its Index, not its position in
       // the array, selects the data column.
-      FSharpOption<SliceElement> element = ArrayModule.TryFind(FuncConvert.FromFunc<SliceElement, bool>(e => string.Equals(e.Name, name)), elems);
-      FSharpOption<int> index = element == null ? null : FSharpOption<int>.Some(element.Value.Index);
+      FSharpOption<SliceElement> element = ArrayModule.TryFind(FuncConvert.FromFunc<SliceElement, bool>(e => string.Equals(e.name, name)), elems);
+      FSharpOption<int> index = element == null ? null : FSharpOption<int>.Some(element.Value.index);
       return FsToolkit.ErrorHandling.Result.requireSome($"'{name}' slice element is missing", index);
     }
 

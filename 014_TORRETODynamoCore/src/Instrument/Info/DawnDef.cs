@@ -40,7 +40,7 @@ internal static partial class DawnDef
     {
         get
         {
-            return DawnDef.logger;
+            return global::g.m.DynamoCore.Instrument.Info.DawnDef.logger;
         }
     }
 
@@ -53,7 +53,7 @@ internal static partial class DawnDef
     {
         get
         {
-            return DawnDef.ultraDawnConfig;
+            return global::g.m.DynamoCore.Instrument.Info.DawnDef.ultraDawnConfig;
         }
     }
 
@@ -62,7 +62,7 @@ internal static partial class DawnDef
     {
         get
         {
-            return DawnDef.dawnConfig;
+            return global::g.m.DynamoCore.Instrument.Info.DawnDef.dawnConfig;
         }
     }
 
@@ -71,7 +71,7 @@ internal static partial class DawnDef
     {
         get
         {
-            return DawnDef.heleosConfig;
+            return global::g.m.DynamoCore.Instrument.Info.DawnDef.heleosConfig;
         }
     }
 
@@ -802,14 +802,14 @@ internal static partial class DawnDef
         ControlRef main)
     {
         InstrumentActions.Actions expr = InstrumentActions.defaultActions(
-            new InstrumentActions.Implementations.DaemonDefault(args.instrumentSystem, args.daemonControls, args.instrumentDefaultTimeout),
-            new InstrumentActions.Implementations.LockoutDefault(args.instrumentSystem));
+            new InstrumentActions.Implementations.DaemonDefault(args.cke, args.ckb, args.ckd),
+            new InstrumentActions.Implementations.LockoutDefault(args.cke));
 
-        InstrumentActions.IDaemonActions daemon = expr.daemon;
+        InstrumentActions.IDaemonActions daemon = expr.daemons;
         InstrumentActions.ILockoutActions lockout = expr.lockout;
 
         FSharpOption<InstrumentActions.ILaserActions> laser_ = FSharpOption<InstrumentActions.ILaserActions>.
-            Some(new InstrumentActions.Implementations.LaserDawnDefault(args.instrumentSystem, main));
+            Some(new InstrumentActions.Implementations.LaserDawnDefault(args.cke, main));
         
         FSharpOption<InstrumentActions.IAttenuationActions> attenuation = expr.attenuation;
         FSharpOption<InstrumentActions.ITemperatureActions> temperature = expr.temperature;
@@ -818,18 +818,18 @@ internal static partial class DawnDef
         FSharpOption<InstrumentActions.IAlarmOutActions> alarmOut = expr.alarmOut;
 
         FSharpOption<InstrumentActions.IVaporActions> vapor = FSharpOption<InstrumentActions.IVaporActions>.Some(
-            new InstrumentActions.Implementations.VaporDefault(args.instrumentSystem, main));
+            new InstrumentActions.Implementations.VaporDefault(args.cke, main));
 
         FSharpOption<InstrumentActions.IIdleModeActions> idleMode = FSharpOption<InstrumentActions.IIdleModeActions>
-            .Some(new InstrumentActions.Implementations.IdleModeDefault(args.instrumentSystem, main));
+            .Some(new InstrumentActions.Implementations.IdleModeDefault(args.cke, main));
         
         FSharpOption<InstrumentActions.ICometActions> comet = FSharpOption<InstrumentActions.ICometActions>.Some
-            (new InstrumentActions.Implementations.CometDefault(args.instrumentSystem, main));
+            (new InstrumentActions.Implementations.CometDefault(args.cke, main));
             
         // Two back-panel outputs with QC support. This matches the BackPanelOutputs(2, true)
         // reported in the instrument constants.
         FSharpOption<InstrumentActions.IBackPanelOutputActions> backOutputs = InstrumentActions.Implementations.BackPanelOutputsDefault.Make(
-            args.instrumentSystem, 
+            args.cke, 
             main,
             numOutputs: 2, 
             supportsQC: true
@@ -843,7 +843,7 @@ internal static partial class DawnDef
         if (malsType.Equals(malsType2, LanguagePrimitives.GenericEqualityComparer))
         {
             object3 = FSharpOption<InstrumentActions.IAutoInjectCounterActions>.Some(
-                new InstrumentActions.Implementations.AutoInjectCounterDefault(args.instrumentSystem, main));
+                new InstrumentActions.Implementations.AutoInjectCounterDefault(args.cke, main));
         }
         else
         {
@@ -857,7 +857,7 @@ internal static partial class DawnDef
         if (malsType.Equals(malsType2, LanguagePrimitives.GenericEqualityComparer))
         {
             object4 = FSharpOption<InstrumentActions.IObserverProgressDisplayActions>.Some(
-                new InstrumentActions.Implementations.ObserverProgressDisplayDefault(args.instrumentSystem, main));
+                new InstrumentActions.Implementations.ObserverProgressDisplayDefault(args.cke, main));
         }
         else
         {
@@ -867,9 +867,9 @@ internal static partial class DawnDef
         // The argument order must match the Actions constructor exactly. Several slots share an
         // option type, so a swap would still compile.
         return new InstrumentActions.Actions(daemon, lockout, laser_, attenuation, temperature,
-            correlator, opticalFiber, alarmOut, vapor, idleMode, comet, backOutputs, object3, object4, expr.airPressure
-            , expr.asic, expr.fpga, expr.fbit, expr.lbit, expr.fiberAlignment, expr.geoFinder, expr.transferCurve,
-            expr.tempSensor);
+            correlator, opticalFiber, alarmOut, vapor, idleMode, comet, backOutputs, object3, object4, expr.observerHplc
+            , expr.hplcConnect, expr.dlsAngle, expr.els, expr.pressurizationSystem, expr.stageSystem, expr.motorDoor, expr.camera,
+            expr.n2);
     }
 
     /// <summary>
@@ -989,7 +989,7 @@ internal static partial class DawnDef
 
             // Positional arguments. The nulls are None for sections these models do not report,
             // and true is passed as given.
-            InstrumentConstants.Constants instrument = new InstrumentConstants.Constants(
+            InstrumentConstants.InstrumentInfo instrument = new InstrumentConstants.InstrumentInfo(
                 this.serialNum,
                 this.benchSerialNum,
                 compName,
@@ -1603,7 +1603,7 @@ internal static partial class DawnDef
                             return FSharpOption<StateTypes.IState>.Some(this);
                     }
                 default:
-                    if (msg.Tag == Messages.Change.Tags.Refresh)
+                    if (msg.IsIgnoreChange)
                     {
                         return FSharpOption<StateTypes.IState>.Some(this);
                     }
@@ -2226,7 +2226,7 @@ internal static partial class DawnDef
                         ),
                     new DaemonConfig
                         (
-                            operationMode: "",
+                            rawConfig: "",
                             parameters: new ParameterValue[0]),
                     false, 
                     VaporSensitivity.Low, 
@@ -2534,28 +2534,28 @@ internal static partial class DawnDef
 
                 return new Types.InstrumentCapabilities
                     (
-                        has_optical_bench_constants: bit_hours,
-                        analog_forward_monitor: analog_forward_monitor,
-                        electrical_laser_power: electrical_laser_power,
-                        analog_out: analog_out,
-                        has_chamber_thermistor: chamber_thermistor,
-                        automatic_start: automatic_start,
-                        set_laser: set_laser,
-                        frequency_change: frequency_change,
-                        has_enable_laser: has_enable_laser,
-                        has_disable_laser: has_disable_laser,
-                        has_idle_mode_enable: has_idle_mode,
-                        correlator_supported: correlator_supported,
-                        has_lockout_tagout: has_lockout_tagout,
-                        constant_current_mode: constant_current_mode,
-                        has_laser_on: has_laser_on,
-                        has_laser_off: has_laser_off,
-                        has_log_levels: has_log_levels,
-                        has_auto_inject_counter: this.malsType.Equals(malsType_value, LanguagePrimitives.GenericEqualityComparer),
-                        has_tool_type: false,
-                        has_hardware_alarms: false,
-                        has_startup_seconds: false,
-                        compatible_msi: false
+                        bit_hours,
+                        analog_forward_monitor,
+                        electrical_laser_power,
+                        analog_out,
+                        chamber_thermistor,
+                        automatic_start,
+                        set_laser,
+                        frequency_change,
+                        has_enable_laser,
+                        has_disable_laser,
+                        has_idle_mode,
+                        correlator_supported,
+                        has_lockout_tagout,
+                        constant_current_mode,
+                        has_laser_on,
+                        has_laser_off,
+                        has_log_levels,
+                        this.malsType.Equals(malsType_value, LanguagePrimitives.GenericEqualityComparer),
+                        false,
+                        false,
+                        false,
+                        false
                     );
             }
         }
@@ -2633,7 +2633,7 @@ internal static partial class DawnDef
             // and no actions are built.
             FSharpResult<ControlRef, Types.ConfigError> fsharpResult = 
                 R.requireSome<Types.ConfigError, ControlRef>
-                    (Types.ConfigError.NewMissingDaemonControl(this.mainDaemonType), args.daemonControls.TryFind(this.mainDaemonType));
+                    (Types.ConfigError.NewMissingDaemonControl(this.mainDaemonType), args.ckb.TryFind(this.mainDaemonType));
             
             if (fsharpResult.IsError)
             {
@@ -2683,23 +2683,23 @@ internal static partial class DawnDef
             // channel names exactly.
             DataMapping.MalsMappingInfo value = new DataMapping.MalsMappingInfo
                 (
-                    mainDaemonType: this.mainDaemonType,
-                    temperature: "Flow Cell Temperature",
-                    azimuthal: "LS Detector",
-                    laserMonitor: "Laser Monitor",
-                    forwardMonitor: "Forward Monitor",
-                    auxInput: "Aux Input",
-                    autoInjectCounterLocationName: "Auto Inject Counter"
+                    this.mainDaemonType,
+                    "Flow Cell Temperature",
+                    "LS Detector",
+                    "Laser Monitor",
+                    "Forward Monitor",
+                    "Aux Input",
+                    "Auto Inject Counter"
                 );
             // Only the MALS mapping is filled in; every other mapping is taken from the defaults.
             return new DataMapping.SliceMappingInfo(
-                default_._base, 
+                default_.dcf, 
                 FSharpOption<DataMapping.MalsMappingInfo>.Some(value), 
-                default_.mids, 
-                default_.amds, 
-                default_.lds, 
-                default_.udds, 
-                default_.cds
+                default_.dch, 
+                default_.dci, 
+                default_.dcj, 
+                default_.dck, 
+                default_.dcl
                 );
         }
     }

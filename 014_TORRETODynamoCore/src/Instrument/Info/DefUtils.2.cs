@@ -257,7 +257,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // A raised flag is read as a quartz cuvette and a cleared flag as a disposable
                     // one, so the mapping runs opposite to the monitor name.
-                    var alarmValue = alarmState ? Instrument.State.CuvetteId.CuvetteType.MelsaliaQuartz : Instrument.State.CuvetteId.CuvetteType.MelsaliaDisposable;
+                    var alarmValue = alarmState ? Instrument.State.CuvetteId.yz.MelsaliaQuartz : Instrument.State.CuvetteId.yz.MelsaliaDisposable;
                     return new Tuple<Instrument.State.Messages.Change, FSharpOption<State>>(Instrument.State.Messages.Change.NewCuvetteId(alarmValue), null);
                 }
             }

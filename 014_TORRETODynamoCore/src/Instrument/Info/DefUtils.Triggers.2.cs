@@ -52,6 +52,16 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 }
             }
 
+            /// <summary>
+            /// The Atlas valve state: the "Flush", "Leak Check" and "Pressurized" switches are read in
+            /// that order and the first one on decides; none on is Load (readPressureState).
+            /// </summary>
+            internal static DaemonActions.Types.Action<ITriggerUpdate<State>> getPressureState<State>(Akkling.ActorRefs.IActorRef<Daemon.Control.DaemonControl.ControlMsg> daemon) where State : InternalStateElements.IPressureStateElement<State>
+            {
+                FSharpList<Tuple<string, DaemonTypes.PressureState>> switches = ListModule.OfArray(new[] { Tuple.Create("Flush", DaemonTypes.PressureState.Flush), Tuple.Create("Leak Check", DaemonTypes.PressureState.LeakCheck), Tuple.Create("Pressurized", DaemonTypes.PressureState.Pressurize) });
+                return RunActions.bindAction(SetPressurizationState<State>.Instance, readPressureState(daemon, switches));
+            }
+
             /// <summary>Continues applyTriggerUpdates with the changes of one update added after the earlier ones.</summary>
             internal static FSharpResult<Tuple<FSharpList<Change>, State>, string> chj<State>(bool force, FSharpList<Change> changes, FSharpList<ITriggerUpdate<State>> rest, FSharpList<Change> newChanges, State newState)
             {
@@ -66,6 +76,16 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     return RunActions.bindAction(new GatherUpdates<State>(updates, handlers.TailOrNull), handlers.HeadOrDefault);
                 }
                 return DaemonActions.Types.Action<FSharpList<ITriggerUpdate<State>>>.NewDone(ListModule.Reverse(updates));
+            }
+
+            internal sealed partial class DetectAlarmOutputSwitch
+            {
+                public Akkling.ActorRefs.IActorRef<Daemon.Control.DaemonControl.ControlMsg> daemon;
+
+                internal DetectAlarmOutputSwitch(Akkling.ActorRefs.IActorRef<Daemon.Control.DaemonControl.ControlMsg> daemon)
+                {
+                    this.daemon = daemon;
+                }
             }
 
             internal sealed partial class GatherUpdates<State>

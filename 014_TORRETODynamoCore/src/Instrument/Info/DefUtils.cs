@@ -220,7 +220,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 public override bool Invoke(string valueStr)
                 {
                     // A missing or unparsable ColdRoom value counts as false.
-                    return parseWithDefault(parseBool, false, valueStr);
+                    return parseWithDefault(Internal.parseBool, false, valueStr);
                 }
                 static temperatureUpdater_e_1()
                 {
@@ -411,7 +411,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // A missing or unparsable ColdRoom value counts as false, as in the other
                     // chain.
-                    return parseWithDefault(parseBool, false, valueStr);
+                    return parseWithDefault(Internal.parseBool, false, valueStr);
                 }
                 static temperatureUpdaterFromTargetAndRamp_e_1()
                 {

@@ -48,7 +48,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         [AutoOpen]
         internal static class Consts
         {
-            internal static Logger log { [CompilerGenerated, DebuggerNonUserCode()] get => g.m.DynamoCore.Instrument.Info.HplcDawnDef.cge; }
+            internal static Logger log { [CompilerGenerated, DebuggerNonUserCode()] get => g.m.DynamoCore.Instrument.Info.HplcDawnDef._logger; }
         }
 
         [Serializable]
@@ -483,7 +483,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         }
 
         [CompilationMapping(SourceConstructFlags.Value)]
-        internal static Types.IInstrumentConfig hplcDawn { [CompilerGenerated] [DebuggerNonUserCode()] get => g.m.DynamoCore.Instrument.Info.HplcDawnDef.cgf; }
+        internal static Types.IInstrumentConfig hplcDawn { [CompilerGenerated] [DebuggerNonUserCode()] get => g.m.DynamoCore.Instrument.Info.HplcDawnDef._instrCfg; }
 
         [Serializable]
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]

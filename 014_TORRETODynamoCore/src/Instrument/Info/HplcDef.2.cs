@@ -1,6 +1,6 @@
 namespace TORRETO.DynamoCore.Instrument.Info
 {
-	using TORRETO.DynamoCore.Instrument.Info.Types;
+	using static TORRETO.DynamoCore.Instrument.Info.Types;
 	using NLog;
 
 	/// <summary>
@@ -16,7 +16,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 		;
 		
 		internal static readonly IInstrumentConfig Config =
-			new HplcConfig()
+			new HplcInstrumentConfig()
 		;
 		
 		/// <summary>

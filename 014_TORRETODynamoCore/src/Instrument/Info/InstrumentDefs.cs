@@ -41,15 +41,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
         internal static FSharpOption<InstrumentType> instrumentTypeFromDaemon(DaemonType mainDaemonType)
         => mainDaemonType switch
         {
-            var nanostar when nanostar.IsNanostar => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Nanostar),
-            var nanostar2 when nanostar2.IsNanostar2 => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Nanostar2),
-            var zetaStar when zetaStar.IsZetaStar => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.ZetaStar),
-            var malsHeleos when malsHeleos.IsMalsHeleos => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.Heleos)),
-            var malsDawn when malsDawn.IsMalsDawn => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.Dawn)),
-            var malsUltraDawn when malsUltraDawn.IsMalsUltraDawn => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.UltraDawn)),
-            var hplc when hplc.IsHplc => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Hplc),
-            var wpr3 when wpr3.IsWprDaemon => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.WPR3),
-            var hplcDawn when hplcDawn.IsHplcDawn => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.HplcDawn),
+            var nanostar when nanostar.IsNanostarControl => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Nanostar),
+            var nanostar2 when nanostar2.IsNanostar2Neon => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Nanostar2),
+            var zetaStar when zetaStar.IsZetaStarNeon => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.ZetaStar),
+            var malsHeleos when malsHeleos.IsHeleosEos => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.Heleos)),
+            var malsDawn when malsDawn.IsDawnNeon => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.Dawn)),
+            var malsUltraDawn when malsUltraDawn.IsUltradawnNeon => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.NewMals(MalsType.UltraDawn)),
+            var hplc when hplc.IsHplcControl => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.Hplc),
+            var wpr3 when wpr3.IsWPRControl => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.WPR3),
+            var hplcDawn when hplcDawn.IsHplcDawnControl => Microsoft.FSharp.Core.FSharpOption<InstrumentType>.Some(InstrumentType.HplcDawn),
             _ => null //Has no match. Use null for None.
         };
 

@@ -87,8 +87,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
           // The continuation runs only when the Ok branch is taken; an Error from child creation
           // skips it and goes straight to di.bhd, so a failed child start never reaches the slice
           // stream setup in dh.
-          FSharpFunc<Unit, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>> onCreated = new dh(this.mapping, this.dataRecv, this.streams, this.mainStreamsOnly, this.log, sliceMapping);
-          FSharpFunc<string, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>> onError = di.bhd;
+          FSharpFunc<Unit, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>> onCreated = new CreateFirstChildStep(this.mapping, this.dataRecv, this.streams, this.mainStreamsOnly, this.log, sliceMapping);
+          FSharpFunc<string, ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra>> onError = FirstChildError.Instance;
           // bindBase runs createDataStreamsErrorOrOK first and hands its result to UnitResultThen,
           // so the child is created (or skipped) strictly before anything in dh runs.
           return bindBase<FSharpResult<Unit, string>, FSharpResult<SliceMapping, string>, SimpleExtra>(new UnitResultThen(onCreated, onError), createDataStreamsErrorOrOK);

@@ -40,18 +40,18 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 // A null option stands for None here, so a missing secondary stream stays absent
                 // rather than becoming a default reference.
                 FSharpOption<SubscribeRef> secondarySubscriber =
-                    created.secondary == null
+                    created.additionalStream == null
                         ? null
-                        : FSharpOption<SubscribeRef>.Some(created.secondary.Value.subscriber);
-                var createdSubscribers = new DaemonTypes.CreatedStreams<SubscribeRef>(created.primary.subscriber, secondarySubscriber);
+                        : FSharpOption<SubscribeRef>.Some(created.additionalStream.Value.sub);
+                var createdSubscribers = new DaemonTypes.CreatedStreams<SubscribeRef>(created.mainStream.sub, secondarySubscriber);
                 var updatedSubscribers = subscribers.Add(daemonType, createdSubscribers);
 
                 // The primary controller always comes first, so each daemon's list holds one or
                 // two entries.
-                var streamControllers = new List<CommandRef> { created.primary.controller };
-                if (created.secondary != null)
+                var streamControllers = new List<CommandRef> { created.mainStream.actor };
+                if (created.additionalStream != null)
                 {
-                    streamControllers.Add(created.secondary.Value.controller);
+                    streamControllers.Add(created.additionalStream.Value.actor);
                 }
 
                 return Tuple.Create(updatedSubscribers, controllers.Add(daemonType, ListModule.OfSeq(streamControllers)));
@@ -63,7 +63,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             internal static SubscribeRef mainSubscriber(DaemonType daemonType, DaemonTypes.CreatedStreams<SubscribeRef> createdStreams)
             {
-                return createdStreams.primary;
+                return createdStreams.mainStream;
             }
 
             internal static CommonActions.ActionBase<Actions, SimpleExtra> createCommandActions(
@@ -91,8 +91,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     allStreamActors,
                     lockout,
                     stateActors.commandSent,
-                    ctx.cfg.hostname,
-                    ctx.instrument,
+                    ctx.endPoint.hostname,
+                    ctx.endPoint.hostname,
                     sliceMapping);
 
                 // Configuration failures come back as a result value, not an exception; the Ok
@@ -111,7 +111,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 // type, even though this path never yields a value.
                 return CommonActions.bindBase<Unit, Actions, SimpleExtra>(
                     FuncConvert.FromFunc<Unit, CommonActions.ActionBase<Actions, SimpleExtra>>(_ => CommonActions.stop<Actions, SimpleExtra>()),
-                    CommonActions.send<InstrumentInfoMsg, SimpleExtra>(ctx.deps.informee, InstrumentInfoMsg.ActionsError));
+                    CommonActions.send<InstrumentInfoMsg, SimpleExtra>(ctx.recv.informee, InstrumentInfoMsg.ActionsError));
             }
 
             internal static CommonActions.ActionBase<Actions, SimpleExtra> getInstrumentActions(

@@ -15,6 +15,7 @@ using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
 using static TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using SliceMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping;
 using DataStreamerCommand = TORRETO.DynamoCore.Daemon.Streaming.Types.DataStreamerCommand;
+using Actions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {

@@ -19,7 +19,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
   {
     internal static partial class Internal
     { 
-      internal sealed partial class StartActorsWithLogger : FSharpFunc<Logger, ActionBase<InstrumentActions.Actions, SimpleExtra>>
+      internal sealed partial class ActorWithLogger : FSharpFunc<Logger, ActionBase<InstrumentActions.Actions, SimpleExtra>>
       {
         /// <summary>
         /// Starts the instrument actors from the created streams. Missing configuration is logged
@@ -27,7 +27,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// </summary>
         public override ActionBase<InstrumentActions.Actions, SimpleExtra> Invoke(Logger log)
         {
-          FSharpFunc<Tuple<FSharpMap<Daemon.DaemonTypes.DaemonType, CreatedStreams<IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<Daemon.Streaming.DataStreamer.DataMsg>>>>, FSharpMap<Daemon.DaemonTypes.DaemonType, FSharpList<IActorRef<Daemon.Streaming.Types.DataStreamerCommand>>>>, FSharpFunc<Daemon.DaemonTypes.DaemonType, FSharpFunc<CreatedStreams<StreamInfo>, Tuple<FSharpMap<Daemon.DaemonTypes.DaemonType, CreatedStreams<IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<Daemon.Streaming.DataStreamer.DataMsg>>>>, FSharpMap<Daemon.DaemonTypes.DaemonType, FSharpList<IActorRef<Daemon.Streaming.Types.DataStreamerCommand>>>>>>> folder = dr.bhg;
+          FSharpFunc<Tuple<FSharpMap<Daemon.DaemonTypes.DaemonType, CreatedStreams<IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<Daemon.Streaming.DataStreamer.DataMsg>>>>, FSharpMap<Daemon.DaemonTypes.DaemonType, FSharpList<IActorRef<Daemon.Streaming.Types.DataStreamerCommand>>>>, FSharpFunc<Daemon.DaemonTypes.DaemonType, FSharpFunc<CreatedStreams<StreamInfo>, Tuple<FSharpMap<Daemon.DaemonTypes.DaemonType, CreatedStreams<IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<Daemon.Streaming.DataStreamer.DataMsg>>>>, FSharpMap<Daemon.DaemonTypes.DaemonType, FSharpList<IActorRef<Daemon.Streaming.Types.DataStreamerCommand>>>>>>> folder = StreamsFolder.bhg;
           // Folds every daemon's created streams into two maps, both starting empty: subscriber
           // refs keyed by daemon type, and the list of streamer command refs per daemon type. With
           // no streams, both maps stay empty and the monitors are asked for with an empty
@@ -48,7 +48,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             log.Debug("Starting instrument actors");
             // The monitors child is created first; its result, with the subscriber and commander
             // maps, is handed on to start the remaining instrument actors.
-            return CommonActions.bindBase(new em(ctx, instDef, daemonMap, instConsts, log, subscribers, commanders, subscriberMap), CommonActions.createChild(new en(ctx, instDef, monitors)));
+            return CommonActions.bindBase(new StateActorsStarted(ctx, instDef, daemonMap, instConsts, log, subscribers, commanders, subscriberMap), CommonActions.createChild<sd<IActorRef<InstrumentActions.CommandSent>, IActorRef<ControlClient[]>, IActorRef<StateActor.Stop>>, SimpleExtra>(new StartStateActor(ctx, instDef, monitors)));
           }
           else
           {
@@ -70,20 +70,20 @@ namespace TORRETO.DynamoCore.Instrument.Info
             switch (errorKind)
             {
               case 0:
-                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingSliceMapping(((Types.ConfigError.MissingSliceMapping)error).item);
+                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingSliceMapping(((Types.ConfigError.MissingSliceMapping)error).Item);
                 break;
               case 1:
-                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingDaemon(((Types.ConfigError.MissingDaemonStream)error).item);
+                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingDaemon(((Types.ConfigError.MissingDaemonStream)error).Item);
                 break;
               default:
                 // A missing daemon control is reported with the same MissingDaemon message as a
                 // missing daemon stream, so subscribers cannot tell the two apart.
-                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingDaemon(((Types.ConfigError.MissingDaemonControl)error).item);
+                errorMsg = InstrumentInfoActor.InstrumentInfoMsg.NewMissingDaemon(((Types.ConfigError.MissingDaemonControl)error).Item);
                 break;
             }
             // The error is sent to the receivers in place of the instrument information, and the
             // continuation then runs, so no instrument actors are created on this path.
-            return CommonActions.bindBase(eo.bho, CommonActions.send(ctx.recv.informee, errorMsg));
+            return CommonActions.bindBase(StopStep.Instance, CommonActions.send<InstrumentInfoActor.InstrumentInfoMsg, SimpleExtra>(ctx.recv.informee, errorMsg));
           }
         }
       }
@@ -135,7 +135,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
           log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<InstrumentInfoActor.Receivers, Types.InstrumentInfo>>("Sending info to %P(): %P()", new object[] { ctx.recv, info }, null)));
           // The information is sent before the stash is emptied, so the receivers get it ahead of
           // any message that was held back while startup ran.
-          return CommonActions.bindBase(UnstashAllThenReturn.Instance, CommonActions.send(ctx.recv.informee, InstrumentInfoActor.InstrumentInfoMsg.NewGotInformation(info)));
+          return CommonActions.bindBase(UnstashAllThenReturn.Instance, CommonActions.send<InstrumentInfoActor.InstrumentInfoMsg, SimpleExtra>(ctx.recv.informee, InstrumentInfoActor.InstrumentInfoMsg.NewGotInformation(info)));
         }
       }
 
@@ -257,7 +257,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
       /// constants are loaded.
       /// </summary>
       [Serializable]
-      internal sealed class OnConstantsLoaded : FSharpFunc<InstrumentConstants.InstrumentInfo, ActionBase<Unit, SimpleExtra>>
+      internal sealed partial class OnConstantsLoaded : FSharpFunc<InstrumentConstants.InstrumentInfo, ActionBase<Unit, SimpleExtra>>
       {
         public InstrumentInfoActor.Internal.Context ctx;
         public FSharpMap<int, DaemonActors> daemonsByPort;

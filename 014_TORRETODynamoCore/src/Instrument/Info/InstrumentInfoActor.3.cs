@@ -200,7 +200,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 		[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet=global::System.Runtime.InteropServices.CharSet.Auto)]
 		[global::System.Runtime.CompilerServices.SpecialName]
 		[CompilationMapping(SourceConstructFlags.Closure)]
-		internal sealed class DaemonActorFactory : Internal.IDaemonActorFactory
+		internal sealed partial class DaemonActorFactory : Internal.IDaemonActorFactory
 		{
 			public LockoutInfo lockoutInfo;
 			
@@ -234,17 +234,17 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// <summary>
 			/// Tries to get an instrument definition from instrument type.
 			/// </summary>
-			internal static FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg> instrumentDefFromType(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.InstrumentType instType)
+			internal static FSharpResult<Types.IInstrumentConfig, InstrumentInfoMsg> instrumentDefFromType(Context ctx, Types.InstrumentType instType)
 			{
-				return FsToolkit.ErrorHandling.Result.requireSome<InstrumentInfoMsg, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig>(
+				return FsToolkit.ErrorHandling.Result.requireSome<InstrumentInfoMsg, Types.IInstrumentConfig>(
 					InstrumentInfoMsg.NewMissingInstrumentDef(instType),
-					ArrayModule.TryFind<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig>(new aq(instType), ctx.instrumentDefs));
+					ArrayModule.TryFind<Types.IInstrumentConfig>(new aq(instType), ctx.instrumentDefs));
 			}
 
 			/// <summary>
 			/// Tries to get an instrument definition from a daemon connection.
 			/// </summary>
-			internal static FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg> instrumentDefFromDaemon(Context ctx, DaemonActors daemon)
+			internal static FSharpResult<Types.IInstrumentConfig, InstrumentInfoMsg> instrumentDefFromDaemon(Context ctx, DaemonActors daemon)
 			{
 				// An unrecognised main daemon gives UnknownMainDaemon, and the definition lookup
 				// is skipped.
@@ -257,7 +257,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 				}
 				else
 				{
-					return FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg>.NewError(maybeInstType.ErrorValue);
+					return FSharpResult<Types.IInstrumentConfig, InstrumentInfoMsg>.NewError(maybeInstType.ErrorValue);
 				}
 			}
 
@@ -265,7 +265,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Creates an ActionBase that is able determine system's instrument type.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1 })]
-			internal static ActionBase<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, SimpleExtra> figureOutInstrumentType(Context ctx, FSharpMap<int, DaemonActors> daemons)
+			internal static ActionBase<Types.IInstrumentConfig, SimpleExtra> figureOutInstrumentType(Context ctx, FSharpMap<int, DaemonActors> daemons)
 			{
 				// The main daemon is found by the configured port. When that port is not in the
 				// map, the result is MissingMainDaemon.
@@ -274,11 +274,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
 					daemons.TryFind(ctx.endPoint.port));
 				// The lookup runs eagerly, before the action is bound, so only its outcome is
 				// passed to the logger continuation.
-				FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg> instTypeAttempt = acqMainDaemon.IsOk
+				FSharpResult<Types.IInstrumentConfig, InstrumentInfoMsg> instTypeAttempt = acqMainDaemon.IsOk
 					? instrumentDefFromDaemon(ctx, acqMainDaemon.ResultValue)
-					: FSharpResult<global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, InstrumentInfoMsg>.NewError(acqMainDaemon.ErrorValue);
+					: FSharpResult<Types.IInstrumentConfig, InstrumentInfoMsg>.NewError(acqMainDaemon.ErrorValue);
 
-				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig, SimpleExtra>(
+				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, Types.IInstrumentConfig, SimpleExtra>(
 					new at(ctx, instTypeAttempt),
 					WAkka.Common.CommonActions.getLogger<SimpleExtra>());
 			}
@@ -288,7 +288,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Could fail if the daemon doesn't respond for some reason.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-			internal static ActionBase<InstrumentConstants.InstrumentInfo, SimpleExtra> getInstConsts(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap)
+			internal static ActionBase<InstrumentConstants.InstrumentInfo, SimpleExtra> getInstConsts(Context ctx, Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, InstrumentConstants.InstrumentInfo, SimpleExtra>(
 					new bb(ctx, instDef, daemonMap), 
@@ -302,7 +302,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			internal static ActionBase<FSharpResult<StreamInfo, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>, SimpleExtra> createStream<a>(Context ctx, global::TORRETO.FsUtilities.EndPoint.HostPort endPoint, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn> connStateRecv, NeededStreamInfo streamInfo, a name)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, FSharpResult<StreamInfo, global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType>, SimpleExtra>(
-					new bq<a>(ctx, endPoint, connStateRecv, streamInfo, name), 
+					new StartStream<a>(ctx, endPoint, connStateRecv, streamInfo, name), 
 					WAkka.Common.CommonActions.getLogger<SimpleExtra>());
 			}
 
@@ -310,11 +310,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Create all the streams of data needed for a given instrument definition.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-			internal static ActionBase<FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>>, SimpleExtra> startStreams(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpList<DaemonActors> daemons)
+			internal static ActionBase<FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>>, SimpleExtra> startStreams(Context ctx, Types.IInstrumentConfig instDef, FSharpList<DaemonActors> daemons)
 			{
 				// Works out the needed stream info first, then creates the streams from that list.
 				return WAkka.Common.CommonActions.bindBase<FSharpList<NeededStreamInfo>, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>>, SimpleExtra>(
-					new ce(ctx), 
+					new CreateNeededStreams(ctx), 
 					getStreamsNeededInfo(ctx, instDef, daemons));
 			}
 
@@ -325,7 +325,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			internal static ActionBase<FSharpResult<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping, string>, SimpleExtra> mapSlices(Akkling.ActorRefs.IActorRef<InstrumentInfoMsg> infoRecv, global::TORRETO.DynamoCore.Instrument.Data.DataMapping.SliceMappingInfo mapping, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> controls)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, FSharpResult<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping, string>, SimpleExtra>(
-					new cm(infoRecv, mapping, controls), 
+					new GetSliceMapping(infoRecv, mapping, controls), 
 					WAkka.Common.CommonActions.getLogger<SimpleExtra>());
 			}
 
@@ -348,9 +348,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
 				// Both continuations are chained onto the logger result, so the slice mapping runs
 				// only after the actor-creation step has produced its result.
 				var final = bindBase<FSharpResult<WAkka.Common.Logger, string>, FSharpResult<global::TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping, string>, SimpleExtra>(
-					new dq(
-						new dn(infoRecv, mapping, controls, instConsts, dataRecv, streams, createdActors),
-						dp.bhf), 
+					new LoggerResultThen(
+						new MapSlicesWithLog(infoRecv, mapping, controls, instConsts, dataRecv, streams, createdActors),
+						LoggerErrorReturn.Instance), 
 					createdActorsMap);
 				return final;
 			}
@@ -359,10 +359,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			/// Starts the instrument actors for the instrument definition, daemons and streams.
 			/// </summary>
 			[CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1 })]
-			internal static ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra> startInstrumentActors(Context ctx, global::TORRETO.DynamoCore.Instrument.Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>> streams, InstrumentConstants.InstrumentInfo instConsts)
+			internal static ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra> startInstrumentActors(Context ctx, Types.IInstrumentConfig instDef, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>> daemonMap, FSharpMap<global::TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, global::TORRETO.DynamoCore.Daemon.DaemonTypes.CreatedStreams<StreamInfo>> streams, InstrumentConstants.InstrumentInfo instConsts)
 			{
 				return WAkka.Common.CommonActions.bindBase<WAkka.Common.Logger, TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions, SimpleExtra>(
-					new ep(ctx, instDef, daemonMap, streams, instConsts), 
+					new ActorWithLogger(ctx, instDef, daemonMap, streams, instConsts), 
 					getLogger<SimpleExtra>());
 			}
 
@@ -372,7 +372,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 			internal static ActionBase<Unit, SimpleExtra> runActor(Context ctx)
 			{
 				return WAkka.Common.CommonActions.bindBase<FSharpMap<int, DaemonActors>, Unit, SimpleExtra>(
-					new fb(ctx),
+					new AfterDaemonsStarted(ctx),
 					connectToDaemons(ctx, MapModule.Empty<int, DaemonActors>(), ctx.endPoint.port, true));
 			}
 		}

@@ -52,7 +52,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public InstrumentInfoActor.Internal.Context ctx;
                 public FsUtilities.EndPoint.HostPort endPoint;
-                public IActorRef<StateChanged> connStateRecv;
+                public IActorRef<avn> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public IActorRef<DataStreamer.DataMsg> pub;
 
@@ -60,7 +60,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 internal CreateDaemonStream(
                   InstrumentInfoActor.Internal.Context ctx,
                   FsUtilities.EndPoint.HostPort endPoint,
-                  IActorRef<StateChanged> connStateRecv,
+                  IActorRef<avn> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   IActorRef<DataStreamer.DataMsg> pub)
                 {
@@ -75,7 +75,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // The device type passed here is the same value OnStreamCreated reports on
                     // failure, so both sides name the same device.
-                    return this.ctx.factory.DaemonStream(this.streamInfo.daemon.daemonType, parent, this.endPoint, this.streamInfo.daemon.daemonInfo.info.frequency, this.streamInfo.stream.cjz, this.connStateRecv, this.pub);
+                    return this.ctx.factory.DaemonStream(this.streamInfo.daemon.daemonType, parent, this.endPoint, this.streamInfo.daemon.daemonInfo.info.frequency, this.streamInfo.stream.monitorTimeout, this.connStateRecv, this.pub);
                 }
             }
 
@@ -88,7 +88,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public InstrumentInfoActor.Internal.Context ctx;
                 public FsUtilities.EndPoint.HostPort endPoint;
-                public IActorRef<StateChanged> connStateRecv;
+                public IActorRef<avn> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public IActorRef<DataStreamer.DataMsg> pub;
 
@@ -96,7 +96,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 internal OnSubscriberCreated(
                   InstrumentInfoActor.Internal.Context ctx,
                   FsUtilities.EndPoint.HostPort endPoint,
-                  IActorRef<StateChanged> connStateRecv,
+                  IActorRef<avn> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   IActorRef<DataStreamer.DataMsg> pub)
                 {
@@ -152,7 +152,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public InstrumentInfoActor.Internal.Context ctx;
                 public FsUtilities.EndPoint.HostPort endPoint;
-                public IActorRef<StateChanged> connStateRecv;
+                public IActorRef<avn> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
                 public IActorRef<PubSubMsg<DataStreamer.DataMsg>> pubSub;
@@ -161,7 +161,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 internal OnPublisherCreated(
                   InstrumentInfoActor.Internal.Context ctx,
                   FsUtilities.EndPoint.HostPort endPoint,
-                  IActorRef<StateChanged> connStateRecv,
+                  IActorRef<avn> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name,
                   IActorRef<PubSubMsg<DataStreamer.DataMsg>> pubSub)
@@ -217,7 +217,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public InstrumentInfoActor.Internal.Context ctx;
                 public FsUtilities.EndPoint.HostPort endPoint;
-                public IActorRef<StateChanged> connStateRecv;
+                public IActorRef<avn> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
 
@@ -225,7 +225,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 internal OnPubSubCreated(
                   InstrumentInfoActor.Internal.Context ctx,
                   FsUtilities.EndPoint.HostPort endPoint,
-                  IActorRef<StateChanged> connStateRecv,
+                  IActorRef<avn> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name)
                 {
@@ -282,7 +282,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 public InstrumentInfoActor.Internal.Context ctx;
                 public FsUtilities.EndPoint.HostPort endPoint;
-                public IActorRef<StateChanged> connStateRecv;
+                public IActorRef<avn> connStateRecv;
                 public InstrumentInfoActor.Internal.NeededStreamInfo streamInfo;
                 public TName name;
 
@@ -290,7 +290,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 internal StartStream(
                   InstrumentInfoActor.Internal.Context ctx,
                   FsUtilities.EndPoint.HostPort endPoint,
-                  IActorRef<StateChanged> connStateRecv,
+                  IActorRef<avn> connStateRecv,
                   InstrumentInfoActor.Internal.NeededStreamInfo streamInfo,
                   TName name)
                 {

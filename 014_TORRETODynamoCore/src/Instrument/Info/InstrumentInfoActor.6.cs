@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static WAkka.Common.CommonActions;
-using ConnStateRecvRef = Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.ConnectionStateMsg>;
+using ConnStateRecvRef = Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn>;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;
 using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 using Logger = WAkka.Common.Logger;

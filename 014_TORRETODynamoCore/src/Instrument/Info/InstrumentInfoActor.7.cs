@@ -8,7 +8,7 @@ using DaemonTypes = TORRETO.DynamoCore.Daemon.DaemonTypes;
 using SliceElement = TORRETO.DynamoCore.Daemon.DaemonTypes.SliceElement;
 using Types = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 using MessageAction = TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.MessageAction;
-using ConnectionStateMsg = TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.ConnectionStateMsg;
+using ConnectionStateMsg = TORRETO.DynamoCore.Daemon.Streaming.ConnectionState.avn;
 using SliceMappingInfo = TORRETO.DynamoCore.Instrument.Data.DataMapping.SliceMappingInfo;
 using SliceMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping.Internal.SliceMapping;
 using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
@@ -84,7 +84,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         // The tracker is started as a child of the given factory, so its lifetime
                         // follows that parent; endPoints maps each endpoint to the daemon type it
                         // serves.
-                        return ConnectionStateTracker.start(parent, endPoints, ctx.Config.ConnectionStateConfig);
+                        return ConnectionStateTracker.start(parent, endPoints, ctx.recv.connection);
                     }
                      
                 }   

@@ -21,7 +21,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         internal static partial class Internal
         {
           //---------------------------------------------------------------------------------------------------------------
-          internal sealed partial class GetInfoWorkflow : FSharpFunc<Logger, InfoAction>
+          internal sealed partial class GetSliceMapping : FSharpFunc<Logger, InfoAction>
           {
             /// <summary>
             /// Builds the get-info action for one request; nothing runs until the returned action
@@ -36,11 +36,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 MapModule.Empty<DaemonType, SliceElement[]>());
               // SliceMappingBuilder receives the collected slices, so building depends on
               // collection having run first.
-              var sliceMappingAction = RunActions.bindAction(new SliceMappingBuilder(mapping, log), slices);
+              var sliceMappingAction = RunActions.bindAction(new MapSliceElements(mapping, log), slices);
               // The combined actions run under InfoActionHandler, and InfoResultHandler then gets
               // the final result, mapping or error, to report to infoRecv.
-              return bindBase(new InfoResultHandler(infoRecv, log),
-                RunActions.runActions(InfoActionHandler.Instance, sliceMappingAction));
+              return bindBase(new HandleMappingResult(infoRecv, log),
+                RunActions.runActions(StashAll.Instance, sliceMappingAction));
             }
           }
 

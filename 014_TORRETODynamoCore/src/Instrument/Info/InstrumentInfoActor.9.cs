@@ -272,7 +272,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             // Continues with the ok or the error branch of a child start.
             [Serializable]
-            internal sealed partial class FirstChildBind : FSharpFunc<UnitResult, SliceAction>
+            internal sealed partial class UnitResultThen : FSharpFunc<UnitResult, SliceAction>
             {
                 /// <summary>
                 /// Ok continuation that goes on to the second step.

@@ -551,7 +551,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
           // The public entry point fixes the anonymous actor, built from the same lockoutInfo, and
           // the default instrument definitions, and leaves only the endpoint, lockout and
           // receivers to the caller.
-          return startImpl(parent, endPoint, lockoutInfo, recv, new AnonActor(lockoutInfo), InstrumentDefs.defaultInstrumentDefs);
+          return startImpl(parent, endPoint, lockoutInfo, recv, new DaemonActorFactory(lockoutInfo), InstrumentDefs.defaultInstrumentDefs);
         }
       }
 }

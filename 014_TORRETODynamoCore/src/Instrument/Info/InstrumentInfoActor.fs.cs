@@ -10,12 +10,9 @@ using static WAkka.Common.CommonActions;
 using static WAkka.Simple;
 using TORRETO.FsUtilities;
 using TORRETO.DynamoCore;
-using TORRETO.DynamoCore.Event;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
 using static TORRETO.DynamoCore.Daemon.Control.Common;
-using TORRETO.DynamoCore.Daemon.ConnectionManagement;
-using TORRETO.DynamoCore.Daemon.RawData;
 using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
 using static TORRETO.DynamoCore.Daemon.Streaming.Types;
 using static TORRETO.DynamoCore.Daemon.Streaming.ConnectionState;
@@ -28,7 +25,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
     {
         internal static partial class Internal
         {
-            internal sealed partial class fa : FSharpFunc<Types.IInstrumentConfig, ActionBase<Unit, SimpleExtra>>
+            internal sealed partial class OnConfigLoaded : FSharpFunc<Types.IInstrumentConfig, ActionBase<Unit, SimpleExtra>>
             {
                 /// <summary>
                 /// Second stage of startup, run once figureOutInstrumentType has produced the
@@ -39,11 +36,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // Keys the control actors by daemon type for getInstConsts; the port is
                     // dropped, so if two ports report the same daemon type only one control actor
                     // survives in this map.
-                    var intermediates = MapModule.OfSeq<DaemonType, IActorRef<ControlMsg>>(SeqModule.Map<Tuple<int, DaemonActors>, Tuple<DaemonType, IActorRef<ControlMsg>>>(et.bhr, MapModule.ToSeq<int, DaemonActors>(daemonsByPort)));
+                    var intermediates = MapModule.OfSeq<DaemonType, IActorRef<ControlMsg>>(SeqModule.Map<Tuple<int, DaemonActors>, Tuple<DaemonType, IActorRef<ControlMsg>>>(ToDaemonControl.Instance, MapModule.ToSeq<int, DaemonActors>(daemonsByPort)));
                     // Instrument constants are fetched only after the instrument type is known;
                     // the continuation still receives the full port map so later steps can reach
                     // every daemon.
-                    return bindBase<InstrumentConstants.InstrumentInfo, Unit, SimpleExtra>(new ez(ctx, daemonsByPort, instDef, intermediates), getInstConsts(ctx, instDef, intermediates));
+                    return bindBase<InstrumentConstants.InstrumentInfo, Unit, SimpleExtra>(new OnConstantsLoaded(ctx, daemonsByPort, instDef, intermediates), getInstConsts(ctx, instDef, intermediates));
                 }
             }
 
@@ -64,7 +61,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// </summary>
                 public override ActionBase<Unit, SimpleExtra> Invoke(FSharpMap<int, DaemonActors> daemonsByPort)
                 {
-                    return bindBase<Types.IInstrumentConfig, Unit, SimpleExtra>(new fa(ctx, daemonsByPort), figureOutInstrumentType(ctx, daemonsByPort));
+                    return bindBase<Types.IInstrumentConfig, Unit, SimpleExtra>(new OnConfigLoaded(ctx, daemonsByPort), figureOutInstrumentType(ctx, daemonsByPort));
                 }
             }
 

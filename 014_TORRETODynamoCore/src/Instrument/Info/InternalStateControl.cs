@@ -16,6 +16,7 @@ internal static partial class WPRDef
     /// update returns a new instance and leaves this one unchanged.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
     internal sealed class InternalStateControl : IEquatable<InternalStateControl>, IComparable<InternalStateControl>, IComparable, IStructuralComparable, IStructuralEquatable, IUsbExportEnabledElement<InternalStateControl>, ICollectionEnabledElement<InternalStateControl>, IAutoAttenuationConfigElement<InternalStateControl>, IAutoAttenuationOverrideElement<InternalStateControl>, IConfigurationElement<InternalStateControl>, IDlsIntegrationTimeElement<InternalStateControl>, IAttenuationLevelElement<InternalStateControl>, ILaserConstantCurrentStateElement<InternalStateControl>, ILaserDitherStateElement<InternalStateControl>, ILaserPowerStateElement<InternalStateControl>, IAutoAttenuationStateElement<InternalStateControl> 
     {
         /// <summary>
@@ -63,7 +64,7 @@ internal static partial class WPRDef
         {
             // "%+A" prints every field, including the nested configuration, so the output grows
             // with the size of the parameter array.
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateControl, string>, Unit, string, string, InternalStateControl>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateControl, string>, Unit, string, string, InternalStateControl>("%+A")).Invoke(this);
         }
         public int CompareTo(InternalStateControl obj)
         {

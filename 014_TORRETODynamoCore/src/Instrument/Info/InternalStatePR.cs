@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
-using static PlateTypes;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
 using static TORRETO.DynamoCore.Instrument.State.State;
 using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 
@@ -13,6 +13,7 @@ namespace TORRETO.DynamoCore.Instrument.Info;
 internal static partial class WPRDef
 {
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
     internal sealed partial class InternalStatePR : IEquatable<InternalStatePR>, IComparable<InternalStatePR>, IComparable, IStructuralComparable, IStructuralEquatable, IMotorDoorStateElement<InternalStatePR>, INetworkConfigElement<InternalStatePR>, ITemperatureStateElements<InternalStatePR>, IStageStateElements<InternalStatePR>, IConfigurationElement<InternalStatePR>
     {
         /// <summary>
@@ -55,28 +56,28 @@ internal static partial class WPRDef
         {
             get
             {
-                return bli;
+                return _dhcpEnabled;
             }
         }
         int INetworkState.Port
         {
             get
             {
-                return blj;
+                return _port;
             }
         }
         bool ISPModeSettingsState.CollectionEnabled
         {
             get
             {
-                return blk;
+                return _collectionEnabled;
             }
         }
         bool ISPModeSettingsState.USBExportEnabled
         {
             get
             {
-                return bll;
+                return _usbExportEnabled;
             }
         }
         /// <summary>
@@ -87,35 +88,35 @@ internal static partial class WPRDef
         {
             get
             {
-                return blm;
+                return _configurations;
             }
         }
         WellCount IStageState.WellCount
         {
             get
             {
-                return blo;
+                return _wellCount;
             }
         }
         WellPosition IStageState.WellPosition
         {
             get
             {
-                return blp;
+                return _wellPosition;
             }
         }
         bool IStageState.StageMoving
         {
             get
             {
-                return blq;
+                return _stageMoving;
             }
         }
         WellPosition IStageState.CameraPosition
         {
             get
             {
-                return blr;
+                return _cameraPosition;
             }
         }
         public bool Equals(InstState obj)
@@ -126,10 +127,10 @@ internal static partial class WPRDef
                 {
                     // bkl is compared with == before the NaN-tolerant bkm check; all remaining
                     // fields are compared by bjh.
-                    if (bkl == obj.bkl)
+                    if (_laserEnabled == obj._laserEnabled)
                     {
-                        double value = bkm;
-                        double value2 = obj.bkm;
+                        double value = _laserPower;
+                        double value2 = obj._laserPower;
                         // Two NaN values count as equal here, matching the comparison of
                         // laserPower in InternalStateControl.
                         bool same = value == value2 || (double.IsNaN(value) && double.IsNaN(value2));

@@ -22,12 +22,12 @@ namespace TORRETO.DynamoCore.Instrument.Info {
         
         static Nanostar2DefValues() {
             Nanostar2DefValues.Logger = LogManager.GetLogger("TORRETO.DynamoCore.Instrument.Info.Nanostar2Def");
-            Nanostar2DefValues.Config = new Nanostar2Def.lr();
+            Nanostar2DefValues.Config = new Nanostar2Def.Nanostar2Config();
         }
     }
 
     internal static partial class Nanostar2Def {
-        internal sealed partial class lr : IInstrumentConfig {
+        internal sealed partial class Nanostar2Config : IInstrumentConfig {
             FSharpResult2 IInstrumentConfig.StateMonitors(FSharpMap daemons, FSharpMap2 streams) {
                 // The Dls daemon's control actor is required before any monitor is built; without
                 // it the result is a MissingDaemonControl error naming Dls, and the other daemons
@@ -36,7 +36,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
                 // Tag 0 is the Ok case of the F# result; any other tag carries the ConfigError,
                 // which is passed through unchanged.
                 if (daemonControl.Tag == 0) {
-                    return Nanostar2Def.bzq(daemons, streams, daemonControl.ResultValue);
+                    return Nanostar2Def.createNeonMonitors(daemons, streams, daemonControl.ResultValue);
                 } else {
                     return FSharpResult2.NewError(daemonControl.ErrorValue);
                 }

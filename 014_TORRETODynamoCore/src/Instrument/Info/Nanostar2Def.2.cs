@@ -1,12 +1,13 @@
 using System;
-using DefUtils;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static TORRETO.AkkaUtilities.PubSub;
 using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using static Akkling.ActorRefs;
-using static DefUtils.DataMonitoring;
+using static TORRETO.DynamoCore.Instrument.Info.DefUtils.DataMonitoring;
+using AlarmSliceMonitors = TORRETO.DynamoCore.Instrument.Info.DefUtils.AlarmSliceMonitors;
+using DataMonitoring = TORRETO.DynamoCore.Instrument.Info.DefUtils.DataMonitoring;
 using Actions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions;
 using CommandActionsArgs = TORRETO.DynamoCore.Instrument.Info.Types.CommandActionsArgs;
 using ConfigError = TORRETO.DynamoCore.Instrument.Info.Types.ConfigError;
@@ -55,10 +56,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // Both trigger monitors share the Neon control handle, so any queries they send go to
             // the Neon subsystem.
             IAlarmTriggerMonitor<TA, InternalStateNeon, TB> warResultsOkOrNoData =
-                new NeonTriggerMonitor1<TA, TB>(control);
+                new NeonParametersMonitor<TA, TB> { control = control };
 
             IAlarmTriggerMonitor<TA, InternalStateNeon, TB> warResultsAreNotOk =
-                new NeonTriggerMonitor2<TA, TB>(control);
+                new NeonNetworkMonitor<TA, TB> { control = control };
 
             // The list order differs from the declaration order: startupCheckRunning comes before
             // startupCheckError. Keep it unless the order is known not to matter to
@@ -91,7 +92,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // cellId is the only data element given a query object, built on the Neon control
             // handle.
             IDataSliceElementFactory<InternalStateNeon> cellId =
-                DataMonitoring.cellId<InternalStateNeon>(new CellIdQuery(control));
+                DataMonitoring.cellId<InternalStateNeon>(new CellMaxTemperatureUpdate(control));
 
             // The initial state is InternalStateNeon.Default, whereas the other subsystems build
             // their initial state inline.
@@ -131,7 +132,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 ListModule.OfArray(
                  new IAlarmTriggerMonitor<TA, InternalStateDls, TB>[]
                  {
-                      new DlsTriggerMonitor<TA, TB>(control)
+                      new DlsParametersMonitor<TA, TB> { control = control }
                  });
 
             // The initial state starts at 0 with a DaemonConfig holding an empty string and no
@@ -166,7 +167,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 ListModule.OfArray(
                  new IAlarmTriggerMonitor<TA, InternalStateOs, TB>[]
                  {
-                      new OsTriggerMonitor<TA, TB>(control)
+                      new OsParametersMonitor<TA, TB> { control = control }
                  });
 
             // The initial OS state starts with false and a DaemonConfig holding an empty string
@@ -195,7 +196,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 ListModule.OfArray(
                  new IAlarmTriggerMonitor<TA, InternalStateWAR, TB>[]
                  {
-                      new WarTriggerMonitor<TA, TB>(control)
+                      new WarParametersMonitor<TA, TB> { control = control }
                  });
 
             // The initial WAR state holds only a DaemonConfig with an empty string and no
@@ -212,9 +213,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
         }
 
         /// <summary>
-        /// This forwards to Nanostar2DefTy.nanostar2 on every access; no value is cached here.
+        /// This forwards to Nanostar2DefValues.Config on every access; no value is cached here.
         /// </summary>
-        internal static IInstrumentConfig nanostar2 => Nanostar2DefTy.nanostar2;
+        internal static IInstrumentConfig nanostar2 => Nanostar2DefValues.Config;
 
         internal static FSharpResult<Actions, ConfigError>
             assignNeonActions(CommandActionsArgs args, IActorRef<ControlMsg> dls)
@@ -224,7 +225,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // caller.
             FSharpResult<IActorRef<ControlMsg>, ConfigError> tmp7 =
                    Result.requireSome(ConfigError.NewMissingDaemonControl(DaemonType.Nanostar2Neon),
-                                      args.Daemons.TryFind(DaemonType.Nanostar2Neon));
+                                      args.ckb.TryFind(DaemonType.Nanostar2Neon));
 
             FSharpResult<Actions, ConfigError> tmp7Tag = default;
             switch (tmp7.Tag)

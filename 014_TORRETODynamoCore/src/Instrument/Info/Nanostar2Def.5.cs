@@ -20,8 +20,6 @@ namespace TORRETO.DynamoCore.Instrument.Info
   internal static partial class Nanostar2Def
   {
     /** <summary>A type describing the (readable) central state values for a Nanostar2 instrument.</summary> */
-    [Serializable]
-    [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
     internal sealed partial class InstState :
       IEquatable<InstState>, IStructuralEquatable,
       IComparable<InstState>, IComparable, IStructuralComparable, State.State.IVaporState, State.State.IOpticalFiberState, State.State.IConfigurationState, State.State.ISPModeSettingsState, State.State.INetworkState, State.State.IPowerButtonState, State.State.IControlState, State.State.ICuvetteState, State.State.IDoorState, State.State.ICorrelatorState, State.State.ITemperatureState, State.State.IAttenuationState, State.State.ILaserState, State.State.IStartupState, State.State.IState
@@ -34,19 +32,19 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
           if (obj != null)
           {
-            // Flags compare as 0 or 1, so a set flag orders after a clear one; bzu, then bzv, then
-            // bzw decide before any other field is looked at.
-            int result = (bzu ? 1 : 0) - (obj.bzu ? 1 : 0);
+            // Flags compare as 0 or 1, so a set flag orders after a clear one; _startingUp, then _startupFailed, then
+            // _laserEnabled decide before any other field is looked at.
+            int result = (_startingUp ? 1 : 0) - (obj._startingUp ? 1 : 0);
             if (result != 0)
             {
               return result;
             }
-            result = (bzv ? 1 : 0) - (obj.bzv ? 1 : 0);
+            result = (_startupFailed ? 1 : 0) - (obj._startupFailed ? 1 : 0);
             if (result != 0)
             {
               return result;
             }
-            result = (bzw ? 1 : 0) - (obj.bzw ? 1 : 0);
+            result = (_laserEnabled ? 1 : 0) - (obj._laserEnabled ? 1 : 0);
             if (result != 0)
             {
               return result;
@@ -77,17 +75,17 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
           if (other != null)
           {
-            int result = (bzu ? 1 : 0) - (other.bzu ? 1 : 0);
+            int result = (_startingUp ? 1 : 0) - (other._startingUp ? 1 : 0);
             if (result != 0)
             {
               return result;
             }
-            result = (bzv ? 1 : 0) - (other.bzv ? 1 : 0);
+            result = (_startupFailed ? 1 : 0) - (other._startupFailed ? 1 : 0);
             if (result != 0)
             {
               return result;
             }
-            result = (bzw ? 1 : 0) - (other.bzw ? 1 : 0);
+            result = (_laserEnabled ? 1 : 0) - (other._laserEnabled ? 1 : 0);
             if (result != 0)
             {
               return result;
@@ -127,10 +125,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
           {
             return false;
           }
-          // Equality checks bzu and bzv directly but not bzw, while ordering compares all three,
-          // so two states can differ in ordering yet compare equal unless EqualsFields covers bzw.
-          return bzu == obj.bzu
-            && bzv == obj.bzv
+          // Equality checks _startingUp and _startupFailed directly but not _laserEnabled, while ordering compares all three,
+          // so two states _doorClosed differ in ordering yet compare equal unless EqualsFields covers _laserEnabled.
+          return _startingUp == obj._startingUp
+            && _startupFailed == obj._startupFailed
             && Nanostar2Def.EqualsFields(this, obj, comp, null);
         }
         // Two nulls are equal; null never equals an instance.
@@ -178,7 +176,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /* oldAttCps                               */ 0.0,
             /* cuvetteInSlot                           */ false,
             /* cuvetteLocked                           */ false,
-            /* cuvetteId                               */ CuvetteId.t.NoCuvette,
+            /* cuvetteId                               */ CuvetteId.yz.NoCuvette,
             /* controlClients                          */ Array.Empty<ControlClient>(),
             /* nsname                                  */ string.Empty,
             /* comPort                                 */ string.Empty,

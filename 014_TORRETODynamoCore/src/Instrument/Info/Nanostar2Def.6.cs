@@ -31,7 +31,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             // wherever two neighbouring fields share a type; for example, the four
                             // int attenuation fields sit next to each other. Adding a field means
                             // updating every constructor call below.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(value, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(value, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 1:  /* StartupFailed */
                         {
@@ -39,7 +39,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             bool value = x._failed;
                             // Sets only the failed flag; the starting flag keeps its current
                             // value, so both can be true at once.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, value, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, value, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 2:  /* LaserEnabled */
                         {
@@ -47,19 +47,19 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             bool value = x._enabled;
                             // Changes only whether the laser is enabled; power and dither keep
                             // their last values.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, value, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, value, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 3:  /* LaserPower */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.LaserPower)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, value, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, value, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 4:  /* LaserDitherEnabled */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.LaserDitherEnabled)msg;
                             bool value = x._enabled;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, value, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, value, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 5:  /* AttenuationAutoState */
                         {
@@ -67,13 +67,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             var value = x.item;
                             // Stores the new auto-attenuation state; the level and targets keep
                             // their values.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, value, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, value, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 6:  /* AttenuationLevel */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.AttenuationLevel)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, value, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, value, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 7:  /* AttenuationLowerTarget */
                         {
@@ -82,43 +82,43 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             // The lower and upper attenuation targets and thresholds are each
                             // replaced on their own. Nothing here checks that lower stays below
                             // upper.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, value, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, value, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 8:  /* AttenuationLowerThreshold */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.AttenuationLowerThreshold)msg;
                             int value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, value, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, value, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 9:  /* AttenuationUpperTarget */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.AttenuationUpperTarget)msg;
                             int value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, value, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, value, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 10:  /* AttenuationUpperThreshold */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.AttenuationUpperThreshold)msg;
                             int value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, value, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, value, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 11:  /* TemperatureTarget */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.TemperatureTarget)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, value, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, value, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 12:  /* TemperatureRampRate */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.TemperatureRampRate)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, value, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, value, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 13:  /* TemperatureLocked */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.TemperatureLocked)msg;
                             bool value = x._locked;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, value, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, value, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 14:  /* MinimumTemperature */
                         {
@@ -126,25 +126,25 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             double value = x.item;
                             // The minimum and maximum temperatures are stored as received. Nothing
                             // here checks TMin against TMax or against Target.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, value, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, value, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 15:  /* MaximumTemperature */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.MaximumTemperature)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, value, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, value, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 16:  /* TemperatureLockRange */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.TemperatureLockRange)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, value, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, value, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 17:  /* CorrelatorIntegrationTime */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.CorrelatorIntegrationTime)msg;
                             double value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, value, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, value, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 18:  /* DoorClosed */
                         {
@@ -152,7 +152,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             bool value = x._closed;
                             // The door value from the message goes into the
                             // IAmDifferent_Not_Closed slot.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, value, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, value, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     // Tag 19 has no matching field on this state, so it yields no update instead
                     // of a snapshot.
@@ -163,19 +163,19 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.PowerButtonReleased)msg;
                             bool value = x._released;
                             // The released value goes into the IAmDifferent_Not_Released slot.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, value, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, value, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 21:  /* CuvetteId */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.CuvetteId)msg;
                             var value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, value, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, value, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 22:  /* ControlClients */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.ControlClients)msg;
                             var value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, value, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, value, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 23:  /* IPAddress */
                         {
@@ -183,38 +183,38 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             string value = x.item;
                             // The address and mask strings are stored without being parsed or
                             // validated.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, value, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, value, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 24:  /* SubnetMask */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.SubnetMask)msg;
                             string value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, value, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, value, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 25:  /* DHCPEnabled */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.DHCPEnabled)msg;
                             bool value = x._enabled;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, value, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, value, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 26:  /* Port */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.Port)msg;
                             int value = x.item;
                             // The port is stored as received; nothing here checks its range.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, value, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, value, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 27:  /* CollectionEnabled */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.CollectionEnabled)msg;
                             bool value = x._enabled;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, value, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, value, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 28:  /* USBExportEnabled */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.USBExportEnabled)msg;
                             bool value = x._enabled;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, value, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, value, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 29:  /* Configuration */
                         {
@@ -228,7 +228,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             // unchanged. If Configurations is an F# Map, adding a key that is
                             // already present replaces the stored value for that key and does not
                             // throw.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations.Add(tag, cmd), FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration.Add(tag, cmd), _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 30:  /* OpticalFiberSwitch */
                         {
@@ -236,7 +236,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             var value = x.item;
                             // Replaces the whole fibre state with the value carried by the
                             // message.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, value, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, value, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     // Tag 31 is not tracked here and yields no update.
                     case 31:
@@ -245,14 +245,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.VaporSensitivityLevel)msg;
                             var value = x.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, value, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, value, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     case 33:  /* VaporDetected */
                         {
                             var x = (TORRETO.DynamoCore.Instrument.State.Messages.Change.VaporDetected)msg;
                             bool value = x._detected;
                             // The detected flag from the message is stored as IncorrectVapor.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, value, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, value, _aaOverride, _fwCommunicationError));
                         }
                     // Tag 34 is not tracked here and yields no update.
                     case 34:
@@ -263,7 +263,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             var value = x.item;
                             // Stores the auto-attenuation override separately from
                             // AutoAttenuationState; the two are not reconciled here.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, value, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, value, _fwCommunicationError));
                         }
                     case 36:  /* ConstantCurrentMode */
                         {
@@ -271,7 +271,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             bool value = x._constantCurrent;
                             // ConstantCurrentMode arrives late in the tag order but is the sixth
                             // constructor argument, so the new value goes in that slot.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, value, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, FwCommunicationError));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, value, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, _fwCommunicationError));
                         }
                     // Tags 37 to 59 are not tracked by this instrument. Each returns null, which
                     // is None, so the caller keeps its current state. To support one of these
@@ -329,7 +329,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             var value = x.item;
                             // The value replaces the previous error state and is the last
                             // constructor argument.
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(Starting, Failed, Enabled, Power, DitherEnabled, ConstantCurrentMode, AutoAttenuationState, Level, LowerTarget, LowerThreshold, UpperTarget, UpperThreshold, Target, RampRate, Locked, TMin, TMax, Range, IntegrationTime, IAmDifferent_Not_Closed, IAmDifferent_Not_Released, CuvetteId, Clients, IPAddress, SubnetMask, DhcpEnabled, Port, CollectionEnabled, USBExportEnabled, Configurations, FiberState, VaporSensitivity, IncorrectVapor, AutoAttenuationOverride, value));
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new InstState(_startingUp, _startupFailed, _laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _attenuationAutoState, _attenuationLevel, _attenuationLowerTarget, _attenuationLowerThreshold, _attenuationUpperTarget, _attenuationUpperThreshold, _temperatureTarget, _temperatureRampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _temperatureLockRange, _correlatorIntegrationTime, _doorClosed, _powerButtonReleased, _cuvetteId, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _vaporDetected, _aaOverride, value));
                         }
                     // Tags 61 to 64 and 66 also yield no update. The default branch covers any tag
                     // above 66, so a new message kind is silently ignored until a case is added
@@ -358,29 +358,29 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// Explicit interface members pass straight through to the record's own properties, so
             /// each narrow interface view reads the same snapshot.
             /// </summary>
-            bool TORRETO.DynamoCore.Instrument.State.State.IStartupState.Starting => Starting;
+            bool TORRETO.DynamoCore.Instrument.State.State.IStartupState.Starting => startingUp;
 
-            bool TORRETO.DynamoCore.Instrument.State.State.IStartupState.Failed => Failed;
+            bool TORRETO.DynamoCore.Instrument.State.State.IStartupState.Failed => startupFailed;
 
-            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.Enabled => Enabled;
+            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.Enabled => laserEnabled;
 
-            double TORRETO.DynamoCore.Instrument.State.State.ILaserState.Power => Power;
+            double TORRETO.DynamoCore.Instrument.State.State.ILaserState.Power => laserPower;
 
-            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.DitherEnabled => DitherEnabled;
+            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.DitherEnabled => laserDitherEnabled;
 
-            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.ConstantCurrentMode => ConstantCurrentMode;
+            bool TORRETO.DynamoCore.Instrument.State.State.ILaserState.ConstantCurrentMode => constantCurrentMode;
 
             /// <summary>
             /// The attenuation view exposes the auto state, level, and the lower target and
             /// threshold from the same snapshot.
             /// </summary>
-            TORRETO.DynamoCore.Instrument.State.Messages.AutoAttenuationState TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.AutoAttenuationState => AutoAttenuationState;
+            TORRETO.DynamoCore.Instrument.State.Messages.AutoAttenuationState TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.AutoAttenuationState => attenuationAutoState;
 
-            double TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.Level => Level;
+            double TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.Level => attenuationLevel;
 
-            int TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.LowerTarget => LowerTarget;
+            int TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.LowerTarget => attenuationLowerTarget;
 
-            int TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.LowerThreshold => LowerThreshold;
+            int TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.LowerThreshold => attenuationLowerThreshold;
         }
     }
 }

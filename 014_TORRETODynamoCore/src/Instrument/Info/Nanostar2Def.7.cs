@@ -26,168 +26,168 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
             get
             {
-                return this.cae;
+                return this._attenuationUpperTarget;
             }
         }
         int TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.UpperThreshold
         {
             get
             {
-                return this.caf;
+                return this._attenuationUpperThreshold;
             }
         }
         AutoAttenuationOverride TORRETO.DynamoCore.Instrument.State.State.IAttenuationState.AAOverride
         {
             get
             {
-                return this.cbb;
+                return this._aaOverride;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.Target
         {
             get
             {
-                return this.cag;
+                return this._temperatureTarget;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.RampRate
         {
             get
             {
-                return this.cah;
+                return this._temperatureRampRate;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.Locked
         {
             get
             {
-                return this.cai;
+                return this._temperatureLocked;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.Minimum
         {
             get
             {
-                return this.caj;
+                return this._minimumTemperature;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.Maximum
         {
             get
             {
-                return this.cak;
+                return this._maximumTemperature;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ITemperatureState.LockRange
         {
             get
             {
-                return this.cal;
+                return this._temperatureLockRange;
             }
         }
         double TORRETO.DynamoCore.Instrument.State.State.ICorrelatorState.IntegrationTime
         {
             get
             {
-                return this.cam;
+                return this._correlatorIntegrationTime;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.IDoorState.Closed
         {
             get
             {
-                return this.can;
+                return this._doorClosed;
             }
         }
         global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz TORRETO.DynamoCore.Instrument.State.State.ICuvetteState.CuvetteId
         {
             get
             {
-                return this.cap;
+                return this._cuvetteId;
             }
         }
         global::TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[] TORRETO.DynamoCore.Instrument.State.State.IControlState.ControlClients
         {
             get
             {
-                return this.caq;
+                return this._controlClients;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.IPowerButtonState.PowerButtonReleased
         {
             get
             {
-                return this.cao;
+                return this._powerButtonReleased;
             }
         }
         string TORRETO.DynamoCore.Instrument.State.State.INetworkState.IPAddress
         {
             get
             {
-                return this.car;
+                return this._ipAddress;
             }
         }
         string TORRETO.DynamoCore.Instrument.State.State.INetworkState.SubnetMask
         {
             get
             {
-                return this.cas;
+                return this._subnetMask;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.INetworkState.DHCPEnabled
         {
             get
             {
-                return this.cat;
+                return this._dhcpEnabled;
             }
         }
         int TORRETO.DynamoCore.Instrument.State.State.INetworkState.Port
         {
             get
             {
-                return this.cau;
+                return this._port;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.ISPModeSettingsState.CollectionEnabled
         {
             get
             {
-                return this.cav;
+                return this._collectionEnabled;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.ISPModeSettingsState.USBExportEnabled
         {
             get
             {
-                return this.caw;
+                return this._usbExportEnabled;
             }
         }
         FSharpMap<DaemonType, DaemonConfig> TORRETO.DynamoCore.Instrument.State.State.IConfigurationState.Configuration
         {
             get
             {
-                return this.cax;
+                return this._configuration;
             }
         }
         OpticalFiberState TORRETO.DynamoCore.Instrument.State.State.IOpticalFiberState.State
         {
             get
             {
-                return this.cay;
+                return this._opticalFiber;
             }
         }
         VaporSensitivity TORRETO.DynamoCore.Instrument.State.State.IVaporState.Sensitivity
         {
             get
             {
-                return this.caz;
+                return this._vaporSensitivity;
             }
         }
         bool TORRETO.DynamoCore.Instrument.State.State.IVaporState.Detected
         {
             get
             {
-                return this.cba;
+                return this._vaporDetected;
             }
         }
         /// <summary>
@@ -203,18 +203,18 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     // These three fields are compared with plain ==. Any difference returns false
                     // straight away and the remaining fields are never looked at.
-                    if (this.bzu == obj.bzu)
+                    if (this._startingUp == obj._startingUp)
                     {
-                        if (this.bzv == obj.bzv)
+                        if (this._startupFailed == obj._startupFailed)
                         {
-                            if (this.bzw == obj.bzw)
+                            if (this._laserEnabled == obj._laserEnabled)
                             {
                                 // Unlike the fields above, this double is compared so that two NaN
                                 // values count as equal. With a bare == a record holding NaN here
                                 // would never equal itself, and it would not behave as a
                                 // dictionary key or set member.
-                                double a = this.bzx;
-                                double b = obj.bzx;
+                                double a = this._laserPower;
+                                double b = obj._laserPower;
                                 bool c;
                                 if (a == b)
                                 {

@@ -32,7 +32,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbi;
+                    return _cellId;
                 }
             }
 
@@ -43,7 +43,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 // Each argument must keep its constructor position; a swapped pair of same-typed
                 // slots still compiles but silently mixes up two settings. Here the new cell id
                 // goes into the sixth position.
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, value, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, value, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -51,15 +51,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbo;
+                    return _attenuationLevel;
                 }
             }
 
             InternalStateNeon IStateElement<AttenuationLevelStateElementTag, InternalStateNeon, double>.Update(double value)
             {
                 // The new attenuation level replaces the twelfth position, which the matching
-                // Value getter reads as cbo.
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, value, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                // Value getter reads as _attenuationLevel.
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, value, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -67,14 +67,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbq;
+                    return _network;
                 }
             }
 
             InternalStateNeon IStateElement<NetworkConfigStateElementTag, InternalStateNeon, NetworkConfig>.Update(NetworkConfig value)
             {
-                // The new network configuration replaces the fourteenth position (cbq).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, value, cbr, cbs, cbt, cbu, cbv, cbw);
+                // The new network configuration replaces the fourteenth position (_network).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, value, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
             
 
@@ -82,14 +82,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbt;
+                    return _configuration;
                 }
             }
 
             InternalStateNeon IStateElement<ConfigurationStateElementTag, InternalStateNeon, DaemonConfig>.Update(DaemonConfig value)
             {
-                // The new daemon configuration replaces the seventeenth position (cbt).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, value, cbu, cbv, cbw);
+                // The new daemon configuration replaces the seventeenth position (_configuration).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, value, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -97,15 +97,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbw;
+                    return _aaOverride;
                 }
             }
 
             InternalStateNeon IStateElement<AutoAttenuationOverrideStateElementTag, InternalStateNeon, AutoAttenuationOverride>.Update(AutoAttenuationOverride value)
             {
-                // The override goes into the last position (cbw), which the getter above reads
+                // The override goes into the last position (_aaOverride), which the getter above reads
                 // back.
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, value);
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, value);
             }
 
 
@@ -113,14 +113,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbp;
+                    return _autoAttenuationConfig;
                 }
             }
 
             InternalStateNeon IStateElement<AutoAttenuationConfigStateElementTag, InternalStateNeon, AutoAttenuationConfig>.Update(AutoAttenuationConfig value)
             {
-                // The new auto-attenuation configuration replaces the thirteenth position (cbp).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, value, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                // The new auto-attenuation configuration replaces the thirteenth position (_autoAttenuationConfig).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, value, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -128,14 +128,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbr;
+                    return _collectionEnabled;
                 }
             }
 
             InternalStateNeon IStateElement<CollectionEnabledStateElementTag, InternalStateNeon, bool>.Update(bool value)
             {
-                // The collection flag replaces the fifteenth position (cbr).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, value, cbs, cbt, cbu, cbv, cbw);
+                // The collection flag replaces the fifteenth position (_collectionEnabled).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, value, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -143,14 +143,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbs;
+                    return _usbExportEnabled;
                 }
             }
 
             InternalStateNeon IStateElement<UsbExportStateElementTag, InternalStateNeon, bool>.Update(bool value)
             {
-                // The USB export flag replaces the sixteenth position (cbs).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, value, cbt, cbu, cbv, cbw);
+                // The USB export flag replaces the sixteenth position (_usbExportEnabled).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, value, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -158,14 +158,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbv;
+                    return _vaporSensitivity;
                 }
             }
 
             InternalStateNeon IStateElement<VaporSensitivityStateElementTag, InternalStateNeon, VaporSensitivity>.Update(VaporSensitivity value)
             {
-                // The vapor sensitivity replaces the nineteenth position (cbv).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, value, cbw);
+                // The vapor sensitivity replaces the nineteenth position (_vaporSensitivity).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, value, _aaOverride);
             }
 
 
@@ -173,14 +173,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbu;
+                    return _opticalFiber;
                 }
             }
 
             InternalStateNeon IStateElement<OpticalFiberStateElementTag, InternalStateNeon, OpticalFiberState>.Update(OpticalFiberState value)
             {
-                // The optical fiber state replaces the eighteenth position (cbu).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, value, cbv, cbw);
+                // The optical fiber state replaces the eighteenth position (_opticalFiber).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, value, _vaporSensitivity, _aaOverride);
             }
 
             /// <summary>
@@ -200,14 +200,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbj;
+                    return _tempInfo;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateTempInfo(TempCtrlInfo limits)
             {
-                // The new limits replace the seventh position (cbj).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, limits, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                // The new limits replace the seventh position (_tempInfo).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, limits, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -215,15 +215,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbd;
+                    return _temperatureTarget;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateTarget(double target)
             {
-                // The new target replaces the first position (cbd). The ramp rate below uses the
+                // The new target replaces the first position (_temperatureTarget). The ramp rate below uses the
                 // second position.
-                return new InternalStateNeon(target, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                return new InternalStateNeon(target, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -231,13 +231,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbe;
+                    return _temperatureRampRate;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateRampRate(double rampRate)
             {
-                return new InternalStateNeon(cbd, rampRate, cbf, cbg, cbh, cbi, cbj, cbk, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                return new InternalStateNeon(_temperatureTarget, rampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -245,14 +245,14 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbm;
+                    return _coldRoom;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateColdRoom(bool value)
             {
-                // The cold-room flag replaces the tenth position (cbm).
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, cbl, value, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                // The cold-room flag replaces the tenth position (_coldRoom).
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, _n2PressureLimit, value, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
             /// <summary>
@@ -272,15 +272,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbk;
+                    return _n2Pressure;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateN2Pressure(double value)
             {
-                // The measured pressure replaces the eighth position (cbk). The limit below uses
-                // the ninth position (cbl); the two are adjacent doubles and must not be swapped.
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, value, cbl, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                // The measured pressure replaces the eighth position (_n2Pressure). The limit below uses
+                // the ninth position (_n2PressureLimit); the two are adjacent doubles and must not be swapped.
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, value, _n2PressureLimit, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
 
 
@@ -288,13 +288,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 get
                 {
-                    return cbl;
+                    return _n2PressureLimit;
                 }
             }
 
             InternalStateNeon ITemperatureStateElements<InternalStateNeon>.UpdateN2PressureLimit(double value)
             {
-                return new InternalStateNeon(cbd, cbe, cbf, cbg, cbh, cbi, cbj, cbk, value, cbm, cbn, cbo, cbp, cbq, cbr, cbs, cbt, cbu, cbv, cbw);
+                return new InternalStateNeon(_temperatureTarget, _temperatureRampRate, _laserPower, _laserDither, _constantCurrentMode, _cellId, _tempInfo, _n2Pressure, value, _coldRoom, _aaState, _attenuationLevel, _autoAttenuationConfig, _network, _collectionEnabled, _usbExportEnabled, _configuration, _opticalFiber, _vaporSensitivity, _aaOverride);
             }
             #endregion
 

@@ -16,7 +16,7 @@ using static TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal;
 using static TORRETO.DynamoCore.Instrument.State.Messages;
 using static TORRETO.DynamoCore.Instrument.State.Monitors;
 using static TORRETO.DynamoCore.Instrument.State.State;
-using Triggers = DefUtils.Triggers;
+using Triggers = TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
@@ -686,7 +686,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     IActorRef<DaemonControl.ControlMsg> control = dlsControl.ResultValue;
                     // Only the Dls control is passed along explicitly. Any other service has to
                     // come from args itself.
-                    result = Nanostar2Def.bzi(args, control);
+                    result = Nanostar2Def.assignNeonActions(args, control);
                 }
 
                 return result;

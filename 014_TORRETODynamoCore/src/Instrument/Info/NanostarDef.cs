@@ -6,10 +6,10 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
 
-using AlarmSliceMonitors = DefUtils.AlarmSliceMonitors;
-using DataMonitoring = DefUtils.DataMonitoring;
-using StateElements = DefUtils.InternalStateElements;
-using Triggers = DefUtils.Triggers;
+using AlarmSliceMonitors = TORRETO.DynamoCore.Instrument.Info.DefUtils.AlarmSliceMonitors;
+using DataMonitoring = TORRETO.DynamoCore.Instrument.Info.DefUtils.DataMonitoring;
+using StateElements = TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
+using Triggers = TORRETO.DynamoCore.Instrument.Info.DefUtils.Triggers;
 using AutoAttenuationConfig = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationConfig;
 using AutoAttenuationOverride = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride;
 using ControlClient = TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient;
@@ -27,7 +27,7 @@ using StreamRef = Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subsc
 using InstrumentActions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using LockoutType = TORRETO.DynamoCore.Instrument.Control.InstrumentControl.Internal.LockoutType;
 using DataMapping = TORRETO.DynamoCore.Instrument.Data.DataMapping;
-using Cuvette = TORRETO.DynamoCore.Instrument.State.CuvetteId.Cuvette;
+using Cuvette = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 using AutoAttenuationState = TORRETO.DynamoCore.Instrument.State.Messages.AutoAttenuationState;
 using Change = TORRETO.DynamoCore.Instrument.State.Messages.Change;
 using Monitors = TORRETO.DynamoCore.Instrument.State.Monitors;
@@ -113,7 +113,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     andThen(DaemonActions.Attenuation.getAutoAttenuationDefaults(control), attenuationDefaults =>
                         DaemonActionTypes.Action<Types.InstrumentConstantsResult>.NewDone(
                             Types.InstrumentConstantsResult.NewGotConstants(
-                                new InstrumentConstants.Constants(
+                                new InstrumentConstants.InstrumentInfo(
                                     serialNum,
                                     benchSerialNum,
                                     compName,
@@ -629,7 +629,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             {
                 FSharpResult<ControlRef, Types.ConfigError> control = Result.requireSome<Types.ConfigError, ControlRef>(
                     Types.ConfigError.NewMissingDaemonControl(DaemonType.NanostarControl),
-                    args.daemons.TryFind(DaemonType.NanostarControl));
+                    args.ckb.TryFind(DaemonType.NanostarControl));
                 if (control.IsError)
                 {
                     return FSharpResult<InstrumentActions.Actions, Types.ConfigError>.NewError(control.ErrorValue);
@@ -679,12 +679,12 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     null);
                 return new DataMapping.SliceMappingInfo(
                     DataMapping.DlsMappingInfo.NewSingleDaemon(new DataMapping.DlsMappingSingleDaemon(DaemonType.NanostarControl, dls)),
-                    defaults.sls,
-                    defaults.ri,
-                    defaults.uv,
-                    defaults.viscometer,
-                    defaults.pressure,
-                    defaults.temperature);
+                    defaults.dcg,
+                    defaults.dch,
+                    defaults.dci,
+                    defaults.dcj,
+                    defaults.dck,
+                    defaults.dcl);
             }
         }
 

@@ -15,7 +15,6 @@ using TORRETO.DynamoCore;
 using TORRETO.DynamoCore.Daemon;
 using static TORRETO.DynamoCore.Daemon.Control.Common;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
-using TORRETO.DynamoCore.Daemon.RawData;
 using static TORRETO.DynamoCore.Daemon.Streaming.ConnectionState;
 using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
 using static TORRETO.DynamoCore.Daemon.Streaming.Types;
@@ -42,7 +41,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // The actor name includes the daemon name, for example "raw-alarm-tracking-X" for a
             // daemon named X, so only one tracker per daemon can exist under the same parent;
             // spawning a second fails on the duplicate name.
-            return Spawn.spawn<DataMsg>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("raw-alarm-tracking-%s%P()", new object[] { daemon.Name }, null)), (Props.Props<DataMsg>.Create<FunActor<DataMsg>, Actor<DataMsg>, DataMsg>(new TrackerBehavior(daemon, recv))));
+            return Akkling.Spawn.spawn<DataMsg>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("raw-alarm-tracking-%s%P()", new object[] { daemon.Name }, null)), (Akkling.Props.Props<DataMsg>.Create<FunActor<DataMsg>, Actor<DataMsg>, DataMsg>(new TrackerBehavior(daemon, recv))));
         }
 
         [Serializable]
@@ -58,6 +57,19 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 this.recv = recv;
                 this.ctx = ctx;
             }
+
+            /// <summary>
+            /// An alarm slice of the daemon's stream is passed on as a raw alarm update; then the
+            /// next message is awaited (bhv). Written from its callers.
+            /// </summary>
+            public override Effect<DataMsg> Invoke(DataMsg msg)
+            {
+                if (msg.slice.slicePayload is Daemon.Streaming.Slices.SlicePayload.Alarm alarm)
+                {
+                    recv.Tell(new Types.RawAlarmUpdate(daemon, alarm.Item.alarmId, alarm.Item.alarmState), ctx.Self.Underlying);
+                }
+                return bhv(daemon, recv, ctx, null);
+            }
         }
 
         [Serializable]
@@ -72,6 +84,23 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 this.daemon = daemon;
                 this.recv = recv;
                 this.ctx = ctx;
+            }
+
+            /// <summary>
+            /// The first message tells which alarms are already on (its alarm bits, bit i being
+            /// alarm i); it is then handled like any other. Written from its callers.
+            /// </summary>
+            public override Effect<DataMsg> Invoke(DataMsg msg)
+            {
+                ulong alarms = msg.slice.sliceAlarms;
+                for (int alarmId = 0; alarmId < 64; alarmId++)
+                {
+                    if ((alarms & (1UL << alarmId)) != 0UL)
+                    {
+                        recv.Tell(new Types.RawAlarmUpdate(daemon, alarmId, true), ctx.Self.Underlying);
+                    }
+                }
+                return new HandleMessage(daemon, recv, ctx).Invoke(msg);
             }
         }
 

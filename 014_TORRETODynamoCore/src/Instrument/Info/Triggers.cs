@@ -27,7 +27,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             [Serializable]
             [CompilationMapping(SourceConstructFlags.Closure)]
-            internal sealed class PressurizationParamsUpdate<State> : ITriggerUpdate<State> where State : InternalStateElements.IPressurizationParamsStateElements<State>
+            internal sealed partial class PressurizationParamsUpdate<State> : ITriggerUpdate<State> where State : InternalStateElements.IPressurizationParamsStateElements<State>
             {
                 public double hiResBias;
 
@@ -129,13 +129,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// defaultN2PressureLimit is passed on to the update built from the control info.
             /// </summary>
             [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempLimits<State>(IActorRef<ControlMsg> daemon, int cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempLimits<State>(IActorRef<ControlMsg> daemon, object cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
             {
                 return RunActions.bindAction(new temperatureUpdater_daemon<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
             }
 
             [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
-            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempInfo<State>(IActorRef<ControlMsg> daemon, int cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
+            internal static Daemon.DaemonActions.Types.Action<ITriggerUpdate<State>> getTempInfo<State>(IActorRef<ControlMsg> daemon, object cellTemperatureIndex, double defaultN2PressureLimit) where State : InternalStateElements.ITemperatureStateElements<State>
             {
                 return RunActions.bindAction(new temperatureUpdaterFromTargetAndRamp_daemon<State>(daemon, defaultN2PressureLimit), Actions.Temperature.getControlInfo(daemon, cellTemperatureIndex));
             }

@@ -35,7 +35,20 @@ namespace TORRETO.DynamoCore.Instrument.Info
             public int GetHashCode(IEqualityComparer comp) => GetHashCode();
             public int CompareTo(T obj) => obj == null ? 1 : Tag != obj.Tag ? Tag.CompareTo(obj.Tag) : LanguagePrimitives.HashCompare.GenericComparisonIntrinsic(Fields, obj.Fields);
             public int CompareTo(object obj) => CompareTo((T)obj);
-            public override string ToString() => GetType().Name + (Fields.Length == 0 ? "" : " " + string.Join(", ", Fields));
+            /// <summary>The case name (from the union's Tags constants) and its fields, e.g. "ZetaStar" or "Mals UltraDawn".</summary>
+            public override string ToString() => CaseName() + (Fields.Length == 0 ? "" : " " + string.Join(", ", Fields));
+
+            private string CaseName()
+            {
+                for (Type t = GetType(); t != null && t != typeof(object); t = t.BaseType)
+                {
+                    Type tags = t.GetNestedType("Tags");
+                    if (tags == null) continue;
+                    foreach (var f in tags.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                        if (f.IsLiteral && f.GetRawConstantValue() is int v && v == Tag) return f.Name;
+                }
+                return GetType().Name;
+            }
         }
 
         [Serializable]
@@ -116,10 +129,10 @@ namespace TORRETO.DynamoCore.Instrument.Info
         [Serializable]
         public sealed class StreamType : UnionBase<StreamType>
         {
-            public StreamType(DaemonType daemon, bool highResolution) : base(0) { this.daemon = daemon; this.highResolution = highResolution; }
+            public StreamType(DaemonType daemon, bool monitorTimeout) : base(0) { this.daemon = daemon; this.monitorTimeout = monitorTimeout; }
             public DaemonType daemon { get; }
-            public bool highResolution { get; }
-            internal override object[] Fields => new object[] { daemon, highResolution };
+            public bool monitorTimeout { get; }
+            internal override object[] Fields => new object[] { daemon, monitorTimeout };
         }
 
         /// <summary>Result of reading an instrument's constants from its daemons.</summary>
@@ -229,18 +242,20 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal override object[] Fields => new object[] { daemon, alarmId, active };
         }
 
-        /// <summary>What the info actor publishes once the instrument is known.</summary>
+        /// <summary>What the info actor publishes once the instrument is known, with its command actions.</summary>
         [Serializable]
         public sealed class InstrumentInfo : UnionBase<InstrumentInfo>
         {
-            public InstrumentInfo(InstrumentType instrumentType, InstrumentConstants.InstrumentInfo constants, InstrumentCapabilities capabilities, FSharpMap<DaemonType, CommandDescription[]> commands) : base(0)
+            public InstrumentInfo(InstrumentType instrumentType, InstrumentConstants.InstrumentInfo constants, InstrumentCapabilities capabilities, FSharpMap<DaemonType, CommandDescription[]> commands, Control.InstrumentActions.Actions actions) : base(0)
             {
-                this.instrumentType = instrumentType; this.constants = constants; this.capabilities = capabilities; this.commands = commands;
+                this.instrumentType = instrumentType; this.constants = constants; this.capabilities = capabilities; this.commands = commands; this.actions = actions;
             }
             public InstrumentType instrumentType { get; }
             public InstrumentConstants.InstrumentInfo constants { get; }
             public InstrumentCapabilities capabilities { get; }
             public FSharpMap<DaemonType, CommandDescription[]> commands { get; }
+            /// <summary>The instrument's command actions (sendInfo gives them with the info); not part of equality.</summary>
+            public Control.InstrumentActions.Actions actions { get; }
             internal override object[] Fields => new object[] { instrumentType, constants, capabilities, commands };
         }
 

@@ -12,70 +12,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
     internal static partial class WPRDef 
     {
         /// <summary>
-        /// Field-by-field equality for InternalStatePR. Fields are compared in a fixed order and
-        /// the method returns false at the first mismatch. A field added to InternalStatePR is
-        /// ignored until it is added here.
-        /// </summary>
-        internal static bool internalStatePREquals(
-         WPRDef.InternalStatePR @this,
-         WPRDef.InternalStatePR obj,
-         Microsoft.FSharp.Core.Unit unitVar0)
-        {
-            var rhs = @this.rocTemperature;
-            var x = obj.rocTemperature;
-            // Treats two NaN temperatures as equal, since "rhs != rhs" is true only for NaN. Plain
-            // "==" would make a state holding NaN unequal to itself. The same pattern repeats for
-            // systemTemperature and rocCurrent.
-            if (rhs == x ? true : rhs != rhs ? !(x == x) : false)
-            {
-                if (@this.motorDoorState.Equals(obj.motorDoorState))
-                {
-                    var rhs1 = @this.systemTemperature;
-                    var x1 = obj.systemTemperature;
-                    if (rhs1 == x1 ? true : rhs1 != rhs1 ? !(x1 == x1) : false)
-                    {
-                        var rhs2 = @this.rocCurrent;
-                        var x2 = obj.rocCurrent;
-                        if (rhs2 == x2 ? true : rhs2 != rhs2 ? !(x2 == x2) : false)
-                        {
-                            // Compared with "==" rather than the NaN-aware pattern used for the
-                            // other numeric fields above.
-                            if (@this.n2Pressure == obj.n2Pressure)
-                            {
-                                // Both prState and numPersons must match; numPersons is checked
-                                // only when prState is equal.
-                                return @this.prState.Equals(obj.prState) ? @this.numPersons.Equals(obj.numPersons) : false;
-                            }
-                            else
-                            {
-                                return false;
-                            }
-                        }
-                        else
-                        {
-                            return false;
-                        }
-                    }
-                    else
-                    {
-                        return false;
-                    }
-                }
-                else
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                return false;
-            }
-        }       
-
-        /// <summary>
         /// Monitors for the main control service. It has no slice alarms, two trigger alarms, and
         /// three monitored data elements. FSharpList.Cons prepends, so the nesting yields the lists
-        /// in the order written: HwmLockTriggerMonitor first, then HwmSetAlarm.
+        /// in the order written: ControlParametersMonitor first, then AutoAttenuationMonitor.
         /// </summary>
         internal static DynamoCore.Instrument.State.Monitors.ub<TTick, InternalStateControl, TData>
          monitorsControl<TTick, TData>(
@@ -92,8 +31,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 WPRDef.InternalStateControl.Default,
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmSliceMonitor<WPRDef.InternalStateControl>>.Empty,
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateControl, TData>>.Cons(
-                    new HwmLockTriggerMonitor<TTick, TData>(control),
-                    Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateControl, TData>>.Cons(new HwmSetAlarm<TTick, TData>(control), Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateControl, TData>>.Empty)
+                    new ControlParametersMonitor<TTick, TData> { control = control },
+                    Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateControl, TData>>.Cons(new AutoAttenuationMonitor<TTick, TData> { control = control }, Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateControl, TData>>.Empty)
                     ),
                 DefUtils.DataMonitoring.monitorDataElements(
                     Microsoft.FSharp.Collections.FSharpList<DefUtils.DataMonitoring.IDataSliceElementFactory<WPRDef.InternalStateControl>>.Cons(
@@ -136,8 +75,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     )
                 ),
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStatePR, TData>>.Cons(
-                    new WprDripdownBlockTriggerMonitor<TTick, TData>(control),
-                    Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStatePR, TData>>.Cons(new WprGasSupplyTriggerMonitor<TTick, TData>(control), Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStatePR, TData>>.Empty)
+                    new PRParametersMonitor<TTick, TData> { control = control },
+                    Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStatePR, TData>>.Cons(new StageMovingMonitor<TTick, TData> { control = control }, Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStatePR, TData>>.Empty)
                     ),
                 DefUtils.DataMonitoring.monitorDataElements(
                     Microsoft.FSharp.Collections.FSharpList<DefUtils.DataMonitoring.IDataSliceElementFactory<WPRDef.InternalStatePR>>.Cons(
@@ -168,7 +107,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 new WPRDef.InternalStateDls(0d, new DynamoCore.Daemon.DaemonTypes.DaemonConfig("", Array.Empty<DynamoCore.Daemon.DaemonTypes.ParameterValue>())),
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmSliceMonitor<WPRDef.InternalStateDls>>.Empty,
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateDls, TData>>.Cons(
-                    new DlsVoltageAlarm<TTick, TData>(control),
+                    new DlsParametersMonitor<TTick, TData> { control = control },
                     Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateDls, TData>>.Empty
                     ),
                 DefUtils.DataMonitoring.noDataMonitoring<WPRDef.InternalStateDls>()
@@ -195,7 +134,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmSliceMonitor<WPRDef.InternalStateOs>>.Empty
                     ),
                 Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateOs, TData>>.Cons(
-                    new OsPowerOffTriggerMonitor<TTick, TData>(control),
+                    new OsParametersMonitor<TTick, TData> { control = control },
                     Microsoft.FSharp.Collections.FSharpList<DynamoCore.Instrument.State.Monitors.IAlarmTriggerMonitor<TTick, WPRDef.InternalStateOs, TData>>.Empty
                     ),
                 DefUtils.DataMonitoring.noDataMonitoring<WPRDef.InternalStateOs>()
@@ -207,7 +146,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// </summary>
         internal static Types.IInstrumentConfig wpr3
         {
-            get { return wpr3Config; }
+            get { return global::Startup.DynamoCore.Instrument.Info.WPRDef.instrumentConfig; }
         }
 
         internal static Microsoft.FSharp.Core.FSharpResult<DynamoCore.Instrument.Control.InstrumentActions.Actions, Types.ConfigError> get3Actions(

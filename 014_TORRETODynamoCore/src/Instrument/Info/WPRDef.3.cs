@@ -139,7 +139,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             return null;
           case 19: 
             {global::TORRETO.DynamoCore.Instrument.State.Messages.Change.MotorDoorState motorDoorState = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.MotorDoorState)msg;
-              global::PlateTypes.MotorDoorState item = motorDoorState.item;
+              global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState item = motorDoorState.item;
               // These locals copy the current fields unchanged so they can be passed in
               // constructor order. The behaviour is the same as the inline field reads in the
               // other branches.
@@ -164,7 +164,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
               // stored as given, and the door-closed flag is derived from it below. No other
               // branch in this switch writes the door-closed flag, so it stays consistent with the
               // motor door state.
-              global::PlateTypes.MotorDoorState item_18 = item;
+              global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState item_18 = item;
               // The door counts as closed only when the motor door state's union tag is 0; every
               // other case gives false. For example, a tag of 0 stores true and a tag of 2 stores
               // false. If the cases of that union are reordered, this mapping changes without any
@@ -337,7 +337,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             return null;
           case 62: 
             {global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellPosition wellPosition = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellPosition)msg;
-              global::PlateTypes.WellPosition item = wellPosition.item;
+              global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition item = wellPosition.item;
               // A well position and the camera position share the PlateTypes.WellPosition type.
               // Putting this value in the camera slot would still compile, so keep it in the well
               // position slot, next to the well count.
@@ -345,7 +345,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             }
           case 63: 
             {global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount wellCount = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.WellCount)msg;
-              global::PlateTypes.WellCount item = wellCount.item;
+              global::TORRETO.DynamoCore.Instrument.PlateTypes.WellCount item = wellCount.item;
               // The well count is stored as given. This branch does not recheck the well position
               // against the new count.
               return FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IState>.Some(new global::TORRETO.DynamoCore.Instrument.Info.WPRDef.InstState(_laserEnabled, _laserPower, _laserDitherEnabled, _constantCurrentMode, _autoAttenuationState, _attenuationLevel, _lowerTarget, _lowerThreshold, _upperTarget, _upperThreshold, _temperatureTarget, _rampRate, _temperatureLocked, _minimumTemperature, _maximumTemperature, _lockRange, _integrationTime, _motorDoorState, _doorClosed, _powerButtonReleased, _controlClients, _ipAddress, _subnetMask, _dhcpEnabled, _port, _collectionEnabled, _usbExportEnabled, _configurations, _aaOverride, item, _wellPosition, _stageMoving, _cameraPosition));
@@ -364,7 +364,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             return FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IState>.Some(this);
           case 66: 
             {global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition cameraPosition = (global::TORRETO.DynamoCore.Instrument.State.Messages.Change.CameraPosition)msg;
-              global::PlateTypes.WellPosition item = cameraPosition.item;
+              global::TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition item = cameraPosition.item;
               // The camera position uses the same type as the well position and sits in the last
               // constructor slot. Only this slot is replaced; the well position carries over
               // unchanged.
@@ -427,7 +427,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
       /// </summary>
       bool global::TORRETO.DynamoCore.Instrument.State.State.IDoorState.Closed => _doorClosed;
 
-      global::PlateTypes.MotorDoorState global::TORRETO.DynamoCore.Instrument.State.State.IMotorDoorState.MotorDoorState => _motorDoorState;
+      global::TORRETO.DynamoCore.Instrument.PlateTypes.MotorDoorState global::TORRETO.DynamoCore.Instrument.State.State.IMotorDoorState.MotorDoorState => _motorDoorState;
 
       bool global::TORRETO.DynamoCore.Instrument.State.State.IPowerButtonState.PowerButtonReleased => _powerButtonReleased;
 

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using static TORRETO.DynamoCore.Instrument.Info.DefUtils.InternalStateElements;
 using Microsoft.FSharp.Core;
-using PlateTypes;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Instrument.Info;
 
@@ -22,56 +22,56 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal double temperatureTarget
             {
                 [DebuggerNonUserCode]
-                get { return bmh; }
+                get { return sampleTempValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 5)]
             internal double temperatureRampRate
             {
                 [DebuggerNonUserCode]
-                get { return bmi; }
+                get { return baseTempValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 6)]
             internal DaemonTypes.TempCtrlInfo tempInfo
             {
                 [DebuggerNonUserCode]
-                get { return bmj; }
+                get { return tempCtrlInfoValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 7)]
             internal double n2Pressure
             {
                 [DebuggerNonUserCode]
-                get { return bmk; }
+                get { return tempCtrlTimeValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 8)]
             internal double n2PressureLimit
             {
                 [DebuggerNonUserCode]
-                get { return bml; }
+                get { return humidityValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 9)]
             internal bool coldRoom
             {
                 [DebuggerNonUserCode]
-                get { return bmm; }
+                get { return airPressureValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 10)]
             internal DaemonTypes.NetworkConfig network
             {
                 [DebuggerNonUserCode]
-                get { return bmn; }
+                get { return networkConfigValue; }
             }
 
             [CompilationMapping(SourceConstructFlags.Field, 11)]
             internal MotorDoorState motorDoorState
             {
                 [DebuggerNonUserCode]
-                get { return bmo; }
+                get { return motorDoorStateValue; }
             }
 
             /// <summary>
@@ -82,25 +82,25 @@ namespace TORRETO.DynamoCore.Instrument.Info
             [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(InternalStatePR))]
             internal InternalStatePR(WellCount wellCount, WellPosition wellPosition, DaemonTypes.DaemonConfig configuration, WellPosition cameraPosition, double temperatureTarget, double temperatureRampRate, DaemonTypes.TempCtrlInfo tempInfo, double n2Pressure, double n2PressureLimit, bool coldRoom, DaemonTypes.NetworkConfig network, MotorDoorState motorDoorState)
             {
-                bmd = wellCount;
-                bme = wellPosition;
-                bmf = configuration;
-                bmg = cameraPosition;
-                bmh = temperatureTarget;
-                bmi = temperatureRampRate;
-                bmj = tempInfo;
-                bmk = n2Pressure;
-                bml = n2PressureLimit;
-                bmm = coldRoom;
-                bmn = network;
-                bmo = motorDoorState;
+                wellCountValue = wellCount;
+                wellPositionValue = wellPosition;
+                configurationValue = configuration;
+                cameraPositionValue = cameraPosition;
+                sampleTempValue = temperatureTarget;
+                baseTempValue = temperatureRampRate;
+                tempCtrlInfoValue = tempInfo;
+                tempCtrlTimeValue = n2Pressure;
+                humidityValue = n2PressureLimit;
+                airPressureValue = coldRoom;
+                networkConfigValue = network;
+                motorDoorStateValue = motorDoorState;
             }
 
             public override string ToString()
             {
                 // The "%+A" format prints every field with its name, so adding a field changes
                 // this text too.
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStatePR, string>, Unit, string, string, InternalStatePR>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStatePR, string>, Unit, string, string, InternalStatePR>("%+A")).Invoke(this);
             }
 
             public int CompareTo(InternalStatePR obj)
@@ -117,8 +117,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         // remaining fields inside bjt. The first non-zero result decides the
                         // outcome, so reordering these steps changes how records sort.
                         IComparer b = LanguagePrimitives.GenericComparer;
-                        WellCount c = bmd;
-                        WellCount d = obj.bmd;
+                        WellCount c = wellCountValue;
+                        WellCount d = obj.wellCountValue;
                         a = c.CompareTo(d, b);
                         if (a < 0)
                         {
@@ -134,8 +134,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                             // used for the well count.
                             b = LanguagePrimitives.GenericComparer;
                             int e;
-                            WellPosition f = bme;
-                            WellPosition i = obj.bme;
+                            WellPosition f = wellPositionValue;
+                            WellPosition i = obj.wellPositionValue;
                             e = f.CompareTo(i, b);
                             if (e < 0)
                             {
@@ -191,8 +191,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     if (a != null)
                     {
                         int b;
-                        WellCount c = bmd;
-                        WellCount d = a.bmd;
+                        WellCount c = wellCountValue;
+                        WellCount d = a.wellCountValue;
                         b = c.CompareTo(d, comp);
                         if (b < 0)
                         {
@@ -205,8 +205,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                         else
                         {
                             int e;
-                            WellPosition f = bme;
-                            WellPosition i = a.bme;
+                            WellPosition f = wellPositionValue;
+                            WellPosition i = a.wellPositionValue;
                             e = f.CompareTo(i, comp);
                             if (e < 0)
                             {
@@ -274,22 +274,22 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     if (obj != null)
                     {
-                        WellCount a = bmd;
-                        WellCount b = obj.bmd;
+                        WellCount a = wellCountValue;
+                        WellCount b = obj.wellCountValue;
                         if (a.Equals(b, comp))
                         {
-                            WellPosition c = bme;
-                            WellPosition d = obj.bme;
+                            WellPosition c = wellPositionValue;
+                            WellPosition d = obj.wellPositionValue;
                             if (c.Equals(d, comp))
                             {
-                                DaemonTypes.DaemonConfig e = bmf;
-                                DaemonTypes.DaemonConfig f = obj.bmf;
+                                DaemonTypes.DaemonConfig e = configurationValue;
+                                DaemonTypes.DaemonConfig f = obj.configurationValue;
                                 if (e.Equals(f, comp))
                                 {
                                     // c and d are reused for the camera position, which has the
                                     // same type as the well position.
-                                    c = bmg;
-                                    d = obj.bmg;
+                                    c = cameraPositionValue;
+                                    d = obj.cameraPositionValue;
                                     if (c.Equals(d, comp))
                                     {
                                         return bjy(this, obj, comp, null);
@@ -368,7 +368,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 }
             }
 
-            DaemonTypes.DaemonConfig IStateElement<ConfigurationStateElementTag, InternalStatePR, DaemonTypes.DaemonConfig>.Value => bmf;
+            DaemonTypes.DaemonConfig IStateElement<ConfigurationStateElementTag, InternalStatePR, DaemonTypes.DaemonConfig>.Value => configurationValue;
 
             /// <summary>
             /// Every Update method below copies the other eleven fields unchanged and swaps in one
@@ -376,28 +376,28 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             InternalStatePR IStateElement<ConfigurationStateElementTag, InternalStatePR, DaemonTypes.DaemonConfig>.Update(DaemonTypes.DaemonConfig value)
             {
-                return new InternalStatePR(bmd, bme, value, bmg, bmh, bmi, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, value, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            WellCount IStageStateElements<InternalStatePR>.WellCount => bmd;
+            WellCount IStageStateElements<InternalStatePR>.WellCount => wellCountValue;
 
             InternalStatePR IStageStateElements<InternalStatePR>.UpdateWellCount(WellCount value)
             {
-                return new InternalStatePR(value, bme, bmf, bmg, bmh, bmi, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(value, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            WellPosition IStageStateElements<InternalStatePR>.WellPosition => bme;
+            WellPosition IStageStateElements<InternalStatePR>.WellPosition => wellPositionValue;
 
             InternalStatePR IStageStateElements<InternalStatePR>.UpdateWellPosition(WellPosition value)
             {
-                return new InternalStatePR(bmd, value, bmf, bmg, bmh, bmi, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, value, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            WellPosition IStageStateElements<InternalStatePR>.CameraPosition => bmg;
+            WellPosition IStageStateElements<InternalStatePR>.CameraPosition => cameraPositionValue;
 
             InternalStatePR IStageStateElements<InternalStatePR>.UpdateCameraPosition(WellPosition value)
             {
-                return new InternalStatePR(bmd, bme, bmf, value, bmh, bmi, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, value, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
             /// <summary>
@@ -406,32 +406,32 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             double ITemperatureStateElements<InternalStatePR>.MinTemperatureWithoutN2 => 20.0;
 
-            DaemonTypes.TempCtrlInfo ITemperatureStateElements<InternalStatePR>.TempInfo => bmj;
+            DaemonTypes.TempCtrlInfo ITemperatureStateElements<InternalStatePR>.TempInfo => tempCtrlInfoValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateTempInfo(DaemonTypes.TempCtrlInfo value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, value, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, value, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            double ITemperatureStateElements<InternalStatePR>.Target => bmh;
+            double ITemperatureStateElements<InternalStatePR>.Target => sampleTempValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateTarget(double target)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, target, bmi, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, target, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            double ITemperatureStateElements<InternalStatePR>.RampRate => bmi;
+            double ITemperatureStateElements<InternalStatePR>.RampRate => baseTempValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateRampRate(double rampRate)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, rampRate, bmj, bmk, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, rampRate, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            double ITemperatureStateElements<InternalStatePR>.N2Pressure => bmk;
+            double ITemperatureStateElements<InternalStatePR>.N2Pressure => tempCtrlTimeValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateN2Pressure(double value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, bmj, value, bml, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, value, humidityValue, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
             /// <summary>
@@ -439,32 +439,32 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             double ITemperatureStateElements<InternalStatePR>.DefaultN2PressureLimit => 50.0;
 
-            double ITemperatureStateElements<InternalStatePR>.N2PressureLimit => bml;
+            double ITemperatureStateElements<InternalStatePR>.N2PressureLimit => humidityValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateN2PressureLimit(double value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, bmj, bmk, value, bmm, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, value, airPressureValue, networkConfigValue, motorDoorStateValue);
             }
 
-            bool ITemperatureStateElements<InternalStatePR>.ColdRoom => bmm;
+            bool ITemperatureStateElements<InternalStatePR>.ColdRoom => airPressureValue;
 
             InternalStatePR ITemperatureStateElements<InternalStatePR>.UpdateColdRoom(bool value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, bmj, bmk, bml, value, bmn, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, value, networkConfigValue, motorDoorStateValue);
             }
 
-            DaemonTypes.NetworkConfig IStateElement<NetworkConfigStateElementTag, InternalStatePR, DaemonTypes.NetworkConfig>.Value => bmn;
+            DaemonTypes.NetworkConfig IStateElement<NetworkConfigStateElementTag, InternalStatePR, DaemonTypes.NetworkConfig>.Value => networkConfigValue;
 
             InternalStatePR IStateElement<NetworkConfigStateElementTag, InternalStatePR, DaemonTypes.NetworkConfig>.Update(DaemonTypes.NetworkConfig value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, bmj, bmk, bml, bmm, value, bmo);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, value, motorDoorStateValue);
             }
 
-            MotorDoorState IStateElement<MotorDoorStateElementTag, InternalStatePR, MotorDoorState>.Value => bmo;
+            MotorDoorState IStateElement<MotorDoorStateElementTag, InternalStatePR, MotorDoorState>.Value => motorDoorStateValue;
 
             InternalStatePR IStateElement<MotorDoorStateElementTag, InternalStatePR, MotorDoorState>.Update(MotorDoorState value)
             {
-                return new InternalStatePR(bmd, bme, bmf, bmg, bmh, bmi, bmj, bmk, bml, bmm, bmn, value);
+                return new InternalStatePR(wellCountValue, wellPositionValue, configurationValue, cameraPositionValue, sampleTempValue, baseTempValue, tempCtrlInfoValue, tempCtrlTimeValue, humidityValue, airPressureValue, networkConfigValue, value);
             }
 
             /// <summary>
@@ -477,16 +477,16 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     if (obj != null)
                     {
-                        if (bmd.Equals(obj.bmd))
+                        if (wellCountValue.Equals(obj.wellCountValue))
                         {
-                            if (bme.Equals(obj.bme))
+                            if (wellPositionValue.Equals(obj.wellPositionValue))
                             {
-                                if (bmf.Equals(obj.bmf))
+                                if (configurationValue.Equals(obj.configurationValue))
                                 {
-                                    if (bmg.Equals(obj.bmg))
+                                    if (cameraPositionValue.Equals(obj.cameraPositionValue))
                                     {
-                                        double a = bmh;
-                                        double b = obj.bmh;
+                                        double a = sampleTempValue;
+                                        double b = obj.sampleTempValue;
                                         bool c;
                                         // Ordinary equality covers all non-NaN values, including
                                         // 0.0 against -0.0.
@@ -596,7 +596,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
             public override string ToString()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateDls, string>, Unit, string, string, InternalStateDls>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateDls, string>, Unit, string, string, InternalStateDls>("%+A")).Invoke(this);
             }
 
             public int CompareTo(InternalStateDls obj)
@@ -916,7 +916,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             public override string ToString()
             {
                 // Prints the single configuration field by name.
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateOs, string>, Unit, string, string, InternalStateOs>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InternalStateOs, string>, Unit, string, string, InternalStateOs>("%+A")).Invoke(this);
             }
         }
     }

@@ -19,6 +19,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
   using TORRETO.DynamoCore.Daemon;
   using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
   using TORRETO.DynamoCore.Daemon.DaemonActions;
+  using Actions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions.Actions;
   using static TORRETO.DynamoCore.Daemon.DaemonTypes;
   using static TORRETO.DynamoCore.Daemon.Streaming.DataStreamer;
   using TORRETO.DynamoCore.Instrument;
@@ -503,7 +504,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         }
         else
         {
-          return WPRDef.bkb(args, controlResult.ResultValue);
+          return WPRDef.get3Actions(args, controlResult.ResultValue);
         }
       }
 

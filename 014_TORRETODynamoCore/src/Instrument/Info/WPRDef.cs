@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using System.Collections;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static TORRETO.DynamoCore.Instrument.State.Messages;
-using PlateTypes;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
 
 namespace TORRETO.DynamoCore.Instrument.Info;
 
@@ -19,45 +19,45 @@ internal static partial class WPRDef
     // for hash mixing. Example: with num = 0 and a field hash h, the first step gives -1640531527
     // + h.
     int num = 0;
-    num = (-1640531527 + (@this.blr.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._cameraPosition.GetHashCode(comp) + (num << 6)) + (num >> 2));
     // Booleans contribute 1 or 0. With num = 0 before this line, true would give -1640531527 + 1.
-    num = (-1640531527 + ((@this.blq ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.blp.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.blo.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bln.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._stageMoving ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._wellPosition.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._wellCount.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._aaOverride.GetHashCode(comp) + (num << 6)) + (num >> 2));
     // Map and array fields go through the F# generic hasher with comp, so their contents are
     // hashed, not their references.
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(comp, @this.blm) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bll ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.blk ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.blj + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bli ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(comp, @this._configurations) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._usbExportEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._collectionEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._port + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._dhcpEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
     // A null string hashes as 0 so that a null field does not throw. This matches string.Equals in
     // the equality checks, which treats two nulls as equal.
-    num = (-1640531527 + ((@this.blh == null ? 0 : @this.blh.GetHashCode()) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.blg == null ? 0 : @this.blg.GetHashCode()) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(comp, @this.blf) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.ble ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bld ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.blc.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.blb) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bla) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bkz) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bky) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bkx ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bkw) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bkv) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bku + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bkt + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bks + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bkr + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bkq) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bkp.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bko ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bkn ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bkm) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._subnetMask == null ? 0 : @this._subnetMask.GetHashCode()) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._ipAddress == null ? 0 : @this._ipAddress.GetHashCode()) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(comp, @this._controlClients) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._powerButtonReleased ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._doorClosed ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._motorDoorState.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._integrationTime) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._lockRange) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._maximumTemperature) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._minimumTemperature) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._temperatureLocked ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._rampRate) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._temperatureTarget) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._upperThreshold + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._upperTarget + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._lowerThreshold + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._lowerTarget + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._attenuationLevel) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this._autoAttenuationState.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._constantCurrentMode ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this._laserDitherEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._laserPower) + (num << 6)) + (num >> 2));
     // The last field is folded into the return value directly, not stored in num.
-    return -1640531527 + ((@this.bkl ? 1 : 0) + (num << 6)) + (num >> 2);
+    return -1640531527 + ((@this._laserEnabled ? 1 : 0) + (num << 6)) + (num >> 2);
   }
 
   /// <summary>
@@ -65,23 +65,23 @@ internal static partial class WPRDef
   /// match. The checks stop at the first field that differs.
   /// </summary>
   internal static bool bja(InstState @this, InstState obj, IEqualityComparer comp, Unit unitVar_) {
-    if (@this.blk == obj.blk) {
-      if (@this.bll == obj.bll) {
+    if (@this._collectionEnabled == obj._collectionEnabled) {
+      if (@this._usbExportEnabled == obj._usbExportEnabled) {
         // Map equality uses comp, so the DaemonConfig values are compared with the same comparer
         // as the outer call.
-        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(comp, @this.blm, obj.blm)) {
-          AutoAttenuationOverride autoAttenuationOverride = @this.bln;
-          AutoAttenuationOverride autoAttenuationOverride2 = obj.bln;
+        if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(comp, @this._configurations, obj._configurations)) {
+          AutoAttenuationOverride autoAttenuationOverride = @this._aaOverride;
+          AutoAttenuationOverride autoAttenuationOverride2 = obj._aaOverride;
           if (autoAttenuationOverride.Equals(autoAttenuationOverride2, comp)) {
-            WellCount wellCount = @this.blo;
-            WellCount wellCount2 = obj.blo;
+            WellCount wellCount = @this._wellCount;
+            WellCount wellCount2 = obj._wellCount;
             if (wellCount.Equals(wellCount2, comp)) {
-              WellPosition wellPosition = @this.blp;
-              WellPosition wellPosition2 = obj.blp;
+              WellPosition wellPosition = @this._wellPosition;
+              WellPosition wellPosition2 = obj._wellPosition;
               if (wellPosition.Equals(wellPosition2, comp)) {
-                if (@this.blq == obj.blq) {
-                  wellPosition = @this.blr;
-                  wellPosition2 = obj.blr;
+                if (@this._stageMoving == obj._stageMoving) {
+                  wellPosition = @this._cameraPosition;
+                  wellPosition2 = obj._cameraPosition;
                   return wellPosition.Equals(wellPosition2, comp);
                 }
                 return false;
@@ -105,18 +105,18 @@ internal static partial class WPRDef
   /// unlike in the ER path of bjf and bje.
   /// </summary>
   internal static bool bjb(InstState @this, InstState obj, IEqualityComparer comp, Unit unitVar_) {
-    MotorDoorState motorDoorState = @this.blc;
-    MotorDoorState motorDoorState2 = obj.blc;
+    MotorDoorState motorDoorState = @this._motorDoorState;
+    MotorDoorState motorDoorState2 = obj._motorDoorState;
     if (motorDoorState.Equals(motorDoorState2, comp)) {
-      if (@this.bld == obj.bld) {
-        if (@this.ble == obj.ble) {
-          if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(comp, @this.blf, obj.blf)) {
+      if (@this._doorClosed == obj._doorClosed) {
+        if (@this._powerButtonReleased == obj._powerButtonReleased) {
+          if (LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(comp, @this._controlClients, obj._controlClients)) {
             // string.Equals is ordinal and null-tolerant: two nulls are equal, and null does not
             // equal any non-null string.
-            if (string.Equals(@this.blg, obj.blg)) {
-              if (string.Equals(@this.blh, obj.blh)) {
-                if (@this.bli == obj.bli) {
-                  if (@this.blj == obj.blj) {
+            if (string.Equals(@this._ipAddress, obj._ipAddress)) {
+              if (string.Equals(@this._subnetMask, obj._subnetMask)) {
+                if (@this._dhcpEnabled == obj._dhcpEnabled) {
+                  if (@this._port == obj._port) {
                     return bja(@this, obj, comp, null);
                   }
                   return false;
@@ -141,16 +141,16 @@ internal static partial class WPRDef
   /// are compared with ==, so NaN makes this return false.
   /// </summary>
   internal static bool bjd(InstState @this, InstState obj, IEqualityComparer comp, Unit unitVar_) {
-    if (@this.bkl == obj.bkl) {
-      if (@this.bkm == obj.bkm) {
-        if (@this.bkn == obj.bkn) {
-          if (@this.bko == obj.bko) {
-            AutoAttenuationState autoAttenuationState = @this.bkp;
-            AutoAttenuationState autoAttenuationState2 = obj.bkp;
+    if (@this._laserEnabled == obj._laserEnabled) {
+      if (@this._laserPower == obj._laserPower) {
+        if (@this._laserDitherEnabled == obj._laserDitherEnabled) {
+          if (@this._constantCurrentMode == obj._constantCurrentMode) {
+            AutoAttenuationState autoAttenuationState = @this._autoAttenuationState;
+            AutoAttenuationState autoAttenuationState2 = obj._autoAttenuationState;
             if (autoAttenuationState.Equals(autoAttenuationState2, comp)) {
-              if (@this.bkq == obj.bkq) {
-                if (@this.bkr == obj.bkr) {
-                  if (@this.bks == obj.bks) {
+              if (@this._attenuationLevel == obj._attenuationLevel) {
+                if (@this._lowerTarget == obj._lowerTarget) {
+                  if (@this._lowerThreshold == obj._lowerThreshold) {
                     return bjc(@this, obj, comp, null);
                   }
                   return false;
@@ -175,16 +175,16 @@ internal static partial class WPRDef
   /// semantics, so NaN values nested inside the configs compare equal.
   /// </summary>
   internal static bool bje(InstState @this, InstState obj, Unit unitVar_) {
-    if (@this.bli == obj.bli) {
-      if (@this.blj == obj.blj) {
-        if (@this.blk == obj.blk) {
-          if (@this.bll == obj.bll) {
-            if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(@this.blm, obj.blm)) {
-              if (@this.bln.Equals(obj.bln)) {
-                if (@this.blo.Equals(obj.blo)) {
-                  if (@this.blp.Equals(obj.blp)) {
-                    if (@this.blq == obj.blq) {
-                      return @this.blr.Equals(obj.blr);
+    if (@this._dhcpEnabled == obj._dhcpEnabled) {
+      if (@this._port == obj._port) {
+        if (@this._collectionEnabled == obj._collectionEnabled) {
+          if (@this._usbExportEnabled == obj._usbExportEnabled) {
+            if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpMap<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType, TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonConfig>>(@this._configurations, obj._configurations)) {
+              if (@this._aaOverride.Equals(obj._aaOverride)) {
+                if (@this._wellCount.Equals(obj._wellCount)) {
+                  if (@this._wellPosition.Equals(obj._wellPosition)) {
+                    if (@this._stageMoving == obj._stageMoving) {
+                      return @this._cameraPosition.Equals(obj._cameraPosition);
                     }
                     return false;
                   }
@@ -210,8 +210,8 @@ internal static partial class WPRDef
   /// Equals consistent with the hash for dictionary keys.
   /// </summary>
   internal static bool bjf(InstState @this, InstState obj, Unit unitVar_) {
-    double num = @this.bla;
-    double num2 = obj.bla;
+    double num = @this._lockRange;
+    double num2 = obj._lockRange;
     bool num3;
     if (num == num2) {
       num3 = true;
@@ -223,8 +223,8 @@ internal static partial class WPRDef
       num3 = false;
     }
     if (num3) {
-      num = @this.blb;
-      num2 = obj.blb;
+      num = @this._integrationTime;
+      num2 = obj._integrationTime;
       bool num4;
       if (num == num2) {
         num4 = true;
@@ -238,12 +238,12 @@ internal static partial class WPRDef
       if (num4) {
         // The remaining fields are only checked after both doubles match. bje is last because it
         // holds the map comparison, which is the most expensive.
-        if (@this.blc.Equals(obj.blc)) {
-          if (@this.bld == obj.bld) {
-            if (@this.ble == obj.ble) {
-              if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(@this.blf, obj.blf)) {
-                if (string.Equals(@this.blg, obj.blg)) {
-                  if (string.Equals(@this.blh, obj.blh)) {
+        if (@this._motorDoorState.Equals(obj._motorDoorState)) {
+          if (@this._doorClosed == obj._doorClosed) {
+            if (@this._powerButtonReleased == obj._powerButtonReleased) {
+              if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<TORRETO.DynamoCore.Daemon.DaemonTypes.ControlClient[]>(@this._controlClients, obj._controlClients)) {
+                if (string.Equals(@this._ipAddress, obj._ipAddress)) {
+                  if (string.Equals(@this._subnetMask, obj._subnetMask)) {
                     return bje(@this, obj, null);
                   }
                   return false;
@@ -267,11 +267,11 @@ internal static partial class WPRDef
   /// ER equality over bkn through bku, then bjg. bkq uses the NaN-equals-NaN rule.
   /// </summary>
   internal static bool bjh(InstState @this, InstState obj, Unit unitVar_) {
-    if (@this.bkn == obj.bkn) {
-      if (@this.bko == obj.bko) {
-        if (@this.bkp.Equals(obj.bkp)) {
-          double num = @this.bkq;
-          double num2 = obj.bkq;
+    if (@this._laserDitherEnabled == obj._laserDitherEnabled) {
+      if (@this._constantCurrentMode == obj._constantCurrentMode) {
+        if (@this._autoAttenuationState.Equals(obj._autoAttenuationState)) {
+          double num = @this._attenuationLevel;
+          double num2 = obj._attenuationLevel;
           bool num3;
           if (num == num2) {
             num3 = true;
@@ -283,10 +283,10 @@ internal static partial class WPRDef
             num3 = false;
           }
           if (num3) {
-            if (@this.bkr == obj.bkr) {
-              if (@this.bks == obj.bks) {
-                if (@this.bkt == obj.bkt) {
-                  if (@this.bku == obj.bku) {
+            if (@this._lowerTarget == obj._lowerTarget) {
+              if (@this._lowerThreshold == obj._lowerThreshold) {
+                if (@this._upperTarget == obj._upperTarget) {
+                  if (@this._upperThreshold == obj._upperThreshold) {
                     return bjg(@this, obj, null);
                   }
                   return false;
@@ -317,8 +317,8 @@ internal static partial class WPRDef
     int num;
     // Each field is compared with the F# generic comparer, not a caller-supplied comparer.
     IComparer genericComparer = LanguagePrimitives.GenericComparer;
-    DaemonConfig daemonConfig = @this.blz;
-    DaemonConfig daemonConfig2 = obj.blz;
+    DaemonConfig daemonConfig = @this.configuration;
+    DaemonConfig daemonConfig2 = obj.configuration;
     num = daemonConfig.CompareTo(daemonConfig2, genericComparer);
     if (num < 0) {
       return num;
@@ -328,8 +328,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num3;
-    AutoAttenuationOverride autoAttenuationOverride = @this.bma;
-    AutoAttenuationOverride autoAttenuationOverride2 = obj.bma;
+    AutoAttenuationOverride autoAttenuationOverride = @this.aaOverride;
+    AutoAttenuationOverride autoAttenuationOverride2 = obj.aaOverride;
     num3 = autoAttenuationOverride.CompareTo(autoAttenuationOverride2, genericComparer);
     if (num3 < 0) {
       return num3;
@@ -339,8 +339,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num5;
-    bool blb = @this.bmb;
-    bool blb2 = obj.bmb;
+    bool blb = @this.collectionEnabled;
+    bool blb2 = obj.collectionEnabled;
     // Booleans order false before true. Example: true vs false gives 1 - 0 = 1, and false vs true
     // gives -1.
     num5 = (blb ? 1 : 0) - (blb2 ? 1 : 0);
@@ -351,8 +351,8 @@ internal static partial class WPRDef
       return num5;
     }
     genericComparer = LanguagePrimitives.GenericComparer;
-    blb = @this.bmc;
-    blb2 = obj.bmc;
+    blb = @this.usbExportEnabled;
+    blb2 = obj.usbExportEnabled;
     return (blb ? 1 : 0) - (blb2 ? 1 : 0);
   }
 
@@ -362,8 +362,8 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bjl(IComparer comp, InternalStateControl @this, InternalStateControl objTemp, Unit unitVar_) {
     int num;
-    AutoAttenuationConfig autoAttenuationConfig = @this.bly;
-    AutoAttenuationConfig autoAttenuationConfig2 = objTemp.bly;
+    AutoAttenuationConfig autoAttenuationConfig = @this.autoAttenuationConfig;
+    AutoAttenuationConfig autoAttenuationConfig2 = objTemp.autoAttenuationConfig;
     num = autoAttenuationConfig.CompareTo(autoAttenuationConfig2, comp);
     if (num < 0) {
       return num;
@@ -372,8 +372,8 @@ internal static partial class WPRDef
       return num;
     }
     int num3;
-    DaemonConfig daemonConfig = @this.blz;
-    DaemonConfig daemonConfig2 = objTemp.blz;
+    DaemonConfig daemonConfig = @this.configuration;
+    DaemonConfig daemonConfig2 = objTemp.configuration;
     num3 = daemonConfig.CompareTo(daemonConfig2, comp);
     if (num3 < 0) {
       return num3;
@@ -382,8 +382,8 @@ internal static partial class WPRDef
       return num3;
     }
     int num5;
-    AutoAttenuationOverride autoAttenuationOverride = @this.bma;
-    AutoAttenuationOverride autoAttenuationOverride2 = objTemp.bma;
+    AutoAttenuationOverride autoAttenuationOverride = @this.aaOverride;
+    AutoAttenuationOverride autoAttenuationOverride2 = objTemp.aaOverride;
     num5 = autoAttenuationOverride.CompareTo(autoAttenuationOverride2, comp);
     if (num5 < 0) {
       return num5;
@@ -392,8 +392,8 @@ internal static partial class WPRDef
       return num5;
     }
     int num7;
-    bool blb = @this.bmb;
-    bool blb2 = objTemp.bmb;
+    bool blb = @this.collectionEnabled;
+    bool blb2 = objTemp.collectionEnabled;
     num7 = (blb ? 1 : 0) - (blb2 ? 1 : 0);
     if (num7 < 0) {
       return num7;
@@ -401,8 +401,8 @@ internal static partial class WPRDef
     if (num7 > 0) {
       return num7;
     }
-    blb = @this.bmc;
-    blb2 = objTemp.bmc;
+    blb = @this.usbExportEnabled;
+    blb2 = objTemp.usbExportEnabled;
     return (blb ? 1 : 0) - (blb2 ? 1 : 0);
   }
 
@@ -412,8 +412,8 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bjn(IComparer comp, InternalStateControl @this, InternalStateControl objTemp, Unit unitVar_) {
     int num;
-    AutoAttenuationState autoAttenuationState = @this.bls;
-    AutoAttenuationState autoAttenuationState2 = objTemp.bls;
+    AutoAttenuationState autoAttenuationState = @this.aaState;
+    AutoAttenuationState autoAttenuationState2 = objTemp.aaState;
     num = autoAttenuationState.CompareTo(autoAttenuationState2, comp);
     if (num < 0) {
       return num;
@@ -422,8 +422,8 @@ internal static partial class WPRDef
       return num;
     }
     int num3;
-    double blt = @this.blt;
-    double objb = objTemp.blt;
+    double blt = @this.laserPower;
+    double objb = objTemp.laserPower;
     int num2;
     // The <, > and == tests decide every ordinary double. Only NaN reaches the generic comparer in
     // the else branch, which gives NaN a defined position instead of leaving the pair unordered.
@@ -447,8 +447,8 @@ internal static partial class WPRDef
       return num3;
     }
     int num6;
-    bool blb = @this.blu;
-    bool blb2 = objTemp.blu;
+    bool blb = @this.laserDither;
+    bool blb2 = objTemp.laserDither;
     num6 = (blb ? 1 : 0) - (blb2 ? 1 : 0);
     if (num6 < 0) {
       return num6;
@@ -456,8 +456,8 @@ internal static partial class WPRDef
     if (num6 > 0) {
       return num6;
     }
-    blb = @this.blv;
-    blb2 = objTemp.blv;
+    blb = @this.constantCurrentMode;
+    blb2 = objTemp.constantCurrentMode;
     int num5;
     num5 = (blb ? 1 : 0) - (blb2 ? 1 : 0);
     // A negative blv result is returned here. A zero or positive result is passed to bjm as n.
@@ -472,17 +472,17 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bjo(IEqualityComparer comp, InternalStateControl @this, Unit unitVar_) {
     int num = 0;
-    num = (-1640531527 + ((@this.bmc ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bmb ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bma.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.blz.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bly.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.blx) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.blw) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.blv ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.blu ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.blt) + (num << 6)) + (num >> 2));
-    return -1640531527 + (@this.bls.GetHashCode(comp) + (num << 6)) + (num >> 2);
+    num = (-1640531527 + ((@this.usbExportEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this.collectionEnabled ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.aaOverride.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.configuration.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.autoAttenuationConfig.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.integrationTime) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.attenuationLevel) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this.constantCurrentMode ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this.laserDither ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.laserPower) + (num << 6)) + (num >> 2));
+    return -1640531527 + (@this.aaState.GetHashCode(comp) + (num << 6)) + (num >> 2);
   }
 
   /// <summary>
@@ -490,20 +490,20 @@ internal static partial class WPRDef
   /// makes this return false.
   /// </summary>
   internal static bool bjp(InternalStateControl @this, InternalStateControl obj, IEqualityComparer comp, Unit unitVar_) {
-    if (@this.blv == obj.blv) {
-      if (@this.blw == obj.blw) {
-        if (@this.blx == obj.blx) {
-          AutoAttenuationConfig autoAttenuationConfig = @this.bly;
-          AutoAttenuationConfig autoAttenuationConfig2 = obj.bly;
+    if (@this.constantCurrentMode == obj.constantCurrentMode) {
+      if (@this.attenuationLevel == obj.attenuationLevel) {
+        if (@this.integrationTime == obj.integrationTime) {
+          AutoAttenuationConfig autoAttenuationConfig = @this.autoAttenuationConfig;
+          AutoAttenuationConfig autoAttenuationConfig2 = obj.autoAttenuationConfig;
           if (autoAttenuationConfig.Equals(autoAttenuationConfig2, comp)) {
-            DaemonConfig daemonConfig = @this.blz;
-            DaemonConfig daemonConfig2 = obj.blz;
+            DaemonConfig daemonConfig = @this.configuration;
+            DaemonConfig daemonConfig2 = obj.configuration;
             if (daemonConfig.Equals(daemonConfig2, comp)) {
-              AutoAttenuationOverride autoAttenuationOverride = @this.bma;
-              AutoAttenuationOverride autoAttenuationOverride2 = obj.bma;
+              AutoAttenuationOverride autoAttenuationOverride = @this.aaOverride;
+              AutoAttenuationOverride autoAttenuationOverride2 = obj.aaOverride;
               if (autoAttenuationOverride.Equals(autoAttenuationOverride2, comp)) {
-                if (@this.bmb == obj.bmb) {
-                  return @this.bmc == obj.bmc;
+                if (@this.collectionEnabled == obj.collectionEnabled) {
+                  return @this.usbExportEnabled == obj.usbExportEnabled;
                 }
                 return false;
               }
@@ -524,8 +524,8 @@ internal static partial class WPRDef
   /// ER equality for InternalStateControl. blw and blx count as equal when both are NaN.
   /// </summary>
   internal static bool bjq(InternalStateControl @this, InternalStateControl obj, Unit unitVar_) {
-    double num = @this.blw;
-    double num2 = obj.blw;
+    double num = @this.attenuationLevel;
+    double num2 = obj.attenuationLevel;
     bool num3;
     if (num == num2) {
       num3 = true;
@@ -537,8 +537,8 @@ internal static partial class WPRDef
       num3 = false;
     }
     if (num3) {
-      num = @this.blx;
-      num2 = obj.blx;
+      num = @this.integrationTime;
+      num2 = obj.integrationTime;
       bool num4;
       if (num == num2) {
         num4 = true;
@@ -550,11 +550,11 @@ internal static partial class WPRDef
         num4 = false;
       }
       if (num4) {
-        if (@this.bly.Equals(obj.bly)) {
-          if (@this.blz.Equals(obj.blz)) {
-            if (@this.bma.Equals(obj.bma)) {
-              if (@this.bmb == obj.bmb) {
-                return @this.bmc == obj.bmc;
+        if (@this.autoAttenuationConfig.Equals(obj.autoAttenuationConfig)) {
+          if (@this.configuration.Equals(obj.configuration)) {
+            if (@this.aaOverride.Equals(obj.aaOverride)) {
+              if (@this.collectionEnabled == obj.collectionEnabled) {
+                return @this.usbExportEnabled == obj.usbExportEnabled;
               }
               return false;
             }
@@ -575,8 +575,8 @@ internal static partial class WPRDef
   internal static int bjr(InternalStatePR @this, InternalStatePR obj, Unit unitVar_) {
     int num;
     IComparer genericComparer = LanguagePrimitives.GenericComparer;
-    double bml = @this.bml;
-    double objl = obj.bml;
+    double bml = @this.humidityValue;
+    double objl = obj.humidityValue;
     int num2;
     if (bml < objl) {
       num2 = -1;
@@ -600,8 +600,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num4;
-    bool bmm = @this.bmm;
-    bool bmm2 = obj.bmm;
+    bool bmm = @this.airPressureValue;
+    bool bmm2 = obj.airPressureValue;
     num4 = (bmm ? 1 : 0) - (bmm2 ? 1 : 0);
     if (num4 < 0) {
       return num4;
@@ -611,8 +611,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num6;
-    NetworkConfig bmn = @this.bmn;
-    NetworkConfig bmn2 = obj.bmn;
+    NetworkConfig bmn = @this.networkConfigValue;
+    NetworkConfig bmn2 = obj.networkConfigValue;
     num6 = bmn.CompareTo(bmn2, genericComparer);
     if (num6 < 0) {
       return num6;
@@ -621,8 +621,8 @@ internal static partial class WPRDef
       return num6;
     }
     genericComparer = LanguagePrimitives.GenericComparer;
-    MotorDoorState bmo = @this.bmo;
-    MotorDoorState bmo2 = obj.bmo;
+    MotorDoorState bmo = @this.motorDoorStateValue;
+    MotorDoorState bmo2 = obj.motorDoorStateValue;
     return bmo.CompareTo(bmo2, genericComparer);
   }
 
@@ -632,8 +632,8 @@ internal static partial class WPRDef
   internal static int bjt(InternalStatePR @this, InternalStatePR obj, Unit unitVar_) {
     int num;
     IComparer genericComparer = LanguagePrimitives.GenericComparer;
-    DaemonConfig bmf = @this.bmf;
-    DaemonConfig bmf2 = obj.bmf;
+    DaemonConfig bmf = @this.configurationValue;
+    DaemonConfig bmf2 = obj.configurationValue;
     num = bmf.CompareTo(bmf2, genericComparer);
     if (num < 0) {
       return num;
@@ -643,8 +643,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num3;
-    WellPosition bmg = @this.bmg;
-    WellPosition bmg2 = obj.bmg;
+    WellPosition bmg = @this.cameraPositionValue;
+    WellPosition bmg2 = obj.cameraPositionValue;
     num3 = bmg.CompareTo(bmg2, genericComparer);
     if (num3 < 0) {
       return num3;
@@ -654,8 +654,8 @@ internal static partial class WPRDef
     }
     genericComparer = LanguagePrimitives.GenericComparer;
     int num5;
-    double bmh = @this.bmh;
-    double bmh2 = obj.bmh;
+    double bmh = @this.sampleTempValue;
+    double bmh2 = obj.sampleTempValue;
     int num4;
     if (bmh < bmh2) {
       num4 = -1;
@@ -684,8 +684,8 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bju(IComparer comp, InternalStatePR @this, InternalStatePR objTemp, Unit unitVar_) {
     int num;
-    double bml = @this.bml;
-    double bml2 = objTemp.bml;
+    double bml = @this.humidityValue;
+    double bml2 = objTemp.humidityValue;
     int num2;
     if (bml < bml2) {
       num2 = -1;
@@ -707,8 +707,8 @@ internal static partial class WPRDef
       return num;
     }
     int num4;
-    bool bmm = @this.bmm;
-    bool bmm2 = objTemp.bmm;
+    bool bmm = @this.airPressureValue;
+    bool bmm2 = objTemp.airPressureValue;
     num4 = (bmm ? 1 : 0) - (bmm2 ? 1 : 0);
     if (num4 < 0) {
       return num4;
@@ -717,8 +717,8 @@ internal static partial class WPRDef
       return num4;
     }
     int num6;
-    NetworkConfig bmn = @this.bmn;
-    NetworkConfig bmn2 = objTemp.bmn;
+    NetworkConfig bmn = @this.networkConfigValue;
+    NetworkConfig bmn2 = objTemp.networkConfigValue;
     num6 = bmn.CompareTo(bmn2, comp);
     if (num6 < 0) {
       return num6;
@@ -726,8 +726,8 @@ internal static partial class WPRDef
     if (num6 > 0) {
       return num6;
     }
-    MotorDoorState bmo = @this.bmo;
-    MotorDoorState bmo2 = objTemp.bmo;
+    MotorDoorState bmo = @this.motorDoorStateValue;
+    MotorDoorState bmo2 = objTemp.motorDoorStateValue;
     return bmo.CompareTo(bmo2, comp);
   }
 
@@ -736,8 +736,8 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bjw(IComparer comp, InternalStatePR @this, InternalStatePR objTemp, Unit unitVar_) {
     int num;
-    DaemonConfig bmf = @this.bmf;
-    DaemonConfig bmf2 = objTemp.bmf;
+    DaemonConfig bmf = @this.configurationValue;
+    DaemonConfig bmf2 = objTemp.configurationValue;
     num = bmf.CompareTo(bmf2, comp);
     if (num < 0) {
       return num;
@@ -746,8 +746,8 @@ internal static partial class WPRDef
       return num;
     }
     int num3;
-    WellPosition bmg = @this.bmg;
-    WellPosition bmg2 = objTemp.bmg;
+    WellPosition bmg = @this.cameraPositionValue;
+    WellPosition bmg2 = objTemp.cameraPositionValue;
     num3 = bmg.CompareTo(bmg2, comp);
     if (num3 < 0) {
       return num3;
@@ -756,8 +756,8 @@ internal static partial class WPRDef
       return num3;
     }
     int num5;
-    double bmh = @this.bmh;
-    double bmh2 = objTemp.bmh;
+    double bmh = @this.sampleTempValue;
+    double bmh2 = objTemp.sampleTempValue;
     int num4;
     if (bmh < bmh2) {
       num4 = -1;
@@ -786,18 +786,18 @@ internal static partial class WPRDef
   /// </summary>
   internal static int bjx(IEqualityComparer comp, InternalStatePR @this, Unit unitVar_) {
     int num = 0;
-    num = (-1640531527 + (@this.bmo.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bmn.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + ((@this.bmm ? 1 : 0) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bml) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bmk) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bmj.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bmi) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.bmh) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bmg.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bmf.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    num = (-1640531527 + (@this.bme.GetHashCode(comp) + (num << 6)) + (num >> 2));
-    return -1640531527 + (@this.bmd.GetHashCode(comp) + (num << 6)) + (num >> 2);
+    num = (-1640531527 + (@this.motorDoorStateValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.networkConfigValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + ((@this.airPressureValue ? 1 : 0) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.humidityValue) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.tempCtrlTimeValue) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.tempCtrlInfoValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.baseTempValue) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.sampleTempValue) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.cameraPositionValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.configurationValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    num = (-1640531527 + (@this.wellPositionValue.GetHashCode(comp) + (num << 6)) + (num >> 2));
+    return -1640531527 + (@this.wellCountValue.GetHashCode(comp) + (num << 6)) + (num >> 2);
   }
 
   /// <summary>
@@ -805,19 +805,19 @@ internal static partial class WPRDef
   /// so NaN makes this return false.
   /// </summary>
   internal static bool bjy(InternalStatePR @this, InternalStatePR obj, IEqualityComparer comp, Unit unitVar_) {
-    if (@this.bmh == obj.bmh) {
-      if (@this.bmi == obj.bmi) {
-        TempCtrlInfo tempCtrlInfo = @this.bmj;
-        TempCtrlInfo tempCtrlInfo2 = obj.bmj;
+    if (@this.sampleTempValue == obj.sampleTempValue) {
+      if (@this.baseTempValue == obj.baseTempValue) {
+        TempCtrlInfo tempCtrlInfo = @this.tempCtrlInfoValue;
+        TempCtrlInfo tempCtrlInfo2 = obj.tempCtrlInfoValue;
         if (tempCtrlInfo.Equals(tempCtrlInfo2, comp)) {
-          if (@this.bmk == obj.bmk) {
-            if (@this.bml == obj.bml) {
-              if (@this.bmm == obj.bmm) {
-                NetworkConfig networkConfig = @this.bmn;
-                NetworkConfig networkConfig2 = obj.bmn;
+          if (@this.tempCtrlTimeValue == obj.tempCtrlTimeValue) {
+            if (@this.humidityValue == obj.humidityValue) {
+              if (@this.airPressureValue == obj.airPressureValue) {
+                NetworkConfig networkConfig = @this.networkConfigValue;
+                NetworkConfig networkConfig2 = obj.networkConfigValue;
                 if (networkConfig.Equals(networkConfig2, comp)) {
-                  MotorDoorState motorDoorState = @this.bmo;
-                  MotorDoorState motorDoorState2 = obj.bmo;
+                  MotorDoorState motorDoorState = @this.motorDoorStateValue;
+                  MotorDoorState motorDoorState2 = obj.motorDoorStateValue;
                   return motorDoorState.Equals(motorDoorState2, comp);
                 }
                 return false;

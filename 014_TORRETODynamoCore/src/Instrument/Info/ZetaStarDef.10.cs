@@ -463,7 +463,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                                     // equal only when both this stage and bqc agree.
                                     if (c)
                                     {
-                                        return ZetaStarDef.bqc(this, obj, (System.Collections.IEqualityComparer)null);
+                                        return ZetaStarDef.InstStateEqualsPart1(this, obj, null);
                                     }
 
                                     return false;

@@ -430,6 +430,14 @@ namespace TORRETO.DynamoCore.Instrument.Info {
       internal CellParameterReader(global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg> control) {
         this.control = control;
       }
+
+      /// <summary>
+      /// Reads the cell's temperature control info and reports its maximum temperature (written
+      /// from its callers: the second cell-id action, with MaximumTemperatureChanges).
+      /// </summary>
+      public override global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Instrument.State.Messages.Change>> Invoke(c cellId) {
+        return global::TORRETO.DynamoCore.Daemon.DaemonActions.RunActions.bindAction(global::TORRETO.DynamoCore.Instrument.Info.ZetaStarDef.MaximumTemperatureChanges.Instance, global::TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Temperature.getControlInfo(this.control, cellId));
+      }
     }
 
     /// <summary>

@@ -298,7 +298,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// </summary>
         internal static FSharpFunc<c, TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<FSharpList<Change>>> cellIdFirstAction<c>(IActorRef<DaemonControl.ControlMsg> control)
         {
-            return new ZetaStarDef.kb<c>(control);
+            return new ZetaStarDef.ReadElectrodeGap<c>(control);
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// </summary>
         internal static FSharpFunc<c, TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<FSharpList<Change>>> cellIdSecondAction<c>(IActorRef<DaemonControl.ControlMsg> control)
         {
-            return new ZetaStarDef.kd<c>(control);
+            return new ZetaStarDef.CellParameterReader<c>(control);
         }
 
         [CompilationArgumentCounts(new int[]
@@ -317,7 +317,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         internal static ub<a, ZetaStarDef.InternalStateNeon, b> monitorsNeon<a, b>(IActorRef<DaemonControl.ControlMsg> control, IActorRef<Subscribe<DataStreamer.DataMsg>> stream)
         {
             // The Neon unit starts from InternalStateNeon.Default. The slice monitors, the two
-            // trigger monitors ke and kf, and the data elements are all fixed lists built once per
+            // trigger monitors (parameters updated, network config), and the data elements are all fixed lists built once per
             // call. laserEnabled, temperatureLock and n2Pressure receive false as their flag.
             return new ub<a, InternalStateNeon, b>(DaemonType.ZetaStarNeon, control, stream, InternalStateNeon.Default, ListModule.OfArray(new IAlarmSliceMonitor<InternalStateNeon>[]
             {
@@ -331,15 +331,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
               elsDetectorSaturated<ZetaStarDef.InternalStateNeon>()
             }), ListModule.OfArray(new IAlarmTriggerMonitor<a, InternalStateNeon, b>[]
             {
-              new ZetaStarDef.ke<a, b>(control),
-              new ZetaStarDef.kf<a, b>(control)
+              new ZetaStarDef.ParametersUpdatedMonitor<a, b> { control = control },
+              new ZetaStarDef.NetworkConfigMonitor<a, b> { control = control }
             }), monitorDataElements<InternalStateNeon>(ListModule.OfArray(new IDataSliceElementFactory<InternalStateNeon>[]
             {
               autoAttenuationState<InternalStateNeon>(),
               laserPower<InternalStateNeon>(),
               attenuationLevel<InternalStateNeon>(),
               n2Pressure<InternalStateNeon>(false),
-              cellId<InternalStateNeon>(new ZetaStarDef.kg(ListModule.OfArray(new FSharpFunc<int, TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<FSharpList<Change>>>[]
+              cellId<InternalStateNeon>(new ZetaStarDef.CombineCellChanges(ListModule.OfArray(new FSharpFunc<int, TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<FSharpList<Change>>>[]
               {
                 ZetaStarDef.cellIdFirstAction<int>(control),
                 ZetaStarDef.cellIdSecondAction<int>(control)
@@ -353,7 +353,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// </summary>
         internal static IAlarmTriggerMonitor<c, ZetaStarDef.InternalStateAtlas, d> atlasPressureTrigger<c, d>(IActorRef<DaemonControl.ControlMsg> control, string trig)
         {
-            return new ZetaStarDef.ki<c, d>(control, trig);
+            return new ZetaStarDef.AtlasPressureMonitor<c, d> { control = control, trig = trig };
         }
 
         [CompilationArgumentCounts(new int[]
@@ -367,7 +367,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             // pressure triggers, one for each named pressure state.
             return new ub<a, InternalStateAtlas, b>(DaemonType.Atlas, control, stream, InternalStateAtlas.Default, FSharpList<IAlarmSliceMonitor<InternalStateAtlas>>.Empty, ListModule.OfArray(new IAlarmTriggerMonitor<a, InternalStateAtlas, b>[]
             {
-              new ZetaStarDef.kh<a, b>(control),
+              new ZetaStarDef.AtlasParametersMonitor<a, b> { control = control },
               ZetaStarDef.atlasPressureTrigger<a, b>(control, "Flush"),
               ZetaStarDef.atlasPressureTrigger<a, b>(control, "Leak Check"),
               ZetaStarDef.atlasPressureTrigger<a, b>(control, "Load"),
@@ -384,7 +384,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
             // The Dls initial state is 0.0 with a DaemonConfig that has an empty name and no
             // parameters. It has a single trigger monitor, kj, and no slice or data monitoring.
-            return new ub<a, InternalStateDls, b>(DaemonType.Dls, control, stream, new ZetaStarDef.InternalStateDls(0.0, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateDls>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Cons(new ZetaStarDef.kj<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Empty), noDataMonitoring<InternalStateDls>());
+            return new ub<a, InternalStateDls, b>(DaemonType.Dls, control, stream, new ZetaStarDef.InternalStateDls(0.0, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateDls>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Cons(new ZetaStarDef.DlsParametersMonitor<a, b> { control = control }, FSharpList<IAlarmTriggerMonitor<a, InternalStateDls, b>>.Empty), noDataMonitoring<InternalStateDls>());
         }
 
         [CompilationArgumentCounts(new int[]
@@ -396,7 +396,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
             // The Os initial state is false with an empty DaemonConfig. Its only slice monitor
             // watches for the power button being released, and kk is its only trigger.
-            return new ub<a, InternalStateOs, b>(DaemonType.OS, control, stream, new ZetaStarDef.InternalStateOs(false, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Cons(AlarmSliceMonitors.powerButtonReleased<ZetaStarDef.InternalStateOs>(), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Empty), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Cons(new ZetaStarDef.kk<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Empty), noDataMonitoring<InternalStateOs>());
+            return new ub<a, InternalStateOs, b>(DaemonType.OS, control, stream, new ZetaStarDef.InternalStateOs(false, new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Cons(AlarmSliceMonitors.powerButtonReleased<ZetaStarDef.InternalStateOs>(), FSharpList<IAlarmSliceMonitor<InternalStateOs>>.Empty), FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Cons(new ZetaStarDef.OsParametersMonitor<a, b> { control = control }, FSharpList<IAlarmTriggerMonitor<a, InternalStateOs, b>>.Empty), noDataMonitoring<InternalStateOs>());
         }
 
         [CompilationArgumentCounts(new int[]
@@ -408,17 +408,17 @@ namespace TORRETO.DynamoCore.Instrument.Info
         {
             // The WAR state holds nothing but its DaemonConfig, which starts out empty. kl is its
             // only monitor.
-            return new ub<a, InternalStateWAR, b>(DaemonType.WAR, control, stream, new ZetaStarDef.InternalStateWAR(new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateWAR>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Cons(new ZetaStarDef.kl<a, b>(control), FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Empty), noDataMonitoring<InternalStateWAR>());
+            return new ub<a, InternalStateWAR, b>(DaemonType.WAR, control, stream, new ZetaStarDef.InternalStateWAR(new DaemonConfig("", new ParameterValue[0])), FSharpList<IAlarmSliceMonitor<InternalStateWAR>>.Empty, FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Cons(new ZetaStarDef.WarParametersMonitor<a, b> { control = control }, FSharpList<IAlarmTriggerMonitor<a, InternalStateWAR, b>>.Empty), noDataMonitoring<InternalStateWAR>());
         }
 
         [CompilationMapping(SourceConstructFlags.Value)]
         internal static Types.IInstrumentConfig zetaStar
         {
-            // This returns the module-level value bvn, so every read yields that same stored
-            // value.
+            // This returns the module-level value configInstance (ZetaStarDef.12.cs), so every
+            // read yields that same stored value.
             get
             {
-                return Modules.DynamoCore.Instrument.Info.ZetaStarDef.bvn;
+                return ZetaStarDef.configInstance;
             }
         }
     }

@@ -6,8 +6,8 @@ using TORRETO.AkkaUtilities;
 using TORRETO.DynamoCore.Daemon.Streaming;
 using TORRETO.DynamoCore.Daemon.Control;
 using static Akkling.ActorRefs;
-using static Types;
-using static InstrumentConstants;
+using static TORRETO.DynamoCore.Instrument.Info.Types;
+using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using static TORRETO.DynamoCore.Daemon.DaemonTypes;
 using static TORRETO.DynamoCore.Instrument.State.StateActor;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
@@ -15,6 +15,8 @@ using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Internal;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Els;
 using static TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
+using DlsAngle = TORRETO.DynamoCore.Daemon.DaemonTypes.DlsAngle;
+using Common = TORRETO.DynamoCore.Daemon.DaemonActions.Actions.Common;
 
 namespace TORRETO.DynamoCore.Instrument.Info
 {
@@ -146,15 +148,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 FSharpOption<FanConstants> fan = FSharpOption<FanConstants>.Some(new FanConstants(fanControlEnabled, fanControlViewEnabled));
                 // A new AutoAttenuationConfig is built from the four fields of the defaults, so
                 // the constants do not share the passed-in instance.
-                FSharpOption<AutoAttenuationConfig> attenuation = FSharpOption<AutoAttenuationConfig>.Some(new AutoAttenuationConfig(attenuationDefaults.efg, attenuationDefaults.efh, attenuationDefaults.efi, attenuationDefaults.efj));
+                FSharpOption<AutoAttenuationConfig> attenuation = FSharpOption<AutoAttenuationConfig>.Some(new AutoAttenuationConfig(attenuationDefaults.lowerTarget, attenuationDefaults.lowerThreshold, attenuationDefaults.upperTarget, attenuationDefaults.upperThreshold));
                 // The DLS angles go into a map keyed by angle kind, with exactly two entries:
                 // Normal and Backscatter. The delay times array is passed on as it stands, not
                 // copied.
                 FSharpOption<DlsConstants> dls = FSharpOption<DlsConstants>.Some(new DlsConstants(DlsAngles.NewMultiple(MapModule.OfList<DlsAngle, double>(FSharpList<System.Tuple<DlsAngle, double>>.Cons(new System.Tuple<DlsAngle, double>(DlsAngle.Normal, normalAngle), FSharpList<System.Tuple<DlsAngle, double>>.Cons(new System.Tuple<DlsAngle, double>(DlsAngle.Backscatter, backScatterAngle), FSharpList<System.Tuple<DlsAngle, double>>.Empty)))), delayTimes, collectionInterval));
                 // The SLS angle comes from the device, while the second argument is always 10.0.
                 FSharpOption<SlsConstants> sls = FSharpOption<SlsConstants>.Some(new SlsConstants(slsAngle, 10.0));
-                double dsx = elsAngles.dsx;
-                double dsy = elsAngles.dsy;
+                double dsx = elsAngles.pitch;
+                double dsy = elsAngles.yaw;
                 double dds1 = this.dds1;
                 double dds0 = this.dds0;
                 // The electrode distance is the absolute difference of the two DDS values, so
@@ -170,20 +172,6 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 InstrumentConstants.InstrumentInfo constants = new InstrumentConstants.InstrumentInfo(serialNums, benchSerialNums, compName, firmwareVersions, prodModelNum, laser, fan, attenuation, dls, sls, null, els, waiveConfigAcceptedSign, null);
                 return Action<InstrumentConstantsResult>.NewDone(InstrumentConstantsResult.NewGotConstants(constants));
             }
-        }
-        [System.Serializable]
-        internal sealed class ParseFloatFunc : FSharpFunc<string, FSharpOption<double>>
-        {
-            internal ParseFloatFunc()
-            {
-            }
-
-            public override FSharpOption<double> Invoke(string s)
-            {
-                return parseFloat(s);
-            }
-
-            internal static readonly ParseFloatFunc Instance = new ParseFloatFunc();
         }
         /// <summary>
         /// Turns the raw threshold text into a number. If the text cannot be parsed, the default of

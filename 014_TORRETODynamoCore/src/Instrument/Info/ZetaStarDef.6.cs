@@ -2,6 +2,7 @@ namespace TORRETO.DynamoCore.Instrument.Info;
 
 using Microsoft.FSharp.Core;
 using global::TORRETO.DynamoCore.Daemon;
+using DaemonActions = global::TORRETO.DynamoCore.Daemon.DaemonActions;
 using AutoAttenuationConfig = global::TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationConfig;
 using Daemons = ls<global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Daemon.Control.DaemonControl.ControlMsg>>;
 using InfoAction = global::TORRETO.DynamoCore.Daemon.DaemonActions.Types.Action<Types.InstrumentConstantsResult>;

@@ -218,7 +218,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _startingUp;
+                return bsa;
             }
         }
 
@@ -228,7 +228,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _startupFailed;
+                return bsb;
             }
         }
 
@@ -238,7 +238,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _laserEnabled;
+                return bsc;
             }
         }
 
@@ -248,7 +248,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _laserPower;
+                return bsd;
             }
         }
 
@@ -258,7 +258,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _laserDitherEnabled;
+                return bse;
             }
         }
 
@@ -268,7 +268,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _constantCurrentMode;
+                return bsf;
             }
         }
 
@@ -278,7 +278,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationAutoState;
+                return bsg;
             }
         }
 
@@ -288,7 +288,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationLevel;
+                return bsh;
             }
         }
 
@@ -298,7 +298,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationLowerTarget;
+                return bsi;
             }
         }
 
@@ -308,7 +308,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationLowerThreshold;
+                return bsj;
             }
         }
 
@@ -318,7 +318,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationUpperTarget;
+                return bsk;
             }
         }
 
@@ -328,7 +328,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _attenuationUpperThreshold;
+                return bsl;
             }
         }
 
@@ -338,7 +338,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _temperatureTarget;
+                return bsm;
             }
         }
 
@@ -348,7 +348,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _temperatureRampRate;
+                return bsn;
             }
         }
 
@@ -358,7 +358,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _temperatureLocked;
+                return bso;
             }
         }
 
@@ -368,7 +368,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _minimumTemperature;
+                return bsp;
             }
         }
 
@@ -378,7 +378,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _maximumTemperature;
+                return bsq;
             }
         }
 
@@ -388,7 +388,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _temperatureLockRange;
+                return bsr;
             }
         }
 
@@ -398,7 +398,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _correlatorIntegrationTime;
+                return bss;
             }
         }
 
@@ -408,7 +408,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _doorClosed;
+                return bst;
             }
         }
 
@@ -418,7 +418,7 @@ internal static partial class ZetaStarDef
             [System.Diagnostics.DebuggerNonUserCode]
             get
             {
-                return _powerButtonReleased;
+                return bsu;
             }
         }
     }
@@ -458,7 +458,7 @@ internal static partial class ZetaStarDef
             // Only the first of the two angle strings is parsed here. The second string goes on in
             // dlsAngleStrings to jk, which gets the wavelength and the static-scattering angle as
             // well.
-            return bindAction(new jk(daemons, wavelength, slsAngle, dlsAngleStrings), parseValueAction("normal angle", jl.bry, dlsAngleStrings[0]));
+            return bindAction(new WithNormalAngle(daemons, wavelength, slsAngle, dlsAngleStrings), parseValueAction("normal angle", AngleParser.Instance, dlsAngleStrings[0]));
         }
     }
 
@@ -591,7 +591,7 @@ internal static partial class ZetaStarDef
         {
             // Missing wavelength ends the chain as a completed MissingWavelength result, not as an
             // error, so no detector angle is queried when it is absent.
-            FSharpOption<double> wavelengthOption = info.dvm;
+            FSharpOption<double> wavelengthOption = info.wavelength;
             if (wavelengthOption == null)
             {
                 return Action<Types.InstrumentConstantsResult>.NewDone(Types.InstrumentConstantsResult.MissingWavelength);

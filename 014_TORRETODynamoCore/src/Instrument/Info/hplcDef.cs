@@ -37,7 +37,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal static NLog.Logger log
             {
                 // Every member of this module logs through this one shared logger instance.
-                get { return HplcDef.bxi; }
+                get { return HplcDef.logger; }
             }
         }
 
@@ -252,7 +252,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         [CompilationMapping(SourceConstructFlags.Value)]
         internal static Types.IInstrumentConfig hplc
         {
-            get { return HplcDef.bxj; }
+            get { return HplcDef.Config; }
         }
 
         /// <summary>
@@ -1126,8 +1126,8 @@ namespace TORRETO.DynamoCore.Instrument.Info
                       new InstrumentConstants.FirmwareVersion(
                         TORRETO.DynamoCore.Daemon.DaemonTypes.daemonTypeToIndex(TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType.HplcControl),
                         this.hplcFirmwareVersion), new InstrumentConstants.FirmwareVersion[0]),
-                    string.Empty, (string)null, (string)null, (string)null, (string)null, (string)null,
-                    (string)null, (string)null, false, (string)null)));
+                    string.Empty, null, null, null, null, null,
+                    null, null, false, null)));
             }
         }
 

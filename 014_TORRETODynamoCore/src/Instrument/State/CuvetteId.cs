@@ -83,5 +83,24 @@ namespace TORRETO.DynamoCore.Instrument.State
 
       public override bool Equals(object obj) => Equals(obj as yz);
     }
+
+    /// <summary>
+    /// The cuvette reported by a daemon's "Cell ID" slice element. No source gives the numbering;
+    /// the id is taken as the case's tag (as in 009/011's CuvetteType), any other id is NoCuvette.
+    /// </summary>
+    public static yz cellIdToCuvetteId(int cellId)
+    {
+      switch (cellId)
+      {
+        case 1: return yz.PEEKZetaCell;
+        case 2: return yz.MelsaliaQuartz;
+        case 3: return yz.MelsaliaDisposable;
+        case 4: return yz.MelsaliaDisposableZetaCell;
+        case 5: return yz.DipCell;
+        case 6: return yz.GenericDlsEls;
+        case 7: return yz.GenericDlsOnly;
+        default: return yz.NoCuvette;
+      }
+    }
   }
 }

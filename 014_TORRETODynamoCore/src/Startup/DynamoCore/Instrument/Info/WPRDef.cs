@@ -1,7 +1,7 @@
 namespace Startup.DynamoCore.Instrument.Info
 {
   using NLog;
-  using TORRETO.DynamoCore.Instrument.Info.Types;
+  using static TORRETO.DynamoCore.Instrument.Info.Types;
 
   internal static class WPRDef
   {

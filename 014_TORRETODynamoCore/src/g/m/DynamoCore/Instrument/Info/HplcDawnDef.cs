@@ -1,6 +1,6 @@
 using System.Diagnostics;
 using NLog;
-using TORRETO.DynamoCore.Instrument.Info.Types;
+using static TORRETO.DynamoCore.Instrument.Info.Types;
 namespace g.m.DynamoCore.Instrument.Info
 {
 	internal static class HplcDawnDef
@@ -13,7 +13,7 @@ namespace g.m.DynamoCore.Instrument.Info
 		/// readonly, so it can never be swapped for another configuration.
 		/// </summary>
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		internal static readonly IInstrumentConfig _instrCfg = new TORRETO.DynamoCore.Instrument.Info.HplcDawnDef.my();
+		internal static readonly IInstrumentConfig _instrCfg = new TORRETO.DynamoCore.Instrument.Info.HplcDawnDef.HplcDawnConfig();
 
 		/// <summary>
 		/// Not readonly and starts at zero, so any code in the assembly can raise it.
