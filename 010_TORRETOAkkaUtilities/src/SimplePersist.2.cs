@@ -219,6 +219,9 @@ public static partial class SimplePersist
     /// </summary>
     internal Actor<object> ctx;
     internal Context(Actor<object> ctx) => this.ctx = ctx;
+    /// <summary>The actor itself, and a watch on another actor (its Terminated comes to this actor).</summary>
+    public Akkling.ActorRefs.IActorRef<object> Self => ctx.Self;
+    public Akka.Actor.IActorRef Watch(Akka.Actor.IActorRef subject) => ctx.Watch(subject);
     /// <summary>
     /// Each Log*f method returns the curried printf function for the format, so a format with two
     /// holes yields a function of two arguments; the line is written only once every argument has

@@ -51,6 +51,7 @@ namespace TORRETO.DynamoCore.Calculation
         {
             #region only on update
 
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed partial class State : IEquatable<State>, IStructuralEquatable
             {
                 internal readonly CancellationTokenSource cancelAll;
@@ -220,6 +221,7 @@ namespace TORRETO.DynamoCore.Calculation
             /**
              * Type for indicating that a calculation has concluded
              **/
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed class CalcDone : IEquatable<CalcDone>, IStructuralEquatable, IComparable<CalcDone>, IComparable, IStructuralComparable
             {
                 #region Core members
@@ -329,7 +331,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// </summary>
             internal static State handleStartCalc(Context ctx, State state, StartCalculation info)
             {
-                var p = info.start;
+                var p = info.calculation;
                 Tuple<State, IActorRef> started;
                 switch (p)
                 {
@@ -337,17 +339,17 @@ namespace TORRETO.DynamoCore.Calculation
                     {
                         var calc = testCalc.Item;
                         var newState = startCalc<object, string>(
-                                state, (IActorRef<object>)ctx.Self, calc.who, info.id, 
+                                state, (IActorRef<object>)ctx.Self, calc.recv, info.id, 
                                 FSharpFunc<CancellationToken, string>.FromConverter(cancel => 
                                     {
                                         // The test work waits on the signal with the calculation
                                         // token, so a Cancel or a stopping requester releases it.
-                                        calc.signal.SignalAndWait(cancel);
-                                        return calc.res;
+                                        calc.barrier.SignalAndWait(cancel);
+                                        return calc.result;
                                     }
                         ));
 
-                        var recRef = ((TypedActorRef<CalculationResultMsg<string>>) calc.who).Underlying;
+                        var recRef = ((TypedActorRef<CalculationResultMsg<string>>) calc.recv).Underlying;
                         started = new Tuple<State, IActorRef>(newState, recRef);
                         break;
                     }
@@ -355,16 +357,16 @@ namespace TORRETO.DynamoCore.Calculation
                     {
                         var calc = testExc.Item;
                         var newState = startCalc<object, string>(
-                                state, (IActorRef<object>)ctx.Self, calc.who, info.id, 
+                                state, (IActorRef<object>)ctx.Self, calc.recv, info.id, 
                                 FSharpFunc<CancellationToken, string>.FromConverter(cancel => 
                                         {
-                                            calc.signal.SignalAndWait(cancel);
-                                            string msg = calc.res;
+                                            calc.barrier.SignalAndWait(cancel);
+                                            string msg = calc.result;
                                             throw new Exception(msg);
                                         }
                         ));
 
-                        var recRef = ((TypedActorRef<CalculationResultMsg<string>>) calc.who).Underlying;
+                        var recRef = ((TypedActorRef<CalculationResultMsg<string>>) calc.recv).Underlying;
                         started = new Tuple<State, IActorRef>(newState, recRef);
                         break;
                     }
@@ -373,7 +375,7 @@ namespace TORRETO.DynamoCore.Calculation
                     case Calculation.TestCrash testCrash:
                     {
                         var calc = testCrash.Item;
-                        var _msg = calc.res;
+                        var _msg = calc.result;
                         throw new Exception(_msg);
                     }
                     case Calculation.CuvetteCalibration cuvetteCalibration:
@@ -382,9 +384,9 @@ namespace TORRETO.DynamoCore.Calculation
                         // The cuvette work ignores the token; cancellation only takes effect if it
                         // comes before the task starts.
                         var newState = startCalc<object, Cuvette.CalibrationResult>(
-                                state, (IActorRef<object>)ctx.Self, calc.who, info.id, FSharpFunc<CancellationToken, Cuvette.CalibrationResult>.FromConverter(_cancel => CuvetteCalculations.calculateCuvetteCalibration(calc)));
+                                state, (IActorRef<object>)ctx.Self, calc.recv, info.id, FSharpFunc<CancellationToken, Cuvette.CalibrationResult>.FromConverter(_cancel => CuvetteCalculations.calculateCuvetteCalibration(calc)));
 
-                        var recRef = ((TypedActorRef<CalculationResultMsg<Cuvette.CalibrationResult>>) calc.who).Underlying;
+                        var recRef = ((TypedActorRef<CalculationResultMsg<Cuvette.CalibrationResult>>) calc.recv).Underlying;
                         started = new Tuple<State, IActorRef>(newState, recRef);
                         break;
                     }
@@ -392,9 +394,9 @@ namespace TORRETO.DynamoCore.Calculation
                     {
                         var calc = solventOffset.Item;
                         var newState = startCalc<object, Cuvette.CalibrationResult>(
-                                state, (IActorRef<object>)ctx.Self, calc.who, info.id, FSharpFunc<CancellationToken, Cuvette.CalibrationResult>.FromConverter(_cancel => CuvetteCalculations.calculateSolventOffset(calc)));
+                                state, (IActorRef<object>)ctx.Self, calc.recv, info.id, FSharpFunc<CancellationToken, Cuvette.CalibrationResult>.FromConverter(_cancel => CuvetteCalculations.calculateSolventOffset(calc)));
 
-                        var recRef = ((TypedActorRef<CalculationResultMsg<Cuvette.CalibrationResult>>) calc.who).Underlying;
+                        var recRef = ((TypedActorRef<CalculationResultMsg<Cuvette.CalibrationResult>>) calc.recv).Underlying;
                         started = new Tuple<State, IActorRef>(newState, recRef);
                         break;
                     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
@@ -23,6 +24,42 @@ namespace TORRETO.DynamoCore.Calculation
 				internal _Cancelled()
 				{
 				}
+			}
+
+			/// <summary>
+			/// Debugger views of the Success and Failed cases (named by the DebuggerTypeProxy
+			/// attributes on those cases).
+			/// </summary>
+			[SpecialName]
+			internal class dg
+			{
+				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+				internal Success _obj;
+
+				[DebuggerNonUserCode]
+				public dg(Success obj)
+				{
+					_obj = obj;
+				}
+
+				[CompilationMapping(SourceConstructFlags.Field, 0, 0)]
+				public result Item => _obj.item;
+			}
+
+			[SpecialName]
+			internal class dh
+			{
+				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+				internal Failed _obj;
+
+				[DebuggerNonUserCode]
+				public dh(Failed obj)
+				{
+					_obj = obj;
+				}
+
+				[CompilationMapping(SourceConstructFlags.Field, 1, 0)]
+				public Exception Item => _obj.item;
 			}
 		}
 
@@ -648,7 +685,7 @@ namespace TORRETO.DynamoCore.Calculation
 				{
 					return 0;
 				}
-				return ip(comp, this, null);
+				return CalculationHashCode(comp, this, null);
 			}
 		}
 	}

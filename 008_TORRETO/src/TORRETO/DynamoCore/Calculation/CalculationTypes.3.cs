@@ -25,7 +25,7 @@ namespace TORRETO.DynamoCore.Calculation
                     // payloads match. iq is only reached for two values of the same case.
                     if (calculation != null && this._tag == calculation._tag)
                     {
-                        return CalculationTypes.iq(this, calculation, comp, null);
+                        return CalculationTypes.CalculationEqualsWithComparer(this, calculation, comp, null);
                     }
                     return false;
                 }
@@ -41,7 +41,7 @@ namespace TORRETO.DynamoCore.Calculation
                     {
                         // Unlike the comparer overload, this does not check _tag here. The tag
                         // comparison is left to ir.
-                        return CalculationTypes.ir(this, obj, null);
+                        return CalculationTypes.CalculationEquals(this, obj, null);
                     }
                     return false;
                 }

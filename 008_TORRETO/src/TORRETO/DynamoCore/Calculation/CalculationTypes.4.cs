@@ -1,16 +1,11 @@
 using TORRETO.DynamoCore.Instrument;
 using TORRETO.DynamoCore.Common;
-using TORRETO.DynamoCore.Common.Instrument;
-using static TORRETO.DynamoCore.Common.ResultsManager;
-using static TORRETO.DynamoCore.Common.ServiceAddress;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
 using static TORRETO.DynamoCore.Common.Measurements;
 using Akka.Actor;
 using System.Collections.Generic;
-using static TORRETO.DynamoCore.Common.ActorState;
-using TORRETO.DynamoCore.Analysis;
 using Akka.Event;
 using Akkling;
 using Worker = Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg>;
@@ -393,16 +388,16 @@ namespace TORRETO.DynamoCore.Calculation
             internal static int GetHashCode(IEqualityComparer comp, ElsInfo @this, Unit unitVar1)
             {
                 int num = 0;
-                num = -1640531527 + ((@this._isValid ? 1 : 0) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<ElsDataInfo>>(comp, @this._reverseData) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<ElsDataInfo>>(comp, @this._forwardData) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._refractiveIndex) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._dielectricConstant) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._viscosity) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._temperature) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + ((@this._elsDetectorIsSaturated ? 1 : 0) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<ElsDataInfo>>(comp, @this._mobilityData) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<ElsDataInfo>>(comp, @this._radiusData) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._phaseFactor) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._electrodeArea) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._electrodeDistance) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._conductivity) + ((num << 6) + (num >> 2)));
                 num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<ElsEFieldMode>>(comp, @this._eFieldMode) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (@this._cellInfo.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (@this._acquisitionInfo.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (@this._parameters.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                num = -1640531527 + (@this._constants.GetHashCode(comp) + ((num << 6) + (num >> 2)));
                 return num;
             }
 
@@ -427,7 +422,7 @@ namespace TORRETO.DynamoCore.Calculation
                 internal readonly OptionalCalculation<double> _particleConcentration;
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                internal readonly DataQuality _dataQuality;
+                internal readonly TORRETO.DynamoCore.Common.Measurements.DataQuality _dataQuality;
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 internal readonly FSharpList<DlsAcquisition> _acquisitions;
@@ -449,7 +444,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                 public OptionalCalculation<double> particleConcentration => _particleConcentration;
 
-                public DataQuality dataQuality => _dataQuality;
+                public TORRETO.DynamoCore.Common.Measurements.DataQuality dataQuality => _dataQuality;
 
                 public FSharpList<DlsAcquisition> acquisitions => _acquisitions;
 
@@ -464,7 +459,7 @@ namespace TORRETO.DynamoCore.Calculation
                     FSharpResult<RegularizationResults, string> regularization,
                     OptionalCalculation<double> molarMass,
                     OptionalCalculation<double> particleConcentration,
-                    DataQuality dataQuality,
+                    TORRETO.DynamoCore.Common.Measurements.DataQuality dataQuality,
                     FSharpList<DlsAcquisition> acquisitions,
                     OptionalCalculation<double> turbidity,
                     OptionalCalculation<ElsResults> els,

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
-using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
+using SampleContainer = TORRETO.DynamoCore.Common.SampleContainer.Container;
 using ElsConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants.ElsConstants;
 using ElsParameters = TORRETO.DynamoCore.Common.UserParameters.ElsParameters;
 using PressurizationData = TORRETO.DynamoCore.Common.Measurements.PressurizationData;
@@ -310,7 +310,7 @@ namespace TORRETO.DynamoCore.Calculation
                 {
                     // A null instance hashes to 0. The generic hash in GetHashCode() must stay
                     // consistent with Equals, so a new field needs handling in both.
-                    return this != null ? jo(comp, this, null) : 0;
+                    return this != null ? Measurement.GetHashCode(comp, this, null) : 0;
                 }
 
                 public sealed override int GetHashCode()
@@ -366,7 +366,7 @@ namespace TORRETO.DynamoCore.Calculation
                 internal double _wavelength;
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                internal Cuvette _cuvette;
+                internal SampleContainer _cuvette;
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 internal Solvent _solvent;
@@ -390,7 +390,7 @@ namespace TORRETO.DynamoCore.Calculation
                 public double wavelength { get { return _wavelength; } }
 
                 [CompilationMapping(SourceConstructFlags.Field, 2)]
-                public Cuvette cuvette { get { return _cuvette; } }
+                public SampleContainer cuvette { get { return _cuvette; } }
 
                 [CompilationMapping(SourceConstructFlags.Field, 3)]
                 public Solvent solvent { get { return _solvent; } }
@@ -411,7 +411,7 @@ namespace TORRETO.DynamoCore.Calculation
                 /// Stores every field as given with no validation; dls and the other reference
                 /// fields may be null here, but comparison then fails on them.
                 /// </summary>
-                public MeasurementInfo(int measIndex, double wavelength, Cuvette cuvette, Solvent solvent, DlsInfo dls, SlsParameters sls, FSharpOption<ElsInfo> els, FSharpOption<PressurizationData> pressurization)
+                public MeasurementInfo(int measIndex, double wavelength, SampleContainer cuvette, Solvent solvent, DlsInfo dls, SlsParameters sls, FSharpOption<ElsInfo> els, FSharpOption<PressurizationData> pressurization)
                 {
                     _measIndex = measIndex;
                     _wavelength = wavelength;

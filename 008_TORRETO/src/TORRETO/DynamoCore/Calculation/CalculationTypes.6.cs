@@ -23,13 +23,13 @@ namespace TORRETO.DynamoCore.Calculation
           CalculationTypes.Measurement.MeasurementInfo other = (CalculationTypes.Measurement.MeasurementInfo) obj;
           if (other == null)
             return 1;
-          // Ordering is by ko first, then temperature, then each remaining field in declaration
+          // Ordering is by measIndex first, then wavelength, then each remaining field in declaration
           // order; changing this order changes how sorted collections arrange infos.
-          int result = this.ko < other.ko ? -1 : (this.ko > other.ko ? 1 : 0);
+          int result = this._measIndex < other._measIndex ? -1 : (this._measIndex > other._measIndex ? 1 : 0);
           if (result != 0)
             return result;
-          double temperature = this.kp;
-          double temperatureOther = other.kp;
+          double temperature = this._wavelength;
+          double temperatureOther = other._wavelength;
           // The three explicit branches cover all ordered doubles; only when either value is NaN
           // do both comparisons fail and the comparer decides.
           if (temperature < temperatureOther)
@@ -42,22 +42,22 @@ namespace TORRETO.DynamoCore.Calculation
             result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, temperature, temperatureOther);
           if (result != 0)
             return result;
-          result = this.kq.CompareTo(other.kq, comp);
+          result = this._cuvette.CompareTo(other._cuvette, comp);
           if (result != 0)
             return result;
-          result = this.kr.CompareTo(other.kr, comp);
+          result = this._solvent.CompareTo(other._solvent, comp);
           if (result != 0)
             return result;
-          result = this.ks.CompareTo(other.ks, comp);
+          result = this._dls.CompareTo(other._dls, comp);
           if (result != 0)
             return result;
-          result = this.kt.CompareTo(other.kt, comp);
+          result = this._sls.CompareTo(other._sls, comp);
           if (result != 0)
             return result;
-          result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this.ku, other.ku);
+          result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this._els, other._els);
           if (result != 0)
             return result;
-          return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this.kv, other.kv);
+          return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this._pressurization, other._pressurization);
         }
 
         public int GetHashCode(System.Collections.IEqualityComparer comp)
@@ -66,14 +66,14 @@ namespace TORRETO.DynamoCore.Calculation
           // Fields are mixed in reverse declaration order with the golden-ratio constant and
           // shifts; every field used by Equals must also appear here, or equal values could hash
           // differently.
-          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this.kv) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this.ku) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (this.kt.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (this.ks.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (this.kr.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (this.kq.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this.kp) + ((hash << 6) + (hash >> 2)));
-          hash = -1640531527 + (this.ko + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this._pressurization) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this._els) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (this._sls.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (this._dls.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (this._solvent.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (this._cuvette.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._wavelength) + ((hash << 6) + (hash >> 2)));
+          hash = -1640531527 + (this._measIndex + ((hash << 6) + (hash >> 2)));
           return hash;
         }
 
@@ -89,14 +89,14 @@ namespace TORRETO.DynamoCore.Calculation
             return false;
           // Unlike the typed Equals, this comparer-based overload compares temperatures with plain
           // ==, so two infos with NaN temperature are unequal here.
-          return this.ko == other.ko
-            && this.kp == other.kp
-            && this.kq.Equals(other.kq, comp)
-            && this.kr.Equals(other.kr, comp)
-            && this.ks.Equals(other.ks, comp)
-            && this.kt.Equals(other.kt, comp)
-            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this.ku, other.ku)
-            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this.kv, other.kv);
+          return this._measIndex == other._measIndex
+            && this._wavelength == other._wavelength
+            && this._cuvette.Equals(other._cuvette, comp)
+            && this._solvent.Equals(other._solvent, comp)
+            && this._dls.Equals(other._dls, comp)
+            && this._sls.Equals(other._sls, comp)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(comp, this._els, other._els)
+            && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpOption<Measurements.PressurizationData>>(comp, this._pressurization, other._pressurization);
         }
 
         public double[] Acf
@@ -105,7 +105,7 @@ namespace TORRETO.DynamoCore.Calculation
           {
             // Each acquisition contributes one curve; averaging works only on the common prefix,
             // so the result length equals the shortest curve among the acquisitions.
-            FSharpList<double[]> acfs = ListModule.Map<Measurements.DlsAcquisition, double[]>(AcfSelector.Instance, this.ks.kb);
+            FSharpList<double[]> acfs = ListModule.Map<Measurements.DlsAcquisition, double[]>(AcfSelector.Instance, this._dls.acquisitions);
             // With no acquisitions there is nothing to reduce (Reduce throws on an empty list), so
             // an empty curve is returned instead.
             if (acfs.IsEmpty)
@@ -130,12 +130,12 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.Temperature;
             // Dividing by the acquisition count means an empty acquisition array gives 0.0 / 0,
             // which is NaN rather than an exception; the other averaged properties behave the same
             // way.
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -144,9 +144,9 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.NormalizedStaticIntensity;
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -155,9 +155,9 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.DlsIntensity;
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -166,9 +166,9 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.SlsIntensity;
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -177,9 +177,9 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.NormalizedDLSIntensity;
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -188,9 +188,9 @@ namespace TORRETO.DynamoCore.Calculation
           get
           {
             double sum = 0.0;
-            foreach (Measurements.DlsAcquisition dlsAcquisition in this.ks.kb)
+            foreach (Measurements.DlsAcquisition dlsAcquisition in this._dls.acquisitions)
               sum += dlsAcquisition.ForwardMonitorPct;
-            return sum / this.ks.kb.Length;
+            return sum / this._dls.acquisitions.Length;
           }
         }
 
@@ -204,12 +204,12 @@ namespace TORRETO.DynamoCore.Calculation
 
         public override string ToString()
         {
-          // Prints only the runtime type name and ko, so distinct infos with the same ko print
+          // Prints only the runtime type name and measIndex, so distinct infos with the same measIndex print
           // identically.
           return PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, System.Tuple<string, int>>("%P(), measIndex = %P()", new object[2]
           {
             this.GetType().ToString(),
-            this.ko
+            this._measIndex
           }, null));
         }
 
@@ -225,18 +225,18 @@ namespace TORRETO.DynamoCore.Calculation
         {
           if (obj == null)
             return false;
-          if (this.ko != obj.ko)
+          if (this._measIndex != obj._measIndex)
             return false;
           // NaN never equals itself under ==, so two NaN temperatures are matched explicitly here
           // to keep this typed Equals reflexive.
-          bool sameTemperature = this.kp == obj.kp || (double.IsNaN(this.kp) && double.IsNaN(obj.kp));
+          bool sameTemperature = this._wavelength == obj._wavelength || (double.IsNaN(this._wavelength) && double.IsNaN(obj._wavelength));
           return sameTemperature
-            && this.kq.Equals(obj.kq)
-            && this.kr.Equals(obj.kr)
-            && this.ks.Equals(obj.ks)
-            && this.kt.Equals(obj.kt)
-            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(this.ku, obj.ku)
-            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<Measurements.PressurizationData>>(this.kv, obj.kv);
+            && this._cuvette.Equals(obj._cuvette)
+            && this._solvent.Equals(obj._solvent)
+            && this._dls.Equals(obj._dls)
+            && this._sls.Equals(obj._sls)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<CalculationTypes.Measurement.ElsInfo>>(this._els, obj._els)
+            && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpOption<Measurements.PressurizationData>>(this._pressurization, obj._pressurization);
         }
 
         public sealed override bool Equals(object obj)

@@ -130,6 +130,7 @@ namespace TORRETO.DynamoCore.Calculation
 
             /// <summary>Required calibration information to calibrate a cuvette.</summary>
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class CalibrationInfo : IEquatable<CalibrationInfo>, IStructuralEquatable, IComparable<CalibrationInfo>, IComparable, IStructuralComparable
             {
                 internal double _wavelength;
@@ -353,6 +354,7 @@ namespace TORRETO.DynamoCore.Calculation
         public static class TestCalcs
         {
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class Info : IEquatable<Info>, IStructuralEquatable
             {
                 internal System.Threading.Barrier _barrier;

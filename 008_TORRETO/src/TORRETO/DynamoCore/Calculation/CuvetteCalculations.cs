@@ -18,7 +18,7 @@ namespace TORRETO.DynamoCore.Calculation
                 ResultModule.Bind(
                     FSharpFunc<double[], FSharpResult<double, CalculationTypes.CalculationError>>.FromConverter(data =>
                     {
-                        var despiked = Private.despikeData(info.ld, data);
+                        var despiked = Private.despikeData(info.despikingLevel, data);
                         // normalizeData rejects empty input, so the length is nonzero here unless
                         // despiking returns an empty array, which yields NaN and then
                         // InvalidValue.
@@ -26,9 +26,9 @@ namespace TORRETO.DynamoCore.Calculation
                         return ResultModule.Bind(
                             FSharpFunc<double, FSharpResult<double, CalculationTypes.CalculationError>>.FromConverter(tolueneConst =>
                                 Private.validateValue(tolueneConst / avgd)),
-                            Private.getTolueneConst(info.la));
+                            Private.getTolueneConst(info.wavelength));
                     }),
-                    Private.normalizeData(info.lb, info.lc)));
+                    Private.normalizeData(info.lsData, info.lmData)));
         }
 
         /// <summary>
@@ -40,10 +40,10 @@ namespace TORRETO.DynamoCore.Calculation
                 ResultModule.Bind(
                     FSharpFunc<double[], FSharpResult<double, CalculationTypes.CalculationError>>.FromConverter(data =>
                     {
-                        var despiked = Private.despikeData(info.ld, data);
+                        var despiked = Private.despikeData(info.despikingLevel, data);
                         return Private.validateValue(despiked.Sum() / despiked.Length);
                     }),
-                    Private.normalizeData(info.lb, info.lc)));
+                    Private.normalizeData(info.lsData, info.lmData)));
         }
 
         internal static partial class Private

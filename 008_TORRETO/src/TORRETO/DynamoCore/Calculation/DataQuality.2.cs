@@ -7,7 +7,7 @@ using static TORRETO.Common.Directories;
 
 namespace TORRETO.DynamoCore.Calculation
 {
-    internal static partial class DataQuality
+    public static partial class DataQuality
     {
         /// <summary>
         /// Runs once, on first use of the class, so the configuration file is read at most once per
@@ -18,7 +18,7 @@ namespace TORRETO.DynamoCore.Calculation
             // The raw load result is kept, error text included, separately from the checked
             // result.
             loadedConfiguration = loadConfig(directories.DataQualityConfigFile);
-            checkedConfiguration = tr;
+            checkedConfiguration = loadedConfiguration;
 
             // Only the checked result decides the fallback: any error selects defaultConfiguration
             // instead.

@@ -5,12 +5,13 @@ using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static TORRETO.DataQuality.Configuration;
-using TORRETO.DataQuality.Types;
+using static TORRETO.DataQuality.Types;
 using static TORRETO.DynamoCore.Common.Measurements;
-using TORRETO.DynamoCore.Instrument.State.CuvetteId;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 using TORRETO.FsUtilities;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;
 using DataQualityMain = TORRETO.DataQuality.Main;
+using ElsEFieldMode = TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement.ElsEFieldMode;
 
 namespace TORRETO.DynamoCore.Calculation
 {
@@ -18,28 +19,28 @@ namespace TORRETO.DynamoCore.Calculation
 	public static partial class DataQuality
 	{
 		[CompilationMapping(SourceConstructFlags.Value)]
-		public static configuration dqConfig => defaultConfig;
+		public static configuration dqConfig => configuration;
 
 		[CompilationMapping(SourceConstructFlags.Value)]
-		internal static FSharpResult<configuration, string> dataQualityConfigResult => dataQualityConfig;
+		internal static FSharpResult<configuration, string> dataQualityConfigResult => loadedConfiguration;
 
 		[CompilationMapping(SourceConstructFlags.Value)]
-		internal static FSharpResult<configuration, string> newConfigResult => newConfig;
+		internal static FSharpResult<configuration, string> newConfigResult => checkedConfiguration;
 
 		/// <summary>
 		/// Maps a cell position to a fixed index from 0 to 7. Anything not matched also yields 0,
-		/// so it cannot be told apart from the low static primary position by index alone.
+		/// so it cannot be told apart from NoCuvette by index alone.
 		/// </summary>
 		public static int getCuvetteIdIndex(CuvetteId cuvetteId) => cuvetteId switch
 		{
-			{ IsLowStaticPrimary: true } => 0, 
-			{ IsLowStaticSecondary: true } => 1, 
-			{ IsLowStaticOptional: true } => 2, 
-			{ IsLowDynamic: true } => 3, 
-			{ IsVapourStatic: true } => 4, 
-			{ IsVapourDynamic: true } => 5, 
-			{ IsHighStaticPrimary: true } => 6, 
-			{ IsHighStaticSecondary: true } => 7, 
+			{ IsNoCuvette: true } => 0, 
+			{ IsPEEKZetaCell: true } => 1, 
+			{ IsMelsaliaQuartz: true } => 2, 
+			{ IsMelsaliaDisposable: true } => 3, 
+			{ IsMelsaliaDisposableZetaCell: true } => 4, 
+			{ IsDipCell: true } => 5, 
+			{ IsGenericDlsEls: true } => 6, 
+			{ IsGenericDlsOnly: true } => 7, 
 			_ => 0
 		};
 
@@ -522,7 +523,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// </summary>
 			public override int Invoke(ElsDataInfo _arg2)
 			{
-				return _arg2.acquisitions.Length;
+				return _arg2.readings.Length;
 			}
 
 			internal static readonly AcquisitionCountFunc Instance = new AcquisitionCountFunc();
@@ -540,7 +541,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// </summary>
 			public override FSharpOption<int> Invoke(ElsInfo _arg1)
 			{
-				return OptionModule.Map(AcquisitionCountFunc.Instance, _arg1.acquisitionOrder);
+				return OptionModule.Map(AcquisitionCountFunc.Instance, _arg1.mobilityData);
 			}
 
 			internal static readonly AcquisitionOrderCountFunc Instance = new AcquisitionOrderCountFunc();
@@ -623,7 +624,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 
 			public override double Invoke(ElsInfo info)
 			{
-				return info.averagedConductivity;
+				return info.conductivity;
 			}
 
 			internal static readonly AveragedConductivityFunc Instance = new AveragedConductivityFunc();
@@ -639,7 +640,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			public override double Invoke(ElsInfo info)
 			{
 				// Reads the threshold from the calibration info, not from the measurement itself.
-				return info.calInfo.lowConductivityThreshold;
+				return info.constants.lowConductivityThreshold;
 			}
 
 			internal static readonly LowConductivityThresholdFunc Instance = new LowConductivityThresholdFunc();
@@ -677,7 +678,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			public override FSharpOption<int> Invoke(ElsInfo _arg3)
 			{
 				// Yields None when no field mode is set.
-				return OptionModule.Map(FieldModeIndexFunc.Instance, _arg3.fieldMode);
+				return OptionModule.Map(FieldModeIndexFunc.Instance, _arg3.eFieldMode);
 			}
 
 			internal static readonly FieldModeFunc Instance = new FieldModeFunc();
@@ -692,13 +693,12 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 
 			public override ZetaModel Invoke(ElsInfo _arg5)
 			{
-				// Any zeta potential model other than ModeledLCD or PhoreticMobilityMeasurement is
-				// reported as ModeledFit.
-				return _arg5.analysisSettings.zetaPotentialModel switch
+				// Any zeta potential model other than Smoluchowski or Huckel is reported as Henry.
+				return _arg5.parameters.zetaPotentialModel switch
 				{
-					{ IsModeledLCD: true } => ZetaModel.ModeledLCD, 
-					{ IsPhoreticMobilityMeasurement: true } => ZetaModel.PhoreticMobilityMeasurement, 
-					_ => ZetaModel.ModeledFit, 
+					{ IsSmoluchowski: true } => ZetaModel.Smoluchowski, 
+					{ IsHuckel: true } => ZetaModel.Huckel, 
+					_ => ZetaModel.Henry, 
 				};
 			}
 
@@ -717,7 +717,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// </summary>
 			public override int Invoke(ElsInfo _arg6)
 			{
-				if (_arg6.ignoreConductivity)
+				if (_arg6.elsDetectorIsSaturated)
 				{
 					return 1;
 				}
@@ -728,7 +728,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 		}
 
 		[Serializable]
-		internal sealed partial class SeverityViolationMatch : FSharpFunc<DataQualityMain.ViolationInfo, bool> {
+		internal sealed partial class SeverityViolationMatch : FSharpFunc<ViolationInfo, bool> {
 		public Violation violation;
 
 			[DebuggerNonUserCode]
@@ -739,7 +739,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 		}
 
 		[Serializable]
-		internal sealed partial class ViolationMatch : FSharpFunc<DataQualityMain.ViolationInfo, bool> {
+		internal sealed partial class ViolationMatch : FSharpFunc<ViolationInfo, bool> {
 		public Violation violation;
 
 			[DebuggerNonUserCode]
@@ -763,7 +763,7 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 		/// Returns the first matching entry and throws KeyNotFoundException when the violation is
 		/// absent from the table.
 		/// </summary>
-		internal static DataQualityMain.ViolationInfo findViolationInfo(Violation violation)
+		internal static ViolationInfo findViolationInfo(Violation violation)
 		{
 			return ArrayModule.Find(new ViolationMatch(violation), DataQualityMain.violationInfo);
 		}

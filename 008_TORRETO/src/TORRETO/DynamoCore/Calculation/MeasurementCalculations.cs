@@ -8,12 +8,14 @@ namespace TORRETO.DynamoCore.Calculation
 {
     using static CalculationTypes.Measurement;
     using TORRETO.Analysis;
-    using TORRETO.DataQuality.Types;
+    using static TORRETO.Analysis.Els;
+    using static TORRETO.DataQuality.Types;
+    using static TORRETO.DynamoCore.Common.Common;
     using static TORRETO.DynamoCore.Common.Cuvettes;
     using static TORRETO.DynamoCore.Common.Measurements;
     using static TORRETO.DynamoCore.Common.Solvents;
     using static TORRETO.DynamoCore.Common.UserParameters;
-    using TORRETO.DynamoCore.Instrument.Data.Readings;
+    using static TORRETO.DynamoCore.Instrument.Data.Readings;
     using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
     using TORRETO.FsUtilities;
 
@@ -72,7 +74,7 @@ namespace TORRETO.DynamoCore.Calculation
                 molarMass,
                 particleConc,
                 dataQuality,
-                info.dlsData.acquisitions,
+                info.dls.acquisitions,
                 turbidity,
                 els,
                 elsAveraged);
@@ -109,54 +111,54 @@ namespace TORRETO.DynamoCore.Calculation
 
             internal static FSharpResult<CumulantsResults, string> calcCumulants(MeasurementInfo info)
             {
-                double[] fitDelayTimes = calcFitDelayTimes(info.dlsData.settings.delayTimes);
-                int fitOffset = calcFitOffset(info.dlsData.settings.delayTimes);
+                double[] fitDelayTimes = calcFitDelayTimes(info.dls.settings.delayTimes);
+                int fitOffset = calcFitOffset(info.dls.settings.delayTimes);
                 double[] acf = info.Acf;
 
-                // The ACF must be non-empty and must hold more samples past the offset than the
+                // The ACF must be non-empty and must hold at least as many samples past the offset as the
                 // fit window has delay times. For example, with an ACF of length 10, offset 2 and
-                // 8 fit delay times, 10 - 2 > 8 fails and the measurement is rejected.
-                if (!(acf.Length > 0 && acf.Length - fitOffset > fitDelayTimes.Length))
+                // 8 fit delay times, 10 - 2 >= 8 holds; one ACF sample fewer is rejected.
+                if (!(acf.Length > 0 && acf.Length - fitOffset >= fitDelayTimes.Length))
                     return FSharpResult<CumulantsResults, string>.NewError("Not enough data points in ACF");
 
                 // The settings angle and the first acquisition's instrument angle are both passed
                 // in. Head throws when there are no acquisitions, so at least one acquisition is
                 // required here.
                 FSharpOption<double> scatteringAngle = getDlsAngle(
-                    info.dlsData.settings.scatteringAngle,
-                    info.dlsData.acquisitions.Head.instState.dlsAngle);
+                    info.dls.settings.scatteringAngle,
+                    info.dls.acquisitions.Head.instState.dlsAngle);
                 if (scatteringAngle == null)
                     return FSharpResult<CumulantsResults, string>.NewError("Unknown scattering angle");
 
                 Cumulants.CumulantsInput input = new Cumulants.CumulantsInput(
-                    scatteringAngle.Value, info.internalWavelength, info.solvent, fitDelayTimes);
+                    scatteringAngle.Value, info.wavelength, info.solvent, fitDelayTimes);
 
                 // The ACF slice is taken from the same offset and length as the fit delay times,
                 // so each ACF sample lines up with its delay time.
                 double[] acfSubArray = ArrayModule.GetSubArray(acf, fitOffset, fitDelayTimes.Length);
 
-                return Cumulants.CalculateCumulants(info.measurementIndex, input, info.Temperature, acfSubArray);
+                return Cumulants.CalculateCumulants(info.measIndex, input, info.Temperature, acfSubArray);
             }
 
             internal static FSharpResult<RegularizationResults, string> calcRegularization(MeasurementInfo info)
             {
-                double[] fitDelayTimes = calcFitDelayTimes(info.dlsData.settings.delayTimes);
-                int fitOffset = calcFitOffset(info.dlsData.settings.delayTimes);
+                double[] fitDelayTimes = calcFitDelayTimes(info.dls.settings.delayTimes);
+                int fitOffset = calcFitOffset(info.dls.settings.delayTimes);
                 double[] acf = info.Acf;
 
                 // This is the same ACF length precondition as in calcCumulants. Both paths reject
                 // the same data with the same message.
-                if (!(acf.Length > 0 && acf.Length - fitOffset > fitDelayTimes.Length))
+                if (!(acf.Length > 0 && acf.Length - fitOffset >= fitDelayTimes.Length))
                     return FSharpResult<RegularizationResults, string>.NewError("Not enough data points in ACF");
 
                 FSharpOption<double> scatteringAngle = getDlsAngle(
-                    info.dlsData.settings.scatteringAngle,
-                    info.dlsData.acquisitions.Head.instState.dlsAngle);
+                    info.dls.settings.scatteringAngle,
+                    info.dls.acquisitions.Head.instState.dlsAngle);
                 if (scatteringAngle == null)
                     return FSharpResult<RegularizationResults, string>.NewError("Unknown scattering angle");
 
                 Cumulants.CumulantsInput input = new Cumulants.CumulantsInput(
-                    scatteringAngle.Value, info.internalWavelength, info.solvent, fitDelayTimes);
+                    scatteringAngle.Value, info.wavelength, info.solvent, fitDelayTimes);
 
                 double[] acfSubArray = ArrayModule.GetSubArray(acf, fitOffset, fitDelayTimes.Length);
 
@@ -165,15 +167,15 @@ namespace TORRETO.DynamoCore.Calculation
                 // option instead of stopping the regularization.
                 FSharpResult<Cumulants.ReguParticleConcInput, string> reguParticleConcInput(ParticleConcParamaters pcParameters)
                 {
-                    FSharpOption<double> calibrationConstant = info.cuvette.calibrationConstant;
+                    FSharpOption<double> calibrationConstant = Private.sampleContainer(info).calibrationConstant;
                     if (calibrationConstant == null)
                         return FSharpResult<Cumulants.ReguParticleConcInput, string>.NewError("Missing calibration constant");
 
-                    FSharpOption<double> solventOffset = info.cuvette.InterpolateSolventOffset(info.solvent.name, info.Temperature);
+                    FSharpOption<double> solventOffset = Private.sampleContainer(info).InterpolateSolventOffset(info.solvent.name, info.Temperature);
                     if (solventOffset == null)
                         return FSharpResult<Cumulants.ReguParticleConcInput, string>.NewError("Missing solvent offset");
 
-                    FSharpOption<SlsConstants> slsConstants = info.slsParameters.Constants;
+                    FSharpOption<SlsConstants> slsConstants = info.sls.Constants;
                     if (slsConstants == null)
                         return FSharpResult<Cumulants.ReguParticleConcInput, string>.NewError("Missing sls constants");
 
@@ -186,12 +188,12 @@ namespace TORRETO.DynamoCore.Calculation
                             info.solvent.refractiveIndex,
                             pcParameters.sampleRealRi,
                             pcParameters.sampleImaginaryRi,
-                            info.internalWavelength,
+                            info.wavelength,
                             slsConstants.Value.scatteringAngle,
                             calibrationConstant.Value));
                 }
 
-                FSharpOption<ParticleConcParamaters> pcParams = info.slsParameters.ParticleConcentrationParams;
+                FSharpOption<ParticleConcParamaters> pcParams = info.sls.ParticleConcentrationParams;
                 // None means particle concentration was not requested. Some(Error) means it was
                 // requested but its inputs are incomplete.
                 FSharpOption<FSharpResult<Cumulants.ReguParticleConcInput, string>> pcParameters =
@@ -201,7 +203,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                 return Cumulants.CalculateRegularization(
                     new Cumulants.RegularizationInput(
-                        info.measurementIndex,
+                        info.measIndex,
                         info.Temperature,
                         acfSubArray,
                         input,
@@ -234,15 +236,15 @@ namespace TORRETO.DynamoCore.Calculation
                 // successful cumulants radius. The first missing one decides the error message.
                 return tryCalculation((MolarMassParameters mwParameters) =>
                 {
-                    FSharpOption<double> calibrationConstant = info.cuvette.calibrationConstant;
+                    FSharpOption<double> calibrationConstant = Private.sampleContainer(info).calibrationConstant;
                     if (calibrationConstant == null)
                         return FSharpResult<double, string>.NewError("Missing calibration constant");
 
-                    FSharpOption<double> solventOffset = info.cuvette.InterpolateSolventOffset(info.solvent.name, info.Temperature);
+                    FSharpOption<double> solventOffset = Private.sampleContainer(info).InterpolateSolventOffset(info.solvent.name, info.Temperature);
                     if (solventOffset == null)
                         return FSharpResult<double, string>.NewError("Missing solvent offset");
 
-                    FSharpOption<SlsConstants> slsConstants = info.slsParameters.Constants;
+                    FSharpOption<SlsConstants> slsConstants = info.sls.Constants;
                     if (slsConstants == null)
                         return FSharpResult<double, string>.NewError("Missing sls constants");
 
@@ -251,7 +253,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                     // The internal wavelength is converted with cmInNm and then squared for the
                     // molar-mass input.
-                    double internalWavelengthNm = info.internalWavelength * MeasurementUnits.cmInNm;
+                    double internalWavelengthNm = info.wavelength * MeasurementUnits.cmInNm;
 
                     return MolarMass.CalcMwWithRh(
                         new MolarMass.MwWithRhInput(
@@ -267,7 +269,7 @@ namespace TORRETO.DynamoCore.Calculation
                             info.SlsIntensity,
                             info.NormalizedStaticIntensity,
                             slsConstants.Value.intensityLimit));
-                }, info.slsParameters.MolarMassParams);
+                }, info.sls.MolarMassParams);
             }
 
             internal static OptionalCalculation<double> calcParticleConc(
@@ -278,15 +280,15 @@ namespace TORRETO.DynamoCore.Calculation
                 // Mie-sphere model also uses the cumulants polydispersity.
                 return tryCalculation((ParticleConcParamaters pcParams) =>
                 {
-                    FSharpOption<double> calibrationConstant = info.cuvette.calibrationConstant;
+                    FSharpOption<double> calibrationConstant = Private.sampleContainer(info).calibrationConstant;
                     if (calibrationConstant == null)
                         return FSharpResult<double, string>.NewError("Missing calibration constant");
 
-                    FSharpOption<double> solventOffset = info.cuvette.InterpolateSolventOffset(info.solvent.name, info.Temperature);
+                    FSharpOption<double> solventOffset = Private.sampleContainer(info).InterpolateSolventOffset(info.solvent.name, info.Temperature);
                     if (solventOffset == null)
                         return FSharpResult<double, string>.NewError("Missing solvent offset");
 
-                    FSharpOption<SlsConstants> slsConstants = info.slsParameters.Constants;
+                    FSharpOption<SlsConstants> slsConstants = info.sls.Constants;
                     if (slsConstants == null)
                         return FSharpResult<double, string>.NewError("Missing sls constants");
 
@@ -303,13 +305,13 @@ namespace TORRETO.DynamoCore.Calculation
                             info.solvent.refractiveIndex,
                             pcParams.sampleRealRi,
                             pcParams.sampleImaginaryRi,
-                            info.internalWavelength,
+                            info.wavelength,
                             cumulants.radius,
                             slsConstants.Value.scatteringAngle,
                             calibrationConstant.Value,
                             cumulants.percentPolyD,
                             slsConstants.Value.intensityLimit));
-                }, info.slsParameters.ParticleConcentrationParams);
+                }, info.sls.ParticleConcentrationParams);
             }
 
             internal static TORRETO.DynamoCore.Common.Measurements.DataQuality calcDataQuality(
@@ -323,12 +325,12 @@ namespace TORRETO.DynamoCore.Calculation
                 MeasurementType measurementType;
                 // Particle concentration is checked first, then no-SLS. Any other SLS mode falls
                 // to the last branch; with ELS present, that branch also gives ElsSlsPCalc.
-                if (info.slsParameters.IsParticleConcentration)
-                    measurementType = hasEls ? MeasurementType.ElsSlsPCalc : MeasurementType.NoElsSlsPCalc;
-                else if (info.slsParameters.IsNoSls)
-                    measurementType = hasEls ? MeasurementType.ElsNoSlsCalc : MeasurementType.NoElsNoSlsCalc;
+                if (info.sls.IsParticleConcentration)
+                    measurementType = hasEls ? MeasurementType.ElsAndParticleConcentration : MeasurementType.ParticleConcentrationAndSize;
+                else if (info.sls.IsNoSls)
+                    measurementType = hasEls ? MeasurementType.ElsAndSize : MeasurementType.SizeOnly;
                 else
-                    measurementType = hasEls ? MeasurementType.ElsSlsPCalc : MeasurementType.NoElsSlsMwCalc;
+                    measurementType = hasEls ? MeasurementType.ElsAndParticleConcentration : MeasurementType.MolarMassAndSize;
 
                 FSharpOption<ElsAveragedResults> elsAveragedResults = elsResult.elsAveragedResults;
                 FSharpOption<double> elsVoltagePerChannel =
@@ -337,20 +339,20 @@ namespace TORRETO.DynamoCore.Calculation
                         : FSharpOption<double>.Some(elsAveragedResults.Value.measuredVoltage);
 
                 DataQuality.DataQualityInput input = new DataQuality.DataQualityInput(
-                    info.dlsData.acquisitions,
+                    info.dls.acquisitions,
                     cumulants,
                     molarMass.ToOptionResult,
                     info.ForwardMonitorPct,
                     info.DlsIntensity,
                     info.SlsIntensity,
                     info.NormalizedDLSIntensity,
-                    info.cuvette.calibrationConstant != null,
-                    info.cuvette.InterpolateSolventOffset(info.solvent.name, info.Temperature) != null,
-                    info.cuvette.cuvetteId,
+                    Private.sampleContainer(info).calibrationConstant != null,
+                    Private.sampleContainer(info).InterpolateSolventOffset(info.solvent.name, info.Temperature) != null,
+                    Private.sampleContainer(info).cuvetteId,
                     measurementType,
-                    info.cuvette.turbidity != null,
-                    info.cuvette.InterpolateSolventOffset(info.solvent.name, info.Temperature),
-                    info.dlsData.acquisitions.Any(elem => elem.autoAttenFailed),
+                    Private.sampleContainer(info).turbidity != null,
+                    Private.sampleContainer(info).InterpolateSolventOffset(info.solvent.name, info.Temperature),
+                    info.dls.acquisitions.Any(elem => elem.autoAttenFailed),
                     info.els,
                     elsResult.elsCalcResults,
                     elsVoltagePerChannel);
@@ -364,7 +366,7 @@ namespace TORRETO.DynamoCore.Calculation
                 {
                     // Each reading's SLS intensity is normalised by its laser monitor value before
                     // the turbidity calibration is applied.
-                    double[] signals = info.dlsData.acquisitions
+                    double[] signals = info.dls.acquisitions
                         .SelectMany(acquisition => acquisition.dlsReadings)
                         .Select(reading => reading.slsIntensity / reading.laserMonitor)
                         .ToArray();
@@ -380,15 +382,15 @@ namespace TORRETO.DynamoCore.Calculation
                         return FSharpResult<double, string>.NewOk(MeasurementUnits.addUnits(Math.Max(0.0, v)));
 
                     return FSharpResult<double, string>.NewError("invalid turbidity");
-                }, info.cuvette.turbidity);
+                }, Private.sampleContainer(info).turbidity);
             }
 
             internal static double calculateMeasuredVoltage(ElsInfo els)
             {
-                if (els.data == null)
+                if (els.mobilityData == null)
                     return 0.0;
 
-                FSharpList<ElsReading> readings = els.data.Value.readings;
+                FSharpList<ElsReading> readings = els.mobilityData.Value.readings;
 
                 double voltageAmplitude = 0.0;
                 foreach (ElsReading reading in readings)
@@ -401,10 +403,10 @@ namespace TORRETO.DynamoCore.Calculation
 
             internal static Tuple<double[], double[]> calculateSpectraData(ElsInfo els)
             {
-                if (els.data == null)
+                if (els.mobilityData == null)
                     return new Tuple<double[], double[]>(new double[0], new double[0]);
 
-                ElsDataInfo data = els.data.Value;
+                ElsDataInfo data = els.mobilityData.Value;
                 FSharpList<ElsReading> readings = data.readings;
                 // The averaged spectra are sized by the frequency count. A reading whose spectrum
                 // is longer than the frequency list would index past the end of these arrays.
@@ -415,11 +417,11 @@ namespace TORRETO.DynamoCore.Calculation
 
                 foreach (ElsReading reading in readings)
                 {
-                    for (int i = 0; i < reading.positiveSpectrum.Length; i++)
-                        avgPos[i] += reading.positiveSpectrum[i];
+                    for (int i = 0; i < reading.posData.Length; i++)
+                        avgPos[i] += reading.posData[i];
 
-                    for (int i = 0; i < reading.negativeSpectrum.Length; i++)
-                        avgNeg[i] += reading.negativeSpectrum[i];
+                    for (int i = 0; i < reading.negData.Length; i++)
+                        avgNeg[i] += reading.negData[i];
                 }
 
                 // This is a plain mean over readings. With no readings each bin divides by zero
@@ -455,10 +457,10 @@ namespace TORRETO.DynamoCore.Calculation
                 FSharpResult<Els.MobilityResult, FitError> badData =
                     FSharpResult<Els.MobilityResult, FitError>.NewError(FitError.BadData);
 
-                if (els.data == null)
+                if (els.mobilityData == null)
                     return badData;
 
-                ElsDataInfo data = els.data.Value;
+                ElsDataInfo data = els.mobilityData.Value;
                 FSharpList<ElsReading> readings = data.readings;
                 double[] freqs = data.frequencies.ToArray;
 
@@ -486,9 +488,9 @@ namespace TORRETO.DynamoCore.Calculation
                 // uses the mean current with the model impedance.
                 Els.EFieldParams effectParams = els.eFieldMode.Value.IsConstantVoltage
                     ? Els.EFieldParams.NewConstantVoltage(
-                        new Els.ConstantVoltageParams(voltageAmplitude, els.voltagePhaseDeg, els.frequency))
+                        new Els.ConstantVoltageParams(voltageAmplitude, els.electrodeDistance, els.phaseFactor))
                     : Els.EFieldParams.NewConstantCurrent(
-                        new Els.ConstantCurrentParams(currentAmplitude, els.currentPhaseDeg, els.modelImpedance, els.frequency));
+                        new Els.ConstantCurrentParams(currentAmplitude, els.conductivity, els.electrodeArea, els.phaseFactor));
 
                 FSharpResult<double, FitError> validTemperature = validateValue(temperature);
                 FSharpResult<double, FitError> validVoltageAmplitude = validateValue(voltageAmplitude);
@@ -498,18 +500,18 @@ namespace TORRETO.DynamoCore.Calculation
                     return badData;
 
                 Els.ZetaModel zetaModel;
-                // Smoluchowski and TwoByOneThick map directly. Every other tag, including
-                // HuckelHenry, falls back to HuckelHenry.
+                // Smoluchowski and Huckel map directly. Every other tag, including
+                // Henry, falls back to Henry.
                 switch (els.parameters.zetaPotentialModel.Tag)
                 {
-                    case ZetaPotentialModel.Tags.Smoluchowski:
+                    case 0: // ZetaPotentialModel.Smoluchowski
                         zetaModel = Els.ZetaModel.Smoluchowski;
                         break;
-                    case ZetaPotentialModel.Tags.TwoByOneThick:
-                        zetaModel = Els.ZetaModel.TwoByOneThick;
+                    case 1: // ZetaPotentialModel.Huckel
+                        zetaModel = Els.ZetaModel.Huckel;
                         break;
                     default:
-                        zetaModel = Els.ZetaModel.HuckelHenry;
+                        zetaModel = Els.ZetaModel.Henry;
                         break;
                 }
 
@@ -522,11 +524,11 @@ namespace TORRETO.DynamoCore.Calculation
                     els.parameters.ionicStrength,
                     zetaModel);
 
-                Els.InstParams inst = new Els.InstParams(wavelength, els.setup.yaw, els.setup.pitch);
+                Els.InstParams inst = new Els.InstParams(wavelength, els.constants.yaw, els.constants.pitch);
 
                 Els.FitSettings settings = Els.getFitSettings(-1); // Set it to -1 to turn off pre-averaging of positive frequencies
 
-                double centerFreq = els.setup.centerFrequency;
+                double centerFreq = els.constants.centerFrequency;
 
                 // The same frequency array is passed for both the positive and the negative
                 // spectrum axes.
@@ -545,15 +547,15 @@ namespace TORRETO.DynamoCore.Calculation
                     double[] positiveSpectrumResults = Array.ConvertAll(positiveSpectrum, value => MeasurementUnits.addUnits(value));
                     double[] negativeSpectrumResults = Array.ConvertAll(negativeSpectrum, value => MeasurementUnits.addUnits(value));
 
-                    double[] frequencies = els.data == null ? new double[0] : els.data.Value.frequencies.ToArray;
+                    double[] frequencies = els.mobilityData == null ? new double[0] : els.mobilityData.Value.frequencies.ToArray;
 
                     return FSharpResult<ElsAveragedResults, string>.NewOk(
                         new ElsAveragedResults(
-                            els.currentPhaseDeg,
+                            els.conductivity,
                             positiveSpectrumResults,
                             negativeSpectrumResults,
                             frequencies,
-                            els.setup.centerFrequency,
+                            els.constants.centerFrequency,
                             measuredVoltage));
                 }, info.els);
             }
@@ -568,12 +570,12 @@ namespace TORRETO.DynamoCore.Calculation
             {
                 Els.MobilityResult mobilityCalc = mobilityResults.ResultValue;
 
-                double centerFreqConstant = els.setup.centerFrequency;
+                double centerFreqConstant = els.constants.centerFrequency;
                 // Frequencies are shifted so that the center frequency sits at 0. If ELS data is
                 // missing, the array is empty and the Min below throws.
-                double[] frequencies = els.data == null
+                double[] frequencies = els.mobilityData == null
                     ? new double[0]
-                    : Array.ConvertAll(els.data.Value.frequencies.ToArray, freq => freq - centerFreqConstant);
+                    : Array.ConvertAll(els.mobilityData.Value.frequencies.ToArray, freq => freq - centerFreqConstant);
 
                 double positiveOffset = calcLorentzianOffset(mobilityCalc.positive.Amplitude, mobilityCalc.positive.Offset);
                 double negativeOffset = calcLorentzianOffset(mobilityCalc.negative.Amplitude, mobilityCalc.negative.Offset);
@@ -613,7 +615,8 @@ namespace TORRETO.DynamoCore.Calculation
                         scaleFitDataForMobilityGraph(fit),
                         MeasurementUnits.stripUnits(ps.shift),
                         MeasurementUnits.stripUnits(ps.width),
-                        MeasurementUnits.stripUnits(ps.relativeAmplitude)));
+                        MeasurementUnits.stripUnits(ps.relativeAmplitude),
+                        mobilityCalc.calculationResults.eFieldStrength));
             }
 
             internal static OptionalCalculation<ElsResults> calculateEls(
@@ -628,9 +631,9 @@ namespace TORRETO.DynamoCore.Calculation
                     bool useRhFromDlsMeasurement = els.parameters.useRhFromDlsMeasurement;
 
                     FSharpResult<double, string> translationalDiffusionCoefficient;
-                    // Only Huckel-Henry needs a radius. The other models pass 0.0 and do not
+                    // Only Henry needs a radius. The other models pass 0.0 and do not
                     // depend on cumulants succeeding.
-                    if (zetaPotentialModel.IsHuckelHenry)
+                    if (zetaPotentialModel.IsHenry)
                     {
                         // Use the DLS measured radius, else the value entered by the user in settings
                         if (useRhFromDlsMeasurement)
@@ -651,10 +654,10 @@ namespace TORRETO.DynamoCore.Calculation
                     // Despite its name, translationalDiffusionCoefficient holds a radius, and it
                     // is passed as the radius argument.
                     FSharpResult<Els.MobilityResult, FitError> mobilityResults = calculateElsMobility(
-                        info.measurementIndex,
+                        info.measIndex,
                         els,
                         info.solvent,
-                        info.internalWavelength,
+                        info.wavelength,
                         translationalDiffusionCoefficient.ResultValue,
                         avgPos,
                         avgNeg);
@@ -757,8 +760,8 @@ namespace TORRETO.DynamoCore.Calculation
             {
                 // The regularization result is withheld only for the failed-auto-attenuation
                 // violation. All other data-quality violations pass it through unchanged.
-                bool noAutoAttenDetected = !dataQuality.violationData
-                    .Any(violation => violation.result == Violation.DLSHardwareIssueSuspectedAAFailed);
+                bool noAutoAttenDetected = !dataQuality.violations
+                    .Any(violation => violation.result.ToString() == "DLSHardwareIssueSuspectedAAFailed");
 
                 if (noAutoAttenDetected)
                     return regularizationResults;

@@ -82,6 +82,41 @@ namespace TORRETO.DynamoCore.Calculation
             });
         }
 
+        /// <summary>
+        /// Record ordering: the fields in declaration order, the first nonzero comparison decides.
+        /// </summary>
+        private static int CompareFields(IComparer comp, double[] these, double[] those)
+        {
+            for (int i = 0; i < these.Length; i++)
+            {
+                int num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, these[i], those[i]);
+                if (num != 0)
+                {
+                    return num;
+                }
+            }
+            return 0;
+        }
+
+        internal static int CompareMwNoRhInput(MwNoRhInput @this, MwNoRhInput obj) =>
+            CompareMwNoRhInput(LanguagePrimitives.GenericComparer, @this, obj);
+
+        internal static int CompareMwNoRhInput(IComparer comp, MwNoRhInput @this, MwNoRhInput obj) =>
+            CompareFields(comp,
+                new[] { @this.sampleIntensity, @this.solventOffsetIntensity, @this.A2, @this.C, @this.n, @this.dndc, @this.wavelength_nm, @this.instCalcConst },
+                new[] { obj.sampleIntensity, obj.solventOffsetIntensity, obj.A2, obj.C, obj.n, obj.dndc, obj.wavelength_nm, obj.instCalcConst });
+
+        /// <summary>
+        /// The fields after calConst, in declaration order (rgModel compared as a number).
+        /// </summary>
+        internal static int CompareRemainingMwWithRhInput(MwWithRhInput @this, MwWithRhInput obj) =>
+            CompareRemainingMwWithRhInput(LanguagePrimitives.GenericComparer, @this, obj);
+
+        internal static int CompareRemainingMwWithRhInput(IComparer comp, MwWithRhInput @this, MwWithRhInput obj) =>
+            CompareFields(comp,
+                new[] { @this.wavelength_cm_sqrd, @this.solventOffsetVoltage, @this.rgModel, @this.Rh, @this.A2, @this.C, @this.n, @this.dndc, @this.rawIntensity, @this.normIntensity, @this.intensityLimit },
+                new[] { obj.wavelength_cm_sqrd, obj.solventOffsetVoltage, obj.rgModel, obj.Rh, obj.A2, obj.C, obj.n, obj.dndc, obj.rawIntensity, obj.normIntensity, obj.intensityLimit });
+
         internal static int HashMwWithRhInput(IEqualityComparer comp, MwWithRhInput value)
         {
             // The twelve fields are hashed in three runs: eight doubles, then rgModel, then three
@@ -114,6 +149,7 @@ namespace TORRETO.DynamoCore.Calculation
         /// is required to calculate Rh with the 'rayleigh correction method'
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class MwNoRhInput
             : IEquatable<MwNoRhInput>, IComparable<MwNoRhInput>, IComparable, System.Collections.IStructuralComparable, System.Collections.IStructuralEquatable
         {
@@ -378,6 +414,7 @@ namespace TORRETO.DynamoCore.Calculation
         /// method.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class MwWithRhInput
             : IEquatable<MwWithRhInput>, IComparable<MwWithRhInput>, IComparable, System.Collections.IStructuralComparable, System.Collections.IStructuralEquatable
         {

@@ -39,6 +39,7 @@ namespace TORRETO.DynamoCore.Calculation
         /// Inputs to the particle concentration with Mie sphere assumption calculation not part of a distribution
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CalcParticleConcentrationMieSphereInput : IEquatable<CalcParticleConcentrationMieSphereInput>, IComparable<CalcParticleConcentrationMieSphereInput>, IComparable, IStructuralEquatable, IStructuralComparable
         {
             /// <summary>
@@ -465,6 +466,7 @@ namespace TORRETO.DynamoCore.Calculation
         /// Inputs to the particle concentration with Mie sphere assumption calculation using a distribution
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CalcParticleConcentrationFromDistributionMieSphereInput : IEquatable<CalcParticleConcentrationFromDistributionMieSphereInput>, IComparable<CalcParticleConcentrationFromDistributionMieSphereInput>, IComparable, IStructuralEquatable, IStructuralComparable
         {
             /// <summary>
@@ -996,6 +998,7 @@ namespace TORRETO.DynamoCore.Calculation
             [Serializable]
             [StructLayout(LayoutKind.Sequential)]
             [CLIMutable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed class ParticleConcCalcResults : IEquatable<ParticleConcCalcResults>, IComparable<ParticleConcCalcResults>, IComparable, IStructuralEquatable, IStructuralComparable
             {
                 /// <summary>

@@ -31,6 +31,21 @@ namespace TORRETO.DynamoCore.Common
             return FSharpOption<double>.Some(lo.offsetValue + t * (hi.offsetValue - lo.offsetValue));
         }
 
+        /// <summary>Ordering of a TurbidityCalibration after offset and slope (slopeResult: the slope's).</summary>
+        internal static int compareTurbidityCalibrationRemainder(Common.TurbidityCalibration @this, Common.TurbidityCalibration obj, int slopeResult, Unit unitVar)
+            => Common.compareTurbidityCalibrationRemainderWithComparer(GenericComparer, @this, obj, slopeResult, unitVar);
+
+        internal static int compareTurbidityCalibrationRemainderWithComparer(IComparer comp, Common.TurbidityCalibration @this, Common.TurbidityCalibration obj, int slopeResult, Unit unitVar)
+            => RecordRest.Compare(comp, slopeResult,
+                Tuple.Create(@this.laserPowerValue, @this.filterThresholdValue, @this.rSquaredValue, @this.normalizedVoltageValue, @this.turbidityValue, @this.goodDataValue),
+                Tuple.Create(obj.laserPowerValue, obj.filterThresholdValue, obj.rSquaredValue, obj.normalizedVoltageValue, obj.turbidityValue, obj.goodDataValue));
+
+        /// <summary>Equality of a TurbidityCalibration after offset and slope (NaN equals NaN).</summary>
+        internal static bool equalsTurbidityCalibrationRemainder(Common.TurbidityCalibration @this, Common.TurbidityCalibration obj, Unit unitVar)
+            => RecordRest.Equal(
+                Tuple.Create(@this.laserPowerValue, @this.filterThresholdValue, @this.rSquaredValue, @this.normalizedVoltageValue, @this.turbidityValue, @this.goodDataValue),
+                Tuple.Create(obj.laserPowerValue, obj.filterThresholdValue, obj.rSquaredValue, obj.normalizedVoltageValue, obj.turbidityValue, obj.goodDataValue));
+
         internal sealed partial class TemperaturePredicate
         {
             /// <summary>Keeps the entries at or below the captured temperature.</summary>
@@ -38,106 +53,18 @@ namespace TORRETO.DynamoCore.Common
         }
     }
 
-    public static partial class Measurements
+    /// <summary>
+    /// The remaining fields of a record, compared or equated as F# does: a field pair at a time in
+    /// field order (the tuples hold them), arrays element by element; Equals treats NaN as NaN.
+    /// </summary>
+    internal static class RecordRest
     {
-        /// <summary>The i-th frequency of an ELS frequency set: start + i * increment.</summary>
-        internal static double frequencyAt(ElsFrequencies frequencies, int i) => frequencies._start + frequencies._increment * (double)i;
+        /// <summary>previous: the result of the fields already compared (0 or more); kept when positive.</summary>
+        internal static int Compare(IComparer comp, int previous, object rest, object objRest)
+            => previous > 0 ? previous : HashCompare.GenericComparisonWithComparerIntrinsic<object>(comp, rest, objRest);
 
-        public sealed partial class ElsFrequencies
-        {
-            public int CompareTo(ElsFrequencies obj) => this.CompareTo(obj, GenericComparer);
-            public int CompareTo(object obj) => this.CompareTo((ElsFrequencies)obj, GenericComparer);
-            public int CompareTo(object obj, IComparer comp)
-            {
-                ElsFrequencies other = (ElsFrequencies)obj;
-                if (other == null) return 1;
-                int c = HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this._start, other._start);
-                if (c != 0) return c;
-                c = HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this._increment, other._increment);
-                if (c != 0) return c;
-                return this._nIncrements.CompareTo(other._nIncrements);
-            }
-            public int GetHashCode(IEqualityComparer comp)
-            {
-                int num = 0;
-                num = -1640531527 + (this._nIncrements + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._increment) + ((num << 6) + (num >> 2)));
-                num = -1640531527 + (HashCompare.GenericHashWithComparerIntrinsic<double>(comp, this._start) + ((num << 6) + (num >> 2)));
-                return num;
-            }
-            public override int GetHashCode() => this.GetHashCode(GenericEqualityComparer);
-            public bool Equals(object obj, IEqualityComparer comp) => obj is ElsFrequencies other && this.Equals(other);
-            public bool Equals(ElsFrequencies obj) => obj != null && this._start == obj._start && this._increment == obj._increment && this._nIncrements == obj._nIncrements;
-            public override bool Equals(object obj) => obj is ElsFrequencies other && this.Equals(other);
-        }
+        internal static bool Equal(object rest, object objRest) => HashCompare.GenericEqualityERIntrinsic<object>(rest, objRest);
 
-        public abstract partial class OptionalCalculation<result>
-        {
-            public static class Tags
-            {
-                public const int NotCalculated = 0;
-                public const int CalculationSucceeded = 1;
-                public const int CalculationFailed = 2;
-            }
-
-            public int Tag => this is CalculationFailed ? 2 : this is CalculationSucceeded ? 1 : 0;
-
-            [Serializable]
-            internal class _NotCalculated : OptionalCalculation<result>
-            {
-                internal _NotCalculated() { }
-            }
-
-            [Serializable]
-            public class CalculationSucceeded : OptionalCalculation<result>
-            {
-                internal readonly result item;
-                internal CalculationSucceeded(result item) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
-                public result Item => this.item;
-            }
-
-            [Serializable]
-            public class CalculationFailed : OptionalCalculation<result>
-            {
-                internal readonly string item;
-                internal CalculationFailed(string item) { this.item = item; }
-                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
-                public string Item => this.item;
-            }
-
-            public int CompareTo(OptionalCalculation<result> obj) => this.CompareTo((object)obj, GenericComparer);
-            public int CompareTo(object obj) => this.CompareTo(obj, GenericComparer);
-            public int CompareTo(object obj, IComparer comp)
-            {
-                OptionalCalculation<result> other = (OptionalCalculation<result>)obj;
-                if (other == null) return 1;
-                if (this.Tag != other.Tag) return this.Tag - other.Tag;
-                if (this is CalculationSucceeded a) return HashCompare.GenericComparisonWithComparerIntrinsic<result>(comp, a.item, ((CalculationSucceeded)other).item);
-                if (this is CalculationFailed f) return string.CompareOrdinal(f.item, ((CalculationFailed)other).item);
-                return 0;
-            }
-            public int GetHashCode(IEqualityComparer comp)
-            {
-                if (this is CalculationSucceeded a) return -1640531527 + (HashCompare.GenericHashWithComparerIntrinsic<result>(comp, a.item) + ((1 << 6) + (1 >> 2)));
-                if (this is CalculationFailed f) return -1640531527 + ((f.item == null ? 0 : f.item.GetHashCode()) + ((2 << 6) + (2 >> 2)));
-                return 0;
-            }
-            public override int GetHashCode() => this.GetHashCode(GenericEqualityComparer);
-            public bool Equals(object obj, IEqualityComparer comp)
-            {
-                OptionalCalculation<result> other = obj as OptionalCalculation<result>;
-                if (other == null || this.Tag != other.Tag) return false;
-                if (this is CalculationSucceeded a) return HashCompare.GenericEqualityWithComparerIntrinsic<result>(comp, a.item, ((CalculationSucceeded)other).item);
-                if (this is CalculationFailed f) return string.Equals(f.item, ((CalculationFailed)other).item);
-                return true;
-            }
-            public bool Equals(OptionalCalculation<result> obj) => this.Equals(obj, GenericEqualityComparer);
-            public override bool Equals(object obj) => this.Equals(obj, GenericEqualityComparer);
-            public override string ToString() => this is CalculationSucceeded a ? $"CalculationSucceeded {a.item}" : this is CalculationFailed f ? $"CalculationFailed \"{f.item}\"" : "NotCalculated";
-            [DebuggerNonUserCode]
-            internal object __DebugDisplay() => this.ToString();
-        }
+        internal static bool Equal(IEqualityComparer comp, object rest, object objRest) => HashCompare.GenericEqualityWithComparerIntrinsic<object>(comp, rest, objRest);
     }
-
 }

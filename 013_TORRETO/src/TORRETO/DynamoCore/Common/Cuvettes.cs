@@ -238,7 +238,7 @@ namespace TORRETO.DynamoCore.Common {
             internal FSharpList<Common.SolventOffset> _solventOffsets;
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal CuvetteId.CuvetteId _cuvetteId;
+            internal CuvetteId.yz _cuvetteId;
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal Cuvettes.CuvetteVolume _cuvetteVolume;
@@ -254,7 +254,7 @@ namespace TORRETO.DynamoCore.Common {
             /// accepted here, but null solvent offsets would fail later in comparison, hashing or
             /// interpolation.
             /// </summary>
-            public Cuvette(int id, string name, FSharpOption<double> calibrationConstant, FSharpList<Common.SolventOffset> solventOffsets, CuvetteId.CuvetteId cuvetteId, Cuvettes.CuvetteVolume cuvetteVolume, FSharpOption<Common.TurbidityCalibration> turbidity, FSharpOption<string> serialNumber) {
+            public Cuvette(int id, string name, FSharpOption<double> calibrationConstant, FSharpList<Common.SolventOffset> solventOffsets, CuvetteId.yz cuvetteId, Cuvettes.CuvetteVolume cuvetteVolume, FSharpOption<Common.TurbidityCalibration> turbidity, FSharpOption<string> serialNumber) {
                 this._id = id;
                 this._name = name;
                 this._calibrationConstant = calibrationConstant;
@@ -310,7 +310,7 @@ namespace TORRETO.DynamoCore.Common {
             /// Identifier of the cuvette type
             /// </summary>
             [CompilationMapping(SourceConstructFlags.Field, 4)]
-            public CuvetteId.CuvetteId cuvetteId {
+            public CuvetteId.yz cuvetteId {
                 get {
                     return this._cuvetteId;
                 }

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using AutoAttenuationOverride = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride;
 using DlsAngle = TORRETO.DynamoCore.Daemon.DaemonTypes.DlsAngle;
-using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 
 
 namespace TORRETO.DynamoCore.Common
@@ -23,7 +23,7 @@ namespace TORRETO.DynamoCore.Common
                 {
                     if (obj != null)
 
-                        return this.ey == obj.ey && string.Equals(this.ez, obj.ez);
+                        return this._daemonIndex == obj._daemonIndex && string.Equals(this._config, obj._config);
                     else
                         return false;
                 }

@@ -26,11 +26,11 @@ namespace TORRETO.DynamoCore.Common
               return 1;
             IComparer comp = LanguagePrimitives.GenericComparer;
             // A NaN in fm is ordered by the generic comparer, not by the < and > tests.
-            int result = this.fm < obj.fm ? -1 : this.fm > obj.fm ? 1 : this.fm == obj.fm ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.fm, obj.fm);
+            int result = this.TimeIndex < obj.TimeIndex ? -1 : this.TimeIndex > obj.TimeIndex ? 1 : this.TimeIndex == obj.TimeIndex ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.TimeIndex, obj.TimeIndex);
             if (result != 0)
               return result;
             comp = LanguagePrimitives.GenericComparer;
-            result = this.fn < obj.fn ? -1 : this.fn > obj.fn ? 1 : this.fn == obj.fn ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.fn, obj.fn);
+            result = this.TemperatureIndex < obj.TemperatureIndex ? -1 : this.TemperatureIndex > obj.TemperatureIndex ? 1 : this.TemperatureIndex == obj.TemperatureIndex ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.TemperatureIndex, obj.TemperatureIndex);
             if (result < 0)
               return result;
             // The remaining fields are compared only when fm is equal; result is passed on so that
@@ -58,10 +58,10 @@ namespace TORRETO.DynamoCore.Common
               return dlsReading == null ? 0 : -1;
             if (dlsReading == null)
               return 1;
-            int result = this.fm < dlsReading.fm ? -1 : this.fm > dlsReading.fm ? 1 : this.fm == dlsReading.fm ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.fm, dlsReading.fm);
+            int result = this.TimeIndex < dlsReading.TimeIndex ? -1 : this.TimeIndex > dlsReading.TimeIndex ? 1 : this.TimeIndex == dlsReading.TimeIndex ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.TimeIndex, dlsReading.TimeIndex);
             if (result != 0)
               return result;
-            result = this.fn < dlsReading.fn ? -1 : this.fn > dlsReading.fn ? 1 : this.fn == dlsReading.fn ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.fn, dlsReading.fn);
+            result = this.TemperatureIndex < dlsReading.TemperatureIndex ? -1 : this.TemperatureIndex > dlsReading.TemperatureIndex ? 1 : this.TemperatureIndex == dlsReading.TemperatureIndex ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, this.TemperatureIndex, dlsReading.TemperatureIndex);
             if (result < 0)
               return result;
             return Measurements.CompareDlsReadingRestWith(comp, this, dlsReading, result, null);
@@ -75,7 +75,7 @@ namespace TORRETO.DynamoCore.Common
           {
             get
             {
-              return this.fq / this.fs;
+              return this.SlsIntensityIndex / this.LaserMonitorIndex;
             }
           }
 
@@ -86,7 +86,7 @@ namespace TORRETO.DynamoCore.Common
           {
             get
             {
-              return this.fr * 100.0 / this.fs;
+              return this.ForwardMonitorIndex * 100.0 / this.LaserMonitorIndex;
             }
           }
 
@@ -95,7 +95,7 @@ namespace TORRETO.DynamoCore.Common
             if (this == null)
               return 0;
 
-            return Measurements.HashDlsReading(comp, this, null);
+            return Measurements.DlsReadingHashCode(comp, this, null);
           }
 
           /// <summary>
@@ -116,7 +116,7 @@ namespace TORRETO.DynamoCore.Common
             if (this == null)
               return obj == null;
             DlsReading dlsReading = obj as DlsReading;
-            return dlsReading != null && (this.fm == dlsReading.fm && this.fn == dlsReading.fn && (this.fo == dlsReading.fo && this.fp == dlsReading.fp) && (this.fq == dlsReading.fq && this.fr == dlsReading.fr && this.fs == dlsReading.fs));
+            return dlsReading != null && (this.TimeIndex == dlsReading.TimeIndex && this.TemperatureIndex == dlsReading.TemperatureIndex && (this.DlsIntensityIndex == dlsReading.DlsIntensityIndex && this.N2PressureIndex == dlsReading.N2PressureIndex) && (this.SlsIntensityIndex == dlsReading.SlsIntensityIndex && this.ForwardMonitorIndex == dlsReading.ForwardMonitorIndex && this.LaserMonitorIndex == dlsReading.LaserMonitorIndex));
           }
 
           /// <summary>
@@ -129,9 +129,9 @@ namespace TORRETO.DynamoCore.Common
               return obj == null;
             if (obj == null)
               return false;
-            return (this.fm == obj.fm || double.IsNaN(this.fm) && double.IsNaN(obj.fm))
-              && (this.fn == obj.fn || double.IsNaN(this.fn) && double.IsNaN(obj.fn))
-              && (this.fo == obj.fo || double.IsNaN(this.fo) && double.IsNaN(obj.fo))
+            return (this.TimeIndex == obj.TimeIndex || double.IsNaN(this.TimeIndex) && double.IsNaN(obj.TimeIndex))
+              && (this.TemperatureIndex == obj.TemperatureIndex || double.IsNaN(this.TemperatureIndex) && double.IsNaN(obj.TemperatureIndex))
+              && (this.DlsIntensityIndex == obj.DlsIntensityIndex || double.IsNaN(this.DlsIntensityIndex) && double.IsNaN(obj.DlsIntensityIndex))
               && Measurements.EqualsDlsReadingRest(this, obj, null);
           }
 
@@ -315,7 +315,7 @@ namespace TORRETO.DynamoCore.Common
           {
             get
             {
-              return Enumerable.Sum(this._dlsReadings, dr => dr.fn) / this._dlsReadings.Length;
+              return Enumerable.Sum(this._dlsReadings, dr => dr.TemperatureIndex) / this._dlsReadings.Length;
             }
           }
 
@@ -326,7 +326,7 @@ namespace TORRETO.DynamoCore.Common
               // Averages the per-reading ratios, not the ratio of the averages. Readings of 2/1
               // and 3/3 give 1.5 here, while the ratio of the means would be 5/4 = 1.25. An empty
               // list gives NaN.
-              return Enumerable.Sum(this._dlsReadings, dr => dr.fq / dr.fs) / this._dlsReadings.Length;
+              return Enumerable.Sum(this._dlsReadings, dr => dr.SlsIntensityIndex / dr.LaserMonitorIndex) / this._dlsReadings.Length;
             }
           }
 
@@ -335,7 +335,7 @@ namespace TORRETO.DynamoCore.Common
             get
             {
               // Mean of fo; gives NaN for an empty list.
-              return Enumerable.Sum(this._dlsReadings, dr => dr.fo) / this._dlsReadings.Length;
+              return Enumerable.Sum(this._dlsReadings, dr => dr.DlsIntensityIndex) / this._dlsReadings.Length;
             }
           }
 
@@ -344,7 +344,7 @@ namespace TORRETO.DynamoCore.Common
             get
             {
               // Mean of fq; gives NaN for an empty list.
-              return Enumerable.Sum(this._dlsReadings, dr => dr.fq) / this._dlsReadings.Length;
+              return Enumerable.Sum(this._dlsReadings, dr => dr.SlsIntensityIndex) / this._dlsReadings.Length;
             }
           }
 
@@ -354,11 +354,11 @@ namespace TORRETO.DynamoCore.Common
             {
               DlsAcquisition dlsAcquisition = this;
               // Scales the mean intensity by instState.fd; a zero fd gives infinity or NaN.
-              double num = dlsAcquisition.DlsIntensity * 1.0 / this._instState.fd;
+              double num = dlsAcquisition.DlsIntensity * 1.0 / this._instState.LaserPowerIndex;
               // Takes the unitless value of ff. The correction applies only while 1 - ff is
               // positive, which avoids dividing by zero or flipping the sign. For example, an
               // intensity of 200, fd of 2 and ff of 0.2 give 100 / 0.8 = 125.
-              double x = 1.0 - MeasurementUnits.stripUnits(this._instState.ff);
+              double x = 1.0 - MeasurementUnits.stripUnits(this._instState.AttenuationLevelIndex);
               if (x > 0.0)
                 return num / x;
               else
@@ -372,7 +372,7 @@ namespace TORRETO.DynamoCore.Common
             {
               // Mean of the per-reading percentages; an empty list gives NaN, as does any reading
               // where fs and fr are both zero.
-              return Enumerable.Sum(this._dlsReadings, dr => dr.fr * 100.0 / dr.fs) / this._dlsReadings.Length;
+              return Enumerable.Sum(this._dlsReadings, dr => dr.ForwardMonitorIndex * 100.0 / dr.LaserMonitorIndex) / this._dlsReadings.Length;
             }
           }
 
@@ -587,7 +587,7 @@ namespace TORRETO.DynamoCore.Common
           {
             if (this == null)
               return 0;
-            return Measurements.HashCumulantsResults(comp, this, null);
+            return Measurements.CumulantsResultsHashCode(comp, this, null);
           }
 
           public override int GetHashCode()

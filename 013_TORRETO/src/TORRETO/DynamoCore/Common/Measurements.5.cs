@@ -778,7 +778,7 @@ namespace TORRETO.DynamoCore.Common
                 {
                     // Unlike the other record types, there is no obj == null check here. A null
                     // obj is passed straight to ee, so how null is ordered depends on ee.
-                    return Measurements.ee(this, obj, null);
+                    return Measurements.CompareElsEFieldMode(this, obj, null);
                 }
                 else
                 {
@@ -802,7 +802,7 @@ namespace TORRETO.DynamoCore.Common
                 {
                     // Both the raw obj and its cast are passed to ef. The cast throws
                     // InvalidCastException before this point when obj is not an ElsEFieldMode.
-                    return Measurements.ef(comp, this, obj, eEFIELDMODE, null);
+                    return Measurements.CompareElsEFieldModeWith(comp, this, obj, eEFIELDMODE, null);
                 }
                 else
                 {

@@ -31,13 +31,13 @@ namespace TORRETO.DynamoCore.Common
       // is that constant read as a signed int and overflow wraps silently. Field order matters:
       // hashing the same values in another order gives a different code, so keep it in step with
       // the type's equality.
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fs);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fr);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fq);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fp);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fo);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fn);
-      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fm);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.LaserMonitorIndex);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.ForwardMonitorIndex);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.SlsIntensityIndex);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.N2PressureIndex);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.DlsIntensityIndex);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.TemperatureIndex);
+      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.TimeIndex);
     }
 
     internal static int CumulantsResultsHashCode(
@@ -46,13 +46,13 @@ namespace TORRETO.DynamoCore.Common
       Unit unitVar)
     {
       int num = 0;
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.ge);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gd);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gc);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gb);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.ga);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fz);
-      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.fy);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._sosError);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._amplitude);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._baseline);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._diffCoeff);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._radius);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._percentPolyD);
+      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._decayTime);
     }
 
     internal static int CompareElsResults(
@@ -61,8 +61,8 @@ namespace TORRETO.DynamoCore.Common
       Unit unitVar)
     {
       IComparer genericComparer = LanguagePrimitives.GenericComparer;
-      double gm1 = @this.gm;
-      double gm2 = obj.gm;
+      double gm1 = @this.mobility;
+      double gm2 = obj.mobility;
       // A plain < / > / == chain cannot order NaN, so only when gm or gn is NaN does the
       // comparison fall through to the F# generic comparer, which gives NaN a consistent place
       // instead of reporting it equal to everything.
@@ -72,8 +72,8 @@ namespace TORRETO.DynamoCore.Common
       if (num1 > 0)
         return num1;
       IComparer genericComparer1 = LanguagePrimitives.GenericComparer;
-      double gn1 = @this.gn;
-      double gn2 = obj.gn;
+      double gn1 = @this.zetaPotential;
+      double gn2 = obj.zetaPotential;
       int num2 = gn1 < gn2 ? -1 : (gn1 > gn2 ? 1 : (gn1 == gn2 ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(genericComparer1, gn1, gn2)));
       if (num2 < 0)
         return num2;
@@ -83,7 +83,7 @@ namespace TORRETO.DynamoCore.Common
       // Ties on gm and gn fall back to go's own structural comparison; any order other than
       // less-than is passed on to dp together with num3, so the remaining fields are decided
       // there.
-      int num3 = @this.go.CompareTo((object) obj.go, genericComparer2);
+      int num3 = @this.zetaPotentialModel.CompareTo((object) obj.zetaPotentialModel, genericComparer2);
       if (num3 < 0)
         return num3;
       else 
@@ -96,15 +96,15 @@ namespace TORRETO.DynamoCore.Common
       Measurements.ElsResults objTemp,
       Unit unitVar)
     {
-      double gm1 = @this.gm;
-      double gm2 = objTemp.gm;
+      double gm1 = @this.mobility;
+      double gm2 = objTemp.mobility;
       int num1 = gm1 < gm2 ? -1 : (gm1 > gm2 ? 1 : (gm1 == gm2 ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, gm1, gm2)));
       if (num1 < 0)
         return num1;
       if (num1 > 0)
         return num1;
-      double gn1 = @this.gn;
-      double gn2 = objTemp.gn;
+      double gn1 = @this.zetaPotential;
+      double gn2 = objTemp.zetaPotential;
       int num2 = gn1 < gn2 ? -1 : (gn1 > gn2 ? 1 : (gn1 == gn2 ? 0 : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, gn1, gn2)));
       if (num2 < 0)
         return num2;
@@ -112,7 +112,7 @@ namespace TORRETO.DynamoCore.Common
         return num2;
       // Same cascade as CompareElsResults, but the caller's comparer is threaded through go and
       // the later fields rather than the default generic comparer.
-      int num3 = @this.go.CompareTo((object) objTemp.go, comp);
+      int num3 = @this.zetaPotentialModel.CompareTo((object) objTemp.zetaPotentialModel, comp);
       if (num3 < 0)
         return num3;
       else 
@@ -128,18 +128,18 @@ namespace TORRETO.DynamoCore.Common
       // Fields are hashed from the last declared (gu) back to the first (gm), while equality
       // checks them from gm forward; both must cover the same set of fields or equal values could
       // hash differently.
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gu);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gt);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gs);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gr);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.eFieldStrength);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.amplitude);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.width);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.shift);
       // The arrays go through the comparer-aware generic hash so their contents, not their
       // references, feed the hash, in line with the structural array equality used by
       // ElsResultsEquals.
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double[]>(comp, @this.gq);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double[]>(comp, @this.gp);
-      num = (num << 6) + (num >> 2) + -1640531527 + @this.go.GetHashCode(comp);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gn);
-      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.gm);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double[]>(comp, @this.mobilityGraphData);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double[]>(comp, @this.dopplerShift);
+      num = (num << 6) + (num >> 2) + -1640531527 + @this.zetaPotentialModel.GetHashCode(comp);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.zetaPotential);
+      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.mobility);
     }
 
     internal static bool ElsResultsEquals(
@@ -150,7 +150,7 @@ namespace TORRETO.DynamoCore.Common
     {
       // The doubles are compared with ==, so a result holding NaN in gm, gn, gr, gs, gt or gu is
       // never equal to itself, even though the hash still treats it consistently.
-      return @this.gm == that.gm && @this.gn == that.gn && @this.go.Equals((object) that.go, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<double[]>(comp, @this.gp, that.gp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<double[]>(comp, @this.gq, that.gq) && @this.gr == that.gr && @this.gs == that.gs && @this.gt == that.gt && @this.gu == that.gu;
+      return @this.mobility == that.mobility && @this.zetaPotential == that.zetaPotential && @this.zetaPotentialModel.Equals((object) that.zetaPotentialModel, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<double[]>(comp, @this.dopplerShift, that.dopplerShift) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<double[]>(comp, @this.mobilityGraphData, that.mobilityGraphData) && @this.shift == that.shift && @this.width == that.width && @this.amplitude == that.amplitude && @this.eFieldStrength == that.eFieldStrength;
     }
 
     internal static int CompareElsEFieldMode(
@@ -241,17 +241,17 @@ namespace TORRETO.DynamoCore.Common
       int num = 0;
       // ig is an optional result (value or error text) and is hashed structurally, so two peaks
       // differ in hash when one holds Some and the other None.
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<FSharpResult<double, string>>>(comp, @this.ig);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.ie);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<FSharpResult<double, string>>>(comp, @this._particleConcentration);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._pctPolyDisp);
       // ic and ib are ints and are added directly without a generic hash call; their raw value is
       // their hash.
-      num = (num << 6) + (num >> 2) + -1640531527 + @this.ic;
-      num = (num << 6) + (num >> 2) + -1640531527 + @this.ib;
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.ia);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.hz);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.hy);
-      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.hx);
-      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.hw);
+      num = (num << 6) + (num >> 2) + -1640531527 + @this._numRawDataPoints;
+      num = (num << 6) + (num >> 2) + -1640531527 + @this._firstRawDataIndex;
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._radius);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._decayTime);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._pctNumber);
+      num = (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._pctMass);
+      return (num << 6) + (num >> 2) + -1640531527 + LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._pctIntensity);
     }
 
     /// <summary>

@@ -122,12 +122,12 @@ namespace TORRETO.DynamoCore.Common
       internal object __DebugDisplay()
       {
         // Debugger text uses the compact %+0.8A layout; ToString uses the full %+A layout.
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetSlsParameters, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetSlsParameters, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
       }
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetSlsParameters, string>, Unit, string, string, PresetSlsParameters>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetSlsParameters, string>, Unit, string, string, PresetSlsParameters>("%+A")).Invoke(this);
       }
 
       public int CompareTo(PresetSlsParameters obj)
@@ -546,12 +546,12 @@ namespace TORRETO.DynamoCore.Common
       [DebuggerNonUserCode]
       internal object __DebugDisplay()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetUserParameters, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetUserParameters, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
       }
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetUserParameters, string>, Unit, string, string, PresetUserParameters>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetUserParameters, string>, Unit, string, string, PresetUserParameters>("%+A")).Invoke(this);
       }
 
       public int CompareTo(PresetUserParameters obj)
@@ -885,7 +885,7 @@ namespace TORRETO.DynamoCore.Common
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetMolarMassParameters, string>, Unit, string, string, PresetMolarMassParameters>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetMolarMassParameters, string>, Unit, string, string, PresetMolarMassParameters>("%+A")).Invoke(this);
       }
 
       public int CompareTo(PresetMolarMassParameters obj)
@@ -1072,7 +1072,7 @@ namespace TORRETO.DynamoCore.Common
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetParticleConcParamaters, string>, Unit, string, string, PresetParticleConcParamaters>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PresetParticleConcParamaters, string>, Unit, string, string, PresetParticleConcParamaters>("%+A")).Invoke(this);
       }
 
       public int CompareTo(PresetParticleConcParamaters obj)
@@ -1435,7 +1435,7 @@ namespace TORRETO.DynamoCore.Common
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<Preset, string>, Unit, string, string, Preset>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Preset, string>, Unit, string, string, Preset>("%+A")).Invoke(this);
       }
 
       /// <summary>
@@ -1901,7 +1901,7 @@ namespace TORRETO.DynamoCore.Common
 
       public override string ToString()
       {
-        return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<DynamoPreset, string>, Unit, string, string, DynamoPreset>("%+A")).Invoke(this);
+        return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<DynamoPreset, string>, Unit, string, string, DynamoPreset>("%+A")).Invoke(this);
       }
 
       public int CompareTo(DynamoPreset obj)
@@ -2150,7 +2150,7 @@ namespace TORRETO.DynamoCore.Common
       /// </summary>
       public override bool Invoke(Solvents.Solvent solvent)
       {
-        return string.Equals(solvent.rw, preset._solventName);
+        return string.Equals(solvent._name, preset._solventName);
       }
     }
 
@@ -2171,7 +2171,7 @@ namespace TORRETO.DynamoCore.Common
       /// </summary>
       public override bool Invoke(Cuvettes.Cuvette cuvette)
       {
-        return string.Equals(cuvette.pl, preset._cuvetteName);
+        return string.Equals(cuvette._name, preset._cuvetteName);
       }
     }
 

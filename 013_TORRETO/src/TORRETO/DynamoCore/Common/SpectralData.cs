@@ -19,7 +19,7 @@ namespace TORRETO.DynamoCore.Common
             // to keep the worst quality seen.
             switch (severity)
             {
-                case Types.Severity.Warning:
+                case Types.Severity.Caution:
                     return 1;
                 case Types.Severity.Error:
                     return 2;
@@ -707,7 +707,7 @@ namespace TORRETO.DynamoCore.Common
                 if (info == null)
                     return this;
 
-                var position = info.Value.currentPosition;
+                var position = info.Value.well;
 
                 // A position seen for the first time starts from SpectralRunningAverages.Default.
                 var found = averages.TryFind(position);
@@ -819,7 +819,7 @@ namespace TORRETO.DynamoCore.Common
                 if (info == null)
                     return this;
 
-                var scanIndex = info.Value.currentScan;
+                var scanIndex = info.Value.scanNum;
 
                 var found = perScanData.TryFind(scanIndex);
                 // A scan index seen for the first time starts from an empty scan with no positions
@@ -831,7 +831,7 @@ namespace TORRETO.DynamoCore.Common
                 // 3 and then 2 leave it at 3.
                 return new SpectralDataSet(
                     perScanData.Add(scanIndex, scanData.Update(measurement)),
-                    Math.Max(highestScanIndex, info.Value.currentScan));
+                    Math.Max(highestScanIndex, info.Value.scanNum));
             }
 
             public override string ToString()

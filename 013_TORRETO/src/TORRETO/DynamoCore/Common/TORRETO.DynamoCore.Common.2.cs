@@ -22,15 +22,15 @@ namespace TORRETO.DynamoCore.Common
       IComparer comparer1 = LanguagePrimitives.GenericComparer;
       // Ordinal comparison is culture-independent, so the order of lk values is the same on every
       // machine, and a null lk sorts before any non-null one.
-      num = string.CompareOrdinal(@this.lk, obj.lk);
+      num = string.CompareOrdinal(@this.materialField, obj.materialField);
       if (num < 0)
         return num;
       else if (num > 0)
         return num;
       IComparer comparer2 = LanguagePrimitives.GenericComparer;
       int num1;
-      double ll1 = @this.ll;
-      double ll2 = obj.ll;
+      double ll1 = @this.sampleRealRiField;
+      double ll2 = obj.sampleRealRiField;
       if (ll1 < ll2)
         num1 = -1;
       else if (ll1 > ll2)
@@ -52,8 +52,8 @@ namespace TORRETO.DynamoCore.Common
       if (num > 0)
         return num;
       IComparer comparer4 = LanguagePrimitives.GenericComparer;
-      double lm1 = @this.lm;
-      double lm2 = obj.lm;
+      double lm1 = @this.sampleImaginaryRiField;
+      double lm2 = obj.sampleImaginaryRiField;
       if (lm1 < lm2)
         return -1;
       else if (lm1 > lm2)
@@ -74,14 +74,14 @@ namespace TORRETO.DynamoCore.Common
     internal static int CompareParticleConcParamatersWithComparer(IComparer comp, UserParameters.ParticleConcParamaters @this, UserParameters.ParticleConcParamaters particleConcParamaters, Unit unitVar)
     {
       int num;
-      num = string.CompareOrdinal(@this.lk, particleConcParamaters.lk);
+      num = string.CompareOrdinal(@this.materialField, particleConcParamaters.materialField);
       if (num < 0)
         return num;
       else if (num > 0)
         return num;
       int num1;
-      double ll1 = @this.ll;
-      double ll2 = particleConcParamaters.ll;
+      double ll1 = @this.sampleRealRiField;
+      double ll2 = particleConcParamaters.sampleRealRiField;
       int num2;
       if (ll1 < ll2)
         num2 = -1;
@@ -102,8 +102,8 @@ namespace TORRETO.DynamoCore.Common
         return num1;
       if (num1 > 0)
         return num1;
-      double lm1 = @this.lm;
-      double lm2 = particleConcParamaters.lm;
+      double lm1 = @this.sampleImaginaryRiField;
+      double lm2 = particleConcParamaters.sampleImaginaryRiField;
       if (lm1 < lm2)
         return -1;
       else if (lm1 > lm2)
@@ -129,19 +129,19 @@ namespace TORRETO.DynamoCore.Common
       // -1640531527 is added at every step, and the shifts (num << 6) + (num >> 2) spread earlier
       // bits so equal fields in different positions do not cancel out. Overflow wraps silently,
       // which is fine for a hash.
-      num = -1640531527 + ((@this.oe ? 1 : 0) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + ((@this._n2AlwaysOn ? 1 : 0) + ((num << 6) + (num >> 2)));
       // Optional values are hashed through the comparer so that None and Some hash consistently
       // with structural equality.
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<double>>(comp, @this.od) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<double>>(comp, @this.oc) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + ((@this.ob ? 1 : 0) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (@this.oa + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this.nz) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<double>>(comp, @this._attenuationLevel) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpOption<double>>(comp, @this._laserPower) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + ((@this._autoAttenuationEnabled ? 1 : 0) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (@this._numberOfAcquisitions + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double>(comp, @this._acquisitionTime) + ((num << 6) + (num >> 2)));
       // ny, nx and nw are hashed through their own structural GetHashCode so the comparer reaches
       // nested members.
-      num = -1640531527 + (@this.ny.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (@this.nx.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-      num = -1640531527 + (@this.nw.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (@this._solvent.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (@this._wellSelection.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+      num = -1640531527 + (@this._wellCount.GetHashCode(comp) + ((num << 6) + (num >> 2)));
       return num;
     }
 

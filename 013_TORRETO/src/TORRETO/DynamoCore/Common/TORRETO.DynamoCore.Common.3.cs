@@ -412,13 +412,13 @@ public static partial class UserParameters
                         {
                             MolarMass molarMass = (MolarMass)(object)this;
                             MolarMassParameters item = molarMass.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(item.le);
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(item.constantsField);
                         }
                     case 2:
                         {
                             ParticleConcentration concentration = (ParticleConcentration)(object)this;
                             ParticleConcParamaters item = concentration.item;
-                            return FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(item.lj);
+                            return FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(item.constantsField);
                         }
                     case 3:
                         {
@@ -429,12 +429,12 @@ public static partial class UserParameters
                             // for an absent option.
                             FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants> molarMassConstants =
                                 (object)molarMassOption != null
-                                    ? FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(molarMassOption.Value.le)
+                                    ? FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(molarMassOption.Value.constantsField)
                                     : null;
                             FSharpOption<ParticleConcParamaters> concentrationOption = item.particleConcentration;
                             FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants> concentrationConstants =
                                 (object)concentrationOption != null
-                                    ? FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(concentrationOption.Value.lj)
+                                    ? FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>.Some(concentrationOption.Value.constantsField)
                                     : null;
                             // When both sets are present, the molar-mass constants win and the
                             // particle-concentration constants are ignored. When neither is
@@ -585,12 +585,12 @@ public static partial class UserParameters
             {
                 if (obj != null)
                 {
-                    if (this.lj.Equals(obj.lj))
+                    if (this.constantsField.Equals(obj.constantsField))
                     {
-                        if (string.Equals(this.lk, obj.lk))
+                        if (string.Equals(this.materialField, obj.materialField))
                         {
-                            double num1 = this.ll;
-                            double num2 = obj.ll;
+                            double num1 = this.sampleRealRiField;
+                            double num2 = obj.sampleRealRiField;
                             int num3;
                             // Floating-point equality here differs from ==: two NaNs count as
                             // equal. This keeps Equals reflexive, so a record with a NaN field
@@ -615,8 +615,8 @@ public static partial class UserParameters
 
                             if (num3 != 0)
                             {
-                                num1 = this.lm;
-                                num2 = obj.lm;
+                                num1 = this.sampleImaginaryRiField;
+                                num2 = obj.sampleImaginaryRiField;
                                 if (num1 == num2)
                                     return true;
                                 // Same NaN rule for lm: NaN equals NaN, and any NaN against a

@@ -24,18 +24,18 @@
             return false;
           // Any field compared with == here while the IEquatable overload below uses Equals can
           // give different answers for doubles: NaN == NaN is false, but NaN.Equals(NaN) is true.
-          return lp.Equals((object)other.lp, comp)
-            && lq == other.lq
-            && lr == other.lr
-            && ls == other.ls
-            && lt == other.lt
-            && lu == other.lu
-            && lv == other.lv
-            && lw == other.lw
-            && lx == other.lx
-            && ly.Equals((object)other.ly, comp)
-            && lz == other.lz
-            && ma == other.ma;
+          return _zetaPotentialModel.Equals((object)other._zetaPotentialModel, comp)
+            && _ionicStrength == other._ionicStrength
+            && _useRhFromDlsMeasurement == other._useRhFromDlsMeasurement
+            && _rH == other._rH
+            && _electricFieldFrequency == other._electricFieldFrequency
+            && _elsCollectionPeriod == other._elsCollectionPeriod
+            && _adaptiveElsCollectionOn == other._adaptiveElsCollectionOn
+            && _adaptiveRelStdErrorThreshold == other._adaptiveRelStdErrorThreshold
+            && _adaptiveAbsStdErrorThreshold == other._adaptiveAbsStdErrorThreshold
+            && _adaptiveFieldStrength.Equals((object)other._adaptiveFieldStrength, comp)
+            && _maxElsCollectionPeriod == other._maxElsCollectionPeriod
+            && _nominalFieldStrength == other._nominalFieldStrength;
         }
 
         public static double LegacyDefaultCurrentAmplitude => 3.0;
@@ -50,18 +50,18 @@
         {
           if (obj == null)
             return false;
-          return lp.Equals(obj.lp)
-            && lq.Equals(obj.lq)
-            && lr == obj.lr
-            && ls.Equals(obj.ls)
-            && lt.Equals(obj.lt)
-            && lu.Equals(obj.lu)
-            && lv == obj.lv
-            && lw.Equals(obj.lw)
-            && lx.Equals(obj.lx)
-            && ly.Equals(obj.ly)
-            && lz.Equals(obj.lz)
-            && ma.Equals(obj.ma);
+          return _zetaPotentialModel.Equals(obj._zetaPotentialModel)
+            && _ionicStrength.Equals(obj._ionicStrength)
+            && _useRhFromDlsMeasurement == obj._useRhFromDlsMeasurement
+            && _rH.Equals(obj._rH)
+            && _electricFieldFrequency.Equals(obj._electricFieldFrequency)
+            && _elsCollectionPeriod.Equals(obj._elsCollectionPeriod)
+            && _adaptiveElsCollectionOn == obj._adaptiveElsCollectionOn
+            && _adaptiveRelStdErrorThreshold.Equals(obj._adaptiveRelStdErrorThreshold)
+            && _adaptiveAbsStdErrorThreshold.Equals(obj._adaptiveAbsStdErrorThreshold)
+            && _adaptiveFieldStrength.Equals(obj._adaptiveFieldStrength)
+            && _maxElsCollectionPeriod.Equals(obj._maxElsCollectionPeriod)
+            && _nominalFieldStrength.Equals(obj._nominalFieldStrength);
         }
 
         /// <summary>

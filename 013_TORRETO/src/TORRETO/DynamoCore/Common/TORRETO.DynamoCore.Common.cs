@@ -57,11 +57,11 @@ namespace TORRETO.DynamoCore.Common
                     // step is num = -1640531527 + (hash + (num << 6) + (num >> 2)). Reordering the
                     // steps changes every hash value, so keep the order fixed wherever hashes are
                     // stored or compared across runs.
-                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, hv) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, hu) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, ht) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, hs) + ((num << 6) + (num >> 2)));
-                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, hr) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _radius) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _decayTime) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _pctNumber) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _pctMass) + ((num << 6) + (num >> 2)));
+                    num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _pctIntensity) + ((num << 6) + (num >> 2)));
                     Result = num;
                 }
                 return Result;
@@ -92,7 +92,7 @@ namespace TORRETO.DynamoCore.Common
                         // evaluation stops at the first mismatch. The comparer argument is ignored
                         // here, so structural equality and plain equality only agree if the helper
                         // used by Equals(RawResultDataPoint) also compares with ==.
-                        Result = (hr == y.hr && (hs == y.hs && (ht == y.ht && (hu == y.hu && hv == y.hv))));
+                        Result = (_pctIntensity == y._pctIntensity && (_pctMass == y._pctMass && (_pctNumber == y._pctNumber && (_decayTime == y._decayTime && _radius == y._radius))));
                     }
                     else
                     {
@@ -117,7 +117,7 @@ namespace TORRETO.DynamoCore.Common
                     {
                         // hr is checked first. The remaining fields are left to the helper, and it
                         // is only called when hr matches.
-                        Result = hr.Equals(obj.hr) && Measurements.EqualsRawResultDataPointRest(this, obj, null);
+                        Result = _pctIntensity.Equals(obj._pctIntensity) && Measurements.EqualsRawResultDataPointRest(this, obj, null);
                     }
                     else
                     {
@@ -363,7 +363,7 @@ namespace TORRETO.DynamoCore.Common
                 }
                 else
                 {
-                    Result = Measurements.HashPeakValue(comp, this, null);
+                    Result = Measurements.PeakValueHashCode(comp, this, null);
                 }
                 return Result;
             }

@@ -402,7 +402,7 @@ namespace TORRETO.DynamoCore.Common{
               return num;
             }
             else {
-              return UserParameters.CompareParticleConcParamatersWith(comp, this, typedObj, null);
+              return UserParameters.CompareParticleConcParamatersWithComparer(comp, this, typedObj, null);
             }
           }
           else {

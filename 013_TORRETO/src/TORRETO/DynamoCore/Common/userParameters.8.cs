@@ -26,7 +26,7 @@ namespace TORRETO.DynamoCore.Common {
             return 1;
           } else {
             int num;
-            num = nw.CompareTo((object) obj1.nw, comp);
+            num = _wellCount.CompareTo((object) obj1._wellCount, comp);
             if (num < 0) {
               return num;
             } else {
@@ -60,7 +60,7 @@ namespace TORRETO.DynamoCore.Common {
             return 1;
           } else {
             int num;
-            num = nw.CompareTo((object) obj.nw, LanguagePrimitives.GenericComparer);
+            num = _wellCount.CompareTo((object) obj._wellCount, LanguagePrimitives.GenericComparer);
             if (num < 0) {
               return num;
             } else {
@@ -85,7 +85,7 @@ namespace TORRETO.DynamoCore.Common {
       /// </summary>
       public int GetHashCode(IEqualityComparer comp) {
         if (this != null) {
-          return UserParameters.kz(comp, this, null);
+          return UserParameters.HashPlateQuickMeasurementParameters(comp, this, null);
         } else {
           return 0;
         }
@@ -106,7 +106,7 @@ namespace TORRETO.DynamoCore.Common {
         if (this != null) {
           var that = obj as PlateQuickMeasurementParameters;
           if (that != null) {
-            if (nw.Equals((object) that.nw, comp)) {
+            if (_wellCount.Equals((object) that._wellCount, comp)) {
               return UserParameters.la(this, that, comp, null);
             } else {
               return false;
@@ -125,7 +125,7 @@ namespace TORRETO.DynamoCore.Common {
       public bool Equals(PlateQuickMeasurementParameters obj) {
         if (this != null) {
           if (obj != null) {
-            if (nw.Equals(obj.nw)) {
+            if (_wellCount.Equals(obj._wellCount)) {
               return UserParameters.lb(this, obj, null);
             } else {
               return false;
@@ -160,7 +160,7 @@ namespace TORRETO.DynamoCore.Common {
       /// </summary>
       [CompilationMapping(SourceConstructFlags.Value)]
       public static Sample Default {
-        get { return userParameters.pi; }
+        get { return UserParameterDefaults.DefaultSample; }
       }
 
       /// <summary>
@@ -348,7 +348,7 @@ namespace TORRETO.DynamoCore.Common {
         /// Formats through F# %+A, which prints the record structurally with every field named.
         /// </summary>
         public override string ToString() {
-          return PrintfModule.PrintFormatToString((PrintfFormat<
+          return ExtraTopLevelOperators.PrintFormatToString((PrintfFormat<
                                                     FSharpFunc<Sample, string>, Unit,
                                                     string, string>) new PrintfFormat<FSharpFunc<Sample, string>,
                                                     Unit, string, string, Sample>("%+A")).Invoke(this);

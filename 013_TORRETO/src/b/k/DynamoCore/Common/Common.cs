@@ -5,7 +5,6 @@ using Microsoft.FSharp.Reflection;
 using NLog;
 using TORRETO.FsUtilities;
 using TORRETO.DynamoCore.Instrument;
-using static TORRETO.DynamoCore.Instrument.UtilsShared;
 using Microsoft.FSharp.Core.CompilerServices;
 using SolventOffset = TORRETO.DynamoCore.Common.Common.SolventOffset;
 

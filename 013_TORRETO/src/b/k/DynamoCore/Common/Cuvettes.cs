@@ -19,25 +19,25 @@ static class Cuvettes
     /// <summary>
     /// Numbers run 2 to 8 with no 1, so a lookup by number finds nothing for 1 in this list.
     /// </summary>
-    internal readonly static Cuvette defaultDisposable = new Cuvette(2, "DLS Disposable Cuvette", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.MelsaliaDisposable, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+    internal readonly static Cuvette defaultDisposable = new Cuvette(2, "DLS Disposable Cuvette", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.MelsaliaDisposable, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultQuartz =
-        new(3, "Quartz Cuvette", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.MelsaliaQuartz, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new(3, "Quartz Cuvette", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.MelsaliaQuartz, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultPeekZeta =
-        new(4, "Flow Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.PEEKZetaCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new(4, "Flow Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.PEEKZetaCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultZetaDisposable =
-        new(5, "Zeta Disposable Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.MelsaliaDisposableZetaCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new(5, "Zeta Disposable Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.MelsaliaDisposableZetaCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultDipcell =
-        new(6, "Dip Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.DipCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new(6, "Dip Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.DipCell, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultGenericDlsOnly =
-        new Cuvette(7, "Generic DLS Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.GenericDlsOnly, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new Cuvette(7, "Generic DLS Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.GenericDlsOnly, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     internal readonly static Cuvette defaultGenericDlsEls =
-        new(8, "Generic Zeta Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.CuvetteId.GenericDlsEls, CuvetteVolume.FourtyFiveMicroLiters, null, null);
+        new(8, "Generic Zeta Cell", null, FSharpList<SolventOffset>.Empty, CuvetteId.yz.GenericDlsEls, CuvetteVolume.FourtyFiveMicroLiters, null, null);
 
     /// <summary>
     /// The list order is not the number order: the generic zeta cell (8) comes before the generic
