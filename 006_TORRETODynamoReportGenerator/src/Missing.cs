@@ -73,6 +73,8 @@ namespace TORRETO.Dynamo.ReportGenerator
         aac = index; aad = lowRadius; aae = highRadius; aaf = radius; aag = percentPolydispersity; aah = percentIntensity; aai = percentMass; aaj = particleConcentration;
       }
 
+      public int index => aac;
+
       public int GetHashCode(IEqualityComparer comp) => hashRange(comp, this, null);
       public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
       public bool Equals(object obj, IEqualityComparer comp) => equalsRange(this, obj, comp, null);

@@ -145,7 +145,7 @@ namespace TORRETO.Dynamo.Management.XML
             /// </summary>
             public DynamoConfig()
             {
-                storageSpaceSettings = new StorageSpaceSettings { AlmostFull = 1000.0, Full = 200.0 };
+                storageSpaceSettings = new StorageSpaceSettings { AlmostFull = 90.0, Full = 95.0 };
                 exportSettings = new ExportSettings { NetworkExportLocation = "", NetworkExportUsername = "", NetworkExportPasswordEnc = "" };
                 analyticsSettings = new AnalyticsSettings();
                 resultsSettings = new ResultsSettings { MaxNumberOfMeasurements = 100, MaxNumberOfGraphTraces = 10 };
@@ -630,5 +630,18 @@ namespace TORRETO.Dynamo.Management.Storage
         {
             return table.FindAll().Select(e => (int)table.EntityMapper.Id.Getter(e)).DefaultIfEmpty(0).Max() + 1;
         }
+    }
+}
+
+namespace TORRETO.FsUtilities
+{
+    /// <summary>
+    /// The unit conversions of MeasurementUnits in the postfix form the protobuf modules call.
+    /// </summary>
+    internal static class MeasurementUnitsExtensions
+    {
+        internal static double stripUnits(this double x) => MeasurementUnits.stripUnits(x);
+
+        internal static double addUnits(this double x) => MeasurementUnits.addUnits(x);
     }
 }

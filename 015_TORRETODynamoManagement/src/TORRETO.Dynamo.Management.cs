@@ -34,6 +34,18 @@ namespace TORRETO.Dynamo.Management
             return num;
         }
 
+        internal static bool EqualsSelectedInstrument(SelectedInstrument @this, SelectedInstrument that, IEqualityComparer comp, Unit unitVar)
+        {
+            return @this._info.Equals(that._info, comp)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._stop, that._stop)
+                && @this._actions.Equals(that._actions, comp)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._data, that._data)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._dataPub, that._dataPub)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._state, that._state)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._connection, that._connection)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, @this._rawAlarms, that._rawAlarms);
+        }
+
         /// <summary>
         /// This is an immutable record holding a selected instrument's details and actor handles.
         /// There is a handle for stopping it, its control actions, and subscriptions to readings,

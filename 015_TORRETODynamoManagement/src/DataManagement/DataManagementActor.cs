@@ -16,7 +16,7 @@ using static TORRETO.Common.Directories;
 using TORRETO.DynamoCore.Collection;
 using static TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes;
-using static TORRETO.DynamoCore.Instrument.Types;
+using static TORRETO.Dynamo.Management.Types;
 using TORRETO.Dynamo.Management.Export;
 using TORRETO.Dynamo.Management.ReportGeneration;
 using TORRETO.Dynamo.Management.Storage;

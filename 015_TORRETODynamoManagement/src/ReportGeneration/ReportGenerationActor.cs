@@ -542,7 +542,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             IComparable,
             IStructuralComparable
         {
-            public ReportGenerationInfo(string name, string @operator, string comments, FSharpList<Measurements.Measurement> measurements, double wavelength, InstrumentConstants.DlsConstants dlsConstants, SampleContainers.SampleContainer sampleContainer, Solvents.Solvent solvent, UserParameters.SlsParameters slsParameters, FSharpOption<UserParameters.ElsParameters> elsParameters, InstrumentInfo.InstrumentType instrumentType, string networkName, string serialNumber, string firmwareVersion, double equilibrationTime, bool pressurized, int experimentId, FSharpOption<Akkling.ActorRefs.IActorRef<ReportStatusMsg>> reportStatusRecv, bool sizeAsDiameter)
+            public ReportGenerationInfo(string name, string @operator, string comments, FSharpList<Measurements.Measurement> measurements, double wavelength, InstrumentConstants.DlsConstants dlsConstants, SampleContainers.Container sampleContainer, Solvents.Solvent solvent, UserParameters.SlsParameters slsParameters, FSharpOption<UserParameters.ElsParameters> elsParameters, InstrumentInfo.InstrumentType instrumentType, string networkName, string serialNumber, string firmwareVersion, double equilibrationTime, bool pressurized, int experimentId, FSharpOption<Akkling.ActorRefs.IActorRef<ReportStatusMsg>> reportStatusRecv, bool sizeAsDiameter)
             {
                 this.name = name;
                 this.@operator = @operator;
@@ -577,7 +577,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
 
             public InstrumentConstants.DlsConstants dlsConstants { get; }
 
-            public SampleContainers.SampleContainer sampleContainer { get; }
+            public SampleContainers.Container sampleContainer { get; }
 
             public Solvents.Solvent solvent { get; }
 
@@ -638,7 +638,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 if (result == 0) result = compareWith(comp, solvent, that.solvent);
                 if (result == 0) result = compareWith(comp, slsParameters, that.slsParameters);
                 if (result == 0) result = compareWith(comp, elsParameters, that.elsParameters);
-                if (result == 0) result = instrumentType.CompareTo((object)that.instrumentType, comp);
+                if (result == 0) result = instrumentType.CompareTo((object)that.instrumentType);
                 if (result == 0) result = string.CompareOrdinal(networkName, that.networkName);
                 if (result == 0) result = string.CompareOrdinal(serialNumber, that.serialNumber);
                 if (result == 0) result = string.CompareOrdinal(firmwareVersion, that.firmwareVersion);
@@ -979,7 +979,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             /// Tags follow the order of the CuvetteId cases. Tag 2 and any tag not listed fall back
             /// to MelsaliaQuartz, so a new cuvette case would silently be reported as quartz.
             /// </summary>
-            internal static ReportTypes.CuvetteId translateCuvetteId(CuvetteIds.CuvetteId cuvette)
+            internal static ReportTypes.CuvetteId translateCuvetteId(CuvetteIds.yz cuvette)
             {
                 switch (cuvette.Tag)
                 {
@@ -994,9 +994,9 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     case 5:
                         return ReportTypes.CuvetteId.DipCell;
                     case 6:
-                        return ReportTypes.CuvetteId.GenericDlsOnly;
-                    case 7:
                         return ReportTypes.CuvetteId.GenericDlsEls;
+                    case 7:
+                        return ReportTypes.CuvetteId.GenericDlsOnly;
                     case 2:
                     default:
                         return ReportTypes.CuvetteId.MelsaliaQuartz;
@@ -1145,7 +1145,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             internal static FSharpResult<FSharpOption<double>, string> pressureFromPressurizationData(FSharpList<Measurements.PressurizationData> pressurizationData, Unit _arg2)
             {
                 FSharpList<double> pressures = ListModule.Collect<Measurements.PressurizationData, double>(PressureValues.Instance, pressurizationData);
-                FSharpResult<Unit, string> notEmpty = FsToolkit.ErrorHandling.Result.requireNotEmpty<string, double>("No pressure Data", pressures);
+                FSharpResult<Unit, string> notEmpty = FsToolkit.ErrorHandling.Result.requireNotEmpty<string, FSharpList<double>, double>("No pressure Data", pressures);
                 if (notEmpty.IsError)
                 {
                     return FSharpResult<FSharpOption<double>, string>.NewError(notEmpty.ErrorValue);
@@ -1191,7 +1191,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 // pressure when no measurement carries pressurization data or when all of their
                 // pressure lists are empty.
                 FSharpList<Measurements.PressurizationData> pressurizationData = ListModule.Choose<Measurements.Measurement, Measurements.PressurizationData>(MeasurementPressurization.Instance, info.measurements);
-                FSharpResult<Unit, string> hasPressurization = FsToolkit.ErrorHandling.Result.requireNotEmpty<string, Measurements.PressurizationData>("No Pressurization Data", pressurizationData);
+                FSharpResult<Unit, string> hasPressurization = FsToolkit.ErrorHandling.Result.requireNotEmpty<string, FSharpList<Measurements.PressurizationData>, Measurements.PressurizationData>("No Pressurization Data", pressurizationData);
                 FSharpResult<FSharpOption<double>, string> pressureResult;
                 if (hasPressurization.IsOk)
                 {
@@ -1208,7 +1208,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 bool isAdaptive = info.elsParameters != null && info.elsParameters.Value.adaptiveElsCollectionOn;
 
                 Cuvettes.Cuvette cuvette;
-                if (info.sampleContainer is SampleContainers.SampleContainer.WellType)
+                if (info.sampleContainer is SampleContainers.Container.WellType)
                 {
                     // Well-type sample containers always throw here, so a report can only be built
                     // for a cuvette container. Any exception raised inside makeReport leaves it
@@ -1217,7 +1217,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 }
                 else
                 {
-                    cuvette = ((SampleContainers.SampleContainer.CuvetteType)info.sampleContainer).Item;
+                    cuvette = ((SampleContainers.Container.CuvetteType)info.sampleContainer).Item;
                 }
 
                 ReportTypes.ReportType reportType;
@@ -1225,10 +1225,10 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 switch (info.slsParameters.Tag)
                 {
                     case 0:
-                        reportType = hasEls ? ReportTypes.ReportType.SizeAndZeta : ReportTypes.ReportType.Size;
+                        reportType = hasEls ? ReportTypes.ReportType.SizeZeta : ReportTypes.ReportType.Size;
                         break;
                     case 2:
-                        reportType = hasEls ? ReportTypes.ReportType.SizeParticleConcentrationAndZeta : ReportTypes.ReportType.SizeAndParticleConcentration;
+                        reportType = hasEls ? ReportTypes.ReportType.ZetaPc : ReportTypes.ReportType.SizePc;
                         break;
                     case 3:
                         // Slot 3 of the SLS parameters has no report layout and always throws
@@ -1236,7 +1236,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                         // explicitly; every other tag is treated as a molar mass layout.
                         throw new Exception("MolarMassAndParticleConcentration not supported for report generation");
                     default:
-                        reportType = hasEls ? ReportTypes.ReportType.SizeMolarMassAndZeta : ReportTypes.ReportType.SizeAndMolarMass;
+                        reportType = hasEls ? ReportTypes.ReportType.SizeZeta : ReportTypes.ReportType.SizeMw;
                         break;
                 }
 
@@ -1245,7 +1245,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 // contrast, becomes Some null, because string.Equals(null, "") is false.
                 FSharpOption<string> @operator = string.Equals(info.@operator, "") ? null : FSharpOption<string>.Some(info.@operator);
                 FSharpOption<string> comments = string.Equals(info.comments, "") ? null : FSharpOption<string>.Some(info.comments);
-                ReportTypes.InstrumentSection instrumentSection = new ReportTypes.InstrumentSection(results, info.instrumentType.Name, info.serialNumber, scatteringAngle, null, info.wavelength, @operator, comments, FSharpOption<int>.Some(info.instrumentType.Generation), pressure);
+                ReportTypes.InstrumentSection instrumentSection = new ReportTypes.InstrumentSection(results, Storage.Protobuffers.Instrument.instrumentName(info.instrumentType), info.serialNumber, scatteringAngle, null, info.wavelength, @operator, comments, FSharpOption<int>.Some(Storage.Protobuffers.Instrument.instrumentGeneration(info.instrumentType)), pressure);
                 // The size section is always present. The 100.0 passed here matches the value
                 // passed to the zeta section.
                 FSharpOption<ReportTypes.SizeSection> sizeSection = FSharpOption<ReportTypes.SizeSection>.Some(new ReportTypes.SizeSection(results, 100.0, FSharpOption<double>.Some(info.equilibrationTime), FSharpOption<bool>.Some(info.pressurized)));
@@ -1288,7 +1288,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     FSharpOption<FSharpResult<ReportTypes.Regularization, string>> regularization = results[0].regularization;
                     if (regularization != null && regularization.Value.IsOk)
                     {
-                        ranges = regularization.Value.ResultValue.ranges;
+                        ranges = regularization.Value.ResultValue.Ranges;
                     }
 
                     reportTable = ReportTypes.ReportTable.NewSingleResultTableCase(new ReportTypes.SingleResultTable(ranges, info.sizeAsDiameter));
@@ -1379,14 +1379,14 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     ReportTypes.MeasurementDataSeverity severity;
                     switch (violation.severity)
                     {
-                        case DataQualityTypes.Severity.Warning:
-                            severity = ReportTypes.MeasurementDataSeverity.Warning;
+                        case DataQualityTypes.Severity.Caution:
+                            severity = ReportTypes.MeasurementDataSeverity.Caution;
                             break;
                         case DataQualityTypes.Severity.Error:
                             severity = ReportTypes.MeasurementDataSeverity.Error;
                             break;
-                        case DataQualityTypes.Severity.Info:
-                            severity = ReportTypes.MeasurementDataSeverity.Info;
+                        case DataQualityTypes.Severity.NotApplicable:
+                            severity = ReportTypes.MeasurementDataSeverity.Good;
                             break;
                         // Any severity beyond the three known ones is reported as Unknown rather
                         // than failing.
@@ -1478,7 +1478,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 {
                     return meas.dataQuality.violations
                         .Select(violation => violation.result)
-                        .Any(result => result == DataQualityTypes.Violation.DetectorSaturated);
+                        .Any(result => result == DataQualityTypes.Violation.ElsDetectorSaturated);
                 }
             }
 

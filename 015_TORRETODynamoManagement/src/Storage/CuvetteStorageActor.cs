@@ -1,7 +1,7 @@
 using Akka.Actor;
 using Akkling;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.Cuvettes;
+using static TORRETO.DynamoCore.Common.Cuvettes;
 using TORRETO.Dynamo.Management.Database;
 using TORRETO.Dynamo.Management.Storage.Protobuffers.Cuvette;
 
@@ -13,6 +13,8 @@ public static class CuvetteStorageActor
     [CompilationMapping(SourceConstructFlags.ObjectType)]
     internal class Serializer : ItemStorageActor.ISerializer<Cuvette>
     {
+        public byte[] Serialize(Cuvette item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeCuvette(item));
+
         /// <summary>
         /// Rebuilds the cuvette from the stored bytes under the given database id; any exception
         /// becomes an Error result with its text.

@@ -33,7 +33,7 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 // Result.requireHead yields Ok with the first element, or Error carrying the
                 // stored exception when the list is empty; elements after the first are ignored.
-                return Result.requireHead<Exception, ExperimentInfoData>(this.error, (IEnumerable<ExperimentInfoData>)xs);
+                return Result.requireHead<Exception, IEnumerable<ExperimentInfoData>, ExperimentInfoData>(this.error, (IEnumerable<ExperimentInfoData>)xs);
             }
         }
 

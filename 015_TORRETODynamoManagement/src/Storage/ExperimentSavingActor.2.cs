@@ -2,8 +2,8 @@ using System;
 using Akka.Actor;
 using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.UserParameters;
-using TORRETO.DynamoCore.Instrument.Info.Types;
+using static TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Instrument.Info.Types;
 using static TORRETO.TouchPersistence.Persistence.IDynamoDatabase;
 
 namespace TORRETO.Dynamo.Management.Storage;
@@ -438,7 +438,7 @@ public static partial class ExperimentSavingActor {
         /// escaping to the caller.
         /// </summary>
         internal static FSharpResult<ActorImpl, string> Create(ExperimentSavingActorProps ps) {
-            return FsToolkit.ErrorHandling.ResultCE.result.TryWith<ActorImpl, string>(new ExperimentSavingActor.CreateActorImplBody(ps), ExperimentSavingActor.CreateActorImplErrorHandler.Instance);
+            return tryMakeExperimentSavingActor(ps);
         }
     }
 }

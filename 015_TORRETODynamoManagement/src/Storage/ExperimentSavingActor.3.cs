@@ -13,8 +13,6 @@ namespace TORRETO.Dynamo.Management.Storage {
 
     using NLog;
 
-    using static ProtocolBuffers;
-
     using System;
     using System.Data;
     using System.Threading.Tasks;
@@ -22,7 +20,6 @@ namespace TORRETO.Dynamo.Management.Storage {
     using System.Text;
 
     using TouchPersistence.Persistence;
-    using TouchPersistence.Persistence.Experiment;
 
     using WAkka;
     using WAkka.Common;
@@ -91,7 +88,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                     FSharpFunc<Unit, ActionBase<Unit, EsExtra>>.FromConverter(_ => {
                         // A snapshot with expInfoSaved already set skips rewriting the experiment
                         // record; otherwise it is written once before the event loop starts.
-                        var start = state.expInfoSaved
+                        var start = state.expInfoSavingDone
                             ? ActionBase<Unit, EsExtra>.NewDone(null)
                             : startWithExpInfo(state);
                         return CommonActions.bindBase(
@@ -99,7 +96,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                                 // A non-empty inProgress means the actor stopped between starting
                                 // a save and persisting its result, so that save is replayed
                                 // before normal handling resumes.
-                                var inProgress = state.inProgress;
+                                var inProgress = state.savingInProgress;
                                 if (inProgress != null) {
                                     if (inProgress.Value is Private.SavingInProgressState.ImageSavingInProgress img) {
                                         return recoverSavingImage(state, img.item1, img._id, img.item3);
@@ -136,15 +133,11 @@ namespace TORRETO.Dynamo.Management.Storage {
                                 var expInfoTask = 
                                     Task.Run(async () => {
                                         var newExpInfo =
-                                            await db.updateOrNewWithBinaryAsync<ProtocolBuffers.Experiment.ExperimentInfo, ExperimentInfoOid>(
-                                                new DatabaseCrud.UpdateOrNewIdSupplier(DatabaseCrud.newOid<ExperimentInfoOid>),
-                                                DatabaseCrud.updateOrNewExpInfo,
-                                                (ProtocolBuffers.Experiment.ExperimentInfo _) => expInfo,
-                                                cts.Token);
+                                            await db.ExperimentInfos.UpdateExperimentInfo(expInfo, cts.Token);
                             
                                         // NoSender is used because the message comes from a task,
                                         // not from another actor.
-                                        self.Tell(Private.DatabaseStatus.NewActive, Akka.Actor.ActorRefs.NoSender);
+                                        self.Tell(Private.DatabaseStatus.SavingExperimentInfoDone, Akka.Actor.ActorRefs.NoSender);
                                     });
                                 return evtLoop(state);
                             }),
@@ -158,32 +151,10 @@ namespace TORRETO.Dynamo.Management.Storage {
                 MeasurementOid measId,
                 MeasurementData measData) {
                 return CommonActions.bindBase(
-                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Unit, EsExtra>>.FromConverter(self => {
-                        var updateMeasTask = Task.Run(async () => {
-                            // Recovery reuses the id recorded in the snapshot for both the new-id
-                            // supplier and the reader, so the replayed write updates the same row
-                            // instead of adding a duplicate.
-                            var measDataDb =
-                                await db.updateOrNewWithBinaryAsync<ProtocolBuffers.Measurement.Measurement, MeasurementOid>(
-                                    new DatabaseCrud.UpdateOrNewIdSupplier(() => measId),
-                                    (IDataReader rdr) => measId,
-                                    (ProtocolBuffers.Measurement.Measurement _) => measData.typed,
-                                    cts.Token);
-                            MeasurementOid measId0 = measDataDb.objId;
-        
-                            var newEvt = new Private.Evt.SavedMeasurement(measId0, measDataDb.typed, measDataDb.bytes);
-                            // The result is sent back as an internal message rather than applied
-                            // here, because this runs on a pool thread and actor state may only
-                            // change inside the actor.
-                            self.Underlying.Tell(Private.InternalMsg.NewInternalEvt.NewSavedMeasurement(newEvt), Akka.Actor.ActorRefs.NoSender);
-                        });
-                        // inProgress is kept set while the replayed write runs, so a second
-                        // restart before SavedMeasurement arrives recovers it again.
-                        return evtLoop(state with { 
-                                inProgress = FSharpOption<Private.SavingInProgressState>.Some(
-                                     Private.SavingInProgressState.NewMeasurementInProgress(measId, measData))
-                        });
-                    }),
+                    // The stored id is reused, so replaying the save overwrites the earlier row
+                    // instead of adding a duplicate.
+                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Unit, EsExtra>>.FromConverter(self =>
+                        resumeSavingMeasurement(state, measId, measData, self)),
                     CommonActions.getActor<Private.DatabaseStatus, EsExtra>());
             }
 
@@ -193,27 +164,10 @@ namespace TORRETO.Dynamo.Management.Storage {
                 ImagesOid imageId,
                 byte[] image) {
                 return CommonActions.bindBase(
-                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Unit, EsExtra>>.FromConverter(self => {
-                        var updateImageTask = Task.Run(async () => {
-                                // As with measurements, the stored image id is supplied for both
-                                // paths so that replaying the save overwrites the earlier row.
-                                var imageDataDb =
-                                    await db.updateOrNewWithBinaryAsync<byte[], ImagesOid>(
-                                        new DatabaseCrud.UpdateOrNewIdSupplier(() => imageId),
-                                        (IDataReader rdr) => imageId,
-                                        (byte[] _) => image,
-                                        cts.Token);
-                                var imgId = imageDataDb.objId;
-
-                                var newEvt = new Private.Evt.SavedImage(imgId, data, imageDataDb.typed);
-                                self.Underlying.Tell(Private.InternalMsg.NewInternalEvt.NewSavedImage(newEvt), Akka.Actor.ActorRefs.NoSender);
-                        });
-                        return evtLoop(state with { 
-                                inProgress = FSharpOption<Private.SavingInProgressState>.Some(
-                                     Private.SavingInProgressState.NewImageSavingInProgress(data, imageId,
-                                         image))
-                        });
-                    }),
+                    // As with measurements, the stored image id is reused so that replaying
+                    // the save overwrites the earlier row.
+                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Unit, EsExtra>>.FromConverter(self =>
+                        resumeSavingImage(state, data, imageId, image, self)),
                     CommonActions.getActor<Private.DatabaseStatus, EsExtra>());
             }
 
@@ -225,61 +179,23 @@ namespace TORRETO.Dynamo.Management.Storage {
             internal ActionBase<Private.Evt, SimpleExtra> handleSimple(Private.SnapshotState state) =>
                 CommonActions.bindBase(
                     FSharpFunc<object, ActionBase<Private.Evt, SimpleExtra>>.FromConverter(
-                        msg => saveMeasurement(state, new Private.RequestSavingMeasurementData(msg))),
+                        msg => handleOther(state, msg)),
                     WAkka.Simple.Actions.Receive.Any());
             
             internal ActionBase<Private.Evt, SimpleExtra> saveImage(Private.SnapshotState state, MeasurementData meas,
                 FSharpList<MeasurementData> rest,
                 byte[] image) {
                 return CommonActions.bindBase(
-                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Private.Evt, SimpleExtra>>.FromConverter(self => {
-                        var updateImageTask = Task.Run(async () => {
-                                // addOrIgnore reads the id from the first column of the returned
-                                // row, so a row that already exists yields its existing id instead
-                                // of failing.
-                                var imgDataDb = await db.addOrIgnoreWithBinaryAsync<byte[], ImagesOid>(
-                                    (IDataReader rdr) => rdr.GetString(0),
-                                    image,
-                                    cts.Token);
-                                var imgId = imgDataDb.objId;
-                                var newEvt = new Private.Evt.SavedImage(imgId, meas, imgDataDb.typed);
-                                self.Underlying.Tell(Private.InternalMsg.NewInternalEvt.NewSavedImage(newEvt), Akka.Actor.ActorRefs.NoSender);
-                        });
-                        // The save is recorded as in progress before the write can finish, with -1
-                        // as the id because the real id is only known once the database returns
-                        // it.
-                        return ActionBase<Private.Evt, SimpleExtra>.NewDone(Private.Evt.NewUpdatedStateAndNoSnapshot(state with {
-                            inProgress = FSharpOption<Private.SavingInProgressState>.Some(Private.SavingInProgressState.NewImageSavingInProgress(meas,
-                                new ImagesOid(-1), image)),
-                            pending = rest,
-                        }));
-                    }),
+                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Private.Evt, SimpleExtra>>.FromConverter(self =>
+                        startSavingImage(state, meas, rest, image, self)),
                     CommonActions.getActor<Private.DatabaseStatus, SimpleExtra>());
             }
             
             internal ActionBase<Private.Evt, SimpleExtra> saveMeasurement(Private.SnapshotState state, 
                 Private.RequestSavingMeasurementData data) {
                 return CommonActions.bindBase(
-                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Private.Evt, SimpleExtra>>.FromConverter(self => {
-                        var updateMeasTask = Task.Run(async () => {
-                                var measDataDb =
-                                    await db.addOrIgnoreWithBinaryAsync<ProtocolBuffers.Measurement.Measurement, MeasurementOid>(
-                                        (IDataReader rdr) => rdr.GetString(0),
-                                        data._data.typed,
-                                        cts.Token);
-                                MeasurementOid measId = measDataDb.objId;
-        
-                                var newEvt = new Private.Evt.SavedMeasurement(measId, measDataDb.typed, measDataDb.bytes);
-                                self.Underlying.Tell(Private.InternalMsg.NewInternalEvt.NewSavedMeasurement(newEvt), Akka.Actor.ActorRefs.NoSender);
-                        });
-
-                        // The measurement is recorded with an empty image list and id -1; the real
-                        // id arrives later in SavedMeasurement.
-                        return ActionBase<Private.Evt, SimpleExtra>.NewDone(Private.Evt.NewUpdatedStateAndNoSnapshot(state with {
-                            inProgress = FSharpOption<Private.SavingInProgressState>.Some(
-                                Private.SavingInProgressState.NewMeasurementInProgress(new MeasurementOid(-1), new MeasurementData(data._data, FSharpList<Protobuffers.Image.Image>.Empty))),
-                        }));
-                    }),
+                    FSharpFunc<IActorRef<Private.DatabaseStatus>, ActionBase<Private.Evt, SimpleExtra>>.FromConverter(self =>
+                        startSavingMeasurement(state, data, self)),
                     CommonActions.getActor<Private.DatabaseStatus, SimpleExtra>());
             }
             
@@ -302,10 +218,10 @@ namespace TORRETO.Dynamo.Management.Storage {
         /// </summary>
         internal static FSharpResult<ActorImpl, string> tryMakeExperimentSavingActor(ExperimentSavingActorProps ps) {
             try {
-                logger.Info($"Creating ExperimentSavingActor with file path {ps.filePath}");
-                IDynamoDatabase.IDatabase db = ps.createDb.Invoke(ps.filePath);
+                logger.Info($"Creating ExperimentSavingActor with file path {ps.expFilePath}");
+                IDynamoDatabase.IDatabase db = ps.createDatabase.Invoke(ps.expFilePath);
                 return FSharpResult<ActorImpl, string>.NewOk(
-                    new ActorImpl(db, ps.userParameters, ps.instInfo, ps.filePath, ps.cts, ps.deleteExpOnExit));
+                    new ActorImpl(db, ps.userParameters, ps.instInfo, ps.expFilePath, ps.recv, ps.stopPubSub));
             }
             catch (Exception err) {
                 // Only the exception message is kept; the stack trace is not logged.

@@ -53,7 +53,7 @@ namespace TORRETO.Dynamo.Management.Storage
             private ActionBase<Private.Evt, SimpleExtra> startSavingMeasurement(Private.SnapshotState state, Private.RequestSavingMeasurementData data, IActorRef<Private.DatabaseStatus> self)
             {
                 var firmwareVersions = instInfo.constants.firmwareVersions;
-                var results = data.meas.results;
+                var results = data.meas.measurement;
                 // F# treats a null option as None, so a missing image id becomes None in the
                 // stored record.
                 FSharpOption<string> imageIdText = data.imageId == null
@@ -89,12 +89,12 @@ namespace TORRETO.Dynamo.Management.Storage
                 // data.rest.
                 return actor.Return<Private.Evt, SimpleExtra>(Private.Evt.NewStartedSavingMeasurement(
                     new Private.SnapshotState(
-                        state.experiment, 
+                        state.expInfoSavingDone, 
                         FSharpOption<Private.SavingInProgressState>.Some(Private.SavingInProgressState.NewMeasurementInProgress(measId, data.meas)), 
-                        data.rest, 
-                        state.errors, 
-                        state.currNewMeasurementsSaved, 
-                        state.totalNewMeasurementsSaved)));
+                        data.queuedMeas, 
+                        state.allDoneReceived, 
+                        state.finishedMeasCount, 
+                        state.totalMeasCount)));
             }
 
             /// <summary>
@@ -110,12 +110,12 @@ namespace TORRETO.Dynamo.Management.Storage
                 var savingState = Private.SavingInProgressState.NewImageSavingInProgress(meas, imageData.id, image);
                 return actor.Return<Private.Evt, SimpleExtra>(Private.Evt.NewStartedSavingImage(
                     new Private.SnapshotState(
-                        state.experiment, 
+                        state.expInfoSavingDone, 
                         FSharpOption<Private.SavingInProgressState>.Some(savingState), 
                         rest, 
-                        state.errors, 
-                        state.currNewMeasurementsSaved, 
-                        state.totalNewMeasurementsSaved)));
+                        state.allDoneReceived, 
+                        state.finishedMeasCount, 
+                        state.totalMeasCount)));
             }
 
             private ActionBase<Private.Evt, SimpleExtra> handleOther(Private.SnapshotState state, object other)
@@ -131,7 +131,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // queue is empty; otherwise the actor records that it should finish
                             // once the remaining saves complete.
                             case var _ when req.IsAllDone:
-                                if (state.savingInProgress == null && state.pending.IsEmpty){
+                                if (state.savingInProgress == null && state.queuedMeasurements.IsEmpty){
                                     logger.Info("All done message received and nothing left to save");
                                     return actor.Return<Private.Evt, SimpleExtra>(Private.Evt.DoneWithEverything);
                                 }
@@ -162,12 +162,12 @@ namespace TORRETO.Dynamo.Management.Storage
                             case Private.DatabaseStatus.SavingMeasurementDone _:
                                 // Example: with 3 measurements already saved in this session, the
                                 // requester is told 4 along with the running total.
-                                var newFinishedMeasCount = state.currNewMeasurementsSaved + 1;
+                                var newFinishedMeasCount = state.finishedMeasCount + 1;
                                 // The progress message goes to the requester first; the
                                 // MeasurementSaved event is produced only after that send.
                                 return bindBase(
                                     FuncConvert.FromFunc<Unit, ActionBase<Private.Evt, SimpleExtra>>(_ => actor.Return<Private.Evt, SimpleExtra>(Private.Evt.NewMeasurementSaved(newFinishedMeasCount))),
-                                    send<ExperimentSavingActorResponseMsg, SimpleExtra>(recv, ExperimentSavingActorResponseMsg.NewSavingMeasurementDone(newFinishedMeasCount, state.totalNewMeasurementsSaved)));
+                                    send<ExperimentSavingActorResponseMsg, SimpleExtra>(recv, ExperimentSavingActorResponseMsg.NewSavingMeasurementDone(newFinishedMeasCount, state.totalMeasCount)));
                             case Private.DatabaseStatus.SavingError data:
                                 var err = data.Item;
                                 return actor.Return<Private.Evt, SimpleExtra>(Private.Evt.NewFailedToSave(err));

@@ -99,7 +99,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// with. They exist only so that evtLoop can run after the earlier action completes.
         /// </summary>
         [Serializable]
-        internal sealed class ContinueAfterNewMeasurement : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class ContinueAfterNewMeasurement : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -113,7 +113,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class ContinueAfterStartedSaving : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class ContinueAfterStartedSaving : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -127,7 +127,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class ContinueAfterImageSaved : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class ContinueAfterImageSaved : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -141,7 +141,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class ContinueAfterMeasurementSaved : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class ContinueAfterMeasurementSaved : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -155,7 +155,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class SendAfterMeasurementSavedSnapshot : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class SendAfterMeasurementSavedSnapshot : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -177,7 +177,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// is not deleted on this path.
         /// </summary>
         [Serializable]
-        internal sealed class StopAfterError : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class StopAfterError : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -194,7 +194,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class StopAfterDone : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class StopAfterDone : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -208,7 +208,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class StopAfterCancel : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class StopAfterCancel : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -225,7 +225,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class HandleEvt : FSharpFunc<Private.Evt, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class HandleEvt : FSharpFunc<Private.Evt, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
@@ -250,7 +250,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // over. The snapshot is saved first, then the actor sends itself
                             // SaveMeasurementIfAvailable, so saving can begin with whatever was
                             // queued before the start.
-                            Private.SnapshotState newState = new Private.SnapshotState(true, null, state.Measurements, state.ExperimentEnded, state.FinishedMeasCount, state.MeasCount);
+                            Private.SnapshotState newState = new Private.SnapshotState(true, null, state.queuedMeasurements, state.allDoneReceived, state.finishedMeasCount, state.totalMeasCount);
                             return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(new ExperimentSavingActor.SendAfterStartSnapshot(this.@this, self, newState), Actions.saveSnapshot<Private.SnapshotState>(newState));
                         }
                     case 1:
@@ -262,7 +262,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // list, so this costs time in proportion to the queue length.
                             // MeasCount counts every measurement received; with 3 already queued,
                             // it goes from 3 to 4. No snapshot is taken here.
-                            Private.SnapshotState newState = new Private.SnapshotState(state.Started, state.InProgress, Microsoft.FSharp.Core.Operators.op_Append<MeasurementData>(state.Measurements, FSharpList<MeasurementData>.Cons(_meas, FSharpList<MeasurementData>.Empty)), state.ExperimentEnded, state.FinishedMeasCount, state.MeasCount + 1);
+                            Private.SnapshotState newState = new Private.SnapshotState(state.expInfoSavingDone, state.savingInProgress, Microsoft.FSharp.Core.Operators.op_Append<MeasurementData>(state.queuedMeasurements, FSharpList<MeasurementData>.Cons(_meas, FSharpList<MeasurementData>.Empty)), state.allDoneReceived, state.finishedMeasCount, state.totalMeasCount + 1);
                             // The kick message is sent on every new measurement. A save already in
                             // progress has to be handled wherever SaveMeasurementIfAvailable is
                             // processed, because this line does not check InProgress.
@@ -294,7 +294,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // with the image id wrapped in Some so the record can refer to it. The
                             // state is left unchanged, so InProgress still holds the image entry
                             // until the measurement finishes.
-                            return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(new ExperimentSavingActor.ContinueAfterImageSaved(this.@this, state), CommonActions.send<Private.InternalMsg, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(self, Private.InternalMsg.NewRequestSavingMeasurement(new Private.RequestSavingMeasurementData(_meas, state.Measurements, FSharpOption<Tag<ImageIdTag>>.Some(_id)))));
+                            return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(new ExperimentSavingActor.ContinueAfterImageSaved(this.@this, state), CommonActions.send<Private.InternalMsg, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>(self, Private.InternalMsg.NewRequestSavingMeasurement(new Private.RequestSavingMeasurementData(_meas, state.queuedMeasurements, FSharpOption<Tag<ImageIdTag>>.Some(_id)))));
                         }
                     case 5:
                         {
@@ -303,7 +303,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // Clearing InProgress with null marks the actor idle again.
                             // FinishedMeasCount is taken from the event rather than incremented
                             // here, so replaying the event gives the same count.
-                            Private.SnapshotState newState = new Private.SnapshotState(state.Started, null, state.Measurements, state.ExperimentEnded, _finishedMeasCount, state.MeasCount);
+                            Private.SnapshotState newState = new Private.SnapshotState(state.expInfoSavingDone, null, state.queuedMeasurements, state.allDoneReceived, _finishedMeasCount, state.totalMeasCount);
                             // The snapshot is saved before SaveMeasurementIfAvailable is sent, so
                             // the next measurement can only start after the cleared state has been
                             // stored.
@@ -314,7 +314,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // This only sets ExperimentEnded, with no snapshot and no message.
                             // Finishing relies on other code seeing this flag when the queue is
                             // empty.
-                            return this.@this.evtLoop(new Private.SnapshotState(state.Started, state.InProgress, state.Measurements, true, state.FinishedMeasCount, state.MeasCount));
+                            return this.@this.evtLoop(new Private.SnapshotState(state.expInfoSavingDone, state.savingInProgress, state.queuedMeasurements, true, state.finishedMeasCount, state.totalMeasCount));
                         }
                     case 7:
                         {
@@ -337,7 +337,7 @@ namespace TORRETO.Dynamo.Management.Storage
                             // Once the experiment has ended, cancel is ignored and the loop
                             // continues with the state unchanged. This keeps a finished file from
                             // being deleted by a late cancel.
-                            if (state.ExperimentEnded)
+                            if (state.allDoneReceived)
                             {
                                 return this.@this.evtLoop(state);
                             }
@@ -354,7 +354,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         [Serializable]
-        internal sealed class PersistEvt : FSharpFunc<IActorRef<Private.InternalMsg>, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
+        internal sealed partial class PersistEvt : FSharpFunc<IActorRef<Private.InternalMsg>, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;

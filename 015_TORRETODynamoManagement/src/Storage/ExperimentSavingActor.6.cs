@@ -388,29 +388,29 @@ namespace TORRETO.Dynamo.Management.Storage
                 /// Set once the experiment information has been written; queued measurements are
                 /// meant to follow it.
                 /// </summary>
-                internal bool _expInfoSavingDone;
+                internal bool qp;
                 /// <summary>
                 /// None when no measurement or image is mid-save; Some carries the partial state
                 /// until it can be persisted.
                 /// </summary>
-                internal FSharpOption<ExperimentSavingActor.Private.SavingInProgressState> _savingInProgress;
+                internal FSharpOption<ExperimentSavingActor.Private.SavingInProgressState> qq;
                 /// <summary>
                 /// Measurements waiting for the current save to finish, held as an immutable F#
                 /// list.
                 /// </summary>
-                internal FSharpList<MeasurementData> _queuedMeasurements;
-                internal bool _field3;
-                internal int _field4;
-                internal int _field5;
+                internal FSharpList<MeasurementData> qr;
+                internal bool qs;
+                internal int qt;
+                internal int qu;
 
                 [CompilationMapping(SourceConstructFlags.Field, 0)]
-                internal bool expInfoSavingDone => this._expInfoSavingDone;
+                internal bool expInfoSavingDone => this.qp;
 
                 [CompilationMapping(SourceConstructFlags.Field, 1)]
-                internal FSharpOption<SavingInProgressState> savingInProgress => this._savingInProgress;
+                internal FSharpOption<SavingInProgressState> savingInProgress => this.qq;
 
                 [CompilationMapping(SourceConstructFlags.Field, 2)]
-                internal FSharpList<MeasurementData> queuedMeasurements => this._queuedMeasurements;
+                internal FSharpList<MeasurementData> queuedMeasurements => this.qr;
             }
         }
     }

@@ -13,9 +13,9 @@ public static partial class ExperimentSavingActor
     {
         internal partial class Evt
         {
-            internal partial class dc
+            internal partial class FailedToSaveProxy
             {
-                public dc(FailedToSave obj)
+                public FailedToSaveProxy(FailedToSave obj)
                 {
                     _obj = obj;
                 }

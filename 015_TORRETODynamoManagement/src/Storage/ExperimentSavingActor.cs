@@ -39,11 +39,11 @@ public static partial class ExperimentSavingActor
             // Uses the supplied id when one is given; otherwise picks a random one from 0 to
             // Int32.MaxValue - 1. The random id is not checked against names already in use, so
             // two actors can end up with the same random name.
-            int id = ps.uniqueId switch {var v when v is not null => v.Value, _ => new Random().Next(Int32.MaxValue)};
+            int id = ps.id switch {var v when v is not null => v.Value, _ => new Random().Next(Int32.MaxValue)};
             // The name is built only from the id, so starting twice with the same uniqueId asks
             // for the same name under the same factory.
             string actorName = $"experiment-saving-actor-{id}";
-            Akka.Actor.IActorRefFactory f = (ps.parentActorRefFactory);
+            Akka.Actor.IActorRefFactory f = (ps.parent);
             // The first argument is passed as null and the name is set through Props.Named.
             EventSourcedProps inputProps = new EventSourcedProps(null, Props.Named(actorName));
             // The handler gets the restored snapshot state, or None when no snapshot exists yet,
@@ -56,10 +56,10 @@ public static partial class ExperimentSavingActor
                         Unit,
                         EventSourcedExtra<SnapshotExtra<ExperimentSavingActor.Private.SnapshotState>>
                     >
-                > handlerFunction = new RunFromSnapshot(actor);
+                > handlerFunction = new InitialActionFunc(actor);
             // The snapshot state type and the message type a are fixed here. The caller picks a,
             // and it must match the messages the handler actually accepts.
-            IActorRef<a> newActor = Spawn.WithSnapshots<ExperimentSavingActor.Private.SnapshotState, a>(f, inputProps, handlerFunction);
+            IActorRef<a> newActor = WAkka.Spawn.WithSnapshots<ExperimentSavingActor.Private.SnapshotState, a>(f, inputProps, handlerFunction);
             return FSharpResult<IActorRef<a>, System.String>.NewOk(newActor);
         }
         else
@@ -126,9 +126,9 @@ public static partial class ExperimentSavingActor
                 if (obj is not null)
                 {
                     int num =
-                        _measurement.CompareTo(
-                            (object)obj._measurement,
-                            LanguagePrimitives.GenericComparer);
+                        LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(
+                            LanguagePrimitives.GenericComparer, _measurement,
+                            obj._measurement);
                     if (num < 0)
                     {
                         return num;
@@ -179,8 +179,8 @@ public static partial class ExperimentSavingActor
                 if ((MeasurementData)obj is not null)
                 {
                     int num =
-                        _measurement.CompareTo(
-                            (object)obj2._measurement, comp);
+                        LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(
+                            comp, _measurement, obj2._measurement);
                     if (num < 0)
                     {
                         return num;
@@ -690,7 +690,7 @@ public static partial class ExperimentSavingActor
             }
         }
 
-        [DebuggerTypeProxy(typeof(_AllDone_DebugTypeProxy))]
+        [DebuggerTypeProxy(typeof(AllDoneDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         [Serializable]
         [SpecialName]
@@ -702,7 +702,7 @@ public static partial class ExperimentSavingActor
             }
         }
 
-        [DebuggerTypeProxy(typeof(_Stop_DebugTypeProxy))]
+        [DebuggerTypeProxy(typeof(StopDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         [Serializable]
         [SpecialName]

@@ -1,15 +1,16 @@
 using System;
 using System.Collections;
 using Akkling;
-using Experiments;
+using Experiment = TORRETO.Dynamo.Management.Storage.Experiments.Experiment;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument.Control;
 using TORRETO.DynamoCore.Instrument.Info;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
+    using Types = TORRETO.DynamoCore.Instrument.Info.Types;
     /// <summary>
     /// This module contains the actor for storing all experiment files. Rehydration of the experiments
     /// continues until completed.

@@ -8,7 +8,7 @@ using NLog;
 using static TORRETO.Dynamo.Management.Storage.Protobuffers.LegacyExperiment.P2D;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
-using Experiment = Experiments.Experiment;
+using Experiment = TORRETO.Dynamo.Management.Storage.Experiments.Experiment;
 using ReportGenerationActor = TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor;
 
 namespace TORRETO.Dynamo.Management.Storage

@@ -9,6 +9,8 @@ using Microsoft.FSharp.Core;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
 using Microsoft.FSharp.Core.CompilerServices;
+using InstrumentType = TORRETO.DynamoCore.Instrument.Info.Types.InstrumentType;
+using UserParametersWorkflow = TORRETO.DynamoCore.Common.UserParameters.Workflow;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
@@ -292,7 +294,10 @@ namespace TORRETO.Dynamo.Management.Storage
             internal long xq;
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal Workflow xr;
+            internal UserParametersWorkflow xr;
+
+            [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+            internal InstrumentType xs;
 
             [CompilationMapping(SourceConstructFlags.Field, 0)]
             public int Id => xo;
@@ -304,17 +309,21 @@ namespace TORRETO.Dynamo.Management.Storage
             public long date => xq;
 
             [CompilationMapping(SourceConstructFlags.Field, 3)]
-            public Workflow workflow => xr;
+            public InstrumentType instrumentType => xs;
+
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
+            public UserParametersWorkflow workflow => xr;
 
             /// <summary>
             /// No validation is done. Name may be null, and date is stored as given, with no unit
             /// implied by this code.
             /// </summary>
-            public Experiment(int id, string name, long date, Workflow workflow)
+            public Experiment(int id, string name, long date, InstrumentType instrumentType, UserParametersWorkflow workflow)
             {
                 xo = id;
                 xp = name;
                 xq = date;
+                xs = instrumentType;
                 xr = workflow;
             }
 
@@ -360,7 +369,13 @@ namespace TORRETO.Dynamo.Management.Storage
                         return num;
                     }
 
-                    return Operators.Compare<Workflow>(xr, obj.xr);
+                    num = xs.CompareTo(obj.xs);
+                    if (num != 0)
+                    {
+                        return num;
+                    }
+
+                    return Operators.Compare<UserParametersWorkflow>(xr, obj.xr);
                 }
 
                 return 1;
@@ -406,7 +421,13 @@ namespace TORRETO.Dynamo.Management.Storage
                         return num;
                     }
 
-                    return Operators.Compare<Workflow>(xr, obj2.xr);
+                    num = xs.CompareTo(obj2.xs);
+                    if (num != 0)
+                    {
+                        return num;
+                    }
+
+                    return Operators.Compare<UserParametersWorkflow>(xr, obj2.xr);
                 }
 
                 return 1;
@@ -453,7 +474,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 {
                     // Fields are tested in the cheapest order, and string.Equals compares
                     // ordinally. This keeps equality consistent with the ordering above.
-                    if (xo == experiment.xo && string.Equals(xp, experiment.xp) && xq == experiment.xq)
+                    if (xo == experiment.xo && string.Equals(xp, experiment.xp) && xq == experiment.xq && comp.Equals(xs, experiment.xs))
                     {
                         // Workflow equality goes through the supplied comparer here, while
                         // Equals(Experiment) uses object.Equals. Both end up comparing tags.
@@ -475,7 +496,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
                 if (obj != null)
                 {
-                    if (xo == obj.xo && string.Equals(xp, obj.xp) && xq == obj.xq)
+                    if (xo == obj.xo && string.Equals(xp, obj.xp) && xq == obj.xq && object.Equals(xs, obj.xs))
                     {
                         return object.Equals(xr, obj.xr);
                     }

@@ -1,7 +1,7 @@
 using Akka.Actor;
 using Akkling;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.LeakCheck;
+using LeakCheck = TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult;
 using TORRETO.Dynamo.Management.Database;
 using static TORRETO.Dynamo.Management.Storage.Protobuffers.LeakCheck;
 
@@ -13,6 +13,8 @@ public static class LeakCheckStorageActor
     [CompilationMapping(SourceConstructFlags.ObjectType)]
     internal class Serializer : ItemStorageActor.ISerializer<LeakCheck>
     {
+        public byte[] Serialize(LeakCheck item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeLeakCheck(item));
+
         /// <summary>
         /// Rebuilds the leak check from the stored bytes under the given database id; parse or
         /// extraction failures come back as an Error, not an exception.

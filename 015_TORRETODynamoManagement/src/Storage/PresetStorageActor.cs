@@ -3,12 +3,13 @@ using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Core;
 using TORRETO.Dynamo.Management.Database;
 using TORRETO.DynamoCore.Common;
-using TORRETO.DynamoCore.Common.Presets;
+using static TORRETO.DynamoCore.Common.Presets;
 using TORRETO.DynamoCore.Instrument;
 using TORRETO.DynamoCore.Instrument.Info;
 using Google.Protobuf;
 using ProtoPresets = TORRETO.Dynamo.ProtocolBuffers.Presets;
 namespace TORRETO.Dynamo.Management.Storage;
+using Types = TORRETO.DynamoCore.Instrument.Info.Types;
 
 public static class PresetStorageActor { 
     /// <summary>
@@ -65,10 +66,10 @@ public static class PresetStorageActor {
             // The instrument type written with the preset depends only on the wavelength class.
             // Any class not matched explicitly is written as HplcDawn.
             var instrumentType =
-                wavelengthClass.IsRefractiveIndexMatched ? Types.InstrumentType.Nanostar :
-                wavelengthClass.IsRefractiveIndexMatchedElsOnly ? Types.InstrumentType.Nanostar2 :
-                wavelengthClass.IsRed ? Types.InstrumentType.ZetaStar :
-                wavelengthClass.IsNir ? Types.InstrumentType.WPR3 :
+                wavelengthClass.IsNanostarDefault ? Types.InstrumentType.Nanostar :
+                wavelengthClass.IsNanostar2Default ? Types.InstrumentType.Nanostar2 :
+                wavelengthClass.IsZetastarDefault ? Types.InstrumentType.ZetaStar :
+                wavelengthClass.IsWPRDefault ? Types.InstrumentType.WPR3 :
                 Types.InstrumentType.HplcDawn;
             var preset = Protobuffers.Presets.D2P.makeDynamoPreset(item, instrumentType);
             return preset.ToByteArray();

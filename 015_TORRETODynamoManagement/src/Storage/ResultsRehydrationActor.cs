@@ -4,7 +4,7 @@ using System.Diagnostics;
 using Akka.Actor;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using Logger = WAkka.Common.Logger;

@@ -13,6 +13,8 @@ public static class SolventStorageActor
     [CompilationMapping(SourceConstructFlags.ObjectType)]
     internal class Serializer : ItemStorageActor.ISerializer<Solvent>
     {
+        public byte[] Serialize(Solvent item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeSolvent(item));
+
         /// <summary>
         /// Rebuilds the solvent from the stored bytes under the given database id; any failure is
         /// returned as an Error holding the exception text, never thrown.

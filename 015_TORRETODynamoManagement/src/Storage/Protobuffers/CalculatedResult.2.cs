@@ -138,12 +138,12 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                         ZetaPotential = e.zetaPotential.stripUnits(),
                         ZetaPotentialModel =
                                     e.zetaPotentialModel.IsSmoluchowski
-                                        ? PB.Parameters.ZetaPotentialModel.SMOLUCHOWSKI :
+                                        ? PB.Parameters.ZetaPotentialModel.Smoluchowski :
                                     e.zetaPotentialModel.IsHuckel
-                                        ? PB.Parameters.ZetaPotentialModel.HUCKEL :
+                                        ? PB.Parameters.ZetaPotentialModel.Huckel :
                                     e.zetaPotentialModel.IsHenry
-                                        ? PB.Parameters.ZetaPotentialModel.HENRY
-                                        : PB.Parameters.ZetaPotentialModel.SMOLUCHOWSKI,
+                                        ? PB.Parameters.ZetaPotentialModel.Henry
+                                        : PB.Parameters.ZetaPotentialModel.Smoluchowski,
                         Shift = e.shift,
                         Width = e.width,
                         Amplitude = e.amplitude,

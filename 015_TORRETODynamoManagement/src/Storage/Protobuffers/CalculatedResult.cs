@@ -15,7 +15,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Converts stored messages into the in-memory model; each extractor reads the result type
         /// tag first and only then reads the value fields that go with it.
         /// </summary>
-        public static class P2D
+        public static partial class P2D
         {
             public static D.OptionalCalculation<double> 
                             extractMolarMassCalculation(R.MolarMassCalculation molarMassCal)

@@ -50,7 +50,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 
                 // An empty or fully unrecognised list reads as Normal severity with no violations.
                 if (violations.Length == 0) 
-                    return new(Severity.Normal, Array.Empty<ViolationInfo>());
+                    return new(Severity.NotApplicable, Array.Empty<ViolationInfo>());
 
                 // Overall severity is the highest among the violations found; on ties MaxBy takes
                 // the first.

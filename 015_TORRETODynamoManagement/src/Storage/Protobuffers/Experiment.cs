@@ -96,7 +96,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 int num;
                 InstrumentType instrumentType = _this.instrumentType;
                 InstrumentType instrumentType2 = obj.instrumentType;
-                num = instrumentType.CompareTo(instrumentType2, genericComparer);
+                num = instrumentType.CompareTo(instrumentType2);
                 if (num < 0)
                 {
                     return num;
@@ -200,7 +200,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 int n2;
                 InstrumentType instrumentType = _this.instrumentType;
                 InstrumentType instrumentType2 = objTemp.instrumentType;
-                n2 = instrumentType.CompareTo(instrumentType2, comp);
+                n2 = instrumentType.CompareTo(instrumentType2);
                 if (n2 < 0)
                 {
                     return n2;

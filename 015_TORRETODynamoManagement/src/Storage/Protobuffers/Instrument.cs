@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 using TORRETO.FsUtilities;
 using AutoAttenuationOverride = TORRETO.DynamoCore.Daemon.DaemonTypes.AutoAttenuationOverride;
 using DlsAngle = TORRETO.DynamoCore.Daemon.DaemonTypes.DlsAngle;
-using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 using Info = TORRETO.DynamoCore.Instrument.Info;
 using InstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using TemperatureLock = TORRETO.DynamoCore.Common.Measurements.TemperatureLock;
@@ -16,12 +16,12 @@ using PbInstrumentState = TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentSt
 // configuration types into their counterparts defined by protocol buffers, and vice versa.
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
 
-    public static class Instrument 
+    public static partial class Instrument 
     {
         /**
          *  Converters from Protobuffers types to DynamoCore types.
          */
-        public static class P2D
+        public static partial class P2D
         {
             /// <summary>
             /// The codes 0 to 3 must stay in step with aaOverrideToInt; any other value throws
@@ -57,7 +57,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                     : instrument.InstrumentType switch
                     {
                         Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar => 11.35,
-                        Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar2 => 10.0,
+                        (Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType)5 => 10.0,
                         _ => 11.35
                     };
                 return new InstrumentConstants.SlsConstants(scatteringAngle, intensityLimit);
@@ -73,7 +73,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 return instrumentType switch
                 {
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar => Info.Types.InstrumentType.Nanostar,
-                    Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar2 => Info.Types.InstrumentType.Nanostar2,
+                    (Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType)5 => Info.Types.InstrumentType.Nanostar2,
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.ZetaStar => Info.Types.InstrumentType.ZetaStar,
                     Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Wpr3 => Info.Types.InstrumentType.WPR3,
                     _ => throw new Exception($"Unsupported instrument: {instrumentType}")
@@ -140,7 +140,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                     InstrumentType = args.instrumentType switch
                     {
                         { Tag: Info.Types.InstrumentType.Tags.Nanostar } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar,
-		                { Tag: Info.Types.InstrumentType.Tags.Nanostar2 } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Nanostar2,
+		                { Tag: Info.Types.InstrumentType.Tags.Nanostar2 } => (Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType)5,
                         { Tag: Info.Types.InstrumentType.Tags.ZetaStar } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.ZetaStar,
 		                { Tag: Info.Types.InstrumentType.Tags.WPR3 } => Dynamo.ProtocolBuffers.Instrument.Instrument.Types.InstrumentType.Wpr3,
                         _ => throw new Exception($"Unknown instrument type: {args.instrumentType}")
@@ -198,7 +198,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 var serial = instInfo.constants.serialNumber;
                 var compName = instInfo.constants.computerName;
                 var fwVersions = instInfo.constants.firmwareVersions;
-                var model = instInfo.instrumentType.Name;
+                var model = instrumentName(instInfo.instrumentType);
                 var instType = instInfo.instrumentType;
                 // A missing laser gives a null option, which makeInstrument stores as a wavelength
                 // of 0.0.
@@ -230,11 +230,11 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 // such a value can be written but not read back.
                 return value switch
                 {
-                    { Tag: AutoAttenuationOverride.Tags.NoOverride } => 0,
-                    { Tag: AutoAttenuationOverride.Tags.SlsDls } => 1,
-                    { Tag: AutoAttenuationOverride.Tags.DlsOnly } => 2,
-                    { Tag: AutoAttenuationOverride.Tags.Els } => 3,
-                    { Tag: AutoAttenuationOverride.Tags.Other } => ((AutoAttenuationOverride.Other) value).Item,
+                    { IsNoOverride: true } => 0,
+                    { IsSlsDls: true } => 1,
+                    { IsDlsOnly: true } => 2,
+                    { IsEls: true } => 3,
+                    { IsOther: true } => ((AutoAttenuationOverride.Other) value).Item,
                     _ => 0
                 };
             }
@@ -247,9 +247,9 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 // stored as disabled.
                 return value switch
                 {
-                    { Tag: TemperatureLock.Tags.Disabled } => 0,
-                    { Tag: TemperatureLock.Tags.DlsAngle } => 1,
-                    { Tag: TemperatureLock.Tags.Ofw } => 2,
+                    { IsSetAndWait: true } => 0,
+                    { IsSetButDontWait: true } => 1,
+                    { IsCurrentTemperature: true } => 2,
                     _ => 0
                 };
             }
@@ -280,8 +280,8 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                     AaOverride = aaOverrideToInt(instState.aaOverride),
                     DlsAngle = instState.dlsAngle switch
                     {
-                        { Tag: DlsAngle.Tags.Normal } => 0,
-                        { Tag: DlsAngle.Tags.Backscatter } => 1,
+                        { IsNormal: true } => 0,
+                        { IsBackscatter: true } => 1,
                         var dlsAngleTag => throw new Exception(
                             $"Received invalid DLS angle of type {dlsAngleTag}")
                     },

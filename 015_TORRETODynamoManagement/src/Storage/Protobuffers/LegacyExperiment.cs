@@ -7,10 +7,10 @@ using Microsoft.FSharp.Core;
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 {
     /// <summary>Functions for converting between protocol buffer experiments and domain types.</summary>
-    public static class LegacyExperiment
+    public static partial class LegacyExperiment
     {
         /// <summary>Functions for converting from protocol buffer types to domain types.</summary>
-        public static class P2D
+        public static partial class P2D
         {
             /// <summary>
             /// This is an immutable record of everything needed to restore a legacy experiment. It
@@ -265,7 +265,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         }
 
         /// <summary>Functions for converting from domain types to protocol buffer types.</summary>
-        public static class D2P
+        public static partial class D2P
         {
             /// Convert domain measurements and parameters to a legacy protocol buffers experiment.
             public static TORRETO.Dynamo.ProtocolBuffers.Experiment.LegacyExperiment makeLegacyExperiment(

@@ -2,7 +2,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers;
 
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 
 /// <summary>Provides backwards compatible instrument configuration types and
 /// conversion routines.</summary>
@@ -16,7 +16,7 @@ public static class LegacyInstrument
         /// order. When a state repeats, the later position replaces the earlier one, so numbers can
         /// skip. For example, A,B,A gives A→2 and B→1. An empty list gives an empty map.
         /// </summary>
-        public static FSharpMap<InstrumentState, int> makeLegacyInstStateMap(FSharpList<Measurement> measurements) =>
+        public static FSharpMap<InstrumentState, int> makeLegacyInstStateMap(FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement> measurements) =>
             MapModule.OfList(
                 ListModule.MapIndexed(
                     FuncConvert.FromFunc<int, InstrumentState, System.Tuple<InstrumentState, int>>((
@@ -24,7 +24,7 @@ public static class LegacyInstrument
                         instState
                     ) => new System.Tuple<InstrumentState, int>(instState, id)),
                     ListModule.Collect(
-                        FuncConvert.FromFunc<Measurement, FSharpList<InstrumentState>>(meas => ListModule.Map(FuncConvert.FromFunc<DlsAcquisition, InstrumentState>(acq => acq.instState), meas.acqs)),
+                        FuncConvert.FromFunc<TORRETO.DynamoCore.Common.Measurements.Measurement, FSharpList<InstrumentState>>(meas => ListModule.Map(FuncConvert.FromFunc<DlsAcquisition, InstrumentState>(acq => acq.instState), meas.acqs)),
                         measurements
                     )
                 )

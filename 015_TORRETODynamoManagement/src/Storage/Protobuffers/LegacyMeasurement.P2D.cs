@@ -9,7 +9,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 {
     public static partial class LegacyMeasurement
     {
-        public static class P2D
+        public static partial class P2D
         {
             /// <summary>
             /// Record holding a legacy measurement read back from storage: acquisitions plus

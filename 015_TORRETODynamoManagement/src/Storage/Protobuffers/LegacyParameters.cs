@@ -1,14 +1,15 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument;
+using Info = TORRETO.DynamoCore.Instrument.Info;
 using TORRETO.FsUtilities;
 using Proto = TORRETO.Dynamo.ProtocolBuffers;
 
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 {
-    public static class LegacyParameters
+    public static partial class LegacyParameters
     {
         public static class P2D
         {

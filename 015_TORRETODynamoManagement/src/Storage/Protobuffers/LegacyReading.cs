@@ -17,6 +17,8 @@ using ElsFrequencies = TORRETO.Dynamo.ProtocolBuffers.Readings.ElsFrequencies;
 using InstrumentState = TORRETO.DynamoCore.Common.Measurements.InstrumentState;
 using DlsReading = TORRETO.DynamoCore.Common.Measurements.DlsReading;
 using ElectrodeInfo = TORRETO.DynamoCore.Common.Measurements.ElectrodeInfo;
+using DlsAcquisition = TORRETO.DynamoCore.Common.Measurements.DlsAcquisition;
+using ElsEFieldMode = TORRETO.DynamoCore.Common.Measurements.ElsEFieldMode;
 
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
     public static partial class LegacyReading {

@@ -7,8 +7,8 @@ using Microsoft.FSharp.Collections;
 using TORRETO.Dynamo.ProtocolBuffers;
 using ProtoParameters = TORRETO.Dynamo.ProtocolBuffers.Parameters;
 using ProtoUserParameters = TORRETO.Dynamo.ProtocolBuffers.UserParameters;
-using Plate = TORRETO.Dynamo.ProtocolBuffers.Plate;
-using UserParameters = TORRETO.DynamoCore.Common.UserParameters;
+using ProtoPlate = TORRETO.Dynamo.ProtocolBuffers.Plate;
+using CommonUserParameters = TORRETO.DynamoCore.Common.UserParameters;
 
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 { 
@@ -16,10 +16,10 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
   public static partial class Parameters
   {
     /// <summary>
-    /// Five fixed values held as one tuple. Callers read them by position (Item1 to Item5), so
-    /// reordering them changes what every caller gets.
+    /// Five fixed values held as one tuple. Callers read them by name; the names follow the
+    /// alphabetical field order of the record they stand for.
     /// </summary>
-    public static ValueTuple<double, double, double, double, double> adaptiveElsConstants { get; } =
+    public static (double absoluteStandardErrorThreshold, double, double maxCollectionPeriod, double, double relativeStandardErrorThreshold) adaptiveElsConstants { get; } =
         ValueTuple.Create(0.5, 9.0, 60.0, 20.0, 9.0);
 
     public static partial class P2D
@@ -28,18 +28,18 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Reads the stored charge model. Unknown values, including the protobuf default of 0 when
         /// the field is unset, become Smoluchowski.
         /// </summary>
-        public static UserParameters.ZetaPotentialModel extractZetaPotentialModel(ProtoParameters.ZetaPotentialModel zpModel)
+        public static CommonUserParameters.ZetaPotentialModel extractZetaPotentialModel(ProtoParameters.ZetaPotentialModel zpModel)
         {
             switch (zpModel)
             {
                 case ProtoParameters.ZetaPotentialModel.Smoluchowski:
-                    return UserParameters.ZetaPotentialModel.Smoluchowski;
+                    return CommonUserParameters.ZetaPotentialModel.Smoluchowski;
                 case ProtoParameters.ZetaPotentialModel.Huckel:
-                    return UserParameters.ZetaPotentialModel.Huckel;
+                    return CommonUserParameters.ZetaPotentialModel.Huckel;
                 case ProtoParameters.ZetaPotentialModel.Henry:
-                    return UserParameters.ZetaPotentialModel.Henry;
+                    return CommonUserParameters.ZetaPotentialModel.Henry;
                 default:
-                    return UserParameters.ZetaPotentialModel.Smoluchowski;
+                    return CommonUserParameters.ZetaPotentialModel.Smoluchowski;
             }
         }
 
@@ -47,21 +47,21 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Unknown stored field strengths become Medium, which differs from the writer, where
         /// unmatched values become VeryLow.
         /// </summary>
-        public static UserParameters.ElsAdaptiveFieldStrength extractAdaptiveFieldStrength(
+        public static CommonUserParameters.ElsAdaptiveFieldStrength extractAdaptiveFieldStrength(
            ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength adaptiveFieldStrength)
         {
             switch (adaptiveFieldStrength)
             {
                 case ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.High:
-                    return UserParameters.ElsAdaptiveFieldStrength.High;
+                    return CommonUserParameters.ElsAdaptiveFieldStrength.High;
                 case ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.Medium:
-                    return UserParameters.ElsAdaptiveFieldStrength.Medium;
+                    return CommonUserParameters.ElsAdaptiveFieldStrength.Medium;
                 case ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.Low:
-                    return UserParameters.ElsAdaptiveFieldStrength.Low;
+                    return CommonUserParameters.ElsAdaptiveFieldStrength.Low;
                 case ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.VeryLow:
-                    return UserParameters.ElsAdaptiveFieldStrength.VeryLow;
+                    return CommonUserParameters.ElsAdaptiveFieldStrength.VeryLow;
                 default:
-                    return UserParameters.ElsAdaptiveFieldStrength.Medium;
+                    return CommonUserParameters.ElsAdaptiveFieldStrength.Medium;
             }
         }
 
@@ -90,18 +90,18 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// <summary>
         /// Unknown stored lock modes become SetAndWait.
         /// </summary>
-        public static UserParameters.TemperatureLock extractTemperatureLock(ProtoParameters.TemperatureLock temperatureLock)
+        public static CommonUserParameters.TemperatureLock extractTemperatureLock(ProtoParameters.TemperatureLock temperatureLock)
         {
             switch (temperatureLock)
             {
                 case ProtoParameters.TemperatureLock.SetAndWait:
-                    return UserParameters.TemperatureLock.SetAndWait;
+                    return CommonUserParameters.TemperatureLock.SetAndWait;
                 case ProtoParameters.TemperatureLock.SetButDontWait:
-                    return UserParameters.TemperatureLock.SetButDontWait;
+                    return CommonUserParameters.TemperatureLock.SetButDontWait;
                 case ProtoParameters.TemperatureLock.CurrentTemperature:
-                    return UserParameters.TemperatureLock.CurrentTemperature;
+                    return CommonUserParameters.TemperatureLock.CurrentTemperature;
                 default:
-                    return UserParameters.TemperatureLock.SetAndWait;
+                    return CommonUserParameters.TemperatureLock.SetAndWait;
             }
         }
 
@@ -134,45 +134,45 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Builds the domain ramp from the stored ramp kind. Only the two ramp kinds read a target;
         /// FixedTemp and unknown values need none and map to FixedTemp.
         /// </summary>
-        public static UserParameters.TemperatureRamp extractTemperatureRamp(ProtoUserParameters.PlateUserParameters userParams)
+        public static CommonUserParameters.TemperatureRamp extractTemperatureRamp(ProtoUserParameters.PlateUserParameters userParams)
         {
-            FSharpOption<UserParameters.TemperatureTarget> tempTarget;
+            FSharpOption<CommonUserParameters.TemperatureTarget> tempTarget;
             switch (userParams.TemperatureRamp)
             {
                 case ProtoParameters.TemperatureRamp.FixedTemp:
-                    return UserParameters.TemperatureRamp.FixedTemp;
+                    return CommonUserParameters.TemperatureRamp.FixedTemp;
                 case ProtoParameters.TemperatureRamp.ContinuousTempRamp:
                     tempTarget = extractTemperatureTarget(userParams, null);
                     // When no temperature target can be read, the continuous ramp falls back to
                     // FixedTemp instead of failing, so a ramp without a target loads as a fixed
                     // temperature.
                     return tempTarget == null
-                        ? UserParameters.TemperatureRamp.FixedTemp
-                        : UserParameters.TemperatureRamp.NewContinuousTempRamp(tempTarget.Value);
+                        ? CommonUserParameters.TemperatureRamp.FixedTemp
+                        : CommonUserParameters.TemperatureRamp.NewContinuousTempRamp(tempTarget.Value);
                 case ProtoParameters.TemperatureRamp.DiscreteTempIncrement:
                     tempTarget = extractTemperatureTarget(userParams, null);
                     // Same fallback as the continuous ramp: a discrete increment with no target
                     // becomes FixedTemp.
                     return tempTarget == null
-                        ? UserParameters.TemperatureRamp.FixedTemp
-                        : UserParameters.TemperatureRamp.NewDiscreteTempIncrement(tempTarget.Value);
+                        ? CommonUserParameters.TemperatureRamp.FixedTemp
+                        : CommonUserParameters.TemperatureRamp.NewDiscreteTempIncrement(tempTarget.Value);
                 default:
-                    return UserParameters.TemperatureRamp.FixedTemp;
+                    return CommonUserParameters.TemperatureRamp.FixedTemp;
             }
         }
 
         /// <summary>
         /// Unknown stored well counts become W96, while the writer's catch-all is W1536.
         /// </summary>
-        public static DynamoCore.Instrument.PlateTypes.WellCount extractWellCount(Plate.WellCount wellCount)
+        public static DynamoCore.Instrument.PlateTypes.WellCount extractWellCount(ProtoPlate.WellCount wellCount)
         {
             switch (wellCount)
             {
-                case Plate.WellCount._96:
+                case ProtoPlate.WellCount._96:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W96;
-                case Plate.WellCount._384:
+                case ProtoPlate.WellCount._384:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W384;
-                case Plate.WellCount._1536:
+                case ProtoPlate.WellCount._1536:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W1536;
                 default:
                     return DynamoCore.Instrument.PlateTypes.WellCount.W96;
@@ -182,39 +182,39 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// <summary>
         /// Unknown stored workflows become Size.
         /// </summary>
-        public static UserParameters.Workflow extractWorkflow(ProtoParameters.Workflow workflow)
+        public static CommonUserParameters.Workflow extractWorkflow(ProtoParameters.Workflow workflow)
         {
             switch (workflow)
             {
                 case ProtoParameters.Workflow.Size:
-                    return UserParameters.Workflow.Size;
+                    return CommonUserParameters.Workflow.Size;
                 // The stored names differ from the domain names: Rheology maps to MolarMass and
                 // Property maps to ParticleConcentration. makeWorkflow maps them back the same
                 // way, so both must change together.
                 case ProtoParameters.Workflow.MolarMassAndSize:
-                    return UserParameters.Workflow.MolarMass;
+                    return CommonUserParameters.Workflow.MolarMass;
                 case ProtoParameters.Workflow.ParticleConcentrationAndSize:
-                    return UserParameters.Workflow.ParticleConcentration;
+                    return CommonUserParameters.Workflow.ParticleConcentration;
                 case ProtoParameters.Workflow.Els:
-                    return UserParameters.Workflow.Els;
+                    return CommonUserParameters.Workflow.Els;
                 case ProtoParameters.Workflow.ElsAndParticleConcentration:
-                    return UserParameters.Workflow.ElsAndParticleConcentration;
+                    return CommonUserParameters.Workflow.ElsAndParticleConcentration;
                 case ProtoParameters.Workflow.PlateSls:
-                    return UserParameters.Workflow.PlateSls;
+                    return CommonUserParameters.Workflow.PlateSls;
                 default:
-                    return UserParameters.Workflow.Size;
+                    return CommonUserParameters.Workflow.Size;
             }
         }
     }
 
-    public static class D2P
+    public static partial class D2P
     {
-        public static ProtoParameters.ZetaPotentialModel makeZetaPotentialModel(UserParameters.ZetaPotentialModel model)
+        public static ProtoParameters.ZetaPotentialModel makeZetaPotentialModel(CommonUserParameters.ZetaPotentialModel model)
         {
             // Anything other than Smoluchowski or Huckel is written as Henry.
-            if (model == UserParameters.ZetaPotentialModel.Smoluchowski)
+            if (model == CommonUserParameters.ZetaPotentialModel.Smoluchowski)
                 return ProtoParameters.ZetaPotentialModel.Smoluchowski;
-            else if (model == UserParameters.ZetaPotentialModel.Huckel)
+            else if (model == CommonUserParameters.ZetaPotentialModel.Huckel)
                 return ProtoParameters.ZetaPotentialModel.Huckel;
             else
                 return ProtoParameters.ZetaPotentialModel.Henry;
@@ -224,7 +224,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Builds the stored ELS settings from the domain model. Current and voltage amplitudes are
         /// always written as 3.0 and 2.5, whatever the input holds.
         /// </summary>
-        public static ProtoParameters.ElsParameters makeElsParameters(UserParameters.ElsParameters userInput)
+        public static ProtoParameters.ElsParameters makeElsParameters(CommonUserParameters.ElsParameters userInput)
             => new ProtoParameters.ElsParameters {
                 ZetaPotentialModel = makeZetaPotentialModel(userInput.zetaPotentialModel),
                 IonicStrength = TORRETO.FsUtilities.MeasurementUnits.stripUnits(userInput.ionicStrength),
@@ -244,11 +244,11 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 ShortNominalFieldStrength = TORRETO.FsUtilities.MeasurementUnits.stripUnits(userInput.nominalFieldStrength),
                 LongNominalFieldStrength = TORRETO.FsUtilities.MeasurementUnits.stripUnits(userInput.nominalFieldStrength),
                 NominalFieldStrength = TORRETO.FsUtilities.MeasurementUnits.stripUnits(userInput.nominalFieldStrength),
-                AdaptiveFieldStrength = userInput.adaptiveFieldStrength == UserParameters.ElsAdaptiveFieldStrength.High
+                AdaptiveFieldStrength = userInput.adaptiveFieldStrength == CommonUserParameters.ElsAdaptiveFieldStrength.High
                                         ? ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.High
-                                        : userInput.adaptiveFieldStrength == UserParameters.ElsAdaptiveFieldStrength.Medium
+                                        : userInput.adaptiveFieldStrength == CommonUserParameters.ElsAdaptiveFieldStrength.Medium
                                           ? ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.Medium
-                                          : userInput.adaptiveFieldStrength == UserParameters.ElsAdaptiveFieldStrength.Low
+                                          : userInput.adaptiveFieldStrength == CommonUserParameters.ElsAdaptiveFieldStrength.Low
                                             ? ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.Low
                                             : ProtoParameters.ElsParameters.Types.AdaptiveFieldStrength.VeryLow
             };
@@ -277,12 +277,12 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         public static double makePostCollectionSetPoint(FSharpOption<double> postCollectionSetPoint)
             => postCollectionSetPoint == null ? 0 : TORRETO.FsUtilities.MeasurementUnits.stripUnits(postCollectionSetPoint.Value);
 
-        public static ProtoParameters.TemperatureLock makeTemperatureLock(UserParameters.TemperatureLock temperatureLock)
+        public static ProtoParameters.TemperatureLock makeTemperatureLock(CommonUserParameters.TemperatureLock temperatureLock)
         {
             // Anything other than SetAndWait or SetButDontWait is written as CurrentTemperature.
-            if (temperatureLock == UserParameters.TemperatureLock.SetAndWait)
+            if (temperatureLock == CommonUserParameters.TemperatureLock.SetAndWait)
                 return ProtoParameters.TemperatureLock.SetAndWait;
-            else if (temperatureLock == UserParameters.TemperatureLock.SetButDontWait)
+            else if (temperatureLock == CommonUserParameters.TemperatureLock.SetButDontWait)
                 return ProtoParameters.TemperatureLock.SetButDontWait;
             else
                 return ProtoParameters.TemperatureLock.CurrentTemperature;
@@ -292,7 +292,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// Inverse of extractWorkflow. Any case not tested earlier, including PlateSls, is written
         /// as PlateSls.
         /// </summary>
-        public static ProtoParameters.Workflow makeWorkflow(UserParameters.Workflow workflow)
+        public static ProtoParameters.Workflow makeWorkflow(CommonUserParameters.Workflow workflow)
         {
             if (workflow.IsSize)
                 return ProtoParameters.Workflow.Size;
@@ -313,20 +313,20 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
         /// later callers do not enumerate the source list again. An empty list gives an empty
         /// array.
         /// </summary>
-        public static IEnumerable<Plate.Position> makeSelectedWells(FSharpList<DynamoCore.Instrument.PlateTypes.Position> selectedWells)
-            => selectedWells.Select(pos => new Plate.Position { Row = pos.row, Col = pos.col }).ToArray();
+        public static IEnumerable<ProtoPlate.Position> makeSelectedWells(FSharpList<DynamoCore.Instrument.PlateTypes.Position> selectedWells)
+            => selectedWells.Select(pos => new ProtoPlate.Position { Row = pos.row, Col = pos.col }).ToArray();
 
         /// <summary>
         /// W96 and W384 map by name; every other well count is written as W1536.
         /// </summary>
-        public static Plate.WellCount makeWellCount(DynamoCore.Instrument.PlateTypes.WellCount wellCount)
+        public static ProtoPlate.WellCount makeWellCount(DynamoCore.Instrument.PlateTypes.WellCount wellCount)
         {
             if (wellCount.IsW96)
-                return Plate.WellCount._96;
+                return ProtoPlate.WellCount._96;
             else if (wellCount.IsW384)
-                return Plate.WellCount._384;
+                return ProtoPlate.WellCount._384;
             else
-                return Plate.WellCount._1536;
+                return ProtoPlate.WellCount._1536;
         }
     }
   }

@@ -1,17 +1,17 @@
 using System.Linq;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Common.Common;
-using TORRETO.DynamoCore.Common.Plates;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.Common;
+using static TORRETO.DynamoCore.Common.Plates;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using ProtoPlateSolventOffset = TORRETO.Dynamo.ProtocolBuffers.Plate.PlateSolventOffset;
 using ProtoPlateCalibration = TORRETO.Dynamo.ProtocolBuffers.Plate.PlateInstrumentCalibration;
 using TORRETO.FsUtilities;
 
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 {
-    public static class Plate
+    public static partial class Plate
     {
-        public static class P2D
+        public static partial class P2D
         {
             /// <summary>
             /// Unknown or unset protobuf values read as NoSealant, so newer sealant kinds degrade
@@ -21,14 +21,14 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             {
                 return wellSealing switch
                 {
-                    ProtocolBuffers.Plate.WellSealant.WsSealingTape => WellSealant.SealingTape,
-                    ProtocolBuffers.Plate.WellSealant.WsOil => WellSealant.Oil,
+                    ProtocolBuffers.Plate.WellSealant.SealingTape => WellSealant.SealingTape,
+                    ProtocolBuffers.Plate.WellSealant.Oil => WellSealant.Oil,
                     _ => WellSealant.NoSealant
                 };
             }
         }
 
-        public static class D2P
+        public static partial class D2P
         {
             public static ProtocolBuffers.Plate.WellSealant makeWellSealant(WellSealant wellSealing)
             {
@@ -36,9 +36,9 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // as WsNone.
                 return wellSealing.Tag switch
                 {
-                    WellSealant.Tags.SealingTape => ProtocolBuffers.Plate.WellSealant.WsSealingTape,
-                    WellSealant.Tags.Oil => ProtocolBuffers.Plate.WellSealant.WsOil,
-                    _ => ProtocolBuffers.Plate.WellSealant.WsNone
+                    1 => ProtocolBuffers.Plate.WellSealant.SealingTape,
+                    2 => ProtocolBuffers.Plate.WellSealant.Oil,
+                    _ => ProtocolBuffers.Plate.WellSealant.NoSealant
                 };
             }
 

@@ -23,7 +23,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers{
             userParameters = FSharpOption<TORRETO.DynamoCore.Common.Presets.PresetUserParameters>.Some(TORRETO.DynamoCore.Common.Presets.PresetUserParameters.NewCuvetteParameters(extractCuvettePreset(protoPreset.CuvetteUserParametersPreset, slsConstants)));
             break;
           case TORRETO.Dynamo.ProtocolBuffers.Presets.DynamoPreset.UserParametersOneofCase.PlateUserParametersPreset:
-            userParameters = FSharpOption<TORRETO.DynamoCore.Common.Presets.PresetUserParameters>.Some(TORRETO.DynamoCore.Common.Presets.PresetUserParameters.NewPlateParameters(TORRETO.DynamoCore.Common.Storage.Protobuffers.UserParameters.P2D.extractPlateUserParameters(protoPreset.PlateUserParametersPreset)));
+            userParameters = FSharpOption<TORRETO.DynamoCore.Common.Presets.PresetUserParameters>.Some(TORRETO.DynamoCore.Common.Presets.PresetUserParameters.NewPlateParameters(UserParameters.P2D.extractPlateUserParameters(protoPreset.PlateUserParametersPreset)));
             break;
           default:
             userParameters = null;
@@ -36,10 +36,10 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers{
         // null together.
         switch(protoPreset.UserParametersCase){
           case TORRETO.Dynamo.ProtocolBuffers.Presets.DynamoPreset.UserParametersOneofCase.CuvetteUserParametersPreset:
-            wavelengthClass = FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.WavelengthClass>.Some(TORRETO.DynamoCore.Instrument.Storage.Protobuffers.Parameters.P2D.extractWavelengthClass(protoPreset.CuvetteUserParametersPreset.WavelengthClass));
+            wavelengthClass = FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.WavelengthClass>.Some(Parameters.P2D.extractWavelengthClass(protoPreset.CuvetteUserParametersPreset.WavelengthClass));
             break;
           case TORRETO.Dynamo.ProtocolBuffers.Presets.DynamoPreset.UserParametersOneofCase.PlateUserParametersPreset:
-            wavelengthClass = FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.WavelengthClass>.Some(TORRETO.DynamoCore.Instrument.Storage.Protobuffers.Parameters.P2D.extractWavelengthClass(protoPreset.PlateUserParametersPreset.WavelengthClass));
+            wavelengthClass = FSharpOption<TORRETO.DynamoCore.Instrument.InstrumentConstants.WavelengthClass>.Some(Parameters.P2D.extractWavelengthClass(protoPreset.PlateUserParametersPreset.WavelengthClass));
             break;
           default:
             wavelengthClass = null;
@@ -82,7 +82,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers{
           var _userParameters = (TORRETO.DynamoCore.Common.Presets.PresetUserParameters.PlateParameters)userParameters;
           var userParameter = _userParameters.Item;
 
-          protoPreset.PlateUserParametersPreset = TORRETO.DynamoCore.Common.Storage.Protobuffers.UserParameters.D2P.makePlateUserParameter(userParameter, instrumentType);
+          protoPreset.PlateUserParametersPreset = UserParameters.D2P.makePlateUserParameter(userParameter, instrumentType);
         }
 
         return protoPreset;

@@ -7,9 +7,9 @@ using Proto = TORRETO.Dynamo.ProtocolBuffers;
 
 namespace TORRETO.Dynamo.Management.Storage.Protobuffers
 {
-    public static class UserParameters
+    public static partial class UserParameters
     {
-        public static class P2D
+        public static partial class P2D
         {
         }
 
@@ -30,9 +30,9 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     Temperature = MeasurementUnits.stripUnits(userParams.temperature),
                     PostCollectionSetpoint = Parameters.D2P.makePostCollectionSetPoint(userParams.postCollectionSetPoint),
                     HasPostCollectionSetpoint = userParams.postCollectionSetPoint != null,
-                    TemperatureLock = userParams.temperatureLock.IsLevel1 ? Proto.Parameters.TemperatureLock.TLWarn
-                                    : userParams.temperatureLock.IsLevel2 ? Proto.Parameters.TemperatureLock.TLStop
-                                    : Proto.Parameters.TemperatureLock.TLIgnore,
+                    TemperatureLock = userParams.temperatureLock.IsSetAndWait ? Proto.Parameters.TemperatureLock.SetAndWait
+                                    : userParams.temperatureLock.IsSetButDontWait ? Proto.Parameters.TemperatureLock.SetButDontWait
+                                    : Proto.Parameters.TemperatureLock.CurrentTemperature,
                     EquilibrationTime = MeasurementUnits.stripUnits(userParams.equilibrationTime),
                     Solvent = Solvent.D2P.makeSolvent(userParams.solvent),
                     Cuvette = Cuvette.D2P.makeCuvette(userParams.cuvette),
@@ -78,9 +78,9 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     NumberOfScans = userParams.numberOfScans,
                     Workflow = Parameters.D2P.makeWorkflow(userParams.workflow),
                     AcquisitionTime = MeasurementUnits.stripUnits(userParams.acquisitionTime),
-                    TemperatureRamp = userParams.temperatureRamp is Core.UserParameters.TemperatureRamp.ContinuousTempRamp ? Proto.Parameters.TemperatureRamp.ContinuousTemp
-                                    : userParams.temperatureRamp is Core.UserParameters.TemperatureRamp.DiscreteTempIncrement ? Proto.Parameters.TemperatureRamp.DiscreteTemp
-                                    : Proto.Parameters.TemperatureRamp.StaticTemp,
+                    TemperatureRamp = userParams.temperatureRamp is Core.UserParameters.TemperatureRamp.ContinuousTempRamp ? Proto.Parameters.TemperatureRamp.ContinuousTempRamp
+                                    : userParams.temperatureRamp is Core.UserParameters.TemperatureRamp.DiscreteTempIncrement ? Proto.Parameters.TemperatureRamp.DiscreteTempIncrement
+                                    : Proto.Parameters.TemperatureRamp.FixedTemp,
                     StartTemperature = MeasurementUnits.stripUnits(userParams.startingTemperature)
                 };
 
@@ -137,12 +137,12 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // instrumentType, so they give the same value.
                 p.WavelengthClass = Parameters.D2P.makeWavelengthClass(Instrument.Common.instrumentTypeToWavelengthClass(instrumentType));
                 // Any count other than 96 or 384 is stored as 24 wells.
-                p.NumberOfWells = userParams.wellCount.IsWells96 ? Proto.Plate.WellCount.NumWells96
-                                : userParams.wellCount.IsWells384 ? Proto.Plate.WellCount.NumWells384
-                                : Proto.Plate.WellCount.NumWells24;
+                p.NumberOfWells = userParams.wellCount.IsW96 ? Proto.Plate.WellCount._96
+                                : userParams.wellCount.IsW384 ? Proto.Plate.WellCount._384
+                                : Proto.Plate.WellCount._1536;
                 // Any sealing other than foil or UV is stored as no sealant.
-                p.WellSealing = userParams.wellSealing.IsFoil ? Proto.Plate.WellSealant.Foil
-                              : userParams.wellSealing.IsUV ? Proto.Plate.WellSealant.UV
+                p.WellSealing = userParams.wellSealing.IsSealingTape ? Proto.Plate.WellSealant.SealingTape
+                              : userParams.wellSealing.IsOil ? Proto.Plate.WellSealant.Oil
                               : Proto.Plate.WellSealant.NoSealant;
                 p.Plates.AddRange(userParams.plates.Select(Plate.D2P.makePlate));
                 p.Samples.AddRange(userParams.samples.Select(Sample.D2P.makeSample));
@@ -163,7 +163,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// Rebuilds a leak-check record from its stored message, adding units back to the bare
             /// pressures.
             /// </summary>
-            public static Core.LeakCheck.LeakCheck extractLeakCheck(TORRETO.Dynamo.TouchProtocolBuffers.LeakCheck lCheck)
+            public static Core.LeakCheck.LeakCheckResult extractLeakCheck(TORRETO.Dynamo.TouchProtocolBuffers.LeakCheck lCheck)
             {
                 // Parses the stored stamp with the invariant culture so it reads the same on any
                 // machine; a Date that does not match "yyyyMMddTHHmmss" (e.g. "20240131T142530")
@@ -174,7 +174,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // The text form is built with the current culture's ToString, so it can differ
                 // between machines while the parsed DateTime passed beside it does not. The
                 // leading 0 is fixed for every record built here.
-                return new Core.LeakCheck.LeakCheck(
+                return new Core.LeakCheck.LeakCheckResult(
                     0, dateTime, DateTime.ParseExact(lCheck.Date, "yyyyMMddTHHmmss", CultureInfo.InvariantCulture), startPressure, endPressure);
             }
         }
@@ -184,7 +184,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// <summary>
             /// Stores a leak-check record with units stripped from the pressures.
             /// </summary>
-            public static TORRETO.Dynamo.TouchProtocolBuffers.LeakCheck makeLeakCheck(Core.LeakCheck.LeakCheck check)
+            public static TORRETO.Dynamo.TouchProtocolBuffers.LeakCheck makeLeakCheck(Core.LeakCheck.LeakCheckResult check)
             {
                 return new TORRETO.Dynamo.TouchProtocolBuffers.LeakCheck
                 {

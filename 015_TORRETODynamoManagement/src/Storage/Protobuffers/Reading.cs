@@ -4,7 +4,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
 public static partial class Reading {
 
 [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-public static class P2D {
+public static partial class P2D {
 
 /// <summary>
 /// Orders field modes by case first, then by amplitude. Every ConstantCurrent sorts before every

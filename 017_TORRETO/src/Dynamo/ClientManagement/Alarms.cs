@@ -3,10 +3,9 @@ using Microsoft.FSharp.Collections;
 using Collections = Microsoft.FSharp.Collections;
 using System.Linq;
 
-using DtAlarm = TORRETO.Dynamo.Management.Types.Alarm;
+using DtAlarm = TORRETO.DynamoCore.Daemon.DaemonTypes.Alarm;
 using Shared = TORRETO.FablePoc.WebGateway.Shared;
 using DAC = TORRETO.DynamoCore.Daemon.DaemonTypes;
-using KD = TORRETO.DynamoCore.Common.KnownDevices;
 using TORRETO.DynamoCore.Calculation;
 
 namespace TORRETO.Dynamo.ClientManagement
@@ -17,7 +16,7 @@ namespace TORRETO.Dynamo.ClientManagement
     /// Read from Shared on every access, so no copy is held here.
     /// </summary>
     internal static FSharpMap<string, FSharpFunc<DAC.DaemonType, string>> alarmDescriptions =>
-                                                                                                  Shared.alarmDescriptions;
+                                                                                                  DaemonAlarmDescriptions;
 
     /// <summary>
     /// Keeps every alarm whose btn differs from alarmName, so all entries with that name are
@@ -39,14 +38,14 @@ namespace TORRETO.Dynamo.ClientManagement
         Shared.Severity.Major,
         directoryError switch
         {
-          Shared.DirectoryError dir when dir.IsResNotFound => "The results file no longer exists.",
+          Shared.DirectoryError dir when dir.IsFileNotFound => "The results file no longer exists.",
 
-          Shared.DirectoryError dir when dir.IsDriveNotFound => "The network export location no longer exists. Select a new location from the settings page.",
-          Shared.DirectoryError dir when dir.IsDriveNotWritable => "DYNAMICS Touch has insufficient privilege to access the network export location. Reselect the location from the settings page.",
-          Shared.DirectoryError dir when dir.IsDriveCredsInvalid => "The user credentials entered for the network export are invalid. Please enter valid credentials.",
-          Shared.DirectoryError dir when dir.IsNotOnNetworkDrive => "The network export location is local and not on a network drive.",
+          Shared.DirectoryError dir when dir.IsDirectoryNotFound => "The network export location no longer exists. Select a new location from the settings page.",
+          Shared.DirectoryError dir when dir.IsUnauthorizedAccess => "DYNAMICS Touch has insufficient privilege to access the network export location. Reselect the location from the settings page.",
+          Shared.DirectoryError dir when dir.IsInvalidCredentials => "The user credentials entered for the network export are invalid. Please enter valid credentials.",
+          Shared.DirectoryError dir when dir.IsNotOnNetwork => "The network export location is local and not on a network drive.",
 
-          Shared.DirectoryError dir when dir.IsNetworkpathIsNotDirectory => "The network path was not found.",
+          Shared.DirectoryError dir when dir.IsNetworkPathNotFound => "The network path was not found.",
 
           _ => "An unknown error ocurred while validating the network export settings."
         }
@@ -68,8 +67,6 @@ namespace TORRETO.Dynamo.ClientManagement
     /// on every read.
     /// </summary>
     internal static Shared.Alarm diskSpaceFull =>
-                 Shared.alarmMap[
-            Shared.LocalizationKeys.Alarm.DYNAMO_SPACE_CHECK_ALARM_2
-        ];
+                 DiskSpaceFullAlarm;
   }
 }

@@ -10,7 +10,7 @@ using static TORRETO.AkkaUtilities.PubSub;
 namespace TORRETO.Dynamo.ClientManagement;
 
 [CompilationMapping(SourceConstructFlags.Module)]
-public static class CatastrophicError
+public static partial class CatastrophicError
 {
     [Serializable]
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
@@ -186,7 +186,7 @@ public static class CatastrophicError
 
     [Serializable]
     [CompilationMapping(SourceConstructFlags.ObjectType)]
-    public class Reporter
+    public partial class Reporter
     {
         /// <summary>
         /// The channel used to publish Error values to subscribers.

@@ -26,9 +26,8 @@ namespace TORRETO.Dynamo.ClientManagement {
             internal sealed record Stop : Cmd;
         }
         /// <summary>
-        /// Handles one message, then ends with Ignore, so the actor processes only this message and
-        /// nothing re-binds a receive for later ones. The clientId, ps, facadePs, ctx, dispatch and
-        /// dispatchers arguments are not read here.
+        /// Handles the facade's commands; Ignore keeps this behaviour for the next message. The
+        /// clientId, ps, facadePs, ctx and dispatchers arguments are not read here.
         /// </summary>
         internal static Effect<Cmd> aim(int clientId,
                     Types.Parameters ps, 
@@ -39,22 +38,18 @@ namespace TORRETO.Dynamo.ClientManagement {
                     Dispatchers dispatchers) =>
             Akkling.ComputationExpressions.actor.Bind(ctx.Receive(), FuncConvert.FromFunc<Cmd, Effect<Cmd>>(msg => {
                 switch (msg) {
-                    // Acquisition commands carry this facade's index so the router can address
-                    // them. Because the request is matched through the Server wrapper, a Server
-                    // whose request is another kind falls to the default case and is dropped.
-                    case Cmd.Server { item2: ServerRequest.DaqCmd daqCmd }:
-                        // NoSender means any reply from the router cannot come back to this actor.
-                        router.Tell(Router.Cmd.NewToDaqIndex(index, daqCmd.Item2), Akka.Actor.ActorRefs.NoSender);
+                    // Every request of the client goes to this client's router, with the dispatch
+                    // the reply goes back through.
+                    case Cmd.Server server:
+                        router.Tell(Router.Cmd.NewServer(server.item1, server.item2), Akka.Actor.ActorRefs.NoSender);
                         return ActorEffect<Cmd>.Ignore;
-                    case Cmd.Server { item2: ServerRequest.CollectionCmd collectionCmd }:
-                        // Collection commands go without the index, unlike the acquisition
-                        // commands above.
-                        router.Tell(Router.Cmd.SetCollectionCmd(collectionCmd.Item2), Akka.Actor.ActorRefs.NoSender);
+                    case Cmd.SendPing:
+                        dispatch.Invoke(ClientMsg.Ping);
                         return ActorEffect<Cmd>.Ignore;
-                    // SendPing and Stop fall through here, so neither has any effect in this
-                    // handler.
+                    // Stop ends the router (a child of this actor) and then this actor.
                     default:
-                        return ActorEffect<Cmd>.Ignore;
+                        router.Tell(Router.Cmd.Stop, Akka.Actor.ActorRefs.NoSender);
+                        return ActorEffect<Cmd>.Stop;
                 }
             }));
         internal static IActorRef<Cmd> start(IActorRefFactory parent, int clientId, 
@@ -100,16 +95,16 @@ namespace TORRETO.Dynamo.ClientManagement {
                             dispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewCollectingId(clientId)));
                         }
                     }));
-                Dispatcher.startCuvette(newCtx, index, ps.cuvetteStore.subscriptionManager, dispatch);
-                Dispatcher.startSolvent(newCtx, index, ps.solventStore.subscriptionManager, dispatch);
-                Dispatcher.startPreset(newCtx, index, ps.presetStore.subscriptionManager, dispatch);
-                Dispatcher.startExperiment(newCtx, index, ps.managementSubs.experimentSubMgr, dispatch);
-                Dispatcher.startExportSettings(newCtx, index, ps.managementSubs.exportSettingsSubMgr, dispatch);
-                Dispatcher.startResultsSettings(newCtx, index, ps.managementSubs.resultsSettingsSubMgr, dispatch);
-                Dispatcher.startTemperatureSettings(newCtx, index, ps.managementSubs.temperatureSettingsSubMgr, dispatch);
+                Dispatcher.startCuvette(newCtx, index, ps.cuvette.subscriptionManager, dispatch);
+                Dispatcher.startSolvent(newCtx, index, ps.solvent.subscriptionManager, dispatch);
+                Dispatcher.startPreset(newCtx, index, ps.preset.subscriptionManager, dispatch);
+                Dispatcher.startExperiment(newCtx, index, ps.dataManagement.experimentSubMgr, dispatch);
+                Dispatcher.startExportSettings(newCtx, index, ps.dataManagement.exportSettingsSubMgr, dispatch);
+                Dispatcher.startResultsSettings(newCtx, index, ps.dataManagement.resultsSettingsSubMgr, dispatch);
+                Dispatcher.startTemperatureSettings(newCtx, index, ps.dataManagement.temperatureSettingsSubMgr, dispatch);
                 Dispatcher.startPolling(newCtx, index, ps.polling, dispatch);
-                Dispatcher.startHwInfo(newCtx, index, ps.instrument, dispatch);
-                Dispatcher.startSoftwareAlarms(new SoftwareAlarmsParameters<
+                Dispatcher.startHwInfo(newCtx, index, ps.instrumentDetectSub, dispatch);
+                Dispatcher.startSoftwareAlarms(new pr<
                         FSharpFunc<ClientMsg, Unit>,
                         IActorRef<Subscribe<TORRETO.Dynamo.Management.Export.ExportActor.ExportResult>>,
                         IActorRef<Subscribe<TORRETO.Dynamo.Management.ConnectionMonitor.FwCommunicationMonitor.FwCommunicationMonitorMsg>>,
@@ -118,15 +113,15 @@ namespace TORRETO.Dynamo.ClientManagement {
                         IActorRef<Subscribe<TORRETO.Dynamo.Management.Storage.StorageSpaceMonitor.StorageSpaceMsg>>,
                         IActorRef<Subscribe<TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowAlarm>>>(
                     dispatch,
-                    ps.managementSubs.exportSubMgr,
+                    ps.dataManagement.exportSubMgr,
                     ps.fwCommunicationSub,
                     index,
                     newCtx,
-                    ps.managementSubs.storageSpaceSubMgr,
+                    ps.dataManagement.storageSpaceSubMgr,
                     facadePs.workflow.workflowAlarmSub));
                 Dispatcher.startErrorReporter(newCtx, index, ps.errorReporter, dispatch);
-                Dispatcher.startLeakCheck(newCtx, index, ps.leakCheckStore.subscriptionManager, dispatch);
-                Dispatcher.startColorStore(newCtx, index, ps.colorStore.subscriptionManager, dispatch);
+                Dispatcher.startLeakCheck(newCtx, index, ps.leakCheck.subscriptionManager, dispatch);
+                Dispatcher.startColorStore(newCtx, index, ps.cStore.subscriptionManager, dispatch);
                 // Ignore ends the set-up effect; the children keep running and forward on their
                 // own.
                 return ActorEffect<object>.Ignore;

@@ -1,8 +1,9 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static TORRETO.FablePoc.WebGateway.Shared;
-using TORRETO.Dynamo.Management.Types;
+using static TORRETO.Dynamo.Management.Types;
 using TORRETO.DynamoCore.Common;
+using UserParameters = TORRETO.DynamoCore.Common.UserParameters;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
@@ -19,18 +20,18 @@ namespace TORRETO.Dynamo.ClientManagement
     /// <returns>Backend version of the cuvette user parameters.</returns>
     public static UserParameters.CuvetteUserParameters translateUserParamsToBackEnd(UserParamsTranslationInput ps) =>
         new UserParameters.CuvetteUserParameters(
-          ps.userParams.boz,
-          ps.userParams.bpa,
-          Common.convWithInfHandling(ps.userParams.bpb),
-          Common.convWithInfHandling(ps.userParams.bpc),
-          ParametersHandlers.translateTemperatureLockToBackEnd(ps.userParams.bpd),
-          ps.userParams.bpe,
-          Common.convWithInfHandling(ps.userParams.bpf),
+          ps.userParams.numMeasurements,
+          ps.userParams.numAcqs,
+          Common.convWithInfHandling(ps.userParams.acqTime),
+          Common.convWithInfHandling(ps.userParams.temperature),
+          ParametersHandlers.translateTemperatureLockToBackEnd(ps.userParams.temperatureLock),
+          ps.userParams.pressurize,
+          Common.convWithInfHandling(ps.userParams.equilibrationTime),
           ps.solvent,
           ps.cuvette,
           ps.slsPs,
-          ps.userParams.bpj != null ? FSharpOption<double>.Some(Common.convWithInfHandling(ps.userParams.bpj.Value)) : null,
-          ps.userParams.bpk,
+          ps.userParams.postCollectionSetPoint != null ? FSharpOption<double>.Some(Common.convWithInfHandling(ps.userParams.postCollectionSetPoint.Value)) : null,
+          ps.userParams.disableLaser,
           ps.elsPs);
     
     /// <summary>
@@ -50,22 +51,22 @@ namespace TORRETO.Dynamo.ClientManagement
       var slsPs =
         FsToolkit.ErrorHandling.Result.defaultValue<UserParameters.SlsParameters, string>(
           UserParameters.SlsParameters.NoSls,
-          MeasurementCommon.translateSlsParams(slsConstants, ps.wavelengthClass, ps.workflow, ps.cuvetteParams.bpi));
+          MeasurementCommon.translateSlsParams(slsConstants, ps.wavelengthClass, ps.workflow, ps.cuvetteParams.slsParameters));
       var elsPs =
-        MeasurementCommon.translateElsParams(ps.workflow, ps.cuvetteParams.bpm);
+        MeasurementCommon.translateElsParams(ps.workflow, ps.cuvetteParams.elsParameters);
       // Cuvette names are matched exactly and case-sensitively, and the first match in list order
       // wins. An unknown or null name falls back to the default quartz cuvette rather than
       // failing.
       var foundCuvette =
         ListModule.TryFind(
-          FSharpFunc<Cuvettes.Cuvette, bool>.FromConverter(c => string.Equals(c.name, ps.cuvetteParams.bph)),
+          FSharpFunc<Cuvettes.Cuvette, bool>.FromConverter(c => string.Equals(c.name, ps.cuvetteParams.cuvette)),
           ps.cuvettes);
       var cuvette = foundCuvette != null ? foundCuvette.Value : Cuvettes.defaultQuartz;
       // Solvents follow the same rule as cuvettes: exact name match, first hit wins, and water is
       // used when none matches.
       var foundSolvent =
         ListModule.TryFind(
-          FSharpFunc<Solvents.Solvent, bool>.FromConverter(s => string.Equals(s.name, ps.cuvetteParams.bpg)),
+          FSharpFunc<Solvents.Solvent, bool>.FromConverter(s => string.Equals(s.name, ps.cuvetteParams.solvent)),
           ps.solvents);
       var solvent = foundSolvent != null ? foundSolvent.Value : Solvents.water;
       return translateUserParamsToBackEnd(

@@ -1,8 +1,9 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static TORRETO.FablePoc.WebGateway.Shared;
-using TORRETO.Dynamo.Management.Types;
+using static TORRETO.Dynamo.Management.Types;
 using TORRETO.DynamoCore.Common;
+using UserParameters = TORRETO.DynamoCore.Common.UserParameters;
 
 namespace TORRETO.Dynamo.ClientManagement
 {

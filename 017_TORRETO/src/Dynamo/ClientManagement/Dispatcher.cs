@@ -52,7 +52,7 @@ namespace TORRETO.Dynamo.ClientManagement
             return Dispatcher.startWithState<t, Unit>(parent, name, subMgr, null, new Dispatcher.DispatchMessage<t>(dispatch));
         }
 
-        internal static Shared.CuvetteId translateCuvetteId(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId)
+        internal static Shared.CuvetteId translateCuvetteId(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId)
         {
             switch (cuvetteId.Tag)
             {
@@ -67,9 +67,9 @@ namespace TORRETO.Dynamo.ClientManagement
                 case 5:
                     return Shared.CuvetteId.DipCell;
                 case 6:
-                    return Shared.CuvetteId.GenericDlsOnly;
-                case 7:
                     return Shared.CuvetteId.GenericDlsEls;
+                case 7:
+                    return Shared.CuvetteId.GenericDlsOnly;
                 // Tag 0 and any tag not listed map to NoCuvette, so new cuvette types show up as
                 // empty until they are added here.
                 default:
@@ -208,15 +208,15 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
-        internal static IActorRef<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>> startLeakCheck<a>(IActorRefFactory parent, a index, IActorRef<PubSub.Subscribe<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>>> subMgr, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
+        internal static IActorRef<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> startLeakCheck<a>(IActorRefFactory parent, a index, IActorRef<PubSub.Subscribe<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>>> subMgr, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
         {
-            return Dispatcher.start<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-leak-check-%P()", new object[] { index }, null)), subMgr, new Dispatcher.LeakCheckDispatcher(dispatch));
+            return Dispatcher.start<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-leak-check-%P()", new object[] { index }, null)), subMgr, new Dispatcher.LeakCheckDispatcher(dispatch));
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
-        internal static IActorRef<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorStore>> startColorStore<a>(IActorRefFactory parent, a index, IActorRef<PubSub.Subscribe<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorStore>>> subMgr, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
+        internal static IActorRef<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorScheme>> startColorStore<a>(IActorRefFactory parent, a index, IActorRef<PubSub.Subscribe<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorScheme>>> subMgr, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
         {
-            return Dispatcher.start<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorStore>>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-color-store-%P()", new object[] { index }, null)), subMgr, new Dispatcher.ColorStoreDispatcher(dispatch));
+            return Dispatcher.start<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorScheme>>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-color-store-%P()", new object[] { index }, null)), subMgr, new Dispatcher.ColorStoreDispatcher(dispatch));
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
@@ -596,11 +596,11 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
-        internal static IActorRef<CatastrophicError.wm> startErrorReporter<a>(IActorRefFactory parent, a index, CatastrophicError.Reporter reporter, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
+        internal static IActorRef<CatastrophicError.Error> startErrorReporter<a>(IActorRefFactory parent, a index, CatastrophicError.Reporter reporter, FSharpFunc<Shared.ClientMsg, Unit> dispatch)
         {
             // Subscribes through the reporter's own subscription actor instead of a separate
             // subscription manager.
-            return Dispatcher.start<CatastrophicError.wm>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-error-%P()", new object[] { index }, null)), reporter.ps.sub, new Dispatcher.ErrorReporterDispatcher(dispatch));
+            return Dispatcher.start<CatastrophicError.Error>(parent, PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, a>("dispatch-error-%P()", new object[] { index }, null)), reporter.ps.sub, new Dispatcher.ErrorReporterDispatcher(dispatch));
         }
 
         [Serializable]
@@ -801,7 +801,7 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
-        internal sealed class LeakCheckDispatcher : FSharpFunc<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>, Unit>
+        internal sealed class LeakCheckDispatcher : FSharpFunc<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>, Unit>
         {
             public FSharpFunc<Shared.ClientMsg, Unit> dispatch;
 
@@ -811,7 +811,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 this.dispatch = dispatch;
             }
 
-            public override Unit Invoke(FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck> lCheck)
+            public override Unit Invoke(FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult> lCheck)
             {
                 // Only the first entry of a non-empty list is sent. An empty list sends nothing,
                 // so clients keep the previous result.
@@ -825,7 +825,7 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
-        internal sealed class ColorStoreDispatcher : FSharpFunc<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorStore>, Unit>
+        internal sealed class ColorStoreDispatcher : FSharpFunc<FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorScheme>, Unit>
         {
             public FSharpFunc<Shared.ClientMsg, Unit> dispatch;
 
@@ -835,7 +835,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 this.dispatch = dispatch;
             }
 
-            public override Unit Invoke(FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorStore> cStore)
+            public override Unit Invoke(FSharpList<TORRETO.DynamoCore.Common.ColorStore.ColorScheme> cStore)
             {
                 // An empty colour store list sends nothing.
                 if (cStore.Length > 0)
@@ -2315,7 +2315,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         var space = ((StorageSpaceMsg.AlmostFull)storageSpaceMsg).Item;
                         // AlmostFull is appended each time it arrives, without removing an earlier
                         // AlmostFull or Full alarm.
-                        alarms = Operators.op_Append<Shared.Alarm>(this.state._softwareAlarms, FSharpList<Shared.Alarm>.Cons(Alarms.diskSpaceAlmostFull(space.availableSpace, space.collectionsRemaining), FSharpList<Shared.Alarm>.Empty));
+                        alarms = Operators.op_Append<Shared.Alarm>(this.state._softwareAlarms, FSharpList<Shared.Alarm>.Cons(Alarms.diskSpaceAlmostFull(space.Item1, space.Item2), FSharpList<Shared.Alarm>.Empty));
                     }
                     else if (storageSpaceMsg.IsFull)
                         alarms = Operators.op_Append<Shared.Alarm>(this.state._softwareAlarms, FSharpList<Shared.Alarm>.Cons(Alarms.diskSpaceFull, FSharpList<Shared.Alarm>.Empty));
@@ -2471,7 +2471,7 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
-        internal sealed class ErrorReporterDispatcher : FSharpFunc<CatastrophicError.wm, Unit>
+        internal sealed class ErrorReporterDispatcher : FSharpFunc<CatastrophicError.Error, Unit>
         {
             public FSharpFunc<Shared.ClientMsg, Unit> dispatch;
 
@@ -2481,7 +2481,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 this.dispatch = dispatch;
             }
 
-            public override Unit Invoke(CatastrophicError.wm error)
+            public override Unit Invoke(CatastrophicError.Error error)
             {
                 // Only the detail text reaches clients.
                 string details = error._details;

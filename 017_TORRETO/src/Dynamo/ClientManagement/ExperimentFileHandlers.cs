@@ -18,17 +18,17 @@ namespace TORRETO.Dynamo.ClientManagement {
   using Experiment = TORRETO.Dynamo.Management.Storage.Experiments.Experiment;
   using ExperimentD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment.D2P;
   using ExperimentInfoRehydrationInfo = TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment.P2D.ExperimentInfoRehydrationInfo;
-  using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase;
+  using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase;
   using InstrumentD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Instrument.D2P;
   using ManagementMsg = TORRETO.Dynamo.Management.DataManagement.DataManagementActor.ManagementMsg;
   using MeasurementResult = TORRETO.DynamoCore.Common.Measurements.Measurement;
   using MeasurementD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Measurement.D2P;
-  using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
+  using MeasurementId = TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>;
   using PlateUserParameters = TORRETO.DynamoCore.Common.UserParameters.PlateUserParameters;
   using Position = TORRETO.DynamoCore.Instrument.PlateTypes.Position;
-  using SpectralData = TORRETO.DynamoCore.Common.SpectralData.SpectralData;
-  using TypedMeasurementData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
-  using UpdateMeasurementsResult = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.UpdateOrNewMultiplesWithBinaryResult<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
+  using SpectralData = TORRETO.DynamoCore.Common.SpectralData.SpectralDataSet;
+  using TypedMeasurementData = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.TypedBinaryData<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
+  using UpdateMeasurementsResult = TORRETO.TouchPersistence.Persistence.IDatabaseCrud.UpdateOrNewMultiplesWithBinaryResult<TORRETO.Dynamo.ProtocolBuffers.Measurement.Measurement, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>;
 
   public static partial class ExperimentFileHandlers {
     public static Logger logger { get; } = LogManager.GetCurrentClassLogger();

@@ -15,7 +15,7 @@ using TORRETO.DynamoCore.Instrument.Polling;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using static TORRETO.AkkaUtilities.PubSub;
-using EndPoint = TORRETO.FsUtilities.EndPoint.EndPoint;
+using EndPoint = TORRETO.FsUtilities.EndPoint.HostPort;
 using InstrumentMsg = TORRETO.Dynamo.Management.Types.InstrumentMsg;
 using Reading = TORRETO.DynamoCore.Instrument.Data.Readings.Reading;
 using StateActor = TORRETO.DynamoCore.Instrument.State.StateActor;
@@ -98,7 +98,7 @@ namespace TORRETO.Dynamo.ClientManagement
             var lockoutStatus = Akkling.Spawn.spawn<LockoutStatus>(parent, null, Akkling.Props.Props<LockoutStatus>.Create<FunActor<LockoutStatus>, Actor<LockoutStatus>, LockoutStatus>(IgnoreLockoutStatus.Instance));
             // The info actor's replies are sent to this actor, retyped, so they arrive in the
             // current behaviour's handler as InstrumentInfoMsg.
-            var receivers = new InstrumentInfoActor.Receivers(ctx.Self.Retype<InstrumentInfoActor.InstrumentInfoMsg>(), data.pub, state.pub, lockoutStatus, connection.pub, rawAlarms.bhh);
+            var receivers = new InstrumentInfoActor.Receivers(ctx.Self.Retype<InstrumentInfoActor.InstrumentInfoMsg>(), data.pub, state.pub, lockoutStatus, connection.pub, rawAlarms.recv);
             // The returned ref is the only handle kept for the info actor. It is stored in
             // InternalActors so it can be stopped later.
             var stop = FSharpFunc<IActorRefFactory, EndPoint>.InvokeFast<InstrumentInfoActor.LockoutInfo, InstrumentInfoActor.Receivers, IActorRef<InstrumentInfoActor.StopInstrument>>(startInstActor, parent, new EndPoint(ip, port), lockoutInfo, receivers);

@@ -34,7 +34,7 @@ namespace TORRETO.Dynamo.ClientManagement
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 					internal IActorRef<TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> _calcActor;
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-					internal IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>> _lcRecv;
+					internal IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> _lcRecv;
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 					internal FSharpFunc<ClientMsg,Unit> _dispatch;
 					/// <summary>
@@ -45,7 +45,7 @@ namespace TORRETO.Dynamo.ClientManagement
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 					internal FSharpFunc<IActorRefFactory,FSharpFunc<LeakCheckTypes.LeakCheckParameters,FSharpFunc<IActorRef<LeakCheckTypes.LeakCheckMsg>,IActorRef<Workflow.Cancel>>>> _startLeakCheck;
 
-					internal Args(IActorRefFactory parent,int clientId,int index,Types.Instrument instrument,IActorRef<TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> calcActor,IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>> lcRecv,FSharpFunc<ClientMsg,Unit> dispatch,FSharpFunc<IActorRefFactory,FSharpFunc<LeakCheckTypes.LeakCheckParameters,FSharpFunc<IActorRef<LeakCheckTypes.LeakCheckMsg>,IActorRef<Workflow.Cancel>>>> startLeakCheck) 
+					internal Args(IActorRefFactory parent,int clientId,int index,Types.Instrument instrument,IActorRef<TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> calcActor,IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> lcRecv,FSharpFunc<ClientMsg,Unit> dispatch,FSharpFunc<IActorRefFactory,FSharpFunc<LeakCheckTypes.LeakCheckParameters,FSharpFunc<IActorRef<LeakCheckTypes.LeakCheckMsg>,IActorRef<Workflow.Cancel>>>> startLeakCheck) 
 					{
 							this._parent = parent;
 							this._clientId = clientId;
@@ -108,7 +108,7 @@ namespace TORRETO.Dynamo.ClientManagement
 							}
 					}
 					[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
-					internal IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>> lcRecv
+					internal IActorRef<TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> lcRecv
 					{
 							get
 							{

@@ -6,12 +6,15 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static TORRETO.DataQuality.Types;
 using TORRETO.DynamoCore.Common;
-using TORRETO.DynamoCore.Common.Plates.CSharpHelpers;
-using TORRETO.DynamoCore.Common.UserParameters;
+using Severity = TORRETO.DataQuality.Types.Severity;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
-using TORRETO.DynamoCore.Instrument.InstrumentConstants;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using static TORRETO.FablePoc.WebGateway.Shared;
+using Workflow = TORRETO.FablePoc.WebGateway.Shared.Workflow;
+using WavelengthClass = TORRETO.FablePoc.WebGateway.Shared.WavelengthClass;
+using ElsReading = TORRETO.DynamoCore.Instrument.Data.Readings.ElsReading;
 using TORRETO.FsUtilities;
 
 namespace TORRETO.Dynamo.ClientManagement
@@ -145,8 +148,8 @@ namespace TORRETO.Dynamo.ClientManagement
                     var reading = enum1.Current;
                     // Indexed pairs each value with its position, so readings of equal length add
                     // element-wise into the same bins.
-                    return accumulateAveragesPos(avgPos, reading.Positive.Indexed())
-                        .bind(_ => accumulateAveragesNeg(avgNeg, reading.Negative.Indexed()));
+                    return OptionModule.Bind(FSharpFunc<Unit, FSharpOption<Unit>>.FromConverter(_ => accumulateAveragesNeg(avgNeg, SeqModule.Indexed(reading.negData).GetEnumerator())),
+                        accumulateAveragesPos(avgPos, SeqModule.Indexed(reading.posData).GetEnumerator()));
                 }));
 
         internal static FSharpOption<Unit> avgPositiveFrequency(
@@ -316,7 +319,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     // second one dereferences it directly, so this mapping assumes every
                     // measurement carries ELS data.
                     var els = MeasurementCommon.translateElsResults(meas.els);
-                    var elsAveragedResults = translateElsAveragedResults(meas.els);
+                    var elsAveragedResults = translateElsAveragedResults(meas.els, null);
                     var plateCollectionInfo = meas.plateCollectionInfo;
                     FSharpOption<TORRETO.FablePoc.WebGateway.Shared.PlateCollectionInfo> translatedPlateCollectionInfo;
 
@@ -417,10 +420,10 @@ namespace TORRETO.Dynamo.ClientManagement
             var dndc = FsToolkit.ErrorHandling.Result.requireSome("Missing dn/dc", slsParams.dndc);
             if (dndc.IsError) return FSharpResult<MolarMassParameters, string>.NewError(dndc.ErrorValue);
 
-            var a2 = FsToolkit.ErrorHandling.Result.requireSome("Missing A2", slsParams.a2);
+            var a2 = FsToolkit.ErrorHandling.Result.requireSome("Missing A2", slsParams.A2);
             if (a2.IsError) return FSharpResult<MolarMassParameters, string>.NewError(a2.ErrorValue);
 
-            var conc = FsToolkit.ErrorHandling.Result.requireSome("Missing concentration", slsParams.concentration);
+            var conc = FsToolkit.ErrorHandling.Result.requireSome("Missing concentration", slsParams.C);
             if (conc.IsError) return FSharpResult<MolarMassParameters, string>.NewError(conc.ErrorValue);
 
             var constants = FsToolkit.ErrorHandling.Result.requireSome("Missing SLS constants", slsConstants);
@@ -438,7 +441,7 @@ namespace TORRETO.Dynamo.ClientManagement
         internal static FSharpResult<ParticleConcParamaters, string> translateSlsParamsToParticleConcParameters(
             FSharpOption<SlsConstants> slsConstants, SLSParameters slsParams, WavelengthClass wavelengthClass)
         {
-            var material = FsToolkit.ErrorHandling.Result.requireSome("Missing particle material", slsParams.particleMaterial);
+            var material = FsToolkit.ErrorHandling.Result.requireSome("Missing particle material", slsParams.material);
             if (material.IsError) return FSharpResult<ParticleConcParamaters, string>.NewError(material.ErrorValue);
 
             var constants = FsToolkit.ErrorHandling.Result.requireSome("Missing SLS constants", slsConstants);
@@ -460,7 +463,7 @@ namespace TORRETO.Dynamo.ClientManagement
             FSharpOption<SlsConstants> slsConstants, WavelengthClass wavelengthClass,
             Workflow workflow, SLSParameters slsParams)
         {
-            if (workflow.IsMolecularWeight)
+            if (workflow.IsMolarMass)
             {
                 var molarMassParameters = translateSlsParamsToMolarMassParameters(slsConstants, slsParams);
                 return molarMassParameters.IsError
@@ -469,7 +472,7 @@ namespace TORRETO.Dynamo.ClientManagement
             }
             // The zeta potential plus particle concentration workflow also needs particle
             // concentration parameters, which is why it shares this branch.
-            if (workflow.IsParticleConc || workflow.IsZetaPotentialParticleConc)
+            if (workflow.IsParticleConcentration || workflow.IsElsAndParticleConcentration)
             {
                 var particleConcParameters = translateSlsParamsToParticleConcParameters(slsConstants, slsParams, wavelengthClass);
                 return particleConcParameters.IsError
@@ -479,7 +482,7 @@ namespace TORRETO.Dynamo.ClientManagement
             // In the combined workflow a missing input does not fail. The failing half becomes
             // None, so the other half can still be calculated, and the error messages are dropped.
             // The result is Ok even when both halves are None.
-            if (workflow.IsMolecularWeightParticleConc)
+            if (workflow.IsPlateSls)
             {
                 var molarMassParameters = translateSlsParamsToMolarMassParameters(slsConstants, slsParams);
                 var particleConcParameters = translateSlsParamsToParticleConcParameters(slsConstants, slsParams, wavelengthClass);
@@ -504,24 +507,24 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         public static FSharpOption<ElsParameters> translateElsParams(Workflow workflow, ELSParameters elsParams)
         {
-            if (!workflow.IsZetaPotential && !workflow.IsZetaPotentialParticleConc)
+            if (!workflow.IsEls && !workflow.IsElsAndParticleConcentration)
                 return null;
 
             // Multiplying by 1.0 promotes each front-end value to double for the back-end
             // constructor. displacementThresholdFactor and numCycles are passed as they are.
             return FSharpOption<ElsParameters>.Some(
-                new ElsParameters((ParametersHandlers.translateZetaPotentialModelToBackEnd(elsParams.zetaPotModel)),
-                    elsParams.distFromCenter * 1.0,
-                    elsParams.displacementThresholdFactor,
-                    elsParams.pathLength * 1.0,
-                    elsParams.sampleViscosity * 1.0,
-                    elsParams.temperature * 1.0,
-                    elsParams.numCycles,
-                    elsParams.voltage * 1.0,
-                    elsParams.centerFreq * 1.0,
-                    ParametersHandlers.translateElsAdaptiveFieldStrengthToBackEnd(elsParams.elsAdaptiveFieldStrength),
-                    elsParams.elsFieldStrengthMaxV * 1.0,
-                    elsParams.elsFieldStrengthScaleFactor * 1.0)
+                new ElsParameters((ParametersHandlers.translateZetaPotentialModelToBackEnd(elsParams.zetaPotentialModel)),
+                    elsParams.ionicStrength * 1.0,
+                    elsParams.useRhFromDlsMeasurement,
+                    elsParams.rH * 1.0,
+                    elsParams.electricFieldFrequency * 1.0,
+                    elsParams.elsCollectionPeriod * 1.0,
+                    elsParams.adaptiveElsCollectionOn,
+                    elsParams.adaptiveRelStdErrorThreshold * 1.0,
+                    elsParams.adaptiveAbsStdErrorThreshold * 1.0,
+                    ParametersHandlers.translateElsAdaptiveFieldStrengthToBackEnd(elsParams.adaptiveFieldStrength),
+                    elsParams.maxElsCollectionPeriod * 1.0,
+                    elsParams.nominalFieldStrength * 1.0)
             );
         }
     }

@@ -371,7 +371,7 @@ namespace TORRETO.Dynamo.ClientManagement
         return Workflow.ParticleConcentration;
       }
 
-      if (cuvetteParameters.slsParameters.IsNone && cuvetteParameters.elsParameters != null)
+      if (cuvetteParameters.slsParameters.IsNoSls && cuvetteParameters.elsParameters != null)
       {
         return Workflow.Els;
       }
@@ -382,7 +382,7 @@ namespace TORRETO.Dynamo.ClientManagement
       }
       
       // With no SLS parameters and no ELS parameters, the workflow is Size.
-      if (cuvetteParameters.slsParameters.IsNone && cuvetteParameters.elsParameters == null)
+      if (cuvetteParameters.slsParameters.IsNoSls && cuvetteParameters.elsParameters == null)
       {
         return Workflow.Size;
       }

@@ -31,9 +31,9 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         public static WellCountFrontEnd translateWellCountToFrontEnd(TORRETO.DynamoCore.Instrument.PlateTypes.WellCount wellCount) => wellCount switch
         {
-            { Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellCount.Tags.W96 } => WellCountFrontEnd.W96,
-            { Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellCount.Tags.W384 } => WellCountFrontEnd.W384,
-            { Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellCount.Tags.W1536 } => WellCountFrontEnd.W1536,
+            {IsW96: true} => WellCountFrontEnd.W96,
+            {IsW384: true} => WellCountFrontEnd.W384,
+            {IsW1536: true} => WellCountFrontEnd.W1536,
             _ => WellCountFrontEnd.W96
         };
 
@@ -43,9 +43,9 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         public static WellPositionFrontEnd translateWellPositionToFrontEnd(TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition wellPosition) => wellPosition switch
         {
-            {Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition.Tags.LoadEject} => WellPositionFrontEnd.LoadEject,
-            {Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition.Tags.OutOfBound} => WellPositionFrontEnd.OutOfBound,
-            {Tag: TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition.Tags.WellPositionError} => WellPositionFrontEnd.WellPositionError,
+            {IsLoadEject: true} => WellPositionFrontEnd.LoadEject,
+            {IsOutOfBound: true} => WellPositionFrontEnd.OutOfBound,
+            {IsWellPositionError: true} => WellPositionFrontEnd.WellPositionError,
             TORRETO.DynamoCore.Instrument.PlateTypes.WellPosition.AtPosition wp => 
                 WellPositionFrontEnd.NewAtPosition(new TORRETO.FablePoc.WebGateway.Shared.Position(wp.Item.row, wp.Item.col))
         };
@@ -105,8 +105,8 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         public static TORRETO.FablePoc.WebGateway.Shared.WellSealant translateWellSealantToFrontEnd(TORRETO.DynamoCore.Common.UserParameters.WellSealant wellSealing) => wellSealing switch
         {
-            {Tag: TORRETO.DynamoCore.Common.UserParameters.WellSealant.Tags.Oil } => TORRETO.FablePoc.WebGateway.Shared.WellSealant.Oil,
-            {Tag: TORRETO.DynamoCore.Common.UserParameters.WellSealant.Tags.SealingTape } => TORRETO.FablePoc.WebGateway.Shared.WellSealant.SealingTape,
+            {IsOil: true } => TORRETO.FablePoc.WebGateway.Shared.WellSealant.Oil,
+            {IsSealingTape: true } => TORRETO.FablePoc.WebGateway.Shared.WellSealant.SealingTape,
             _ => TORRETO.FablePoc.WebGateway.Shared.WellSealant.NoSealant
         };
 
@@ -190,7 +190,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// map's own key is discarded. onScanDone is called after each scan is converted, so it
         /// runs once per scan, in order, before the result is returned.
         /// </summary>
-        public static TORRETO.FablePoc.WebGateway.Shared.SpectralData translatePlateSpectralData(Microsoft.FSharp.Core.FSharpFunc<int, Microsoft.FSharp.Core.Unit> onScanDone, TORRETO.DynamoCore.Common.SpectralData.SpectralData data)
+        public static TORRETO.FablePoc.WebGateway.Shared.SpectralData translatePlateSpectralData(Microsoft.FSharp.Core.FSharpFunc<int, Microsoft.FSharp.Core.Unit> onScanDone, TORRETO.DynamoCore.Common.SpectralData.SpectralDataSet data)
         {
             return new TORRETO.FablePoc.WebGateway.Shared.SpectralData(
                 ListModule.Map(FuncConvert.FromFunc((Tuple<int, Tuple<int, TORRETO.DynamoCore.Common.SpectralData.SpectralScanData>> input) =>

@@ -24,7 +24,7 @@ using WorkflowTypes = TORRETO.DynamoCore.Collection.WorkflowTypes;
 using CalculationTypes = TORRETO.DynamoCore.Calculation.CalculationTypes;
 using InstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using InfoTypes = TORRETO.DynamoCore.Instrument.Info.Types;
-using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase;
+using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase;
 using Shared = TORRETO.FablePoc.WebGateway.Shared;
 
 namespace TORRETO.Dynamo.ClientManagement;

@@ -8,6 +8,7 @@ using static TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
 using static TORRETO.FablePoc.WebGateway.Shared.Samples;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Common;
+using UserParameters = TORRETO.DynamoCore.Common.UserParameters;
 using static TORRETO.FablePoc.WebGateway.CsvToTraitTemplate;
 using static TORRETO.Dynamo.ClientManagement.ParametersHandlers;
 using Microsoft.FSharp.Collections;
@@ -88,7 +89,7 @@ namespace TORRETO.Dynamo.ClientManagement
       // of a kind keeps its value whatever that value is. Sample and Other traits are never added
       // as defaults. Missing defaults come in this fixed order: solvent, concentration, dn/dc, A2,
       // shape, material, real RI, imaginary RI, PC calculation.
-      return Microsoft.FSharp.Core.Operators.op_Append(traits, Microsoft.FSharp.Collections.ListModule.Filter(new IsMissingTrait(existingTraits), FSharpList<Trait>.Cons(Trait.NewSolventTrait(sample.Solvent), FSharpList<Trait>.Cons(Trait.NewConcentrationTrait(sample.Concentration), FSharpList<Trait>.Cons(Trait.NewDnDcTrait(sample.DnDc), FSharpList<Trait>.Cons(Trait.NewA2Trait(sample.A2), FSharpList<Trait>.Cons(Trait.NewParticleShapeTrait(sample.ParticleShape.ToString()), FSharpList<Trait>.Cons(Trait.NewMaterialNameTrait(sample.Material), FSharpList<Trait>.Cons(Trait.NewRealRiTrait(sample.ParticleCoreRealRi), FSharpList<Trait>.Cons(Trait.NewImaginaryRiTrait(sample.ParticleCoreImaginaryRi), FSharpList<Trait>.Cons(Trait.NewPcCalculationTrait(sample.ParticleConcentrationCalculation), FSharpList<Trait>.Empty)))))))))));
+      return Microsoft.FSharp.Core.Operators.op_Append(traits, Microsoft.FSharp.Collections.ListModule.Filter(new IsMissingTrait(existingTraits), FSharpList<Trait>.Cons(Trait.NewSolventTrait(sample.solvent), FSharpList<Trait>.Cons(Trait.NewConcentrationTrait(sample.concentration), FSharpList<Trait>.Cons(Trait.NewDnDcTrait(sample.dndc), FSharpList<Trait>.Cons(Trait.NewA2Trait(sample.a2), FSharpList<Trait>.Cons(Trait.NewParticleShapeTrait(sample.particleShape.ToString()), FSharpList<Trait>.Cons(Trait.NewMaterialNameTrait(sample.materialName), FSharpList<Trait>.Cons(Trait.NewRealRiTrait(sample.realRi), FSharpList<Trait>.Cons(Trait.NewImaginaryRiTrait(sample.imaginaryRi), FSharpList<Trait>.Cons(Trait.NewPcCalculationTrait(sample.particleConcentrationCalculation), FSharpList<Trait>.Empty)))))))))));
     }
 
     [Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.Value)]
@@ -142,7 +143,7 @@ namespace TORRETO.Dynamo.ClientManagement
       /// Ordinal, case-sensitive name match. A sample named "abc" does not match a trait naming
       /// "ABC".
       /// </summary>
-      public override bool Invoke(Sample sample) { return string.Equals(sample.Name, sampleName); }
+      public override bool Invoke(Sample sample) { return string.Equals(sample.name, sampleName); }
     }
     [Serializable]
     internal sealed class IsMissingTrait : FSharpFunc<Trait, bool>
@@ -503,7 +504,7 @@ namespace TORRETO.Dynamo.ClientManagement
         public override CsvData Invoke(CsvData acc, WellTraits wellTrait)
         {
           // A trait may yield several entries. Collect flattens them in trait order.
-          var wellTraits = Microsoft.FSharp.Collections.ListModule.Collect(TraitToCsvEntries.Instance, wellTrait.Traits);
+          var wellTraits = Microsoft.FSharp.Collections.ListModule.Collect(TraitToCsvEntries.Instance, wellTrait.traits);
           var templateTraitTypes = Microsoft.FSharp.Collections.ListModule.Map(EntryTraitType.Instance, wellTraits);
           var newTraitHeaders = new FSharpSet<CsvTraitType>(templateTraitTypes);
           // Set union means a trait type appearing on any well gives a column for all wells.
@@ -511,7 +512,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
           // Map.ofList keeps the last value for a repeated key. If a well has two traits of the
           // same CsvTraitType, only the later one reaches the CSV.
-          var wellTraitsData = new WellData(wellTrait.Well, MapModule.OfList(ListModule.Map(EntryToPair.Instance, wellTraits)));
+          var wellTraitsData = new WellData(wellTrait.well, MapModule.OfList(ListModule.Map(EntryToPair.Instance, wellTraits)));
           // Appending at the end keeps the output lines in the same order as the input wells.
           var wellData = Microsoft.FSharp.Core.Operators.op_Append(acc._wellData, FSharpList<WellData>.Cons(wellTraitsData, FSharpList<WellData>.Empty));
 

@@ -1,7 +1,8 @@
 namespace TORRETO.Dynamo.ClientManagement;
+using System.Linq;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using static TORRETO.FablePoc.WebGateway.Shared.PlateTraitTemplate;
 using static TORRETO.FablePoc.WebGateway.Shared;
 using Workflow = TORRETO.FablePoc.WebGateway.Shared.Workflow;
@@ -30,40 +31,40 @@ public static class PlateUserParamsHandlers
         FSharpList<WellParameters> wellParameters
         ) =>
         new (
-            plateParameters.numberOfReplicates,
-            plateParameters.torretoStationId,
-            plateParameters.torretoScriptId,
-            Common.convWithInfHandling ( plateParameters.initialTemperature ),
-            PlateCommon.translateTempRampToBackEnd ( plateParameters.rampTargetTemperature,
-                                                     plateParameters.rampRate,
-                                                     plateParameters.alwaysRampToNextTarget ),
-            Common.convWithInfHandling ( plateParameters.temperatureInTolerance ),
-            plateParameters.performWellTest,
-            plateParameters.includeAmbientAirReference,
-            plateParameters.cameraDoIt,
-            Common.convWithInfHandling ( plateParameters.cameraOpenDelay ) * 60.0,
-            Common.convWithInfHandling ( plateParameters.cameraTotalProcessTime ) * 60.0,
-            plateParameters.emailAddressesString,
-            plateParameters.lidTemperature is not null
-                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.lidTemperature.Value ) )
+            plateParameters.numMeasurements,
+            plateParameters.numAcqs,
+            plateParameters.numScans,
+            Common.convWithInfHandling ( plateParameters.acqTime ),
+            PlateCommon.translateTempRampToBackEnd ( plateParameters.temperatureRamp,
+                                                     plateParameters.endingTemperature,
+                                                     plateParameters.deltaTPerScan ),
+            Common.convWithInfHandling ( plateParameters.startingTemperature ),
+            plateParameters.waitForInitialTempLock,
+            plateParameters.n2PurgeAlwaysOn,
+            plateParameters.captureImage,
+            Common.convWithInfHandling ( plateParameters.timeBetweenMeasurements ) * 60.0,
+            Common.convWithInfHandling ( plateParameters.timeBetweenScans ) * 60.0,
+            plateParameters.measurementsLabel,
+            plateParameters.postCollectionSetPoint is not null
+                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.postCollectionSetPoint.Value ) )
                                      : FSharpOption<double>.None,
-            plateParameters.analyticalPrecision,
-            plateParameters.lookForNonFlatLines,
-            plateParameters.validateScans is not null
-                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.validateScans.Value ) )
+            plateParameters.disableLaser,
+            plateParameters.autoAttenuationEnabled,
+            plateParameters.laserPower is not null
+                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.laserPower.Value ) )
                                      : FSharpOption<double>.None,
-            plateParameters.maxPercentOutliers is not null
-                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.maxPercentOutliers.Value ) )
+            plateParameters.attenuationLevel is not null
+                                     ? FSharpOption<double>.Some ( Common.convWithInfHandling ( plateParameters.attenuationLevel.Value ) )
                                      : FSharpOption<double>.None,
             PlateCommon.translateWellCountToBackEnd ( plateParameters.wellCount ),
-            ListModule.OfSeq ( plateParameters.mixingOperations.Select ( position => new PlateTypes.Position ( position.row, position.column ) ) ),
+            ListModule.OfSeq ( plateParameters.selectedWells.Select ( position => new PlateTypes.Position ( position.row, position.col ) ) ),
             wellParameters,
-            plateParameters.userPlateTraitTemplateId is not null ? FSharpOption<string>.Some ( PlateTemplateHandlers.translateWellTemplateToCsv ( plateParameters.userPlateTraitTemplateId.Value ) ) : FSharpOption<string>.None,
+            plateParameters.plateTraitTemplate is not null ? FSharpOption<string>.Some ( PlateTemplateHandlers.TraitTemplatesToCsv.wellTraitsToCsv ( plateParameters.plateTraitTemplate.Value.wellCount, plateParameters.plateTraitTemplate.Value.wellTraits ) ) : FSharpOption<string>.None,
             ParametersHandlers.translateWorkflowToBackEnd ( workflow ),
-            PlateCommon.translateWellSealantToBackEnd ( plateParameters.wellSealant ),
-            plateParameters.userPlateId is not null ? FSharpOption<TORRETO.DynamoCore.Common.Plates.Plate>.Some ( PlateCommon.translatePlateToBackEnd ( plateParameters.userPlateId.Value ) ) : FSharpOption<TORRETO.DynamoCore.Common.Plates.Plate>.None,
-            ListModule.OfSeq ( plateParameters.userPlateSampleTemplateId.Select ( plate => PlateCommon.translatePlateToBackEnd ( plate ) ) ),
+            PlateCommon.translateWellSealantToBackEnd ( plateParameters.wellSealing ),
+            plateParameters.plate is not null ? FSharpOption<TORRETO.DynamoCore.Common.Plates.Plate>.Some ( PlateCommon.translatePlateToBackEnd ( plateParameters.plate.Value ) ) : FSharpOption<TORRETO.DynamoCore.Common.Plates.Plate>.None,
+            ListModule.OfSeq ( plateParameters.plates.Select ( plate => PlateCommon.translatePlateToBackEnd ( plate ) ) ),
             ListModule.OfSeq ( plateParameters.samples.Select ( sample => ParametersHandlers.translateSampleToBackEnd ( sample ) ) ),
-            ListModule.OfSeq ( plateParameters.solvents.Select ( solvent => ParametersHandlers.translateSolventToBackEnd ( solvent ) ) ),
-            ListModule.OfSeq ( plateParameters.userDefinedParams.Select ( userDefinedParam => ParametersHandlers.translateUserDefinedParamToBackEnd ( userDefinedParam ) ) ) );
+            ListModule.OfSeq ( plateParameters.userSolvents.Select ( solvent => ParametersHandlers.translateSolventToBackEnd ( solvent ) ) ),
+            ListModule.OfSeq ( plateParameters.userDefinedParameters.Select ( userDefinedParam => ParametersHandlers.translateUserDefinedParamToBackEnd ( userDefinedParam ) ) ) );
 }

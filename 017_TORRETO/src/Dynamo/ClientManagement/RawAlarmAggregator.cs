@@ -7,7 +7,7 @@ using Microsoft.FSharp.Core;
 using TORRETO.AkkaUtilities;
 using static TORRETO.AkkaUtilities.PubSub;
 using static TORRETO.AkkaUtilities.SimplePersist;
-using TORRETO.DynamoCore.Instrument.Info.Types;
+using static TORRETO.DynamoCore.Instrument.Info.Types;
 using static Akkling.ActorRefs;
 
 #nullable enable

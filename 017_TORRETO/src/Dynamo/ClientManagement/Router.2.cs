@@ -428,9 +428,9 @@ namespace TORRETO.Dynamo.ClientManagement
                         // branches[i].
                         converted[i] = new TORRETO.FablePoc.WebGateway.Shared.SankeyBranch(branch.from, branch.__n7588eff1944186bc332873ab, branch.weight);
                     }
-                    // The reply goes to the client through state.clientPost, not back to the
+                    // The reply goes to the client through state.dispatch, not back to the
                     // sender.
-                    state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAnalyticsStoreResponse(
+                    state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAnalyticsStoreResponse(
                             TORRETO.FablePoc.WebGateway.Shared.AnalyticsStoreResponseMsg.NewUserFlow(converted)));
                     effect = Akkling.Actors.ActorEffect<AnalyticsStorageActor.AnalyticsMsg>.Ignore;
                 }
@@ -440,7 +440,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     // case arriving here throws InvalidCastException.
                     AnalyticsStorageActor.AnalyticsMsg.Heatmap heatmap = (AnalyticsStorageActor.AnalyticsMsg.Heatmap)(response);
                     Microsoft.FSharp.Collections.FSharpList<AnalyticsStorageActor.HeatmapCoordinate> coordinates = heatmap.Item;
-                    state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAnalyticsStoreResponse(
+                    state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAnalyticsStoreResponse(
                         TORRETO.FablePoc.WebGateway.Shared.AnalyticsStoreResponseMsg.NewHeatmap(
                             Microsoft.FSharp.Collections.ListModule.Map<AnalyticsStorageActor.HeatmapCoordinate, TORRETO.FablePoc.WebGateway.Shared.HeatmapCoordinate>(
                                 ((Microsoft.FSharp.Core.FSharpFunc<AnalyticsStorageActor.HeatmapCoordinate, TORRETO.FablePoc.WebGateway.Shared.HeatmapCoordinate>)(
@@ -540,7 +540,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         // is always a Success.
                         success = (TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg>.Success)(res);
                         response = success.Item;
-                        return state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(response));
+                        return state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(response));
                     }
                 }
                 else
@@ -558,19 +558,19 @@ namespace TORRETO.Dynamo.ClientManagement
                             {
                                TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.CommandError commandError = (TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.CommandError) actionError;
                                string output = commandError.Item;
-                               return state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput(output)));
+                               return state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput(output)));
                             }
                         case 1: // DecodeError
                             {
                                TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.DecodeError decodeError = (TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.DecodeError)(actionError);
                                string output = decodeError.Item;
-                               return state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput(output)));
+                               return state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput(output)));
                             }
                         // The timeout is reported to the client but not logged.
                         case 3: // CommandTimedOut
-                            return state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput("Timed out waiting for the command to finish")));
+                            return state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput("Timed out waiting for the command to finish")));
                         default:
-                            return state.clientPost.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput("Failed to send the command to the instrument")));
+                            return state.dispatch.Invoke(TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewAdvancedSettingsStoreResponse(TORRETO.FablePoc.WebGateway.Shared.AdvancedSettingsStoreResponseMsg.NewOutput("Failed to send the command to the instrument")));
                     }
                 }
             }

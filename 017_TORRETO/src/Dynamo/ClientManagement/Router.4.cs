@@ -13,14 +13,15 @@ using TORRETO.Common;
 using TORRETO.Dynamo.Management;
 using TORRETO.Dynamo.Management.Storage;
 using static TORRETO.Dynamo.Management.Storage.Experiments;
-using TORRETO.Dynamo.Management.Types;
-using TORRETO.DynamoCore.Common.Cuvettes;
+using static TORRETO.Dynamo.Management.Types;
+using static TORRETO.DynamoCore.Common.Cuvettes;
 using static TORRETO.DynamoCore.Common.Solvents;
 using TORRETO.DynamoCore.Daemon;
 using TORRETO.DynamoCore.Daemon.Control;
 using static TORRETO.DynamoCore.Daemon.Control.DaemonControl;
-using TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
-using TORRETO.DynamoCore.Instrument.Control.InstrumentControl;
+using static TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
+using static TORRETO.DynamoCore.Instrument.Control.InstrumentControl;
+using Experiment = TORRETO.Dynamo.Management.Storage.Experiments.Experiment;
 using static TORRETO.FablePoc.WebGateway.Shared;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -47,173 +48,32 @@ namespace TORRETO.Dynamo.ClientManagement
             {
                 public ExperimentStorageState(
                     FSharpList<Experiment> experiments,
-                    FSharpList<StoredExperiment> fullyOpen,
-                    FSharpList<StoredExperiment> notYetOpened)
+                    FSharpOption<CancellationTokenSource> monitor,
+                    FSharpOption<FSharpMap<TORRETO.DynamoCore.Common.Plates.CollectionInfo, Persistence.ObjectId.Tag<Persistence.Measurement.MeasurementIdTag>>> idMap)
                 {
-                    Experiments = experiments;
-                    FullyOpen = fullyOpen;
-                    NotYetOpened = notYetOpened;
+                    this.experiments = experiments;
+                    this.monitor = monitor;
+                    this.idMap = idMap;
                 }
 
                 /// <summary>
                 /// Full list of experiments received from instrument
                 /// </summary>
-                public FSharpList<Experiment> Experiments { get; }
+                public FSharpList<Experiment> experiments { get; }
 
                 /// <summary>
-                /// Experiments that the client has already opened
+                /// Cancels the experiment file task (load, update) that is running, if any
                 /// </summary>
-                public FSharpList<StoredExperiment> FullyOpen { get; }
+                public FSharpOption<CancellationTokenSource> monitor { get; }
 
                 /// <summary>
-                /// Experiments remaining that the client has not yet been made aware of
+                /// Measurement ids of the experiment the client has loaded
                 /// </summary>
-                public FSharpList<StoredExperiment> NotYetOpened { get; }
+                public FSharpOption<FSharpMap<TORRETO.DynamoCore.Common.Plates.CollectionInfo, Persistence.ObjectId.Tag<Persistence.Measurement.MeasurementIdTag>>> idMap { get; }
+
+                internal static ExperimentStorageState Default => new ExperimentStorageState(FSharpList<Experiment>.Empty, null, null);
             }
 
-            public class Dispatchers
-            {
-                public Dispatchers(
-                    IActorRef<IDaemonActor> instrumentActor,
-                    IActorRef<Control.FileMsg> fileDispatcher,
-                    IActorRef<DispatcherMessages.InstrumentMsg> instrumentDispatcher)
-                {
-                    InstrumentActor = instrumentActor;
-                    FileDispatcher = fileDispatcher;
-                    InstrumentDispatcher = instrumentDispatcher;
-                }
-
-                /// <summary>
-                /// The actor used to communicate with the current instrument
-                /// </summary>
-                public IActorRef<IDaemonActor> InstrumentActor { get; }
-
-                /// <summary>
-                /// The actor used to subscribe to file-related messages
-                /// </summary>
-                public IActorRef<Control.FileMsg> FileDispatcher { get; }
-
-                /// <summary>
-                /// The actor used to subscribe to instrument-related messages
-                /// </summary>
-                public IActorRef<DispatcherMessages.InstrumentMsg> InstrumentDispatcher { get; }
-            }
-
-            /// <summary>
-            /// An immutable session state. Handlers replace it wholesale instead of changing
-            /// fields.
-            /// </summary>
-            public class State
-            {
-                public State(
-                    FSharpFunc<ClientMsg, Unit> clientDispatch,
-                    int instrumentStoreResponseId,
-                    FSharpOption<WorkflowManager.CancelToken> launchedWorkflow,
-                    int instrumentCount,
-                    FSharpOption<SelectedInstrument> selectedInstrument,
-                    FSharpOption<IActorRef> currentInstrumentEventSubscriber,
-                    FSharpOption<IActorRef> currentInstrumentQuerySubscriber,
-                    FSharpOption<IActorRef> currentFileEventSubscriber,
-                    FSharpOption<IActorRef> currentInstrumentSelectionSubscriber,
-                    int currentDispatcherKey,
-                    FSharpOption<Dispatchers> dispatchers,
-                    DlsAngle currentDlsAngle,
-                    ExperimentStorageState experimentStorageState,
-                    FSharpList<Solvent> solvents,
-                    FSharpList<Cuvette> cuvettes)
-                {
-                    ClientDispatch = clientDispatch;
-                    InstrumentStoreResponseId = instrumentStoreResponseId;
-                    LaunchedWorkflow = launchedWorkflow;
-                    InstrumentCount = instrumentCount;
-                    SelectedInstrument = selectedInstrument;
-                    CurrentInstrumentEventSubscriber = currentInstrumentEventSubscriber;
-                    CurrentInstrumentQuerySubscriber = currentInstrumentQuerySubscriber;
-                    CurrentFileEventSubscriber = currentFileEventSubscriber;
-                    CurrentInstrumentSelectionSubscriber = currentInstrumentSelectionSubscriber;
-                    CurrentDispatcherKey = currentDispatcherKey;
-                    Dispatchers = dispatchers;
-                    CurrentDlsAngle = currentDlsAngle;
-                    ExperimentStorageState = experimentStorageState;
-                    Solvents = solvents;
-                    Cuvettes = cuvettes;
-                }
-
-                /// <summary>
-                /// Handle for responding to client messages
-                /// </summary>
-                public FSharpFunc<ClientMsg, Unit> ClientDispatch { get; }
-
-                /// <summary>
-                /// ID of the latest instrument
-                /// </summary>
-                public int InstrumentStoreResponseId { get; }
-
-                /// <summary>
-                /// State flag marking whether a workflow has been launched
-                /// </summary>
-                public FSharpOption<WorkflowManager.CancelToken> LaunchedWorkflow { get; }
-
-                /// <summary>
-                /// Running count of number of instruments
-                /// </summary>
-                public int InstrumentCount { get; }
-
-                /// <summary>
-                /// Reference to the currently selected instrument, if any
-                /// </summary>
-                public FSharpOption<SelectedInstrument> SelectedInstrument { get; }
-
-                /// <summary>
-                /// The instance of the client's subscriber actor handling instrument events for the currently selected instrument
-                /// </summary>
-                public FSharpOption<IActorRef> CurrentInstrumentEventSubscriber { get; }
-
-                /// <summary>
-                /// The instance of the client's subscriber actor handling queriable instrument info for the currently selected instrument
-                /// </summary>
-                public FSharpOption<IActorRef> CurrentInstrumentQuerySubscriber { get; }
-
-                /// <summary>
-                /// The instance of the client's subscriber actor handling file events currently in scope
-                /// </summary>
-                public FSharpOption<IActorRef> CurrentFileEventSubscriber { get; }
-
-                /// <summary>
-                /// The instance of the client's subscriber actor handling instrument selections
-                /// </summary>
-                public FSharpOption<IActorRef> CurrentInstrumentSelectionSubscriber { get; }
-
-                /// <summary>
-                /// ID linking a client's subscription to the relevant underlying Daemon
-                /// </summary>
-                public int CurrentDispatcherKey { get; }
-
-                /// <summary>
-                /// Representative structure for communicating with all workflow-specific actors
-                /// </summary>
-                public FSharpOption<Dispatchers> Dispatchers { get; }
-
-                /// <summary>
-                /// Carried along unchanged by every branch in ReceiveMessage.
-                /// </summary>
-                public DlsAngle CurrentDlsAngle { get; }
-
-                /// <summary>
-                /// State of the client's knowledge of experiments stored on the instrument
-                /// </summary>
-                public ExperimentStorageState ExperimentStorageState { get; }
-
-                /// <summary>
-                /// Latest un-persisted set of solvents
-                /// </summary>
-                public FSharpList<Solvent> Solvents { get; }
-
-                /// <summary>
-                /// Latest un-persisted set of cuvettes
-                /// </summary>
-                public FSharpList<Cuvette> Cuvettes { get; }
-            }
             #endregion
         }
 
@@ -493,14 +353,14 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
-        internal sealed class OpenExperimentDatabase : FSharpFunc<string, Persistence.IDynamoDatabase.IDynamoDatabase>
+        internal sealed class OpenExperimentDatabase : FSharpFunc<string, Persistence.IDynamoDatabase.IDatabase>
         {
             [DebuggerNonUserCode]
             internal OpenExperimentDatabase()
             {
             }
 
-            public override Persistence.IDynamoDatabase.IDynamoDatabase Invoke(string path)
+            public override Persistence.IDynamoDatabase.IDatabase Invoke(string path)
             {
                 // Each call opens a new LiteDB-backed database for the path. The caller owns the
                 // returned instance and is responsible for disposing it.
@@ -585,34 +445,34 @@ namespace TORRETO.Dynamo.ClientManagement
                     Types.Parameters ps = this.ps;
                     IActorRef<WorkflowManager.Cmd> workflow = this.workflow;
                     Eventsourced<object> ctx = this.ctx;
-                    FSharpFunc<ClientMsg, Unit> clientDispatch = this.state.ClientDispatch;
-                    int instrumentStoreResponseId = this.state.InstrumentStoreResponseId;
-                    FSharpOption<WorkflowManager.CancelToken> launchedWorkflow = this.state.LaunchedWorkflow;
-                    int instrumentCount = this.state.InstrumentCount;
-                    FSharpOption<SelectedInstrument> selectedInstrument = this.state.SelectedInstrument;
-                    FSharpOption<IActorRef> currentInstrumentEventSubscriber = this.state.CurrentInstrumentEventSubscriber;
-                    FSharpOption<IActorRef> currentInstrumentQuerySubscriber = this.state.CurrentInstrumentQuerySubscriber;
-                    FSharpOption<IActorRef> currentFileEventSubscriber = this.state.CurrentFileEventSubscriber;
-                    FSharpOption<IActorRef> currentInstrumentSelectionSubscriber = this.state.CurrentInstrumentSelectionSubscriber;
-                    int currentDispatcherKey = this.state.CurrentDispatcherKey;
-                    FSharpOption<Private.Dispatchers> dispatchers = this.state.Dispatchers;
-                    DlsAngle currentDlsAngle = this.state.CurrentDlsAngle;
-                    Private.ExperimentStorageState experimentStorageState = this.state.ExperimentStorageState;
-                    // Only the experiment list is replaced. FullyOpen and NotYetOpened carry over
+                    FSharpFunc<ClientMsg, Unit> clientDispatch = this.state.dispatch;
+                    int instrumentStoreResponseId = this.state.nextWorkflowIndex;
+                    FSharpOption<WorkflowManager.CancelToken> launchedWorkflow = this.state.cancelWorkflow;
+                    int instrumentCount = this.state.instIndex;
+                    FSharpOption<SelectedInstrument> selectedInstrument = this.state.selectedInstrument;
+                    FSharpOption<IActorRef> currentInstrumentEventSubscriber = this.state.currentData;
+                    FSharpOption<IActorRef> currentInstrumentQuerySubscriber = this.state.currentInstState;
+                    FSharpOption<IActorRef> currentFileEventSubscriber = this.state.currentInstConn;
+                    FSharpOption<IActorRef> currentInstrumentSelectionSubscriber = this.state.currentAlarms;
+                    int currentDispatcherKey = this.state.nextDispatchersIndex;
+                    FSharpOption<Private.Dispatchers> dispatchers = this.state.dispatchers;
+                    DlsAngle currentDlsAngle = this.state.lastDlsAngle;
+                    Private.ExperimentStorageState experimentStorageState = this.state.experimentStorageState;
+                    // Only the experiment list is replaced. The monitor and id map carry over
                     // unchanged, so the client's record of which experiments it has opened
                     // survives a refreshed list.
-                    Private.ExperimentStorageState experimentStorageState2 = new Private.ExperimentStorageState(experiments, experimentStorageState.FullyOpen, experimentStorageState.NotYetOpened);
-                    return Router.ajh(parent, clientId, ps, workflow, ctx, new Private.State(clientDispatch, instrumentStoreResponseId, launchedWorkflow, instrumentCount, selectedInstrument, currentInstrumentEventSubscriber, currentInstrumentQuerySubscriber, currentFileEventSubscriber, currentInstrumentSelectionSubscriber, currentDispatcherKey, dispatchers, currentDlsAngle, experimentStorageState2, this.state.Solvents, this.state.Cuvettes));
+                    Private.ExperimentStorageState experimentStorageState2 = new Private.ExperimentStorageState(experiments, experimentStorageState.monitor, experimentStorageState.idMap);
+                    return Router.ajh(parent, clientId, ps, workflow, ctx, new Private.State(clientDispatch, instrumentStoreResponseId, launchedWorkflow, instrumentCount, selectedInstrument, currentInstrumentEventSubscriber, currentInstrumentQuerySubscriber, currentFileEventSubscriber, currentInstrumentSelectionSubscriber, currentDispatcherKey, dispatchers, currentDlsAngle, experimentStorageState2, this.state.cuvettes, this.state.solvents));
                 }
                 else if (msg is FSharpList<Solvent>)
                 {
                     FSharpList<Solvent> solvents = (FSharpList<Solvent>)msg;
-                    return Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, new Private.State(this.state.ClientDispatch, this.state.InstrumentStoreResponseId, this.state.LaunchedWorkflow, this.state.InstrumentCount, this.state.SelectedInstrument, this.state.CurrentInstrumentEventSubscriber, this.state.CurrentInstrumentQuerySubscriber, this.state.CurrentFileEventSubscriber, this.state.CurrentInstrumentSelectionSubscriber, this.state.CurrentDispatcherKey, this.state.Dispatchers, this.state.CurrentDlsAngle, this.state.ExperimentStorageState, solvents, this.state.Cuvettes));
+                    return Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, new Private.State(this.state.dispatch, this.state.nextWorkflowIndex, this.state.cancelWorkflow, this.state.instIndex, this.state.selectedInstrument, this.state.currentData, this.state.currentInstState, this.state.currentInstConn, this.state.currentAlarms, this.state.nextDispatchersIndex, this.state.dispatchers, this.state.lastDlsAngle, this.state.experimentStorageState, this.state.cuvettes, solvents));
                 }
                 else if (msg is FSharpList<Cuvette>)
                 {
                     FSharpList<Cuvette> cuvettes = (FSharpList<Cuvette>)msg;
-                    return Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, new Private.State(this.state.ClientDispatch, this.state.InstrumentStoreResponseId, this.state.LaunchedWorkflow, this.state.InstrumentCount, this.state.SelectedInstrument, this.state.CurrentInstrumentEventSubscriber, this.state.CurrentInstrumentQuerySubscriber, this.state.CurrentFileEventSubscriber, this.state.CurrentInstrumentSelectionSubscriber, this.state.CurrentDispatcherKey, this.state.Dispatchers, this.state.CurrentDlsAngle, this.state.ExperimentStorageState, this.state.Solvents, cuvettes));
+                    return Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, new Private.State(this.state.dispatch, this.state.nextWorkflowIndex, this.state.cancelWorkflow, this.state.instIndex, this.state.selectedInstrument, this.state.currentData, this.state.currentInstState, this.state.currentInstConn, this.state.currentAlarms, this.state.nextDispatchersIndex, this.state.dispatchers, this.state.lastDlsAngle, this.state.experimentStorageState, cuvettes, this.state.solvents));
                 }
                 else if (msg is ExperimentFileHandlers.ExperimentFileMsg)
                 {
@@ -633,7 +493,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     {
                         // A connection failure is reported to the client as FailedToConnect but
                         // leaves state unchanged, so the previous selection, if any, is kept.
-                        this.state.ClientDispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewConnectingState(ConnectingState.FailedToConnect)));
+                        this.state.dispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewConnectingState(ConnectingState.FailedToConnect)));
                         effect = ActorEffect<object>.Ignore;
                     }
                     else
@@ -645,12 +505,12 @@ namespace TORRETO.Dynamo.ClientManagement
                         SelectedInstrument item = instrumentSelected.Item;
                         Eventsourced<object> actor = this.ctx;
                         ILoggingAdapter log = actor.Log.Value;
-                        PrintfFormat<string, Unit, string, string, Tuple<int, SelectedInstrument>> format = new PrintfFormat<string, Unit, string, string, Tuple<int, SelectedInstrument>>("Got instrument selected #%P(): %P()", new object[] { this.state.InstrumentCount, item }, null);
+                        PrintfFormat<string, Unit, string, string, Tuple<int, SelectedInstrument>> format = new PrintfFormat<string, Unit, string, string, Tuple<int, SelectedInstrument>>("Got instrument selected #%P(): %P()", new object[] { this.state.instIndex, item }, null);
                         string str = PrintfModule.PrintFormatToStringThen<string>(format);
                         LoggingExtensions.Log(log, LogLevel.DebugLevel, str);
                         // The count is incremented before ajg sees the new state. For example, a
                         // first selection logs #0 and stores InstrumentCount 1.
-                        effect = Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, Router.ajg(this.clientId, this.ctx, this.state.ClientDispatch, new Private.State(this.state.ClientDispatch, this.state.InstrumentStoreResponseId, this.state.LaunchedWorkflow, this.state.InstrumentCount + 1, FSharpOption<SelectedInstrument>.Some(item), this.state.CurrentInstrumentEventSubscriber, this.state.CurrentInstrumentQuerySubscriber, this.state.CurrentFileEventSubscriber, this.state.CurrentInstrumentSelectionSubscriber, this.state.CurrentDispatcherKey, this.state.Dispatchers, this.state.CurrentDlsAngle, this.state.ExperimentStorageState, this.state.Solvents, this.state.Cuvettes)));
+                        effect = Router.ajh(this.parent, this.clientId, this.ps, this.workflow, this.ctx, Router.ajg(this.clientId, this.ctx, this.state.dispatch, new Private.State(this.state.dispatch, this.state.nextWorkflowIndex, this.state.cancelWorkflow, this.state.instIndex + 1, FSharpOption<SelectedInstrument>.Some(item), this.state.currentData, this.state.currentInstState, this.state.currentInstConn, this.state.currentAlarms, this.state.nextDispatchersIndex, this.state.dispatchers, this.state.lastDlsAngle, this.state.experimentStorageState, this.state.cuvettes, this.state.solvents)));
                     }
                     // Every InstrumentMsg branch is combined with Ignore, so the effect returned
                     // is the same whether or not the state was replaced.
@@ -688,7 +548,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         // With no workflow launched, the crash happens at once. Otherwise the
                         // message is stashed so it takes effect once the workflow result arrives
                         // and the stash is replayed.
-                        if (this.state.LaunchedWorkflow == null)
+                        if (this.state.cancelWorkflow == null)
                         {
                             throw new Exception("CrashAfterWorkflow message");
                         }
@@ -702,7 +562,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         LoggingExtensions.Log(log4, LogLevel.ErrorLevel, "Got TestStopAfterWorkflow message");
                         // This mirrors CrashAfterWorkflow but stops instead of throwing. It stops
                         // immediately only when no workflow is running.
-                        if (this.state.LaunchedWorkflow == null)
+                        if (this.state.cancelWorkflow == null)
                         {
                             return ActorEffect<object>.Stop;
                         }

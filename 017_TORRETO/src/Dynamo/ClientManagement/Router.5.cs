@@ -82,7 +82,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 item = evt_2.item;
                 // Only the angle changes; the counter and any open workflow carry over. When
                 // several angle events are replayed, the last one wins.
-                var newState = new Private.RecoveryState(state.alg, state.alh, item);
+                var newState = new Private.RecoveryState(state.nextWorkflowIndex, state.currentWorkflow, item);
                 return ajo(parent, clientId, ps, workflow, initDispatch, ctx, newState);
               }
             case 3:
@@ -92,14 +92,14 @@ namespace TORRETO.Dynamo.ClientManagement
                 // Each start raises the counter by one and records the workflow as open. Starting
                 // from the initial 1, two replayed starts leave alg at 3. A second start with no
                 // finish in between replaces the first open workflow.
-                var newState_1 = new Private.RecoveryState(state.alg + 1, FSharpOption<Private.WorkflowInfo>.Some(info), state.ali);
+                var newState_1 = new Private.RecoveryState(state.nextWorkflowIndex + 1, FSharpOption<Private.WorkflowInfo>.Some(info), state.lastDlsAngle);
                 return ajo(parent, clientId, ps, workflow, initDispatch, ctx, newState_1);
               }
             case 4:
               {
                 // Finishing clears the open workflow and keeps the counter, so counter values are
                 // never reused after a restart.
-                return ajo(parent, clientId, ps, workflow, initDispatch, ctx, new Private.RecoveryState(state.alg, null, state.ali));
+                return ajo(parent, clientId, ps, workflow, initDispatch, ctx, new Private.RecoveryState(state.nextWorkflowIndex, null, state.lastDlsAngle));
               }
             default:
               {
@@ -120,7 +120,7 @@ namespace TORRETO.Dynamo.ClientManagement
     }, null));
           ctx.Log.Value.Log(LogLevel.DebugLevel, log);
           var state_1 = state;
-          var matchValue_1 = state_1.alh;
+          var matchValue_1 = state_1.currentWorkflow;
           // A workflow that was started but never finished is resumed before normal work begins.
           // The value returned by aiv is not used here.
           if (matchValue_1 != null)
@@ -131,7 +131,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
           // Normal state starts from the replayed counter, so new workflows continue the
           // numbering.
-          return ajh(parent, clientId, ps, workflow, ctx, Private.State.Init(state.alg, initDispatch));
+          return ajh(parent, clientId, ps, workflow, ctx, Private.State.Init(state.nextWorkflowIndex, initDispatch));
         }
 
         var persistenceError = PersistenceError.__na466c1886c6adcd87dfd251c(ctx.System, msg);

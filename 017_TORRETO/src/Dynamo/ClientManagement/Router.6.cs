@@ -6,7 +6,7 @@ using Microsoft.FSharp.Collections;
 using ClientMsg = TORRETO.FablePoc.WebGateway.Shared.ClientMsg;
 using DlsAngle = TORRETO.FablePoc.WebGateway.Shared.DlsAngle;
 using SelectedInstrument = TORRETO.Dynamo.Management.Types.SelectedInstrument;
-using CancelToken = WorkflowManager.CancelToken;
+using CancelToken = TORRETO.Dynamo.ClientManagement.WorkflowManager.CancelToken;
 using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
 

@@ -107,7 +107,7 @@ namespace TORRETO.Dynamo.ClientManagement
             /// </summary>
             [Serializable]
             [CompilationMapping(SourceConstructFlags.ObjectType)]
-            internal class Dispatchers
+            internal partial class Dispatchers
             {
                 internal ActorRefs.IActorRef<object> parent;
             }

@@ -45,7 +45,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
         /// <summary>
         /// Runs the instrument action in a new child actor and reports the outcome through
-        /// CommandResult.result. Without a selected instrument the command is dropped after an
+        /// IgnoreActionResult.Instance. Without a selected instrument the command is dropped after an
         /// error is logged.
         /// </summary>
         internal static void send(Eventsourced<object> ctx, State state, FSharpFunc<InstrumentActions.Actions, DaemonActionTypes.Action<Unit>> cmd)
@@ -62,7 +62,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 var cancel = RunActions.runActionsNewActor(
                     ctx,
                     string.Format("router-inst-cmd-{0}", ci),
-                    CommandResult.result,
+                    IgnoreActionResult.Instance,
                     cmd.Invoke(actions));
             }
             else
@@ -86,7 +86,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 int ci = Interlocked.Increment(ref commandIndex);
                 var actions = si.actions;
                 FSharpFunc<DaemonActionTypes.ActionResult<Shared.AdvancedSettingsStoreResponseMsg>, Unit> responseHandler =
-                    new ServerCmdResponseHandler(ctx, state);
+                    new AdvancedSettingsResultHandler(ctx, state);
                 var cancel = RunActions.runActionsNewActor(
                     ctx,
                     string.Format("router-command-{0}", ci),
@@ -111,7 +111,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 var si = state.selectedInstrument.Value;
                 int ci = Interlocked.Increment(ref commandIndex);
                 var actions = si.actions;
-                FSharpFunc<DaemonActionTypes.ActionResult<Unit>, Unit> resultHandler = new DaemonCmdResultHandler(ctx);
+                FSharpFunc<DaemonActionTypes.ActionResult<Unit>, Unit> resultHandler = new DaemonActionResultLogger(ctx);
                 var cancel = RunActions.runActionsNewActor(
                     ctx,
                     string.Format("router-command-{0}", ci),
@@ -127,12 +127,12 @@ namespace TORRETO.Dynamo.ClientManagement
 
         internal static FSharpFunc<Shared.WorkflowStoreRequestMsg, FSharpOption<Evt>> workflowStoreRequestHandler(int clientId, IActorRef<WorkflowManager.Cmd> workflow, Eventsourced<object> ctx, State state)
         {
-            return new WorkflowStoreRequestHandler(clientId, workflow, ctx, state);
+            return new WorkflowRequestHandler(clientId, workflow, ctx, state);
         }
 
         internal static FSharpFunc<FSharpOption<a>, DaemonActionTypes.Action<Unit>> optionReplyHandler<a>(Eventsourced<object> ctx, FSharpFunc<a, DaemonActionTypes.Action<Unit>> f)
         {
-            return new OptionReplyHandler<a>(ctx, f);
+            return new BindAfterWorkflowCompletes<a>(ctx, f);
         }
 
         /// <summary>
@@ -153,10 +153,10 @@ namespace TORRETO.Dynamo.ClientManagement
 
         internal static void sendDlsGetDeviceState(Eventsourced<object> ctx, State state, DaemonTypes.DlsAngle angle)
         {
-            send(ctx, state, new DlsGetDeviceStateCmd(ctx, angle));
+            send(ctx, state, new SetDlsAngleInstrumentAction(ctx, angle));
         }
 
-        internal static FSharpFunc<Tuple<a, b>, Unit> instrumentInfoHandler<a, b>(Eventsourced<object> ctx, InfoCallback<int, Shared.InstrumentType, string, string, string> info)
+        internal static FSharpFunc<Tuple<a, b>, Unit> instrumentInfoHandler<a, b>(Eventsourced<object> ctx, agy<int, Shared.InstrumentType, string, string, string> info)
         {
             return new InstrumentInfoHandler<a, b>(ctx, info);
         }
@@ -176,9 +176,9 @@ namespace TORRETO.Dynamo.ClientManagement
                 var si = state.selectedInstrument.Value;
 
                 var dispatchers = new Dispatchers(
-                    state.resultRequestId,
+                    state.nextDispatchersIndex,
                     clientId,
-                    state.timeToWaitMs,
+                    state.instIndex,
                     si,
                     ctx,
                     dispatch);
@@ -188,40 +188,40 @@ namespace TORRETO.Dynamo.ClientManagement
                 // one.
                 return new State(
                     state.dispatch,
-                    state.ackCount,
-                    state.workflowCancel,
-                    state.timeToWaitMs,
+                    state.nextWorkflowIndex,
+                    state.cancelWorkflow,
+                    state.instIndex,
                     state.selectedInstrument,
-                    state.workflowState,
-                    state.neonHeaterState,
-                    state.nanostarDlpState,
-                    state.nanostarUvState,
-                    state.resultRequestId + 1,
+                    state.currentData,
+                    state.currentInstState,
+                    state.currentInstConn,
+                    state.currentAlarms,
+                    state.nextDispatchersIndex + 1,
                     FSharpOption<Dispatchers>.Some(dispatchers),
-                    state.lastUsedDlsAngle,
-                    state.expStorageState,
-                    state.loadedParams,
-                    state.didConnect);
+                    state.lastDlsAngle,
+                    state.experimentStorageState,
+                    state.cuvettes,
+                    state.solvents);
             }
 
             // Without a selected instrument the old dispatchers, already stopped above, are
             // dropped and resultRequestId stays unchanged.
             return new State(
                 state.dispatch,
-                state.ackCount,
-                state.workflowCancel,
-                state.timeToWaitMs,
+                state.nextWorkflowIndex,
+                state.cancelWorkflow,
+                state.instIndex,
                 state.selectedInstrument,
-                state.workflowState,
-                state.neonHeaterState,
-                state.nanostarDlpState,
-                state.nanostarUvState,
-                state.resultRequestId,
+                state.currentData,
+                state.currentInstState,
+                state.currentInstConn,
+                state.currentAlarms,
+                state.nextDispatchersIndex,
                 null,
-                state.lastUsedDlsAngle,
-                state.expStorageState,
-                state.loadedParams,
-                state.didConnect);
+                state.lastDlsAngle,
+                state.experimentStorageState,
+                state.cuvettes,
+                state.solvents);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace TORRETO.Dynamo.ClientManagement
             Eventsourced<object> ctx,
             State state)
         {
-            return actor.Bind<object>(ctx.Receive(), new ReadyHandler(parent, clientId, ps, workflow, ctx, state));
+            return actor.Bind<object>(ctx.Receive(), new ReceiveMessage(parent, clientId, ps, workflow, ctx, state));
         }
 
         internal static Effect<object> handleCmd
@@ -277,20 +277,20 @@ namespace TORRETO.Dynamo.ClientManagement
 
                 var newState = new State(
                     dispatch_,
-                    state.ackCount,
-                    state.workflowCancel,
-                    state.timeToWaitMs,
+                    state.nextWorkflowIndex,
+                    state.cancelWorkflow,
+                    state.instIndex,
                     state.selectedInstrument,
-                    state.workflowState,
-                    state.neonHeaterState,
-                    state.nanostarDlpState,
-                    state.nanostarUvState,
-                    state.resultRequestId + 1,
+                    state.currentData,
+                    state.currentInstState,
+                    state.currentInstConn,
+                    state.currentAlarms,
+                    state.nextDispatchersIndex + 1,
                     FSharpOption<Dispatchers>.Some(dispatchers),
-                    state.lastUsedDlsAngle,
-                    state.expStorageState,
-                    state.loadedParams,
-                    state.didConnect);
+                    state.lastDlsAngle,
+                    state.experimentStorageState,
+                    state.cuvettes,
+                    state.solvents);
 
                 return ready(
                     parent,
@@ -351,20 +351,20 @@ namespace TORRETO.Dynamo.ClientManagement
                         ctx,
                         new State(
                             state.dispatch,
-                            state.ackCount,
+                            state.nextWorkflowIndex,
                             FSharpOption<WorkflowManager.CancelToken>.Some(result),
-                            state.timeToWaitMs,
+                            state.instIndex,
                             state.selectedInstrument,
-                            state.workflowState,
-                            state.neonHeaterState,
-                            state.nanostarDlpState,
-                            state.nanostarUvState,
-                            state.resultRequestId,
+                            state.currentData,
+                            state.currentInstState,
+                            state.currentInstConn,
+                            state.currentAlarms,
+                            state.nextDispatchersIndex,
                             state.dispatchers,
-                            state.lastUsedDlsAngle,
-                            state.expStorageState,
-                            state.loadedParams,
-                            state.didConnect));
+                            state.lastDlsAngle,
+                            state.experimentStorageState,
+                            state.cuvettes,
+                            state.solvents));
                 }
             }
         }
@@ -383,15 +383,15 @@ namespace TORRETO.Dynamo.ClientManagement
             State state,
             IActorRef<a> act)
         {
-            if (state.workflowCancel != null)
+            if (state.cancelWorkflow != null)
             {
-                var c = state.workflowCancel.Value;
+                var c = state.cancelWorkflow.Value;
 
                 // Only the cancel actor recorded for the current workflow counts as finished; a
                 // termination from any other watched actor falls through and is ignored.
                 if (object.Equals(c.Item3, ((TypedActorRef<a>)act).Underlying))
                 {
-                    ctx.Log.Value.Log(LogLevel.DebugLevel, string.Format("Got finished: {0}", state.workflowCancel));
+                    ctx.Log.Value.Log(LogLevel.DebugLevel, string.Format("Got finished: {0}", state.cancelWorkflow));
                     // Messages stashed while the workflow was running are replayed here, before
                     // the WorkflowFinished event is persisted, so they are handled once the
                     // workflow has ended.
@@ -413,10 +413,10 @@ namespace TORRETO.Dynamo.ClientManagement
             State state,
             Evt evt)
         {
-            // Stopped ends the actor; WorkflowFinished causes no state change at this point.
+            // Stopped ends the actor; TestRequestReceived causes no state change at this point.
             if (evt.IsStopped) return ActorEffect<object>.Stop;
 
-            else if (evt.IsWorkflowFinished) return ActorEffect<object>.Ignore;
+            else if (evt.IsTestRequestReceived) return ActorEffect<object>.Ignore;
 
             else if (evt.IsUpdateLastUsedDlsAngle)
             {
@@ -430,26 +430,26 @@ namespace TORRETO.Dynamo.ClientManagement
                     ctx,
                     new State(
                         state.dispatch,
-                        state.ackCount,
-                        state.workflowCancel,
-                        state.timeToWaitMs,
+                        state.nextWorkflowIndex,
+                        state.cancelWorkflow,
+                        state.instIndex,
                         state.selectedInstrument,
-                        state.workflowState,
-                        state.neonHeaterState,
-                        state.nanostarDlpState,
-                        state.nanostarUvState,
-                        state.resultRequestId,
+                        state.currentData,
+                        state.currentInstState,
+                        state.currentInstConn,
+                        state.currentAlarms,
+                        state.nextDispatchersIndex,
                         state.dispatchers,
                         angle,
-                        state.expStorageState,
-                        state.loadedParams,
-                        state.didConnect));
+                        state.experimentStorageState,
+                        state.cuvettes,
+                        state.solvents));
             }
 
-            else if (evt.IsDidConnect)
+            else if (evt.IsWorkflowStarted)
             {
-                // Each DidConnect event adds one to ackCount, so after recovery the count equals
-                // the number of persisted connect events.
+                // Each WorkflowStarted event adds one to nextWorkflowIndex, so after recovery the count equals
+                // the number of persisted workflow starts.
                 return ready(
                     parent,
                     clientId,
@@ -458,25 +458,25 @@ namespace TORRETO.Dynamo.ClientManagement
                     ctx,
                     new State(
                         state.dispatch,
-                        state.ackCount + 1,
-                        state.workflowCancel,
-                        state.timeToWaitMs,
+                        state.nextWorkflowIndex + 1,
+                        state.cancelWorkflow,
+                        state.instIndex,
                         state.selectedInstrument,
-                        state.workflowState,
-                        state.neonHeaterState,
-                        state.nanostarDlpState,
-                        state.nanostarUvState,
-                        state.resultRequestId,
+                        state.currentData,
+                        state.currentInstState,
+                        state.currentInstConn,
+                        state.currentAlarms,
+                        state.nextDispatchersIndex,
                         state.dispatchers,
-                        state.lastUsedDlsAngle,
-                        state.expStorageState,
-                        state.loadedParams,
-                        state.didConnect));
+                        state.lastDlsAngle,
+                        state.experimentStorageState,
+                        state.cuvettes,
+                        state.solvents));
             }
 
             else
             {
-                // Every event not matched above clears workflowCancel, and the actor no longer
+                // Every event not matched above (WorkflowFinished) clears cancelWorkflow, and the actor no longer
                 // tracks a running workflow.
                 return ready(
                     parent,
@@ -486,20 +486,20 @@ namespace TORRETO.Dynamo.ClientManagement
                     ctx,
                     new State(
                         state.dispatch,
-                        state.ackCount,
+                        state.nextWorkflowIndex,
                         null,
-                        state.timeToWaitMs,
+                        state.instIndex,
                         state.selectedInstrument,
-                        state.workflowState,
-                        state.neonHeaterState,
-                        state.nanostarDlpState,
-                        state.nanostarUvState,
-                        state.resultRequestId,
+                        state.currentData,
+                        state.currentInstState,
+                        state.currentInstConn,
+                        state.currentAlarms,
+                        state.nextDispatchersIndex,
                         state.dispatchers,
-                        state.lastUsedDlsAngle,
-                        state.expStorageState,
-                        state.loadedParams,
-                        state.didConnect));
+                        state.lastDlsAngle,
+                        state.experimentStorageState,
+                        state.cuvettes,
+                        state.solvents));
             }
         }
 
@@ -509,9 +509,9 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         internal static void stopMonitor(State state, Unit unitVar0)
         {
-            if (state.expStorageState.monitor != null)
+            if (state.experimentStorageState.monitor != null)
             {
-                var monitor = state.expStorageState.monitor.Value;
+                var monitor = state.experimentStorageState.monitor.Value;
                 try
                 {
                     monitor.Cancel();
@@ -547,23 +547,23 @@ namespace TORRETO.Dynamo.ClientManagement
                     ctx,
                     new State(
                         state.dispatch,
-                        state.ackCount,
-                        state.workflowCancel,
-                        state.timeToWaitMs,
+                        state.nextWorkflowIndex,
+                        state.cancelWorkflow,
+                        state.instIndex,
                         state.selectedInstrument,
-                        state.workflowState,
-                        state.neonHeaterState,
-                        state.nanostarDlpState,
-                        state.nanostarUvState,
-                        state.resultRequestId,
+                        state.currentData,
+                        state.currentInstState,
+                        state.currentInstConn,
+                        state.currentAlarms,
+                        state.nextDispatchersIndex,
                         state.dispatchers,
-                        state.lastUsedDlsAngle,
+                        state.lastDlsAngle,
                         new ExperimentStorageState(
-                            state.expStorageState.fileName,
+                            state.experimentStorageState.experiments,
                             FSharpOption<CancellationTokenSource>.Some(monitor),
-                            state.expStorageState.idMap),
-                        state.loadedParams,
-                        state.didConnect));
+                            state.experimentStorageState.idMap),
+                        state.cuvettes,
+                        state.solvents));
             }
 
             // Replaces the whole measurement id map; the monitor and file name are kept.
@@ -578,23 +578,23 @@ namespace TORRETO.Dynamo.ClientManagement
                     ctx,
                     new State(
                         state.dispatch,
-                        state.ackCount,
-                        state.workflowCancel,
-                        state.timeToWaitMs,
+                        state.nextWorkflowIndex,
+                        state.cancelWorkflow,
+                        state.instIndex,
                         state.selectedInstrument,
-                        state.workflowState,
-                        state.neonHeaterState,
-                        state.nanostarDlpState,
-                        state.nanostarUvState,
-                        state.resultRequestId,
+                        state.currentData,
+                        state.currentInstState,
+                        state.currentInstConn,
+                        state.currentAlarms,
+                        state.nextDispatchersIndex,
                         state.dispatchers,
-                        state.lastUsedDlsAngle,
+                        state.lastDlsAngle,
                         new ExperimentStorageState(
-                            state.expStorageState.fileName,
-                            state.expStorageState.monitor,
-                            FSharpOption<Microsoft.FSharp.Collections.FSharpMap<TORRETO.DynamoCore.Common.Plates.CollectionInfo, TORRETO.TouchPersistence.Persistence.ObjectId.ObjectId<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>>.Some(imap)),
-                        state.loadedParams,
-                        state.didConnect));
+                            state.experimentStorageState.experiments,
+                            state.experimentStorageState.monitor,
+                            FSharpOption<Microsoft.FSharp.Collections.FSharpMap<TORRETO.DynamoCore.Common.Plates.CollectionInfo, TORRETO.TouchPersistence.Persistence.ObjectId.Tag<TORRETO.TouchPersistence.Persistence.Measurement.MeasurementIdTag>>>.Some(imap)),
+                        state.cuvettes,
+                        state.solvents));
             }
 
             // Every other experiment-file message stops monitoring and clears the monitor from
@@ -608,23 +608,23 @@ namespace TORRETO.Dynamo.ClientManagement
                 ctx,
                 new State(
                     state.dispatch,
-                    state.ackCount,
-                    state.workflowCancel,
-                    state.timeToWaitMs,
+                    state.nextWorkflowIndex,
+                    state.cancelWorkflow,
+                    state.instIndex,
                     state.selectedInstrument,
-                    state.workflowState,
-                    state.neonHeaterState,
-                    state.nanostarDlpState,
-                    state.nanostarUvState,
-                    state.resultRequestId,
+                    state.currentData,
+                    state.currentInstState,
+                    state.currentInstConn,
+                    state.currentAlarms,
+                    state.nextDispatchersIndex,
                     state.dispatchers,
-                    state.lastUsedDlsAngle,
+                    state.lastDlsAngle,
                     new ExperimentStorageState(
-                        state.expStorageState.fileName,
+                        state.experimentStorageState.experiments,
                         null,
-                        state.expStorageState.idMap),
-                    state.loadedParams,
-                    state.didConnect));
+                        state.experimentStorageState.idMap),
+                    state.cuvettes,
+                    state.solvents));
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace TORRETO.Dynamo.ClientManagement
             Eventsourced<object> ctx,
             RecoveryState state)
         {
-            return actor.Bind<object>(ctx.Receive(), new RecoveryHandler(parent, clientId, ps, workflow, initDispatch, ctx, state));
+            return actor.Bind<object>(ctx.Receive(), new RecoveryReceive(parent, clientId, ps, workflow, initDispatch, ctx, state));
         }
     }
 }

@@ -168,8 +168,8 @@ namespace TORRETO.Dynamo.ClientManagement
             public ItemStorageActor.DatabaseActors<Cuvettes.Cuvette> cuvette { get; }
             public ItemStorageActor.DatabaseActors<Solvents.Solvent> solvent { get; }
             public ItemStorageActor.DatabaseActors<Presets.DynamoPreset> preset { get; }
-            public ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheck> leakCheck { get; }
-            public ItemStorageActor.DatabaseActors<CommonColorStore.ColorStore> cStore { get; }
+            public ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheckResult> leakCheck { get; }
+            public ItemStorageActor.DatabaseActors<CommonColorStore.ColorScheme> cStore { get; }
             public FSharpFunc<IActorRefFactory, FSharpFunc<CuvetteCalibrationTypes.CalibrationParameters, FSharpFunc<IActorRef<CuvetteCalibrationTypes.CalibrationMsg>, IActorRef<Workflow.Cancel>>>> startCuvetteCalibration { get; }
             public FSharpFunc<IActorRefFactory, FSharpFunc<MeasurementTypes.MeasurementParameters, FSharpFunc<IActorRef<MeasurementTypes.CollectionMsg>, IActorRef<Workflow.Cancel>>>> startDlsMeasurement { get; }
             public FSharpFunc<IActorRefFactory, FSharpFunc<PlateMeasurementTypes.PlateMeasurementParameters, FSharpFunc<IActorRef<PlateMeasurementTypes.CollectionMsg>, IActorRef<Workflow.Cancel>>>> startPlateMeasurement { get; }
@@ -195,8 +195,8 @@ namespace TORRETO.Dynamo.ClientManagement
                 ItemStorageActor.DatabaseActors<Cuvettes.Cuvette> cuvette,
                 ItemStorageActor.DatabaseActors<Solvents.Solvent> solvent,
                 ItemStorageActor.DatabaseActors<Presets.DynamoPreset> preset,
-                ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheck> leakCheck,
-                ItemStorageActor.DatabaseActors<CommonColorStore.ColorStore> cStore,
+                ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheckResult> leakCheck,
+                ItemStorageActor.DatabaseActors<CommonColorStore.ColorScheme> cStore,
                 FSharpFunc<IActorRefFactory, FSharpFunc<CuvetteCalibrationTypes.CalibrationParameters, FSharpFunc<IActorRef<CuvetteCalibrationTypes.CalibrationMsg>, IActorRef<Workflow.Cancel>>>> startCuvetteCalibration,
                 FSharpFunc<IActorRefFactory, FSharpFunc<MeasurementTypes.MeasurementParameters, FSharpFunc<IActorRef<MeasurementTypes.CollectionMsg>, IActorRef<Workflow.Cancel>>>> startDlsMeasurement,
                 FSharpFunc<IActorRefFactory, FSharpFunc<PlateMeasurementTypes.PlateMeasurementParameters, FSharpFunc<IActorRef<PlateMeasurementTypes.CollectionMsg>, IActorRef<Workflow.Cancel>>>> startPlateMeasurement,
@@ -274,8 +274,8 @@ namespace TORRETO.Dynamo.ClientManagement
                 ItemStorageActor.DatabaseActors<Cuvettes.Cuvette> cuvette,
                 ItemStorageActor.DatabaseActors<Solvents.Solvent> solvent,
                 ItemStorageActor.DatabaseActors<Presets.DynamoPreset> preset,
-                ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheck> leakCheck,
-                ItemStorageActor.DatabaseActors<CommonColorStore.ColorStore> cStore,
+                ItemStorageActor.DatabaseActors<CommonLeakCheck.LeakCheckResult> leakCheck,
+                ItemStorageActor.DatabaseActors<CommonColorStore.ColorScheme> cStore,
                 DataManagementActor.DataManagementActors dataManagement,
                 CatastrophicError.Reporter errorReporter,
                 IActorRef<PubSub.Subscribe<FwCommunicationMonitor.FwCommunicationMonitorMsg>> fwCommunicationSub,

@@ -301,7 +301,7 @@ namespace TORRETO.Dynamo.ClientManagement
             return WAkka.Simple.actor.Return<Unit, SimpleExtra>(null);
         }
 
-        internal static TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDynamoDatabase OpenDatabase(string path)
+        internal static TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase OpenDatabase(string path)
         {
             // The second Config argument is passed as false; the database is opened at the given
             // path.

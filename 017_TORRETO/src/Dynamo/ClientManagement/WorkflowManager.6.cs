@@ -78,7 +78,7 @@ namespace TORRETO.Dynamo.ClientManagement
             FSharpOption<TORRETO.Dynamo.Management.Types.SelectedInstrument> inst,
             FSharpOption<FSharpList<Cuvettes.Cuvette>> cuvettes,
             FSharpOption<FSharpList<Solvents.Solvent>> solvents,
-            FSharpOption<FSharpList<LeakCheck.LeakCheck>> leakChecks,
+            FSharpOption<FSharpList<LeakCheck.LeakCheckResult>> leakChecks,
             object msg)
         {
             // Waiting state: inst, cuvettes, solvents and leakChecks are None until their message

@@ -15,7 +15,7 @@ using PressureState = TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState;
 using ClientMsg = TORRETO.FablePoc.WebGateway.Shared.ClientMsg;
 using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
-using LeakCheckRecord = TORRETO.DynamoCore.Common.LeakCheck.LeakCheck;
+using LeakCheckRecord = TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult;
 
 namespace TORRETO.Dynamo.ClientManagement;
 

@@ -1,8 +1,8 @@
 using Akka.Event;
 using Microsoft.FSharp.Core;
 using static WAkka.Simple;
-using TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
-using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using static TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
+using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 using static WAkka.Common.CommonActions;
 
 namespace TORRETO.Dynamo.ClientManagement {

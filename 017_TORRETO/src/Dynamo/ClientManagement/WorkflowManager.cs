@@ -189,7 +189,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// Options stay None until the matching resource list or instrument has arrived; the
         /// handler can tell which resources are still awaited.
         /// </summary>
-        internal static Akkling.Actors.Effect<object> ResourcesLoop(IActorRefFactory parent, Types.Parameters ps, IActorRef<WorkflowUpdate> pub, IActorRef<WorkflowTypes.WorkflowAlarm> workflowAlarmPub, Eventsourced<object> ctx, Private.WorkflowState wfState, FSharpOption<TORRETO.Dynamo.Management.Types.SelectedInstrument> inst, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.Cuvettes.Cuvette>> cuvettes, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.Solvents.Solvent>> solvents, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheck>> leakChecks)
+        internal static Akkling.Actors.Effect<object> ResourcesLoop(IActorRefFactory parent, Types.Parameters ps, IActorRef<WorkflowUpdate> pub, IActorRef<WorkflowTypes.WorkflowAlarm> workflowAlarmPub, Eventsourced<object> ctx, Private.WorkflowState wfState, FSharpOption<TORRETO.Dynamo.Management.Types.SelectedInstrument> inst, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.Cuvettes.Cuvette>> cuvettes, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.Solvents.Solvent>> solvents, FSharpOption<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> leakChecks)
         {
             return ComputationExpressions.actor.Bind<object>(ctx.Receive(), new ResourcesLoopHandler(parent, ps, pub, workflowAlarmPub, ctx, wfState, inst, cuvettes, solvents, leakChecks));
         }

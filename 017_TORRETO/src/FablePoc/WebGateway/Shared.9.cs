@@ -58,7 +58,7 @@ namespace TORRETO.FablePoc.WebGateway
         [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         [CompilationMapping(SourceConstructFlags.SumType)]
-        public class WellPosition : IEquatable<WellPosition>, IStructuralEquatable, IComparable<WellPosition>, IComparable, IStructuralComparable
+        public partial class WellPosition : IEquatable<WellPosition>, IStructuralEquatable, IComparable<WellPosition>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;

@@ -213,6 +213,27 @@ namespace TORRETO.FablePoc.WebGateway
         }
 
         // Members of the partial unions and records that their pieces use but that are written nowhere.
+        public partial class WellPosition
+        {
+            public static class Tags
+            {
+                public const int LoadEject = 0;
+                public const int OutOfBound = 1;
+                public const int WellPositionError = 2;
+                public const int AtPosition = 3;
+            }
+        }
+
+        public sealed partial class WellCount
+        {
+            public static class Tags
+            {
+                public const int W96 = 0;
+                public const int W384 = 1;
+                public const int W1536 = 2;
+            }
+        }
+
         public partial class TemperatureRamp
         {
             public static class Tags

@@ -1,19 +1,14 @@
 using System;
 using Akka.Actor;
 using Akka.Util;
-using AkkaUtilities;
-using Common;
+using TORRETO.AkkaUtilities;
+using TORRETO.Common;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Core;
 using static TORRETO.DynamoCore.Common.ColorStore;
 using TORRETO.Dynamo.Management.Database;
 using TORRETO.Dynamo.Management.Storage.Protobuffers.Color;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.MeasToConfig;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.MeasurementResult;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.TouchState;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.Wavelength;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.WellSelection;
-using TORRETO.Dynamo.Management.Storage.Protobuffers.WorkingProtocol;
+using ColorStore = TORRETO.DynamoCore.Common.ColorStore.ColorScheme;
 
 namespace StartupCode.Dynamo.Management.Storage
 {
@@ -42,6 +37,8 @@ namespace TORRETO.Dynamo.Management.Storage
         [Serializable]
         internal class Serializer : ItemStorageActor.ISerializer<ColorStore>
         {
+            byte[] ItemStorageActor.ISerializer<ColorStore>.Serialize(ColorStore item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.colorStoreToPb(item));
+
             /// <summary>
             /// Rebuilds a colour store from its stored bytes; the id passed in replaces any id
             /// inside the record, so the store always carries its database key.
