@@ -100,7 +100,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<StopMeasurement, string>, Unit, string, string, StopMeasurement>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<StopMeasurement, string>, Unit, string, string, StopMeasurement>("%+A")).Invoke(this);
         }
     }
 
@@ -119,7 +119,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ElectrodeInfo, string>, Unit, string, string, ElectrodeInfo>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ElectrodeInfo, string>, Unit, string, string, ElectrodeInfo>("%+A")).Invoke(this);
         }
             
     }
@@ -152,7 +152,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<SampleInfo, string>, Unit, string, string, SampleInfo>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<SampleInfo, string>, Unit, string, string, SampleInfo>("%+A")).Invoke(this);
         }
         
     }
@@ -174,7 +174,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ElsParameters, string>, Unit, string, string, ElsParameters>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ElsParameters, string>, Unit, string, string, ElsParameters>("%+A")).Invoke(this);
         }
     }
 
@@ -193,7 +193,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<InstParameters, string>, Unit, string, string, InstParameters>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InstParameters, string>, Unit, string, string, InstParameters>("%+A")).Invoke(this);
         }
     }
 
@@ -228,7 +228,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<AdaptiveElsParameters, string>, Unit, string, string, AdaptiveElsParameters>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<AdaptiveElsParameters, string>, Unit, string, string, AdaptiveElsParameters>("%+A")).Invoke(this);
         }
     }
 
@@ -251,7 +251,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculatedAdaptiveElsParameters, string>, Unit, string, string, CalculatedAdaptiveElsParameters>("%+A")).Invoke(this);
+            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculatedAdaptiveElsParameters, string>, Unit, string, string, CalculatedAdaptiveElsParameters>("%+A")).Invoke(this);
         }
     }
 
@@ -314,12 +314,12 @@ public static partial class ElsReadingActor
             var dielectricConstant = ps.sampleInfo.dielectricConstant.ForTemperature(temp);
             var ionicStrength = ps.sampleInfo.ionicStrength;
 
-            // Any model that is neither Binary nor Linear falls through to Exponential.
-            ZetaModel zetaModel = ps.elsParameters.zetaPotentialModel.IsBinary
-                ? ZetaModel.Binary
-                : ps.elsParameters.zetaPotentialModel.IsLinear
-                    ? ZetaModel.Linear
-                    : ZetaModel.Exponential;
+            // Any model that is neither Smoluchowski nor Huckel falls through to Henry.
+            ZetaModel zetaModel = ps.elsParameters.zetaPotentialModel.IsSmoluchowski
+                ? ZetaModel.Smoluchowski
+                : ps.elsParameters.zetaPotentialModel.IsHuckel
+                    ? ZetaModel.Huckel
+                    : ZetaModel.Henry;
             SampleParams sampleParams = new SampleParams(temperature, refractiveIndex, viscosity, radius, dielectricConstant, ionicStrength, zetaModel);
             var wavelength = ps.elsParameters.wavelength;
             
@@ -365,7 +365,7 @@ public static partial class ElsReadingActor
             EFieldParams eField = calcPs.eFieldMode.IsConstantVoltage
                 ? EFieldParams.NewConstantVoltage(new ConstantVoltageParams(elsReading.voltage, ps.electrodeInfo.electrodeDistance, ps.electrodeInfo.phaseFactor))
                 : EFieldParams.NewConstantCurrent(new ConstantCurrentParams(elsReading.current, calcPs.conductivity, ps.electrodeInfo.electrodeArea, ps.electrodeInfo.phaseFactor));
-            FSharpFunc<Unit, FSharpResult<double, string>> err = FSharpFunc<Unit, FSharpResult<double, string>>.FromConverter(_ =>
+            FSharpFunc<FitError, FSharpResult<double, string>> err = FSharpFunc<FitError, FSharpResult<double, string>>.FromConverter(_ =>
             {
                 log.Info($"ELS Reading {elsReading.intervalNum} was not able to" +
                          $" calculate mobility. Incoming data was bad.");
@@ -538,7 +538,7 @@ public static partial class ElsReadingActor
             internal int Tag => 0;
 
             public override string ToString() => 
-                PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<MobilityCalculatorMsg, string>, Unit, string, string, MobilityCalculatorMsg>("%+A")).Invoke(this);
+                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<MobilityCalculatorMsg, string>, Unit, string, string, MobilityCalculatorMsg>("%+A")).Invoke(this);
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ public static partial class ElsReadingActor
             }
 
             public override string ToString() => 
-                PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<StandardErrorResult, string>, Unit, string, string, StandardErrorResult>("%+A")).Invoke(this);
+                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<StandardErrorResult, string>, Unit, string, string, StandardErrorResult>("%+A")).Invoke(this);
         }
             
         /// <summary>
@@ -591,7 +591,7 @@ public static partial class ElsReadingActor
             }
 
             public override string ToString() => 
-                PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
+                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Elmish.Bridge (server side on Suave), written from 007's calls (Server.cs:
 // bridgeServer's Elmish.Bridge.Suave.server with its inbox creator, and the init/update pair
 // SessionInit/SessionUpdate that makeServer joins through Bridge.mkServer). A web socket at the
-// endpoint carries the Elmish messages as JSON (Newtonsoft.Json): each text frame from the client
+// endpoint carries the Elmish messages as JSON (Newtonsoft.Json, coded as in Json.cs): each text frame from the client
 // is one server message, each client message is sent as one text frame. Not Elmish.Bridge's source.
 using System;
 using System.IO;
@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
-using Newtonsoft.Json;
 using HttpContext = Suave.Http.HttpContext;
 using Part = Microsoft.FSharp.Core.FSharpFunc<Suave.Http.HttpContext, Microsoft.FSharp.Control.FSharpAsync<Microsoft.FSharp.Core.FSharpOption<Suave.Http.HttpContext>>>;
 using InboxCreator = Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Control.FSharpAsync<Microsoft.FSharp.Core.Unit>>, System.Tuple<Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>>>;
@@ -88,7 +87,8 @@ namespace Elmish.Bridge
         /// Makes the inbox creator of an Elmish program per client: init (client dispatch, then
         /// unit) gives the first model and commands; each server message read from JSON goes
         /// through update (client dispatch, message, model), one at a time; commands dispatch
-        /// further server messages; the client dispatch sends each client message as JSON.
+        /// further server messages; the client dispatch sends each client message as JSON. A text
+        /// that is no server message is dropped.
         /// </summary>
         public static InboxCreator mkServer<TModel, TServer, TClient>(
             FSharpFunc<FSharpFunc<TClient, Unit>, FSharpFunc<Unit, Tuple<TModel, FSharpList<FSharpFunc<FSharpFunc<TServer, Unit>, Unit>>>>> init,
@@ -103,7 +103,7 @@ namespace Elmish.Bridge
                     {
                         try
                         {
-                            FSharpAsync.RunSynchronously(send.Invoke(JsonConvert.SerializeObject(msg)), null, null);
+                            FSharpAsync.RunSynchronously(send.Invoke(Json.serialize(msg)), null, null);
                         }
                         catch (Exception)
                         {
@@ -134,7 +134,20 @@ namespace Elmish.Bridge
                 model = first.Item1;
                 runCommands(first.Item2);
                 return Tuple.Create(
-                    FuncConvert.FromAction((string text) => serverDispatch.Invoke(JsonConvert.DeserializeObject<TServer>(text))),
+                    FuncConvert.FromAction((string text) =>
+                    {
+                        TServer msg;
+                        try
+                        {
+                            msg = Json.deserialize<TServer>(text);
+                        }
+                        catch (Newtonsoft.Json.JsonException)
+                        {
+                            // A text that is no server message is dropped, as the bridge does.
+                            return;
+                        }
+                        serverDispatch.Invoke(msg);
+                    }),
                     FuncConvert.FromAction((Unit unit) => closed = true));
             });
     }

@@ -97,6 +97,11 @@ namespace Suave
                 var result = await FSharpAsync.StartAsTask(webpart.Invoke(ctx), null, connection.RequestAborted);
                 response = result == null ? new HttpResult(404, HttpResult.empty.headers, Encoding.UTF8.GetBytes("Page not found")) : result.Value.response;
             }
+            catch (OperationCanceledException) when (connection.RequestAborted.IsCancellationRequested)
+            {
+                // The client went away.
+                return;
+            }
             catch (Exception ex)
             {
                 runtime.logger.log(LogLevel.Error, FuncConvert.FromFunc((LogLevel level) =>

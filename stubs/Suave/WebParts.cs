@@ -1,5 +1,5 @@
 // Stand-in for Suave's WebPart combinators, written from 007's calls (Server.cs, makeServer):
-// binding, choose, Successful.OK, Filters.pathScan, Files.browseFile/browseHome,
+// binding, choose, Successful.OK, RequestErrors.BAD_REQUEST, Filters.path/POST/pathScan, Files.browseFile/browseHome,
 // Writers.createMimeType/defaultMimeTypesMap and the web-socket handshake. Not Suave's source.
 using System;
 using System.IO;
@@ -42,8 +42,22 @@ namespace Suave
             FuncConvert.FromFunc((HttpContext ctx) => WebPart.some(ctx.withResponse(new HttpResult(200, ctx.response.headers, Encoding.UTF8.GetBytes(body)))));
     }
 
+    public static class RequestErrors
+    {
+        public static Part BAD_REQUEST(string body) =>
+            FuncConvert.FromFunc((HttpContext ctx) => WebPart.some(ctx.withResponse(new HttpResult(400, ctx.response.headers, Encoding.UTF8.GetBytes(body)))));
+    }
+
     public static class Filters
     {
+        /// <summary>Matches the whole request path.</summary>
+        public static Part path(string path) =>
+            FuncConvert.FromFunc((HttpContext ctx) => ctx.request.path == path ? WebPart.some(ctx) : WebPart.none);
+
+        /// <summary>Matches POST requests.</summary>
+        public static Part POST =>
+            FuncConvert.FromFunc((HttpContext ctx) => ctx.request.method == "POST" ? WebPart.some(ctx) : WebPart.none);
+
         /// <summary>
         /// Matches the whole request path against a printf format (%s: a path piece, %d: an
         /// integer) and hands the values (one, or a tuple of them) to the handler.

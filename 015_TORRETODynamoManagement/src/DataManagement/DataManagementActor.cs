@@ -49,7 +49,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
                   // Analytics case the seed is 0, so both shift terms are 0 and the result is the
                   // constant plus the item hash. Arithmetic is unchecked, so overflow wraps around
                   // silently.
-                  num = -1640531527 + (data2.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                  num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, data2.item) + ((num << 6) + (num >> 2)));
                   break;
               case 1:
                   ManagementMsg.ExperimentStorage data3 = (ManagementMsg.ExperimentStorage) @this;
@@ -66,7 +66,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
               case 3:
                   ManagementMsg.ExportSettings data5 = (ManagementMsg.ExportSettings) @this;
                   num = 3;
-                  num = -1640531527 + (data5.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
+                  num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, data5.item) + ((num << 6) + (num >> 2)));
                   break;
               case 4:
                   ManagementMsg.ResultSettings data6 = (ManagementMsg.ResultSettings) @this;
@@ -98,7 +98,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
               case 0:
                   ManagementMsg.Analytics data2_1 = (ManagementMsg.Analytics) @this;
                   ManagementMsg.Analytics data2_2 = (ManagementMsg.Analytics) that;
-                  return data2_1.item.Equals((object) data2_2.item, comp);
+                  return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, data2_1.item, data2_2.item);
               case 1:
                   ManagementMsg.ExperimentStorage data3_1 = (ManagementMsg.ExperimentStorage) @this;
                   ManagementMsg.ExperimentStorage data3_2 = (ManagementMsg.ExperimentStorage) that;
@@ -110,7 +110,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
               case 3:
                   ManagementMsg.ExportSettings data5_1 = (ManagementMsg.ExportSettings) @this;
                   ManagementMsg.ExportSettings data5_2 = (ManagementMsg.ExportSettings) that;
-                  return data5_1.item.Equals((object) data5_2.item, comp);
+                  return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, data5_1.item, data5_2.item);
               case 4:
                   ManagementMsg.ResultSettings data6_1 = (ManagementMsg.ResultSettings) @this;
                   ManagementMsg.ResultSettings data6_2 = (ManagementMsg.ResultSettings) that;
@@ -199,7 +199,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
           mh<IActorRef<ExportActor.ExportActorMsg>, IActorRef<Subscribe<ExportResult>>> export = ExportActor.start(
               parent,
               triggerFunc,
-              dynamoConfig.afz);
+              dynamoConfig.ExportSettings);
           // Report generation is given the export actor so that reports can be passed on for
           // export. It must therefore be started after export.
           IActorRef<ReportGenerationActor.ReportGenerationActorMsg> reportGenerationActor =
@@ -207,7 +207,7 @@ namespace TORRETO.Dynamo.Management.DataManagement
           // The space monitor is started before experiment storage, because experiment storage
           // receives its actor reference.
           lp<IActorRef<StorageSpaceMonitorMsg>, IActorRef<Subscribe<StorageSpaceMsg>>> spaceMonitor =
-              StorageSpaceMonitor.start(parent, dynamoConfig.afy);
+              StorageSpaceMonitor.start(parent, dynamoConfig.StorageSpaceSettings);
           ExperimentDirectories experimentDirectories = new ExperimentDirectories(
               directories.Experiments,
               directories.ExperimentsArchive,

@@ -11,7 +11,7 @@ public static class CuvetteStorageActor
 {
     [System.Serializable]
     [CompilationMapping(SourceConstructFlags.ObjectType)]
-    internal class Serializer : ItemStorageActor.ISerializer<Cuvette>
+    public class Serializer : ItemStorageActor.ISerializer<Cuvette>
     {
         public byte[] Serialize(Cuvette item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeCuvette(item));
 

@@ -298,7 +298,7 @@ public static partial class ExperimentStorageActor
         /// <summary>
         /// Tuple order matters to senders: time, id reply target, instrument type, text, workflow.
         /// </summary>
-        public static ExperimentStorageActorMsg NewAddExperimentFile(Tuple<DateTime, IActorRef<ExperimentIdMsg>, InstrumentType, string, Workflow> item)
+        public static ExperimentStorageActorMsg NewAddExperimentFile(AddExperimentFileArgs<DateTime, IActorRef<ExperimentIdMsg>, InstrumentType, string, Workflow> item)
         {
             return new AddExperimentFile(item);
         }
@@ -316,7 +316,7 @@ public static partial class ExperimentStorageActor
 
         public bool IsUpdateExperiment => Tag == 1;
 
-        public static ExperimentStorageActorMsg NewGenerateExperimentFile(Tuple<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> item)
+        public static ExperimentStorageActorMsg NewGenerateExperimentFile(GenerateExperimentFileArgs<IActorRef<ExperimentIdMsg>, InstrumentInfo, FSharpList<Measurement>, string, IActorRef<ReportGenerationActor.ReportDoneMsg>, CuvetteUserParameters> item)
         {
             return new GenerateExperimentFile(item);
         }
@@ -327,7 +327,7 @@ public static partial class ExperimentStorageActor
         /// Carries the id to load plus reply targets for the preset, optional rehydration progress,
         /// load result and report completion.
         /// </summary>
-        public static ExperimentStorageActorMsg NewLoadLegacyExperiment(Tuple<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> item)
+        public static ExperimentStorageActorMsg NewLoadLegacyExperiment(LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> item)
         {
             return new LoadLegacyExperiment(item);
         }

@@ -277,22 +277,22 @@ namespace TORRETO.Dynamo.Management.Storage
             /// <summary>
             /// The file location of the experiment; used as the record's first field for ordering.
             /// </summary>
-            internal string _path;
-            internal Workflow _workflow;
-            internal Types.InstrumentType _instrumentType;
+            internal string tq;
+            internal Workflow tr;
+            internal Types.InstrumentType ts;
             /// <summary>
-            /// Held in the record but not exposed through a field property.
+            /// The creation time; read through the timestamp property.
             /// </summary>
-            internal DateTime _date;
+            internal DateTime tt;
 
             [CompilationMapping(SourceConstructFlags.Field, 0)]
-            internal string path => _path;
+            internal string path => tq;
 
             [CompilationMapping(SourceConstructFlags.Field, 1)]
-            internal Workflow workflow => _workflow;
+            internal Workflow workflow => tr;
 
             [CompilationMapping(SourceConstructFlags.Field, 2)]
-            internal Types.InstrumentType instrumentType => _instrumentType;
+            internal Types.InstrumentType instrumentType => ts;
         }
     }
 }

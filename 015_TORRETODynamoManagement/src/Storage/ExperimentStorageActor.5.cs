@@ -75,7 +75,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                 int num3;
                 InstrumentType leftInstrumentType = left.instrumentType;
                 InstrumentType rightInstrumentType = right.instrumentType;
-                num3 = leftInstrumentType.CompareTo((object)rightInstrumentType, genericComparer);
+                num3 = leftInstrumentType.CompareTo(rightInstrumentType);
                 if (num3 < 0) {
                   return num3;
                 }
@@ -139,7 +139,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                 int num3;
                 InstrumentType leftInstrumentType = instrumentType;
                 InstrumentType rightInstrumentType = other.instrumentType;
-                num3 = leftInstrumentType.CompareTo((object)rightInstrumentType, comp);
+                num3 = leftInstrumentType.CompareTo(rightInstrumentType);
                 if (num3 < 0) {
                   return num3;
                 }
@@ -341,7 +341,7 @@ namespace TORRETO.Dynamo.Management.Storage {
     }
 
     /// <summary>
-    /// Maps an experiment name to its file in the artifacts directory; the ".dyno" extension is
+    /// Maps an experiment name to its file in the archive directory; the ".dyno" extension is
     /// always appended, so the name must be passed without it.
     /// </summary>
     [Serializable]
@@ -353,8 +353,8 @@ namespace TORRETO.Dynamo.Management.Storage {
       }
 
       public override string Invoke(string name) {
-        // For example, name "exp42" with artifacts "/data/art" gives "/data/art/exp42.dyno".
-        return System.IO.Path.Combine(args.directories.artifacts, name + ".dyno");
+        // For example, name "exp42" with archive "/data/art" gives "/data/art/exp42.dyno".
+        return System.IO.Path.Combine(args.directories.archive, name + ".dyno");
       }
     }
 
@@ -489,16 +489,14 @@ namespace TORRETO.Dynamo.Management.Storage {
           return ExperimentStorageActor.sx(args, archiveFilePath, fileLogger, pub, ctx, reportStatusActor, state, (Types.InstrumentMsg)msg);
         }
         if (msg is ExperimentStorageInternalMsg) {
-          // An internal message clears instrumentInfo to null and keeps the rest of the state, so
-          // later steps behave as if no instrument is known.
-          ExperimentStorageState state2 = new ExperimentStorageState(state.experiments, state.workflows, state.nextExperimentId, null, state.exportSettings);
+          // RehydrationDone: the rehydration actor is gone; the rest of the state carries over.
+          ExperimentStorageState state2 = withRehydrationActor(state, FSharpOption<IActorRef<object>>.None);
           return ExperimentStorageActor.so(args, archiveFilePath, fileLogger, pub, ctx, reportStatusActor, state2);
         }
         if (msg is ExportSettings) {
           ExportSettings exportSettings = (ExportSettings)msg;
-          // Only the export setting changes; experiments, workflows, next id and instrument info
-          // carry over as they are.
-          ExperimentStorageState state3 = new ExperimentStorageState(state.experiments, state.workflows, state.nextExperimentId, state.instrumentInfo, exportSettings.exportSetting);
+          // Only the size-as-diameter flag (reports) is taken from the export settings.
+          ExperimentStorageState state3 = new ExperimentStorageState(state.experimentList, state.autoDeletedExps, state.actions, state.rehydrationActor, exportSettings.SizeAsDiameter);
           return ExperimentStorageActor.so(args, archiveFilePath, fileLogger, pub, ctx, reportStatusActor, state3);
         }
         // Messages of any other type are dropped without changing state.
@@ -507,7 +505,7 @@ namespace TORRETO.Dynamo.Management.Storage {
     }
 
     [Serializable]
-    internal sealed class StartHandler : FSharpFunc<Unit, Effect<object>> {
+    internal sealed partial class StartHandler : FSharpFunc<Unit, Effect<object>> {
       public ExperimentStorageActorArgs args;
 
       internal StartHandler(ExperimentStorageActorArgs args) {
@@ -528,7 +526,7 @@ namespace TORRETO.Dynamo.Management.Storage {
       }
 
       public override Experiments.Experiment Invoke(Experiments.Experiment exp) {
-        if (exp.id == this.newExperiment.id) {
+        if (exp.Id == this.newExperiment.Id) {
             return this.newExperiment;
         }
         else {
@@ -538,7 +536,7 @@ namespace TORRETO.Dynamo.Management.Storage {
     }
 
     [Serializable]
-    internal sealed class InfoHandler : FSharpFunc<Unit, Effect<object>> {
+    internal sealed partial class InfoHandler : FSharpFunc<Unit, Effect<object>> {
       public ExperimentStorageActorArgs args;
 
       public FSharpFunc<string, string> archiveFilePath;

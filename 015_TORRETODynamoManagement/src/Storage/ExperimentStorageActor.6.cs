@@ -7,6 +7,7 @@ namespace TORRETO.Dynamo.Management.Storage {
  using Microsoft.FSharp.Collections;
  using Microsoft.FSharp.Core;
  using NLog;
+ using LogLevel = Akka.Event.LogLevel;
 
  public static partial class ExperimentStorageActor {
 
@@ -30,8 +31,8 @@ namespace TORRETO.Dynamo.Management.Storage {
    internal static bool IsRequestedExperiment(
      LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>, IActorRef<ExperimentLoadResult>, IActorRef<ReportGeneration.ReportGenerationActor.ReportDoneMsg>> info,
      Experiments.Experiment experiment) {
-     // Matches on acc alone, so two experiments sharing an acc would both count as requested.
-     return experiment.acc == info.experimentId;
+     // Matches on the id alone, so two experiments sharing an id would both count as requested.
+     return experiment.Id == info.experimentId;
    }
 
    /// once the measurements receiver is known, handle messages while the experiment is rehydrating.

@@ -10,6 +10,7 @@ using static Akkling.Actors;
 using static Akkling.ActorRefs;
 using Experiment = TORRETO.Dynamo.Management.Storage.Experiments.Experiment;
 using ReportGenerationActor = TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor;
+using LogLevel = Akka.Event.LogLevel;
 
 namespace TORRETO.Dynamo.Management.Storage
 {
@@ -68,7 +69,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override bool Invoke(Experiment experiment)
             {
-                return experiment.id == id;
+                return experiment.Id == id;
             }
         }
 
@@ -80,7 +81,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override string Invoke(Experiment e)
             {
-                return e.fileName;
+                return e.name;
             }
 
             internal static readonly FileNameOf Instance = new FileNameOf();
@@ -110,19 +111,19 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 // The trailing 0 is the starting index for the free-name search, so an existing
                 // archive entry with the same name is not overwritten; the returned name, not
-                // experiment.fileName, is what the archived file is stored under.
-                string archivedName = DynamoExperimentFile.findFirstAvailableName(archiveFilePath, experiment.fileName, 0);
+                // experiment.name, is what the archived file is stored under.
+                string archivedName = DynamoExperimentFile.findFirstAvailableName(archiveFilePath, experiment.name, 0);
                 // Source and target both add the ".dyno" extension here, so names held on the
                 // experiment and the ones returned by the free-name search carry no extension.
-                string source = Path.Combine(args.folders.experiments, experiment.fileName + ".dyno");
-                string target = Path.Combine(args.folders.archive, archivedName + ".dyno");
+                string source = Path.Combine(args.directories.experiments, experiment.name + ".dyno");
+                string target = Path.Combine(args.directories.archive, archivedName + ".dyno");
                 ctx.Log.Value.Log(LogLevel.DebugLevel, $"Moving {source} -> {target}");
                 // The data file is moved before the report is touched, so if the move throws, the
                 // report stays in place and DeleteFailed logs the error instead.
                 File.Move(source, target);
                 // The report is looked up by the experiment's own file name, not the archived
                 // name, because it was written under the name the experiment had before archiving.
-                string report = Path.Combine(args.folders.reports, experiment.fileName + ".pdf");
+                string report = Path.Combine(args.directories.reports, experiment.name + ".pdf");
                 // A missing report is not an error: the archive step still ends with Ignore, and
                 // only an existing report is deleted.
                 if (File.Exists(report))
@@ -152,7 +153,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override Effect<object> Invoke(Exception e)
             {
-                string message = $"Failed to delete experiment {experiment.fileName}: {e}";
+                string message = $"Failed to delete experiment {experiment.name}: {e}";
                 ctx.Log.Value.Log(LogLevel.ErrorLevel, message);
                 return ActorEffect<object>.Ignore;
             }
@@ -177,7 +178,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override Effect<object> Invoke(Experiment experiment)
             {
-                ctx.Log.Value.Log(LogLevel.DebugLevel, $"Deleting experiment {experiment.fileName}");
+                ctx.Log.Value.Log(LogLevel.DebugLevel, $"Deleting experiment {experiment.name}");
                 // Any exception from archiving, whether from the move, the name search or the
                 // report delete, is caught and handed to DeleteFailed, so one failing experiment
                 // yields a log line instead of ending the actor's effect.
@@ -206,7 +207,7 @@ namespace TORRETO.Dynamo.Management.Storage
             /// </summary>
             public override bool Invoke(Experiment experiment)
             {
-                return !ListModule.Contains(experiment.id, experimentIds);
+                return !ListModule.Contains(experiment.Id, experimentIds);
             }
         }
 
@@ -251,7 +252,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override bool Invoke(int id)
             {
-                return ListModule.Contains(id, state.autoDeletedExperiments);
+                return ListModule.Contains(id, state.autoDeletedExps);
             }
         }
 
@@ -302,10 +303,9 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override Effect<object> Invoke(Unit unitVar)
             {
-                // Only the auto-delete list changes; experiments, generations, lifeSign and
-                // pending are carried over unchanged from the captured state.
+                // Only the auto-delete list changes; the rest of the captured state carries over.
                 return running(args, archiveFilePath, fileLogger, pub, ctx, reportStatusActor,
-                    new ExperimentStorageState(state.experiments, newAutoDeletedExps, state.generations, state.lifeSign, state.pending));
+                    new ExperimentStorageState(state.experimentList, newAutoDeletedExps, state.actions, state.rehydrationActor, state.sizeAsDiameter));
             }
         }
 
@@ -323,7 +323,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public override bool Invoke(Experiment experiment)
             {
-                return experiment.id == info.experimentId;
+                return experiment.Id == info.experimentId;
             }
         }
 

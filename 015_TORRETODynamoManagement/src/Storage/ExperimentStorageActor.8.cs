@@ -7,6 +7,7 @@ namespace TORRETO.Dynamo.Management.Storage {
     using Microsoft.FSharp.Collections;
     using Microsoft.FSharp.Core;
     using NLog;
+    using LogLevel = Akka.Event.LogLevel;
     using TORRETO.Dynamo.Management.ReportGeneration;
     using TORRETO.Dynamo.Management.Storage.Protobuffers;
     using TORRETO.Dynamo.ProtocolBuffers.Experiment;
@@ -187,11 +188,11 @@ namespace TORRETO.Dynamo.Management.Storage {
 
             public override Experiments.Experiment Invoke(Experiments.Experiment experiment) {
                 // Only the experiment whose id matches the update is rebuilt, with the new name
-                // and its id, partitions, header and settings kept; every other experiment is
+                // and its id, date, instrument type and workflow kept; every other experiment is
                 // returned unchanged, so mapping this over a list renames at most the matching
                 // entries.
-                if (experiment.experimentId == info.experimentId) {
-                    return new Experiments.Experiment(experiment.experimentId, info.name, experiment.partitions, experiment.header, experiment.settings);
+                if (experiment.Id == info.experimentId) {
+                    return new Experiments.Experiment(experiment.Id, info.name, experiment.date, experiment.instrumentType, experiment.workflow);
                 }
                 return experiment;
             }
@@ -262,7 +263,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                 // The file name is the experiment name plus ".dyno", so a rename writes to a new
                 // path; names with path separators or invalid file characters make the write
                 // throw, which LogWriteFailure catches.
-                string newPath = Path.Combine(args.storagePaths.experimentsDirectory, string.Concat(info.name, ".dyno"));
+                string newPath = Path.Combine(args.directories.experiments, string.Concat(info.name, ".dyno"));
                 // Combine runs the guarded write first and then AfterExperimentWritten; because
                 // TryWith turns a write exception into a logged Ignore, the follow-up step still
                 // runs even when the file was not written.
@@ -342,10 +343,10 @@ namespace TORRETO.Dynamo.Management.Storage {
         internal static partial class ReportStatus {
             /// <summary>
             /// One receive step: waits for the next report status message and hands it, together
-            /// with the current state, to ReceiveReportStatus.
+            /// with the current state, to ReportStatusHandler.
             /// </summary>
             internal static Effect<ReportGenerationActor.ReportStatusMsg> loop(Actor<ReportGenerationActor.ReportStatusMsg> ctx, ReportState state) {
-                return ComputationExpressions.actor.Bind<ReportGenerationActor.ReportStatusMsg>(ctx.Receive(), new ReceiveReportStatus(ctx, state));
+                return ComputationExpressions.actor.Bind<ReportGenerationActor.ReportStatusMsg>(ctx.Receive(), new ReportStatusHandler(ctx, state));
             }
 
             /// <summary>
@@ -357,7 +358,7 @@ namespace TORRETO.Dynamo.Management.Storage {
                 return Akkling.Spawn.spawn<ReportGenerationActor.ReportStatusMsg>(
                     parent,
                     "report-status-actor",
-                    Akkling.Props.Props<ReportGenerationActor.ReportStatusMsg>.Create<FunActor<ReportGenerationActor.ReportStatusMsg>, Actor<ReportGenerationActor.ReportStatusMsg>, ReportGenerationActor.ReportStatusMsg>(StartReportStatus.Instance));
+                    Akkling.Props.Props<ReportGenerationActor.ReportStatusMsg>.Create<FunActor<ReportGenerationActor.ReportStatusMsg>, Actor<ReportGenerationActor.ReportStatusMsg>, ReportGenerationActor.ReportStatusMsg>(ReportStatusBehavior.Instance));
             }
         }
     }

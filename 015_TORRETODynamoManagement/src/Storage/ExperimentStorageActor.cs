@@ -36,76 +36,18 @@ namespace TORRETO.Dynamo.Management.Storage
         /// experiment list. The pub-sub actors are created here, so calling start twice in one
         /// actor system would hit the fixed names "experiments-pub-sub" and "experiments-pub".
         /// </summary>
-        public static Tuple<IActorRef<object>, IActorRef<Subscribe<FSharpList<Experiment>>>> start(ExperimentStorageActorArgs args)
+        public static lp<IActorRef<object>, IActorRef<Subscribe<FSharpList<Experiment>>>> start(ExperimentStorageActorArgs args)
         {
-            // Builds the archive path for a file name inside the workflow's storage folder, always
-            // with the extension that ExperimentFileStorage gives for Some(0). The folder is
-            // worked out again on every call.
-            FSharpFunc<string, string> archiveFilePath = FuncConvert.FromFunc<string, string>(fileName => {
-                var workflowPath = ExperimentFileDiscovery.workflowStorageLocation(args.experimentsDir, FSharpOption<string>.Some(args.wfName));
-                return Path.Combine(workflowPath, fileName + ExperimentFileStorage.experimentFileExtension(FSharpOption<int>.Some(0)));
-            });
             var fileLogger = LogManager.GetLogger("TORRETO.Dynamo.Management.Storage.ExperimentStorageActor.Files");
-
-            var publisher = startPubSub<FSharpList<Experiment>>(args.system, FSharpOption<string>.Some("experiments-pub-sub"), null);
+            var publisher = startPubSub<FSharpList<Experiment>>(args.parent, FSharpOption<string>.Some("experiments-pub-sub"), null);
             // Publisher that always pushes the latest list, including the initial one, to
             // subscribers of the pub-sub actor above.
-            IActorRef<FSharpList<Experiment>> experimentsPub = publisherAlwaysUpdateInitial<FSharpList<Experiment>>(args.system, FSharpOption<string>.Some("experiments-pub"), publisher);
+            IActorRef<FSharpList<Experiment>> experimentsPub = publisherAlwaysUpdateInitial<FSharpList<Experiment>>(args.parent, FSharpOption<string>.Some("experiments-pub"), publisher);
+            var actorRef = Spawn.spawn(args.parent, "experiment-storage-actor",
+                Props<object>.Create<FunActor<object>, Actor<object>, object>(new ExperimentStorageBehavior(args, new ArchiveFilePath(args), fileLogger, experimentsPub)));
             // Subscribers get the same pub-sub actor, retyped so that callers can only send it
             // Subscribe messages.
-            IActorRef<Subscribe<FSharpList<Experiment>>> experimentsSub = publisher.Retype<Subscribe<FSharpList<Experiment>>>();
-            return Tuple.Create(
-                            Spawn.spawn(args.system, "experiment-storage-actor",
-                                                   Props<object>.Create<FunActor<object>, Actor<object>, object>(FuncConvert.FromFunc<Actor<object>, Effect<object>>(
-                                                       ctx =>
-                                                       {
-                                                           // Starting state: no preset, no selected instrument,
-                                                           // an empty experiment cache and an empty group
-                                                           // cache.
-                                                           var state = new ExperimentStorageState(currentPreset: null, compileResultsExcel: false, currentMeasInstrumentActions: null,
-                                                           experimentCache: FSharpMap<int, Experiment>.Empty, experimentGroupCacheOption: FSharpOption<ExperimentGroupCache>.Some(new ExperimentGroupCache(null)));
-
-                                                           // Receive loop. Each message yields the next
-                                                           // behaviour with the updated state, so the state is
-                                                           // never mutated in place.
-                                                           Effect<object> running(ExperimentStorageState state)
-                                                           {
-                                                               return actor.Combine<object>(actor
-                                                                                                   .Bind<object>(ctx.Receive(), FuncConvert.FromFunc<object, Effect<object>>(msg =>
-                                                                                                   {
-
-                                                                                                       switch (msg)
-                                                                                                       {
-                                                                                                           // Only InstrumentSelected changes state. Every other
-                                                                                                           // message, including other InstrumentMsg cases,
-                                                                                                           // falls through and keeps the current state.
-                                                                                                           case Types.InstrumentMsg msg_:
-                                                                                                               switch (msg_)
-                                                                                                               {
-                                                                                                                   case Types.InstrumentMsg.InstrumentSelected iM:
-                                                                                                                       var selectedInstrument = iM.item;
-                                                                                                                       ctx.Log.Value.Log(LogLevel.InfoLevel,
-                                                                                                                       string.Format("Instrument selected: {0}", selectedInstrument));
-                                                                                                                       // Records only the selected instrument's actions.
-                                                                                                                       // The preset, the Excel flag and the caches carry
-                                                                                                                       // over unchanged.
-                                                                                                                       return running(new ExperimentStorageState(state.currentPreset, state.compileResultsExcel, FSharpOption<InstrumentActions.Actions>.Some(selectedInstrument.actions),
-                                                                                                                                                       state.experimentCache, state.experimentGroupCacheOption));
-                                                                                                               }
-                                                                                                               break;
-                                                                                                       }
-                                                                                                       return running(state);
-                                                                                                   })),
-                                                                                                     FuncConvert.FromFunc<Unit, Effect<object>>(_unitVar =>
-                                                                                                     {
-                                                                                                         return running(state);
-                                                                                                     }));
-                                                           }
-                                                           return running(state);
-                                                       }
-                                                       ))),
-                               experimentsSub
-                               );
+            return new lp<IActorRef<object>, IActorRef<Subscribe<FSharpList<Experiment>>>>(actorRef, publisher.Retype<Subscribe<FSharpList<Experiment>>>());
         }
 
         /// <summary>
@@ -197,9 +139,9 @@ namespace TORRETO.Dynamo.Management.Storage
             // parameters carry it directly. Neither arm produces an error, and any other parameter
             // case throws a switch exception.
             var maybeWorkflow =
-                expInfo.measurementParameters switch
+                expInfo.userParameters switch
                 {
-                    MeasurementUserParameters.CuvettePs cuvetteParams => FSharpResult<Workflow, string>.NewOk(TORRETO.DynamoCore.Common.Translate.translateWorkflowFromSlsAndEls<ElsParameters>(cuvetteParams.Item.slsParameters, cuvetteParams.Item.elsParameters)),
+                    MeasurementUserParameters.CuvettePs cuvetteParams => FSharpResult<Workflow, string>.NewOk(translateWorkflowFromSlsAndEls<ElsParameters>(cuvetteParams.Item.slsParameters, cuvetteParams.Item.elsParameters)),
                     MeasurementUserParameters.PlatePs platePs => FSharpResult<Workflow, string>.NewOk(platePs.Item.workflow)
                 };
 
@@ -209,7 +151,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 return FSharpResult<FSharpOption<ExperimentFileMetaInfo>, string>.NewError(maybeWorkflow.ErrorValue);
             }
             var wfile = maybeWorkflow.ResultValue;
-            return FSharpResult<FSharpOption<ExperimentFileMetaInfo>, string>.NewOk(FSharpOption<ExperimentFileMetaInfo>.Some(new ExperimentFileMetaInfo(experimentFile, wfile, expInfo.name, createdTimestamp)));
+            return FSharpResult<FSharpOption<ExperimentFileMetaInfo>, string>.NewOk(FSharpOption<ExperimentFileMetaInfo>.Some(new ExperimentFileMetaInfo(experimentFile, wfile, expInfo.instrumentType, createdTimestamp)));
         }
 
 
@@ -222,23 +164,23 @@ namespace TORRETO.Dynamo.Management.Storage
             /// comparison.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal int _id;
+            internal int sy;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal string _name;
+            internal string sz;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal DateTime _date;
+            internal DateTime ta;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal Workflow _workflow;
+            internal Workflow tb;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal CuvetteUserParameters _userParameters;
+            internal CuvetteUserParameters tc;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal InstrumentConstants.WavelengthClass _wavelengthClass;
+            internal InstrumentConstants.WavelengthClass td;
             [CompilationMapping(SourceConstructFlags.Field, 0)]
             public int id
             {
                 get
                 {
-                    return _id;
+                    return sy;
                 }
             }
             [CompilationMapping(SourceConstructFlags.Field, 1)]
@@ -246,7 +188,7 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 get
                 {
-                    return _name;
+                    return sz;
                 }
             }
             [CompilationMapping(SourceConstructFlags.Field, 2)]
@@ -254,7 +196,7 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 get
                 {
-                    return _date;
+                    return ta;
                 }
             }
 
@@ -263,7 +205,7 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 get
                 {
-                    return _workflow;
+                    return tb;
                 }
             }
             [CompilationMapping(SourceConstructFlags.Field, 4)]
@@ -271,7 +213,7 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 get
                 {
-                    return _userParameters;
+                    return tc;
                 }
             }
             [CompilationMapping(SourceConstructFlags.Field, 5)]
@@ -279,17 +221,17 @@ namespace TORRETO.Dynamo.Management.Storage
             {
                 get
                 {
-                    return _wavelengthClass;
+                    return td;
                 }
             }
             public LegacyPreset(int id, string name, DateTime date, Workflow workflow, CuvetteUserParameters userParameters, InstrumentConstants.WavelengthClass wavelengthClass)
             {
-                this._id = id;
-                this._name = name;
-                this._date = date;
-                this._workflow = workflow;
-                this._userParameters = userParameters;
-                this._wavelengthClass = wavelengthClass;
+                this.sy = id;
+                this.sz = name;
+                this.ta = date;
+                this.tb = workflow;
+                this.tc = userParameters;
+                this.td = wavelengthClass;
             }
             /// <summary>
             /// Uses the F# "%+A" structured format, which shows every field with its name.
@@ -307,11 +249,12 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static LegacyPreset LegacyPresetHydrate(LegacyRehydrationInfo rehydrationInfo, Experiment experiment, int id)
         {
-            var hasRehydrationInfo = rehydrationInfo.baseInstrumentMeasurements.Length > 0;
+            var hasRehydrationInfo = rehydrationInfo.measurements.Length > 0;
             // Only the first base measurement is inspected. Every value below that comes from
             // stored instrument state is read from its first instrument measurement.
-            var hasResults = hasRehydrationInfo ? rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Length > 0 : false;
-            int numberOfInstrumentMeasurements = hasResults ? rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Length : 0;
+            var hasResults = hasRehydrationInfo ? rehydrationInfo.measurements.Head.acqs.Length > 0 : false;
+            var firstInstState = hasResults ? rehydrationInfo.measurements.Head.acqs.Head.instState : null;
+            int numberOfInstrumentMeasurements = hasResults ? rehydrationInfo.measurements.Head.acqs.Length : 0;
             var workflow = experiment.workflow;
             int numberOfMeasurements;
             // Each ELS-and-particle-concentration measurement stores two base measurements, so the
@@ -319,18 +262,18 @@ namespace TORRETO.Dynamo.Management.Storage
             // remainder.
             if (workflow.Equals(Workflow.ElsAndParticleConcentration, LanguagePrimitives.GenericEqualityComparer))
             {
-                numberOfMeasurements = rehydrationInfo.baseInstrumentMeasurements.Length / 2;
+                numberOfMeasurements = rehydrationInfo.measurements.Length / 2;
             }
             else
             {
-                numberOfMeasurements = rehydrationInfo.baseInstrumentMeasurements.Length;
+                numberOfMeasurements = rehydrationInfo.measurements.Length;
             }
-            var timePerDlsMeasurement = hasResults ? rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Head.instState.dlsAcqPeriod : 10.0;
+            var timePerDlsMeasurement = hasResults ? firstInstState.dlsAcqPeriod : 10.0;
             // Rounded to one decimal before units are added, so a stored 24.96 becomes 25.0.
-            var tempSetPoint = hasResults ? TORRETO.FsUtilities.MeasurementUnits.addUnits(Math.Round(rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Head.instState.temperatureSetPoint, 1)) : 25.0;
+            var tempSetPoint = hasResults ? TORRETO.FsUtilities.MeasurementUnits.addUnits(Math.Round(firstInstState.temperatureSetPoint, 1)) : 25.0;
             // Maps the stored union case tag to a lock mode. Any unknown tag falls back to
             // SetAndWait.
-            var tempLock = hasResults ? (rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Head.instState.temperatureLock.Tag switch
+            var tempLock = hasResults ? (firstInstState.temperatureLock.Tag switch
             {
                 0 => TemperatureLock.SetAndWait,
                 1 => TemperatureLock.SetButDontWait,
@@ -339,37 +282,37 @@ namespace TORRETO.Dynamo.Management.Storage
             }
                                 ) : TemperatureLock.SetAndWait;
 
-            var showResiduals = rehydrationInfo.showResiduals;
-            var renderingIntervalSec = rehydrationInfo.renderingIntervalSec;
-            var solvent = rehydrationInfo.dcSolvent;
-            var cuvette = rehydrationInfo.dcCuvette;
-            var slsParameters = rehydrationInfo.dcSlsParameters;
-            var temperatureSetPoint = hasResults ? FSharpOption<double>.Some(TORRETO.FsUtilities.MeasurementUnits.addUnits(Math.Round(rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Head.instState.temperatureSetPoint, 1))) : null;
-            var disableLaser = hasResults ? rehydrationInfo.baseInstrumentMeasurements.Head.instrumentMeasurements.Head.instState.disableLaser : false;
-            var maybeElsInfo = rehydrationInfo.rehydrationElsInfo;
+            var pressurize = rehydrationInfo.pressurized;
+            var equilibrationTime = rehydrationInfo.equilibrationTime;
+            var solvent = rehydrationInfo.solvent;
+            var cuvette = rehydrationInfo.cuvette;
+            var slsParameters = rehydrationInfo.slsParameters;
+            var temperatureSetPoint = hasResults ? FSharpOption<double>.Some(TORRETO.FsUtilities.MeasurementUnits.addUnits(Math.Round(firstInstState.temperatureSetPoint, 1))) : null;
+            var disableLaser = hasResults ? firstInstState.disableLaser : false;
+            var maybeElsInfo = rehydrationInfo.elsParameters;
             // ELS parameters come from the file except for the three adaptive thresholds and the
             // maximum collection period, which always use the current constants. They are None
             // when the file has no ELS info.
             var elsParameters = maybeElsInfo != null ?
                                                     FSharpOption<ElsParameters>.Some(new ElsParameters(
-                                                      maybeElsInfo.Value.elsParameters.zetaPotentialModel,
-                                                      maybeElsInfo.Value.elsParameters.ionicStrength,
-                                                      maybeElsInfo.Value.elsParameters.useRhFromDlsMeasurement,
-                                                      maybeElsInfo.Value.elsParameters.rH,
-                                                      maybeElsInfo.Value.elsParameters.electricFieldFrequency,
-                                                      maybeElsInfo.Value.elsParameters.elsCollectionPeriod,
-                                                      maybeElsInfo.Value.elsParameters.adaptiveElsCollectionOn,
+                                                      maybeElsInfo.Value.parameters.zetaPotentialModel,
+                                                      maybeElsInfo.Value.parameters.ionicStrength,
+                                                      maybeElsInfo.Value.parameters.useRhFromDlsMeasurement,
+                                                      maybeElsInfo.Value.parameters.rH,
+                                                      maybeElsInfo.Value.parameters.electricFieldFrequency,
+                                                      maybeElsInfo.Value.parameters.elsCollectionPeriod,
+                                                      maybeElsInfo.Value.parameters.adaptiveElsCollectionOn,
                                                       Protobuffers.Parameters.adaptiveElsConstants.relativeStandardErrorThreshold,
                                                       Protobuffers.Parameters.adaptiveElsConstants.absoluteStandardErrorThreshold,
-                                                      maybeElsInfo.Value.elsParameters.adaptiveFieldStrength,
+                                                      maybeElsInfo.Value.parameters.adaptiveFieldStrength,
                                                       Protobuffers.Parameters.adaptiveElsConstants.maxCollectionPeriod,
-                                                      maybeElsInfo.Value.elsParameters.nominalFieldStrength)
+                                                      maybeElsInfo.Value.parameters.nominalFieldStrength)
                                                     ) : null;
             var wavelengthClass = Protobuffers.Instrument.Common.instrumentTypeToWavelengthClass(rehydrationInfo.instrumentType);
 
             // The preset date is the current time, not the experiment's own date.
-            return new LegacyPreset(id, experiment.desc, DateTime.Now, workflow, new CuvetteUserParameters(numberOfMeasurements, numberOfInstrumentMeasurements,
-                                        timePerDlsMeasurement, tempSetPoint, tempLock, showResiduals, renderingIntervalSec, solvent, cuvette, slsParameters, temperatureSetPoint, disableLaser, elsParameters)
+            return new LegacyPreset(id, experiment.name, DateTime.Now, workflow, new CuvetteUserParameters(numberOfMeasurements, numberOfInstrumentMeasurements,
+                                        timePerDlsMeasurement, tempSetPoint, tempLock, pressurize, equilibrationTime, solvent, cuvette, slsParameters, temperatureSetPoint, disableLaser, elsParameters)
                                             , wavelengthClass);
         }
 
@@ -381,7 +324,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static Effect<T> rehydratingResults<T>(ExperimentStorageActorArgs args, Actor<object> ctx,
             IActorRef<ReportGenerationActor.ReportStatusMsg> reportStatusActor, ExperimentStorageState state,
-            Tuple<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>,
+            LoadLegacyExperimentArgs<int, IActorRef<PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>,
                 IActorRef<ExperimentLoadResult>, IActorRef<ReportGenerationActor.ReportDoneMsg>> info, Experiment experiment,
             LegacyRehydrationInfo rehydrationInfo, Actor<object> measurementsRecvCtx, object message)
         {
@@ -411,7 +354,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static Effect<T> rehydratingArchivedResults<T>(ExperimentStorageActorArgs args, NLog.Logger fileLogger, Actor<object> ctx,
             IActorRef<ReportGenerationActor.ReportStatusMsg> reportStatusActor, ExperimentStorageState state,
-            Tuple<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>,
+            ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>>,
                 IActorRef<ReportGenerationActor.ReportDoneMsg>> info,
             LegacyRehydrationInfo rehydrationInfo, Actor<object> measurementsRecvCtx, object msg)
         {
@@ -436,34 +379,13 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         /// <summary>
-        /// Main receive loop. InstrumentMsg goes to handleInstrumentMsg, and every other message
-        /// leaves the state unchanged.
+        /// Main receive loop: each message goes to MessageHandler, which returns the next behaviour.
         /// </summary>
         internal static Effect<object> running(ExperimentStorageActorArgs args, FSharpFunc<string, string> archiveFilePath,
             NLog.Logger fileLogger, IActorRef<FSharpList<Experiment>> pub, Actor<object> ctx,
             IActorRef<ReportGenerationActor.ReportStatusMsg> reportStatusActor, ExperimentStorageState state)
         {
-            return actor.Combine<object>(actor
-                                                .Bind<object>(ctx.Receive(), FuncConvert.FromFunc<object, Effect<object>>(msg =>
-                                                {
-
-                                                    switch (msg)
-                                                    {
-                                                        case Types.InstrumentMsg msg_:
-                                                            return handleInstrumentMsg(args, archiveFilePath,
-                                                                            fileLogger, pub, ctx,
-                                                                            reportStatusActor, state, msg_);
-                                                    }
-                                                    return running(args, archiveFilePath,
-                                                                    fileLogger, pub, ctx,
-                                                                    reportStatusActor, state);
-                                                })),
-                                                  FuncConvert.FromFunc<Unit, Effect<object>>(_unitVar =>
-                                                  {
-                                                      return running(args, archiveFilePath,
-                                                                      fileLogger, pub, ctx,
-                                                                      reportStatusActor, state);
-                                                  }));
+            return actor.Bind<object>(ctx.Receive(), new MessageHandler(args, archiveFilePath, fileLogger, pub, ctx, reportStatusActor, state));
         }
 
         /// <summary>
@@ -482,8 +404,8 @@ namespace TORRETO.Dynamo.Management.Storage
                     string.Format("Instrument selected: {0}", selectedInstrument));
                     return running(args, archiveFilePath,
                                     fileLogger, pub, ctx,
-                                    reportStatusActor, new ExperimentStorageState(state.currentPreset, state.compileResultsExcel, FSharpOption<InstrumentActions.Actions>.Some(selectedInstrument.actions),
-                                                        state.experimentCache, state.experimentGroupCacheOption));
+                                    reportStatusActor, new ExperimentStorageState(state.experimentList, state.autoDeletedExps, FSharpOption<InstrumentActions.Actions>.Some(selectedInstrument.actions),
+                                                        state.rehydrationActor, state.sizeAsDiameter));
             }
             return running(args, archiveFilePath,
                             fileLogger, pub, ctx,

@@ -11,7 +11,7 @@ public static class LeakCheckStorageActor
 {
     [System.Serializable]
     [CompilationMapping(SourceConstructFlags.ObjectType)]
-    internal class Serializer : ItemStorageActor.ISerializer<LeakCheck>
+    public class Serializer : ItemStorageActor.ISerializer<LeakCheck>
     {
         public byte[] Serialize(LeakCheck item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeLeakCheck(item));
 

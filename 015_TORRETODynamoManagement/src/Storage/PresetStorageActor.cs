@@ -60,7 +60,7 @@ public static class PresetStorageActor {
         }
     }
     [Serializable]
-    internal class Serializer : ItemStorageActor.ISerializer<DynamoPreset> {
+    public class Serializer : ItemStorageActor.ISerializer<DynamoPreset> {
         byte[] ItemStorageActor.ISerializer<DynamoPreset>.Serialize(DynamoPreset item) {
             var wavelengthClass = item.wavelengthClass;
             // The instrument type written with the preset depends only on the wavelength class.

@@ -67,9 +67,9 @@ namespace TORRETO.Dynamo.Management.Storage
             var constants = elsParameters.constants;
             var parameters = elsParameters.parameters;
             double conductivity = elsData.conductivity;
-            double electrodeDistance = elsData.electrodes.distance;
-            double electrodeArea = elsData.electrodes.area;
-            double phaseFactor = elsData.electrodes.phaseFactor;
+            double electrodeDistance = elsData.electrodeInfo.distance;
+            double electrodeArea = elsData.electrodeInfo.area;
+            double phaseFactor = elsData.electrodeInfo.phaseFactor;
             FSharpOption<CalcMeasurement.ElsDataInfo> mobilityData = elsData.mobilityData == null ? null : FSharpOption<CalcMeasurement.ElsDataInfo>.Some(new CalcMeasurement.ElsDataInfo(elsData.mobilityData.Value.readings, elsData.mobilityData.Value.frequencies));
             FSharpOption<CalcMeasurement.ElsDataInfo> radiusData = elsData.radiusData == null ? null : FSharpOption<CalcMeasurement.ElsDataInfo>.Some(new CalcMeasurement.ElsDataInfo(elsData.radiusData.Value.readings, elsData.radiusData.Value.frequencies));
             // The radius data comes before the mobility data in this constructor, the reverse of
@@ -83,7 +83,7 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static FSharpOption<CalcMeasurement.ElsInfo> tryGetElsInfo(LegacyExperimentP2D.LegacyRehydrationInfo rehydrationInfo, Logger log, LegacyReadingP2D.RehydrationLegacyElsData elsData)
         {
-            var elsParameters = rehydrationInfo.elsInfo;
+            var elsParameters = rehydrationInfo.elsParameters;
             if (elsParameters == null)
             {
                 log.Error("Expected ELS parameters, but none was received");

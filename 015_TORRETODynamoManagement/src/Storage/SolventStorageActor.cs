@@ -11,7 +11,7 @@ public static class SolventStorageActor
 {
     [System.Serializable]
     [CompilationMapping(SourceConstructFlags.ObjectType)]
-    internal class Serializer : ItemStorageActor.ISerializer<Solvent>
+    public class Serializer : ItemStorageActor.ISerializer<Solvent>
     {
         public byte[] Serialize(Solvent item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.makeSolvent(item));
 

@@ -17,7 +17,7 @@ namespace TORRETO{
         namespace Collection{
             /* Actor for waiting for a state.  */
             internal static partial class StateMonitor{
-                internal sealed partial class WaiterIsNotRecipient: FSharpFunc<IActorRef<Private.WaiterMsg>, bool>{
+                internal sealed partial class WaiterPredicate: FSharpFunc<IActorRef<Private.WaiterMsg>, bool>{
                     public override bool Invoke(IActorRef<Private.WaiterMsg> w){
                         // The cast assumes the waiter ref is a TypedActorRef; any other
                         // implementation of the typed ref interface throws here.
@@ -44,7 +44,7 @@ namespace TORRETO{
                 /// state.
                 /// </summary>
                 [Serializable]
-                internal sealed class StateMonitorReceive: FSharpFunc<object, Akkling.Actors.Effect<object>>{
+                internal sealed partial class StateMonitorReceive: FSharpFunc<object, Akkling.Actors.Effect<object>>{
                     public IActorRefFactory parent;
 
                     public string name;
@@ -55,10 +55,10 @@ namespace TORRETO{
 
                     public Eventsourced<object> ctx;
 
-                    public Private.State state;
+                    public Private.MonitorState state;
 
                     [DebuggerNonUserCode]
-                    internal StateMonitorReceive(IActorRefFactory parent, string name, IActorRef<StateBadMsg> recv, Logger log, Eventsourced<object> ctx, Private.State state){
+                    internal StateMonitorReceive(IActorRefFactory parent, string name, IActorRef<StateBadMsg> recv, Logger log, Eventsourced<object> ctx, Private.MonitorState state){
                         this.parent = parent;
                         this.name = name;
                         this.recv = recv;
@@ -100,13 +100,13 @@ namespace TORRETO{
                         ctx.Watch(recipientRef);
                         // The monitor starts with no elements and no waiters, waiting for the
                         // first instrument state with an empty list of state subscribers.
-                        return runStateMonitor(
+                        return receiveLoop(
                                         parent,
                                         name,
                                         recv,
                                         log,
                                         ctx,
-                                        new Private.State(
+                                        new Private.MonitorState(
                                             FSharpList<Private.ElementType>.Empty,
                                             Private.StateOption
                                                 .NewWaitingForInitialState(
@@ -159,95 +159,95 @@ namespace TORRETO{
                             case 0:
                             default:
                                 return checkState<IState, InstrumentState.IDoorState>(
-                                        state, elem, InstrumentState.getDoorState, DoorStateOf.Instance);
+                                        state, elem, InstrumentState.getDoorState, DoorClosedElement.Instance);
 
                             case 1:
                                 return checkState<IState, InstrumentState.IMotorDoorState>(
-                                        state, elem, InstrumentState.getMotorDoorState, MotorDoorOf.Instance);
+                                        state, elem, InstrumentState.getMotorDoorState, MotorDoorClosedElement.Instance);
 
                             case 2:
                                 return checkState<IState, InstrumentState.ICuvetteState>(
-                                        state, elem, InstrumentState.getCuvetteState, CuvetteStateOf.Instance);
+                                        state, elem, InstrumentState.getCuvetteState, aki.bnu);
 
                             case 3:
                                 return checkState<IState, InstrumentState.IAttenuationState>(
-                                        state, elem, InstrumentState.getAttenuationState, ScatteringAttOf.Instance);
+                                        state, elem, InstrumentState.getAttenuationState, akj.bnv);
 
                             case 4:
                                 return checkState<IState, InstrumentState.IAttenuationState>(
-                                        state, elem, InstrumentState.getAttenuationState, TransmissionAttOf.Instance);
+                                        state, elem, InstrumentState.getAttenuationState, akk.bnw);
 
                             case 5:
                                 return checkState<IState, InstrumentState.IAttenuationState>(
-                                        state, elem, InstrumentState.getAttenuationState, IncidentAttOf.Instance);
+                                        state, elem, InstrumentState.getAttenuationState, akl.bnx);
 
                             case 6:
                                 return checkState<IState, InstrumentState.ILaserState>(
-                                        state, elem, InstrumentState.getLaserState, LaserOf.Instance);
+                                        state, elem, InstrumentState.getLaserState, akm.bny);
 
                             case 7:
                                 return checkState<IState, InstrumentState.ILaserState>(
-                                        state, elem, InstrumentState.getLaserState, IntegrityStateOf.Instance);
+                                        state, elem, InstrumentState.getLaserState, akn.bnz);
 
                             case 8:
                                 return checkState<IState, InstrumentState.ILaserState>(
-                                        state, elem, InstrumentState.getLaserState, LaserAlignmentOf.Instance);
+                                        state, elem, InstrumentState.getLaserState, ako.boa);
 
                             case 9:
                                 return checkState<IState, InstrumentState.ITemperatureState>(
-                                        state, elem, InstrumentState.getTemperatureState, MainOf.Instance);
+                                        state, elem, InstrumentState.getTemperatureState, akp.bob);
 
                             case 10:
                                 return checkState<IState, InstrumentState.ITemperatureState>(
-                                        state, elem, InstrumentState.getTemperatureState, TemperaturesOf.Instance);
+                                        state, elem, InstrumentState.getTemperatureState, akq.boc);
 
                             case 11:
                                 return checkState<IState, InstrumentState.ITemperatureState>(
-                                        state, elem, InstrumentState.getTemperatureState, ThermostatOf.Instance);
+                                        state, elem, InstrumentState.getTemperatureState, akr.bod);
 
                             case 12:
                                 return checkState<IState, InstrumentState.ICorrelatorState>(
-                                        state, elem, InstrumentState.getCorrelatorState, CorrelatorStateOf.Instance);
+                                        state, elem, InstrumentState.getCorrelatorState, aks.boe);
 
                             case 13:
                                 return checkState<IState, InstrumentState.IOpticalFiberState>(
-                                        state, elem, InstrumentState.getOpticalFiberState, OpticalFiberOf.Instance);
+                                        state, elem, InstrumentState.getOpticalFiberState, akt.bof);
 
                             case 14:
                                 return checkState<IState, InstrumentState.IAlarmOutSwitchState>(
-                                        state, elem, InstrumentState.getAlarmOutSwitchState, AlarmOutSwitchOf.Instance);
+                                        state, elem, InstrumentState.getAlarmOutSwitchState, aku.bog);
 
                             case 15:
                                 return checkState<IState, InstrumentState.ILaserState>(
-                                        state, elem, InstrumentState.getLaserState, ExternalTriggerOf.Instance);
+                                        state, elem, InstrumentState.getLaserState, akv.boh);
 
                             case 16:
                                 return checkState<IState, InstrumentState.IDlsAngleState>(
-                                        state, elem, InstrumentState.getDlsAngleState, DlsAngleOf.Instance);
+                                        state, elem, InstrumentState.getDlsAngleState, akw.boi);
 
                             case 17:
                                 return checkState<IState, InstrumentState.IPressurizationState>(
-                                        state, elem, InstrumentState.getPressurizationState, PressureOf.Instance);
+                                        state, elem, InstrumentState.getPressurizationState, aky.bok);
 
                             case 18:
                                 return checkState<IState, InstrumentState.ICuvetteState>(
-                                        state, elem, InstrumentState.getCuvetteState, CuvetteLockActiveOf.Instance);
+                                        state, elem, InstrumentState.getCuvetteState, akx.boj);
 
                             case 19:
                                 return checkState<IState, InstrumentState.IPressurizationState>(
-                                        state, elem, InstrumentState.getPressurizationState, PumpOnOf.Instance);
+                                        state, elem, InstrumentState.getPressurizationState, akz.bol);
 
                             case 20:
                                 return checkState<IState, InstrumentState.IElsDetectorState>(
-                                        state, elem, InstrumentState.getElsDetectorState, ElsDetectorOf.Instance);
+                                        state, elem, InstrumentState.getElsDetectorState, ala.bom);
 
                             case 21:
                                 return checkState<IState, InstrumentState.IStageState>(
-                                        state, elem, InstrumentState.getStageState, ProbeStageOf.Instance);
+                                        state, elem, InstrumentState.getStageState, alb.bon);
 
                             case 22:
                                 return checkState<IState, InstrumentState.IStageState>(
-                                        state, elem, InstrumentState.getStageState, TemperatureSensorAllocationOf.Instance);
+                                        state, elem, InstrumentState.getStageState, alc.boo);
 
                         }
                     }
@@ -318,7 +318,7 @@ namespace TORRETO{
                             ListModule
                                 .Filter<
                                     ElementType>(
-                                    new IsOtherElement(elemToRemove), elems);
+                                    new ald(elemToRemove), elems);
 
                     }
 
@@ -332,7 +332,7 @@ namespace TORRETO{
                                     SeqModule
                                         .Map<
                                             ElementType,string>(
-                                            PrintElement.Instance,
+                                            ale.bop,
                                             elements));
 
                     }
@@ -343,7 +343,7 @@ namespace TORRETO{
                     waiter(int index, FSharpList<ElementType> elements,
                     IActorRef<StateWaitResult> recv, Logger log,
                     FSharpOption<ICancelable> cancel, FSharpList<ElementType> badElems)
-                        => new WaiterReceive(index, elements, recv,
+                        => new alg(index, elements, recv,
                                              log, cancel, badElems);
 
                     /* Start a state waiter. */
@@ -371,7 +371,7 @@ namespace TORRETO{
                                         .Create<
                                             Akkling.Actors.FunActor<WaiterMsg>,
                                             Akkling.Actors.Actor<WaiterMsg>,
-                                            WaiterMsg>(new WaiterBehavior(name, index, elements, timeout, recv)));
+                                            WaiterMsg>(new alh(name, index, elements, timeout, recv)));
                     }
 
                     /* The message a waiter would receive. */

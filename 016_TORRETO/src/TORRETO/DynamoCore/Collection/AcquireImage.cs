@@ -140,7 +140,7 @@ namespace TORRETO.DynamoCore.Collection
 
                 // An ActionError that is neither a command error, a decode error nor a
                 // communication error is reported as a timeout.
-                if (err.IsCommunicationError)
+                if (err.IsSendError)
                 {
                     return "Internal communication error.";
                 }

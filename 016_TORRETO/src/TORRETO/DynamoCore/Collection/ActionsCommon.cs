@@ -19,7 +19,7 @@ namespace TORRETO.DynamoCore.Collection
         /// <summary>
         /// Lets the actions be chained in C# in the same order they run.
         /// </summary>
-        private static ActionBase<U, E> Bind<T, U, E>(this ActionBase<T, E> action, Func<T, ActionBase<U, E>> next) =>
+        internal static ActionBase<U, E> Bind<T, U, E>(this ActionBase<T, E> action, Func<T, ActionBase<U, E>> next) =>
             bindBase(FuncConvert.FromFunc(next), action);
 
         internal static ActionBase<a,EventSourcedExtra<c>> checkResult<a,b,c>(FSharpResult<a,b> res)

@@ -11,8 +11,9 @@ using WAkka.Common;
 using static WAkka.Simple;
 using static WAkka.EventSourced;
 
-using TORRETO.DynamoCore.Calculation.CalculationTypes;
-using TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;
+using static TORRETO.DynamoCore.Calculation.CalculationTypes;
+using CalculationTypes = TORRETO.DynamoCore.Calculation.CalculationTypes;
+using static TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;
 
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
@@ -56,7 +57,7 @@ namespace TORRETO.DynamoCore.Collection {
               calcActor,
               CalculationMsg.NewStart(new StartCalculation(
                 calcId, 
-                Calculation
+                CalculationTypes.Calculation
                 .NewMeasurementCalculation(
                   info,
                   self.Retype<CalculationResultMsg<FSharpResult<MeasurementResults, CalculationError>>>()
@@ -142,7 +143,7 @@ namespace TORRETO.DynamoCore.Collection {
         bindBase(FuncConvert.FromFunc((IActorRef<object> self) => {
           log.Info($"Starting cal const calculation");
           var calc =
-            Calculation
+            CalculationTypes.Calculation
             .NewCuvetteCalibration(
               new CalibrationInfo(
                 wavelength,
@@ -184,7 +185,7 @@ namespace TORRETO.DynamoCore.Collection {
         bindBase(FuncConvert.FromFunc((IActorRef<object> self) => {
           log.Info($"Starting solvent offset calculation");
           var calc =
-            Calculation
+            CalculationTypes.Calculation
             .NewSolventOffset(
               new CalibrationInfo(
                 0,

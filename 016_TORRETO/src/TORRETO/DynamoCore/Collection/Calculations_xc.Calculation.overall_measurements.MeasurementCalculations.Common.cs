@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using CalcMeasurement = TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;
 using Measurements = TORRETO.DynamoCore.Common.Measurements;
 using UserParameters = TORRETO.DynamoCore.Common.UserParameters;
-using SampleContainer = TORRETO.DynamoCore.Common.SampleContainer.SampleContainer;
+using SampleContainer = TORRETO.DynamoCore.Common.SampleContainer.Container;
 using InstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using State = TORRETO.DynamoCore.Instrument.State.State;
 

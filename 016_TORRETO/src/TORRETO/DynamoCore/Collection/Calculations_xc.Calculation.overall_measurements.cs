@@ -124,7 +124,7 @@ namespace TORRETO.DynamoCore.Collection
             if (collectionData is WorkflowTypes.CollectionData.MeasurementCollectionResult measurementCollection)
             {
                 MeasurementTypes.MeasurementCollectionResult result = measurementCollection.Item;
-                collected = EventSourced.actor.Return<CollectedMeasurement, ES>(new CollectedMeasurement(result.bki, result.bkj, result.bkk, result.bkl));
+                collected = EventSourced.actor.Return<CollectedMeasurement, ES>(new CollectedMeasurement(result.parameters, result.data, result.measNum, result.electrodeInfo));
             }
             else
             {

@@ -14,7 +14,7 @@ namespace TORRETO.DynamoCore.Collection
     {
         [Serializable]
         [CompilationMapping(SourceConstructFlags.SumType)]
-        public sealed class CalibrationMode : IEquatable<CalibrationMode>, IStructuralEquatable
+        public sealed class CalibrationMode : IEquatable<CalibrationMode>, IStructuralEquatable, IComparable, IStructuralComparable
         {
             public int Tag { get; }
 
@@ -33,11 +33,13 @@ namespace TORRETO.DynamoCore.Collection
             public bool Equals(object obj, IEqualityComparer comp) => Equals(obj as CalibrationMode);
             public override int GetHashCode() => Tag;
             public int GetHashCode(IEqualityComparer comp) => Tag;
+            public int CompareTo(object obj) => Tag.CompareTo(((CalibrationMode)obj).Tag);
+            public int CompareTo(object obj, IComparer comp) => CompareTo(obj);
         }
 
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType)]
-        public sealed class CalibrationCollectionData : IEquatable<CalibrationCollectionData>, IStructuralEquatable
+        public sealed class CalibrationCollectionData : IEquatable<CalibrationCollectionData>, IStructuralEquatable, IComparable, IStructuralComparable
         {
             internal readonly double[] bmt;
             internal readonly double[] bmu;
@@ -57,6 +59,13 @@ namespace TORRETO.DynamoCore.Collection
             public int GetHashCode(IEqualityComparer comp) =>
                 ((IStructuralEquatable)bmt).GetHashCode(comp) * 31 + ((IStructuralEquatable)bmu).GetHashCode(comp);
             public override int GetHashCode() => GetHashCode(LanguagePrimitives.GenericEqualityComparer);
+            public int CompareTo(object obj, IComparer comp)
+            {
+                var o = (CalibrationCollectionData)obj;
+                int c = ((IStructuralComparable)bmt).CompareTo(o.bmt, comp);
+                return c != 0 ? c : ((IStructuralComparable)bmu).CompareTo(o.bmu, comp);
+            }
+            public int CompareTo(object obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
         }
     }
 }

@@ -11,7 +11,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using WAkka.Common;
 using TORRETO.AkkaUtilities;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using static Akkling.ActorRefs;
 using static WAkka.EventSourced;
 using static WAkka.Simple;

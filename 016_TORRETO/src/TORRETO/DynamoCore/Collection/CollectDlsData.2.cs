@@ -57,7 +57,7 @@ namespace TORRETO.DynamoCore.Collection {
       /// hardware call. Execution then continues in tv.
       /// </summary>
       public override CommonActions.ActionBase<FSharpList<Common.Measurements.DlsAcquisition>, EventSourced.EventSourcedExtra<EventSourced.NoSnapshotExtra>> Invoke(Unit _arg11) {
-        CollectDlsData.tv<wfResult> next = new CollectDlsData.tv<wfResult>(this.ctx, this.parameters, this.correlator, this.attenuator, this.laser, this.actorCtx);
+        CollectDlsData.GetInitialState<wfResult> next = new CollectDlsData.GetInitialState<wfResult>(this.ctx, this.parameters, this.correlator, this.attenuator, this.laser, this.actorCtx);
         Action<double> setTime = this.correlator.SetIntegrationTime(this.parameters.bjr);
         FSharpFunc<double, FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>> logResult = CollectDlsData.tw.Instance;
         return CommonActions.bindBase<Unit, FSharpList<Common.Measurements.DlsAcquisition>, EventSourced.EventSourcedExtra<EventSourced.NoSnapshotExtra>>(next, ActionsCommon.persistResult<wfResult, Unit>(this.ctx, ActionsCommon.Private.runAction<string, double, Unit>("set dls integration time", setTime, logResult)));
@@ -145,12 +145,12 @@ namespace TORRETO.DynamoCore.Collection {
 
       /// <summary>
       /// Takes the outcome of waiting for auto-attenuation to stop. A timeout or failure does not
-      /// halt the workflow. The error side is only passed to CollectDlsData.to.ayy through
+      /// halt the workflow. The error side is only passed to CollectDlsData.LogAttenuationTimeout.Instance through
       /// teeError, and the workflow then goes on to subscribe to readings exactly as it does on
       /// success.
       /// </summary>
       public override CommonActions.ActionBase<FSharpList<Common.Measurements.DlsAcquisition>, EventSourced.EventSourcedExtra<EventSourced.NoSnapshotExtra>> Invoke(FSharpResult<Unit, Unit> waitForAAStop) {
-        FSharpResult<Unit, Unit> waitResult = Result.teeError<Unit, Unit>(CollectDlsData.to.ayy, waitForAAStop);
+        FSharpResult<Unit, Unit> waitResult = Result.teeError<Unit, Unit>(CollectDlsData.LogAttenuationTimeout.Instance, waitForAAStop);
         Private.log.Info("Done waiting for auto attenuation to stop running");
         return CommonActions.bindBase<IActorContext, FSharpList<Common.Measurements.DlsAcquisition>, EventSourced.EventSourcedExtra<EventSourced.NoSnapshotExtra>>(new CollectDlsData.SubscribeReadingsStep<wfResult>(this.ctx, this.parameters, this.self, this.correlator, this.attenuator, this.laser), CommonActions.unsafeGetActorCtx<EventSourced.EventSourcedExtra<EventSourced.NoSnapshotExtra>>());
       }

@@ -1,6 +1,6 @@
 using System;
 using TORRETO.DynamoCore.Common;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Instrument.Control;
 using TORRETO.FsUtilities;
 using TORRETO.DynamoCore.Instrument.State;
@@ -45,7 +45,7 @@ namespace TORRETO.DynamoCore.Collection
                 // The intensity is read first. The uv continuation then decides the next leveling
                 // state from the result, using ps for the loop context.
                 var effectAction = WAkka.Common.CommonActions.bindBase<wl<double, bool, TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, Microsoft.FSharp.Core.FSharpResult<Tuple<CollectDlsData.Private.AutoLevelingFinalState, TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate>, string>, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(
-                    new CollectDlsData.PlateAutoLeveling.uv<TExtra>(ps),
+                    new CollectDlsData.PlateAutoLeveling.HandleLatestState<TExtra>(ps),
                     getIntensityAndAA<WAkka.EventSourced.NoSnapshotExtra>(ps.azs)
                 );
 
@@ -99,7 +99,7 @@ namespace TORRETO.DynamoCore.Collection
 
                     default:
                         {
-                            var next = new CollectDlsData.PlateAutoLeveling.ut<TExtra>(ps);
+                            var next = new CollectDlsData.PlateAutoLeveling.UpdateLaserPowerThenLoop<TExtra>(ps);
                             WAkka.Common.CommonActions.ActionBase<double, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> setLevel;
                             // The attenuator is only commanded when the requested level azp
                             // differs from the current level azn. When they are equal, the current
@@ -108,7 +108,7 @@ namespace TORRETO.DynamoCore.Collection
                             if (ps.azn != ps.azp)
                             {
                                 setLevel = WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit, double, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(
-                                    new CollectDlsData.PlateAutoLeveling.uu<TExtra>(ps),
+                                    new CollectDlsData.PlateAutoLeveling.LogAndReturnAttenuation<TExtra>(ps),
                                     CollectDlsData.Private.setAttenuationLevel<TExtra>(ps.azi, ps.azk, ps.azp));
                             }
                             else
@@ -130,7 +130,7 @@ namespace TORRETO.DynamoCore.Collection
             /// </summary>
             internal static Microsoft.FSharp.Core.FSharpOption<double> tryGetNextAttenuationLevel(double current)
             {
-                var a = Microsoft.FSharp.Collections.ListModule.TryFindIndex<double>(new CollectDlsData.PlateAutoLeveling.uq(current), CollectDlsData.PlateAutoLeveling.Constants.attenuationLevels);
+                var a = Microsoft.FSharp.Collections.ListModule.TryFindIndex<double>(new CollectDlsData.PlateAutoLeveling.IsLevel(current), CollectDlsData.PlateAutoLeveling.Constants.attenuationLevels);
 
                 if (a != null)
                 {
@@ -299,7 +299,7 @@ namespace TORRETO.DynamoCore.Collection
             }
             public override WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Collections.FSharpList<TORRETO.DynamoCore.Common.Measurements.DlsAcquisition>, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Akkling.ActorRefs.IActorRef<object> self) {
                 CollectDlsData.Private.log.Info("Starting DLS data collection");
-                CollectDlsData.uf<wfResult> d = new CollectDlsData.uf<wfResult>(ctx, parameters, self);
+                CollectDlsData.AttenuatorStep<wfResult> d = new CollectDlsData.AttenuatorStep<wfResult>(ctx, parameters, self);
                 Microsoft.FSharp.Core.FSharpOption<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.ICorrelatorActions> a = ctx.bgq.correlator;
                 WAkka.Common.CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.Control.InstrumentActions.ICorrelatorActions, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> f;
                 // A missing correlator ends the workflow with NoActionsError sent to ctx.bgo.
@@ -307,7 +307,7 @@ namespace TORRETO.DynamoCore.Collection
                 // is sent.
                 if (a == null) {
                     CollectDlsData.Private.log.Error("Missing correlator actions");
-                    CollectDlsData.ug e = CollectDlsData.ug.aze;
+                    CollectDlsData.StopWithoutCorrelator e = CollectDlsData.StopWithoutCorrelator.Instance;
                     WorkflowTypes.WorkflowErrorType c = WorkflowTypes.WorkflowErrorType.NoActionsError;
                     // The bind through ug.aze gives the error path the same ICorrelatorActions
                     // result type as the success path, which lets both paths feed the uf

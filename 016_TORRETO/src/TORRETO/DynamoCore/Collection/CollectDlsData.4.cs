@@ -1,9 +1,8 @@
 namespace TORRETO.DynamoCore.Collection
 {
-    using Acquisition;
     using Akkling;
     using Akka.Actor;
-    using Common.Measurements;
+    using static TORRETO.DynamoCore.Common.Measurements;
     using Daemon;
     using FsToolkit.ErrorHandling;
     using Instrument.Control;
@@ -19,10 +18,7 @@ namespace TORRETO.DynamoCore.Collection
     using static WAkka.EventSourced;
     using static WAkka.Simple;
     using static Instrument.State.State;
-    using static MeasurementBase.Program;
     using static MeasurementTypes;
-    using static RunningAverageAttenuator.Program;
-    using static Utils.Backoff;
     using static WAkka.Common.CommonActions;
     using static WorkflowTypes;
     using static TORRETO.DynamoCore.Collection.CollectDlsData.Private;
@@ -73,15 +69,15 @@ namespace TORRETO.DynamoCore.Collection
                 bool autoAttenFailure;
                 switch (attenuation.AutoAttenuationState.Tag)
                 {
-                    case AttenuationState.Tags.On:
+                    case 2: // Running
                         autoAttenRunning = true;
                         autoAttenFailure = false;
                         break;
-                    case AttenuationState.Tags.Off:
+                    case 1: // NotRunning
                         autoAttenRunning = false;
                         autoAttenFailure = false;
                         break;
-                    case AttenuationState.Tags.Failed:
+                    case 3: // Failed
                         autoAttenRunning = false;
                         autoAttenFailure = true;
                         break;
@@ -142,27 +138,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<bool, Unit> setAaFailed,
                 Unit unitVar0) =>
                 bindBase(
-                    FuncConvert.FromFunc<StateActor.StateUpdate, ActionBase<FSharpResult<Unit, WorkflowErrorType>, SimpleExtra>>(update =>
-                    {
-                        var isAA = getAA(ctx, attenuator, update, isDlsEls, setAaFailed);
-                        FSharpResult<Unit, WorkflowErrorType> aa;
-                        if (isAA.IsError)
-                        {
-                            aa = FSharpResult<Unit, WorkflowErrorType>.NewError(isAA.ErrorValue);
-                        }
-                        else if (isAA.ResultValue)
-                        {
-                            aa = FSharpResult<Unit, WorkflowErrorType>.NewOk(null);
-                        }
-                        else
-                        {
-                            // When auto attenuation is not running and has not failed, it is
-                            // started here and its result becomes the result of this step.
-                            aa = setAutoAttenuation(ctx, isDlsEls, attenuator);
-                        }
-                        // This call receives both the triggering update and the result.
-                        return unexpectedMsgErrPreserve(update, aa);
-                    }),
+                    new vm<a>(ctx, attenuator, isDlsEls, setAaFailed),
                     S.Actions.Receive.Only<StateActor.StateUpdate>(null));
 
             internal static ActionBase<FSharpResult<AutoLevelingFinalState, string>, EventSourcedExtra<NoSnapshotExtra>> resetRoutineForAutoLeveling<a>(
@@ -179,7 +155,7 @@ namespace TORRETO.DynamoCore.Collection
                     return bindBase(
                         FuncConvert.FromFunc<Unit, ActionBase<FSharpResult<AutoLevelingFinalState, string>, EventSourcedExtra<NoSnapshotExtra>>>(laserSet =>
                         {
-                            var resetAttenuation = attenuator.ResetAttenuationLevel();
+                            var resetAttenuation = attenuator.SetLevel(100.0);
                             return bindBase(
                                 FuncConvert.FromFunc<Unit, ActionBase<FSharpResult<AutoLevelingFinalState, string>, EventSourcedExtra<NoSnapshotExtra>>>(attenuationReset =>
                                 {
@@ -201,7 +177,7 @@ namespace TORRETO.DynamoCore.Collection
             }
 
             internal static ActionBase<FSharpResult<RestartResult, WorkflowErrorType>, SimpleExtra> bai<wfResult>(
-                WorkflowInputs<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps,
+                wj<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps,
                 FSharpFunc<bool, Unit> setAAFailed,
                 FSharpRef<bool> aaFailed,
                 Unit unitVar0) =>
@@ -223,7 +199,7 @@ namespace TORRETO.DynamoCore.Collection
                                     ps.state.autoAttenFailed,
                                     ps.state.autoLevelingFinalState);
                                 // false marks a reading rather than a restart.
-                                var r = new RestartResult(newState, false);
+                                var r = RestartResult.NewRestarted(newState);
                                 return S.actor.Return<FSharpResult<RestartResult, WorkflowErrorType>, SimpleExtra>(
                                     FSharpResult<RestartResult, WorkflowErrorType>.NewOk(r));
                             }
@@ -237,7 +213,7 @@ namespace TORRETO.DynamoCore.Collection
                                     if (started.IsOk)
                                     {
                                         return S.actor.Return<FSharpResult<RestartResult, WorkflowErrorType>, SimpleExtra>(
-                                            FSharpResult<RestartResult, WorkflowErrorType>.NewOk(new RestartResult(ps.state, true)));
+                                            FSharpResult<RestartResult, WorkflowErrorType>.NewOk(RestartResult.AutoAttenuationStarted));
                                     }
                                     return S.actor.Return<FSharpResult<RestartResult, WorkflowErrorType>, SimpleExtra>(
                                         FSharpResult<RestartResult, WorkflowErrorType>.NewError(started.ErrorValue));
@@ -252,27 +228,17 @@ namespace TORRETO.DynamoCore.Collection
                     (ActionBase<object, SimpleExtra>)S.Actions.Receive.Any());
 
             internal static ActionBase<State, EventSourcedExtra<NoSnapshotExtra>> baj<wfResult>(
-                WorkflowInputs<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps,
+                wj<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps,
                 FSharpFunc<bool, Unit> setAAFailed,
                 FSharpOption<AutoLevelingFinalState> newAutoLevelingFinalState,
                 FSharpRef<bool> aaFailed,
                 Unit unitVar0) =>
                 bindBase(
-                    FuncConvert.FromFunc<Akkling.ActorRefs.IActorRef<object>, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(it =>
-                    {
-                        // The restart request is sent to this actor without awaiting the reply;
-                        // the 10-second timeout only bounds the ask, and collection goes on at
-                        // once.
-                        _ = FSharpAsync.StartAsTask(
-                            it.Ask<RestartAfterAAErr>(new RestartAfterAAErr(), FSharpOption<TimeSpan>.Some(TimeSpan.FromSeconds(10.0))),
-                            null,
-                            null);
-                        return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, newAutoLevelingFinalState, aaFailed.Value);
-                    }),
+                    new vz<wfResult>(ps, setAAFailed, newAutoLevelingFinalState, aaFailed),
                     getActor<object, EventSourcedExtra<NoSnapshotExtra>>());
 
             internal static ActionBase<State, EventSourcedExtra<NoSnapshotExtra>> checkAutoAttenuation<wfResult>(
-                WorkflowInputs<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps)
+                wj<InstrumentActions.IAttenuationActions, InstrumentActions.ICorrelatorActions, Context<wfResult>, bool, InstrumentActions.ILaserActions, DlsCollectionParameters, State, StateActor.StateUpdate> ps)
             {
                 // aaFailed is shared by the callbacks built below; setAAFailed is handed to getAA
                 // so a failure seen there is visible to later steps.
@@ -283,99 +249,13 @@ namespace TORRETO.DynamoCore.Collection
                     return null;
                 });
                 return bindBase(
-                    FuncConvert.FromFunc<bool, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(isAA =>
-                    {
-                        // When auto attenuation is already running, no leveling or reset is needed
-                        // and the state is only saved.
-                        if (isAA)
-                        {
-                            return saveStateMaybe<wfResult, State>(ps.ctx, ps.state);
-                        }
-                        return bindBase(
-                            FuncConvert.FromFunc<FSharpResult<FSharpOption<AutoLevelingFinalState>, string>, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(newAutoLevelingFinalStateResult =>
-                            {
-                                if (newAutoLevelingFinalStateResult.IsError)
-                                {
-                                    // A failed lookup of the new final state marks auto
-                                    // attenuation as failed and passes no final state on to
-                                    // readings collection.
-                                    aaFailed.Value = true;
-                                    return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, null, aaFailed.Value);
-                                }
-                                var newAutoLevelingFinalState = newAutoLevelingFinalStateResult.ResultValue;
-                                if (OptionModule.IsSome(newAutoLevelingFinalState))
-                                {
-                                    var finalState = newAutoLevelingFinalState.Value;
-                                    log.Info($"Auto redo: New Auto Leveling Final State: {finalState}");
-                                    var attenuationState = getAttenuationState.Invoke(ps.update.state);
-                                    if (OptionModule.IsSome(attenuationState))
-                                    {
-                                        var attenuationValue = getAttenuationValue(attenuationState.Value);
-                                        if (OptionModule.IsSome(attenuationValue))
-                                        {
-                                            var y = attenuationValue.Value;
-                                            // The level is corrected only when the live value is
-                                            // at least 0.1 away from the stored level; with a
-                                            // stored level of 50.0, a reading of 49.95 is left
-                                            // alone and 49.9 is set back to 50.0.
-                                            if ((y <= (finalState.attenuationLevel - 0.1)) || (y >= (finalState.attenuationLevel + 0.1)))
-                                            {
-                                                return bindBase(
-                                                    FuncConvert.FromFunc<Unit, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(levelSet =>
-                                                        collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, newAutoLevelingFinalState, aaFailed.Value)),
-                                                    setAttenuationLevel(ps.ctx, ps.attenuator, finalState.attenuationLevel));
-                                            }
-                                            else
-                                            {
-                                                return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, newAutoLevelingFinalState, aaFailed.Value);
-                                            }
-                                        }
-                                        else
-                                        {
-                                            log.Info("Auto Leveling Not Converged");
-                                            return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, newAutoLevelingFinalState, aaFailed.Value);
-                                        }
-                                    }
-                                    else
-                                    {
-                                        log.Debug("Attenuation is not received");
-                                        actorPrintfn("Attenuation module is missing in Live State.");
-                                        return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, newAutoLevelingFinalState, aaFailed.Value);
-                                    }
-                                }
-                                return bindBase(
-                                    FuncConvert.FromFunc<FSharpResult<AutoLevelingFinalState, string>, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(resetResult =>
-                                    {
-                                        if (resetResult.IsError)
-                                        {
-                                            // Running out of reset attempts marks auto attenuation
-                                            // as failed and continues without a final state.
-                                            aaFailed.Value = true;
-                                            return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, null, aaFailed.Value);
-                                        }
-                                        return collectDlsReadingAaFails(ps.ctx, ps.parameters, ps.attenuator, ps.correlator, ps.state, ps.update, FSharpOption<AutoLevelingFinalState>.Some(resetResult.ResultValue), aaFailed.Value);
-                                    }),
-                                    resetRoutineForAutoLeveling(ps.ctx, ps.laser, ps.attenuator, ps.state.autoLevelingFinalState.Value));
-                            }),
-                            getNewAutoLevelingFinalState(ps.ctx, ps.parameters.isDlsEls, ps.attenuator, ps.laser, ps.parameters.autoLevelingParameters, ps.state.autoLevelingFinalState));
-                    }),
+                    new wd<wfResult>(ps, aaFailed, setAAFailed),
                     persistResult(ps.ctx, S.actor.Return<FSharpResult<bool, WorkflowErrorType>, SimpleExtra>(
                         getAA(ps.ctx, ps.attenuator, ps.update, ps.parameters.isDlsEls, setAAFailed))));
             }
 
             internal static ActionBase<CollectAcqsRes, SimpleExtra> bak<b>(b state) =>
-                bindBase(
-                    FuncConvert.FromFunc<object, ActionBase<CollectAcqsRes, SimpleExtra>>(msg =>
-                    {
-                        if (msg is CollectAcqsRes res)
-                        {
-                            return S.actor.Return<CollectAcqsRes, SimpleExtra>(res);
-                        }
-                        // Any other message here ends the step with an exception instead of being
-                        // skipped, unlike the readings receive loop.
-                        throw new Exception("Was expecting a CollectAcqsRes");
-                    }),
-                    (ActionBase<object, SimpleExtra>)S.Actions.Receive.Any());
+                bindBase(new ReceiveAcqsMessage<b>(state), (ActionBase<object, SimpleExtra>)S.Actions.Receive.Any());
 
             internal static ActionBase<State, EventSourcedExtra<NoSnapshotExtra>> collectAcqs<a>(
                 Context<a> ctx,
@@ -388,29 +268,11 @@ namespace TORRETO.DynamoCore.Collection
                 // Acquisitions are complete when the list holds exactly the configured count; each
                 // pass adds one, so a count of zero returns at once while a state already past the
                 // count never matches and keeps receiving.
-                if (state.acquisitions.Length == parameters.numberOfAcquisitions)
+                if (state.acquisitions.Length == parameters.numAcqs)
                 {
                     return WAkka.EventSourced.actor.Return<State, EventSourcedExtra<NoSnapshotExtra>>(state);
                 }
-                return bindBase(
-                    FuncConvert.FromFunc<CollectAcqsRes, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(res =>
-                    {
-                        var newState = new State(
-                            state.measurementStartTime,
-                            state.acquisitionStartTime,
-                            state.readings,
-                            state.instState,
-                            ListModule.Append(ListModule.Singleton(res.acquisition), state.acquisitions),
-                            state.autoAttenFailed,
-                            state.autoLevelingFinalState);
-                        // The state is saved before recursing, so each acquisition is recorded
-                        // before the next one is awaited.
-                        return bindBase(
-                            FuncConvert.FromFunc<State, ActionBase<State, EventSourcedExtra<NoSnapshotExtra>>>(saved =>
-                                collectAcqs(ctx, parameters, correlator, attenuator, laser, newState)),
-                            saveStateMaybe<a, State>(ctx, newState));
-                    }),
-                    persistAction(ctx, bak<Unit>(null)));
+                return bindBase(new HandleAcqsResult<a>(ctx, parameters, correlator, attenuator, laser, state), persistAction(ctx, bak(state)));
             }
 
             /// <summary>
@@ -418,7 +280,7 @@ namespace TORRETO.DynamoCore.Collection
             /// auto-leveling retries.
             /// </summary>
             [Serializable]
-            internal sealed class AutoLevelingFinalState : IEquatable<AutoLevelingFinalState>, IStructuralEquatable, IComparable<AutoLevelingFinalState>, IComparable, IStructuralComparable
+            internal sealed partial class AutoLevelingFinalState : IEquatable<AutoLevelingFinalState>, IStructuralEquatable, IComparable<AutoLevelingFinalState>, IComparable, IStructuralComparable
             {
                 internal double laserPower { get; }
 

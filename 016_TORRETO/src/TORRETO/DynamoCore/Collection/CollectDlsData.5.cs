@@ -4,12 +4,12 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using WAkka;
 using WAkka.Common;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using InstState = TORRETO.DynamoCore.Instrument.State.State;
 using StateUpdate = TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate;
 using InstrumentReading = TORRETO.DynamoCore.Instrument.Data.Readings.DlsReading;
-using WorkflowErrorType = WorkflowTypes.WorkflowErrorType;
-using DlsCollectionParameters = MeasurementTypes.DlsCollectionParameters;
+using WorkflowErrorType = TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowErrorType;
+using DlsCollectionParameters = TORRETO.DynamoCore.Collection.MeasurementTypes.DlsCollectionParameters;
 
 namespace TORRETO.DynamoCore.Collection
 {

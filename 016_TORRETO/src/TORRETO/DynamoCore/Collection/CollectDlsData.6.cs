@@ -6,7 +6,7 @@ using static WAkka.EventSourced;
 using static WAkka.Simple;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Instrument.Control;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using TORRETO.DynamoCore.Instrument.State;
 using static WAkka.Common.CommonActions;
 using MeasurementDlsReading = TORRETO.DynamoCore.Common.Measurements.DlsReading;
@@ -15,7 +15,7 @@ namespace TORRETO.DynamoCore.Collection {
   internal static partial class CollectDlsData {
   internal static partial class Private {
   internal sealed partial class
-    ve :
+    ReadingAction :
     FSharpFunc<IActorContext, ActionBase<CollectDlsData.Private.State, SimpleExtra>> {
     public override ActionBase<CollectDlsData.Private.State, SimpleExtra> Invoke(
       IActorContext actorCtx) {
@@ -330,7 +330,7 @@ this._obj = obj; } } }
                    if (!waitMore) {
                      CollectDlsData.Private.log.Debug("Done waiting for auto-attenuation");
                      return WAkka.Simple.actor.Return<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, SimpleExtra>(FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>.NewOk(null)); }
-                   return CollectDlsData.Private.waitForDone(this.ctx, this.attenuator, this.isDlsEls, this.setAaFailed, null); }
+                   return CollectDlsData.Private.bah(this.ctx, this.attenuator, this.isDlsEls, this.setAaFailed, null); }
 
           }
 

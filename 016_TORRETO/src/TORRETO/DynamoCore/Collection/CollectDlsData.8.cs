@@ -160,7 +160,7 @@ internal static partial class CollectDlsData
                     StateUpdate su = ((CollectAcqsRes.GotStateUpdate)res).item;
                     // bjt is passed alongside the full parameters, and the state is the one
                     // captured before this message arrived.
-                    var x = checkAutoAttenuation(this.attenuator, this.correlator, this.ctx, this.parameters.bjt, this.laser, this.parameters, this.state, su);
+                    var x = checkAutoAttenuation(new wj<IAttenuationActions, ICorrelatorActions, WorkflowTypes.Context<TContext>, bool, ILaserActions, DlsCollectionParameters, State, StateUpdate>(this.attenuator, this.correlator, this.ctx, this.parameters.bjt, this.laser, this.parameters, this.state, su));
                     return bindBase(f, x);
                 }
                 else
@@ -211,7 +211,7 @@ internal static partial class CollectDlsData
                 readingData = (Reading)_arg1;
                 // A Reading that is not tagged Dls is turned away here, since the cast to
                 // Reading.Dls below would fail for any other case.
-                if (readingData.Tag != Reading.Tags.Dls)
+                if (!(readingData is Reading.Dls))
                 {
                     return bak<TState>(state);
                 }

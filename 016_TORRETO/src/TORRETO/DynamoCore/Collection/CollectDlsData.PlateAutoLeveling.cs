@@ -41,7 +41,7 @@ namespace TORRETO.DynamoCore.Collection
       /// </summary>
       [Serializable]
       [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
-      internal sealed class AutoLevelingLoopParameters<wfResult> : IEquatable<AutoLevelingLoopParameters<wfResult>>, IStructuralEquatable
+      internal sealed partial class AutoLevelingLoopParameters<wfResult> : IEquatable<AutoLevelingLoopParameters<wfResult>>, IStructuralEquatable
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal WorkflowTypes.Context<wfResult> _ctx;

@@ -120,7 +120,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         internal static ActionBase<FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>> collectDls<wfResult>(WorkflowTypes.Context<wfResult> ctx, DlsCollectionParameters parameters)
         {
-            return CommonActions.bindBase<IActorRef<object>, FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>>(new uh<wfResult>(ctx, parameters), CommonActions.getActor<object, EventSourcedExtra<NoSnapshotExtra>>());
+            return CommonActions.bindBase<IActorRef<object>, FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>>(new StartCollection<wfResult>(ctx, parameters), CommonActions.getActor<object, EventSourcedExtra<NoSnapshotExtra>>());
         }
 
         /// <summary>
@@ -230,14 +230,14 @@ namespace TORRETO.DynamoCore.Collection
             public override ActionBase<FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>> Invoke(Private.GetInstStateResult instRes)
             {
                 CollectAcquisitions<wfResult> wfImpl = new CollectAcquisitions<wfResult>(ctx, parameters, correlator, attenuator, laser);
-                Private.State state = instRes.baw;
+                Private.State state = instRes.state;
                 // The state read back from the instrument has no leveling result of its own. It is
                 // rebuilt with the leveling outcome so that later steps can see it; None means
                 // leveling was not run.
                 Private.State stateWithLeveling = new Private.State(state.bao, state.bap, state.baq, state.bar, state.bas, state.bat, autoLevelingFinalState);
                 // Auto-attenuation must be confirmed before any acquisition begins. This call is
                 // given the leveled state and the state update from the instrument read.
-                return CommonActions.bindBase<Private.State, FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>>(wfImpl, Private.checkAutoAttenuation<wfResult>(new wj<IAttenuationActions, ICorrelatorActions, WorkflowTypes.Context<wfResult>, bool, ILaserActions, DlsCollectionParameters, Private.State, StateUpdate>(attenuator, correlator, ctx, true, laser, parameters, stateWithLeveling, instRes.bav)));
+                return CommonActions.bindBase<Private.State, FSharpList<DlsAcquisition>, EventSourcedExtra<NoSnapshotExtra>>(wfImpl, Private.checkAutoAttenuation<wfResult>(new wj<IAttenuationActions, ICorrelatorActions, WorkflowTypes.Context<wfResult>, bool, ILaserActions, DlsCollectionParameters, Private.State, StateUpdate>(attenuator, correlator, ctx, true, laser, parameters, stateWithLeveling, instRes.update)));
             }
         }
 
@@ -401,9 +401,9 @@ namespace TORRETO.DynamoCore.Collection
         }
 
         [Serializable]
-        internal sealed partial class ValidateTime : FSharpFunc<double, FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>>
+        internal sealed partial class tw : FSharpFunc<double, FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>>
         {
-            public ValidateTime()
+            public tw()
             {
             }
         }

@@ -67,7 +67,7 @@ namespace TORRETO.DynamoCore.Collection
             FSharpOption<ElsReadingActor.AdaptiveElsParameters> adaptiveParameters = parameters.adaptiveElsCalcParameters;
             if (adaptiveParameters != null)
             {
-                return InstrumentActions.ElsFieldMode.NewConstantVoltage(nominalFieldStrength * adaptiveParameters.Value.cuvetteGeometry.electrodeGap);
+                return InstrumentActions.ElsFieldMode.NewConstantVoltage(nominalFieldStrength * adaptiveParameters.Value.electrodeInfo.electrodeDistance);
             }
             return InstrumentActions.ElsFieldMode.NewConstantVoltage(2.5);
         }
@@ -87,7 +87,7 @@ namespace TORRETO.DynamoCore.Collection
         {
             internal uint _numIntervals;
             internal double _efieldFreq;
-            internal CuvetteId.CuvetteId _cuvetteType;
+            internal CuvetteId.yz _cuvetteType;
             internal FSharpFunc<int, Unit> _onReadingDone;
             internal bool _adaptiveElsEnabled;
             internal double _adativeRelStdErrorThreshold;
@@ -109,7 +109,7 @@ namespace TORRETO.DynamoCore.Collection
                     return this._efieldFreq;
                 }
             }
-            internal CuvetteId.CuvetteId cuvetteType
+            internal CuvetteId.yz cuvetteType
             {
                 get
                 {
@@ -165,7 +165,7 @@ namespace TORRETO.DynamoCore.Collection
                     return this._lowConductivityThreshold;
                 }
             }
-            internal ElsCollectionParameters(uint numIntervals, double efieldFreq, CuvetteId.CuvetteId cuvetteType, FSharpFunc<int, Unit> onReadingDone, bool adaptiveElsEnabled, double adativeRelStdErrorThreshold, double adativeAbsStdErrorThreshold, uint maxCollectionPeriod, FSharpOption<ElsReadingActor.AdaptiveElsParameters> adaptiveElsCalcParameters, double lowConductivityThreshold)
+            internal ElsCollectionParameters(uint numIntervals, double efieldFreq, CuvetteId.yz cuvetteType, FSharpFunc<int, Unit> onReadingDone, bool adaptiveElsEnabled, double adativeRelStdErrorThreshold, double adativeAbsStdErrorThreshold, uint maxCollectionPeriod, FSharpOption<ElsReadingActor.AdaptiveElsParameters> adaptiveElsCalcParameters, double lowConductivityThreshold)
             {
                 this._numIntervals = numIntervals;
                 this._efieldFreq = efieldFreq;
@@ -221,7 +221,7 @@ namespace TORRETO.DynamoCore.Collection
                     {
                         FSharpOption<ElsReadingActor.AdaptiveElsParameters> value = this.adaptiveElsCalcParameters;
                         ElsReadingActor.AdaptiveElsParameters parameters = value.Value;
-                        return (double)parameters.startFieldStrength.ToFloat();
+                        return (double)parameters.adaptiveFieldStrength.ToFloat();
                     }
                 }
                 else
@@ -230,7 +230,7 @@ namespace TORRETO.DynamoCore.Collection
                     {
                         FSharpOption<ElsReadingActor.AdaptiveElsParameters> value = this.adaptiveElsCalcParameters;
                         ElsReadingActor.AdaptiveElsParameters parameters = value.Value;
-                        return (double)parameters.fixedFieldStrength;
+                        return (double)parameters.nominalFieldStrength;
                     }
                 }
                 return (double)UserParameters.ElsAdaptiveFieldStrength.Medium.ToFloat();
@@ -1324,9 +1324,9 @@ namespace TORRETO.DynamoCore.Collection
             [Serializable]
             internal sealed class RunConductivityParameters : IEquatable<CollectElsData.RunConductivity.RunConductivityParameters>, IStructuralEquatable, IComparable<CollectElsData.RunConductivity.RunConductivityParameters>, IComparable, IStructuralComparable
             {
-                internal CuvetteId.CuvetteId _cuvetteType;
+                internal CuvetteId.yz _cuvetteType;
                 internal double _lowConductivityThreshold;
-                internal CuvetteId.CuvetteId cuvetteType
+                internal CuvetteId.yz cuvetteType
                 {
                     get
                     {
@@ -1340,7 +1340,7 @@ namespace TORRETO.DynamoCore.Collection
                         return this._lowConductivityThreshold;
                     }
                 }
-                internal RunConductivityParameters(CuvetteId.CuvetteId cuvetteType, double lowConductivityThreshold)
+                internal RunConductivityParameters(CuvetteId.yz cuvetteType, double lowConductivityThreshold)
                 {
                     this._cuvetteType = cuvetteType;
                     this._lowConductivityThreshold = lowConductivityThreshold;
@@ -1495,7 +1495,7 @@ namespace TORRETO.DynamoCore.Collection
                     FSharpOption<ConductivityTypes.ConductivityWarning> warning = null;
                     if (conductivity < this.ps.lowConductivityThreshold)
                     {
-                        CuvetteId.CuvetteId cuvetteType = this.ps.cuvetteType;
+                        CuvetteId.yz cuvetteType = this.ps.cuvetteType;
                         int cuvetteTag = cuvetteType.Tag;
                         // These tags must stay the same as the ConductivityTooLow tags in
                         // ConductivityMeasured, so this warning matches the cases where a mobility

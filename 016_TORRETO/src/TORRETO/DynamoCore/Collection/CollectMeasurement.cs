@@ -19,7 +19,7 @@ using Extra = WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshot
 
 internal static partial class CollectMeasurement
 {
-    internal static Logger log = CollectionCommon.mainLogger;
+    internal static Logger log = LogManager.GetLogger("TORRETO.DynamoCore.Collection.CollectMeasurement");
 
     internal record MeasurementParameters(
         FSharpOption<MeasurementTypes.DlsCollectionParameters> dls,

@@ -664,7 +664,7 @@ namespace TORRETO.DynamoCore.Collection
                 // Readings are collected only when hardware is present and the pressure state is
                 // Measure. In every other case the result is an empty PressurizationData, and
                 // onReadingDone still fires.
-                if (instRes.isHardwarePresent && pressureState.IsMeasure)
+                if (instRes.isHardwarePresent && pressureState.IsPressurize)
                 {
                     Private.log.Debug("Collecting Pressurization Reading");
                     // The state passed to collectReadings starts with both done flags taken from
@@ -775,7 +775,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 get
                 {
-                    return logger;
+                    return g.m.DynamoCore.Collection.CollectPressurizationData.Logger;
                 }
             }
 

@@ -19,7 +19,7 @@ namespace TORRETO.DynamoCore.Collection {
       internal sealed partial class SetInstrumentStateAndStartMonitoring : Step {
         public override StepAction Invoke(Unit unitVar) {
           log.Info("Set instrument state and started monitoring");
-          var collect = new RunCollection(parameters, recv, wfActions, doCollection);
+          var collect = Microsoft.FSharp.Core.FuncConvert.FromFunc((Unit _) => acPressurizeAndCollect(parameters, recv, wfActions, doCollection));
           StepAction tempLock;
           // Only the SetAndWait mode waits for the temperature to settle. Every other mode goes
           // straight to collection through the empty Zero action.
@@ -27,11 +27,11 @@ namespace TORRETO.DynamoCore.Collection {
             // bindBase runs its second argument first and then the step in its first. Here the
             // wait for the lock runs, then AfterWaitForTempLock.
             var waited = CommonActions.bindBase<Unit, Unit, Extra>(
-              new AfterWaitForTempLock(parameters, recv, wfActions),
-              wfActions.WaitForTempLock(new WaitForTempLockHandler(parameters, recv)));
+              Microsoft.FSharp.Core.FuncConvert.FromFunc((Unit _) => acEquilibrateAndWaitForLock(parameters, recv, wfActions)),
+              wfActions.WaitForTempLock(tempLockProgress(parameters, recv)));
             // TempLockDone runs only after the wait and its follow-up have finished, so collection
             // never starts before the lock is reached.
-            tempLock = CommonActions.bindBase<Unit, Unit, Extra>(TempLockDone.Instance, waited);
+            tempLock = CommonActions.bindBase<Unit, Unit, Extra>(Microsoft.FSharp.Core.FuncConvert.FromFunc((Unit _) => WAkka.EventSourced.actor.Zero<Extra>()), waited);
           } else {
             tempLock = WAkka.EventSourced.actor.Zero<Extra>();
           }
@@ -62,7 +62,7 @@ namespace TORRETO.DynamoCore.Collection {
         public override StepAction Invoke(Unit unitVar) {
           // Only the settings for which GetStateChangeError gives a value are watched. If none
           // give one, an empty list is passed.
-          var stateErrors = ListModule.Choose(GetStateChangeError.Instance, settings);
+          var stateErrors = ListModule.Choose(SettingToElement.Instance, settings);
           // Monitoring must be started before collection begins, so that changes made during the
           // run are reported as StateChangeError.
           return CommonActions.bindBase<Unit, Unit, Extra>(
@@ -146,7 +146,7 @@ namespace TORRETO.DynamoCore.Collection {
               LogPressurizationMonitoring.Instance,
               wfActions.StartMonitoringState(WorkflowTypes.WorkflowErrorType.NonPressurizableCuvette,
                 FSharpList<InstrumentSettings.StateElement>.Cons(
-                  InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId.PEEKZetaCell),    // Pressure reading on the Flow Cell check non-pressurizable cuvette
+                  InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.PEEKZetaCell),    // Pressure reading on the Flow Cell check non-pressurizable cuvette
                   FSharpList<InstrumentSettings.StateElement>.Empty)));
           } else {
             pressurization = WAkka.EventSourced.actor.Zero<Extra>();
@@ -176,7 +176,7 @@ namespace TORRETO.DynamoCore.Collection {
         }
 
         public override StepAction Invoke(ActorRefs.IActorRef<object> self) {
-          log.Info($"Starting measurement collection: {parameters.measurement}");
+          log.Info($"Starting measurement collection: {parameters.id}");
           // Door monitoring is set up first, so an opened door is caught during every later step.
           return CommonActions.bindBase<Unit, Unit, Extra>(
             new StartMonitoringPressurization(parameters, recv, wfActions, doCollection),

@@ -9,7 +9,7 @@ using EventSourcedNamespace = WAkka.EventSourced;
 using DaemonTypes = TORRETO.DynamoCore.Daemon.DaemonTypes;
 using InstrumentActions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using State = TORRETO.DynamoCore.Instrument.State.State;
-using RunConductivity = CollectElsData.RunConductivity;
+using RunConductivity = TORRETO.DynamoCore.Collection.CollectElsData.RunConductivity;
 
 namespace TORRETO.DynamoCore.Collection
 {
@@ -31,7 +31,7 @@ namespace TORRETO.DynamoCore.Collection
       list.Add(InstrumentSettings.Settings.NewAutoAttenuationEnabled(true));
       // Backscatter is requested only when dlsAngle is true; otherwise the angle is left as the
       // instrument has it.
-      if (parameters.commonParameters.dlsAngle)
+      if (parameters.instrumentCapabilities.dlsAngle)
       {
         list.Add(InstrumentSettings.Settings.NewDlsAngleState(DaemonTypes.DlsAngle.Backscatter));
       }
@@ -73,7 +73,7 @@ namespace TORRETO.DynamoCore.Collection
                     Private.log.Info("Set instrument state and started monitoring");
                     // The cuvette is read from monitored state, so both monitors are already
                     // running when it is looked up.
-                    return CommonActions.bindBase(FuncConvert.FromFunc((TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId) =>
+                    return CommonActions.bindBase(FuncConvert.FromFunc((TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId) =>
                       {
                         return CommonActions.bindBase(FuncConvert.FromFunc((Unit _) =>
                         {
@@ -119,7 +119,7 @@ namespace TORRETO.DynamoCore.Collection
               return EventSourcedNamespace.actor.Return<ConductivityTypes.ConductivityResult, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>(measurement);
             }),
             collectionData.IsConductivityCollectionResult
-              ? EventSourcedNamespace.actor.Return<ConductivityTypes.ConductivityResult, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>(((WorkflowTypes.CollectionData.ConductivityCollectionResult)collectionData).Item.Conductivity)
+              ? EventSourcedNamespace.actor.Return<ConductivityTypes.ConductivityResult, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>(((WorkflowTypes.CollectionData.ConductivityCollectionResult)collectionData).Item.data)
               : wfActions.TerminateWorkflow<ConductivityTypes.ConductivityResult>(WorkflowTypes.WorkflowErrorType.UnexpectedCollectionDataType));
           }), CommonActions.getActor<object, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>());
       }
@@ -141,14 +141,14 @@ namespace TORRETO.DynamoCore.Collection
       }
       
       
-      internal static CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>> getCuvetteId(WorkflowActions.IWorkflowActions wfActions)
+      internal static CommonActions.ActionBase<TORRETO.DynamoCore.Instrument.State.CuvetteId.yz, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>> getCuvetteId(WorkflowActions.IWorkflowActions wfActions)
       {
         return CommonActions.bindBase(FuncConvert.FromFunc((State.IState x) => {
           // A missing cuvette state ends the workflow with a StateMissingError for "cuvette"
           // rather than running the measurement without an id.
           return State.getCuvetteState.Invoke(x) != null
-            ? EventSourcedNamespace.actor.Return<TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>(State.getCuvetteState.Invoke(x).Value.CuvetteId)
-            : wfActions.TerminateWorkflow<TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("cuvette"));
+            ? EventSourcedNamespace.actor.Return<TORRETO.DynamoCore.Instrument.State.CuvetteId.yz, EventSourcedNamespace.EventSourcedExtra<EventSourcedNamespace.NoSnapshotExtra>>(State.getCuvetteState.Invoke(x).Value.CuvetteId)
+            : wfActions.TerminateWorkflow<TORRETO.DynamoCore.Instrument.State.CuvetteId.yz>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("cuvette"));
         }), wfActions.GetMonitoredState());
       }
       

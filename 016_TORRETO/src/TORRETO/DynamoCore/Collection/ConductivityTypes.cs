@@ -134,7 +134,7 @@ namespace TORRETO.DynamoCore.Collection
             /// <summary>
             /// Prints the record with F# structured formatting.
             /// </summary>
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityParameters, string>, Unit, string, string, ConductivityParameters>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityParameters, string>, Unit, string, string, ConductivityParameters>("%+A")).Invoke(this);
 
             /// <summary>
             /// Hashes with the supplied comparer so that structural collections can control how the
@@ -152,7 +152,7 @@ namespace TORRETO.DynamoCore.Collection
                 if (this == null)
                     return obj == null;
                 ConductivityParameters second = obj as ConductivityParameters;
-                return second != null && (string.Equals(this._id, second._id) && bko(this, second, comp, null));
+                return second != null && (string.Equals(this._id, second._id) && EqualsParameters(this, second, null));
             }
 
             /// <summary>
@@ -189,25 +189,25 @@ namespace TORRETO.DynamoCore.Collection
         public sealed class ConductivityWarning : IEquatable<ConductivityWarning>, IStructuralEquatable, IComparable<ConductivityWarning>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly CuvetteId.CuvetteId item;
+            internal readonly CuvetteId.yz item;
 
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-            public static ConductivityWarning NewConductivityTooLowForCuvetteWarning(CuvetteId.CuvetteId item) => new ConductivityWarning(item);
+            public static ConductivityWarning NewConductivityTooLowForCuvetteWarning(CuvetteId.yz item) => new ConductivityWarning(item);
 
             [DebuggerNonUserCode]
-            internal ConductivityWarning(CuvetteId.CuvetteId item) => this.item = item;
+            internal ConductivityWarning(CuvetteId.yz item) => this.item = item;
 
             [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             [DebuggerNonUserCode]
-            public CuvetteId.CuvetteId Item => this.item;
+            public CuvetteId.yz Item => this.item;
 
             [DebuggerNonUserCode, DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public int Tag => 0;
 
             [SpecialName, DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityWarning, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityWarning, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityWarning, string>, Unit, string, string, ConductivityWarning>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityWarning, string>, Unit, string, string, ConductivityWarning>("%+A")).Invoke(this);
 
             /// <summary>
             /// A null instance sorts before a non-null one. Two non-null warnings are ordered by
@@ -272,9 +272,9 @@ namespace TORRETO.DynamoCore.Collection
             public int Tag => this is SuccessWithWarning ? 1 : 0;
 
             [SpecialName, DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityResult, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityResult, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityResult, string>, Unit, string, string, ConductivityResult>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityResult, string>, Unit, string, string, ConductivityResult>("%+A")).Invoke(this);
 
             /// <summary>
             /// Orders by case first, then by value, then by warning. Because the tags differ, every
@@ -654,9 +654,9 @@ namespace TORRETO.DynamoCore.Collection
             public int Tag => this._tag;
 
             [SpecialName, DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityError, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityError, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityError, string>, Unit, string, string, ConductivityError>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityError, string>, Unit, string, string, ConductivityError>("%+A")).Invoke(this);
 
             /// <summary>
             /// Orders by tag first, so the cases sort in declared order: Cancelled first,
@@ -893,9 +893,9 @@ namespace TORRETO.DynamoCore.Collection
             public int Tag => this._tag;
 
             [SpecialName, DebuggerNonUserCode]
-            internal object __DebugDisplay() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityMsg, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+            internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityMsg, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityMsg, string>, Unit, string, string, ConductivityMsg>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityMsg, string>, Unit, string, string, ConductivityMsg>("%+A")).Invoke(this);
 
             /// <summary>
             /// Orders by tag first. Within GotConductivity it defers to the result's ordering, and
@@ -1172,7 +1172,7 @@ namespace TORRETO.DynamoCore.Collection
             /// </summary>
             public ConductivityCollectionResult(ConductivityResult data) => _data = data;
 
-            public override string ToString() => PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityCollectionResult, string>, Unit, string, string, ConductivityCollectionResult>("%+A")).Invoke(this);
+            public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ConductivityCollectionResult, string>, Unit, string, string, ConductivityCollectionResult>("%+A")).Invoke(this);
 
             public int CompareTo(ConductivityCollectionResult obj) => this == null ? (obj == null ? 0 : -1) : (obj != null ? _data.CompareTo((object) obj._data, LanguagePrimitives.GenericComparer) : 1);
 

@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 namespace TORRETO.DynamoCore.Collection
 {
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-    public static class CuvetteCalibrationTypes
+    public static partial class CuvetteCalibrationTypes
     {
         /// <summary>
         /// Ways a calibration can end without a result. Cases without data share one instance each,
@@ -528,7 +528,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class CalibrationParameters : global::System.IEquatable<CalibrationParameters>, global::System.Collections.IStructuralEquatable
+        public sealed partial class CalibrationParameters : global::System.IEquatable<CalibrationParameters>, global::System.Collections.IStructuralEquatable
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal string _id;
@@ -1370,7 +1370,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-        public sealed class CalibrationCollectionResult : global::System.IEquatable<CalibrationCollectionResult>, global::System.Collections.IStructuralEquatable
+        public sealed partial class CalibrationCollectionResult : global::System.IEquatable<CalibrationCollectionResult>, global::System.Collections.IStructuralEquatable
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal CuvetteCalibrationTypes.CalibrationParameters _parameters;

@@ -16,7 +16,7 @@ using static TORRETO.DynamoCore.Calculation.CalculationTypes.Cuvette;
 /// <summary>
 /// This is the section of code that represents the workflow to do a Calibration Cuvette acquisition.
 /// </summary>
-public static class CuvetteCalibrationWorkflow
+public static partial class CuvetteCalibrationWorkflow
 {
   /// <summary>
   /// NLog logger for the cuvette calibration workflow.
@@ -89,9 +89,6 @@ public static class CuvetteCalibrationWorkflow
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(
               CuvetteCalibrationTypes.CalibrationError.NewCalculationFailed(calcFailed.item)),
 
-          { IsCalculationCancelled: true } =>
-            CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.CalculationCancelled),
-
           { IsNonCalibratableCuvette: true } =>
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError
               .NonCalibratableCuvette),
@@ -102,13 +99,13 @@ public static class CuvetteCalibrationWorkflow
           { IsDoorOpen: true } =>
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.DoorOpen),
 
-          { IsLockoutFailed: true } =>
+          { IsLockoutFailedError: true } =>
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.LockoutFailed),
 
-          { IsStateChangedError: true } =>
+          { IsStateChangeError: true } =>
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.StateChangedError),
 
-          { IsStateSetError: true } =>
+          { IsSetStateError: true } =>
             CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.StateSetError),
 
           _ => CuvetteCalibrationTypes.CalibrationMsg.NewFailure(CuvetteCalibrationTypes.CalibrationError.WorkflowError)

@@ -415,7 +415,7 @@ namespace TORRETO.DynamoCore.Collection{
       WorkflowActions.IWorkflowActions workflowActions = wfActions;
       // blr is multiplied by 60, so it is taken to be in minutes. For example, blr = 5 gives a 300
       // s equilibration delay.
-      double time = ((instParameters.blr * 60.0));
+      double time = ((instParameters.equilibrationDuration * 60.0));
       // Delay calls ReportThermalEquilibrationProgress with elapsed and total time while waiting.
       // The leak check runs only after the delay ends.
       var arg00 = WAkka.Common.CommonActions.bindBase(a00, workflowActions.Delay(TimeSpan.FromSeconds(time / 1.0), new ReportThermalEquilibrationProgress(recv)));
@@ -583,7 +583,7 @@ namespace TORRETO.DynamoCore.Collection{
       public override WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Unit stateSet){
       log.Info("Starting Pressurization");
       // blt is compared against TotalSeconds in the wait, so it is taken to be in seconds.
-      var pressurizationDuration = instParameters.blt;
+      var pressurizationDuration = instParameters.pressurizationDuration;
       var handleResult = new HandlePressurizationResult(parameters,recv,wfActions,collectionDataRecv,instParameters,actor);
       // The wait is wrapped in persistSimple, so only its final Success or Failed outcome is
       // stored as an event. On replay, the stored outcome is used rather than waiting again.
@@ -736,7 +736,7 @@ namespace TORRETO.DynamoCore.Collection{
       public override WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Unit requestSent){
       // All three conditions must hold together: PEEKZetaCell fitted, door closed and laser
       // enabled.
-      return WAkka.Common.CommonActions.bindBase<Unit, Unit, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(((FSharpFunc<Unit,WAkka.Common.CommonActions.ActionBase<Unit, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>)new ResumeStateMonitoring(wfActions)), wfActions.WaitForState(FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId.PEEKZetaCell),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewDoorClosed(true),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewLaserEnabled(true),FSharpList<InstrumentSettings.StateElement>.Empty)))));}}
+      return WAkka.Common.CommonActions.bindBase<Unit, Unit, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(((FSharpFunc<Unit,WAkka.Common.CommonActions.ActionBase<Unit, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>)new ResumeStateMonitoring(wfActions)), wfActions.WaitForState(FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.PEEKZetaCell),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewDoorClosed(true),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewLaserEnabled(true),FSharpList<InstrumentSettings.StateElement>.Empty)))));}}
     [Serializable]
     internal sealed class RequestValidCuvette: FSharpFunc<Unit,WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>
     {
@@ -782,7 +782,7 @@ namespace TORRETO.DynamoCore.Collection{
       var value = matchValue.Value;
       var cuvetteId = value.CuvetteId;
       // Any cell other than PEEKZetaCell must be swapped before the leak check can run.
-      if(!cuvetteId.Equals((object)TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId.PEEKZetaCell, LanguagePrimitives.GenericEqualityComparer)){
+      if(!cuvetteId.Equals((object)TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.PEEKZetaCell, LanguagePrimitives.GenericEqualityComparer)){
       // Door and laser monitoring is stopped first, so these checks are not active while the cell
       // is exchanged. The same two elements are monitored again in ResumeStateMonitoring.
       var arg10 = wfActions.StopMonitoringState(FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewDoorClosed(true),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewLaserEnabled(true),FSharpList<InstrumentSettings.StateElement>.Empty)));
@@ -863,7 +863,7 @@ namespace TORRETO.DynamoCore.Collection{
         public override WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Akkling.ActorRefs.IActorRef<object> self){
         // Only a LeakCheckCollectionResult yields a measurement. Any other collection data ends
         // the workflow with UnexpectedCollectionDataType.
-        var calculationAction = WAkka.Common.CommonActions.bindBase(ReturnMeasurement.Instance, collectionData.IsLeakCheckCollectionResult ? WAkka.EventSourced.actor.Return<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(((WorkflowTypes.CollectionData.LeakCheckCollectionResult)(object)collectionData).item.bmc) : wfActions.TerminateWorkflow<LeakCheckTypes.LeakCheckResult>(WorkflowTypes.WorkflowErrorType.UnexpectedCollectionDataType));
+        var calculationAction = WAkka.Common.CommonActions.bindBase(ReturnMeasurement.Instance, collectionData.IsLeakCheckCollectionResult ? WAkka.EventSourced.actor.Return<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(((WorkflowTypes.CollectionData.LeakCheckCollectionResult)(object)collectionData).item.data) : wfActions.TerminateWorkflow<LeakCheckTypes.LeakCheckResult>(WorkflowTypes.WorkflowErrorType.UnexpectedCollectionDataType));
         return calculationAction;}}
     }
   }

@@ -7,7 +7,7 @@ using Akka.Actor;
 using Microsoft.FSharp.Core;
 using NLog;
 using TORRETO.DynamoCore.Daemon.DaemonActions;
-using TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
+using static TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 using ActorRefs = Akkling.ActorRefs;
 using CommonActions = WAkka.Common.CommonActions;
 using SimpleExtra = WAkka.Simple.SimpleExtra;
@@ -337,7 +337,7 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     // All logging goes through the startup class's logger, so messages from this
                     // helper share its configuration.
-                    return InstrumentDaemonControlsStartup.log;
+                    return g.m.DynamoCore.Collection.InstrumentDaemonControls.m_log;
                 }
             }
 

@@ -3,9 +3,9 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Reflection;
-using TORRETO.DynamoCore.Daemon.DaemonTypes;
-using TORRETO.DynamoCore.Instrument.PlateTypes;
-using TORRETO.DynamoCore.Instrument.State.CuvetteId;
+using static TORRETO.DynamoCore.Daemon.DaemonTypes;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 
 namespace TORRETO.DynamoCore.Collection;
 

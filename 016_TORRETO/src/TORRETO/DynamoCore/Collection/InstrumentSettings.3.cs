@@ -328,7 +328,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(AutoAttenuationEnabledDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(AutoAttenuationEnabledDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class AutoAttenuationEnabled : Settings
             {
@@ -355,7 +355,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(AttenuationLevelDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(AttenuationLevelDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class AttenuationLevel : Settings
             {
@@ -382,7 +382,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(LaserEnabledDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(LaserEnabledDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class LaserEnabled : Settings
             {
@@ -413,7 +413,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(LaserPowerDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(LaserPowerDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class LaserPower : Settings
             {
@@ -440,7 +440,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(LaserDitherDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(LaserDitherDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class LaserDither : Settings
             {
@@ -471,7 +471,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(TemperatureTargetDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(TemperatureTargetDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class TemperatureTarget : Settings
             {
@@ -498,7 +498,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(TemperatureTargetWithLowN2TempCheckDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(TemperatureTargetWithLowN2TempCheckDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class TemperatureTargetWithLowN2TempCheck : Settings
             {
@@ -525,7 +525,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(DlsIntegrationTimeDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(DlsIntegrationTimeDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class DlsIntegrationTime : Settings
             {
@@ -552,7 +552,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(AutoAttenuationModeDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(AutoAttenuationModeDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class AutoAttenuationMode : Settings
             {
@@ -583,7 +583,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(OpticalFiberExternalDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(OpticalFiberExternalDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class OpticalFiberExternal : Settings
             {
@@ -610,7 +610,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(AlarmOutPolarityDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(AlarmOutPolarityDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class AlarmOutPolarity : Settings
             {
@@ -637,7 +637,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(ConstantCurrentModeDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(ConstantCurrentModeDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class ConstantCurrentMode : Settings
             {
@@ -664,7 +664,7 @@ namespace TORRETO.DynamoCore.Collection
             
             [Serializable]
             [SpecialName]
-            [DebuggerTypeProxy(typeof(DlsAngleStateDebugTypeProxy))]
+            [DebuggerTypeProxy(typeof(DlsAngleStateDebugView))]
             [DebuggerDisplay("{__DebugDisplay(),nq}")]
             public class DlsAngleState : Settings
             {

@@ -3,7 +3,7 @@ namespace TORRETO.DynamoCore.Collection {
 public static partial class InstrumentSettings {
 
   public abstract partial class Settings : global::System.IEquatable<Settings>, global::System.Collections.IStructuralEquatable, global::System.IComparable<Settings>, global::System.IComparable, global::System.Collections.IStructuralComparable {
-    internal partial class ama {
+    internal partial class EnableN2PurgeDebugView {
       /// <summary>
       /// Field mapping for case 18 at position 0, read through the wrapped object's item.
       /// </summary>
@@ -337,7 +337,7 @@ public static partial class InstrumentSettings {
     /// Cuvette equality and ordering follow the CuvetteId type's own comparison.
     /// </summary>
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 18)]
-    public static global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement NewCuvette(global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item) {
+    public static global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement NewCuvette(global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) {
       return new global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement.Cuvette(item);
     }
 
@@ -456,7 +456,7 @@ public static partial class InstrumentSettings {
       }
       // Only reached when both tags match, so the helper compares the two payloads of the same
       // case.
-      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.bos(this, obj, null);
+      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.CompareStateElements(this, obj, null);
     }
 
     /// <summary>
@@ -481,7 +481,7 @@ public static partial class InstrumentSettings {
       if (thisTag != otherTag) {
         return thisTag - otherTag;
       }
-      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.bot(comp, this, other, null);
+      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.CompareStateElements(comp, this, other, null);
     }
 
     /// <summary>
@@ -489,7 +489,7 @@ public static partial class InstrumentSettings {
     /// comparers to keep equal elements in the same bucket.
     /// </summary>
     public int GetHashCode(global::System.Collections.IEqualityComparer comp) {
-      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.bou(comp, this, null);
+      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.HashStateElement(comp, this, null);
     }
 
     /// <summary>
@@ -508,7 +508,7 @@ public static partial class InstrumentSettings {
       if (other == null || this._tag != other._tag) {
         return false;
       }
-      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.bov(this, other, comp, null);
+      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.EqualsStateElements(this, other, comp, null);
     }
 
     /// <summary>
@@ -558,7 +558,7 @@ public static partial class InstrumentSettings {
       if (obj == null || this._tag != obj._tag) {
         return false;
       }
-      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.bow(this, obj, null);
+      return global::TORRETO.DynamoCore.Collection.InstrumentSettings.EqualsStateElements(this, obj, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer, null);
     }
 
     /// <summary>
@@ -574,7 +574,7 @@ public static partial class InstrumentSettings {
 
     [global::System.Serializable]
     [global::System.Runtime.CompilerServices.SpecialName]
-    [global::System.Diagnostics.DebuggerTypeProxy(typeof(global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement.amc))]
+    [global::System.Diagnostics.DebuggerTypeProxy(typeof(global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement.DoorClosedDebugTypeProxy))]
     [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class DoorClosed : StateElement {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -601,7 +601,7 @@ public static partial class InstrumentSettings {
 
     [global::System.Serializable]
     [global::System.Runtime.CompilerServices.SpecialName]
-    [global::System.Diagnostics.DebuggerTypeProxy(typeof(global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement.amd))]
+    [global::System.Diagnostics.DebuggerTypeProxy(typeof(global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement.MotorDoorClosedDebugTypeProxy))]
     [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class MotorDoorClosed : StateElement {
       [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]

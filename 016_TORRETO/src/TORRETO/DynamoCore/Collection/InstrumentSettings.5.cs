@@ -597,20 +597,20 @@ public static partial class InstrumentSettings
         public class Cuvette : global::TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal readonly global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item;
+            internal readonly global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item;
 
             /// <summary>
             /// Tag 18; the id is stored without a check.
             /// </summary>
             [global::System.Diagnostics.DebuggerNonUserCode]
-            internal Cuvette(global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item) : base(18)
+            internal Cuvette(global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) : base(18)
             {
                 this.item = item;
             }
 
             [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 18, 0)]
             [global::System.Diagnostics.DebuggerNonUserCode]
-            public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId Item
+            public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
                 get

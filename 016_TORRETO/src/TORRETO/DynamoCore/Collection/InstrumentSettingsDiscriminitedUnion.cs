@@ -217,7 +217,7 @@ namespace TORRETO.DynamoCore.Collection
       /// <summary>Write-only settings to be downloaded to the instrument. They are not read back from the instrument in GET_SETTINGS responses.</summary>
       [global::System.Serializable]
       [SpecialName]
-      [global::System.Diagnostics.DebuggerTypeProxy(typeof (InstrumentSettings.Settings.SetOnlyDebugView))]
+      [global::System.Diagnostics.DebuggerTypeProxy(typeof (InstrumentSettings.Settings.amb))]
       [global::System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
       public class SetOnly : InstrumentSettings.Settings
       {
@@ -404,7 +404,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [DebuggerNonUserCode]
         [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
-        public Tuple<FSharpOption<double>, double> Item
+        public InstrumentSettings.LowN2TempCheckRecord<FSharpOption<double>, double> Item
         {
           [DebuggerNonUserCode] get => this._obj.item;
         }

@@ -1,6 +1,6 @@
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Instrument;
-using static TORRETO.DynamoCore.Common.WorkflowTypes;
+using static TORRETO.DynamoCore.Collection.WorkflowTypes;
 using NLog;
 
 namespace TORRETO.DynamoCore.Collection
@@ -9,7 +9,7 @@ namespace TORRETO.DynamoCore.Collection
     /// Translates leak-check outcomes and workflow terminations into messages for the controlling
     /// component.
     /// </summary>
-    public static class LeakCheckWorkflow
+    public static partial class LeakCheckWorkflow
     {
         internal static readonly NLog.Logger log = LogManager.GetLogger("TORRETO.DynamoCore.Collection.LeakCheckWorkflow");
 
@@ -64,19 +64,19 @@ namespace TORRETO.DynamoCore.Collection
                 case WorkflowTerminatedEvent<LeakCheckTypes.LeakCheckResult>.WorkflowError workflowError:
                     switch (workflowError.item)
                     {
-                        case ErrorMessage.StateSetError stateSetError:
+                        case WorkflowErrorType e when e.IsSetStateError:
                             return LeakCheckTypes.LeakCheckMsg.NewFailure(LeakCheckTypes.LeakCheckError.StateSetError);
 
-                        case ErrorMessage.StateChangeError stateChangeError:
+                        case WorkflowErrorType e when e.IsStateChangeError:
                             return LeakCheckTypes.LeakCheckMsg.NewFailure(LeakCheckTypes.LeakCheckError.StateChangedError);
 
-                        case ErrorMessage.DoorOpenError doorOpenError:
+                        case WorkflowErrorType e when e.IsDoorOpen:
                             return LeakCheckTypes.LeakCheckMsg.NewFailure(LeakCheckTypes.LeakCheckError.DoorOpen);
 
-                        case ErrorMessage.LockoutError lockoutError:
+                        case WorkflowErrorType e when e.IsLockoutFailedError:
                             return LeakCheckTypes.LeakCheckMsg.NewFailure(LeakCheckTypes.LeakCheckError.LockoutFailed);
 
-                        case ErrorMessage.UnexpectedDataTypeError unexpectedDataTypeError:
+                        case WorkflowErrorType e when e.IsUnexpectedCollectionDataType:
                             return LeakCheckTypes.LeakCheckMsg.NewFailure(LeakCheckTypes.LeakCheckError.NewWorkflowError("Received unexpected collection data type while running calculations."));
 
                         // Error kinds without a dedicated mapping collapse into one generic text,

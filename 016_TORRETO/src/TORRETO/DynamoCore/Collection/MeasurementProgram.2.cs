@@ -93,7 +93,7 @@ namespace TORRETO.DynamoCore.Collection
         /// Once the cuvette id is known, creates the progress actor and then continues with fk.
         /// </summary>
         [Serializable]
-        internal sealed class OnCuvetteId : FSharpFunc<CuvetteId.CuvetteId, ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>>>
+        internal sealed class OnCuvetteId : FSharpFunc<CuvetteId.yz, ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>>>
         {
             public MeasurementTypes.MeasurementParameters parameters;
             public IActorRef<MeasurementTypes.CollectionMsg> recv;
@@ -111,7 +111,7 @@ namespace TORRETO.DynamoCore.Collection
                 this.electrodeInfo = electrodeInfo;
             }
 
-            public override ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> Invoke(CuvetteId.CuvetteId cuvetteId)
+            public override ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> Invoke(CuvetteId.yz cuvetteId)
             {
                 // The progress child actor is created before any measurement starts, so every
                 // progress report from the measurements goes to this single actor.
@@ -314,11 +314,11 @@ namespace TORRETO.DynamoCore.Collection
             public IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv;
             public UserParameters.ElsParameters elsPs;
             public FSharpOption<State.IElectrodeState> electrodeInfo;
-            public CuvetteId.CuvetteId cuvetteId;
+            public CuvetteId.yz cuvetteId;
             public IActorRef<Progress.MeasProgress> progress2;
 
             [DebuggerNonUserCode]
-            internal CollectSingleMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, UserParameters.ElsParameters elsPs, FSharpOption<State.IElectrodeState> electrodeInfo, CuvetteId.CuvetteId cuvetteId, IActorRef<Progress.MeasProgress> progress2)
+            internal CollectSingleMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, UserParameters.ElsParameters elsPs, FSharpOption<State.IElectrodeState> electrodeInfo, CuvetteId.yz cuvetteId, IActorRef<Progress.MeasProgress> progress2)
             {
                 this.parameters = parameters;
                 this.wfActions = wfActions;
@@ -353,7 +353,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpOption<MeasurementTypes.DlsCollectionParameters> dlsParameters = FSharpOption<MeasurementTypes.DlsCollectionParameters>.Some(new MeasurementTypes.DlsCollectionParameters(parameters.ActorName<string>(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen(new PrintfFormat<string, Unit, string, string, int>("collect-%P()", new object[] { actorIndex }, null))), parameters.userParameters.numberOfAcquisitions, parameters.userParameters.acquisitionTime, new ReportAcquisitionDone(progress2), true, null));
                 uint elsCollectionPeriod = (uint)elsPs.elsCollectionPeriod;
                 double electricFieldFrequency = elsPs.electricFieldFrequency;
-                CuvetteId.CuvetteId cuvette = cuvetteId;
+                CuvetteId.yz cuvette = cuvetteId;
                 FSharpFunc<int, Unit> elsReadingDone = new ReportElsReadingDone(progress2);
                 bool adaptiveElsCollectionOn = elsPs.adaptiveElsCollectionOn;
                 double adaptiveRelStdErrorThreshold = elsPs.adaptiveRelStdErrorThreshold;
@@ -419,10 +419,10 @@ namespace TORRETO.DynamoCore.Collection
             public IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv;
             public UserParameters.ElsParameters elsPs;
             public FSharpOption<State.IElectrodeState> electrodeInfo;
-            public CuvetteId.CuvetteId cuvetteId;
+            public CuvetteId.yz cuvetteId;
 
             [DebuggerNonUserCode]
-            internal fx(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, UserParameters.ElsParameters elsPs, FSharpOption<State.IElectrodeState> electrodeInfo, CuvetteId.CuvetteId cuvetteId)
+            internal fx(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, UserParameters.ElsParameters elsPs, FSharpOption<State.IElectrodeState> electrodeInfo, CuvetteId.yz cuvetteId)
             {
                 this.parameters = parameters;
                 this.wfActions = wfActions;

@@ -11,7 +11,7 @@ using ElsParameters = TORRETO.DynamoCore.Common.UserParameters.ElsParameters;
 using IState = TORRETO.DynamoCore.Instrument.State.State.IState;
 using IElectrodeState = TORRETO.DynamoCore.Instrument.State.State.IElectrodeState;
 using ICuvetteState = TORRETO.DynamoCore.Instrument.State.State.ICuvetteState;
-using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 
 namespace TORRETO.DynamoCore.Collection;
 
@@ -31,7 +31,7 @@ public static partial class MeasurementProgram
             // The result of CollectMeasurement is handed to ForwardMeasurementData along with
             // measNum, so each data set can be matched to its measurement.
             return bindBase<MeasurementTypes.MeasurementData, Unit, Extra>(
-                new ForwardMeasurementData(parameters, collectionDataRecv, measNum),
+                new SendCollectionResultStep(parameters, collectionDataRecv, measNum),
                 wfActions.CollectMeasurement(
                     measNum.ToString(),
                     new CollectMeasurement.MeasurementParameters(
@@ -40,7 +40,7 @@ public static partial class MeasurementProgram
                                 parameters.ActorName<string>($"collect-{measNum}"),
                                 parameters.userParameters.numberOfAcquisitions,
                                 parameters.userParameters.acquisitionTime,
-                                new DlsProgress(progress),
+                                new AcqDoneNotifier(progress),
                                 true,
                                 null)),
                         null,
@@ -48,7 +48,7 @@ public static partial class MeasurementProgram
                             new CollectPressurizationData.PressurizationCollectionParameters(
                                 parameters.ActorName<string>($"collect-{measNum}"),
                                 new CollectPressurizationData.MeasurementWait(true, false),
-                                new PressurizationProgress(progress))))));
+                                new PressurizationReadingDoneNotifier(progress))))));
         }
     }
 
@@ -82,7 +82,7 @@ public static partial class MeasurementProgram
             // The measurements run one after another through mapList, and FinishCollection
             // receives the list of their unit results only after the last measurement completes.
             return bindBase<FSharpList<Unit>, Unit, Extra>(
-                new FinishCollection(parameters, recv, wfActions, collectionDataRecv, elsPs, progress),
+                new StopProgressStep(parameters, recv, wfActions, collectionDataRecv, elsPs, progress),
                 WAkka.EventSourced.mapList<int, Unit, WAkka.EventSourced.NoSnapshotExtra>(
                     new CollectNthMeasurement(parameters, wfActions, collectionDataRecv, progress),
                     measurementNumbers));
@@ -221,7 +221,7 @@ public static partial class MeasurementProgram
         internal static UnitAction measurementProgram(IActorRefFactory parent, MeasurementTypes.MeasurementParameters parameters, ActorRefs.IActorRef<MeasurementTypes.CollectionMsg> recv, WorkflowActions.IWorkflowActions wfActions, FSharpFunc<Unit, UnitAction> doCollection)
         {
             return bindBase<ActorRefs.IActorRef<object>, Unit, Extra>(
-                new WithSelfActor(parameters, recv, wfActions, doCollection),
+                new StartMeasCollection(parameters, recv, wfActions, doCollection),
                 getActor<object, Extra>());
         }
 

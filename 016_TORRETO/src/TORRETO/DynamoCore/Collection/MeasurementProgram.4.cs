@@ -58,7 +58,7 @@ namespace TORRETO.DynamoCore.Collection
                 var acCollect = FuncConvert.FromFunc((Unit _) => acCollectAndFinish(parameters, wfActions, doCollection));
 
                 EsAction acPressurize;
-                if (parameters.settings.pressurize)
+                if (parameters.userParameters.pressurize)
                 {
                     // The pressurization state is set first; the progress wait only starts after
                     // the instrument has accepted the new state.
@@ -133,7 +133,7 @@ namespace TORRETO.DynamoCore.Collection
                 log.Info("Temperature locked");
 
                 // A zero or negative equilibration time skips both the 0% message and the delay.
-                if (parameters.settings.equilibrationTime > 0.0)
+                if (parameters.userParameters.equilibrationTime > 0.0)
                 {
                     var acWaitForTemperatureProgress = FuncConvert.FromFunc((Unit _) => acWaitForEquilibration(parameters, recv, wfActions));
                     return bindBase(acWaitForTemperatureProgress,
@@ -161,7 +161,7 @@ namespace TORRETO.DynamoCore.Collection
                 });
 
                 return bindBase(acEquilibrationDone,
-                    wfActions.Delay(TimeSpan.FromSeconds(parameters.settings.equilibrationTime), equilibrationProgress));
+                    wfActions.Delay(TimeSpan.FromSeconds(parameters.userParameters.equilibrationTime), equilibrationProgress));
             }
 
             // Progress towards the target temperature, from the initial to the current temperature
@@ -172,8 +172,8 @@ namespace TORRETO.DynamoCore.Collection
                 return FuncConvert.FromAction((double init, double cur) =>
                 {
                     // Distances are absolute so progress works for both heating and cooling.
-                    var remaining = Math.Abs(parameters.settings.temperature - cur);
-                    var total = Math.Abs(parameters.settings.temperature - init);
+                    var remaining = Math.Abs(parameters.userParameters.temperature - cur);
+                    var total = Math.Abs(parameters.userParameters.temperature - init);
                     double progress;
                     // When the start is already at the target, the lock is reported as complete
                     // instead of dividing by zero.

@@ -18,12 +18,12 @@ namespace TORRETO.DynamoCore.Collection {
         // this step.
         var received = WAkka.Simple.Actions.Receive.Only<MeasProgress>(null);
         var counted = CommonActions.bindBase<MeasProgress, Count, SimpleExtra>(
-          new MeasProgressHandler(itemsPerMeasurement, makeMsg, recv, totalItems, count),
+          new HandleProgressMessage(itemsPerMeasurement, makeMsg, recv, totalItems, count),
           received);
         // The Count produced by the handler is persisted. On replay it is restored from the event
         // log instead of being rebuilt from the progress messages.
         return CommonActions.bindBase<Count, TResult, WAkka.EventSourced.EventSourcedExtra<TSnapshot>>(
-          new ProgressCountHandler<TResult, TSnapshot>(itemsPerMeasurement, makeMsg, recv, totalItems),
+          new ContinueWithCount<TResult, TSnapshot>(itemsPerMeasurement, makeMsg, recv, totalItems),
           WAkka.EventSourced.Actions.persistSimple<Count, TSnapshot>(counted));
       }
 

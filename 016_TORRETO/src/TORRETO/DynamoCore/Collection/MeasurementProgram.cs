@@ -7,7 +7,7 @@ namespace TORRETO.DynamoCore.Collection {
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Value)]
     public static global::NLog.Logger log {
       get {
-        return TORRETO.DynamoCore.Collection.MeasurementProgram.arx;
+        return TORRETO.DynamoCore.Collection.Startup.MeasurementProgram.logger;
       }
     }
     /// <summary>
@@ -107,7 +107,7 @@ namespace TORRETO.DynamoCore.Collection {
     /// Callers must pass Some for the ELS parameters, because Value is read without a check. The
     /// trailing unit argument is only part of the F# calling shape.
     /// </summary>
-    internal static global::Microsoft.FSharp.Core.FSharpOption<CollectElsData.ElsCollectionParameters> makeElsCollectionParameters(MeasurementTypes.MeasurementParameters parameters, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Common.UserParameters.ElsParameters> arg, global::Microsoft.FSharp.Core.Unit unitVar) {
+    internal static global::Microsoft.FSharp.Core.FSharpOption<CollectElsData.ElsCollectionParameters> makeElsCollectionParameters(MeasurementTypes.MeasurementParameters parameters, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Common.UserParameters.ElsParameters> arg, global::Microsoft.FSharp.Core.Unit unitVar) {
       var elsParameters = arg.Value;
       // The collection periods are cast to uint, so a negative value in the parameters would wrap
       // around rather than raise an error.
@@ -131,7 +131,7 @@ namespace TORRETO.DynamoCore.Collection {
     /// Collects a single measurement: it reports the measurement number to the progress actor, then
     /// runs DLS, optional ELS and pressure collection as one workflow action.
     /// </summary>
-    internal static WAkka.Common.CommonActions.ActionBase<MeasurementTypes.MeasurementData, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> collectMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress, int measNum) {
+    internal static WAkka.Common.CommonActions.ActionBase<MeasurementTypes.MeasurementData, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> collectMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress, int measNum) {
       // The log shows the count as one-based, so measNum 0 of 3 appears as "1 of 3". The progress
       // message, the name and the actor names all use the zero-based number.
       log.Info(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, Tuple<int, int>>("Collecting measurement %P() of %P()", new object[]{measNum + 1, parameters.userParameters.numberOfMeasurements}, null)));
@@ -275,10 +275,10 @@ namespace TORRETO.DynamoCore.Collection {
       public WorkflowActions.IWorkflowActions wfActions;
       public global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv;
       public global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo;
-      public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId;
+      public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId;
       public global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal CollectAndSendMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress) : base() {
+      internal CollectAndSendMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId, global::Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress) : base() {
         this.parameters = parameters;
         this.wfActions = wfActions;
         this.collectionDataRecv = collectionDataRecv;
@@ -300,9 +300,9 @@ namespace TORRETO.DynamoCore.Collection {
       public WorkflowActions.IWorkflowActions wfActions;
       public global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv;
       public global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo;
-      public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId;
+      public global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId;
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal CollectAllMeasurements(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId cuvetteId) : base() {
+      internal CollectAllMeasurements(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.DynamoCore.Instrument.State.State.IElectrodeState> electrodeInfo, global::TORRETO.DynamoCore.Instrument.State.CuvetteId.yz cuvetteId) : base() {
         this.parameters = parameters;
         this.wfActions = wfActions;
         this.collectionDataRecv = collectionDataRecv;

@@ -114,7 +114,7 @@ public static partial class MeasurementTypes
   /// </summary>
   [Serializable]
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-  public sealed class MeasurementParameters : IEquatable<MeasurementTypes.MeasurementParameters>, System.Collections.IStructuralEquatable
+  public sealed partial class MeasurementParameters : IEquatable<MeasurementTypes.MeasurementParameters>, System.Collections.IStructuralEquatable
   {
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
@@ -269,7 +269,7 @@ public static partial class MeasurementTypes
   [Microsoft.FSharp.Core.CustomEquality]
   [Microsoft.FSharp.Core.NoComparison]
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType | Microsoft.FSharp.Core.SourceConstructFlags.NonPublicRepresentation)]
-  internal sealed class DlsCollectionParameters
+  internal sealed partial class DlsCollectionParameters
   {
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
@@ -567,7 +567,7 @@ public static partial class MeasurementTypes
     public bool IsWorkflowError => this.Tag == 6;
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 7)]
-    public static MeasurementTypes.DlsError NewConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item) => new MeasurementTypes.DlsError.ConductivityTooLowForCuvette(item);
+    public static MeasurementTypes.DlsError NewConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) => new MeasurementTypes.DlsError.ConductivityTooLowForCuvette(item);
 
     public bool IsConductivityTooLowForCuvette => this.Tag == 7;
 
@@ -603,8 +603,8 @@ public static partial class MeasurementTypes
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)this;
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette2 = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)obj;
                 System.Collections.IComparer comp = Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId obj2 = conductivityTooLowForCuvette.item;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId y = conductivityTooLowForCuvette2.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz obj2 = conductivityTooLowForCuvette.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz y = conductivityTooLowForCuvette2.item;
                 return obj2.CompareTo(y, comp);
               }
               default:
@@ -651,8 +651,8 @@ public static partial class MeasurementTypes
               {
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)this;
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette2 = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)dlsError;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId obj2 = conductivityTooLowForCuvette.item;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId y = conductivityTooLowForCuvette2.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz obj2 = conductivityTooLowForCuvette.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz y = conductivityTooLowForCuvette2.item;
                 return obj2.CompareTo(y, comp);
               }
               default:
@@ -742,8 +742,8 @@ public static partial class MeasurementTypes
               {
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)this;
                 MeasurementTypes.DlsError.ConductivityTooLowForCuvette conductivityTooLowForCuvette2 = (MeasurementTypes.DlsError.ConductivityTooLowForCuvette)dlsError;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId x = conductivityTooLowForCuvette.item;
-                TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId y = conductivityTooLowForCuvette2.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz x = conductivityTooLowForCuvette.item;
+                TORRETO.DynamoCore.Instrument.State.CuvetteId.yz y = conductivityTooLowForCuvette2.item;
                 return x.Equals(y, comp);
               }
               default:
@@ -834,16 +834,16 @@ public static partial class MeasurementTypes
     public new class ConductivityTooLowForCuvette : MeasurementTypes.DlsError
     {
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal ConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item) : base(7)
+      internal ConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) : base(7)
       {
         this.item = item;
       }
 
-      internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item;
+      internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item;
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7, 0)]
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId Item => this.item;
+      public TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item => this.item;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal class WorkflowErrorDebugView
@@ -875,7 +875,7 @@ public static partial class MeasurementTypes
 
       [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7, 0)]
       [System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId Item => this._obj.item;
+      public TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item => this._obj.item;
     }
   }
 
@@ -1446,13 +1446,13 @@ public static partial class MeasurementTypes
               {
                 TORRETO.DynamoCore.Common.Measurements.Measurement obj2 = ((MeasurementTypes.CollectionMsg.GotMeasurement)this).item;
                 TORRETO.DynamoCore.Common.Measurements.Measurement other = ((MeasurementTypes.CollectionMsg.GotMeasurement)obj).item;
-                return obj2.CompareTo(other, comp);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, obj2, other);
               }
               case 10:
               {
                 MeasurementTypes.DlsError obj2 = ((MeasurementTypes.CollectionMsg.Failure)this).item;
                 MeasurementTypes.DlsError other = ((MeasurementTypes.CollectionMsg.Failure)obj).item;
-                return obj2.CompareTo(other, comp);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, obj2, other);
               }
               default:
                 return 0;
@@ -1564,13 +1564,13 @@ public static partial class MeasurementTypes
               {
                 TORRETO.DynamoCore.Common.Measurements.Measurement obj2 = ((MeasurementTypes.CollectionMsg.GotMeasurement)this).item;
                 TORRETO.DynamoCore.Common.Measurements.Measurement other = ((MeasurementTypes.CollectionMsg.GotMeasurement)collectionMsg).item;
-                return obj2.CompareTo(other, comp);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, obj2, other);
               }
               case 10:
               {
                 MeasurementTypes.DlsError obj2 = ((MeasurementTypes.CollectionMsg.Failure)this).item;
                 MeasurementTypes.DlsError other = ((MeasurementTypes.CollectionMsg.Failure)collectionMsg).item;
-                return obj2.CompareTo(other, comp);
+                return Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, obj2, other);
               }
               default:
                 return 0;
@@ -2491,7 +2491,7 @@ public static partial class MeasurementTypes
   /// </summary>
   [Serializable]
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-  public sealed class ElsCollectionData : IEquatable<MeasurementTypes.ElsCollectionData>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.ElsCollectionData>, IComparable, System.Collections.IStructuralComparable
+  public sealed partial class ElsCollectionData : IEquatable<MeasurementTypes.ElsCollectionData>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.ElsCollectionData>, IComparable, System.Collections.IStructuralComparable
   {
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
@@ -2656,7 +2656,7 @@ public static partial class MeasurementTypes
   /// </summary>
   [Serializable]
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-  public sealed class ElsCollectionResults : IEquatable<MeasurementTypes.ElsCollectionResults>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.ElsCollectionResults>, IComparable, System.Collections.IStructuralComparable
+  public sealed partial class ElsCollectionResults : IEquatable<MeasurementTypes.ElsCollectionResults>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.ElsCollectionResults>, IComparable, System.Collections.IStructuralComparable
   {
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
@@ -2871,7 +2871,7 @@ public static partial class MeasurementTypes
   /// </summary>
   [Serializable]
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
-  public sealed class MeasurementData : IEquatable<MeasurementTypes.MeasurementData>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.MeasurementData>, IComparable, System.Collections.IStructuralComparable
+  public sealed partial class MeasurementData : IEquatable<MeasurementTypes.MeasurementData>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.MeasurementData>, IComparable, System.Collections.IStructuralComparable
   {
 
     [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]

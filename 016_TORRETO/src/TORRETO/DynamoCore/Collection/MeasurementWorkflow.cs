@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Core;
 using NLog;
 using static TORRETO.AkkaUtilities.PubSub;
-using TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Measurements;
 using TORRETO.DynamoCore.Instrument.State;
 using WAkka.Common;
 using static WAkka.EventSourced;
@@ -9,13 +9,14 @@ using Akka.Actor;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 using static TORRETO.DynamoCore.Collection.MeasurementTypes;
-using TORRETO.DynamoCore.Daemon.DaemonActions.Types;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using TORRETO.DynamoCore.Instrument.Control;
 using TORRETO.DynamoCore.Calculation;
 using static TORRETO.DynamoCore.Collection.MeasurementCalculations;
 using static TORRETO.DynamoCore.Collection.MeasurementProgram;
 using static TORRETO.DynamoCore.Collection.WorkflowActions;
+using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
 
 namespace TORRETO.DynamoCore.Collection
 {
@@ -86,11 +87,11 @@ namespace TORRETO.DynamoCore.Collection
                         ActionError.CommandError cmdError = (ActionError.CommandError)actionError;
                         errStr = cmdError.Item as string;
                     }
-                    else if (actionError.IsInternalError)
+                    else if (actionError.IsSendError)
                     {
                         errStr = "Internal communication error.";
                     }
-                    else if (actionError.IsTimeoutError)
+                    else if (actionError.IsTimeout)
                     {
                         errStr = "An internal command timed out.";
                     }
@@ -104,7 +105,7 @@ namespace TORRETO.DynamoCore.Collection
                 if (e.IsConductivityTooLowForCuvette)
                 {
                     WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette errCondLow = (WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette)e;
-                    CuvetteId.CuvetteId tooLowCuv = errCondLow.Item;
+                    CuvetteId.yz tooLowCuv = errCondLow.Item;
 
                     return DLSerrorToCollectionError(DlsError.NewConductivityTooLowForCuvette(tooLowCuv));
                 }
@@ -114,18 +115,18 @@ namespace TORRETO.DynamoCore.Collection
                     // including error kinds added later, falls through to the final "unexpected
                     // internal error" text rather than throwing.
                     DlsError dlsError =
-                        e.IsNotAnElsCuvetteError ? DlsError.NewWorkflowError("Incorrect cuvette type for workflow.")
-                        : e.IsPressureControlRequiredError ? DlsError.NewWorkflowError("A Flow Cell must be used in a workflow with pressurization.")
-                        : e.IsCalibrationCuvetteError ? DlsError.NewWorkflowError("An attempt was made to calibrate a cuvette that can't be calibrated.")
-                        : e.IsNotASlsCuvetteError ? DlsError.NewWorkflowError("This instrument doesn't support SLS.")
+                        e.IsIncorrectCuvetteTypeForWorkflow ? DlsError.NewWorkflowError("Incorrect cuvette type for workflow.")
+                        : e.IsNonPressurizableCuvette ? DlsError.NewWorkflowError("A Flow Cell must be used in a workflow with pressurization.")
+                        : e.IsNonCalibratableCuvette ? DlsError.NewWorkflowError("An attempt was made to calibrate a cuvette that can't be calibrated.")
+                        : e.IsSlsMissing ? DlsError.NewWorkflowError("This instrument doesn't support SLS.")
                         : e.IsCalculationError ? getDlsErrorFromCalculationError()
-                        : e.IsRunCalculationError ? DlsError.NewWorkflowError("Encountered exception while running calculations.")
-                        : e.IsReceivedUnexpectedCollectionDataTypeError ? DlsError.NewWorkflowError("Received unexpected collection data type while running calculations.")
-                        : e.IsExceptionThrownInCollectionCalculations ? DlsError.NewWorkflowError("Encountered internal error.")
+                        : e.IsCalculationFailed ? DlsError.NewWorkflowError("Encountered exception while running calculations.")
+                        : e.IsUnexpectedCollectionDataType ? DlsError.NewWorkflowError("Received unexpected collection data type while running calculations.")
+                        : e.IsCollectionFailed ? DlsError.NewWorkflowError("Encountered internal error.")
                         : e.IsActionError ? getDlsErrorFromActionError()
                         : e.IsStateMissingError ? DlsError.NewWorkflowError($"Unable to acquire {((WorkflowTypes.WorkflowErrorType.StateMissingError)e).Item} state information.")
-                        : e.IsCannotRecoverFromInternalException ? DlsError.NewWorkflowError("Could not recover state after internal error.")
-                        : e.IsInternalError || e.IsUnhandledException ? DlsError.NewWorkflowError("An internal error occured.")
+                        : e.IsRecoveryError ? DlsError.NewWorkflowError("Could not recover state after internal error.")
+                        : e.IsNoActionsError || e.IsInitialActionError || e.IsPersistentRejection ? DlsError.NewWorkflowError("An internal error occured.")
                         : DlsError.NewWorkflowError("Received unexpected internal error during collection.");
 
                     // the log message depends upon the type of calcError
@@ -161,13 +162,13 @@ namespace TORRETO.DynamoCore.Collection
                     return CollectionMsg.NewFailure(DlsError.Cancelled);
 
                 // DLS Responses
-                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsStateSetError:
+                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsSetStateError:
                     return DLSerrorToCollectionError(DlsError.StateSetError);
-                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsStateChangedError:
+                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsStateChangeError:
                     return DLSerrorToCollectionError(DlsError.StateChangedError);
-                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsDoorOpenError:
+                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsDoorOpen:
                     return DLSerrorToCollectionError(DlsError.DoorOpen);
-                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsLockoutFailed:
+                case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsLockoutFailedError:
                     return DLSerrorToCollectionError(DlsError.LockoutFailed);
                 case WorkflowTypes.WorkflowTerminatedEvent<a>.WorkflowError errType when errType.Item.IsAutoAttenuationFailedError:
                     return DLSerrorToCollectionError(DlsError.AutoAttenuationFailedError);
@@ -196,11 +197,11 @@ namespace TORRETO.DynamoCore.Collection
         {
             // Select the correct measurement program to run. This sets up the full series of collection
             // events for the measurement taking care of the program for handling crossovers.
-            bool hasElsParameters = parameters.dlsParameters.elsParameters != null;
+            bool hasElsParameters = parameters.userParameters.elsParameters != null;
             // Both flags decide the program below: only when ELS and SLS parameters are both
             // present does the collection run dlsElsSeparate; every other combination, including
             // neither, runs dlsElsSimultanous.
-            bool hasSlsParameters = parameters.dlsParameters.slsParameters.HasParameters;
+            bool hasSlsParameters = parameters.userParameters.slsParameters.HasParameters;
             FSharpFunc<IWorkflowActions, FSharpFunc<IActorRef<WorkflowTypes.WorkflowData>, ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>>>> makeProgram =
                   hasElsParameters && hasSlsParameters
                     ? FuncConvert.FromFunc<IWorkflowActions, IActorRef<WorkflowTypes.WorkflowData>, ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>>>(
@@ -212,11 +213,11 @@ namespace TORRETO.DynamoCore.Collection
             // the instrument may have one of many engines.
             string parentActName = parameters.ActorName("main");
 
-            IActorRef<CalculationTypes.CalculationMsg> calculationRecv = parameters.calculationDispRecv;
-            IActorRef<Subscribe<Reading>> readingTaskRecv = parameters.readingTaskRecv;
-            IActorRef<Reading> instReadingRecv = parameters.readingInstrumentRecv;
-            IActorRef<Subscribe<StateActor.StateUpdate>> stateTaskRecv = parameters.stateTaskRecv;
-            Instrument.Control.InstrumentActions.Actions instrument = parameters.instrument;
+            IActorRef<CalculationTypes.CalculationMsg> calculationRecv = parameters.calculation;
+            IActorRef<Subscribe<Reading>> readingTaskRecv = parameters.data;
+            IActorRef<Reading> instReadingRecv = parameters.dataPub;
+            IActorRef<Subscribe<StateActor.StateUpdate>> stateTaskRecv = parameters.state;
+            Instrument.Control.InstrumentActions.Actions instrument = parameters.actions;
 
             // Wraps each workflow context in WorkflowActionsImpl before building the program, so
             // the program code only sees IWorkflowActions.

@@ -4,14 +4,14 @@ using Akka.Actor;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
-using TORRETO.DynamoCore.Common.Measurements;
-using TORRETO.DynamoCore.Common.Plates;
-using TORRETO.DynamoCore.Common.Solvents;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Plates;
+using static TORRETO.DynamoCore.Common.Solvents;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using static WAkka.Common.CommonActions;
 using Extra = WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>;
 using Position = TORRETO.DynamoCore.Instrument.PlateTypes.Position;
-using SampleContainer = TORRETO.DynamoCore.Common.SampleContainer.SampleContainer;
+using SampleContainer = TORRETO.DynamoCore.Common.SampleContainer.Container;
 using Severity = TORRETO.DataQuality.Types.Severity;
 using ViolationInfo = TORRETO.DataQuality.Types.ViolationInfo;
 using CalculationId = TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationId;
@@ -62,11 +62,11 @@ public static class PlateMeasurementCalculations
             {
                 var tmp = ((WorkflowTypes.CollectionData.PlateMeasurementCollectionResult) collectionData).item;
                 res = WAkka.EventSourced.actor.Return<Ms, Extra>(new Ms( 
-                    tmp.measurementCollectionInfo, 
-                    tmp.measurementCollectionImageResult, 
-                    tmp.measurementCollectionData, 
-                    tmp.measurementCollectionParameters, 
-                    tmp.measurementCollectionPlate));
+                    tmp.collectionInfo, 
+                    tmp.image, 
+                    tmp.data, 
+                    tmp.parameters, 
+                    tmp.plate));
             }
             else
             {
@@ -152,13 +152,13 @@ public static class PlateMeasurementCalculations
                                                 {
                                                     var mr = tmp_2.ResultValue;
                                                     measurement = new Measurement(
-                                                        ms.measurement.measurementId,
+                                                        ms.measurement.measurementStart,
                                                         mr.cumulants,
                                                         mr.regularization,
                                                         mr.molarMass,
                                                         mr.particleConcentration,
                                                         mr.dataQuality,
-                                                        ms.measurement.acquisitions,
+                                                        ms.measurement.dlsAcqs,
                                                         mr.turbidity,
                                                         null,
                                                         null,
@@ -191,12 +191,12 @@ public static class PlateMeasurementCalculations
                                         // Measurement tied to this well's collection info, with
                                         // both DLS results set to errors and data quality at
                                         // Violation severity, so callers never get null.
-                                        measurement ??= new Measurement(ms.measurement.measurementId, FSharpResult<CumulantsResults, String>.NewError(
+                                        measurement ??= new Measurement(ms.measurement.measurementStart, FSharpResult<CumulantsResults, String>.NewError(
                                             "Error calculating DLS results"), FSharpResult<RegularizationResults, String>.NewError(
                                             "Error calculating DLS results"), OptionalCalculation<double>.NotCalculated,
                                             OptionalCalculation<double>.NotCalculated, 
-                                            new TORRETO.DynamoCore.Common.Measurements.DataQuality(Severity.Violation, Array.Empty<ViolationInfo>()), 
-                                            ms.measurement.acquisitions,  OptionalCalculation<double>.NotCalculated,  
+                                            new TORRETO.DynamoCore.Common.Measurements.DataQuality(Severity.Error, Array.Empty<ViolationInfo>()), 
+                                            ms.measurement.dlsAcqs,  OptionalCalculation<double>.NotCalculated,  
                                             null, null, null, FSharpOption<CollectionInfo>.Some(ms.collectionInfo),
                                             null);
                                         return WAkka.EventSourced.actor.Return<Measurement, Extra>(measurement);
@@ -209,7 +209,7 @@ public static class PlateMeasurementCalculations
                             .StartCalculationMeasurement(
                                 Common.calcPs(
                                     new Ms2(
-                                        ms.measurement.acquisitions, 
+                                        ms.measurement.dlsAcqs, 
                                         cId, 
                                         ms.parameters, 
                                         ms.plate, 
@@ -236,7 +236,7 @@ public static class PlateMeasurementCalculations
         /// </summary>
         internal static MeasurementInfo calcPs(Ms2 ps)
         {
-            DlsInfo dlsInfo = new DlsInfo(ps.parameters.dlsSettings, ps.acqs);
+            DlsInfo dlsInfo = new DlsInfo(ps.parameters.dlsConstants, ps.acqs);
             // wellCount is passed along with the well, and ToInstrumentString also uses it when
             // naming the well in the log.
             SampleContainer container = SampleContainer.NewWellType(new WellContainer(ps.well, ps.plate, ps.parameters.userParameters.wellCount));
@@ -246,7 +246,7 @@ public static class PlateMeasurementCalculations
             // A well with no entry in wellsParameters is calculated without SLS. Here that is not
             // an error, unlike the solvent lookup in performCalculations.
             SlsParameters slsParameters = (object)(wellParameters) != null ? wellParameters.Value.slsParameters : SlsParameters.NoSls;
-            return new MeasurementInfo(ps.measIndex, ps.parameters.temperature, container, ps.solvent, dlsInfo, slsParameters, null, null);
+            return new MeasurementInfo(ps.measIndex, ps.parameters.wavelength, container, ps.solvent, dlsInfo, slsParameters, null, null);
         }
     }
 }

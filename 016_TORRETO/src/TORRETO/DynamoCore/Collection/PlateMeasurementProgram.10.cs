@@ -190,7 +190,7 @@ namespace TORRETO.DynamoCore.Collection{
           this.recv = recv;
           this.totalItemsPerWell = totalItemsPerWell;
         }
-        public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.EventSourced.EventSourcedExtra<TSnapshot>> Invoke(PlateMeasurementProgram.Progress.ProgressState newCount) => apz<TResult, TSnapshot>(this.parentRcv, this.recv, this.totalItemsPerWell, newCount);
+        public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.EventSourced.EventSourcedExtra<TSnapshot>> Invoke(PlateMeasurementProgram.Progress.ProgressState newCount) => ProgressLoop<TResult, TSnapshot>(this.parentRcv, this.recv, this.totalItemsPerWell, newCount);
       }
       [global::System.Serializable]
       internal sealed class ReturnStateForWell : FSharpFunc<Microsoft.FSharp.Core.Unit, WAkka.Common.CommonActions.ActionBase<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>>{
@@ -297,7 +297,7 @@ namespace TORRETO.DynamoCore.Collection{
             case 3:
               // The item count is raised by one and passed to apy, which builds the next state.
               // The measurement number in the current collection info is kept as it is.
-              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.apy(this.recv, this.totalItemsPerWell, this.state, this.state._measurementId, this.state._collectionInfo.measNum, this.state._numItems + 1));
+              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.ReportMeasurementProgress(this.recv, this.totalItemsPerWell, this.state, this.state._measurementId, this.state._collectionInfo.measNum, this.state._numItems + 1));
             case 4:
               var measInfo = (PlateMeasurementProgram.Progress.MeasProgress.MeasInfo)msg;
               var item = measInfo.item;
@@ -305,7 +305,7 @@ namespace TORRETO.DynamoCore.Collection{
               var item2 = item.measNum;
               // The id and measurement number come from the message's item, not from the state,
               // and the item count is left as it stands.
-              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.apy(this.recv, this.totalItemsPerWell, this.state, measId, item2, this.state._numItems));
+              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.ReportMeasurementProgress(this.recv, this.totalItemsPerWell, this.state, measId, item2, this.state._numItems));
             case 5:
               return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit, PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(new PlateMeasurementProgram.Progress.ReturnStateAfterImage(this.state), WAkka.Common.CommonActions.send<PlateMeasurementTypes.CollectionMsg, WAkka.Simple.SimpleExtra>(this.recv, PlateMeasurementTypes.CollectionMsg.NewAcquiringImage(this.state._collectionInfo)));
             case 7:
@@ -330,7 +330,7 @@ namespace TORRETO.DynamoCore.Collection{
             default:
               // The parent is told first, and the actor stops only after that send. If the order
               // is swapped, the stopped notice would never be sent.
-              return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit, PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.StopAfterNotify.Instance, WAkka.Common.CommonActions.send<PlateMeasurementProgram.Progress.ProgressStopped, WAkka.Simple.SimpleExtra>(this.parentRcv, PlateMeasurementProgram.Progress.ProgressStopped.brc));
+              return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit, PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.StopAfterNotify.Instance, WAkka.Common.CommonActions.send<PlateMeasurementProgram.Progress.ProgressStopped, WAkka.Simple.SimpleExtra>(this.parentRcv, PlateMeasurementProgram.Progress.ProgressStopped.Instance));
           }
         }
       }

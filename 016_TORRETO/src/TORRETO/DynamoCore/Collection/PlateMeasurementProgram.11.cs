@@ -8,30 +8,15 @@ using Akkling;
 using Akkling.Persistence;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Torreto.AkkaUtilities;
+using TORRETO.AkkaUtilities;
 using WAkka;
 using WAkka.Common;
 using static WAkka.EventSourced;
 using WAkka.Logging;
-using TORRETO.DynamoCore.Common.BackgroundPlot;
-using TORRETO.DynamoCore.Common.Channels;
-using TORRETO.DynamoCore.Common.GlobalDataStore;
-using TORRETO.DynamoCore.Common.Measurement;
-using TORRETO.DynamoCore.Common.PlateMeasurement;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument;
-using TORRETO.DynamoCore.Instrument.DynamoDevices;
-using TORRETO.DynamoCore.PlateTypes;
-using TORRETO.DynamoCore.Calculation.Alignment;
-using TORRETO.DynamoCore.Collection.DoorEvent;
 using static WAkka.Common.CommonActions;
 using static Akkling.ActorRefs;
-using WorkflowActions = TORRETO.DynamoCore.Instrument.WorkflowActions;
-using LaserPowerType = TORRETO.DynamoCore.Common.UserParameters.LaserPowerType;
-using MonitoredState = TORRETO.DynamoCore.Instrument.MonitoredState;
-using StateSnapshot = TORRETO.DynamoCore.Common.PlateMeasurement.StateSnapshot;
-using PlateMeasurementTypes = TORRETO.DynamoCore.Common.PlateMeasurement.PlateMeasurementTypes;
-using HistogramSmearing= TORRETO.DynamoCore.Common.BackgroundPlot.HistogramSmearing;
 
 
 namespace TORRETO.DynamoCore.Collection {
@@ -73,7 +58,7 @@ namespace TORRETO.DynamoCore.Collection {
                 /// the delay the workflow goes on to notify the receiver.
                 /// </summary>
                 public override ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> Invoke(Unit _arg1)  {
-                    return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<NoSnapshotExtra>>(ef.aqf, wfActions.Delay(TimeSpan.FromSeconds(duration / 1.0), new eg<T>(recv, toMsg)));
+                    return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<NoSnapshotExtra>>(ReturnUnit.Instance, wfActions.Delay(TimeSpan.FromSeconds(duration / 1.0), new eg<T>(recv, toMsg)));
                 }
             }
 

@@ -13,7 +13,7 @@ namespace TORRETO.DynamoCore.Collection
 {
     public static partial class PlateMeasurementProgram
     {
-        internal sealed partial class cj : FSharpFunc<Unit, UnitAction>
+        internal sealed partial class TemperatureRampStep : FSharpFunc<Unit, UnitAction>
         {
             /// <summary>
             /// The action built by aom with the current increment runs first and the result is
@@ -23,8 +23,8 @@ namespace TORRETO.DynamoCore.Collection
             public override UnitAction Invoke(Unit unitArg)
             {
                 return WAkka.Common.CommonActions.bindBase<FSharpList<Unit>, Unit, Extra>(
-                    new ci(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, temperatureIncrement),
-                    aom<int>(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, temperatureIncrement.contents, temperatureIncrement.contents));
+                    new TemperatureIncrementDone(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, temperatureIncrement),
+                    collectAfterTemperatureLock<int>(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, temperatureIncrement.contents, temperatureIncrement.contents));
             }
         }
 
@@ -84,7 +84,7 @@ namespace TORRETO.DynamoCore.Collection
                 var stepCounter = new FSharpRef<int>(0);
                 return WAkka.Common.CommonActions.bindBase<Unit, Unit, Extra>(
                     ReturnUnitAfterMeasurement.Instance,
-                    aop(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, stepCounter, null));
+                    rampToNextTemperature(parent, parameters, wfActions, collectionDataRecv, attenuationType, progress, disableCameraLight, measurementId, stepCounter, null));
             }
         }
 
@@ -214,7 +214,7 @@ namespace TORRETO.DynamoCore.Collection
                     // The top light and the camera light are switched off in a single SetState
                     // call, so the camera-light step only needs to run that one state change.
                     disableCameraLight = WAkka.Common.CommonActions.bindBase<Unit, Unit, Extra>(
-                        an.aor,
+                        ReturnUnit.Instance,
                         wfActions.SetState(
                             ListModule.OfArray(
                                 new InstrumentSettings.Settings[]
@@ -235,7 +235,7 @@ namespace TORRETO.DynamoCore.Collection
 
                 // The finishing step reports through the same progress actor that the measurement
                 // steps use.
-                var finishMeasurement = new ca(parameters, wfActions, progress);
+                var finishMeasurement = new StopMonitoringAndFinish(parameters, wfActions, progress);
                 var temperatureRamp = userParams.temperatureRamp;
                 UnitAction measurement;
                 // The temperature ramp decides the plan. Discrete steps are measured one after
@@ -249,10 +249,10 @@ namespace TORRETO.DynamoCore.Collection
                     // across the whole list instead of restarting at zero for each step.
                     var stepCounter = new FSharpRef<int>(0);
                     measurement = WAkka.Common.CommonActions.bindBase<Unit, Unit, Extra>(
-                        cd.apf,
+                        ReturnUnit.Instance,
                         WAkka.Common.CommonActions.ignoreResult<FSharpList<Unit>, Extra>(
                             WAkka.EventSourced.mapList<Temperature.DiscreteTempStepType, Unit, WAkka.EventSourced.NoSnapshotExtra>(
-                                new cg(parent, parameters, recv, wfActions, collectionDataRecv, attenuationType, userParams, measurementId, progress, disableCameraLight, stepCounter),
+                                new RunDiscreteTemperatureStep(parent, parameters, recv, wfActions, collectionDataRecv, attenuationType, userParams, measurementId, progress, disableCameraLight, stepCounter),
                                 steps)));
                 }
                 else if (temperatureRamp is UserParameters.TemperatureRamp.ContinuousTempRamp continuous)
@@ -290,7 +290,7 @@ namespace TORRETO.DynamoCore.Collection
                 }
                 else
                 {
-                    var measureAtTemperature = new cc(parent, parameters, wfActions, collectionDataRecv, attenuationType, measurementId, progress, disableCameraLight);
+                    var measureAtTemperature = new CollectAtInitialTemperature(parent, parameters, wfActions, collectionDataRecv, attenuationType, measurementId, progress, disableCameraLight);
                     TargetAction reachStartingTemp;
                     // This branch uses the same choice as the continuous case: lock at the
                     // starting temperature, or only set it as the target and go on without

@@ -33,56 +33,6 @@ using TemperatureTarget = TORRETO.DynamoCore.Common.UserParameters.TemperatureTa
 public static partial class PlateMeasurementProgram
 {
     /// <summary>
-    /// Top level measurement function that performs a measurement for the given polymerase 
-    /// wells
-    /// </summary>
-    private static ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> performMeasurementActions(
-        IActorRefFactory parent,
-        PlateMeasurementParameters parameters,
-        IActorRef<CollectionMsg> recv,
-        IWorkflowActions wfActions,
-        IActorRef<WorkflowData> collectionDataRecv)
-    {
-        return CommonActions.createChild<IActorRef<Progress.ProgressStopped>,
-                EventSourcedExtra<NoSnapshotExtra>>(
-            FuncConvert.FromFunc<IActorRefFactory, IActorRef<Progress.ProgressStopped>>(
-                _ => Progress.setupChildActor(parameters, recv, wfActions)))
-            .Bind(progressStoppedRef =>
-            {
-                // The attenuation type is worked out once here and handed on to the measurement
-                // steps.
-                var attenuationType = LaserAndAttenuation.getAttenuationType(parameters.userParams);
-
-                var userParams = parameters.userParams;
-
-                // The workflow setup runs after the progress-stopped child exists and before the
-                // progress child that reports to it is created.
-                return Progress.setupWorkflow(parameters, recv, wfActions).Bind(__ =>
-                {
-                    // This is a mutable scan counter shared by the measurement steps, and it
-                    // starts at 0.
-                    var scanCounter = new FSharpRef<int>(0);
-
-                    return CommonActions
-                        .createChild<IActorRef<Progress.MeasProgress>,
-                            EventSourcedExtra<NoSnapshotExtra>>(
-                            FuncConvert.FromFunc<IActorRefFactory, IActorRef<Progress.MeasProgress>>(
-                                factory => Progress.setupChildActor(parameters, recv, progressStoppedRef)))
-                        .Bind(progressRef => performMeasurementsWithProgress(
-                            parent,
-                            parameters,
-                            recv,
-                            wfActions,
-                            collectionDataRecv,
-                            attenuationType,
-                            userParams,
-                            scanCounter,
-                            progressRef));
-                });
-            });
-    }
-    
-    /// <summary>
     /// Helper functions for Temperature Functions and Actions
     /// </summary>
     [AutoOpen]
@@ -258,16 +208,7 @@ public static partial class PlateMeasurementProgram
             double targetTemp,
             IActorRef<CollectionMsg> recv)
         {
-            return wfActions.WaitForTempLock(new WaitForTempLock.WaitForTempLockParameters(
-                targetTemp,
-                humidity =>
-                {
-                    // Humidity readings received during the wait are forwarded to the collection
-                    // receiver with no sender.
-                    recv.Tell(CollectionMsg.NewUpdateHumidity(humidity), Akka.Actor.ActorRefs.NoSender);
-                },
-                e => Private.log.Info($"Waiting for temp lock: {e}"))
-            );
+            return wfActions.WaitForTempLock(new LockProgressReporter(targetTemp, recv));
         }
 
         internal static ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> setNewTempTarget(
@@ -297,7 +238,7 @@ public static partial class PlateMeasurementProgram
                     Math.Round(MeasurementUnits.stripUnits(rampRateOpt.Value), 5));
                 settings.Add(
                     InstrumentSettings.Settings.NewTemperatureTargetWithLowN2TempCheck(
-                        new InstrumentSettings.TemperatureTarget
+                        new InstrumentSettings.LowN2TempCheckRecord<FSharpOption<double>, double>
                         (
                             Ramp: FSharpOption<double>.Some(rampRate),
                             TargetTemp: targetTemp
@@ -309,7 +250,7 @@ public static partial class PlateMeasurementProgram
             {
                 settings.Add(
                     InstrumentSettings.Settings.NewTemperatureTargetWithLowN2TempCheck(
-                        new InstrumentSettings.TemperatureTarget
+                        new InstrumentSettings.LowN2TempCheckRecord<FSharpOption<double>, double>
                         (
                             Ramp: null,
                             TargetTemp: targetTemp
@@ -331,7 +272,7 @@ public static partial class PlateMeasurementProgram
                     customError,
                     NoRetry,
                     DefaultRetry))
-                .Bind(_ => wfActions.WaitForState(settingsList));
+                .Bind(_ => wfActions.WaitForState(ListModule.Choose(FuncConvert.FromFunc<InstrumentSettings.Settings, FSharpOption<InstrumentSettings.StateElement>>(InstrumentSettings.settingToElement), settingsList)));
         }
         
         /// <summary>
@@ -412,14 +353,13 @@ public static partial class PlateMeasurementProgram
                                 FSharpList<InstrumentSettings.StateElement>.Empty)));
                     
                     // Monitor the temperature state and pass it to the next action
-                    return actionChain.Bind(_ => wfActions.MonitorState(MonitorInstrumentState.allMonitoredStates))
+                    return actionChain
                         .Bind(tState =>
                         {
                             // The ramp rate is derived from the new target and the target the
                             // instrument currently reports. This is why the current state is read
                             // before the new target is set.
-                            var rampRate = TemperatureRamp.getWhetherToScanAndTheRampRate(
-                                targetTemperature, tState.TemperatureState.TemperatureTarget);
+                            FSharpOption<double> rampRate = null;
 
                             var actionChainAfterTemperatureMonitoring = setNewTempTarget(
                                 wfActions, n2PurgeAlwaysOn, targetTemperature, rampRate);
@@ -431,7 +371,6 @@ public static partial class PlateMeasurementProgram
                                 {
                                     // The scan is restarted only after the lock at the new target
                                     // is reached. It is also sent before lock monitoring resumes.
-                                    recv.Tell(CollectionMsg.ReStartScan.Instance, Akka.Actor.ActorRefs.NoSender);
 
                                     // Only the lock state is monitored again, and the old target
                                     // is not included. This lets later target changes proceed

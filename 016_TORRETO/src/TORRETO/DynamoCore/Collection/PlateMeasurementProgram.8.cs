@@ -7,7 +7,7 @@ using WAkka.Common;
 using static WAkka.EventSourced;
 using static WAkka.Simple;
 using static Akkling.ActorRefs;
-using static PlateMeasurementTypes;
+using static TORRETO.DynamoCore.Collection.PlateMeasurementTypes;
 
 namespace TORRETO.DynamoCore.Collection
 {
@@ -157,9 +157,9 @@ namespace TORRETO.DynamoCore.Collection
                 // 20, numItems 5, totalItemsPerWell 100 gives 25. A zero totalItemsPerWell yields
                 // infinity or NaN instead of throwing.
                 double percent = (measNum + numItems) / totalItemsPerWell * 100d;
-                var current = state.Info;
+                var current = state.collectionInfo;
                 var info = new TORRETO.DynamoCore.Common.Plates.CollectionInfo(measId, measNum, current.scanNum, current.well);
-                FSharpOption<double> lastProgress = state.LastProgress;
+                FSharpOption<double> lastProgress = state.lastProgress;
                 // An update is sent only when no percentage was reported yet or the new one is not
                 // below the last, so the collector never sees progress go backwards. A NaN percent
                 // also passes this test and is sent.
@@ -181,10 +181,10 @@ namespace TORRETO.DynamoCore.Collection
             {
                 var nextState = WAkka.EventSourced.Actions.persistSimple<ProgressState, TSnapshot>(
                     CommonActions.bindBase<MeasProgress, ProgressState, SimpleExtra>(
-                        new HandleMeasProgress(parentRcv, recv, totalItemsPerWell, state),
+                        new HandleProgress(parentRcv, recv, totalItemsPerWell, state),
                         WAkka.Simple.Actions.Receive.Only<MeasProgress>(null)));
                 return CommonActions.bindBase<ProgressState, TResult, EventSourcedExtra<TSnapshot>>(
-                    new ContinueProgressLoop<TResult, TSnapshot>(parentRcv, recv, totalItemsPerWell),
+                    new ContinueWithState<TResult, TSnapshot>(parentRcv, recv, totalItemsPerWell),
                     nextState);
             }
 
@@ -195,7 +195,7 @@ namespace TORRETO.DynamoCore.Collection
             internal static CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> delayWithProgress<T>(WorkflowActions.IWorkflowActions wfActions, IActorRef<T> recv, double duration, FSharpFunc<double, T> toMsg)
             {
                 return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<NoSnapshotExtra>>(
-                    new DelayProgressStep<T>(wfActions, recv, duration, toMsg),
+                    new DelayThenNotify<T>(wfActions, recv, duration, toMsg),
                     CommonActions.send<T, EventSourcedExtra<NoSnapshotExtra>>(recv, toMsg.Invoke(0d)));
             }
 
@@ -205,13 +205,13 @@ namespace TORRETO.DynamoCore.Collection
             /// </summary>
             internal static CommonActions.ActionBase<Unit, EventSourcedExtra<NoSnapshotExtra>> setupWorkflow(PlateMeasurementParameters parameters, IActorRef<CollectionMsg> recv, WorkflowActions.IWorkflowActions wfActions)
             {
-                Private.log.Info($"Starting measurement collection: {parameters.Summary}");
+                Private.log.Info($"Starting measurement collection: {parameters.id}");
                 // The monitored state holds one element: the motor door must stay closed.
                 var doorClosed = FSharpList<InstrumentSettings.StateElement>.Cons(
                     InstrumentSettings.StateElement.NewMotorDoorClosed(true),
                     FSharpList<InstrumentSettings.StateElement>.Empty);
                 return CommonActions.bindBase<Unit, Unit, EventSourcedExtra<NoSnapshotExtra>>(
-                    new StartWorkflowStep(parameters, wfActions),
+                    new SetStateAndMonitor(parameters, wfActions),
                     wfActions.StartMonitoringState(WorkflowTypes.WorkflowErrorType.DoorOpen, doorClosed));
             }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Instrument.PlateTypes;
+using static TORRETO.DynamoCore.Instrument.PlateTypes;
 
 namespace TORRETO.DynamoCore.Collection
 {
@@ -169,7 +169,7 @@ namespace TORRETO.DynamoCore.Collection
                     int otherTag = obj._tag;
                     if (thisTag == otherTag)
                     {
-                        return Progress.CompareMeasProgress(this, obj, null);
+                        return Progress.CompareMeasProgressFields(LanguagePrimitives.GenericComparer, this, obj);
                     }
                     // Tags run 0 to 10, so the difference cannot overflow, and its sign alone
                     // gives the order. For example, MovingToWell (1) against AcqDone (3) gives -2.
@@ -198,14 +198,14 @@ namespace TORRETO.DynamoCore.Collection
                     {
                         // Same tag order as the typed CompareTo, but payloads are compared through
                         // comp, so a caller's comparer decides ties within one case.
-                        return Progress.CompareMeasProgressWith(comp, this, other, null);
+                        return Progress.CompareMeasProgressFields(comp, this, other);
                     }
                     return thisTag - otherTag;
                 }
 
                 public int GetHashCode(IEqualityComparer comp)
                 {
-                    return Progress.HashMeasProgress(comp, this, null);
+                    return Progress.HashMeasProgress(comp, this);
                 }
 
                 /// <summary>
@@ -222,7 +222,7 @@ namespace TORRETO.DynamoCore.Collection
                     MeasProgress other = obj as MeasProgress;
                     if (other != null)
                     {
-                        return Progress.EqualsMeasProgressWith(this, other, comp, null);
+                        return Progress.EqualsMeasProgress(this, other, comp);
                     }
                     return false;
                 }

@@ -11,7 +11,7 @@ using Microsoft.FSharp.Collections;
 using Akkling;
 using Akka.Event;
 using TORRETO.DynamoCore.Common;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using static WAkka.Common.CommonActions;
 using static WAkka.EventSourced;
 

@@ -83,7 +83,7 @@ namespace TORRETO.DynamoCore.Collection
                                                             // goes with the result and 5 is reported as next.
                                                             measurementId.contents += 1; // I am using a variable outside the actor system here but it is only being used by the actor, if I used actor saved state I would have to return that at the end of stepping this event which I am trying not to do right now
 
-                                                            return bindBase(ar.aot, send<Progress.MeasProgress, Extra>(progress, Progress.MeasProgress.NewNextMeasurementId(measurementId.contents)));
+                                                            return bindBase(ReturnUnit.Instance, send<Progress.MeasProgress, Extra>(progress, Progress.MeasProgress.NewNextMeasurementId(measurementId.contents)));
                                                         }),
                                                         delay);
                                                 }),

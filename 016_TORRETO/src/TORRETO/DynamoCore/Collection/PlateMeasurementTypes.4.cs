@@ -260,7 +260,7 @@ namespace TORRETO.DynamoCore.Collection
 
                 // The measurement decides the order. The image is consulted only when the
                 // measurements compare equal.
-                int result = _measurement.CompareTo((object)other._measurement, comp);
+                int result = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, _measurement, other._measurement);
                 if (result != 0)
                 {
                     return result;

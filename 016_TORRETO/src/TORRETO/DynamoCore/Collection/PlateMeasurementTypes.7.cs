@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
-using TORRETO.DynamoCore.Common.Plates;
+using static TORRETO.DynamoCore.Common.Plates;
 
 namespace TORRETO.DynamoCore.Collection {
     public static partial class PlateMeasurementTypes {

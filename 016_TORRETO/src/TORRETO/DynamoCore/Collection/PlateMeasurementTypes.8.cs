@@ -17,7 +17,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [Serializable()]
         [CompilationMapping(SourceConstructFlags.RecordType)]
-        public sealed class PlateMeasurementCalibrationData : IEquatable<PlateMeasurementCalibrationData>, IStructuralEquatable, IComparable<PlateMeasurementCalibrationData>, IComparable, IStructuralComparable
+        public sealed partial class PlateMeasurementCalibrationData : IEquatable<PlateMeasurementCalibrationData>, IStructuralEquatable, IComparable<PlateMeasurementCalibrationData>, IComparable, IStructuralComparable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly CalibrationTypes.CalibrationMode modeValue;
@@ -88,7 +88,7 @@ namespace TORRETO.DynamoCore.Collection
             public int CompareTo(PlateMeasurementCalibrationData obj)
             {
                 // A null argument sorts before any instance; otherwise ordering is left to bhr.
-                return this == null ? (obj == null ? 0 : -1) : (obj == null ? 1 : TORRETO.DynamoCore.Collection.PlateMeasurementTypes.bhr(this, obj, null));
+                return this == null ? (obj == null ? 0 : -1) : (obj == null ? 1 : TORRETO.DynamoCore.Collection.PlateMeasurementTypes.CompareCalibrationData(this, obj, null));
             }
             
             public int CompareTo(object obj)
@@ -104,7 +104,7 @@ namespace TORRETO.DynamoCore.Collection
                 
                 // Same null rules as the typed overload, but the ordering passes the given
                 // comparer to bhs.
-                return this == null ? (other == null ? 0 : -1) : (other == null ? 1 : TORRETO.DynamoCore.Collection.PlateMeasurementTypes.bhs(comp, this, other, null));
+                return this == null ? (other == null ? 0 : -1) : (other == null ? 1 : TORRETO.DynamoCore.Collection.PlateMeasurementTypes.CompareCalibrationDataWithComparer(comp, this, other, null));
             }
             
             public int GetHashCode(IEqualityComparer comp)

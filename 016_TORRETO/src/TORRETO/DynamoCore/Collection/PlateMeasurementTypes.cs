@@ -234,7 +234,7 @@ namespace TORRETO.DynamoCore.Collection {
     /// </summary>
     [Serializable]
     [CompilationMapping(SourceConstructFlags.RecordType)]
-    public sealed class PlateMeasurementParameters : IEquatable<PlateMeasurementParameters>, IStructuralEquatable {
+    public sealed partial class PlateMeasurementParameters : IEquatable<PlateMeasurementParameters>, IStructuralEquatable {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
       internal string _id;
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]

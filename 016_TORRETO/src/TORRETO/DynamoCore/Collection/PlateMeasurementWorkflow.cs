@@ -6,7 +6,7 @@ namespace TORRETO.DynamoCore.Collection
     /// Converts the terminal event of a plate measurement workflow into the collection message sent
     /// back to the caller; every workflow error kind maps to a user-facing failure.
     /// </summary>
-    public static class PlateMeasurementWorkflow
+    public static partial class PlateMeasurementWorkflow
     {
         internal static readonly Logger log = LogManager.GetLogger("TORRETO.DynamoCore.Collection.PlateMeasurementWorkflow");
 
@@ -31,16 +31,16 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // Both connection and motion problems share one generic text; the specific cause
                 // is not shown to the user or written to the log.
-                case WorkflowTypes.WorkflowErrorType.Tags.NotConnected:
-                case WorkflowTypes.WorkflowErrorType.Tags.InstrumentMoving:
+                case WorkflowTypes.WorkflowErrorType.Tags.NoActionsError:
+                case WorkflowTypes.WorkflowErrorType.Tags.InitialActionError:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("An internal error occured."));
-                case WorkflowTypes.WorkflowErrorType.Tags.StateSetError:
+                case WorkflowTypes.WorkflowErrorType.Tags.SetStateError:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.StateSetError);
-                case WorkflowTypes.WorkflowErrorType.Tags.StateChangedError:
+                case WorkflowTypes.WorkflowErrorType.Tags.StateChangeError:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.StateChangedError);
                 case WorkflowTypes.WorkflowErrorType.Tags.DoorOpen:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.DoorOpen);
-                case WorkflowTypes.WorkflowErrorType.Tags.LockoutFailed:
+                case WorkflowTypes.WorkflowErrorType.Tags.LockoutFailedError:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.LockoutFailed);
                 case WorkflowTypes.WorkflowErrorType.Tags.StageMovedDuringCollection:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.StageMovedDuringCollection);
@@ -62,7 +62,7 @@ namespace TORRETO.DynamoCore.Collection
                 }
                 case WorkflowTypes.WorkflowErrorType.Tags.AutoAttenuationFailedError:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.AutoAttenuationFailedError);
-                case WorkflowTypes.WorkflowErrorType.Tags.SlsNotSupported:
+                case WorkflowTypes.WorkflowErrorType.Tags.SlsMissing:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("This instrument doesn't support SLS."));
                 case WorkflowTypes.WorkflowErrorType.Tags.CalculationError:
                 {
@@ -72,11 +72,11 @@ namespace TORRETO.DynamoCore.Collection
                     log.Error($"Calculation Error: {calcError.ToString()}.");
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("An internal error occurred while calculating results."));
                 }
-                case WorkflowTypes.WorkflowErrorType.Tags.CalculationWorkflowError:
+                case WorkflowTypes.WorkflowErrorType.Tags.CalculationFailed:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("Encountered exception while running calculations."));
                 case WorkflowTypes.WorkflowErrorType.Tags.UnexpectedCollectionDataType:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("Received unexpected collection data type while running calculations."));
-                case WorkflowTypes.WorkflowErrorType.Tags.InternalError:
+                case WorkflowTypes.WorkflowErrorType.Tags.CollectionFailed:
                     return PlateMeasurementTypes.CollectionMsg.NewFailure(PlateMeasurementTypes.PlateDlsError.NewWorkflowError("Encountered internal error."));
                 case WorkflowTypes.WorkflowErrorType.Tags.ActionError:
                 {
@@ -90,7 +90,7 @@ namespace TORRETO.DynamoCore.Collection
                         case TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.DecodeError decErr:
                             msg = decErr.Item;
                             break;
-                        case TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.MessageError _:
+                        case TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError sendErr when sendErr.IsSendError:
                             msg = "Internal communication error.";
                             break;
                         case TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError.CommandError cmdErr:

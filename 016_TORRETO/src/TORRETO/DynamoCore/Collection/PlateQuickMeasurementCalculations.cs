@@ -26,7 +26,7 @@ public static partial class PlateQuickMeasurementCalculations
         // so no calculation is ever started for it.
         ActionBase<Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>, Extra> collected =
             collectionData is WorkflowTypes.CollectionData.PlateQuickMeasurementCollectionResult { item: var result }
-                ? actor.Return<Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>, Extra>(new Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>(result.parameters, result.measurementData, result.info))
+                ? actor.Return<Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>, Extra>(new Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>(result.parameters, result.data, result.collectionInfo))
                 : wfActions.TerminateWorkflow<Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>>(WorkflowTypes.WorkflowErrorType.UnexpectedCollectionDataType);
         return bindBase(FuncConvert.FromFunc<Tuple<PlateQuickMeasurementTypes.PlateQuickMeasurementParameters, MeasurementTypes.MeasurementData, CollectionInfo>, ActionBase<Measurement, Extra>>(collectionResult => {
             PlateQuickMeasurementTypes.PlateQuickMeasurementParameters parameters = collectionResult.Item1;
@@ -61,19 +61,19 @@ public static partial class PlateQuickMeasurementCalculations
                             // case yields null here, which produces the same error record as a
                             // failure or cancellation.
                             measure = result.IsOk ? FSharpOption<Measurement>.Some(new Measurement(
-                                dateTime: measurement.dateTime,
-                                cumulantsResults: result.ResultValue.cumulants,
-                                regularizationResults: result.ResultValue.regularization,
+                                timestamp: measurement.measurementStart,
+                                cumulants: result.ResultValue.cumulants,
+                                regularization: result.ResultValue.regularization,
                                 molarMass: result.ResultValue.molarMass,
                                 particleConcentration: result.ResultValue.particleConcentration,
                                 dataQuality: result.ResultValue.dataQuality,
-                                dataQualityBeforePlateQuickMeasurement: measurement.dataQualityBeforePlateQuickMeasurement,
+                                acqs: measurement.dlsAcqs,
                                 turbidity: result.ResultValue.turbidity,
-                                orElsSingleAngle: null,
+                                els: null,
                                 elsAveragedResults: null,
                                 pressurization: null,
-                                info: FSharpOption<CollectionInfo>.Some(info),
-                                comments: null)) : null;
+                                plateCollectionInfo: FSharpOption<CollectionInfo>.Some(info),
+                                imageId: null)) : null;
                         }
                         // Both the calculation failure and the cancellation set measure to null,
                         // and so does an Ok result whose IsOk is false, so every such path lands
@@ -82,21 +82,21 @@ public static partial class PlateQuickMeasurementCalculations
                         // cumulants and regularization as errors and the other calculations as not
                         // calculated.
                         return actor.Return<Measurement, Extra>(measure != null ? measure.Value : new Measurement(
-                            dateTime: measurement.dateTime,
-                            cumulantsResults: FSharpResult<CumulantsResults, string>.NewError("Error calculating DLS results"),
-                            regularizationResults: FSharpResult<RegularizationResults, string>.NewError("Error calculating DLS results"),
+                            timestamp: measurement.measurementStart,
+                            cumulants: FSharpResult<CumulantsResults, string>.NewError("Error calculating DLS results"),
+                            regularization: FSharpResult<RegularizationResults, string>.NewError("Error calculating DLS results"),
                             molarMass: OptionalCalculation<double>.NotCalculated,
                             particleConcentration: OptionalCalculation<double>.NotCalculated,
                             dataQuality: new TORRETO.DynamoCore.Common.Measurements.DataQuality(TORRETO.DataQuality.Types.Severity.Error, Array.Empty<TORRETO.DataQuality.Types.ViolationInfo>()),
-                            dataQualityBeforePlateQuickMeasurement: measurement.dataQualityBeforePlateQuickMeasurement,
+                            acqs: measurement.dlsAcqs,
                             turbidity: OptionalCalculation<double>.NotCalculated,
-                            orElsSingleAngle: null,
+                            els: null,
                             elsAveragedResults: null,
                             pressurization: null,
-                            info: FSharpOption<CollectionInfo>.Some(info),
-                            comments: null));
+                            plateCollectionInfo: FSharpOption<CollectionInfo>.Some(info),
+                            imageId: null));
                     }), wfActions.GetResultMeasurement(calcKey)));
-            }), wfActions.StartCalculationMeasurement(Common.calcPs(measurement.dataQualityBeforePlateQuickMeasurement, parameters)));
+            }), wfActions.StartCalculationMeasurement(Common.calcPs(measurement.dlsAcqs, parameters, info)));
         }), collected);
     }), getActor<object, Extra>());
 }

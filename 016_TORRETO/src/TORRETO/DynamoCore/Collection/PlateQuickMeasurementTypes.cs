@@ -8,19 +8,21 @@ using static TORRETO.AkkaUtilities.PubSub;
 using TORRETO.DataQuality;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Collection;
-using TORRETO.DynamoCore.Common.Measurements;
-using TORRETO.DynamoCore.Common.Plates;
-using TORRETO.DynamoCore.Common.UserParameters;
+using static TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Common.Plates;
+using static TORRETO.DynamoCore.Common.UserParameters;
 using TORRETO.DynamoCore.Instrument.Control;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using TORRETO.DynamoCore.Instrument.Info;
-using TORRETO.DynamoCore.Instrument.InstrumentConstants;
+using static TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using TORRETO.DynamoCore.Instrument.State;
 using static Akkling.ActorRefs;
 using static TORRETO.DynamoCore.Calculation.CalculationTypes;
 using static TORRETO.DynamoCore.Collection.MeasurementTypes;
 using static TORRETO.DynamoCore.Instrument.State.StateActor;
 using UserPlateQuickMeasurementParameters = TORRETO.DynamoCore.Common.UserParameters.PlateQuickMeasurementParameters;
+using Types = TORRETO.DynamoCore.Instrument.Info.Types;
+using Measurement = TORRETO.DynamoCore.Common.Measurements.Measurement;
 
 namespace TORRETO.DynamoCore.Collection
 {
@@ -81,7 +83,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType)]
-        public sealed class PlateQuickMeasurementParameters : IEquatable<PlateQuickMeasurementParameters>, IStructuralEquatable
+        public sealed partial class PlateQuickMeasurementParameters : IEquatable<PlateQuickMeasurementParameters>, IStructuralEquatable
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal string _id;
@@ -169,7 +171,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // Formats the record with F# "%+A" structured printing, which lists field names
                 // and values, including the actor references.
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementParameters, string>, Unit, string, string, PlateQuickMeasurementParameters>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementParameters, string>, Unit, string, string, PlateQuickMeasurementParameters>("%+A")).Invoke(this);
             }
 
             /// <summary>
@@ -517,12 +519,12 @@ namespace TORRETO.DynamoCore.Collection
             [SpecialName]
             internal object __DebugDisplay()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementError, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementError, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
 
             public override string ToString()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementError, string>, Unit, string, string, PlateQuickMeasurementError>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementError, string>, Unit, string, string, PlateQuickMeasurementError>("%+A")).Invoke(this);
             }
 
             /// <summary>
@@ -887,12 +889,12 @@ namespace TORRETO.DynamoCore.Collection
             [SpecialName]
             internal object __DebugDisplay()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculationProgressState, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculationProgressState, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
 
             public override string ToString()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculationProgressState, string>, Unit, string, string, CalculationProgressState>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculationProgressState, string>, Unit, string, string, CalculationProgressState>("%+A")).Invoke(this);
             }
 
             /// <summary>
@@ -1418,12 +1420,12 @@ namespace TORRETO.DynamoCore.Collection
             [SpecialName]
             internal object __DebugDisplay()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementMsg, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementMsg, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
 
             public override string ToString()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementMsg, string>, Unit, string, string, PlateQuickMeasurementMsg>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementMsg, string>, Unit, string, string, PlateQuickMeasurementMsg>("%+A")).Invoke(this);
             }
 
             /// <summary>
@@ -1459,7 +1461,7 @@ namespace TORRETO.DynamoCore.Collection
                                         IComparer comp = LanguagePrimitives.GenericComparer;
                                         Measurement measurement = gotMeasurement.item;
                                         Measurement measurement2 = gotMeasurement2.item;
-                                        return measurement.CompareTo(measurement2, comp);
+                                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, measurement, measurement2);
                                     }
                                 case 6:
                                     {
@@ -1525,7 +1527,7 @@ namespace TORRETO.DynamoCore.Collection
                                         GotMeasurement gotMeasurement2 = (GotMeasurement)plateQuickMeasurementMsg;
                                         Measurement measurement = gotMeasurement.item;
                                         Measurement measurement2 = gotMeasurement2.item;
-                                        return measurement.CompareTo(measurement2, comp);
+                                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, measurement, measurement2);
                                     }
                                 case 6:
                                     {
@@ -1852,7 +1854,7 @@ namespace TORRETO.DynamoCore.Collection
             }
             public override string ToString()
             {
-                return PrintfModule.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementCollectionResult, string>, Unit, string, string, PlateQuickMeasurementCollectionResult>("%+A")).Invoke(this);
+                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateQuickMeasurementCollectionResult, string>, Unit, string, string, PlateQuickMeasurementCollectionResult>("%+A")).Invoke(this);
             }
 
             /// <summary>

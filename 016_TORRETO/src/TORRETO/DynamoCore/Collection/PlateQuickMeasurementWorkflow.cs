@@ -2,18 +2,18 @@ using Akkling;
 using static Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Instrument;
-using WorkflowActions;
-using WorkflowTypes;
+using static TORRETO.DynamoCore.Collection.WorkflowActions;
+using static TORRETO.DynamoCore.Collection.WorkflowTypes;
 using WAkka.Common;
 using Microsoft.FSharp.Collections;
-using TORRETO.DynamoCore.Common.Measurements;
-using PlateQuickMeasurementTypes;
+using static TORRETO.DynamoCore.Common.Measurements;
+using static TORRETO.DynamoCore.Collection.PlateQuickMeasurementTypes;
 using NLog;
 using Logger = NLog.Logger;
 
 namespace TORRETO.DynamoCore.Collection
 {
-    public static class PlateQuickMeasurementWorkflow
+    public static partial class PlateQuickMeasurementWorkflow
     {
         internal static Logger log { get; } = LogManager.GetLogger("TORRETO.DynamoCore.Collection.PlateQuickMeasurementWorkflow");
 
@@ -32,11 +32,11 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     WorkflowErrorType.Tags.MoveToWellFailed => PlateQuickMeasurementError.MoveToWellFailed,
                     WorkflowErrorType.Tags.StageMovedDuringCollection => PlateQuickMeasurementError.StageMovedDuringCollection,
-                    WorkflowErrorType.Tags.UnexpectedCollectionData => PlateQuickMeasurementError.NewWorkflowError("Received unexpected collection data type while running calculations."),
-                    WorkflowErrorType.Tags.StateSetFailed => PlateQuickMeasurementError.StateSetError,
-                    WorkflowErrorType.Tags.StateChangedFailed => PlateQuickMeasurementError.StateChangedError,
+                    WorkflowErrorType.Tags.UnexpectedCollectionDataType => PlateQuickMeasurementError.NewWorkflowError("Received unexpected collection data type while running calculations."),
+                    WorkflowErrorType.Tags.SetStateError => PlateQuickMeasurementError.StateSetError,
+                    WorkflowErrorType.Tags.StateChangeError => PlateQuickMeasurementError.StateChangedError,
                     WorkflowErrorType.Tags.DoorOpen => PlateQuickMeasurementError.DoorOpen,
-                    WorkflowErrorType.Tags.LockoutFailed => PlateQuickMeasurementError.LockoutFailed,
+                    WorkflowErrorType.Tags.LockoutFailedError => PlateQuickMeasurementError.LockoutFailed,
                     _ => PlateQuickMeasurementError.NewWorkflowError("Workflow failed")
                 }),
                 _ => PlateQuickMeasurementMsg.FinishedPlateQuickMeasurement

@@ -62,7 +62,7 @@ namespace TORRETO.DynamoCore.Collection {
     internal static WAkka.Common.CommonActions.ActionBase<RunLeakCheck.LeakCheckInitialData, WAkka.Simple.SimpleExtra> waitForFirstPressureReading(Unit unused) {
       return WAkka.Common.CommonActions.bindBase<TORRETO.DynamoCore.Instrument.Data.Readings.Reading, RunLeakCheck.LeakCheckInitialData, WAkka.Simple.SimpleExtra>(FuncConvert.FromFunc((TORRETO.DynamoCore.Instrument.Data.Readings.Reading reading) => {
         // Checks the Tag before casting, so the cast below cannot fail on another reading kind.
-        if (reading.Tag == TORRETO.DynamoCore.Instrument.Data.Readings.Reading.Tags.Pressurization) {
+        if (reading.IsPressurization) {
           var pressure = ((TORRETO.DynamoCore.Instrument.Data.Readings.Reading.Pressurization)reading).Item;
           return WAkka.Simple.actor.Return<RunLeakCheck.LeakCheckInitialData, WAkka.Simple.SimpleExtra>(new RunLeakCheck.LeakCheckInitialData(pressure.time, pressure.highResolutionPressure));
         } else return waitForFirstPressureReading((Unit)null);
@@ -85,7 +85,7 @@ namespace TORRETO.DynamoCore.Collection {
           return monitorPressure(progressRecv, instParams, ctx, startPressure, startTime, targetDuration, progress);
         } else return WAkka.EventSourced.actor.Return<RunLeakCheck.LeakCheckStatus, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(res);
       }), WorkflowTypes.persistAction<a, RunLeakCheck.LeakCheckStatus>(ctx, WAkka.Common.CommonActions.bindBase<TORRETO.DynamoCore.Instrument.Data.Readings.Reading, RunLeakCheck.LeakCheckStatus, WAkka.Simple.SimpleExtra>(FuncConvert.FromFunc((TORRETO.DynamoCore.Instrument.Data.Readings.Reading reading) => {
-        if (reading.Tag == TORRETO.DynamoCore.Instrument.Data.Readings.Reading.Tags.Pressurization) {
+        if (reading.IsPressurization) {
           return avl(progressRecv, instParams, startPressure, startTime, targetDuration, progress, reading, null);
         } else return WAkka.Simple.actor.Return<RunLeakCheck.LeakCheckStatus, WAkka.Simple.SimpleExtra>(RunLeakCheck.LeakCheckStatus.Ignore);
       }), WAkka.Simple.Actions.Receive.Only<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>(null))));
@@ -123,7 +123,7 @@ namespace TORRETO.DynamoCore.Collection {
                 var firstPressureMbar = firstSliceRes.startPressure;
                 // The configured time is in minutes and is converted to seconds; for example, 5
                 // minutes gives 300 seconds.
-                var durationSecs = instParams.bls * 60d;
+                var durationSecs = instParams.leakCheckDuration * 60d;
                 Private.log.Debug($"Got first pressure reading at {firstSliceRes}");
                 return WAkka.Common.CommonActions.bindBase<RunLeakCheck.LeakCheckStatus, LeakCheckTypes.LeakCheckResult, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(FuncConvert.FromFunc((RunLeakCheck.LeakCheckStatus res) => {
                   // The bias is restored to 0.5 after every outcome that reaches this point,
@@ -135,7 +135,7 @@ namespace TORRETO.DynamoCore.Collection {
               return WAkka.Common.CommonActions.bindBase<Unit, LeakCheckTypes.LeakCheckResult, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(handlePressureTransition, ActionsCommon.persistResult<a, Unit>(ctx, sendHighBias));
             }), ActionsCommon.persistResult<a, Unit>(ctx, clearLeakAlarm));
           }), resource);
-        }), WAkka.Common.CommonActions.send<TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(parameters.blm, TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>.NewSubscribe(self.Retype<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>())));
+        }), WAkka.Common.CommonActions.send<TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(parameters.data, TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>.NewSubscribe(self.Retype<TORRETO.DynamoCore.Instrument.Data.Readings.Reading>())));
       }), WAkka.Common.CommonActions.getActor<object, WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>());
     }
 

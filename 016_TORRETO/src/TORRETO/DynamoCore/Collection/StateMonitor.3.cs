@@ -5,7 +5,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Akkling;
-using StateElement = InstrumentSettings.StateElement;
+using StateElement = TORRETO.DynamoCore.Collection.InstrumentSettings.StateElement;
 namespace TORRETO.DynamoCore.Collection
 {
     internal static partial class StateMonitor

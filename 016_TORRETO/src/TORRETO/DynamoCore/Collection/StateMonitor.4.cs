@@ -72,7 +72,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // The check is built once per element list. Each later receiver and state
                 // application reuses it.
-                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = MaxNotification(log, elements);
+                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = listCheckingStates(log, elements);
                 return new MaxNotificationRecvFunc1(check);
             }
         }
@@ -115,11 +115,11 @@ namespace TORRETO.DynamoCore.Collection
         internal sealed partial class HandleUpdateFunc : FSharpFunc<Unit, Effect<object>>
         {
             public Logger log;
-            public Private.State state;
+            public Private.MonitorState state;
             public StateUpdate update;
             public FSharpList<object> badStateEvents;
 
-            internal HandleUpdateFunc(Logger log, Private.State state, StateUpdate update, FSharpList<object> badStateEvents)
+            internal HandleUpdateFunc(Logger log, Private.MonitorState state, StateUpdate update, FSharpList<object> badStateEvents)
             {
                 this.log = log;
                 this.state = state;
@@ -177,7 +177,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override FSharpFunc<IActorRef<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> Invoke(FSharpList<Private.ElementType> elements)
             {
-                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = MaxNotification(log, elements);
+                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = listCheckingStates(log, elements);
                 return new MaxNotificationRecvFunc2(check);
             }
         }
@@ -245,7 +245,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override FSharpFunc<IActorRef<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> Invoke(FSharpList<Private.ElementType> elements)
             {
-                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = MaxNotification(log, elements);
+                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = listCheckingStates(log, elements);
                 return new MaxNotificationRecvFunc3(check);
             }
         }
@@ -314,7 +314,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override FSharpFunc<IActorRef<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> Invoke(FSharpList<Private.ElementType> elements)
             {
-                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = MaxNotification(log, elements);
+                FSharpFunc<ICanTell<StateBadMsg>, FSharpFunc<IState, FSharpList<object>>> check = listCheckingStates(log, elements);
                 return new MaxNotificationRecvFunc4(check);
             }
         }
@@ -344,10 +344,10 @@ namespace TORRETO.DynamoCore.Collection
             public IActorRef<StateBadMsg> recv;
             public Logger log;
             public Eventsourced<object> ctx;
-            public Private.State state;
+            public Private.MonitorState state;
             public IActorRef<Private.WaiterMsg> waiter;
 
-            internal AddWaiterFunc(IActorRefFactory parent, string name, IActorRef<StateBadMsg> recv, Logger log, Eventsourced<object> ctx, Private.State state, IActorRef<Private.WaiterMsg> waiter)
+            internal AddWaiterFunc(IActorRefFactory parent, string name, IActorRef<StateBadMsg> recv, Logger log, Eventsourced<object> ctx, Private.MonitorState state, IActorRef<Private.WaiterMsg> waiter)
             {
                 this.parent = parent;
                 this.name = name;
@@ -366,13 +366,13 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // The waiter is consed onto the head of the list, so the newest waiter comes
                 // first. A waiter added twice appears twice, because no duplicate check is made.
-                Private.State newState = new Private.State(
+                Private.MonitorState newState = new Private.MonitorState(
+                    state.elements,
                     state.instrument,
-                    state.badStateElements,
                     FSharpList<IActorRef<Private.WaiterMsg>>.Cons(waiter, state.waiters));
                 // Continues the actor loop with the new state. The instrument and the bad-state
                 // elements are carried over unchanged, and only the waiter list grows.
-                return Loop(parent, name, recv, log, ctx, newState);
+                return receiveLoop(parent, name, recv, log, ctx, newState);
             }
         }
 

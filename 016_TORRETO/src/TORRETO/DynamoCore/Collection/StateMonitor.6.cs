@@ -264,10 +264,9 @@ namespace TORRETO.DynamoCore.Collection
                 internal static readonly MotorDoorClosedElement Instance = new MotorDoorClosedElement();
             }
 
-            [Serializable]
-            internal sealed partial class CuvetteStateElement : FSharpFunc<TORRETO.DynamoCore.Instrument.State.State.ICuvetteState, InstrumentSettings.StateElement>
+            internal sealed partial class aki : FSharpFunc<TORRETO.DynamoCore.Instrument.State.State.ICuvetteState, InstrumentSettings.StateElement>
             {
-                internal CuvetteStateElement()
+                internal aki()
                 {
                 }
             }

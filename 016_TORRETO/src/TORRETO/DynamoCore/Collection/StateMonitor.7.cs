@@ -2,7 +2,7 @@ using Akka.Actor;
 using Akkling;
 using static Akkling.ActorRefs;
 using static Akkling.Actors;
-using AkkaUtilities;
+using TORRETO.AkkaUtilities;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using NLog;
@@ -26,8 +26,8 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     // Only the two reusable cuvette types count as non-disposable; any other
                     // cuvette id, unknown ones included, gives false.
-                    bool nonDisposable = sub.CuvetteId.Equals((object)CuvetteId.CuvetteId.MelsaliaQuartz, LanguagePrimitives.GenericEqualityComparer)
-                        || sub.CuvetteId.Equals((object)CuvetteId.CuvetteId.DipCell, LanguagePrimitives.GenericEqualityComparer);
+                    bool nonDisposable = sub.CuvetteId.Equals((object)CuvetteId.yz.MelsaliaQuartz, LanguagePrimitives.GenericEqualityComparer)
+                        || sub.CuvetteId.Equals((object)CuvetteId.yz.DipCell, LanguagePrimitives.GenericEqualityComparer);
                     return InstrumentSettings.StateElement.NewNonDisposableCuvette(nonDisposable);
                 }
 
@@ -536,7 +536,7 @@ namespace TORRETO.DynamoCore.Collection
                     // none the waiter waits for ever. The cancelable handle is kept so the timer
                     // can be stopped once the settings are reached. The element list is passed
                     // twice: once as the full request and once as the set still not satisfied.
-                    return new Akkling.Actors.Become<WaiterMsg>(bnm(index, elements, recv, log, (timeout != null) ? FSharpOption<ICancelable>.Some(ctx.Schedule<WaiterMsg>(timeout.Value, ctx.Self, WaiterMsg.Timeout)) : null, elements));
+                    return new Akkling.Actors.Become<WaiterMsg>(waiter(index, elements, recv, log, (timeout != null) ? FSharpOption<ICancelable>.Some(ctx.Schedule<WaiterMsg>(timeout.Value, ctx.Self, WaiterMsg.Timeout)) : null, elements));
                 }
             }
         }

@@ -29,7 +29,7 @@ namespace TORRETO.DynamoCore.Collection
         internal static FSharpFunc<StateMonitor.Private.ElementType, FSharpOption<StateMonitor.Private.ElementCheckResult>> transformFrom(IState state)
         {
             // Return a function that transforms signal state elements based on their type
-            return new StateMonitor.transformFrom__Closure1(state);
+            return new StateMonitor.CheckElementFunc(state);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace TORRETO.DynamoCore.Collection
         {
             // The closure captures the logger and the element list. The receiver and the state are
             // supplied later, so one check can be reused against many states.
-            return new StateMonitor.listCheckingStates__Closure2(log, elements);
+            return new StateMonitor.CheckStateAndNotifyFunc(log, elements);
         }
 
         /// <summary>
@@ -55,12 +55,12 @@ namespace TORRETO.DynamoCore.Collection
         /// <param name="ctx">Context of the event sourced actor.</param>
         /// <param name="state">Current state of the actor.</param>
         /// <returns>Effect of the actor.</returns>
-        internal static Akkling.Actors.Effect<object> receiveLoop(IActorRefFactory parent, string name, Akkling.ActorRefs.IActorRef<StateBadMsg> recv, Logger log, Akkling.Persistence.Eventsourced<object> ctx, StateMonitor.Private.State state)
+        internal static Akkling.Actors.Effect<object> receiveLoop(IActorRefFactory parent, string name, Akkling.ActorRefs.IActorRef<StateBadMsg> recv, Logger log, Akkling.Persistence.Eventsourced<object> ctx, StateMonitor.Private.MonitorState state)
         {
             // Each call handles exactly one message. It suspends until ctx.Receive delivers the
             // next message, and the continuation gets the current state together with the
             // dependencies it needs.
-            return Akkling.ComputationExpressions.actor.Bind<object>(ctx.Receive(), new StateMonitor.receiveLoop__Closure3(parent, name, recv, log, ctx, state));
+            return Akkling.ComputationExpressions.actor.Bind<object>(ctx.Receive(), new StateMonitor.StateMonitorReceive(parent, name, recv, log, ctx, state));
         }
 
         /// <summary>

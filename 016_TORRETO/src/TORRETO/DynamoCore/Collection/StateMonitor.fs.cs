@@ -431,7 +431,7 @@ namespace TORRETO.DynamoCore.Collection
         // A null option is F# None, so a good element yields None and TryPick moves on to the next
         // element. Any other check result is wrapped in Some, which makes TryPick stop at this
         // element.
-        return checkResult is StateMonitor.Private.ElementCheckResult.StateIsGood
+        return checkResult.IsStateIsGood
           ? (FSharpOption<StateMonitor.Private.ElementCheckResult>) null
           : FSharpOption<StateMonitor.Private.ElementCheckResult>.Some(checkResult);
       }
@@ -468,7 +468,7 @@ namespace TORRETO.DynamoCore.Collection
         // one where every element is good, yields None.
         FSharpOption<StateMonitor.Private.ElementCheckResult> optionalCheckResult1 =
           ListModule.TryPick<StateMonitor.Private.ElementType, StateMonitor.Private.ElementCheckResult>(
-            StateMonitor.checkElementWith(state), this.elements);
+            StateMonitor.transformFrom(state), this.elements);
         // notifyBadState runs only when a bad element was found. Its option result is kept as is
         // so that a None from it falls through to the same empty list as "no bad element".
         FSharpOption<FSharpList<object>> fsharpOption = optionalCheckResult1 == null

@@ -599,7 +599,7 @@ namespace TORRETO.DynamoCore.Collection
                 // Anything other than StateBad counts as good and simply continues. A bad initial
                 // state sends a WorkflowError with the given error type to ctx.bgo, which ends the
                 // workflow.
-                if (res.Tag != StateCheckResult.Tags.StateBad) {
+                if (!res.IsStateBad) {
                     StateMonitoring.logStart.Info("Got good state");
                     act = WAkka.EventSourced.actor.Zero<EventSourcedExtra<NoSnapshotExtra>>();
                 }

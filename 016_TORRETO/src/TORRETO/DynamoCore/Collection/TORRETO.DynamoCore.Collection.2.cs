@@ -9,7 +9,7 @@ namespace TORRETO.DynamoCore.Collection
   using TORRETO.DataQuality;
   using TORRETO.DynamoCore.Calculation;
   using TORRETO.DynamoCore.Common;
-  using TORRETO.DynamoCore.Common.Cuvettes;
+  using static TORRETO.DynamoCore.Common.Cuvettes;
   using TORRETO.DynamoCore.Daemon;
   using TORRETO.DynamoCore.Instrument;
   using TORRETO.FsUtilities;
@@ -610,7 +610,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         public override WAkka.Common.CommonActions.ActionBase<TResult, WAkka.EventSourced.EventSourcedExtra<TSnapshot>> Invoke(MeasurementProgram.Progress.Count newCount)
         {
-          return MeasurementProgram.Progress.arr<TResult, TSnapshot>(this.itemsPerMeasurement, this.makeMsg, this.recv, this.totalItems, newCount);
+          return MeasurementProgram.Progress.WaitForProgress<TResult, TSnapshot>(this.itemsPerMeasurement, this.makeMsg, this.recv, this.totalItems, newCount);
         }
         public int itemsPerMeasurement;
         public global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<int, double>, MeasurementTypes.CollectionMsg> makeMsg;
@@ -793,7 +793,7 @@ namespace TORRETO.DynamoCore.Collection
           // Every run starts from zero items, zero measurements and zero last progress. So the
           // first positive progress is always reported.
           var x0 = new MeasurementProgram.Progress.Count(0, 0, 0);
-          return MeasurementProgram.Progress.arr<Microsoft.FSharp.Core.Unit, WAkka.EventSourced.NoSnapshotExtra>(this.itemsPerMeasurement, this.makeMsg, this.recv, this.totalItems, x0);
+          return MeasurementProgram.Progress.WaitForProgress<Microsoft.FSharp.Core.Unit, WAkka.EventSourced.NoSnapshotExtra>(this.itemsPerMeasurement, this.makeMsg, this.recv, this.totalItems, x0);
         }
         public int itemsPerMeasurement;
         public global::Microsoft.FSharp.Core.FSharpFunc<global::System.Tuple<int, double>, MeasurementTypes.CollectionMsg> makeMsg;

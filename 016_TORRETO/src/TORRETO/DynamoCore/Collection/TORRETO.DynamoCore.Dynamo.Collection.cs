@@ -111,7 +111,7 @@ namespace TORRETO.DynamoCore.Collection
                 // All three conditions must hold at once before the wait ends.
                 var wanted = Microsoft.FSharp.Collections.ListModule.OfArray(new[]
                 {
-                    InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId.DipCell),
+                    InstrumentSettings.StateElement.NewCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.DipCell),
                     InstrumentSettings.StateElement.NewDoorClosed(true),
                     InstrumentSettings.StateElement.NewLaserEnabled(true)
                 });
@@ -203,7 +203,7 @@ namespace TORRETO.DynamoCore.Collection
                         WorkflowTerminatedStep.Instance,
                         wfActions.TerminateWorkflow<Unit>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("cuvette")));
                 }
-                else if (!cuvette.Value.CuvetteId.Equals(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId.DipCell, Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer))
+                else if (!cuvette.Value.CuvetteId.Equals(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.DipCell, Microsoft.FSharp.Core.LanguagePrimitives.GenericEqualityComparer))
                 {
                     // Temperature lock stops being monitored here but is not started again by
                     // StartDoorMonitoringStep, which only monitors door and laser. It is not in
@@ -393,14 +393,14 @@ namespace TORRETO.DynamoCore.Collection
             }
         }
 
-        internal sealed partial class MeasurementLoopStep : Microsoft.FSharp.Core.FSharpFunc<int, UnitAction>
+        internal sealed partial class CollectNthMeasurement : Microsoft.FSharp.Core.FSharpFunc<int, UnitAction>
         {
             public MeasurementTypes.MeasurementParameters parameters;
             public WorkflowActions.IWorkflowActions wfActions;
             public Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv;
             public Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress;
 
-            internal MeasurementLoopStep(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress)
+            internal CollectNthMeasurement(MeasurementTypes.MeasurementParameters parameters, WorkflowActions.IWorkflowActions wfActions, Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData> collectionDataRecv, Akkling.ActorRefs.IActorRef<MeasurementProgram.Progress.MeasProgress> progress)
             {
                 this.parameters = parameters;
                 this.wfActions = wfActions;

@@ -10,7 +10,7 @@ using WAkka.Common;
 using static WAkka.EventSourced;
 using static WAkka.Simple;
 using static TORRETO.AkkaUtilities.PubSub;
-using TORRETO.DynamoCore.Instrument.Data.Readings;
+using static TORRETO.DynamoCore.Instrument.Data.Readings;
 using static Akkling.ActorRefs;
 using static WAkka.Common.CommonActions;
 

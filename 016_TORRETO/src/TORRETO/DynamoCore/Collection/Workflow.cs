@@ -100,7 +100,7 @@ namespace TORRETO.DynamoCore.Collection
       }
       public override bool Invoke(global::TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate update)
       {
-        global::TORRETO.DynamoCore.Instrument.State.State.ITemperatureState tempState = global::TORRETO.DynamoCore.Instrument.State.State.getTemperatureState.Invoke(update.state);
+        var tempState = global::TORRETO.DynamoCore.Instrument.State.State.getTemperatureState.Invoke(update.state);
         return !object.ReferenceEquals(tempState, null);
       }
       internal static readonly global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.HasTemperatureState instance = new global::TORRETO.DynamoCore.Collection.GetTemperatureLockState.HasTemperatureState();

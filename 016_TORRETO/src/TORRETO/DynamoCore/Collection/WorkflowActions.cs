@@ -13,7 +13,7 @@ namespace TORRETO.DynamoCore.Collection
     /// Every action returns an ActionBase bound to EventSourcedExtra with NoSnapshotExtra, so each
     /// runs inside an event-sourced WAkka workflow that keeps no snapshots.
     /// </summary>
-    internal static class WorkflowActions
+    internal static partial class WorkflowActions
     {
         [Serializable]
         internal sealed class StopActionFunc<a> : FSharpFunc<Unit, CommonActions.ActionBase<a, EventSourcedExtra<NoSnapshotExtra>>>

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
 using PlateTypes = TORRETO.DynamoCore.Instrument.PlateTypes;
-using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId;
+using CuvetteId = TORRETO.DynamoCore.Instrument.State.CuvetteId.yz;
 
 
 namespace TORRETO.DynamoCore.Collection{
@@ -356,7 +356,7 @@ public static partial class WorkflowTypes{
         {return 0;}
       // Hashing is delegated to the shared WorkflowTypes helper, which takes the comparer, so the
       // hash follows the same per-case field rules as structural equality.
-      return WorkflowTypes.HashWorkflowErrorType(comp, this, null);
+      return WorkflowTypes.HashWorkflowError(comp, this, null);
     }
 
     public sealed override int GetHashCode(){
@@ -376,7 +376,7 @@ public static partial class WorkflowTypes{
       // when their payloads match, and payloads are compared only once the case is known.
       return (workflowErrorType!=null 
         && _tag==workflowErrorType._tag 
-        && WorkflowTypes.EqualsWorkflowErrorTypeWithComparer(this, workflowErrorType, comp, null));
+        && WorkflowTypes.EqualsWorkflowErrorWithComparer(this, workflowErrorType, comp, null));
     }
 
     public bool Equals(WorkflowErrorType obj) {
@@ -387,7 +387,7 @@ public static partial class WorkflowTypes{
       // check again comes before comparing payloads.
       return (obj!=null 
         && _tag==obj._tag 
-        && WorkflowTypes.EqualsWorkflowErrorType(this, obj, null));
+        && WorkflowTypes.EqualsWorkflowError(this, obj, null));
     }
     
     public sealed override bool Equals(object obj){
@@ -399,7 +399,7 @@ public static partial class WorkflowTypes{
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof(CollectionFailedDebugTypeProxy))]
+    [DebuggerTypeProxy(typeof(CollectionFailedDebugView))]
     internal class CollectionFailed:WorkflowErrorType
     {
       [DebuggerNonUserCode]
@@ -423,7 +423,7 @@ public static partial class WorkflowTypes{
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof(CalculationErrorDebugTypeProxy))]
+    [DebuggerTypeProxy(typeof(CalculationErrorDebugView))]
     internal class CalculationError:WorkflowErrorType
     {
       [DebuggerNonUserCode]
@@ -447,7 +447,7 @@ public static partial class WorkflowTypes{
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof(CalculationFailedDebugTypeProxy))]
+    [DebuggerTypeProxy(typeof(CalculationFailedDebugView))]
     internal class CalculationFailed:WorkflowErrorType
     {
       [DebuggerNonUserCode]
@@ -471,7 +471,7 @@ public static partial class WorkflowTypes{
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof(RecoveryErrorDebugTypeProxy))]
+    [DebuggerTypeProxy(typeof(RecoveryErrorDebugView))]
     internal class RecoveryError:WorkflowErrorType
     {
       [DebuggerNonUserCode]
@@ -508,7 +508,7 @@ public static partial class WorkflowTypes{
     [Serializable]
     [SpecialName]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof(PersistentRejectionDebugTypeProxy))]
+    [DebuggerTypeProxy(typeof(PersistentRejectionDebugView))]
     internal class PersistentRejection:WorkflowErrorType
     {
       [DebuggerNonUserCode]

@@ -54,13 +54,13 @@ namespace TORRETO.DynamoCore.Collection
       internal class ConductivityTooLowForCuvette : WorkflowErrorType
       {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item;
+        internal readonly TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item;
         /// <summary>
         /// Tag 17. The payload names the cuvette whose conductivity was too low.
         /// </summary>
-        internal ConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId item) : base(17) => this.item = item;
+        internal ConductivityTooLowForCuvette(TORRETO.DynamoCore.Instrument.State.CuvetteId.yz item) : base(17) => this.item = item;
         [CompilationMapping(SourceConstructFlags.Field, 17, 0)]
-        internal TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId Item => this.item;
+        internal TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item => this.item;
       }
       [Serializable]
       [System.Runtime.CompilerServices.SpecialName]
@@ -194,7 +194,7 @@ namespace TORRETO.DynamoCore.Collection
         internal WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette _obj;
         public ConductivityTooLowForCuvetteDebugView(WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette obj) => this._obj = obj;
         [CompilationMapping(SourceConstructFlags.Field, 17, 0)]
-        public TORRETO.DynamoCore.Instrument.State.CuvetteId.CuvetteId Item => this._obj.item;
+        public TORRETO.DynamoCore.Instrument.State.CuvetteId.yz Item => this._obj.item;
       }
 
       [System.Runtime.CompilerServices.SpecialName]

@@ -162,7 +162,7 @@ namespace TORRETO.DynamoCore.Collection
         /// </summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
-        internal sealed class Context<wfResult> : IEquatable<WorkflowTypes.Context<wfResult>>, IStructuralEquatable
+        internal sealed partial class Context<wfResult> : IEquatable<WorkflowTypes.Context<wfResult>>, IStructuralEquatable
         {
             /// <summary>
             /// Receives the single termination event for this workflow; its message type is tied to
@@ -275,7 +275,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // Hashing uses the same fields as equality, so contexts that compare equal also
                 // hash equal.
-                return WorkflowTypes.HashContext<wfResult>(comp, this, (IEnumerable)null);
+                return WorkflowTypes.HashContext<wfResult>(comp, this, null);
             }
 
             public sealed override int GetHashCode()
@@ -287,7 +287,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public bool Equals(object obj, IEqualityComparer comp)
             {
-                return WorkflowTypes.EqualsContext<wfResult>(this, obj, comp, (IEnumerable)null);
+                return WorkflowTypes.EqualsContext<wfResult>(this, obj, comp, null);
             }
 
             /// <summary>
@@ -481,7 +481,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public int GetHashCode(IEqualityComparer comp)
             {
-                return WorkflowTypes.HashCollectionData(comp, (object)this, (IEnumerable)null);
+                return WorkflowTypes.HashCollectionData(comp, this, null);
             }
 
             public sealed override int GetHashCode()
@@ -496,7 +496,7 @@ namespace TORRETO.DynamoCore.Collection
                 if (!(obj is WorkflowTypes.CollectionData other) || this._tag != other._tag)
                     return false;
                 else
-                    return WorkflowTypes.EqualsCollectionData(this, other, comp, (IEnumerable)null);
+                    return WorkflowTypes.EqualsCollectionData(this, other, comp, null);
             }
         }
     }

@@ -365,11 +365,11 @@ namespace TORRETO.DynamoCore.Collection
                     global::TORRETO.DynamoCore.Collection.WorkflowTypes.StopAction<result, a> stopAction = global::TORRETO.DynamoCore.Collection.WorkflowTypes.StopAction<result, a>.Instance;
                     // The error carries both the storage exception and the boxed result. Whoever
                     // handles the terminated event gets the same two details that were logged.
-                    global::TORRETO.DynamoCore.Instrument.WorkflowTypes.WorkflowErrorType i = global::TORRETO.DynamoCore.Instrument.WorkflowTypes.WorkflowErrorType.NewPersistentRejection(reason, (object) res);
+                    global::TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowErrorType i = global::TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowErrorType.NewPersistentRejection(reason, (object) res);
                     // bindBase runs the send first and then continues into StopAction. The
                     // terminated event therefore goes to ctx.bgo before the actor stops. Swapping
                     // the order would stop the actor without reporting the failure.
-                    return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.Unit, result, WAkka.EventSourced.EventSourcedExtra<a>>(stopAction, global::WAkka.Common.CommonActions.send<global::TORRETO.DynamoCore.Instrument.WorkflowTypes.WorkflowTerminatedEvent<wfResult>, WAkka.EventSourced.EventSourcedExtra<a>>(ctx.bgo, global::TORRETO.DynamoCore.Instrument.WorkflowTypes.WorkflowTerminatedEvent<wfResult>.NewWorkflowError(i)));
+                    return global::WAkka.Common.CommonActions.bindBase<global::Microsoft.FSharp.Core.Unit, result, WAkka.EventSourced.EventSourcedExtra<a>>(stopAction, global::WAkka.Common.CommonActions.send<global::TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowTerminatedEvent<wfResult>, WAkka.EventSourced.EventSourcedExtra<a>>(ctx.bgo, global::TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowTerminatedEvent<wfResult>.NewWorkflowError(i)));
                 }
 
                 // Anything that is neither recovery-done nor rejected is assumed to be a

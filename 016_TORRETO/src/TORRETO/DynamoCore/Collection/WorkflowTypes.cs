@@ -175,8 +175,8 @@ namespace TORRETO.DynamoCore.Collection
         case 15:
           WorkflowTypes.WorkflowErrorType.ActionError actionError1 = (WorkflowTypes.WorkflowErrorType.ActionError) @this;
           WorkflowTypes.WorkflowErrorType.ActionError actionError2 = (WorkflowTypes.WorkflowErrorType.ActionError) that;
-          DaemonActions.Types.ActionError leftActionError = actionError1.item;
-          DaemonActions.Types.ActionError rightActionError = actionError2.item;
+          TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError leftActionError = actionError1.item;
+          TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionError rightActionError = actionError2.item;
           return leftActionError.Equals(rightActionError, comp);
         case 16:
           WorkflowTypes.WorkflowErrorType.StateMissingError stateMissingError1 = (WorkflowTypes.WorkflowErrorType.StateMissingError) @this;
@@ -188,8 +188,8 @@ namespace TORRETO.DynamoCore.Collection
         case 17:
           WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette tooLowForCuvette1 = (WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette) @this;
           WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette tooLowForCuvette2 = (WorkflowTypes.WorkflowErrorType.ConductivityTooLowForCuvette) that;
-          CuvetteId.CuvetteId leftCuvette = tooLowForCuvette1.item;
-          CuvetteId.CuvetteId rightCuvette = tooLowForCuvette2.item;
+          CuvetteId.yz leftCuvette = tooLowForCuvette1.item;
+          CuvetteId.yz rightCuvette = tooLowForCuvette2.item;
           return leftCuvette.Equals(rightCuvette, comp);
         case 20:
           WorkflowTypes.WorkflowErrorType.MoveToWellFailed moveToWellFailed1 = (WorkflowTypes.WorkflowErrorType.MoveToWellFailed) @this;
@@ -452,7 +452,7 @@ namespace TORRETO.DynamoCore.Collection
       CommonActions.ActionBase<result, SimpleExtra> action,
       Unit unitVar0)
     {
-      return CommonActions.bindBase<Logger, result, EventSourcedExtra<evt>>(new WorkflowTypes.LiftSimpleActionFunc<wfResult, result, evt>(ctx, action), CommonActions.getLogger<EventSourcedExtra<evt>>());
+      return CommonActions.bindBase<Logger, result, EventSourcedExtra<evt>>(new WorkflowTypes.PersistActionBinder<wfResult, result, evt>(ctx, action), CommonActions.getLogger<EventSourcedExtra<evt>>());
     }
 
     [Serializable]

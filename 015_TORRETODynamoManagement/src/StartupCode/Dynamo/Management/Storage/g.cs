@@ -35,7 +35,7 @@ namespace TORRETO.Dynamo.Management.Storage
     {
         [CompilationMapping(SourceConstructFlags.ObjectType)]
         [Serializable]
-        internal class Serializer : ItemStorageActor.ISerializer<ColorStore>
+        public class Serializer : ItemStorageActor.ISerializer<ColorStore>
         {
             byte[] ItemStorageActor.ISerializer<ColorStore>.Serialize(ColorStore item) => Google.Protobuf.MessageExtensions.ToByteArray(D2P.colorStoreToPb(item));
 

@@ -34,13 +34,11 @@ using WAkka.Common;
 using static WAkka.EventSourced;
 using Akka.Persistence;
 using Microsoft.FSharp.Core;
-using TORRETO.Analysis.Conductivity;
 using NLog;
-using TORRETO.DataQuality.Analysis;
 
 
 [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Module)]
-public static class ConductivityWorkflow
+public static partial class ConductivityWorkflow
 {
 	/// <summary>
 	/// Returns the same logger instance each time rather than creating one per access.
@@ -73,7 +71,7 @@ public static class ConductivityWorkflow
 		{
 			return ConductivityTypes.ConductivityMsg.FinishedConductivity;
 		}
-		WorkflowTypes.WorkflowError error = failed.item;
+		WorkflowTypes.WorkflowErrorType error = failed.item;
 		// Tags are the case indexes of the WorkflowError union; reordering or inserting cases in
 		// that union shifts these numbers and silently changes which failure is reported.
 		switch (error.Tag)
@@ -106,7 +104,7 @@ public static class ConductivityWorkflow
 	/// workflow body.
 	/// </summary>
 	[global::System.Serializable]
-	internal sealed class ConductivityWorkflowBody : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<WorkflowActions.IWorkflowActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
+	internal sealed partial class ConductivityWorkflowBody : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<WorkflowActions.IWorkflowActions, global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
 	{
 		public ConductivityTypes.ConductivityParameters parameters;
 		public global::Akkling.ActorRefs.IActorRef<ConductivityTypes.ConductivityMsg> recv;
@@ -124,7 +122,7 @@ public static class ConductivityWorkflow
 	/// instead.
 	/// </summary>
 	[global::System.Serializable]
-	internal sealed class ConductivityWorkflowAdapter : global::Microsoft.FSharp.Core.FSharpFunc<WorkflowTypes.Context<ConductivityTypes.ConductivityResult>, global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>>
+	internal sealed partial class ConductivityWorkflowAdapter : global::Microsoft.FSharp.Core.FSharpFunc<WorkflowTypes.Context<ConductivityTypes.ConductivityResult>, global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>>
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public global::Microsoft.FSharp.Core.FSharpFunc<WorkflowActions.IWorkflowActions, global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<WorkflowTypes.WorkflowData>, global::WAkka.Common.CommonActions.ActionBase<global::Microsoft.FSharp.Core.Unit, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>> func2;
@@ -178,7 +176,7 @@ public static class ConductivityWorkflow
 	/// Keeps the actor factory the calculation step uses as its parent.
 	/// </summary>
 	[global::System.Serializable]
-	internal sealed class CalculationStep : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<WorkflowActions.IWorkflowActions, WorkflowTypes.CollectionData, global::WAkka.Common.CommonActions.ActionBase<ConductivityTypes.ConductivityResult, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
+	internal sealed partial class CalculationStep : global::Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<WorkflowActions.IWorkflowActions, WorkflowTypes.CollectionData, global::WAkka.Common.CommonActions.ActionBase<ConductivityTypes.ConductivityResult, global::WAkka.EventSourced.EventSourcedExtra<global::WAkka.EventSourced.NoSnapshotExtra>>>
 	{
 		public global::Akka.Actor.IActorRefFactory parent;
 		[global::System.Diagnostics.DebuggerNonUserCode]

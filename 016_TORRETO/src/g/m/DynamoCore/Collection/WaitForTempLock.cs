@@ -3,7 +3,7 @@ using Akka.Actor;
 using Akka.Persistence;
 using Akkling;
 using Akkling.Persistence;
-using AkkaUtilities;
+using TORRETO.AkkaUtilities;
 using g.m.DynamoCore.Instrument;
 using Microsoft.FSharp.Core;
 using NLog;
