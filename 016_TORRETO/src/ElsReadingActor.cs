@@ -100,7 +100,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<StopMeasurement, string>, Unit, string, string, StopMeasurement>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 
@@ -119,7 +119,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ElectrodeInfo, string>, Unit, string, string, ElectrodeInfo>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
             
     }
@@ -152,7 +152,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<SampleInfo, string>, Unit, string, string, SampleInfo>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
         
     }
@@ -174,7 +174,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<ElsParameters, string>, Unit, string, string, ElsParameters>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 
@@ -193,7 +193,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<InstParameters, string>, Unit, string, string, InstParameters>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 
@@ -228,7 +228,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<AdaptiveElsParameters, string>, Unit, string, string, AdaptiveElsParameters>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 
@@ -251,7 +251,7 @@ public static partial class ElsReadingActor
 
         public override string? ToString()
         {
-            return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<CalculatedAdaptiveElsParameters, string>, Unit, string, string, CalculatedAdaptiveElsParameters>("%+A")).Invoke(this);
+            return TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 
@@ -538,7 +538,7 @@ public static partial class ElsReadingActor
             internal int Tag => 0;
 
             public override string ToString() => 
-                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<MobilityCalculatorMsg, string>, Unit, string, string, MobilityCalculatorMsg>("%+A")).Invoke(this);
+                TORRETO.DynamoCore.Collection.Printing.show(this);
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ public static partial class ElsReadingActor
             }
 
             public override string ToString() => 
-                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<StandardErrorResult, string>, Unit, string, string, StandardErrorResult>("%+A")).Invoke(this);
+                TORRETO.DynamoCore.Collection.Printing.show(this);
         }
             
         /// <summary>
@@ -591,7 +591,7 @@ public static partial class ElsReadingActor
             }
 
             public override string ToString() => 
-                ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
+                TORRETO.DynamoCore.Collection.Printing.show(this);
         }
     }
 }

@@ -498,11 +498,7 @@ namespace TORRETO{
                         /// </summary>
                         public override string ToString(){
                             return
-                                ExtraTopLevelOperators
-                                    .PrintFormatToString<FSharpFunc<WaiterMsg, string>>(
-                                        new PrintfFormat<FSharpFunc<WaiterMsg,string>,Unit,string,string,WaiterMsg>
-                                            ("%+A"))
-                                    .Invoke(this);
+                                TORRETO.DynamoCore.Collection.Printing.show(this);
                         }
 
                         public int GetHashCode(IEqualityComparer comp){

@@ -296,8 +296,7 @@ namespace TORRETO.DynamoCore.Collection
                 }
 
                 public override string ToString() =>
-                    ExtraTopLevelOperators.PrintFormatToString(
-                        new PrintfFormat<FSharpFunc<AutoLevelingFinalState, string>, Unit, string, string, AutoLevelingFinalState>("%+A")).Invoke(this);
+                    TORRETO.DynamoCore.Collection.Printing.show(this);
 
                 public int CompareTo(AutoLevelingFinalState obj)
                 {
@@ -404,8 +403,7 @@ namespace TORRETO.DynamoCore.Collection
                 }
 
                 public override string ToString() =>
-                    ExtraTopLevelOperators.PrintFormatToString(
-                        new PrintfFormat<FSharpFunc<State, string>, Unit, string, string, State>("%+A")).Invoke(this);
+                    TORRETO.DynamoCore.Collection.Printing.show(this);
 
                 public int CompareTo(State obj)
                 {

@@ -181,7 +181,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectElsData.ElsCollectionParameters, string>>(new PrintfFormat<FSharpFunc<CollectElsData.ElsCollectionParameters, string>, Unit, string, string, CollectElsData.ElsCollectionParameters>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             /// <summary>
@@ -327,7 +327,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectElsData.ElsReadingResponse, string>>(new PrintfFormat<FSharpFunc<CollectElsData.ElsReadingResponse, string>, Unit, string, string, CollectElsData.ElsReadingResponse>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             public int CompareTo(CollectElsData.ElsReadingResponse obj)
@@ -544,7 +544,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectElsData.MobilityReadingsResult, string>>(new PrintfFormat<FSharpFunc<CollectElsData.MobilityReadingsResult, string>, Unit, string, string, CollectElsData.MobilityReadingsResult>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             public int CompareTo(CollectElsData.MobilityReadingsResult obj)
@@ -1348,7 +1348,7 @@ namespace TORRETO.DynamoCore.Collection
 
                 public override string ToString()
                 {
-                    return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectElsData.RunConductivity.RunConductivityParameters, string>>(new PrintfFormat<FSharpFunc<CollectElsData.RunConductivity.RunConductivityParameters, string>, Unit, string, string, CollectElsData.RunConductivity.RunConductivityParameters>("%+A")).Invoke(this);
+                    return TORRETO.DynamoCore.Collection.Printing.show(this);
                 }
 
                 public int CompareTo(CollectElsData.RunConductivity.RunConductivityParameters obj)
@@ -1844,7 +1844,7 @@ namespace TORRETO.DynamoCore.Collection
 
                 public override string ToString()
                 {
-                    return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectElsData.Private.FieldModeCheckResult, string>>(new PrintfFormat<FSharpFunc<CollectElsData.Private.FieldModeCheckResult, string>, Unit, string, string, CollectElsData.Private.FieldModeCheckResult>("%+A")).Invoke(this);
+                    return TORRETO.DynamoCore.Collection.Printing.show(this);
                 }
 
                 public int CompareTo(CollectElsData.Private.FieldModeCheckResult obj)

@@ -78,7 +78,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // Prints the case name with its payload, for example LaserPower 12.5. The
                 // data-collection log relies on this text to tell changes apart.
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Settings, string>>(new PrintfFormat<FSharpFunc<Settings, string>, Unit, string, string, Settings>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
             
             /// <summary>

@@ -339,7 +339,7 @@ namespace TORRETO.DynamoCore.Collection {
 
                 public override string ToString()
                 {
-                    return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<AttenuationType, string>, Unit, string, string, AttenuationType>("%+A")).Invoke(this);
+                    return TORRETO.DynamoCore.Collection.Printing.show(this);
                 }
 
                 public int CompareTo(AttenuationType obj)

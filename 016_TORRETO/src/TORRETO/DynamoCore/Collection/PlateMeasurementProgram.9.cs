@@ -150,8 +150,7 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     // Prints the case name with its payload, for example a NextMeasurementId
                     // notice shows its id.
-                    return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<MeasProgress, string>>(
-                        new PrintfFormat<FSharpFunc<MeasProgress, string>, Unit, string, string, MeasProgress>("%+A")).Invoke(this);
+                    return TORRETO.DynamoCore.Collection.Printing.show(this);
                 }
 
                 /// <summary>

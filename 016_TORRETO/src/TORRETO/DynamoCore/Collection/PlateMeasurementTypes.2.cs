@@ -138,8 +138,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString(
-                    new PrintfFormat<FSharpFunc<AcquireImageError, string>, Unit, string, string, AcquireImageError>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             /// <summary>

@@ -157,8 +157,7 @@ namespace TORRETO.DynamoCore.Collection
       {
         // ToString renders the case name and its fields in F# %+A layout, so log text changes if a
         // case or a field is renamed.
-        return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<PlateDlsError, string>>(
-          new PrintfFormat<FSharpFunc<PlateDlsError, string>, Unit, string, string, PlateDlsError>("%+A")).Invoke(this);
+        return TORRETO.DynamoCore.Collection.Printing.show(this);
       }
       public int CompareTo(PlateDlsError obj)
       {

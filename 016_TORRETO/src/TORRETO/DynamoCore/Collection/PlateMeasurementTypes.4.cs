@@ -237,8 +237,7 @@ namespace TORRETO.DynamoCore.Collection
             public FSharpOption<FSharpResult<byte[], AcquireImageError>> image => _image;
 
             public override string ToString() =>
-                ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CalculatedMeasurement, string>>(
-                    new PrintfFormat<FSharpFunc<CalculatedMeasurement, string>, Unit, string, string, CalculatedMeasurement>("%+A")).Invoke(this);
+                TORRETO.DynamoCore.Collection.Printing.show(this);
 
             public int CompareTo(CalculatedMeasurement obj) =>
                 CompareTo(obj, LanguagePrimitives.GenericComparer);

@@ -173,7 +173,7 @@ namespace TORRETO.DynamoCore.Collection
             /// </summary>
             public override string ToString()
             {
-                return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString((PrintfFormat<FSharpFunc<CollectionMsg, string>, Unit, string, string>)new PrintfFormat<FSharpFunc<CollectionMsg, string>, Unit, string, string, CollectionMsg>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             /// <summary>

@@ -76,7 +76,7 @@ namespace TORRETO.DynamoCore.Collection {
       }
 
       public override string ToString() {
-        return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<RunLeakCheck.LeakCheckStatus, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<RunLeakCheck.LeakCheckStatus, string>, Microsoft.FSharp.Core.Unit, string, string, RunLeakCheck.LeakCheckStatus>("%+A")).Invoke(this);
+        return TORRETO.DynamoCore.Collection.Printing.show(this);
       }
 
       public int CompareTo(RunLeakCheck.LeakCheckStatus obj) {
@@ -311,7 +311,7 @@ namespace TORRETO.DynamoCore.Collection {
       }
 
       public override string ToString() {
-        return Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<RunLeakCheck.LeakCheckInitialData, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<RunLeakCheck.LeakCheckInitialData, string>, Microsoft.FSharp.Core.Unit, string, string, RunLeakCheck.LeakCheckInitialData>("%+A")).Invoke(this);
+        return TORRETO.DynamoCore.Collection.Printing.show(this);
       }
 
       /// <summary>

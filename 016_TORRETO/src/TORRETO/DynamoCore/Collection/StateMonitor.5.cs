@@ -118,7 +118,7 @@ namespace TORRETO.DynamoCore.Collection
                 [global::System.Diagnostics.DebuggerHidden]
                 public override string ToString()
                 {
-                    return global::Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<global::Microsoft.FSharp.Core.FSharpFunc<ElementType, string>>(new global::Microsoft.FSharp.Core.PrintfFormat<global::Microsoft.FSharp.Core.FSharpFunc<ElementType, string>,global::Microsoft.FSharp.Core.Unit,string,string,ElementType>("%+A")).Invoke(this);
+                    return TORRETO.DynamoCore.Collection.Printing.show(this);
                 }
                 [global::System.Diagnostics.DebuggerStepThrough]
                 public int CompareTo(ElementType obj)

@@ -126,7 +126,7 @@ namespace TORRETO.DynamoCore.Collection
             internal FSharpList<InstrumentSettings.StateElement> elements { get { return this._elements; } }
             internal StateMonitoringActor(IActorRef<IActorRef<StateCheckResult>> act, FSharpList<InstrumentSettings.StateElement> elements) { this._act = act; this._elements = elements;}
             public override string ToString() {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateMonitoringActor, string>>(new PrintfFormat<FSharpFunc<StateMonitoringActor, string>, Unit, string, string, StateMonitoringActor>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
             /// <summary>
             /// Orders first by the actor reference and then by the element list, the same two
@@ -388,7 +388,7 @@ namespace TORRETO.DynamoCore.Collection
                 return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateMonitoring.Timeout, string>>(new PrintfFormat<FSharpFunc<StateMonitoring.Timeout, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
             public override string ToString() {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateMonitoring.Timeout, string>>(new PrintfFormat<FSharpFunc<StateMonitoring.Timeout, string>, Unit, string, string, StateMonitoring.Timeout>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
             public int CompareTo(StateMonitoring.Timeout obj) {
                 if (object.ReferenceEquals(this, null)) {
@@ -675,7 +675,7 @@ namespace TORRETO.DynamoCore.Collection
                 return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateMonitoring.StageDone, string>>(new PrintfFormat<FSharpFunc<StateMonitoring.StageDone, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
             }
             public override string ToString() {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<StateMonitoring.StageDone, string>>(new PrintfFormat<FSharpFunc<StateMonitoring.StageDone, string>, Unit, string, string, StateMonitoring.StageDone>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
             public int CompareTo(StateMonitoring.StageDone obj) {
                 if (object.ReferenceEquals(this, null)) {
