@@ -178,7 +178,7 @@ namespace TORRETO.DynamicsTouch.Server
 				{
 					try
 					{
-						return SeqModule.TryHead(File.ReadLines(Directories.directories.InstrumentFile));
+						return SeqModule.TryHead(System.IO.File.ReadLines(Directories.directories.InstrumentFile));
 					}
 					catch (Exception)
 					{

@@ -67,7 +67,7 @@ namespace TORRETO.Dynamo.ClientManagement {
 
                 // The router is spawned as a child of this actor, so it stops when the facade
                 // stops.
-                var router = Router.start(ctx, clientId, ps, facadePs.workflow.workflowManager, facadePs.dispatch);
+                var router = Router.start(ctx, clientId, ps, facadePs.workflow.cmds, facadePs.dispatch);
                 
                 return aim(clientId, ps, facadePs, ctx, router, 1, facadePs.dispatch, dispatchers);
             })));
@@ -87,7 +87,7 @@ namespace TORRETO.Dynamo.ClientManagement {
                 Dispatcher.start<FSharpList<ConnectedUser>>(newCtx, $"client-list-dispatch-{clientId}-{index}", facadePs.clientListSub,
                     FuncConvert.FromAction<FSharpList<ConnectedUser>>(users =>
                         dispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewConnectedUsers(users)))));
-                Dispatcher.start<WorkflowManager.WorkflowUpdate>(newCtx, $"collecting-id-dispatch-{clientId}-{index}", facadePs.workflow.workflowUpdateSub,
+                Dispatcher.start<WorkflowManager.WorkflowUpdate>(newCtx, $"collecting-id-dispatch-{clientId}-{index}", facadePs.workflow.updates,
                     FuncConvert.FromAction<WorkflowManager.WorkflowUpdate>(update => {
                         // Only a running update for this client's own id is forwarded; updates for
                         // other clients and other update kinds are dropped.
@@ -118,7 +118,7 @@ namespace TORRETO.Dynamo.ClientManagement {
                     index,
                     newCtx,
                     ps.dataManagement.storageSpaceSubMgr,
-                    facadePs.workflow.workflowAlarmSub));
+                    facadePs.workflow.workflowAlarmsSub));
                 Dispatcher.startErrorReporter(newCtx, index, ps.errorReporter, dispatch);
                 Dispatcher.startLeakCheck(newCtx, index, ps.leakCheck.subscriptionManager, dispatch);
                 Dispatcher.startColorStore(newCtx, index, ps.cStore.subscriptionManager, dispatch);

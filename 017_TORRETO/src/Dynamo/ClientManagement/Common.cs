@@ -9,7 +9,7 @@ using TORRETO.FsUtilities;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
-  public static class Common
+  public static partial class Common
   {
 
     // converts a value to something sensible

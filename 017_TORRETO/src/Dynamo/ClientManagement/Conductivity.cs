@@ -4,10 +4,12 @@ using Akkling;
 using ActorRefs = Akkling.ActorRefs;
 using Microsoft.FSharp.Core;
 using static WAkka.Simple.Actions;
+using Receive = WAkka.Simple.Actions.Receive;
 using TORRETO.AkkaUtilities;
 using TORRETO.DynamoCore.Calculation;
 using TORRETO.DynamoCore.Collection;
 using static TORRETO.FablePoc.WebGateway.Shared;
+using Workflow = TORRETO.DynamoCore.Collection.Workflow;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
@@ -94,21 +96,21 @@ namespace TORRETO.Dynamo.ClientManagement
                 {
                     // The two progress messages only forward state to the client and keep the same
                     // handler, so the stored result is left alone.
-                    case ConductivityTypes.ConductivityMsg.Tags.SettingParameters:
+                    case Tags.ConductivityMsg.SettingInstrumentParameters:
                         dispatch.Invoke(
                             ClientMsg.NewWorkflowStoreResponse(
                                 WorkflowStoreResponseMsg.NewConductivityState(ConductivityState.SettingInstrumentParameters)));
 
                         return HandleMessagesResult<ConductivityTypes.ConductivityMsg, Unit>.Continue;
 
-                    case ConductivityTypes.ConductivityMsg.Tags.MeasuringConductivity:
+                    case Tags.ConductivityMsg.CollectingConductivity:
                         dispatch.Invoke(
                             ClientMsg.NewWorkflowStoreResponse(
                                 WorkflowStoreResponseMsg.NewConductivityState(ConductivityState.CollectingConductivity)));
 
                         return HandleMessagesResult<ConductivityTypes.ConductivityMsg, Unit>.Continue;
 
-                    case ConductivityTypes.ConductivityMsg.Tags.GotConductivity:
+                    case Tags.ConductivityMsg.GotConductivity:
                     {
                         var received = ((ConductivityTypes.ConductivityMsg.GotConductivity)msg).Item;
 
@@ -128,7 +130,7 @@ namespace TORRETO.Dynamo.ClientManagement
                             handleMessages(dispatch, logger, newResult));
                     }
 
-                    case ConductivityTypes.ConductivityMsg.Tags.FinishedConductivity:
+                    case Tags.ConductivityMsg.FinishedConductivity:
                         // An F# None option is represented as null, so this checks whether any
                         // GotConductivity came before the finish message.
                         if (result != null)

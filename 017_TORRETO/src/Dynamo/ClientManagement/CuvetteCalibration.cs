@@ -217,7 +217,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         internal static global::Microsoft.FSharp.Core.FSharpResult<global::System.Tuple<double, global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> requireSlsAndCuvette(global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.Args args, double wavelength)
         {
-            global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> slsResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>, global::TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>(new global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>("Attempt to calibrate cuvette with no SLS", global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError.SlsMissing), args._instrument.bij.info.constants.slsConstants);
+            global::Microsoft.FSharp.Core.FSharpResult<global::TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> slsResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>, global::TORRETO.DynamoCore.Instrument.InstrumentConstants.SlsConstants>(new global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>("Attempt to calibrate cuvette with no SLS", global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError.SlsMissing), args._instrument.selected.info.constants.slsConstants);
             if (slsResult.Tag == 1)
             {
                 return global::Microsoft.FSharp.Core.FSharpResult<global::System.Tuple<double, global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>>.NewError(slsResult.ErrorValue);
@@ -236,11 +236,11 @@ namespace TORRETO.Dynamo.ClientManagement
         /// order, and stops at the first failure. On failure the client is sent a CalibrationError
         /// state and the caller gets only the text message.
         /// </summary>
-        internal static global::Microsoft.FSharp.Core.FSharpResult<global::Akkling.ActorRefs.IActorRef<global::Types.WorkflowMsg>, string> startCalibration(global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.Args args)
+        internal static global::Microsoft.FSharp.Core.FSharpResult<global::Akkling.ActorRefs.IActorRef<global::TORRETO.Dynamo.ClientManagement.Types.WorkflowMsg>, string> startCalibration(global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.Args args)
         {
             // A missing laser value is turned into None, so an instrument with no laser fails with
             // NoWavelength before any other check runs.
-            global::Microsoft.FSharp.Core.FSharpResult<double, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> wavelengthResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>, double>(new global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>("Attempt to calibrate cuvette with no wavelength", global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError.NoWavelength), (args._instrument.bij.info.constants.laser == null) ? null : global::Microsoft.FSharp.Core.FSharpOption<double>.Some(args._instrument.bij.info.constants.laser.Value.wavelength));
+            global::Microsoft.FSharp.Core.FSharpResult<double, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> wavelengthResult = global::FsToolkit.ErrorHandling.Result.requireSome<global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>, double>(new global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>("Attempt to calibrate cuvette with no wavelength", global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError.NoWavelength), (args._instrument.selected.info.constants.laser == null) ? null : global::Microsoft.FSharp.Core.FSharpOption<double>.Some(args._instrument.selected.info.constants.laser.Value.wavelength));
             // A wavelength failure skips the SLS and cuvette checks entirely.
             global::Microsoft.FSharp.Core.FSharpResult<global::System.Tuple<double, global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>> checkResult = (wavelengthResult.Tag == 1) ? global::Microsoft.FSharp.Core.FSharpResult<global::System.Tuple<double, global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>, global::System.Tuple<string, global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError>>.NewError(wavelengthResult.ErrorValue) : global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.requireSlsAndCuvette(args, wavelengthResult.ResultValue);
             if (checkResult.Tag == 1)
@@ -250,7 +250,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 // The client learns of the failure only through this dispatch, because the
                 // returned Error holds just the message string.
                 args._dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewCalibrationError(error))));
-                return global::Microsoft.FSharp.Core.FSharpResult<global::Akkling.ActorRefs.IActorRef<global::Types.WorkflowMsg>, string>.NewError(message);
+                return global::Microsoft.FSharp.Core.FSharpResult<global::Akkling.ActorRefs.IActorRef<global::TORRETO.Dynamo.ClientManagement.Types.WorkflowMsg>, string>.NewError(message);
             }
             return global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.awp(args, checkResult, null);
         }
@@ -623,7 +623,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// </summary>
         [global::System.Serializable]
         [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.RecordType | global::Microsoft.FSharp.Core.SourceConstructFlags.NonPublicRepresentation)]
-        internal sealed class Args
+        internal sealed partial class Args
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal global::Akka.Actor.IActorRefFactory _parent;
@@ -635,7 +635,7 @@ namespace TORRETO.Dynamo.ClientManagement
             internal int _index;
 
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            internal global::Types.Instrument _instrument;
+            internal global::TORRETO.Dynamo.ClientManagement.Types.Instrument _instrument;
 
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             internal global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette> _cuvettes;
@@ -689,7 +689,7 @@ namespace TORRETO.Dynamo.ClientManagement
             }
 
             [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
-            internal global::Types.Instrument instrument
+            internal global::TORRETO.Dynamo.ClientManagement.Types.Instrument instrument
             {
                 get
                 {
@@ -769,7 +769,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 }
             }
 
-            internal Args(global::Akka.Actor.IActorRefFactory parent, int clientId, int index, global::Types.Instrument instrument, global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette> cuvettes, string cuvetteName, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> calcActor, global::Microsoft.FSharp.Core.FSharpFunc<global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg, global::Microsoft.FSharp.Core.Unit> dispatch, global::Akkling.ActorRefs.IActorRef<global::TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>> calRecv, global::Microsoft.FSharp.Core.FSharpFunc<global::Akka.Actor.IActorRefFactory, global::Microsoft.FSharp.Core.FSharpFunc<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationParameters, global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg>, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Collection.Workflow.Cancel>>>> startCal, global::TORRETO.DynamoCore.Collection.CalibrationTypes.CalibrationMode mode, double temperature)
+            internal Args(global::Akka.Actor.IActorRefFactory parent, int clientId, int index, global::TORRETO.Dynamo.ClientManagement.Types.Instrument instrument, global::Microsoft.FSharp.Collections.FSharpList<global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette> cuvettes, string cuvetteName, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> calcActor, global::Microsoft.FSharp.Core.FSharpFunc<global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg, global::Microsoft.FSharp.Core.Unit> dispatch, global::Akkling.ActorRefs.IActorRef<global::TORRETO.Dynamo.Management.Database.ItemStorageActor.Msg<global::TORRETO.DynamoCore.Common.Cuvettes.Cuvette>> calRecv, global::Microsoft.FSharp.Core.FSharpFunc<global::Akka.Actor.IActorRefFactory, global::Microsoft.FSharp.Core.FSharpFunc<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationParameters, global::Microsoft.FSharp.Core.FSharpFunc<global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg>, global::Akkling.ActorRefs.IActorRef<global::TORRETO.DynamoCore.Collection.Workflow.Cancel>>>> startCal, global::TORRETO.DynamoCore.Collection.CalibrationTypes.CalibrationMode mode, double temperature)
             {
                 this._parent = parent;
                 this._clientId = clientId;

@@ -284,7 +284,7 @@ namespace TORRETO.Dynamo.ClientManagement
             double laserWavelength = constants.laser != null ? constants.laser.Value.wavelength * 1.0 : 0.0;
             // Without laser constants, the wavelength is 0 and the class falls back to
             // NanostarDefault.
-            Shared.WavelengthClass wavelengthClass = constants.laser != null ? wavelengthClassMapper(constants.laser.Value.wavelengthClass) : Shared.WavelengthClass.NanostarDefault;
+            Shared.WavelengthClass wavelengthClass = constants.laser != null ? ParametersHandlers.translateWavelengthToFrontEnd(constants.laser.Value.wavelengthClass) : Shared.WavelengthClass.NanostarDefault;
             bool fanControl = instrumentInfo.capabilities.fan;
             bool fanControlEnabled = constants.fanControl != null ? constants.fanControl.Value.fanControlEnabled : false;
             bool fanControlViewEnabled = constants.fanControl != null ? constants.fanControl.Value.fanControlViewEnabled : false;
@@ -859,7 +859,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override Shared.Preset Invoke(TORRETO.DynamoCore.Common.Presets.DynamoPreset preset)
             {
-                return PresetHandlers.translatePresetToFrontEnd(preset);
+                return PresetHandlers.translateDynamoPresetForExpActor(preset);
             }
         }
 

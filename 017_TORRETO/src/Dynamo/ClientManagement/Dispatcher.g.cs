@@ -38,7 +38,7 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             FSharpResult<PresetUserParameters, string> resultUpp = ps.preset.userParameters switch
             {
-                UserParameters.UserCuvetteParams cp => CuvetteUserParamsHandlers.translateToBackEndForPreset((
+                UserParameters.UserCuvetteParams cp => CuvetteUserParamsHandlers.translateToBackEndForPreset(new PresetTranslationInput(
                         cp.item, ps.cuvettes, ps.selectedInstrument, ps.solvents, ps.preset.wavelengthClass,
                         ps.preset.workflow)) switch
                 {
@@ -113,33 +113,33 @@ namespace TORRETO.Dynamo.ClientManagement
             var elsParameters = preset.userParameters.elsParameters switch
             {
                 { Value: { } elsParams } => new ELSParameters(
-                    ZetaPotentialModel: ParametersHandlers.translateZetaPotentialModelToFrontEnd(elsParams.zetaPotentialModel),
-                    IonicStrength: elsParams.ionicStrength * 1.0,
-                    UseRhFromDlsMeasurement: elsParams.useRhFromDlsMeasurement,
-                    Rh: elsParams.rH * 1.0,
-                    ElectricFieldFrequency: elsParams.electricFieldFrequency * 1.0,
-                    ElsCollectionPeriod: elsParams.elsCollectionPeriod * 1.0,
-                    AdaptiveElsCollectionOn: elsParams.adaptiveElsCollectionOn,
-                    AdaptiveRelStdErrorThreshold: elsParams.adaptiveRelStdErrorThreshold * 1.0,
-                    AdaptiveAbsStdErrorThreshold: elsParams.adaptiveAbsStdErrorThreshold * 1.0,
-                    AdaptiveFieldStrength:
+                    zetaPotentialModel: ParametersHandlers.translateZetaPotentialModelToFrontEnd(elsParams.zetaPotentialModel),
+                    ionicStrength: elsParams.ionicStrength * 1.0,
+                    useRhFromDlsMeasurement: elsParams.useRhFromDlsMeasurement,
+                    rH: elsParams.rH * 1.0,
+                    electricFieldFrequency: elsParams.electricFieldFrequency * 1.0,
+                    elsCollectionPeriod: elsParams.elsCollectionPeriod * 1.0,
+                    adaptiveElsCollectionOn: elsParams.adaptiveElsCollectionOn,
+                    adaptiveRelStdErrorThreshold: elsParams.adaptiveRelStdErrorThreshold * 1.0,
+                    adaptiveAbsStdErrorThreshold: elsParams.adaptiveAbsStdErrorThreshold * 1.0,
+                    adaptiveFieldStrength:
                     ParametersHandlers.translateElsAdaptiveFieldStrengthToFrontEnd(elsParams.adaptiveFieldStrength),
-                    MaxElsCollectionPeriod: elsParams.maxElsCollectionPeriod * 1.0,
-                    NominalFieldStrength: elsParams.nominalFieldStrength * 1.0
+                    maxElsCollectionPeriod: elsParams.maxElsCollectionPeriod * 1.0,
+                    nominalFieldStrength: elsParams.nominalFieldStrength * 1.0
                 ),
                 _ => new ELSParameters(
-                    ZetaPotentialModel: ZetaPotentialModel.Henry,
-                    IonicStrength: 0.0,
-                    UseRhFromDlsMeasurement: true,
-                    Rh: 0.0,
-                    ElectricFieldFrequency: 10.0,
-                    ElsCollectionPeriod: 15.0,
-                    AdaptiveElsCollectionOn: true,
-                    AdaptiveRelStdErrorThreshold: 20.0,
-                    AdaptiveAbsStdErrorThreshold: 0.5,
-                    AdaptiveFieldStrength: ElsAdaptiveFieldStrength.Medium,
-                    MaxElsCollectionPeriod: 180.0,
-                    NominalFieldStrength: ElsAdaptiveFieldStrength.Medium.ToFloat())
+                    zetaPotentialModel: ZetaPotentialModel.Henry,
+                    ionicStrength: 0.0,
+                    useRhFromDlsMeasurement: true,
+                    rH: 0.0,
+                    electricFieldFrequency: 10.0,
+                    elsCollectionPeriod: 15.0,
+                    adaptiveElsCollectionOn: true,
+                    adaptiveRelStdErrorThreshold: 20.0,
+                    adaptiveAbsStdErrorThreshold: 0.5,
+                    adaptiveFieldStrength: ElsAdaptiveFieldStrength.Medium,
+                    maxElsCollectionPeriod: 180.0,
+                    nominalFieldStrength: ElsAdaptiveFieldStrength.Medium.ToFloat())
             };
 
             var userParameters = UserParameters.NewUserCuvetteParams(
@@ -169,7 +169,7 @@ namespace TORRETO.Dynamo.ClientManagement
             var workflow =
                 ParametersHandlers.translateWorkflowToFrontEnd(preset.userParameters switch
                 {
-                    PresetUserParameters.CuvetteParameters cpp => TORRETO.DynamoCore.Common.Translate
+                    PresetUserParameters.CuvetteParameters cpp => ParametersHandlers
                         .translateWorkflowFromSlsAndEls(cpp.Item.slsParameters, cpp.Item.elsParameters),
                     PresetUserParameters.PlateParameters plp => plp.Item.workflow,
                     _ => throw new Exception()

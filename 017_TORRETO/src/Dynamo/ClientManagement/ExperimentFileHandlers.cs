@@ -38,7 +38,7 @@ namespace TORRETO.Dynamo.ClientManagement {
     static FSharpResult<Unit, Exception> error(Exception err) => FSharpResult<Unit, Exception>.NewError(err);
 
     static TORRETO.Dynamo.ProtocolBuffers.Instrument.Instrument makeInstrumentFromExpInfo(ExperimentInfoRehydrationInfo expInfo) =>
-      InstrumentD2P.makeInstrument(new InstrumentD2P.MakeInstrumentProps(
+      InstrumentD2P.makeInstrument(new InstrumentD2P.MakeInstrumentArgs(
         FSharpOption<InstrumentConstants.DlsAngles>.Some(expInfo.dlsAngles),
         FSharpOption<double[]>.Some(expInfo.dlsDelayTimes),
         expInfo.elsConstants,
@@ -75,13 +75,13 @@ namespace TORRETO.Dynamo.ClientManagement {
       var migrationResult = Migration.handleDatabaseMigration((cancel, ps.experimentFilePath.Invoke(experiment.name), ps.getArchiveFilePath, ps.getDynamoDatabase));
       if (migrationResult.IsError) return error(migrationResult.ErrorValue);
 
-      var db = ps.getDynamoDatabase.Invoke(ps.experimentFilePath.Invoke(experiment.name));
+      using var db = ps.getDynamoDatabase.Invoke(ps.experimentFilePath.Invoke(experiment.name));
 
-      var expInfoWithIdResult = DynamoExperimentFile.getExperimentInfoWithId(db, cancel).Result;
+      var expInfoWithIdResult = ExperimentFileDb.getExperimentInfoWithId(db, cancel).Result;
       if (expInfoWithIdResult.IsError) return error(expInfoWithIdResult.ErrorValue);
       var expInfo = expInfoWithIdResult.ResultValue.expInfo;
 
-      var measurementsResult = DynamoExperimentFile.getMeasurements(db, cancel).Result;
+      var measurementsResult = ExperimentFileDb.getMeasurements(db, cancel).Result;
       if (measurementsResult.IsError) return error(measurementsResult.ErrorValue);
       var measurementsWithId = measurementsResult.ResultValue;
 
@@ -128,7 +128,7 @@ namespace TORRETO.Dynamo.ClientManagement {
         (FSharpFunc<ClientMsg, Unit> dispatch, FSharpFunc<string, string> experimentFilePath, int experimentId, FSharpList<Experiment> experiments, FSharpFunc<string, IDynamoDatabase> getDynamoDatabase, FSharpMap<CollectionInfo, MeasurementId> measurementIdsMap, FSharpList<MeasurementsQuery> queries, ActorRefs.IActorRef<ExperimentFileMsg> self) ps,
         CancellationToken cancel, IDynamoDatabase db, FSharpList<MeasurementResult> measurements) {
       // Data quality is sent before the measurements and image, in that order.
-      var dataQualities = ListModule.Map(FuncConvert.FromFunc<Measurement, DataQuality>(meas => meas.dataQuality), measurements);
+      var dataQualities = ListModule.Map(FuncConvert.FromFunc<MeasurementResult, DataQuality>(meas => meas.dataQuality), measurements);
 
       var result = ClientMsg.NewResultStoreResponse(ResultStoreResponseMsg.NewDataQuality(MeasurementCommon.DataQualityCalculation.translateDataQuality(dataQualities)));
       ps.dispatch.Invoke(result);
@@ -143,13 +143,13 @@ namespace TORRETO.Dynamo.ClientManagement {
     internal static FSharpList<MeasurementId> measurementIdsOfQuery(
         (FSharpFunc<ClientMsg, Unit> dispatch, FSharpFunc<string, string> experimentFilePath, int experimentId, FSharpList<Experiment> experiments, FSharpFunc<string, IDynamoDatabase> getDynamoDatabase, FSharpMap<CollectionInfo, MeasurementId> measurementIdsMap, FSharpList<MeasurementsQuery> queries, ActorRefs.IActorRef<ExperimentFileMsg> self) ps,
         MeasurementsQuery query) {
-      // The query's well and scan number must both match; the query's box and boy values become
-      // the row and column of the position.
-      var well = new Position(query.cat.box, query.cat.boy);
+      // The query's well and scan number must both match; the query's well gives the row and
+      // column of the position.
+      var well = new Position(query.well.row, query.well.col);
       var measurementIdsMap = ps.measurementIdsMap;
 
       var requested = MapModule.Filter(
-        FuncConvert.FromFunc<CollectionInfo, MeasurementId, bool>((collectionInfo, _) => collectionInfo.well.Equals(well) && collectionInfo.scanNum == query.cas),
+        FuncConvert.FromFunc<CollectionInfo, MeasurementId, bool>((collectionInfo, _) => collectionInfo.well.Equals(well) && collectionInfo.scanNum == query.scanNum),
         measurementIdsMap);
 
       // Each key comes from the filtered map itself, so TryFind always succeeds and every
@@ -171,7 +171,7 @@ namespace TORRETO.Dynamo.ClientManagement {
     internal static bool isQueriedCollection(
         (FSharpFunc<ClientMsg, Unit> dispatch, FSharpFunc<string, string> experimentFilePath, int experimentId, FSharpList<Experiment> experiments, FSharpFunc<string, IDynamoDatabase> getDynamoDatabase, FSharpMap<CollectionInfo, MeasurementId> measurementIdsMap, MeasurementsQuery query, ActorRefs.IActorRef<ExperimentFileMsg> self) ps,
         Position well, CollectionInfo collectionInfo) =>
-      collectionInfo.well.Equals(well) && collectionInfo.scanNum == ps.query.cas;
+      collectionInfo.well.Equals(well) && collectionInfo.scanNum == ps.query.scanNum;
 
     public static T handleLoadWellImage<T>(
       FSharpFunc<string, FSharpFunc<FSharpFunc<CancellationToken, Task<FSharpResult<Unit, Exception>>>, T>> runTask,
@@ -197,7 +197,7 @@ namespace TORRETO.Dynamo.ClientManagement {
       // experiment, and moving the file is left to renameExperimentFile.
       using var db = ps.getDynamoDatabase.Invoke(ps.experimentFilePath.Invoke(experiment.name));
 
-      var expInfoWithIdResult = DynamoExperimentFile.getExperimentInfoWithId(db, cancel).Result;
+      var expInfoWithIdResult = ExperimentFileDb.getExperimentInfoWithId(db, cancel).Result;
       if (expInfoWithIdResult.IsError) return FSharpResult<(Experiment, Experiment), Exception>.NewError(expInfoWithIdResult.ErrorValue);
       var expId = expInfoWithIdResult.ResultValue.id;
       var expInfo = expInfoWithIdResult.ResultValue.expInfo;
@@ -213,7 +213,7 @@ namespace TORRETO.Dynamo.ClientManagement {
         expInfo.timestamp,
         expInfo.version));
 
-      var updateResult = DynamoExperimentFile.updateExperimentInfo(db, expId, experimentInfo, cancel).Result;
+      var updateResult = ExperimentFileDb.updateExperimentInfo(db, expId, experimentInfo, cancel).Result;
       if (updateResult.IsError) return FSharpResult<(Experiment, Experiment), Exception>.NewError(updateResult.ErrorValue);
 
       var renamedExperiment = new Experiment(experiment.Id, ps.experimentName, experiment.date, experiment.instrumentType, experiment.workflow);
@@ -351,7 +351,7 @@ namespace TORRETO.Dynamo.ClientManagement {
       }
 
       internal static FSharpResult<MigrationCheckResult, Exception> checkIfMigrationNeeded(IDynamoDatabase db, CancellationToken cancel) {
-        var expInfoWithIdResult = DynamoExperimentFile.getExperimentInfoWithId(db, cancel).Result;
+        var expInfoWithIdResult = ExperimentFileDb.getExperimentInfoWithId(db, cancel).Result;
         if (expInfoWithIdResult.IsError) return FSharpResult<MigrationCheckResult, Exception>.NewError(expInfoWithIdResult.ErrorValue);
 
         // Versions 0 and 1 need migrating; every other value, including versions above the current
@@ -388,17 +388,17 @@ namespace TORRETO.Dynamo.ClientManagement {
       internal static FSharpResult<Unit, Exception> migrateDatabaseFromV0ToV1(IDynamoDatabase db, CancellationToken cancel) {
         logger.Info("Migrating database from version 0 to version 1");
 
-        var expInfoWithIdResult = DynamoExperimentFile.getExperimentInfoWithId(db, cancel).Result;
+        var expInfoWithIdResult = ExperimentFileDb.getExperimentInfoWithId(db, cancel).Result;
         if (expInfoWithIdResult.IsError) return error(expInfoWithIdResult.ErrorValue);
         var currentExpInfoWithId = expInfoWithIdResult.ResultValue;
         var currentExpInfo = currentExpInfoWithId.expInfo;
 
-        var measurementsResult = DynamoExperimentFile.getMeasurements(db, cancel).Result;
+        var measurementsResult = ExperimentFileDb.getMeasurements(db, cancel).Result;
         if (measurementsResult.IsError) return error(measurementsResult.ErrorValue);
         var measurementsWithId = measurementsResult.ResultValue;
 
         var renumberedMeasurements = ListModule.MapIndexed(
-          FuncConvert.FromFunc<int, Tuple<MeasurementId, Measurement>, TypedMeasurementData>((i, measurementWithId) => {
+          FuncConvert.FromFunc<int, Tuple<MeasurementId, MeasurementResult>, TypedMeasurementData>((i, measurementWithId) => {
             var (measurementId, measurement) = measurementWithId;
             var collInfo = measurement.plateCollectionInfo;
             // A measurement without plate collection info stays without it; the others get their
@@ -408,7 +408,7 @@ namespace TORRETO.Dynamo.ClientManagement {
               ? null
               : FSharpOption<CollectionInfo>.Some(new CollectionInfo(i, collInfo.Value.measNum, collInfo.Value.scanNum, collInfo.Value.well));
 
-            var renumbered = new Measurement(
+            var renumbered = new MeasurementResult(
               measurement.timestamp,
               measurement.cumulants,
               measurement.regularization,
@@ -460,7 +460,7 @@ namespace TORRETO.Dynamo.ClientManagement {
           null,
           1));
 
-        var infoUpdateResult = DynamoExperimentFile.updateExperimentInfo(db, currentExpInfoWithId.id, experimentInfo, cancel).Result;
+        var infoUpdateResult = ExperimentFileDb.updateExperimentInfo(db, currentExpInfoWithId.id, experimentInfo, cancel).Result;
         if (infoUpdateResult.IsError) return error(infoUpdateResult.ErrorValue);
 
         return ok(null);
@@ -469,12 +469,12 @@ namespace TORRETO.Dynamo.ClientManagement {
       internal static FSharpResult<Unit, Exception> migrateDatabaseFromV1ToV2(IDynamoDatabase db, CancellationToken cancel, string expFilePath) {
         logger.Info("Migrating database from version 1 to version 2");
 
-        var expInfoWithIdResult = DynamoExperimentFile.getExperimentInfoWithId(db, cancel).Result;
+        var expInfoWithIdResult = ExperimentFileDb.getExperimentInfoWithId(db, cancel).Result;
         if (expInfoWithIdResult.IsError) return error(expInfoWithIdResult.ErrorValue);
         var currentExpInfoWithId = expInfoWithIdResult.ResultValue;
         var currentExpInfo = currentExpInfoWithId.expInfo;
 
-        var firstMeasResult = DynamoExperimentFile.getFirstMeasurement(db, cancel).Result;
+        var firstMeasResult = ExperimentFileDb.getFirstMeasurement(db, cancel).Result;
         if (firstMeasResult.IsError) return error(firstMeasResult.ErrorValue);
         var firstMeas = firstMeasResult.ResultValue;
 
@@ -491,7 +491,7 @@ namespace TORRETO.Dynamo.ClientManagement {
           FSharpOption<DateTime>.Some(timestamp),
           4));
 
-        var updateResult = DynamoExperimentFile.updateExperimentInfo(db, currentExpInfoWithId.id, experimentInfo, cancel).Result;
+        var updateResult = ExperimentFileDb.updateExperimentInfo(db, currentExpInfoWithId.id, experimentInfo, cancel).Result;
         if (updateResult.IsError) return error(updateResult.ErrorValue);
 
         return ok(null);
@@ -577,7 +577,7 @@ namespace TORRETO.Dynamo.ClientManagement {
       /// </summary>
       internal static FSharpMap<CollectionInfo, MeasurementId> createMeasurementIdMap(FSharpList<Tuple<MeasurementId, MeasurementResult>> measurementsWithId) {
         return MapModule.OfList(ListModule.Choose(
-          FuncConvert.FromFunc<Tuple<MeasurementId, Measurement>, FSharpOption<Tuple<CollectionInfo, MeasurementId>>>(e =>
+          FuncConvert.FromFunc<Tuple<MeasurementId, MeasurementResult>, FSharpOption<Tuple<CollectionInfo, MeasurementId>>>(e =>
             e.Item2.plateCollectionInfo == null
               ? null
               : FSharpOption<Tuple<CollectionInfo, MeasurementId>>.Some(new Tuple<CollectionInfo, MeasurementId>(e.Item2.plateCollectionInfo.Value, e.Item1))),
@@ -590,11 +590,11 @@ namespace TORRETO.Dynamo.ClientManagement {
       /// </summary>
       internal static FSharpList<MeasurementResult> getMeasurementsFromFirstWell<T>(PlateUserParameters platePs, FSharpList<Tuple<T, MeasurementResult>> measurementsWithId) {
         var firstSelectedWell = ListModule.TryHead(platePs.selectedWells);
-        if (firstSelectedWell == null) return FSharpList<Measurement>.Empty;
+        if (firstSelectedWell == null) return FSharpList<MeasurementResult>.Empty;
 
         var firstWellInfo = (scanNum: 0, well: firstSelectedWell.Value);
 
-        bool Predicate(Tuple<T, Measurement> tuple) {
+        bool Predicate(Tuple<T, MeasurementResult> tuple) {
           var (_, measurement) = tuple;
           var collInfo = measurement.plateCollectionInfo;
 
@@ -602,8 +602,8 @@ namespace TORRETO.Dynamo.ClientManagement {
         }
 
         var measurementsFromFirstWell = ListModule.Map(
-          FuncConvert.FromFunc<Tuple<T, Measurement>, Measurement>(e => e.Item2),
-          ListModule.Filter(FuncConvert.FromFunc<Tuple<T, Measurement>, bool>(Predicate), measurementsWithId));
+          FuncConvert.FromFunc<Tuple<T, MeasurementResult>, MeasurementResult>(e => e.Item2),
+          ListModule.Filter(FuncConvert.FromFunc<Tuple<T, MeasurementResult>, bool>(Predicate), measurementsWithId));
         return measurementsFromFirstWell;
       }
     }

@@ -205,5 +205,23 @@ namespace TORRETO.Dynamo.ClientManagement
                 return ActorEffect<object>.Ignore;
             }
         }
+
+        /// <summary>
+        /// The UDP port instruments answer detection queries on (the instrument stand-in's; no file
+        /// of the code names one).
+        /// </summary>
+        internal const int detectionPort = 30000;
+
+        /// <summary>
+        /// The subscribable instrument detector (StartInstrumentDetector's default): 014's detector
+        /// publishes the detected instrument list to a pub-sub that gives the latest list to each
+        /// new subscriber.
+        /// </summary>
+        internal static IActorRef<Subscribe<InstrumentDetectionActor.InstrumentDetectionMsg>> startInstrumentDetector(IActorRefFactory parent)
+        {
+            var ps = startPubSubSystemAlwaysUpdateInitial<string, InstrumentDetectionActor.InstrumentDetectionMsg>(parent, FSharpOption<string>.Some("instrument-detection"), null);
+            InstrumentDetectionActor.start(parent, detectionPort, ps.pub);
+            return ps.sub;
+        }
     }
 }

@@ -953,7 +953,7 @@ namespace TORRETO.Dynamo.ClientManagement
             internal StartInstrumentDetector() {
             }
             public override IActorRef<Subscribe<InstrumentDetectionActor.InstrumentDetectionMsg>> Invoke(IActorRefFactory parent) {
-                return InstrumentDetectionActor.start(parent);
+                return startInstrumentDetector(parent);
             }
             internal static readonly StartInstrumentDetector Instance = new StartInstrumentDetector();
         }

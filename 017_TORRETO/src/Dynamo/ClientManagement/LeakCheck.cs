@@ -1,5 +1,6 @@
 using System;
 using static TORRETO.FablePoc.WebGateway.Shared;
+using Workflow = TORRETO.DynamoCore.Collection.Workflow;
 using static TORRETO.DynamoCore.Collection.Workflow;
 using TORRETO.DynamoCore.Collection;
 using Microsoft.FSharp.Core;

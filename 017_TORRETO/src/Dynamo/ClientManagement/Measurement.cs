@@ -107,7 +107,7 @@ namespace TORRETO.Dynamo.ClientManagement
             // empty list of qualities.
             var dataQualities = ListModule.Map(DataQualityOf.Instance, measurements);
             string tempName;
-            var userName = args.wfParams.name;
+            var userName = args.wfParams.resultName;
             // An empty name means the user gave none, so one is built from the workflow and a
             // timestamp; any non-empty name is used unchanged.
             if (string.Equals(userName, ""))
@@ -199,7 +199,7 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             // ELS parameters are translated before the cuvette lookup and carried through to the
             // setup.
-            var elsPs = MeasurementCommon.translateElsParams(args.workflow, cuvetteParams.elsParams);
+            var elsPs = MeasurementCommon.translateElsParams(args.workflow, cuvetteParams.elsParameters);
             // The cuvette is found by exact, case-sensitive name. With duplicate names the first
             // in the list wins, and a missing name gives an error that quotes the requested name.
             var findCuvette = ListModule.TryFind(new CuvetteNameMatches(args), args.cuvettes);
@@ -218,9 +218,9 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             // SLS constants are optional and are passed on as they are; only the wavelength is
             // resolved here.
-            var slsConsts = inst.state.info.constants.slsConstants;
+            var slsConsts = inst.selected.info.constants.slsConstants;
             WavelengthClass wavelengthClass;
-            FSharpOption<LaserConstants> laser = inst.state.info.constants.laser;
+            FSharpOption<LaserConstants> laser = inst.selected.info.constants.laser;
             FSharpOption<WavelengthClass> frontEndWavelength;
             // Without laser constants the wavelength is unknown, so NanostarDefault is used in its
             // place.
@@ -247,7 +247,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             // SLS parameter translation can fail; its error message is passed on unchanged as the
             // result of the whole chain.
-            var i = MeasurementCommon.translateSlsParams(slsConsts, wavelengthClass, args.workflow, cuvetteParams.slsParams);
+            var i = MeasurementCommon.translateSlsParams(slsConsts, wavelengthClass, args.workflow, cuvetteParams.slsParameters);
             if (!i.IsOk)
             {
                 return FSharpResult<CuvetteSetup<Cuvette, DlsConstants, FSharpOption<ElsParameters>, Types.Instrument, FSharpOption<SlsConstants>, SlsParameters, Solvent>, string>.NewError(i.ErrorValue);
@@ -263,7 +263,7 @@ namespace TORRETO.Dynamo.ClientManagement
         {
             // An instrument without DLS constants cannot take this measurement, so validation
             // stops here.
-            var a = FsToolkit.ErrorHandling.Result.requireSome("Attempt to take dls measurement with no DLS", inst.state.info.constants.dlsConstants);
+            var a = FsToolkit.ErrorHandling.Result.requireSome("Attempt to take dls measurement with no DLS", inst.selected.info.constants.dlsConstants);
             if (!a.IsOk)
             {
                 return FSharpResult<CuvetteSetup<Cuvette, DlsConstants, FSharpOption<ElsParameters>, Types.Instrument, FSharpOption<SlsConstants>, SlsParameters, Solvent>, string>.NewError(a.ErrorValue);
@@ -671,11 +671,11 @@ namespace TORRETO.Dynamo.ClientManagement
                                                 }
                                                 else
                                                 {
-                                                    if (msg.IsDone)
+                                                    if (msg.IsFinished)
                                                     {
-                                                        // On Done the measurements gathered so far are
+                                                        // On Finished the measurements gathered so far are
                                                         // finished and stored. With no GotMeasurement before
-                                                        // Done, the list is empty and the name falls back to
+                                                        // Finished, the list is empty and the name falls back to
                                                         // the current time.
                                                         return Measurement.finishMeasurements(args, dispatch, userPs, logger, measurements, null
                                                         );

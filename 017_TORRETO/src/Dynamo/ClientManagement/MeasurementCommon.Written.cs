@@ -52,5 +52,24 @@ namespace TORRETO.Dynamo.ClientManagement
                     accumulateAverages(avgPos, avgNeg, ((IEnumerable<ElsReading>)readings).GetEnumerator()));
             return done != null ? FSharpOption<ElsAveragedData>.Some(new ElsAveragedData(freqs, avgPos, avgNeg)) : null;
         }
+
+        // The measurement-level values translateMeasurements shows: the means over the
+        // measurement's DLS acquisitions (013's Measurement has them per acquisition only).
+        // No acquisitions give an empty ACF and NaN.
+
+        /// <summary>Element-wise mean of the acquisitions' ACFs (as long as the shortest one).</summary>
+        internal static double[] measurementAcf(TORRETO.DynamoCore.Common.Measurements.Measurement meas)
+        {
+            var acfs = meas.acqs.Select(a => a.Acf).ToArray();
+            if (acfs.Length == 0) return Array.Empty<double>();
+            int n = acfs.Min(a => a.Length);
+            return Enumerable.Range(0, n).Select(i => acfs.Average(a => a[i])).ToArray();
+        }
+
+        internal static double measurementTemperature(TORRETO.DynamoCore.Common.Measurements.Measurement meas) =>
+            meas.acqs.IsEmpty ? double.NaN : meas.acqs.Average(a => a.Temperature);
+
+        internal static double measurementDlsIntensity(TORRETO.DynamoCore.Common.Measurements.Measurement meas) =>
+            meas.acqs.IsEmpty ? double.NaN : meas.acqs.Average(a => a.DlsIntensity);
     }
 }

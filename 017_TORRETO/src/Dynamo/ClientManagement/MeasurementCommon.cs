@@ -307,13 +307,13 @@ namespace TORRETO.Dynamo.ClientManagement
                                 : FSharpResult<double, string>.NewError(mmr.ErrorValue));
                     }
 
-                    var acfs = meas.Acf;
-                    var temperature = Common.convWithInfHandling(meas.Temperature);
+                    var acfs = measurementAcf(meas);
+                    var temperature = Common.convWithInfHandling(measurementTemperature(meas));
                     var cumulants = translateCumulants(meas.cumulants);
                     var regularization = translateRegularization(meas.regularization);
                     var molarMass = convOptionalResult(meas.molarMass.ToOptionResult);
                     var particleConcentration = convOptionalResult(meas.particleConcentration.ToOptionResult);
-                    var dlsIntensity = Common.convWithInfHandling(meas.DlsIntensity);
+                    var dlsIntensity = Common.convWithInfHandling(measurementDlsIntensity(meas));
                     var turbidity = convOptionalResult(meas.turbidity.ToOptionResult);
                     // translateElsResults and translateElsAveragedResults both read meas.els. The
                     // second one dereferences it directly, so this mapping assumes every

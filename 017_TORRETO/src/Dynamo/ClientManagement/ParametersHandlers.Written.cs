@@ -63,5 +63,23 @@ namespace TORRETO.Dynamo.ClientManagement
 
     public static CommonUserParameters.UserDefinedParam translateUserDefinedParamToBackEnd(S.UserDefinedParam param) =>
       new CommonUserParameters.UserDefinedParam(param.name, param.value, param.unit);
+
+    /// <summary>
+    /// The workflow a cuvette experiment or preset ran, from its SLS and ELS parameters (called
+    /// TORRETO.DynamoCore.Common.Translate.translateWorkflowFromSlsAndEls, which exists nowhere):
+    /// with ELS, Els or (with particle concentration) ElsAndParticleConcentration; without,
+    /// NoSls: Size, MolarMass: MolarMass, ParticleConcentration: ParticleConcentration,
+    /// MolarMassAndParticleConcentration: MolarMass.
+    /// </summary>
+    public static CommonUserParameters.Workflow translateWorkflowFromSlsAndEls<T>(CommonUserParameters.SlsParameters sls, FSharpOption<T> els)
+    {
+      if (els != null)
+        return sls.IsParticleConcentration ? CommonUserParameters.Workflow.ElsAndParticleConcentration : CommonUserParameters.Workflow.Els;
+      if (sls.IsParticleConcentration)
+        return CommonUserParameters.Workflow.ParticleConcentration;
+      if (sls.IsMolarMass || sls.IsMolarMassAndParticleConcentration)
+        return CommonUserParameters.Workflow.MolarMass;
+      return CommonUserParameters.Workflow.Size;
+    }
   }
 }

@@ -40,18 +40,18 @@ public static partial class PlateMeasurement
         Shared.PlateMeasurementError measurementError;
         switch (error.Tag)
         {
-            case MeasTypes.PlateDlsError.Tags.Cancelled:
+            case Tags.PlateDlsError.Cancelled:
                 return Shared.ClientMsg.NewInstrumentStoreResponse(Shared.InstrumentStoreResponseMsg.NewPlateMeasurementState(Shared.PlateMeasurementState.NotCollecting));
-            case MeasTypes.PlateDlsError.Tags.DoorOpen:
+            case Tags.PlateDlsError.DoorOpen:
                 measurementError = Shared.PlateMeasurementError.DoorOpen;
                 break;
-            case MeasTypes.PlateDlsError.Tags.LockoutFailed:
+            case Tags.PlateDlsError.LockoutFailed:
                 measurementError = Shared.PlateMeasurementError.LockoutFailed;
                 break;
-            case MeasTypes.PlateDlsError.Tags.AutoAttenuationFailedError:
+            case Tags.PlateDlsError.AutoAttenuationFailedError:
                 measurementError = Shared.PlateMeasurementError.AutoAttenuationFailedError;
                 break;
-            case MeasTypes.PlateDlsError.Tags.MoveToWellFailed:
+            case Tags.PlateDlsError.MoveToWellFailed:
             {
                 var fail = (MeasTypes.PlateDlsError.MoveToWellFailed)error;
                 var curPos = fail.Item2;
@@ -63,10 +63,10 @@ public static partial class PlateMeasurement
                     new Shared.Position(curPos.row, curPos.col));
                 break;
             }
-            case MeasTypes.PlateDlsError.Tags.StageMovedDuringCollection:
+            case Tags.PlateDlsError.StageMovedDuringCollection:
                 measurementError = Shared.PlateMeasurementError.StageMovedDuringCollection;
                 break;
-            case MeasTypes.PlateDlsError.Tags.LowN2Temperature:
+            case Tags.PlateDlsError.LowN2Temperature:
             {
                 var msg = (MeasTypes.PlateDlsError.LowN2Temperature)error;
                 // The target temperature goes through the infinity-aware conversion so that an
@@ -74,10 +74,10 @@ public static partial class PlateMeasurement
                 measurementError = Shared.PlateMeasurementError.NewLowN2Temperature(Common.convWithInfHandling(msg.target));
                 break;
             }
-            case MeasTypes.PlateDlsError.Tags.StateChangedError:
+            case Tags.PlateDlsError.StateChangedError:
                 measurementError = Shared.PlateMeasurementError.StateChangedError;
                 break;
-            case MeasTypes.PlateDlsError.Tags.WorkflowError:
+            case Tags.PlateDlsError.WorkflowError:
             {
                 var msg = (MeasTypes.PlateDlsError.WorkflowError)error;
                 measurementError = Shared.PlateMeasurementError.NewWorkflowError(msg.Item);
@@ -129,7 +129,7 @@ public static partial class PlateMeasurement
         FSharpResult<IActorRef<SavingActor.ExperimentSavingActorRequestMsg>, string> matchValue = args.startExperimentSavingActor.Invoke(
             new SavingActor.ExperimentSavingActorProps(args.parent, args.createDatabase,
                 DynamoParametrisation.UserParameters.MeasurementUserParameters.NewPlatePs(calPs.userParameters),
-                inst.Item.info, filePath, savingStatusPs.pub, new StopSavingStatusPubSub(savingStatusPs), null));
+                inst.selected.info, filePath, savingStatusPs.pub, new StopSavingStatusPubSub(savingStatusPs), null));
 
         if (!matchValue.IsOk)
         {
@@ -161,7 +161,7 @@ public static partial class PlateMeasurement
         string collectionName = $"plate-meas-{args.clientId}-{args.index}";
         DynamoParametrisation.UserParameters.PlateUserParameters plateParams = PlateUserParamsHandlers.translatePlateParametersToBackEnd(args.workflow, userParams, wellParams);
 
-        FSharpOption<InstrumentConstants.LaserConstants> laser = inst.Item.info.constants.laser;
+        FSharpOption<InstrumentConstants.LaserConstants> laser = inst.selected.info.constants.laser;
         // A missing laser throws instead of returning an error. Unlike the other start checks, it
         // does not reach the NotCollecting dispatch in startPlateWorkflow.
         if (laser == null)
@@ -172,11 +172,11 @@ public static partial class PlateMeasurement
         // Capabilities are read from args.instrument rather than from inst. The two are the same
         // instrument when started through startPlateWorkflow.
         FSharpOption<InfoTypes.InstrumentCapabilities> capabilities = args.instrument != null
-            ? FSharpOption<InfoTypes.InstrumentCapabilities>.Some(args.instrument.Value.Item.info.capabilities)
+            ? FSharpOption<InfoTypes.InstrumentCapabilities>.Some(args.instrument.Value.selected.info.capabilities)
             : null;
 
         MeasTypes.PlateMeasurementParameters calPs = new MeasTypes.PlateMeasurementParameters(collectionName, plateParams, laser.Value.wavelength, dlsConsts,
-            inst.Item.actions, inst.Item.data, inst.Item.dataPub, inst.Item.state, args.calcActor, capabilities);
+            inst.selected.actions, inst.selected.data, inst.selected.dataPub, inst.selected.state, args.calcActor, capabilities);
 
         Private.logger.Info($"Running plate measurement with wellsParameters: {calPs.userParameters.wellsParameters}");
         Private.logger.Info($"Running plate measurement with plate: {calPs.userParameters.plate}");
@@ -186,7 +186,7 @@ public static partial class PlateMeasurement
         // A single timestamp is taken here. It names the result when the experiment name is empty
         // and goes to the saving path, so both describe the same moment.
         DateTime timeStamp = DateTime.Now;
-        string experimentName = args.wfParams.experimentName;
+        string experimentName = args.wfParams.resultName;
         // An empty experiment name gets a generated name from the workflow and the timestamp. Any
         // other name, including whitespace only, is used as given.
         string expName = string.Equals(experimentName, "") ? Shared.makeResultName(args.workflow, timeStamp) : experimentName;
@@ -221,11 +221,11 @@ public static partial class PlateMeasurement
         Unit _arg3)
     {
         Private.ValidationInputParameters inputParams = new Private.ValidationInputParameters(
-            Operators.op_Append(ListModule.Map<Shared.Solvent, DynamoParametrisation.Solvents.Solvent>(SolventToBackEnd.Instance, args.wfParams.newSolvents), args.solvents),
+            Operators.op_Append(ListModule.Map<Shared.Solvent, DynamoParametrisation.Solvents.Solvent>(SolventToBackEnd.Instance, args.wfParams.userSolvents), args.solvents),
             args.workflow, userParams.wellCount, userParams.samples);
         // Well parameters are built only after validateUserParameters has passed, so an invalid
         // setting is reported before any per-well solvent error.
-        FSharpResult<FSharpList<DynamoParametrisation.UserParameters.WellParameters>, string> matchValue = Private.collectWellParameters(inputParams, constants, userParams.wellTraitTemplate, userParams.wellCoordinates, FSharpList<DynamoParametrisation.UserParameters.WellParameters>.Empty);
+        FSharpResult<FSharpList<DynamoParametrisation.UserParameters.WellParameters>, string> matchValue = Private.collectWellParameters(inputParams, constants, userParams.plateTraitTemplate, userParams.selectedWells, FSharpList<DynamoParametrisation.UserParameters.WellParameters>.Empty);
 
         if (!matchValue.IsOk)
         {
@@ -241,8 +241,8 @@ public static partial class PlateMeasurement
         Types.Instrument inst,
         InstrumentConstants.DlsConstants dlsConsts)
     {
-        FSharpOption<InstrumentConstants.SlsConstants> slsConstants = inst.Item.info.constants.slsConstants;
-        Private.Constants constants = new Private.Constants(slsConstants, inst.Item.info.constants.laser);
+        FSharpOption<InstrumentConstants.SlsConstants> slsConstants = inst.selected.info.constants.slsConstants;
+        Private.Constants constants = new Private.Constants(slsConstants, inst.selected.info.constants.laser);
         FSharpResult<Unit, string> vValue = Private.validateUserParameters(userParams);
 
         if (!vValue.IsOk)
@@ -260,7 +260,7 @@ public static partial class PlateMeasurement
     {
         // A missing DLS constant set turns into an error result here, before any settings are
         // validated.
-        FSharpResult<InstrumentConstants.DlsConstants, string> dlsConstsOption = FsToolkit.ErrorHandling.Result.requireSome<string, InstrumentConstants.DlsConstants>("Attempt to take dls measurement with no DLS", inst.Item.info.constants.dlsConstants);
+        FSharpResult<InstrumentConstants.DlsConstants, string> dlsConstsOption = FsToolkit.ErrorHandling.Result.requireSome<string, InstrumentConstants.DlsConstants>("Attempt to take dls measurement with no DLS", inst.selected.info.constants.dlsConstants);
         if (!dlsConstsOption.IsOk)
         {
             return FSharpResult<Tuple<IActorRef<a>, IActorRef<SavingActor.ExperimentSavingActorRequestMsg>>, string>.NewError(dlsConstsOption.ErrorValue);
@@ -733,7 +733,7 @@ public static partial class PlateMeasurement
             var response = (SavingActor.ExperimentSavingActorResponseMsg)msg;
             switch (response.Tag)
             {
-                case SavingActor.ExperimentSavingActorResponseMsg.Tags.SavingMeasurementDone:
+                case Tags.ExperimentSavingActorResponseMsg.SavingMeasurementDone:
                 {
                     var measurementDone = (SavingActor.ExperimentSavingActorResponseMsg.SavingMeasurementDone)response;
                     var totalCount = measurementDone.totalCount;
@@ -741,7 +741,7 @@ public static partial class PlateMeasurement
                     logger.Info($"Experiment saving measurement done: {measCount}/{totalCount}");
                     return SimpleActions.HandleMessagesResult<b, Unit>.Continue;
                 }
-                case SavingActor.ExperimentSavingActorResponseMsg.Tags.StoppingDueToError:
+                case Tags.ExperimentSavingActorResponseMsg.StoppingDueToError:
                 {
                     var error = (SavingActor.ExperimentSavingActorResponseMsg.StoppingDueToError)response;
                     var exception = error.Item;
@@ -757,7 +757,7 @@ public static partial class PlateMeasurement
 
                     return SimpleActions.HandleMessagesResult<b, Unit>.NewIsDone(null);
                 }
-                case SavingActor.ExperimentSavingActorResponseMsg.Tags.SavingDone:
+                case Tags.ExperimentSavingActorResponseMsg.DoneSaving:
                 {
                     logger.Info("Experiment saving done");
 
@@ -789,7 +789,7 @@ public static partial class PlateMeasurement
 
                     return SimpleActions.HandleMessagesResult<b, Unit>.NewIsDone(null);
                 }
-                case SavingActor.ExperimentSavingActorResponseMsg.Tags.Cancelled:
+                case Tags.ExperimentSavingActorResponseMsg.CancelSaving:
                     logger.Info("Experiment saving cancelled");
 
                     handleExpSavingState(state.expSavingState);
@@ -2177,9 +2177,9 @@ public static partial class PlateMeasurement
             {
                 measureFpsFlag = false;
             }
-            // MolarMassWithFps drops to plain MolarMass for any well whose PC-calculation trait is
+            // PlateSls (molar mass with particle concentration) drops to plain MolarMass for any well whose PC-calculation trait is
             // absent or false. Wells on one plate can therefore run different workflows.
-            if (ps.workflow.IsMolarMassWithFps && !measureFpsFlag)
+            if (ps.workflow.IsPlateSls && !measureFpsFlag)
             {
                 wfParam_1 = Shared.Workflow.MolarMass;
             }
@@ -2253,7 +2253,7 @@ public static partial class PlateMeasurement
         {
             // An empty coordinate list is the only case rejected here. Duplicate coordinates pass,
             // and each duplicate becomes its own well entry.
-            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireFalse<string>("No wells selected for plate measurement", userParams.wellCoordinates.TailOrNull == null);
+            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireFalse<string>("No wells selected for plate measurement", userParams.selectedWells.TailOrNull == null);
             if (!progArg0.IsOk)
             {
                 return FSharpResult<Unit, string>.NewError(progArg0.ErrorValue);
@@ -2265,7 +2265,7 @@ public static partial class PlateMeasurement
         internal static FSharpResult<Unit, string> validateAcquisitionCount(Shared.UserPlateParameters userParams, Unit _arg7)
         {
             // The count must be at least 1. Zero and negative counts are rejected.
-            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireTrue<string>("Number of acquisitions must be greater than 0", userParams.numberOfAcquisitions > 0);
+            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireTrue<string>("Number of acquisitions must be greater than 0", userParams.numAcqs > 0);
             if (!progArg0.IsOk)
             {
                 return FSharpResult<Unit, string>.NewError(progArg0.ErrorValue);
@@ -2278,7 +2278,7 @@ public static partial class PlateMeasurement
         {
             // Acquisition time is a double, so any positive value passes, including fractions of a
             // second.
-            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireTrue<string>("Acquisition time must be greater than 0 seconds", userParams.acquisitionTime > 0.0);
+            FSharpResult<Unit, string> progArg0 = FsToolkit.ErrorHandling.Result.requireTrue<string>("Acquisition time must be greater than 0 seconds", userParams.acqTime > 0.0);
             if (!progArg0.IsOk)
             {
                 return FSharpResult<Unit, string>.NewError(progArg0.ErrorValue);
@@ -2289,14 +2289,14 @@ public static partial class PlateMeasurement
 
         internal static FSharpResult<Unit, string> validateWorkflowSpecificParameters(Shared.UserPlateParameters userParams, Unit _arg1)
         {
-            Shared.Workflow workflow = userParams.workflow;
+            Shared.TemperatureRamp workflow = userParams.temperatureRamp;
             FSharpResult<Unit, string> progArg0;
-            // Only the two temperature-ramp workflows need an ending temperature and delta T.
+            // Only the two temperature-ramp kinds (continuous and discrete) need an ending temperature and delta T.
             // Every other workflow passes this step without looking at them.
             switch (workflow.Tag)
             {
-                case Shared.Workflow.Tags.FpTemperatureRamp:
-                case Shared.Workflow.Tags.MolarMassTemperatureRamp:
+                case Shared.TemperatureRamp.Tags.ContinuousTempRamp:
+                case Shared.TemperatureRamp.Tags.DiscreteTempIncrement:
                 {
                     FSharpResult<double, string> matchValue = FsToolkit.ErrorHandling.Result.requireSome<string, double>("Missing ending temperature for temperature ramp", userParams.endingTemperature);
                     if (!matchValue.IsOk)
@@ -2527,7 +2527,7 @@ public static partial class PlateMeasurement
 
             public override bool Invoke(Shared.PlateTraitTemplate.WellTraits wt)
             {
-                return wt.position.Equals((object)well, LanguagePrimitives.GenericEqualityComparer);
+                return wt.well.Equals((object)well, LanguagePrimitives.GenericEqualityComparer);
             }
         }
 

@@ -12,7 +12,7 @@ using Cancel = TORRETO.DynamoCore.Collection.Workflow.Cancel;
 using CalculationMsg = TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg;
 using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 using DlsConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants.DlsConstants;
-using Instrument = TORRETO.Dynamo.Common.Types.Instrument;
+using Instrument = TORRETO.Dynamo.ClientManagement.Types.Instrument;
 using ItemStorageActor = TORRETO.Dynamo.Management.Database.ItemStorageActor;
 using MeasurementResult = TORRETO.DynamoCore.Common.Measurements.Measurement;
 using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
@@ -110,13 +110,13 @@ public static partial class PlateQuickMeasurement {
     /// </summary>
     public static TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError
         translateError(TORRETO.DynamoCore.Collection.PlateQuickMeasurementTypes.PlateQuickMeasurementError failure) {
-        if(failure.IsPlateQuickMeasurementCancelled   ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementCancelled;
-        if(failure.IsPlateQuickMeasurementStateSetError             ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStateSetError;
-        if(failure.IsPlateQuickMeasurementDoorOpen              ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementDoorOpen;
-        if(failure.IsPlateQuickMeasurementMoveToWellFailed   ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementMoveToWellFailed;
-        if(failure.IsPlateQuickMeasurementStageMovedDuringCollection) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStageMovedDuringCollection;
-        if(failure.IsPlateQuickMeasurementLockoutFailed) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementLockoutFailed;
-        if(failure.IsPlateQuickMeasurementStateChangedError             ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStateChangedError;
+        if(failure.IsCancelled   ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementCancelled;
+        if(failure.IsStateSetError             ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStateSetError;
+        if(failure.IsDoorOpen              ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementDoorOpen;
+        if(failure.IsMoveToWellFailed   ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementMoveToWellFailed;
+        if(failure.IsStageMovedDuringCollection) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStageMovedDuringCollection;
+        if(failure.IsLockoutFailed) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementLockoutFailed;
+        if(failure.IsStateChangedError             ) return TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementError.PlateQuickMeasurementStateChangedError;
         if(failure.IsWorkflowError) {
             // IsWorkflowError guarantees the case type, so the cast cannot yield null here; its
             // payload is passed through unchanged.
@@ -135,7 +135,7 @@ public static partial class PlateQuickMeasurement {
 
         return FSharpFunc<PlateQuickMeasurementMsg, HandleMessagesResult<PlateQuickMeasurementMsg, Unit>>.FromConverter(msg => {
             switch(msg) {
-                case not null when msg.IsStartPlateQuickMeasurement:
+                case not null when msg.IsSettingInstrumentParameters:
                 // The default label shares this block with StartPlateQuickMeasurement, so any
                 // message not matched by a later case also reports the
                 // setting-instrument-parameters state and keeps handling; adding a message kind
@@ -144,15 +144,15 @@ public static partial class PlateQuickMeasurement {
                     dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(WorkflowStoreResponseMsg.NewPlateQuickMeasurementState(PlateQuickMeasurementState.PlateQuickMeasSettingInstrumentParameters)));
                     return HandleMessagesResult<PlateQuickMeasurementMsg, Unit>.Continue;
                 }
-                case not null when msg.IsGotMoveToWellResult: {
+                case not null when msg.IsMovingToWell: {
                     dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(WorkflowStoreResponseMsg.NewPlateQuickMeasurementState(PlateQuickMeasurementState.PlateQuickMeasMovingToWell)));
                     return HandleMessagesResult<PlateQuickMeasurementMsg, Unit>.Continue;
                 }
-                case not null when msg.IsGotCollectResult: {
+                case not null when msg.IsCollectingDls: {
                     dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(WorkflowStoreResponseMsg.NewPlateQuickMeasurementState(PlateQuickMeasurementState.PlateQuickMeasCollecting)));
                     return HandleMessagesResult<PlateQuickMeasurementMsg, Unit>.Continue;
                 }
-                case not null when msg.IsDoneCollecting: {
+                case not null when msg.IsDoneCollectingDls: {
                     dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(WorkflowStoreResponseMsg.NewPlateQuickMeasurementState(PlateQuickMeasurementState.PlateQuickMeasDoneCollecting)));
                     return HandleMessagesResult<PlateQuickMeasurementMsg, Unit>.Continue;
                 }
@@ -162,21 +162,21 @@ public static partial class PlateQuickMeasurement {
                     // The handler carries the first measurement forward by returning a new handler
                     // built over the updated result, rather than mutating state; pickFirstResult
                     // is given the current result and a closure that yields this one.
-                    var newResult = pickFirstResult<Measurement>(logger, result, new CliClosure4(res));
+                    var newResult = pickFirstResult<MeasurementResult>(logger, result, new CliClosure4(res));
                     return HandleMessagesResult<PlateQuickMeasurementMsg, Unit>.NewContinueWith(handleMsg(dispatch, logger, newResult));
                 }
-                case not null when msg.IsDoneSettingUpPlateMeasurement: {
+                case not null when msg.IsFinishedPlateQuickMeasurement: {
                     // An FSharpOption of None is represented as null, so this test is the None
                     // check: finishing with no measurement logs an error and dispatches no
                     // finished state to the interface.
                     if(result != null) {
-                        Measurement meas = result.Value;
+                        MeasurementResult meas = result.Value;
                         logger.Info("Dispatching finished measurements");
                         // Both translators take lists, so the single data quality and measurement
                         // are wrapped as one-element lists and element 0 is read back; this relies
                         // on each translation returning at least one item per input.
                         FSharpList<TORRETO.FablePoc.WebGateway.Shared.DataQuality> dataQual = translateDataQuality(FSharpList<TORRETO.DynamoCore.Common.Measurements.DataQuality>.Cons(meas.dataQuality, FSharpList<TORRETO.DynamoCore.Common.Measurements.DataQuality>.Empty));
-                        FSharpList<TORRETO.FablePoc.WebGateway.Shared.Measurement> meases = translateMeasurements(FSharpList<Measurement>.Cons(meas, FSharpList<Measurement>.Empty));
+                        FSharpList<TORRETO.FablePoc.WebGateway.Shared.Measurement> meases = translateMeasurements(FSharpList<MeasurementResult>.Cons(meas, FSharpList<MeasurementResult>.Empty));
                         TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementFinished finished = new TORRETO.FablePoc.WebGateway.Shared.PlateQuickMeasurementFinished(meases[0], dataQual[0]);
                         dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(WorkflowStoreResponseMsg.NewPlateQuickMeasurementState(PlateQuickMeasurementState.NewPlateQuickMeasFinished(finished))));
                     } else {
@@ -366,7 +366,7 @@ public static partial class PlateQuickMeasurement {
         }
 
         public override FSharpOption<MeasurementResult> Invoke(Unit unitVar0) {
-            return FSharpOption<Measurement>.Some(res);
+            return FSharpOption<MeasurementResult>.Some(res);
         }
     }
 
@@ -393,7 +393,7 @@ public static partial class PlateQuickMeasurement {
         
         // The instrument must carry DLS constants; without them the measurement is refused with
         // this message.
-        var instrumentWithConsts = Result.requireSome("Attempt to take dls measurement with no DLS", args.instrument.dlsInst.info.constants.dlsConstants);
+        var instrumentWithConsts = Result.requireSome("Attempt to take dls measurement with no DLS", args.instrument.selected.info.constants.dlsConstants);
         var confirmed = instrumentWithConsts switch {
             {IsOk: true, ResultValue: var insConsts} => confirmInstrumentSetup(args, args.instrument, insConsts),
             {ErrorValue: var e} => FSharpResult<InstrumentSetup<DlsConstants, Instrument, Solvent>, string>.NewError(e)

@@ -423,10 +423,10 @@ namespace TORRETO.Dynamo.ClientManagement
                     for (int i = 0; i < converted.Length; i = i + 1)
                     {
                         AnalyticsStorageActor.SankeyBranch branch = branches[i];
-                        // Each branch keeps its from, __n7588eff1944186bc332873ab and weight
+                        // Each branch keeps its from, to (ahr) and weight
                         // values in the same order. Converted[i] always corresponds to
                         // branches[i].
-                        converted[i] = new TORRETO.FablePoc.WebGateway.Shared.SankeyBranch(branch.from, branch.__n7588eff1944186bc332873ab, branch.weight);
+                        converted[i] = new TORRETO.FablePoc.WebGateway.Shared.SankeyBranch(branch.from, branch.ahr, branch.weight);
                     }
                     // The reply goes to the client through state.dispatch, not back to the
                     // sender.
@@ -624,7 +624,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
 
         [Serializable]
-        internal sealed class WorkflowRequestHandler : Microsoft.FSharp.Core.FSharpFunc<FablePoc.WebGateway.Shared.WorkflowStoreRequestMsg, Microsoft.FSharp.Core.FSharpOption<Private.Evt>>
+        internal sealed partial class WorkflowRequestHandler : Microsoft.FSharp.Core.FSharpFunc<FablePoc.WebGateway.Shared.WorkflowStoreRequestMsg, Microsoft.FSharp.Core.FSharpOption<Private.Evt>>
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             public int clientId;

@@ -29,6 +29,8 @@ using ActionTypes = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
 using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions.Actions;
 using RunActions = TORRETO.DynamoCore.Daemon.DaemonActions.RunActions;
 using Persistence = TORRETO.TouchPersistence.Persistence;
+using Solvent = TORRETO.DynamoCore.Common.Solvents.Solvent;
+using Cuvette = TORRETO.DynamoCore.Common.Cuvettes.Cuvette;
 
 
 // Handle incoming web messages
@@ -145,7 +147,7 @@ namespace TORRETO.Dynamo.ClientManagement
             {
                 // The restart result is discarded and the chain ends in Return of unit, so the
                 // caller always sees a plain unit action.
-                return RunActions.bindAction(Router.ReturnUnit.Instance, DaemonActions.Common.restartInstrument(d, "503734"));
+                return RunActions.bindAction(Router.ReturnUnit.Instance, DaemonCommands.restartInstrument(d, "503734"));
             }
         }
 
@@ -161,7 +163,7 @@ namespace TORRETO.Dynamo.ClientManagement
             {
                 // The loadParameter result is ignored, so the restart runs after the load whatever
                 // its boolean outcome.
-                return RunActions.bindAction(new RestartInstrumentAfterLoad(d), DaemonActions.ignoreResult<bool>(DaemonActions.Common.loadParameter(d, "*")));
+                return RunActions.bindAction(new RestartInstrumentAfterLoad(d), DaemonActions.ignoreResult<bool>(DaemonCommands.loadParameter(d, "*")));
             }
 
             internal static readonly LoadParametersThenRestart Instance = new LoadParametersThenRestart();
@@ -177,7 +179,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override ActionTypes.Action<Unit> Invoke(IActorRef<ControlMsg> d)
             {
-                return DaemonActions.Common.restartInstrument(d, "503734");
+                return DaemonCommands.restartInstrument(d, "503734");
             }
 
             internal static readonly RestartInstrument Instance = new RestartInstrument();
@@ -196,7 +198,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override ActionTypes.Action<Unit> Invoke(IActorRef<ControlMsg> d)
             {
-                return DaemonActions.Common.setDateTime(d, this.dateTime);
+                return DaemonCommands.setDateTime(d, this.dateTime);
             }
         }
 
@@ -239,7 +241,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 // A lockout taken by the override is released at once, so the override only takes
                 // it from its current holder without keeping it. When another party still holds
                 // it, nothing is released.
-                if (!res.IsLockoutHeldByOther)
+                if (!res.IsFailed)
                 {
                     Eventsourced<object> actor = this.ctx;
                     ILoggingAdapter log = actor.Log.Value;

@@ -114,9 +114,9 @@ namespace TORRETO.Dynamo.ClientManagement
         // command checks below.
         if (matchValue != null && matchValue.Value.IsReplaySucceed)
         {
-          var log = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Private.RecoveryState>("Replay succeeded: %P()", new object[]
+          var log = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, int>("Replay succeeded: next workflow %P()", new object[]
     {
-      state
+      state.nextWorkflowIndex
     }, null));
           ctx.Log.Value.Log(LogLevel.DebugLevel, log);
           var state_1 = state;
@@ -148,9 +148,9 @@ namespace TORRETO.Dynamo.ClientManagement
         if (cmd != null)
         {
           matched_2 = cmd;
-          var log_1 = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Cmd>("Got cmd during recovery (ignoring): %P()", new object[]
+          var log_1 = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("Got cmd during recovery (ignoring): %P()", new object[]
     {
-      matched_2
+      matched_2.GetType().Name
     }, null));
           ctx.Log.Value.Log(LogLevel.ErrorLevel, log_1);
           return Akkling.Actors.ActorEffect<object>.Ignore;

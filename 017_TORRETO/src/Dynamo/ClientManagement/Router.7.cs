@@ -14,6 +14,9 @@ namespace TORRETO.Dynamo.ClientManagement
             {
                 internal partial class MsgIgnoredDebugTypeProxy
                 {
+                    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+                    internal _MsgIgnored _obj;
+
                     /// <summary>
                     /// Debugger-only view of the ignored-message case; the constructor just keeps
                     /// the wrapped case object so the debugger can show it.
@@ -51,7 +54,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         [DebuggerNonUserCode]
                         get
                         {
-                            return _obj.item;
+                            return _obj.Item;
                         }
                     }
                 }
@@ -82,7 +85,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         [DebuggerNonUserCode]
                         get
                         {
-                            return _obj.item1;
+                            return _obj.Item1;
                         }
                     }
 
@@ -96,7 +99,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         [DebuggerNonUserCode]
                         get
                         {
-                            return _obj.item2;
+                            return _obj.Item2;
                         }
                     }
                 }

@@ -142,8 +142,8 @@ namespace TORRETO.Dynamo.ClientManagement
         internal static FSharpOption<DaemonTypes.DlsAngle> getServerAngle(Eventsourced<object> ctx, Shared.DlsAngle angle)
         {
             if (angle.IsExternalFiber) return FSharpOption<DaemonTypes.DlsAngle>.Some(DaemonTypes.DlsAngle.ExternalFiber);
-            if (angle.IsBackScatter) return FSharpOption<DaemonTypes.DlsAngle>.Some(DaemonTypes.DlsAngle.Backscatter);
-            if (angle.IsNormalAngle) return FSharpOption<DaemonTypes.DlsAngle>.Some(DaemonTypes.DlsAngle.Normal);
+            if (angle.IsBackscatter) return FSharpOption<DaemonTypes.DlsAngle>.Some(DaemonTypes.DlsAngle.Backscatter);
+            if (angle.IsNormal) return FSharpOption<DaemonTypes.DlsAngle>.Some(DaemonTypes.DlsAngle.Normal);
 
             var ctx_ = ctx;
             ctx_.Log.Value.Log(LogLevel.ErrorLevel, "client sent Other for dlg angle");

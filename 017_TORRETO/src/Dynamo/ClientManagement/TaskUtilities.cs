@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace TORRETO.Dynamo.ClientManagement 
 {
-  public static class TaskUtilities {
+  public static partial class TaskUtilities {
 
     /// <summary>
     /// The task passed in is returned from the lambda, so the returned task unwraps it and

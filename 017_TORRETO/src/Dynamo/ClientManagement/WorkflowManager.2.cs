@@ -171,10 +171,10 @@ static partial class WorkflowManager
                     int item = _tag;
                     int num = obj._tag;
                     // Same case: the order is decided by comparing the case data with
-                    // WorkflowManager.all.
+                    // WorkflowManager.CompareWorkflowTypes.
                     if (item == num)
                     {
-                        return WorkflowManager.all(this, obj, null);
+                        return WorkflowManager.CompareWorkflowTypes(this, obj, null);
                     }
                     // Different cases sort by tag, for example PlateMeasurement (2) against
                     // PerformLeakCheck (3) gives -1; tags lie between 0 and 5, so the subtraction
@@ -208,7 +208,7 @@ static partial class WorkflowManager
                     {
                         // Same case: the case data is compared with the supplied comparer, so a
                         // structural comparison also reaches nested values.
-                        return WorkflowManager.alm(comp, this, obj2, null);
+                        return WorkflowManager.CompareWorkflowTypesWith(comp, this, obj2, null);
                     }
                     return item - num;
                 }
@@ -224,7 +224,7 @@ static partial class WorkflowManager
         {
             if (this != null)
             {
-                return WorkflowManager.aln(comp, this, null);
+                return WorkflowManager.HashWorkflowType(comp, this, null);
             }
             return 0;
         }
@@ -247,7 +247,7 @@ static partial class WorkflowManager
                     {
                         // Tags match: equality depends on the case data only; a different tag
                         // returns false without reaching the data.
-                        return WorkflowManager.alo(this, obj2, comp, null);
+                        return WorkflowManager.WorkflowTypesEqual(this, obj2, comp, null);
                     }
                     return false;
                 }

@@ -48,7 +48,7 @@ namespace TORRETO.Dynamo.ClientManagement
             // cancel for a given state is built once and shared by every token.
             return wfState =>
             {
-                FSharpFunc<CancelToken, FSharpFunc<ICanTell<Cancelled>, bool>> cancel = CancelWorkflow(ctx, wfState);
+                FSharpFunc<CancelToken, FSharpFunc<ICanTell<Cancelled>, bool>> cancel = TryCancel(ctx, wfState);
                 return token =>
                 {
                     FSharpFunc<ICanTell<Cancelled>, bool> cancelWithToken = cancel.Invoke(token);
@@ -78,7 +78,7 @@ namespace TORRETO.Dynamo.ClientManagement
             FSharpOption<TORRETO.Dynamo.Management.Types.SelectedInstrument> inst,
             FSharpOption<FSharpList<Cuvettes.Cuvette>> cuvettes,
             FSharpOption<FSharpList<Solvents.Solvent>> solvents,
-            FSharpOption<FSharpList<LeakCheck.LeakCheckResult>> leakChecks,
+            FSharpOption<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>> leakChecks,
             object msg)
         {
             // Waiting state: inst, cuvettes, solvents and leakChecks are None until their message
@@ -94,7 +94,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 }
                 // Instrument messages other than InstrumentSelected leave the collected info as it
                 // is.
-                return WaitForInfo(parent, ps, pub, workflowAlarmPub, ctx, wfState, inst, cuvettes, solvents, leakChecks);
+                return ResourcesLoop(parent, ps, pub, workflowAlarmPub, ctx, wfState, inst, cuvettes, solvents, leakChecks);
             }
             // Each piece of info can arrive in any order. The newest value replaces the earlier
             // one and CheckInfo decides whether the set is complete. A duplicate message simply
@@ -111,11 +111,11 @@ namespace TORRETO.Dynamo.ClientManagement
                 return CheckInfo(parent, ps, pub, workflowAlarmPub, ctx, wfState, inst, cuvettes,
                     FSharpOption<FSharpList<Solvents.Solvent>>.Some(newSolvents), leakChecks);
             }
-            if (msg is FSharpList<LeakCheck.LeakCheck> newLeakChecks)
+            if (msg is FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult> newLeakChecks)
             {
                 ctx.Log.Value.Log(LogLevel.DebugLevel, "Got leak check: " + Describe(newLeakChecks));
                 return CheckInfo(parent, ps, pub, workflowAlarmPub, ctx, wfState, inst, cuvettes, solvents,
-                    FSharpOption<FSharpList<LeakCheck.LeakCheck>>.Some(newLeakChecks));
+                    FSharpOption<FSharpList<TORRETO.DynamoCore.Common.LeakCheck.LeakCheckResult>>.Some(newLeakChecks));
             }
             if (msg is Cmd cmd)
             {
@@ -126,7 +126,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     return PersistentEffect<object>.NewPersist(Private.Evt.Stopped);
                 }
                 // Stash commands up in case if recovery is in progress
-                ctx.Log.Value.Log(LogLevel.DebugLevel, "Got cmd during wait for info, stashing: " + Describe(cmd));
+                ctx.Log.Value.Log(LogLevel.DebugLevel, "Got cmd during wait for info, stashing: " + cmd.GetType().Name);
                 ctx.Stash();
                 return ActorEffect<object>.Ignore;
             }
@@ -147,7 +147,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 {
                     return ActorEffect<object>.Stop;
                 }
-                ctx.Log.Value.Log(LogLevel.ErrorLevel, "Got unexpected Evt while waiting for info (ignored): " + Describe(evt));
+                ctx.Log.Value.Log(LogLevel.ErrorLevel, "Got unexpected Evt while waiting for info (ignored): " + evt.GetType().Name);
                 return ActorEffect<object>.Ignore;
             }
             // A persistence failure stops the actor, because the workflow cannot continue without
@@ -173,18 +173,18 @@ namespace TORRETO.Dynamo.ClientManagement
             object msg)
         {
             // While recovering, only WorkflowStarted and _WorkflowFinished rebuild the state. Any
-            // other replayed Evt stops the actor. The cancel token is carried over unchanged.
+            // other replayed Evt stops the actor. The restart flag is carried over unchanged.
             if (msg is Private.Evt evt)
             {
                 if (evt is Private.Evt.WorkflowStarted started)
                 {
-                    return Running(parent, ps, pub, workflowAlarmPub, ctx,
-                        new Private.WorkflowState(FSharpOption<Private.WorkflowInfo>.Some(started.Item), wfState.cancelToken));
+                    return IdleLoop(parent, ps, pub, workflowAlarmPub, ctx,
+                        new Private.WorkflowState(FSharpOption<Private.WorkflowInfo>.Some(started.Item), wfState.gotRestart));
                 }
                 if (evt is Private.Evt._WorkflowFinished)
                 {
-                    return Running(parent, ps, pub, workflowAlarmPub, ctx,
-                        new Private.WorkflowState(FSharpOption<Private.WorkflowInfo>.None, wfState.cancelToken));
+                    return IdleLoop(parent, ps, pub, workflowAlarmPub, ctx,
+                        new Private.WorkflowState(FSharpOption<Private.WorkflowInfo>.None, wfState.gotRestart));
                 }
                 return ActorEffect<object>.Stop;
             }
@@ -193,7 +193,7 @@ namespace TORRETO.Dynamo.ClientManagement
             if (msg is PersistentLifecycleEvent lifecycle && lifecycle.IsReplaySucceed)
             {
                 ctx.UnstashAll();
-                ctx.Log.Value.Log(LogLevel.InfoLevel, "Recovery done: " + Describe(wfState));
+                ctx.Log.Value.Log(LogLevel.InfoLevel, "Recovery done: " + (wfState.currentWorkflow == null ? "no workflow running" : $"workflow {wfState.currentWorkflow.Value.workflowId} of client {wfState.currentWorkflow.Value.clientId} running"));
                 return Illegal(parent, ps, pub, workflowAlarmPub, ctx, wfState);
             }
             if (TORRETO.AkkaUtilities.PersistenceError.TryMatch(ctx.System, msg) != null)
@@ -202,7 +202,7 @@ namespace TORRETO.Dynamo.ClientManagement
             }
             if (msg is Cmd cmd)
             {
-                ctx.Log.Value.Log(LogLevel.ErrorLevel, "Got Cmd during recovery (ignored): " + Describe(cmd));
+                ctx.Log.Value.Log(LogLevel.ErrorLevel, "Got Cmd during recovery (ignored): " + cmd.GetType().Name);
                 return ActorEffect<object>.Ignore;
             }
             if (msg is Private.RestartWorkflow)

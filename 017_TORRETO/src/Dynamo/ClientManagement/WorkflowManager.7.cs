@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Threading;
+using Akka.Event;
 using Akka.Actor;
 using static Akkling.Actors;
 using static Akkling.ActorRefs;
@@ -71,21 +72,24 @@ internal static partial class WorkflowManager
                             // branch, so a fault shows up in the log twice: once here and once as
                             // an Error.
                             ctx.Log.Value.Info($"{name} action result out of control daemon:  {result}");
-                            if (result.result.IsOk)
+                            var res = result is ActionTypes.ActionResult<c>.Success success
+                                ? FSharpResult<c, string>.NewOk(success.Item)
+                                : FSharpResult<c, string>.NewError(result.ToString());
+                            if (res.IsOk)
                             {
                                 ctx.Log.Value.Info($"{name} completed");
                             }
                             else
                             {
-                                ctx.Log.Value.Error($"{name} fault: {result.result.ErrorValue}");
+                                ctx.Log.Value.Error($"{name} fault: {res.ErrorValue}");
                             }
                             // NewDone ends the action with the daemon's Ok or Error value passed
                             // through unchanged, so an instrument fault never throws here.
-                            return CommonActions.ActionBase<FSharpResult<c, string>, SimpleExtra>.NewDone(result.result);
+                            return CommonActions.ActionBase<FSharpResult<c, string>, SimpleExtra>.NewDone(res);
                         }),
                     // Ignore extras, hopefully they don't get used
                     RunActions.runActions(
-                        FSharpFunc<object, RunActions.MessageAction>.FromConverter(_ => RunActions.MessageAction.None),
+                        FSharpFunc<object, RunActions.MessageAction>.FromConverter(_ => RunActions.MessageAction.Ignore),
                         action));
         }
 
@@ -97,7 +101,7 @@ internal static partial class WorkflowManager
         {
             // els is an optional set of instrument actions. When it is absent no stop is sent, and
             // that is only logged at Debug level.
-            var els = items.instrument.control.actions.els;
+            var els = items.instrument.selected.actions.els;
             if (els != null)
             {
                 runInstAction(parent, ctx, els.Value.StopMeasurement(), "stop-measurement");
@@ -117,11 +121,12 @@ internal static partial class WorkflowManager
 
             // Special case for pressure reset at end of current workflow (see #37).
             WorkflowType wfType = wfState.currentWorkflow.Value.wfType;
-            // A DLS measurement needs a pressure Load only when its presRefill flag is set. PVT
-            // always needs one. Every other workflow type gets no pressure reset.
+            // A DLS measurement needs a pressure Load only when its pressurize flag is set. A leak
+            // check (the pressure workflow; no PVT workflow exists) always needs one. Every other
+            // workflow type gets no pressure reset.
             if (wfType is WorkflowType.DlsMeasurement dls)
             {
-                if (dls.item1.presRefill)
+                if (dls.item1.pressurize)
                 {
                     // runState is started after the stop-measurement child has been spawned, not
                     // after it has finished. Both run as separate children, so their effects on
@@ -129,7 +134,7 @@ internal static partial class WorkflowManager
                     runState(parent, ctx, items, PressureState.Load);
                 }
             }
-            else if (wfType.IsPVT)
+            else if (wfType.IsPerformLeakCheck)
             {
                 runState(parent, ctx, items, PressureState.Load);
             }

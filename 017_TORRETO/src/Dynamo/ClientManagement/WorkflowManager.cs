@@ -195,8 +195,8 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         /// <summary>
-        /// The resting state between runs; a Run command is expected to start a workflow only from
-        /// here.
+        /// The first state, while the journal is replayed: the events rebuild the workflow state
+        /// (HandleRunning); no command is handled here.
         /// </summary>
         internal static Akkling.Actors.Effect<object> IdleLoop(IActorRefFactory parent, Types.Parameters ps, IActorRef<WorkflowUpdate> pub, IActorRef<WorkflowTypes.WorkflowAlarm> workflowAlarmPub, Eventsourced<object> ctx, Private.WorkflowState wfState)
         {

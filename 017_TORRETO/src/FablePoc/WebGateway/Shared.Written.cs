@@ -961,6 +961,54 @@ namespace TORRETO.FablePoc.WebGateway
 
         public sealed partial class InstrumentState
         {
+            /// <summary>The record's constructor (the 44 fields in declaration order), which was missing.</summary>
+            public InstrumentState(bool starting, bool startupChecksFailed, bool temperatureLocked, double temperatureSetPoint, double temperatureMinimum, double temperatureMaximum, double temperatureLockRange, Shared.CuvetteId cuvetteId, bool autoAttenuationEnabled, double attenuationLevel, int attenuationLowerTarget, int attenuationLowerThreshold, int attenuationUpperTarget, int attenuationUpperThreshold, bool laserEnabled, double laserPower, double integrationTime, bool powerButtonReleased, bool doorOpen, Shared.MotorDoorState motorDoorState, string ipAddress, string subnetMask, bool dhcpEnabled, int port, bool collectionEnabled, bool usbExportEnabled, bool opticalFiberHasSwitch, bool opticalFiberSwitchIsExternal, bool alarmOutHasSwitch, bool alarmOutIsActiveLow, Shared.VaporSensitivity vaporSensitivity, bool hasSwitchableDlsAngle, Shared.DlsAngle dlsAngle, bool pressurizationHardwarePresent, Shared.PressureState pressurizationState, int autoInjectionCount, string lastIpValidated, Shared.IPAddressValidationResponseMsg lastIpValidationResult, FSharpMap<Shared.Daemon, agx<string, string>[]> configuration, FSharpOption<string> fwCommunicationError, Shared.WellCount wellCount, Shared.WellPosition wellPosition, Shared.WellPosition cameraPosition, bool stageMoving)
+            {
+                this.buk = starting;
+                this.bul = startupChecksFailed;
+                this.bum = temperatureLocked;
+                this.bun = temperatureSetPoint;
+                this.buo = temperatureMinimum;
+                this.bup = temperatureMaximum;
+                this.buq = temperatureLockRange;
+                this.bur = cuvetteId;
+                this.bus = autoAttenuationEnabled;
+                this.but = attenuationLevel;
+                this.buu = attenuationLowerTarget;
+                this.buv = attenuationLowerThreshold;
+                this.buw = attenuationUpperTarget;
+                this.bux = attenuationUpperThreshold;
+                this.buy = laserEnabled;
+                this.buz = laserPower;
+                this.bva = integrationTime;
+                this.bvb = powerButtonReleased;
+                this.bvc = doorOpen;
+                this.bvd = motorDoorState;
+                this.bve = ipAddress;
+                this.bvf = subnetMask;
+                this.bvg = dhcpEnabled;
+                this.bvh = port;
+                this.bvi = collectionEnabled;
+                this.bvj = usbExportEnabled;
+                this.bvk = opticalFiberHasSwitch;
+                this.bvl = opticalFiberSwitchIsExternal;
+                this.bvm = alarmOutHasSwitch;
+                this.bvn = alarmOutIsActiveLow;
+                this.bvo = vaporSensitivity;
+                this.bvp = hasSwitchableDlsAngle;
+                this.bvq = dlsAngle;
+                this.bvr = pressurizationHardwarePresent;
+                this.bvs = pressurizationState;
+                this.bvt = autoInjectionCount;
+                this.bvu = lastIpValidated;
+                this.bvv = lastIpValidationResult;
+                this.bvw = configuration;
+                this.bvx = fwCommunicationError;
+                this.bvy = wellCount;
+                this.bvz = wellPosition;
+                this.bwa = cameraPosition;
+                this.bwb = stageMoving;
+            }
             public int CompareTo(InstrumentState obj) => obj == null ? 1 : CompareTo(obj, LanguagePrimitives.GenericComparer);
             public int CompareTo(object obj) => CompareTo((InstrumentState)obj);
         }
@@ -1066,6 +1114,9 @@ namespace TORRETO.FablePoc.WebGateway
             internal class AdvancedSettingsStoreRequestDebugView { internal AdvancedSettingsStoreRequest _obj; public AdvancedSettingsStoreRequestDebugView(AdvancedSettingsStoreRequest obj) { _obj = obj; } public AdvancedSettingsStoreRequestMsg Item => _obj.item; }
             internal class AlarmStoreRequestDebugView { internal AlarmStoreRequest _obj; public AlarmStoreRequestDebugView(AlarmStoreRequest obj) { _obj = obj; } public AlarmStoreRequestMsg Item => _obj.item; }
             internal class AnalyticsStoreRequestDebugView { internal AnalyticsStoreRequest _obj; public AnalyticsStoreRequestDebugView(AnalyticsStoreRequest obj) { _obj = obj; } public AnalyticsStoreRequestMsg Item => _obj.item; }
+
+            /// <summary>The case's payload, as the other cases have it (was missing).</summary>
+            public partial class AnalyticsStoreRequest { public AnalyticsStoreRequestMsg Item => this.item; }
         }
     }
 }

@@ -94,7 +94,8 @@ namespace TORRETO.DynamoCore.Collection
 
         internal static ActionBase<FSharpResult<Unit,Unit>,EventSourcedExtra<NoSnapshotExtra>>  waitForState<a>( Context<a> ctx, InstrumentSettings.StateElement state, TimeSpan timeout) =>
           CommonActions.getActor<StateMonitor.StateWaitResult,EventSourcedExtra<NoSnapshotExtra>>()
-            .Bind(self => Private.verifyStateHasBeenReached(ctx, timeout)
+            .Bind(self => CommonActions.send<StateMonitor.Msg,EventSourcedExtra<NoSnapshotExtra>>(ctx.monitorer, StateMonitor.Msg.NewWaitForState(0, ListModule.Singleton(state), FSharpOption<TimeSpan>.Some(timeout), self))
+                .Bind(_ => Private.verifyStateHasBeenReached(ctx, timeout))
                 .Bind(res => CommonActions.send<StateMonitor.Msg,EventSourcedExtra<NoSnapshotExtra>>(ctx.monitorer, StateMonitor.Msg.NewStopMonitoring(StateMonitor.StopMonitoringMsg.NewElements(ListModule.Singleton(state))))
                     .Bind(_ => WAkka.EventSourced.actor.Return<FSharpResult<Unit,Unit>,EventSourcedExtra<NoSnapshotExtra>>(res))));
         

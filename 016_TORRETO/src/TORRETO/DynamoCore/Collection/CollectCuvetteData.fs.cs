@@ -808,7 +808,7 @@ namespace TORRETO.DynamoCore.Collection
         [DebuggerNonUserCode]
         internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectCuvetteData.Private.DataMsgResult, string>>(new PrintfFormat<FSharpFunc<CollectCuvetteData.Private.DataMsgResult, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-        public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CollectCuvetteData.Private.DataMsgResult, string>>(new PrintfFormat<FSharpFunc<CollectCuvetteData.Private.DataMsgResult, string>, Unit, string, string, CollectCuvetteData.Private.DataMsgResult>("%+A")).Invoke(this);
+        public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
 
         public int CompareTo(CollectCuvetteData.Private.DataMsgResult obj)
         {

@@ -105,7 +105,7 @@ namespace TORRETO.DynamoCore.Collection
             }
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<MeasurementDone, string>>(new PrintfFormat<FSharpFunc<MeasurementDone, string>, Unit, string, string, MeasurementDone>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
             public int CompareTo(MeasurementDone obj)
             {

@@ -923,7 +923,7 @@ namespace TORRETO.DynamoCore.Collection
 
             public override string ToString()
             {
-                return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CalibrationMsg, string>>(new PrintfFormat<FSharpFunc<CalibrationMsg, string>, Unit, string, string, CalibrationMsg>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             /// <summary>

@@ -575,7 +575,7 @@ public static partial class MeasurementTypes
     [System.Runtime.CompilerServices.SpecialName]
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal object __DebugDisplay() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
-    public override string ToString() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError, string>, Microsoft.FSharp.Core.Unit, string, string, TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError>("%+A")).Invoke(this);
+    public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
     public int CompareTo(MeasurementTypes.DlsError obj)
     {
       if (this != null)
@@ -935,7 +935,7 @@ public static partial class MeasurementTypes
     [System.Runtime.CompilerServices.SpecialName]
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal object __DebugDisplay() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CalculationProgressState, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CalculationProgressState, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
-    public override string ToString() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CalculationProgressState, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CalculationProgressState, string>, Microsoft.FSharp.Core.Unit, string, string, TORRETO.DynamoCore.Collection.MeasurementTypes.CalculationProgressState>("%+A")).Invoke(this);
+    public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
     public int CompareTo(MeasurementTypes.CalculationProgressState obj)
     {
       if (this != null)
@@ -1372,7 +1372,7 @@ public static partial class MeasurementTypes
     [System.Runtime.CompilerServices.SpecialName]
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal object __DebugDisplay() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg, string>, Microsoft.FSharp.Core.Unit, string, string, string>("%+0.8A")).Invoke(this);
-    public override string ToString() => Microsoft.FSharp.Core.ExtraTopLevelOperators.PrintFormatToString<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg, string>>(new Microsoft.FSharp.Core.PrintfFormat<Microsoft.FSharp.Core.FSharpFunc<TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg, string>, Microsoft.FSharp.Core.Unit, string, string, TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg>("%+A")).Invoke(this);
+    public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
     public int CompareTo(MeasurementTypes.CollectionMsg obj)
     {
       if (this != null)

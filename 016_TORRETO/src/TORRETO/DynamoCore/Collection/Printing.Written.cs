@@ -21,7 +21,7 @@ namespace TORRETO.DynamoCore.Collection
             try
             {
                 var fields = fieldsOf(o.GetType());
-                if (fields.Length == 0) return name(o.GetType());
+                if (fields.Length == 0) return name(o);
                 var sb = new StringBuilder(name(o.GetType())).Append(" { ");
                 for (int i = 0; i < fields.Length; i++)
                 {
@@ -60,6 +60,19 @@ namespace TORRETO.DynamoCore.Collection
             var n = f.Name;
             if (n.StartsWith("<") && n.Contains(">k__BackingField")) n = n.Substring(1, n.IndexOf('>') - 1);
             return n.TrimStart('_');
+        }
+
+        private static string name(object o)
+        {
+            // A case without fields is a shared instance held by a static property of its type.
+            foreach (var p in o.GetType().GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (p.PropertyType.IsAssignableFrom(o.GetType()) && p.GetIndexParameters().Length == 0 && !p.PropertyType.ContainsGenericParameters)
+                {
+                    object v;
+                    try { v = p.GetValue(null); } catch { continue; }
+                    if (ReferenceEquals(v, o)) return p.Name;
+                }
+            return name(o.GetType());
         }
 
         private static string name(Type t)

@@ -77,7 +77,7 @@ namespace TORRETO.DynamoCore.Collection
             {
                 // Prints the case name and its fields through F# structured formatting. Field
                 // values appear as their own %A output.
-                return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Msg, string>, Unit, string, string, Msg>("%+A")).Invoke(this);
+                return TORRETO.DynamoCore.Collection.Printing.show(this);
             }
 
             /// <summary>

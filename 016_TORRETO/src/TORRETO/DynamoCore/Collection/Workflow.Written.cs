@@ -24,10 +24,10 @@ namespace TORRETO.DynamoCore.Collection
     /// action on a Context whose termination receiver is the runner). Every collection the
     /// program hands in (WorkflowData) is calculated in its own event-sourced actor and its result
     /// goes to recv (resultMsg); when the program has ended and every calculation is done, recv
-    /// gets terminatedMsg(WorkflowFinished). An error (sent by the program or a calculation to the
-    /// Context's termination receiver, or a bad monitored state), or a Cancel, ends the workflow at
-    /// once: recv gets terminatedMsg of the event (of cancelled() for a Cancel) and the runner
-    /// stops with all its children.
+    /// gets terminatedMsg(finished()) (MeasurementWorkflow passes WorkflowFinished). An error (sent
+    /// by the program or a calculation to the Context's termination receiver, or a bad monitored
+    /// state), or a Cancel, ends the workflow at once: recv gets terminatedMsg of the event (of
+    /// WorkflowCancelled for a Cancel) and the runner stops with all its children.
     /// </summary>
     [CompilationMapping(SourceConstructFlags.Module)]
     public static class Workflow
@@ -76,7 +76,7 @@ namespace TORRETO.DynamoCore.Collection
             internal readonly FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<res>, msg> terminatedMsg;
             internal readonly FSharpFunc<WorkflowTypes.Context<res>, FSharpFunc<WorkflowTypes.CollectionData, ActionBase<res, EventSourcedExtra<NoSnapshotExtra>>>> calculations;
             internal readonly FSharpFunc<intermediateRes, msg> intermediateMsg;
-            internal readonly FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> cancelled;
+            internal readonly FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> finished;
             internal readonly IActorRef<msg> recv;
 
             internal RunWorkflowParameters(
@@ -92,7 +92,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<res>, msg> terminatedMsg,
                 FSharpFunc<WorkflowTypes.Context<res>, FSharpFunc<WorkflowTypes.CollectionData, ActionBase<res, EventSourcedExtra<NoSnapshotExtra>>>> calculations,
                 FSharpFunc<intermediateRes, msg> intermediateMsg,
-                FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> cancelled,
+                FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> finished,
                 IActorRef<msg> recv)
             {
                 this.name = name;
@@ -107,7 +107,7 @@ namespace TORRETO.DynamoCore.Collection
                 this.terminatedMsg = terminatedMsg;
                 this.calculations = calculations;
                 this.intermediateMsg = intermediateMsg;
-                this.cancelled = cancelled;
+                this.finished = finished;
                 this.recv = recv;
             }
         }
@@ -177,7 +177,7 @@ namespace TORRETO.DynamoCore.Collection
 
             private Effect<object> FinishIfDone() =>
                 programDone && pendingCalculations == 0
-                    ? Finish(WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowFinished)
+                    ? Finish(ps.finished.Invoke(null))
                     : ActorEffect<object>.Ignore;
 
             private Effect<object> StartCalculation(WorkflowTypes.CollectionData data)
@@ -199,7 +199,7 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     case Cancel _:
                         logger.Info($"Workflow {ps.name} cancelled");
-                        return Finish(ps.cancelled.Invoke(null));
+                        return Finish(WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowCancelled);
                     case WorkflowTypes.WorkflowTerminatedEvent<res> evt:
                         return Finish(evt);
                     case StateMonitor.StateBadMsg bad:

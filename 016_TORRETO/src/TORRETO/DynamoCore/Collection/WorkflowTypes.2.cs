@@ -122,7 +122,7 @@ public static partial class WorkflowTypes
 
         internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<DlsGetResult, string>>(new PrintfFormat<FSharpFunc<DlsGetResult, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-        public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<DlsGetResult, string>>(new PrintfFormat<FSharpFunc<DlsGetResult, string>, Unit, string, string, DlsGetResult>("%+A")).Invoke(this);
+        public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
 
         /// <summary>
         /// Ordering and equality go by the wrapped actor reference alone, through F# generic
@@ -199,7 +199,7 @@ public static partial class WorkflowTypes
 
         internal object __DebugDisplay() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CalcActor, string>>(new PrintfFormat<FSharpFunc<CalcActor, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 
-        public override string ToString() => ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CalcActor, string>>(new PrintfFormat<FSharpFunc<CalcActor, string>, Unit, string, string, CalcActor>("%+A")).Invoke(this);
+        public override string ToString() => TORRETO.DynamoCore.Collection.Printing.show(this);
 
         /// <summary>
         /// Must agree with Equals: two CalcActor values with equal paths give the same hash.
