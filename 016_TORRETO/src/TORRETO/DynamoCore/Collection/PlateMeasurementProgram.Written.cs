@@ -368,7 +368,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<PlateMeasurementTypes.CalculatedMeasurement>, PlateMeasurementTypes.CollectionMsg>.FromConverter(workflowToDls),
                 WorkflowStart.calculations<PlateMeasurementTypes.CalculatedMeasurement>((wfActions, collectionData) => PlateMeasurementCalculations.performCalculations(parent, null, wfActions, collectionData)),
                 null,
-                WorkflowStart.finished<PlateMeasurementTypes.CalculatedMeasurement>(),
+                WorkflowStart.cancelled<PlateMeasurementTypes.CalculatedMeasurement>(),
                 recv));
     }
 }

@@ -24,10 +24,11 @@ namespace TORRETO.DynamoCore.Collection
     /// action on a Context whose termination receiver is the runner). Every collection the
     /// program hands in (WorkflowData) is calculated in its own event-sourced actor and its result
     /// goes to recv (resultMsg); when the program has ended and every calculation is done, recv
-    /// gets terminatedMsg(finished()) (MeasurementWorkflow passes WorkflowFinished). An error (sent
-    /// by the program or a calculation to the Context's termination receiver, or a bad monitored
-    /// state), or a Cancel, ends the workflow at once: recv gets terminatedMsg of the event (of
-    /// WorkflowCancelled for a Cancel) and the runner stops with all its children.
+    /// gets terminatedMsg(WorkflowFinished). An error (sent by the program or a calculation to the
+    /// Context's termination receiver, or a bad monitored state), or a Cancel, ends the workflow at
+    /// once: recv gets terminatedMsg of the event (of cancelled() for a Cancel: the conductivity
+    /// workflow passes WorkflowCancelled, the DLS measurement WorkflowFinished) and the runner
+    /// stops with all its children.
     /// </summary>
     [CompilationMapping(SourceConstructFlags.Module)]
     public static class Workflow
@@ -76,7 +77,7 @@ namespace TORRETO.DynamoCore.Collection
             internal readonly FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<res>, msg> terminatedMsg;
             internal readonly FSharpFunc<WorkflowTypes.Context<res>, FSharpFunc<WorkflowTypes.CollectionData, ActionBase<res, EventSourcedExtra<NoSnapshotExtra>>>> calculations;
             internal readonly FSharpFunc<intermediateRes, msg> intermediateMsg;
-            internal readonly FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> finished;
+            internal readonly FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> cancelled;
             internal readonly IActorRef<msg> recv;
 
             internal RunWorkflowParameters(
@@ -92,7 +93,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<res>, msg> terminatedMsg,
                 FSharpFunc<WorkflowTypes.Context<res>, FSharpFunc<WorkflowTypes.CollectionData, ActionBase<res, EventSourcedExtra<NoSnapshotExtra>>>> calculations,
                 FSharpFunc<intermediateRes, msg> intermediateMsg,
-                FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> finished,
+                FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> cancelled,
                 IActorRef<msg> recv)
             {
                 this.name = name;
@@ -107,7 +108,7 @@ namespace TORRETO.DynamoCore.Collection
                 this.terminatedMsg = terminatedMsg;
                 this.calculations = calculations;
                 this.intermediateMsg = intermediateMsg;
-                this.finished = finished;
+                this.cancelled = cancelled;
                 this.recv = recv;
             }
         }
@@ -177,7 +178,7 @@ namespace TORRETO.DynamoCore.Collection
 
             private Effect<object> FinishIfDone() =>
                 programDone && pendingCalculations == 0
-                    ? Finish(ps.finished.Invoke(null))
+                    ? Finish(WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowFinished)
                     : ActorEffect<object>.Ignore;
 
             private Effect<object> StartCalculation(WorkflowTypes.CollectionData data)
@@ -199,7 +200,7 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     case Cancel _:
                         logger.Info($"Workflow {ps.name} cancelled");
-                        return Finish(WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowCancelled);
+                        return Finish(ps.cancelled.Invoke(null));
                     case WorkflowTypes.WorkflowTerminatedEvent<res> evt:
                         return Finish(evt);
                     case StateMonitor.StateBadMsg bad:
@@ -219,6 +220,11 @@ namespace TORRETO.DynamoCore.Collection
                             ps.recv.Tell(ps.intermediateMsg.Invoke(intermediateFinished.Item), Akka.Actor.ActorRefs.NoSender);
                         return ActorEffect<object>.Ignore;
                     case Terminated terminated when terminated.ActorRef.Equals(program):
+                        // Terminated is a system message and can overtake the program's last
+                        // WorkflowData; ProgramDone queues behind it.
+                        ctx.Self.Tell(ProgramDone.Instance, Akka.Actor.ActorRefs.NoSender);
+                        return ActorEffect<object>.Ignore;
+                    case ProgramDone _:
                         logger.Info($"Workflow {ps.name}: program done");
                         programDone = true;
                         return FinishIfDone();
@@ -228,6 +234,12 @@ namespace TORRETO.DynamoCore.Collection
                         return ActorEffect<object>.Unhandled;
                 }
             }
+        }
+
+        /// <summary>The runner's note to itself that the program actor has stopped.</summary>
+        internal sealed class ProgramDone
+        {
+            internal static readonly ProgramDone Instance = new ProgramDone();
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace TORRETO.DynamoCore.Collection
     /// Written new (issue 10) from their caller (017 ClientManagement's start hooks): the start
     /// functions of the workflows other than the DLS measurement (MeasurementWorkflow.start), each
     /// running its program and calculations through Workflow.runWorkflow, the way
-    /// MeasurementWorkflow.start does. A cancel ends each of them with WorkflowCancelled; the program's end with WorkflowFinished.
+    /// MeasurementWorkflow.start does. A cancel ends each of them with WorkflowCancelled (as the conductivity workflow's own closures do).
     /// </summary>
     internal static class WorkflowStart
     {
@@ -29,8 +29,8 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.CollectionData, CommonActions.ActionBase<res, EventSourcedExtra<NoSnapshotExtra>>>.FromConverter(collectionData =>
                     calculations(new WorkflowActions.WorkflowActionsImpl<res>(ctx), collectionData)));
 
-        internal static FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> finished<res>() =>
-            FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>>.FromConverter(_ => WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowFinished);
+        internal static FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>> cancelled<res>() =>
+            FSharpFunc<Unit, WorkflowTypes.WorkflowTerminatedEvent<res>>.FromConverter(_ => WorkflowTypes.WorkflowTerminatedEvent<res>.WorkflowCancelled);
     }
 
     public static partial class ConductivityWorkflow
@@ -77,7 +77,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<LeakCheckTypes.LeakCheckResult>, LeakCheckTypes.LeakCheckMsg>.FromConverter(workflowToLeakCheck),
                 WorkflowStart.calculations<LeakCheckTypes.LeakCheckResult>((wfActions, collectionData) => LeakCheckProgram.Calculations.performCalculations(parent, wfActions, collectionData)),
                 null,
-                WorkflowStart.finished<LeakCheckTypes.LeakCheckResult>(),
+                WorkflowStart.cancelled<LeakCheckTypes.LeakCheckResult>(),
                 recv));
     }
 
@@ -92,7 +92,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<CalculationTypes.CalculationResult<CalculationTypes.Cuvette.CalibrationResult>>, CuvetteCalibrationTypes.CalibrationMsg>.FromConverter(workflowToCalibration),
                 WorkflowStart.calculations<CalculationTypes.CalculationResult<CalculationTypes.Cuvette.CalibrationResult>>((wfActions, collectionData) => CuvetteCalibrationProgram.Calculations.performCalculations(parent, wfActions, collectionData)),
                 null,
-                WorkflowStart.finished<CalculationTypes.CalculationResult<CalculationTypes.Cuvette.CalibrationResult>>(),
+                WorkflowStart.cancelled<CalculationTypes.CalculationResult<CalculationTypes.Cuvette.CalibrationResult>>(),
                 recv));
     }
 
@@ -107,7 +107,7 @@ namespace TORRETO.DynamoCore.Collection
                 FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<Measurement>, PlateQuickMeasurementTypes.PlateQuickMeasurementMsg>.FromConverter(workflowToPlateQuickMeas),
                 WorkflowStart.calculations<Measurement>((wfActions, collectionData) => PlateQuickMeasurementCalculations.performCalculations(parent, wfActions, collectionData)),
                 null,
-                WorkflowStart.finished<Measurement>(),
+                WorkflowStart.cancelled<Measurement>(),
                 recv));
     }
 }
