@@ -43,7 +43,8 @@ namespace TORRETO.Tests.Collection
         internal DaemonTypes.AutoAttenuationOverride AAOverride = DaemonTypes.AutoAttenuationOverride.DlsOnly;
         internal DaemonTypes.DlsAngle Angle = DaemonTypes.DlsAngle.Normal;
         internal DaemonTypes.PressureState Pressure = DaemonTypes.PressureState.Load;
-        internal double PressureMbar = 3000.0, PressureDrift;
+        internal double PressureMbar = 3000.0, PressureDrift; // drift in mbar per second of the leak-check phase
+        private DateTime lastTick = DateTime.UtcNow;
         internal double EquilibrationMinutes = 0.0, LeakCheckMinutes = 0.01, PressurizationSeconds = 0.2, DropThreshold = 0.05;
         internal PlateTypes.Position Well = new PlateTypes.Position(0, 0);
         internal bool StageMoving, StageStuck;
@@ -93,7 +94,8 @@ namespace TORRETO.Tests.Collection
             lock (gate)
             {
                 integrating = !Hold; pressurized = Pressure.IsPressurize || Pressure.IsLeakCheck;
-                if (pressurized) PressureMbar += PressureDrift;
+                if (Pressure.IsLeakCheck) PressureMbar += PressureDrift * (DateTime.UtcNow - lastTick).TotalSeconds;
+                lastTick = DateTime.UtcNow;
                 pressure = PressureMbar; els = elsIntervals; if (els > 0) elsIntervals--;
             }
             if (integrating)

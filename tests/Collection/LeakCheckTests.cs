@@ -44,7 +44,7 @@ namespace TORRETO.Tests.Collection
         public void Falling_pressure_is_reported_as_a_leak()
         {
             using var inst = new FakeInstrument("leak-check-low");
-            inst.PressureDrift = -50.0;
+            inst.PressureDrift = -1000.0;
 
             var msgs = Run(inst);
 

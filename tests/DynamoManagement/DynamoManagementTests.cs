@@ -95,7 +95,9 @@ namespace TORRETO.Tests.DynamoManagement
         {
             string name = "dm-test-" + Guid.NewGuid().ToString("N");
             string experiment = Path.Combine(Directories.directories.Experiments, name + ".dyno");
-            File.WriteAllText(experiment, "experiment");
+            // Written whole, then moved in: a running server's experiment store reads every .dyno it finds.
+            File.WriteAllText(Path.Combine(dir, "whole.tmp"), "experiment");
+            File.Move(Path.Combine(dir, "whole.tmp"), experiment);
             try
             {
                 var settings = new ExportSettings { NetworkExportEnabled = true, AutoDeleteAfterNetworkExport = true, NetworkExportLocation = dir, NetworkExportUsername = "user", NetworkExportPasswordEnc = Encryption.encryptStringToBase64("pw") };
@@ -106,6 +108,7 @@ namespace TORRETO.Tests.DynamoManagement
                 export.actor.Tell(ExportActor.ExportActorMsg.NewNetworkExport(new ExperimentInfo<int, string>(7, name)), ActorRefs.NoSender);
                 Assert.Equal(ExportActor.ExportResult.Success, inbox.Receive(Wait));
                 Assert.Equal("experiment", File.ReadAllText(Path.Combine(dir, name + ".dyno")));
+                System.Threading.SpinWait.SpinUntil(() => deleted == 7, Wait);
                 Assert.Equal(7, deleted);
             }
             finally

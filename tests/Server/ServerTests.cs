@@ -12,6 +12,7 @@ using ProgramMain = TORRETO.DynamicsTouch.Server.Main;
 
 namespace TORRETO.Tests.Server
 {
+    [Collection("Console output")]
     public class ServerTests
     {
         [Fact]
