@@ -124,6 +124,8 @@ akka.persistence.snapshot-store.sql {{ connection-string = ""Data Source={db}"",
             string serverIp = addresses.Length > 0 ? addresses[0].ToString() : "127.0.0.1";
 
             AppDomain.CurrentDomain.ProcessExit += killHighchartsOnExit;
+            // The chart renderer the reports draw with; killed again on exit.
+            TORRETO.Dynamo.ReportGenerator.Cpp.startHighchartsServer("highcharts", directories.HighchartsInfo);
             ActorSystem actorSys = ActorSystem.Create("dynamo", actorConfig(guid));
             Akka.Persistence.Sql.SqlPersistence.Get(actorSys);
             PersistenceError.startErrorHandler(actorSys, FuncConvert.FromAction((PersistentLifecycleEvent err) => onPersistenceError(isWatched, log, actorSys, err)));

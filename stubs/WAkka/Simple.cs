@@ -1,8 +1,8 @@
 // Stand-in for WAkka (the product maker's own library, not served by the registry), written from
 // the project's call sites: module WAkka.Simple, the actions of actors that are not persisted.
 // A receive waits for the next message its filter takes; the other messages are stashed or
-// dropped as its IOtherMsgStrategy says (dropped when none is given). Timeouts and sleep use
-// Akka's scheduler.
+// dropped as its IOtherMsgStrategy says (dropped when none is given); stashed ones are put back
+// when the receive ends. Timeouts and sleep use Akka's scheduler.
 using System;
 using System.Collections.Generic;
 using Akka.Actor;
@@ -87,7 +87,7 @@ namespace WAkka
                 public ActionBase<Unit, SimpleExtra> OtherMsg(object msg) => ActionBase<Unit, SimpleExtra>.NewDone(null);
             }
 
-            /// <summary>Other messages are stashed (see unstashAll).</summary>
+            /// <summary>Other messages are stashed; they are put back when the receive ends.</summary>
             public static IOtherMsgStrategy stashOthers { get; } = new StashOthers();
 
             /// <summary>Other messages are dropped.</summary>
@@ -232,6 +232,12 @@ namespace WAkka
             private static ActionBase<Unit, SimpleExtra> otherMessage(FSharpOption<Actions.IOtherMsgStrategy> other, object msg) =>
                 (other == null ? Actions.ignoreOthers : other.Value).OtherMsg(msg);
 
+            /// <summary>The end of a receive: under stashOthers the messages it stashed are put back.</summary>
+            private static ActionBase<T, SimpleExtra> done<T>(FSharpOption<Actions.IOtherMsgStrategy> other, T value) =>
+                other != null && other.Value == Actions.stashOthers
+                    ? bindBase(FSharpFunc<Unit, ActionBase<T, SimpleExtra>>.FromConverter(_ => ActionBase<T, SimpleExtra>.NewDone(value)), Actions.unstashAll())
+                    : ActionBase<T, SimpleExtra>.NewDone(value);
+
             /// <summary>Waits for a message choose gives Some for; others go to other.</summary>
             internal static ActionBase<T, SimpleExtra> receive<T>(Func<object, FSharpOption<T>> choose, FSharpOption<Actions.IOtherMsgStrategy> other)
             {
@@ -243,7 +249,7 @@ namespace WAkka
                     if (msg is TimeoutToken)
                         return loop;
                     var picked = choose(msg);
-                    return picked != null ? ActionBase<T, SimpleExtra>.NewDone(picked.Value) : bindBase(again, otherMessage(other, msg));
+                    return picked != null ? done(other, picked.Value) : bindBase(again, otherMessage(other, msg));
                 });
                 return loop;
             }
@@ -259,14 +265,14 @@ namespace WAkka
                     loop = waitMessage<FSharpOption<T>>(msg =>
                     {
                         if (token.Equals(msg))
-                            return ActionBase<FSharpOption<T>, SimpleExtra>.NewDone(null);
+                            return done<FSharpOption<T>>(other, null);
                         if (msg is TimeoutToken)
                             return loop;
                         var picked = choose(msg);
                         if (picked != null)
                         {
                             timer.Cancel();
-                            return ActionBase<FSharpOption<T>, SimpleExtra>.NewDone(picked);
+                            return done(other, picked);
                         }
                         return bindBase(again, otherMessage(other, msg));
                     });

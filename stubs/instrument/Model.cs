@@ -5,7 +5,8 @@
 // This file is the device model: the instrument's settings (temperature, laser, attenuation, DLS
 // angle, integration time, e-field) and a simple sample of monodisperse spheres, from which the
 // readings are computed:
-//   DLS: g2(tau) - 1 = beta exp(-2 D q^2 tau) + noise, D = kT / (6 pi eta R) (Stokes-Einstein),
+//   DLS: g2(tau) = 1 + beta exp(-2 D q^2 tau) + noise (baseline 1, as a correlator reports it;
+//        014 trims an ACF after its last value above 1e-5), D = kT / (6 pi eta R) (Stokes-Einstein),
 //        q = 4 pi n / lambda sin(theta / 2), eta of water at the cell temperature;
 //   ELS: heterodyne power spectra, a Lorentzian of FWHM D q^2 / pi around the carrier
 //        (|DDS1 - DDS0|), shifted by -/+ mu E n sin(yaw) cos(pitch) / lambda in the positive and
@@ -71,7 +72,8 @@ namespace InstrumentStandIn
         public int AAOverride = 0, DlsSwitch = 0, VaporLevel = 1;
         public double IntegrationTime = 1.0;
         public double SwitchingFrequency = 10.0, VoltageAmplitude = 2.5, CurrentAmplitude = 3.0;
-        public bool ConstantCurrent = false;
+        public bool ConstantCurrent = false;      // e-field: constant current (SetEFieldCurrent) or voltage
+        public bool LaserConstantCurrent = false; // laser drive: switch "Constant Current Mode" (else constant power)
         public ElsRun Els;
         public double ConductivityDueAt = double.NaN;
         public readonly Queue<(uint type, byte[] blob)> NeonTasks = new Queue<(uint, byte[])>();
@@ -115,6 +117,18 @@ namespace InstrumentStandIn
 
         public static double Q(double n, double angleDeg) => 4 * Math.PI * n / (Wavelength * 1e-9) * Math.Sin(angleDeg * Math.PI / 360.0);
 
+        /// <summary>
+        /// Laser drive current (mA) and laser monitor (V): in constant power mode the drive follows
+        /// the power and the monitor holds; in constant current mode the drive holds and the output
+        /// drifts a little with the cell temperature.
+        /// </summary>
+        public (double drive, double monitor) LaserReadings()
+        {
+            if (!LaserOn) return (0.0, 0.0);
+            double p = LaserPowerPct / 100;
+            return LaserConstantCurrent ? (60.0 * p, 1.5 * p * (1 - 0.002 * (CellTemp - 25.0))) : (60.0 * p * (1 + 0.002 * (CellTemp - 25.0)), 1.5 * p);
+        }
+
         /// <summary>Photon count rate at the detector, in counts per second.</summary>
         public double CountRateAt(double attenuationPct) =>
             LaserOn ? O.CountRateKcps * 1000.0 * LaserPowerPct / 100.0 * attenuationPct / 100.0 : 0.0;
@@ -132,7 +146,7 @@ namespace InstrumentStandIn
 
         double Gauss() => Math.Sqrt(-2 * Math.Log(1 - Rng.NextDouble())) * Math.Cos(2 * Math.PI * Rng.NextDouble());
 
-        /// <summary>One integration's normalised correlation function and its count rate.</summary>
+        /// <summary>One integration's normalised correlation function g2 and its count rate.</summary>
         public float[] Acf(out double intensity)
         {
             double rate = CountRate;
@@ -142,7 +156,7 @@ namespace InstrumentStandIn
             double sigma = 0.5 / Math.Sqrt(Math.Max(rate * IntegrationTime, 1.0));
             var acf = new float[AcfChannels];
             for (int k = 0; k < AcfChannels; k++)
-                acf[k] = (float)(beta * Math.Exp(-2 * gamma * DelayNs[k] * 1e-9) + sigma * Gauss());
+                acf[k] = (float)(1.0 + beta * Math.Exp(-2 * gamma * DelayNs[k] * 1e-9) + sigma * Gauss());
             return acf;
         }
 

@@ -20,7 +20,10 @@
 //          channels as float32, two per slot; the Dls "Flags" element holds the ACF flag bits as
 //          014's Data/Receive.cs reads them: bit 0 = an integration starts with this slice, bit 1 =
 //          the integration is done (the ACF is final); each Dls slice is one whole integration (3);
-//   alarm: int32 alarm id, int32 state (0/1);
+//   alarm: int32 alarm id, int32 state (0/1); one goes out for each alarm that changed since the
+//          last slice (the client follows alarms from these after its first data slice), and a
+//          daemon raises "Parameters updated" for 1.5 s after each command that changes a setting
+//          (Set.../Enable.../Allow.../Reset...), sent again when another change comes meanwhile;
 //   task:  uint32 system id, uint32 user id, uint32 task type, uint32 status, then the task blob;
 //   blob:  the bytes.
 //
@@ -63,6 +66,8 @@ namespace InstrumentStandIn
         public Func<double, Daemon, byte[]> Data;
         public Func<Session, string, string[], string> Specific = (s, c, a) => null;
         public double PulseUntil;
+        public bool ParamsChanged;  // a setting changed since the last slice: "Parameters updated" goes out again
+        public ulong? LastBits;     // alarm bits of the last slice, for the alarm slices of the changes
         public uint TaskCounter;
         public readonly List<Session> Sessions = new List<Session>();
         public readonly List<Stream> DataClients = new List<Stream>();
@@ -255,7 +260,7 @@ namespace InstrumentStandIn
             var neon = NewDaemon("ZetaStarNeon", 41, 0, NeonCommands,
                 new[]
                 {
-                    "Start Up Check Running", "Start Up Check Error", "Laser On", "Cell Temperature Lock", "Door Open",
+                    "Start Up Check Running", "Start Up Check Error", "Laser State", "Cell Temperature Lock", "Door Open",
                     "Door Closed", "Door Opening", "Door Closing", "Door Error", "Vapor", "Auto Inject",
                     "ELS Detector Saturated", "Auto Attenuation Failed", "Enable Auto Attenuation", "Auto Attenuating",
                     "Leak", "Front Leak", "Bench Leak", "Flow Path Leak", "Laser Interlock", "Disposable Cuvette",
@@ -280,13 +285,13 @@ namespace InstrumentStandIn
                 ("N2PressureLimit", "0.5"), ("ColdRoom", "0"), ("CollectionLockout", "0"), ("USBExportLockout", "0"),
                 ("TempCtrl_0_Min", "0"), ("TempCtrl_0_Max", "120"), ("TempLockRange", "0.1"),
                 ("Cell 1 PhaseFactor", "1"), ("Cell 1 CellArea", "0.001"), ("Cell 1 ElectrodeGap", "0.001"),
-                ("AlarmOutActiveLow", "0"), ("ObserverUiGateway", ""), ("LaserWavelength", F(Device.Wavelength)),
+                ("ObserverUiGateway", ""), ("LaserWavelength", F(Device.Wavelength)),
                 ("DDS0Frequency", "80000000"), ("DDS1Frequency", "80008300"), ("AutoInjectCounter", "0"),
                 ("InstrumentIdleModeAllowed", "1"),
             }) neon.Params[k] = v;
             neon.Switches["Laser Dither"] = 0;
             neon.Switches["Constant Current Mode"] = 0;
-            neon.Switches["Alarm Out"] = 0;
+            neon.Switches["AlarmOutActiveLow"] = 0;
             neon.Switches["External Fiber"] = 0;
             neon.ActiveAlarms = NeonAlarms;
             neon.Data = NeonData;
@@ -347,7 +352,7 @@ namespace InstrumentStandIn
         static HashSet<string> NeonAlarms(double now, Daemon d)
         {
             var on = new HashSet<string> { "Door Closed" };
-            if (dev.LaserOn) on.Add("Laser On");
+            if (dev.LaserOn) on.Add("Laser State");
             if (!dev.TemperatureLocked) on.Add("Cell Temperature Lock");
             if (dev.AutoAttenuation) on.Add("Enable Auto Attenuation");
             if (dev.AutoAttFailed) on.Add("Auto Attenuation Failed");
@@ -381,10 +386,11 @@ namespace InstrumentStandIn
             double sign = Math.Sin(2 * Math.PI * dev.SwitchingFrequency * now) >= 0 ? 1.0 : -1.0;
             bool inRun = interval >= 0;
             double rate = dev.CountRate;
+            var (drive, monitor) = dev.LaserReadings();
             return Slots(
                 dev.CellTemp + Noise(0.005), dev.CellTemp + 1.5 + Noise(0.01), 35.0 + Noise(0.01), 2.0 + Noise(0.002),
-                rate / 1e6 + Noise(1e-4), dev.LaserOn ? 2.0 * dev.LaserPowerPct / 100 : 0.0, dev.LaserOn ? 1.5 * dev.LaserPowerPct / 100 : 0.0,
-                3000.0 + Noise(10), dev.LaserOn ? 60.0 * dev.LaserPowerPct / 100 : 0.0,
+                rate / 1e6 + Noise(1e-4), dev.LaserOn ? 2.0 * dev.LaserPowerPct / 100 : 0.0, monitor,
+                3000.0 + Noise(10), drive,
                 rate * 0.1, rate * 0.01, inRun ? amps : 0.0, inRun ? sign * volts : 0.0, interval,
                 dev.LaserPowerPct, dev.AttenuationPct, 1.0);
         }
@@ -440,6 +446,18 @@ namespace InstrumentStandIn
                     dev.Step(now);
                     var payload = d.Data(now, d);
                     ulong bits = AlarmBits(now, d);
+                    // Each alarm that changed since the last slice goes out as an alarm slice
+                    // (the client tracks alarms from these after the first data slice); a setting
+                    // change while "Parameters updated" is still raised sends it again.
+                    if (d.LastBits is ulong last)
+                        for (int i = 0; i < d.Alarms.Length && i < 64; i++)
+                        {
+                            bool on = (bits >> i & 1) != 0, was = (last >> i & 1) != 0;
+                            bool again = on && was && d.ParamsChanged && d.Alarms[i] == "Parameters updated";
+                            if (on != was || again) records.Add(Record(1, now, bits, AlarmPayload(i, on)));
+                        }
+                    d.LastBits = bits;
+                    d.ParamsChanged = false;
                     records.Add(Record(0, now, bits, payload));
                     if (d.Type == 41)
                         while (dev.NeonTasks.Count > 0)
@@ -469,6 +487,14 @@ namespace InstrumentStandIn
             for (int i = 0; i < d.Alarms.Length && i < 64; i++)
                 if (on.Contains(d.Alarms[i])) bits |= 1UL << i;
             return bits;
+        }
+
+        static byte[] AlarmPayload(int id, bool on)
+        {
+            var b = new byte[8];
+            BitConverter.TryWriteBytes(b.AsSpan(0), id);
+            BitConverter.TryWriteBytes(b.AsSpan(4), on ? 1 : 0);
+            return b;
         }
 
         static byte[] Record(uint kind, double time, ulong alarms, byte[] payload)
@@ -564,7 +590,15 @@ namespace InstrumentStandIn
                 dev.Step(now);
                 try
                 {
-                    return Common(d, s, cmd, a, now) ?? d.Specific(s, cmd, a) ?? Generic(d, cmd, a, now) ?? "Command not found";
+                    string reply = Common(d, s, cmd, a, now) ?? d.Specific(s, cmd, a) ?? Generic(d, cmd, a, now) ?? "Command not found";
+                    if (ChangesSetting(cmd) && !reply.Contains("!ERR") && !reply.Contains("Command not found"))
+                    {
+                        // The daemon raises "Parameters updated" after each setting change; the
+                        // client re-reads its settings when that alarm comes.
+                        d.PulseUntil = now + 1.5;
+                        d.ParamsChanged = true;
+                    }
+                    return reply;
                 }
                 catch (Exception e)
                 {
@@ -572,6 +606,11 @@ namespace InstrumentStandIn
                 }
             }
         }
+
+        /// <summary>Commands that change a setting of the daemon (Set..., Enable..., Allow..., Reset...).</summary>
+        static bool ChangesSetting(string cmd) =>
+            new[] { "Set", "Enable", "Allow", "Reset" }.Any(p => cmd.StartsWith(p, StringComparison.OrdinalIgnoreCase))
+            && !new[] { "SetClientName", "SetLockout", "SetAdvancedMode", "SetDateTime" }.Any(c => Is(cmd, c));
 
         static bool Is(string cmd, string name) => string.Equals(cmd, name, StringComparison.OrdinalIgnoreCase);
         static double Arg(string[] a, int i) => double.Parse(a[i], Inv);
@@ -637,7 +676,7 @@ namespace InstrumentStandIn
                     if (!d.Switches.ContainsKey(name)) return $"!ERR Unknown switch {name}";
                     int v = Flag(a, a.Length - 1) ? 1 : 0;
                     d.Switches[name] = v;
-                    if (name == "Constant Current Mode") dev.ConstantCurrent = v == 1;
+                    if (name == "Constant Current Mode") dev.LaserConstantCurrent = v == 1;
                     return Lines($"Switch State={v}", "Success=1");
                 }
                 case "getparameter":
@@ -652,7 +691,6 @@ namespace InstrumentStandIn
                     if (a.Length == 0) return "!ERR SetParameter needs a name";
                     string name = a[0], value = string.Join(" ", a.Skip(1));
                     d.Params[name] = value;
-                    d.PulseUntil = now + 1.5;
                     return Lines("Success=1", $"{name}={value}");
                 }
                 case "setlockout":
@@ -709,7 +747,6 @@ namespace InstrumentStandIn
                 {
                     string name = cmd.Substring(prefix.Length), value = string.Join(" ", a);
                     d.Params[Find(name) ?? name] = value;
-                    d.PulseUntil = now + 1.5;
                     return Lines("Success=1", $"Value Set={value}", $"{name}={value}");
                 }
             return null;
@@ -816,12 +853,10 @@ namespace InstrumentStandIn
                 case "setefieldvoltage":
                     dev.VoltageAmplitude = Arg(a, 0);
                     dev.ConstantCurrent = false;
-                    d.Switches["Constant Current Mode"] = 0;
                     return "Success=1";
                 case "setefieldcurrent":
                     dev.CurrentAmplitude = Arg(a, 0);
                     dev.ConstantCurrent = true;
-                    d.Switches["Constant Current Mode"] = 1;
                     return "Success=1";
                 case "startmeasurement":
                 case "startnofieldmeasurement":

@@ -42,6 +42,21 @@ namespace TORRETO.Tests.ClientManagement
             Assert.NotEqual(state, S.CuvetteMeasurementState.NewCollectingEls(1, 0.5));
         }
 
+        /// A router command that goes to dead letters (its client gone) is logged through its
+        /// ToString, the F# "%+A" print, which reads the unions and records by FSharp.Reflection.
+        [Fact]
+        public void MessagesPrintAsFSharpValues()
+        {
+            var request = S.ServerRequest.NewInstrumentStoreRequest(S.InstrumentStoreRequestMsg.NewConnectToInstrument("10.0.0.9"));
+            var cmd = TORRETO.Dynamo.ClientManagement.Router.Cmd.NewServer(FuncConvert.FromAction<S.ClientMsg>(_ => { }), request).ToString();
+            Assert.StartsWith("Server", cmd);
+            Assert.EndsWith("InstrumentStoreRequest (ConnectToInstrument \"10.0.0.9\"))", cmd);
+            Assert.Equal("Stop", TORRETO.Dynamo.ClientManagement.Router.Cmd.Stop.ToString());
+            Assert.Equal($"{{ ClientId = 4{Environment.NewLine}  Request = Pong 9 }}", new S.ServerMsg(4, S.ServerRequest.NewPong(9)).ToString());
+            Assert.Equal("InstrumentStoreResponse (ConnectingState Connected)",
+                S.ClientMsg.NewInstrumentStoreResponse(S.InstrumentStoreResponseMsg.NewConnectingState(S.ConnectingState.Connected)).ToString());
+        }
+
         [Theory]
         [InlineData("W384", "A1", 0, 0)]
         [InlineData("W384", "P24", 15, 23)]

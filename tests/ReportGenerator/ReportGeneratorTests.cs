@@ -17,6 +17,7 @@ using RT = TORRETO.Dynamo.ReportGenerator.ReportTypes;
 
 namespace TORRETO.Tests.ReportGenerator
 {
+    [Collection("Console output")]
     public class ReportGeneratorTests
     {
         const CalculationResultType Ok = CalculationResultType.OkCalculation;
@@ -179,6 +180,27 @@ namespace TORRETO.Tests.ReportGenerator
             finally
             {
                 Highcharts.stopHighcharts();
+            }
+        }
+
+        [Fact]
+        public void HighchartsServer_MovesToTheNextPortWhenItsFirstIsTaken()
+        {
+            var taken = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 15100);
+            taken.Start();
+            string info = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pid");
+            try
+            {
+                Assert.Equal(0, Cpp.startHighchartsServer("highcharts", info));
+                Assert.True(SpinWait.SpinUntil(() => Listening(15101), 15000));
+                string chart = "{\"infile\":{\"title\":{\"text\":\"Port\"},\"series\":[{\"data\":[1,3,2]}]},\"type\":\"png\"}";
+                Assert.Equal("\x89PNG", System.Text.Encoding.Latin1.GetString(Convert.FromBase64String(Highcharts.renderGraph(chart)), 0, 4));
+            }
+            finally
+            {
+                Highcharts.stopHighcharts();
+                taken.Stop();
+                File.Delete(info);
             }
         }
 

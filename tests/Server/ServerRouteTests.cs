@@ -124,6 +124,7 @@ namespace TORRETO.Tests.Server
         public void Dispose() => socket.Abort();
     }
 
+    [Collection("Console output")]
     public class ServerRouteTests : IClassFixture<RunningServer>
     {
         private readonly RunningServer server;
@@ -260,17 +261,20 @@ namespace TORRETO.Tests.Server
                 var id = await client.register();
                 await client.send(id, "{\"InstrumentStoreRequest\":{\"ConnectToInstrument\":\"127.0.0.1\"}}");
                 client.next(m => m["InstrumentStoreResponse"]?["ConnectingState"] != null);
-            }
-            using (var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}"))
-            {
+                // The selection is in the journal before this server stops.
+                using var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}");
                 journal.Open();
                 using var selected = journal.CreateCommand();
                 selected.CommandText = "SELECT COUNT(*) FROM journal WHERE persistence_id = '/user/instrument-selection'";
-                var deadline = DateTime.UtcNow.AddSeconds(10);
+                var deadline = DateTime.UtcNow.AddSeconds(30);
                 while ((long)selected.ExecuteScalar() == 0 && DateTime.UtcNow < deadline)
                 {
                     Thread.Sleep(100);
                 }
+            }
+            using (var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}"))
+            {
+                journal.Open();
                 using var spoil = journal.CreateCommand();
                 spoil.CommandText = "UPDATE journal SET message = X'FFFFFFFFFFFF'";
                 spoil.ExecuteNonQuery();

@@ -30,7 +30,7 @@ public static partial class DaemonTypes
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
         [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-        public static Severity Unset => _unique_Unset;
+        public static Severity Unset { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_Unset; }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -38,7 +38,7 @@ public static partial class DaemonTypes
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
         [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-        public static Severity Informational => _unique_Informational;
+        public static Severity Informational { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_Informational; }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -46,7 +46,7 @@ public static partial class DaemonTypes
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
         [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-        public static Severity Minor => _unique_Minor;
+        public static Severity Minor { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_Minor; }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -54,7 +54,7 @@ public static partial class DaemonTypes
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
         [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
-        public static Severity Major => _unique_Major;
+        public static Severity Major { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_Major; }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -62,7 +62,7 @@ public static partial class DaemonTypes
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute]
         [CompilationMapping(SourceConstructFlags.UnionCase, 4)]
-        public static Severity Critical => _unique_Critical;
+        public static Severity Critical { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_Critical; }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute]

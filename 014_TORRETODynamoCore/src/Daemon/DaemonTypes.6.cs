@@ -195,7 +195,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static VaporSensitivity Low
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get
         {
           return DaemonTypes.VaporSensitivity._unique_Low;
         }
@@ -216,7 +216,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static VaporSensitivity Medium
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get
         {
           return DaemonTypes.VaporSensitivity._unique_Medium;
         }
@@ -237,7 +237,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static VaporSensitivity High
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get
         {
           return DaemonTypes.VaporSensitivity._unique_High;
         }
@@ -412,7 +412,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static OpticalFiberState NotSwitchable
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get
         {
           return DaemonTypes.OpticalFiberState._unique_NotSwitchable;
         }
@@ -433,7 +433,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static OpticalFiberState SwitchedInternal
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get
         {
           return DaemonTypes.OpticalFiberState._unique_SwitchedInternal;
         }
@@ -454,7 +454,7 @@ namespace TORRETO.DynamoCore.Daemon
       public static OpticalFiberState SwitchedExternal
       {
         [DebuggerNonUserCode]
-        get
+        [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get
         {
           return DaemonTypes.OpticalFiberState._unique_SwitchedExternal;
         }

@@ -340,7 +340,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus CameraDisabled
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 1)] get
                 {
                     return _unique_CameraDisabled;
                 }
@@ -361,7 +361,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus CameraInactive
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 2)] get
                 {
                     return _unique_CameraInactive;
                 }
@@ -382,7 +382,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus ImageAlreadyBeingAcquired
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 3)] get
                 {
                     return _unique_ImageAlreadyBeingAcquired;
                 }
@@ -403,7 +403,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus CameraMoving
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 4)] get
                 {
                     return _unique_CameraMoving;
                 }
@@ -424,7 +424,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus DoorOpen
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 5)] get
                 {
                     return _unique_DoorOpen;
                 }
@@ -445,7 +445,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             public static global::TORRETO.DynamoCore.Instrument.Control.InstrumentActions.AcquireImageStatus CameraStartingUp
             {
                 [global::System.Diagnostics.DebuggerNonUserCode]
-                get
+                [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 6)] get
                 {
                     return _unique_CameraStartingUp;
                 }

@@ -62,7 +62,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
             internal DlsError() { }
             [DebuggerNonUserCode]
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal static Dls.DlsError DlsNotSupported => Dls.DlsError._unique_DlsNotSupported;
+            internal static Dls.DlsError DlsNotSupported { [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.UnionCase, 0)] get => Dls.DlsError._unique_DlsNotSupported; }
             [DebuggerNonUserCode]
             [System.Diagnostics.DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal bool IsDlsNotSupported => this is Dls.DlsError._DlsNotSupported;

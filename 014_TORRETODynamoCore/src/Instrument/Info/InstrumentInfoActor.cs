@@ -50,7 +50,7 @@ namespace TORRETO.DynamoCore.Instrument.Info {
             [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
             public static InstrumentInfoMsg MissingMainDaemon
             {
-             get
+             [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get
               { return InstrumentInfoMsg._unique_MissingMainDaemon; }
             }
             public bool IsMissingMainDaemon

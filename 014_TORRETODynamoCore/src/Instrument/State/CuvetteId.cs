@@ -33,21 +33,21 @@ namespace TORRETO.DynamoCore.Instrument.State
         this._tag = _tag;
       }
 
-      public static yz NoCuvette => _unique_NoCuvette;
+      public static yz NoCuvette { [CompilationMapping(SourceConstructFlags.UnionCase, 0)] get => _unique_NoCuvette; }
       public bool IsNoCuvette => Tag == 0;
-      public static yz PEEKZetaCell => _unique_PEEKZetaCell;
+      public static yz PEEKZetaCell { [CompilationMapping(SourceConstructFlags.UnionCase, 1)] get => _unique_PEEKZetaCell; }
       public bool IsPEEKZetaCell => Tag == 1;
-      public static yz MelsaliaQuartz => _unique_MelsaliaQuartz;
+      public static yz MelsaliaQuartz { [CompilationMapping(SourceConstructFlags.UnionCase, 2)] get => _unique_MelsaliaQuartz; }
       public bool IsMelsaliaQuartz => Tag == 2;
-      public static yz MelsaliaDisposable => _unique_MelsaliaDisposable;
+      public static yz MelsaliaDisposable { [CompilationMapping(SourceConstructFlags.UnionCase, 3)] get => _unique_MelsaliaDisposable; }
       public bool IsMelsaliaDisposable => Tag == 3;
-      public static yz MelsaliaDisposableZetaCell => _unique_MelsaliaDisposableZetaCell;
+      public static yz MelsaliaDisposableZetaCell { [CompilationMapping(SourceConstructFlags.UnionCase, 4)] get => _unique_MelsaliaDisposableZetaCell; }
       public bool IsMelsaliaDisposableZetaCell => Tag == 4;
-      public static yz DipCell => _unique_DipCell;
+      public static yz DipCell { [CompilationMapping(SourceConstructFlags.UnionCase, 5)] get => _unique_DipCell; }
       public bool IsDipCell => Tag == 5;
-      public static yz GenericDlsEls => _unique_GenericDlsEls;
+      public static yz GenericDlsEls { [CompilationMapping(SourceConstructFlags.UnionCase, 6)] get => _unique_GenericDlsEls; }
       public bool IsGenericDlsEls => Tag == 6;
-      public static yz GenericDlsOnly => _unique_GenericDlsOnly;
+      public static yz GenericDlsOnly { [CompilationMapping(SourceConstructFlags.UnionCase, 7)] get => _unique_GenericDlsOnly; }
       public bool IsGenericDlsOnly => Tag == 7;
 
       public int Tag => _tag;

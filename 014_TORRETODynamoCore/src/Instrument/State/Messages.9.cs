@@ -794,6 +794,7 @@ namespace TORRETO.DynamoCore.Instrument.State
           this._enabled = _enabled;
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
         public bool enabled => _enabled;
       }
 
@@ -802,6 +803,7 @@ namespace TORRETO.DynamoCore.Instrument.State
       {
         internal readonly AutoAttenuationState item;
 
+        [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
         public AutoAttenuationState Item => item;
 
         /// <summary>

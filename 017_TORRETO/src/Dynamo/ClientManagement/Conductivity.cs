@@ -20,6 +20,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// actor messages or props.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class Args
         {
             internal Args(
@@ -40,13 +41,20 @@ namespace TORRETO.Dynamo.ClientManagement
                 this.startConductivity = startConductivity;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal IActorRefFactory parent { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal int clientId { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal int index { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             internal Types.Instrument instrument { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             internal ActorRefs.IActorRef<CalculationTypes.CalculationMsg> calcActor { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             internal FSharpFunc<ClientMsg, Unit> dispatch { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             internal FSharpFunc<IActorRefFactory, FSharpFunc<ConductivityTypes.ConductivityParameters, FSharpFunc<ActorRefs.IActorRef<ConductivityTypes.ConductivityMsg>, ActorRefs.IActorRef<Workflow.Cancel>>>> startConductivity { get; }
 
             /// <summary>

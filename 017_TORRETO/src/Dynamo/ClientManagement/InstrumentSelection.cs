@@ -42,6 +42,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 // was persisted, so the start is resumed.
                 if (evt.IsSelected) {
                     var ip = ((Private.Evt.Selected)evt).item;
+                    ctx.Self.Tell(Private.StartInst.Instance, ctx.Self.Underlying);
                     return startingInstrument(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index, ip, errorReporter);
                 }
                 // The started state is rebuilt from the actors held in the replayed event.
@@ -64,6 +65,7 @@ namespace TORRETO.Dynamo.ClientManagement
             // No events at all: if an initial ip was given, start on it straight away, otherwise
             // go to ahe.
             if (instrumentIp != null) {
+                ctx.Self.Tell(Private.StartInst.Instance, ctx.Self.Underlying);
                 return startingInstrument(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index, instrumentIp.Value, errorReporter);
             }
             return ahe(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index);

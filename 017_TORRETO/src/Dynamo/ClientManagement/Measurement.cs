@@ -318,6 +318,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// DLS starter.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class Args
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]

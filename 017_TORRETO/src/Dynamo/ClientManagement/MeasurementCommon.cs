@@ -193,8 +193,8 @@ namespace TORRETO.Dynamo.ClientManagement
         internal static FSharpOption<FSharpResult<ElsAveragedResults, string>> translateElsAveragedResults(
             FSharpOption<TORRETO.DynamoCore.Common.Measurements.ElsDataAndResults> option, Unit unitVar)
         {
-            // option.Value is read without a null check, so a None here throws. Callers must only
-            // pass Some.
+            // A measurement without ELS data (DLS only) has no averaged ELS results.
+            if (option == null) return null;
             var els = option.Value;
             var mobDataOpt = els.mobilityData;
             // When mobility data is None, or averaging yields None, empty arrays are used instead.

@@ -831,6 +831,7 @@ public static partial class PlateMeasurement
         internal sealed class DispatcherMsg : IEquatable<DispatcherMsg>, IStructuralEquatable,
             IComparable<DispatcherMsg>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Stop = 0; public const int TimedOutWaitingForSavingDone = 1; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -971,6 +972,7 @@ public static partial class PlateMeasurement
         [CompilationMapping(SourceConstructFlags.SumType | SourceConstructFlags.NonPublicRepresentation)]
         internal abstract class ExpSavingState : IEquatable<ExpSavingState>, IStructuralEquatable
         {
+            public static class Tags { public const int SavingInProgress = 0; public const int AllDoneMsgSent = 1; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal static readonly ExpSavingState _unique_SavingInProgress = new _SavingInProgress();
 

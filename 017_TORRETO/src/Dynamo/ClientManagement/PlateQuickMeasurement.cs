@@ -31,6 +31,7 @@ public static partial class PlateQuickMeasurement {
     /// Inputs for one quick measurement on the selected well; all values are fixed at construction.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class Args {
         public Args(
             IActorRefFactory parent,
@@ -81,24 +82,42 @@ public static partial class PlateQuickMeasurement {
             ExtraTopLevelOperators.PrintFormatToString(
                 new PrintfFormat<FSharpFunc<Args, string>, Unit, string, string, Args>("%+A")).Invoke(this);
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public IActorRefFactory parent { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public int clientId { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public int index { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public Instrument instrument { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpList<Solvent> solvents { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public string solventName { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public Position wellSelection { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public WellCount wellCount { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 8)]
         public double acquisitionTime { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 9)]
         public int numberOfAcquisitions { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 10)]
         public bool autoAttenuationEnabled { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 11)]
         public FSharpOption<double> laserPower { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 12)]
         public FSharpOption<double> attenuationLevel { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 13)]
         public bool n2AlwaysOn { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 14)]
         public IActorRef<CalculationMsg> calcActor { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 15)]
         public FSharpFunc<ClientMsg, Unit> dispatch { get; }
+        [CompilationMapping(SourceConstructFlags.Field, 16)]
         public IActorRef<ItemStorageActor.Msg<Cuvette>> calRecv { get; }
 
+        [CompilationMapping(SourceConstructFlags.Field, 17)]
         public FSharpFunc<IActorRefFactory, FSharpFunc<PlateQuickMeasurementParameters, FSharpFunc<IActorRef<PlateQuickMeasurementMsg>, IActorRef<Cancel>>>> startPlateQuickMeasurement { get; }
 
 

@@ -21,6 +21,7 @@ namespace TORRETO.Dynamo.ClientManagement
             /// State with every field passed again.
             /// </summary>
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed class State
             {
                 //Client message dispatcher
@@ -59,20 +60,35 @@ namespace TORRETO.Dynamo.ClientManagement
                 /// <summary>
                 /// Read-only accessors; nothing on State changes after construction.
                 /// </summary>
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 internal FSharpFunc<ClientMsg, Unit> dispatch => _dispatch;
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 internal int nextWorkflowIndex => _nextWorkflowIndex;
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 internal FSharpOption<CancelToken> cancelWorkflow => _cancelWorkflow;
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 internal int instIndex => _instIndex;
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 internal FSharpOption<SelectedInstrument> selectedInstrument => _selectedInstrument;
+                [CompilationMapping(SourceConstructFlags.Field, 5)]
                 internal FSharpOption<IActorRef> currentData => _currentData;
+                [CompilationMapping(SourceConstructFlags.Field, 6)]
                 internal FSharpOption<IActorRef> currentInstState => _currentInstState;
+                [CompilationMapping(SourceConstructFlags.Field, 7)]
                 internal FSharpOption<IActorRef> currentInstConn => _currentInstConn;
+                [CompilationMapping(SourceConstructFlags.Field, 8)]
                 internal FSharpOption<IActorRef> currentAlarms => _currentAlarms;
+                [CompilationMapping(SourceConstructFlags.Field, 9)]
                 internal int nextDispatchersIndex => _nextDispatchersIndex;
+                [CompilationMapping(SourceConstructFlags.Field, 10)]
                 internal FSharpOption<Dispatchers> dispatchers => _dispatchers;
+                [CompilationMapping(SourceConstructFlags.Field, 11)]
                 internal DlsAngle lastDlsAngle => _lastDlsAngle;
+                [CompilationMapping(SourceConstructFlags.Field, 12)]
                 internal ExperimentStorageState experimentStorageState => _experimentStorageState;
+                [CompilationMapping(SourceConstructFlags.Field, 13)]
                 internal FSharpList<Cuvette> cuvettes => _cuvettes;
+                [CompilationMapping(SourceConstructFlags.Field, 14)]
                 internal FSharpList<Solvent> solvents => _solvents;
 
                 internal State(
@@ -147,6 +163,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             //Persistent state, should be a value that can be recovered when Instrument Manager crashes
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed class RecoveryState :
                 IEquatable<RecoveryState>,
                 IStructuralEquatable,
@@ -163,8 +180,11 @@ namespace TORRETO.Dynamo.ClientManagement
                 //Storing this so that on a crash we will set DLS to the angle it is in during crash
                 private readonly DlsAngle _lastDlsAngle;
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 internal int nextWorkflowIndex => _nextWorkflowIndex;
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 internal FSharpOption<WorkflowInfo> currentWorkflow => _currentWorkflow;
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 internal DlsAngle lastDlsAngle => _lastDlsAngle;
 
                 internal RecoveryState(int nextWorkflowIndex, FSharpOption<WorkflowInfo> currentWorkflow, DlsAngle lastDlsAngle)
@@ -292,8 +312,10 @@ namespace TORRETO.Dynamo.ClientManagement
             //Means that the actor handled the message
             //Perhaps it instructed the actor to change behaviour
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.SumType)]
             internal abstract partial class HandleServerRequestResult
             {
+                public static class Tags { public const int MsgIgnored = 0; public const int PersistEvt = 1; public const int NewDispatcher = 2; }
                 /// <summary>
                 /// Holds no data, so one shared instance is enough; MsgIgnored always returns it,
                 /// and IsMsgIgnored tests the type, not reference identity.
@@ -376,6 +398,7 @@ namespace TORRETO.Dynamo.ClientManagement
                         _item = item;
                     }
 
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                     internal Evt Item => _item;
                 }
 
@@ -395,8 +418,10 @@ namespace TORRETO.Dynamo.ClientManagement
                         _item2 = item2;
                     }
 
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                     internal FSharpFunc<ClientMsg, Unit> Item1 => _item1;
 
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
                     internal Dispatchers Item2 => _item2;
                 }
             }

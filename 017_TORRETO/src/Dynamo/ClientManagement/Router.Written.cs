@@ -419,7 +419,9 @@ namespace TORRETO.Dynamo.ClientManagement
                     internal readonly int _code;
                     internal readonly string _path;
                     internal TestRequestReceived(int _code, string _path) : base(1) { this._code = _code; this._path = _path; }
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                     internal int code => _code;
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
                     internal string path => _path;
                 }
 
@@ -428,6 +430,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 {
                     internal readonly Shared.DlsAngle item;
                     internal UpdateLastUsedDlsAngle(Shared.DlsAngle item) : base(2) { this.item = item; }
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                     internal Shared.DlsAngle Item => item;
                 }
 
@@ -436,6 +439,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 {
                     internal readonly WorkflowInfo item;
                     internal WorkflowStarted(WorkflowInfo item) : base(3) { this.item = item; }
+                    [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                     internal WorkflowInfo Item => item;
                 }
 

@@ -8,8 +8,10 @@ namespace TORRETO.Dynamo.ClientManagement
     internal static partial class Router
     {
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal abstract class Cmd
         {
+            public static class Tags { public const int Server = 0; public const int Stop = 1; }
             /// <summary>
             /// One shared StopCase serves every Stop request, so Stop needs no allocation per use.
             /// </summary>
@@ -56,8 +58,10 @@ namespace TORRETO.Dynamo.ClientManagement
                     Item2 = item2;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 internal FSharpFunc<ClientMsg, Unit> Item1 { get; }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
                 internal ServerRequest Item2 { get; }
             }
 
@@ -75,6 +79,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// Equality, hashing and ordering are structural over all three fields.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class TestResult : IEquatable<TestResult>, IStructuralEquatable, IComparable<TestResult>, IComparable, IStructuralComparable
         {
             internal TestResult(int code, int clientId, Akkling.ActorRefs.IActorRef<Cmd> act)
@@ -84,10 +89,13 @@ namespace TORRETO.Dynamo.ClientManagement
                 this.act = act;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal int code { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal int clientId { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal Akkling.ActorRefs.IActorRef<Cmd> act { get; }
 
             public override string ToString()
@@ -186,8 +194,10 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed class Crash : IEquatable<Crash>, IStructuralEquatable, IComparable<Crash>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Crash = 0; }
             /// <summary>
             /// Instances carry no state. Instance is the shared one, but other constructed
             /// instances behave identically.
@@ -260,8 +270,10 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed class CrashAfterWorkflow : IEquatable<CrashAfterWorkflow>, IStructuralEquatable, IComparable<CrashAfterWorkflow>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int CrashAfterWorkflow = 0; }
             private static readonly CrashAfterWorkflow UniqueInstance = new CrashAfterWorkflow();
 
             internal CrashAfterWorkflow()
@@ -328,8 +340,10 @@ namespace TORRETO.Dynamo.ClientManagement
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed partial class TestStop : IEquatable<TestStop>, IStructuralEquatable, IComparable<TestStop>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int TestStop = 0; }
             private static readonly TestStop UniqueInstance = new TestStop();
 
             internal TestStop()

@@ -138,6 +138,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 internal int Item => item;
             }
 
@@ -155,6 +156,7 @@ namespace TORRETO.Dynamo.ClientManagement
         /// every field.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class Actors :
             IEquatable<Actors>,
             IStructuralEquatable,
@@ -166,10 +168,13 @@ namespace TORRETO.Dynamo.ClientManagement
             internal Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<WorkflowUpdate>> _updates;
             internal Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowAlarm>> _workflowAlarmsSub;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal Akkling.ActorRefs.IActorRef<Cmd> cmds => _cmds;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<WorkflowUpdate>> updates => _updates;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal Akkling.ActorRefs.IActorRef<TORRETO.AkkaUtilities.PubSub.Subscribe<TORRETO.DynamoCore.Collection.WorkflowTypes.WorkflowAlarm>> workflowAlarmsSub => _workflowAlarmsSub;
 
             internal Actors(

@@ -144,6 +144,7 @@ internal static partial class WorkflowManager
         /// Information about a currently running workflow.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class WorkflowInfo : IEquatable<WorkflowInfo>, IStructuralEquatable, IComparable<WorkflowInfo>,
             IComparable, IStructuralComparable
         {
@@ -155,12 +156,16 @@ internal static partial class WorkflowManager
                 this.act = act;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal int clientId { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal int workflowId { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal WorkflowType wfType { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             internal IActorRef<Types.WorkflowMsg> act { get; }
 
             public override string ToString()
@@ -260,6 +265,7 @@ internal static partial class WorkflowManager
         /// Workflow Manager actor state.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class WorkflowState : IEquatable<WorkflowState>, IStructuralEquatable, IComparable<WorkflowState>,
             IComparable, IStructuralComparable
         {
@@ -269,8 +275,10 @@ internal static partial class WorkflowManager
                 this.gotRestart = gotRestart;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal FSharpOption<WorkflowInfo> currentWorkflow { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal bool gotRestart { get; }
 
             /// <summary>
@@ -355,6 +363,7 @@ internal static partial class WorkflowManager
         /// Workflow Manager state from last persisted update, plus Instrument Control Daemon behaviour for instrument commands.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class Items
         {
             /// <summary>
@@ -371,18 +380,23 @@ internal static partial class WorkflowManager
                 this.clients = clients;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal Types.Instrument instrument { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal FSharpList<Cuvette> cuvettes { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal FSharpList<Solvent> solvents { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             internal FSharpList<LeakCheckRecord> leakCheck { get; }
 
             /// <summary>
             /// Clients are keyed by client id. Each value is the callback that pushes a ClientMsg
             /// to that client.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             internal FSharpMap<int, FSharpFunc<ClientMsg, Unit>> clients { get; }
 
             public override string ToString()

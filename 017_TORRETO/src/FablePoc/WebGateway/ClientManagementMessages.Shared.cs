@@ -322,6 +322,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public double Item
                 {
                     get

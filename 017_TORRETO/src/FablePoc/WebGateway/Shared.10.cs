@@ -36,8 +36,10 @@ public static partial class Shared
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.SumType)]
   public sealed partial class TemperatureModel : IEquatable<TemperatureModel>, IStructuralEquatable, IComparable<TemperatureModel>, IComparable, IStructuralComparable
   {
+    public static class Tags { public const int Aqueous = 0; public const int Constant = 1; }
     /// <summary>
     /// Case discriminator: 0 is Aqueous and 1 is Constant; comparison, equality and hashing all use
     /// only this value.
@@ -174,10 +176,14 @@ public static partial class Shared
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class SolventOffset : IEquatable<SolventOffset>, IStructuralEquatable, IComparable<SolventOffset>, IComparable, IStructuralComparable
   {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string name { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public double offset { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public double temperature { get; }
 
     public SolventOffset (string name, double offset, double temperature)
@@ -259,9 +265,12 @@ public static partial class Shared
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class PlateCalibration : IEquatable<PlateCalibration>, IStructuralEquatable, IComparable<PlateCalibration>, IComparable, IStructuralComparable
   {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public double attenuationLevel { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public double calibrationConstant { get; }
 
     public PlateCalibration(double attenuationLevel, double calibrationConstant)
@@ -332,14 +341,18 @@ public static partial class Shared
   }
 
   [Serializable]
+  [CompilationMapping(SourceConstructFlags.RecordType)]
   public sealed class Plate : IEquatable<Plate>, IStructuralEquatable, IComparable<Plate>, IComparable, IStructuralComparable
   {
+    [CompilationMapping(SourceConstructFlags.Field, 0)]
     public string name { get; }
     /// <summary>
     /// Calibrations and solvent offsets are F# lists, so comparison and equality walk them element
     /// by element in list order.
     /// </summary>
+    [CompilationMapping(SourceConstructFlags.Field, 1)]
     public FSharpList<PlateCalibration> calibrations { get; }
+    [CompilationMapping(SourceConstructFlags.Field, 2)]
     public FSharpList<SolventOffset> solventOffsets { get; }
 
     public Plate (string name, FSharpList<PlateCalibration> calibrations, FSharpList<SolventOffset> solventOffsets)

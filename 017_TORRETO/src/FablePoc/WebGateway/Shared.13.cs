@@ -180,8 +180,10 @@ namespace TORRETO.FablePoc.WebGateway
 
         [Serializable]
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class UserParameters : IEquatable<UserParameters>, IStructuralEquatable, IComparable<UserParameters>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int UserCuvetteParams = 0; public const int UserPlateParams = 1; }
             /// <summary>
             /// Internal so that only the nested case classes can derive, which keeps the Tag values
             /// to 0 and 1.
@@ -410,6 +412,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public UserCuvetteParameters Item
                 {
                     get { return item; }

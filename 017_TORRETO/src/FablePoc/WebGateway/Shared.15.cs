@@ -16,12 +16,16 @@ namespace TORRETO.FablePoc.WebGateway
             /// The outer option records whether the value was produced at all. The inner Result
             /// holds either the value or an error message.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public FSharpOption<FSharpResult<double, string>> turbidity => bsq;
 
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public FSharpOption<FSharpResult<ElsResults, string>> els => bsr;
 
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public FSharpOption<FSharpResult<ElsAveragedResults, string>> elsAveragedResults => bss;
 
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public FSharpOption<PlateCollectionInfo> plateCollectionInfo => bst;
 
             /// <summary>
@@ -198,13 +202,20 @@ namespace TORRETO.FablePoc.WebGateway
 
         /// <summary>Summary of the spectral data in a measurement summary file.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class SpectralAverage : IEquatable<SpectralAverage>, IStructuralEquatable, IComparable<SpectralAverage>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public FSharpOption<double> radius { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpOption<double> percentPolyD { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public FSharpOption<double> diffCoeff { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public FSharpOption<double> particleConcentration { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public FSharpOption<double> molarMass { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public FSharpOption<double> dataQuality { get; }
 
             public SpectralAverage(
@@ -316,9 +327,12 @@ namespace TORRETO.FablePoc.WebGateway
 
         /// <summary>Summary of the spectral data for a well in an experiment.</summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class WellSpectralAverage : IEquatable<WellSpectralAverage>, IStructuralEquatable, IComparable<WellSpectralAverage>, IComparable, IStructuralComparable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public Position well { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public SpectralAverage average { get; }
 
             public WellSpectralAverage(Position well, SpectralAverage average)
@@ -397,11 +411,14 @@ namespace TORRETO.FablePoc.WebGateway
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class MinMax : IEquatable<MinMax>, IStructuralEquatable, IComparable<MinMax>, IComparable, IStructuralComparable
         {
             internal double btc;
             internal double btd;
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double min => btc;
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double max => btd;
 
             /// <summary>

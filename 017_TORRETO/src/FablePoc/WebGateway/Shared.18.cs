@@ -219,6 +219,7 @@ namespace TORRETO.FablePoc.WebGateway
         [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
         public sealed class InstrumentType : System.IEquatable<InstrumentType>, System.Collections.IStructuralEquatable, System.IComparable<InstrumentType>, System.IComparable, System.Collections.IStructuralComparable
         {
+            public static class Tags { public const int Nanostar = 0; public const int NextGenDls = 1; public const int ZetaStar = 2; public const int WPR4 = 3; }
             /// <summary>
             /// The tag is the whole identity of an instrument type, and equality, hashing and
             /// ordering read only this field. No two cases may share a tag.

@@ -207,6 +207,7 @@ namespace TORRETO.FablePoc.WebGateway {
         /// Data structure for the results from the cumulants analysis in the regularization algorithm
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CumulantsResults : IEquatable<CumulantsResults>, IStructuralEquatable, IComparable<CumulantsResults>, IComparable, IStructuralComparable {
             /// <summary>
             /// This overload compares the doubles with ==, so a NaN field makes two results unequal
@@ -343,18 +344,21 @@ namespace TORRETO.FablePoc.WebGateway {
                 return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<CumulantsResults, string>>(new PrintfFormat<FSharpFunc<CumulantsResults, string>, Unit, string, string, CumulantsResults>("%+A")).Invoke(this);
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double radius {
                 get {
                     return _radius;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double diffCoeff {
                 get {
                     return _diffCoeff;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double percentPolyD {
                 get {
                     return _percentPolyD;
@@ -381,6 +385,7 @@ namespace TORRETO.FablePoc.WebGateway {
         /// Data structure for results from the regularization algorithm
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class RawResultDataPoint : IEquatable<RawResultDataPoint>, IStructuralEquatable, IComparable<RawResultDataPoint>, IComparable, IStructuralComparable {
             /// <summary>
             /// All five doubles use == and are checked from pctIntensity through radius. A NaN in
@@ -504,6 +509,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// PercentIntensity -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double pctIntensity {
                 get {
                     return _pctIntensity;
@@ -513,6 +519,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Percentage by Mass (vs. particle count)  -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double pctMass {
                 get {
                     return _pctMass;
@@ -522,12 +529,14 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Percent by Number -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double pctNumber {
                 get {
                     return _pctNumber;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public double decayTime {
                 get {
                     return _decayTime;
@@ -537,6 +546,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Signifies the mean diameter -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double radius {
                 get {
                     return _radius;
@@ -577,6 +587,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// PercentIntensity -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double pctIntensity {
                 get {
                     return bnk;
@@ -586,6 +597,7 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Percentage by Mass (vs. particle count) -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double pctMass {
                 get {
                     return bnl;
@@ -595,12 +607,14 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Percent by Number  -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double pctNumber {
                 get {
                     return bnm;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public double decayTime {
                 get {
                     return bnn;
@@ -610,18 +624,21 @@ namespace TORRETO.FablePoc.WebGateway {
             /// <summary>
             /// Signifies the mean diameter -------
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double radius {
                 get {
                     return bno;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public int firstRawDataIndex {
                 get {
                     return bnp;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public int numRawDataPoints {
                 get {
                     return bnq;

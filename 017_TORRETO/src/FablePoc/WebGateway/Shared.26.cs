@@ -72,8 +72,10 @@ namespace TORRETO.FablePoc.WebGateway
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public class MeasurementError : IEquatable<Shared.MeasurementError>, IStructuralEquatable, IComparable<Shared.MeasurementError>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int StateSetError = 0; public const int DoorOpen = 1; public const int LockoutFailed = 2; public const int AutoAttenuationFailedError = 3; public const int StateChangedError = 4; public const int WorkflowError = 5; public const int ConductivityTooLowForCuvetteError = 6; }
             /// <summary>
             /// Case number, 0 to 6. The Is* properties, CompareTo and Equals all rely on it.
             /// Ordering follows it, so renumbering changes sort order.
@@ -291,6 +293,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
                 public string Item => item;
             }
 
@@ -308,6 +311,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
                 public Shared.CuvetteId Item => item;
             }
         }

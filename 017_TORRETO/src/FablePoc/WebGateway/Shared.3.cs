@@ -5,6 +5,7 @@ namespace TORRETO.FablePoc.WebGateway
 {
     public static partial class Shared
     {
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class PeakValue : IEquatable<PeakValue>, IComparable<PeakValue>, System.Collections.IStructuralEquatable, IComparable, System.Collections.IStructuralComparable
         {
             /// <summary>

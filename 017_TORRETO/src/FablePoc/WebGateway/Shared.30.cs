@@ -429,8 +429,10 @@ namespace TORRETO.FablePoc.WebGateway
 
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed partial class ConnectingState : IEquatable<ConnectingState>, IStructuralEquatable, IComparable<ConnectingState>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int ConnectionUnknown = 0; public const int Connecting = 1; public const int Connected = 2; public const int FailedToConnect = 3; }
             internal readonly int _tag;
 
             /// <summary>

@@ -12,6 +12,7 @@ namespace TORRETO.FablePoc.WebGateway
                 /// Read-only view of the stored laser power. The value is fixed when the case is
                 /// built, and nothing here sets it again.
                 /// </summary>
+                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
                 public double Item
                 {
                     get
@@ -44,6 +45,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
                 public bool Item
                 {
                     get
@@ -67,6 +69,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
                 public bool Item
                 {
                     get
@@ -90,6 +93,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 8, 0)]
                 public VaporSensitivity Item
                 {
                     get
@@ -112,6 +116,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
                 public DlsAngle Item
                 {
                     get
@@ -139,6 +144,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
                 public TemperatureTargetArgs<FSharpOption<double>, FSharpOption<double>> Item
                 {
                     get
@@ -161,6 +167,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
                 public MotorDoorSetState Item
                 {
                     get
@@ -187,6 +194,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 12, 0)]
                 public string Item
                 {
                     get
@@ -209,6 +217,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 13, 0)]
                 public NetworkConfigArgs<string, string> Item
                 {
                     get
@@ -232,6 +241,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 14, 0)]
                 public bool Item
                 {
                     get
@@ -254,6 +264,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 15, 0)]
                 public bool Item
                 {
                     get
@@ -281,6 +292,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 18, 0)]
                 public string Item
                 {
                     get
@@ -303,6 +315,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 19, 0)]
                 public bool Item
                 {
                     get
@@ -329,6 +342,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 21, 0)]
                 public CameraWellArgs<Position, WellCount> Item
                 {
                     get
@@ -352,6 +366,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 22, 0)]
                 public LaserWellArgs<Position, WellCount> Item
                 {
                     get
@@ -374,6 +389,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 23, 0)]
                 public WellCount Item
                 {
                     get

@@ -18,6 +18,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9, 0)]
                 public Shared.PlateMeasurementState Item
                 {
                     get { return item; }
@@ -46,6 +47,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10, 0)]
                 public FSharpList<string> Item
                 {
                     get { return item; }
@@ -62,6 +64,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11, 0)]
                 public Shared.DlsReading Item
                 {
                     get { return item; }
@@ -78,6 +81,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12, 0)]
                 public Shared.ElsReading Item
                 {
                     get { return item; }
@@ -94,6 +98,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 13, 0)]
                 public Shared.PressurizationReading Item
                 {
                     get { return item; }
@@ -120,11 +125,13 @@ namespace TORRETO.FablePoc.WebGateway
                 /// The lower-case name follows the field name given in the union case, not the
                 /// usual C# property style.
                 /// </summary>
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14, 0)]
                 public string ipAddress
                 {
                     get { return _ipAddress; }
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14, 1)]
                 public Shared.IPAddressValidationResponseMsg Item2
                 {
                     get { return item2; }
@@ -141,6 +148,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 15, 0)]
                 public Shared.CameraReading Item
                 {
                     get { return item; }

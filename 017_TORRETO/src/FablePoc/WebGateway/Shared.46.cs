@@ -13,6 +13,7 @@ namespace TORRETO.FablePoc.WebGateway
     [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
     public partial class ExportStoreResponseMsg : IEquatable<ExportStoreResponseMsg>, global::System.Collections.IStructuralEquatable, IComparable<ExportStoreResponseMsg>, global::System.IComparable, global::System.Collections.IStructuralComparable
     {
+      public static class Tags { public const int AvailableDrives = 0; public const int DriveExportStatus = 1; public const int QRDownloadResponse = 2; public const int NetworkExportStatus = 3; public const int NetworkExportValidationResponse = 4; public const int ExportSettings = 5; }
       internal readonly int _tag;
 
       /// <summary>

@@ -117,6 +117,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public double Item
                 {
                     get { return item; }
@@ -133,6 +134,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public int Item
                 {
                     get { return item; }
@@ -149,6 +151,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public Shared.CalibrationError Item
                 {
                     get { return item; }
@@ -165,6 +168,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 public double Item
                 {
                     get { return item; }
@@ -181,6 +185,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 public double Item
                 {
                     get { return item; }
@@ -189,8 +194,10 @@ namespace TORRETO.FablePoc.WebGateway
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class LeakCheckError : IEquatable<Shared.LeakCheckError>, IStructuralEquatable, IComparable<Shared.LeakCheckError>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Cancelled = 0; public const int StateSetError = 1; public const int NoInstrument = 2; public const int WorkflowAlreadyRunning = 3; public const int DoorOpen = 4; public const int LockoutFailed = 5; public const int WorkflowFailed = 6; }
             internal readonly int _tag;
 
             /// <summary>

@@ -508,6 +508,7 @@ namespace TORRETO.FablePoc.WebGateway {
     [global::System.Serializable, global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto), global::System.Diagnostics.DebuggerDisplay(
       "{__DebugDisplay(),nq}"), global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
     public partial class ConductivityError : global::System.IEquatable<global::TORRETO.FablePoc.WebGateway.Shared.ConductivityError>, global::System.Collections.IStructuralEquatable, global::System.IComparable<global::TORRETO.FablePoc.WebGateway.Shared.ConductivityError>, global::System.IComparable, global::System.Collections.IStructuralComparable {
+      public static class Tags { public const int Cancelled = 0; public const int StateSetError = 1; public const int StateChangedError = 2; public const int NoInstrument = 3; public const int DoorOpen = 4; public const int LockoutFailed = 5; public const int WorkflowFailed = 6; }
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
       internal readonly int _tag;
 

@@ -10,6 +10,7 @@ namespace TORRETO.FablePoc.WebGateway
             public partial class LeakCheck : WorkflowStoreResponseMsg
             {
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public Shared.LeakCheckResultData Item
                 {
                     get { return item; }
@@ -34,6 +35,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 public FSharpList<string> Item
                 {
                     get { return item; }
@@ -49,6 +51,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 public Shared.CalibrationState Item
                 {
                     get { return item; }
@@ -64,6 +67,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
                 public Shared.LeakCheckState Item
                 {
                     get { return item; }
@@ -79,6 +83,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
                 public Shared.ConductivityState Item
                 {
                     get { return item; }
@@ -94,6 +99,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
                 public Shared.PlateQuickMeasurementState Item
                 {
                     get { return item; }
@@ -109,6 +115,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 8, 0)]
                 public Shared.ColorStore Item
                 {
                     get { return item; }
@@ -124,6 +131,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
                 public Shared.Preset Item
                 {
                     get { return item; }
@@ -147,6 +155,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 10, 0)]
                 public FSharpOption<FSharpMap<Shared.Position, FSharpMap<Shared.PlateTraitTemplate.CsvTraitType, string>>> Item
                 {
                     get { return item; }
@@ -166,6 +175,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
                 public bool Item
                 {
                     get { return item; }
@@ -173,8 +183,10 @@ namespace TORRETO.FablePoc.WebGateway
             }
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class PresetStoreRequestMsg
         {
+            public static class Tags { public const int SavePreset = 0; public const int DeletePresets = 1; }
             /// <summary>
             /// Internal so cases can only be created in this assembly, keeping the set of request
             /// kinds closed.

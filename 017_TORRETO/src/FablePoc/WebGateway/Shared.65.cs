@@ -191,6 +191,7 @@ namespace TORRETO.FablePoc.WebGateway
         /// carry it.
         /// </summary>
         [System.Serializable]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
         public sealed class MeasurementsQuery :
           System.IEquatable<Shared.MeasurementsQuery>, System.Collections.IStructuralEquatable, System.IComparable<Shared.MeasurementsQuery>, System.IComparable, System.Collections.IStructuralComparable
         {
@@ -203,7 +204,9 @@ namespace TORRETO.FablePoc.WebGateway
                 _scanNum = scanNum;
                 _well = well;
             }
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
             public int scanNum { get { return _scanNum; } }
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
             public Shared.Position well { get { return _well; } }
             public override string ToString()
             {
@@ -335,9 +338,11 @@ namespace TORRETO.FablePoc.WebGateway
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto,
           CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
         public abstract partial class ExperimentStoreRequestMsg :
         System.IEquatable<Shared.ExperimentStoreRequestMsg>, System.Collections.IStructuralEquatable, System.IComparable<Shared.ExperimentStoreRequestMsg>, System.IComparable, System.Collections.IStructuralComparable
         {
+            public static class Tags { public const int DeleteExperiments = 0; public const int TryAutoDeleteExperiments = 1; public const int LoadExperiment = 2; public const int LoadMeasurements = 3; public const int LoadWellImage = 4; public const int CancelExperimentLoad = 5; }
             /// <summary>
             /// Creates the case with tag 0; the other New methods below create tags 1 to 5 in the
             /// same order as the Is properties.

@@ -22,13 +22,16 @@ public static partial class Shared
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public SankeyBranch[] Item => item;
         }
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public partial class ServerRequest : IEquatable<ServerRequest>, IStructuralEquatable, IComparable<ServerRequest>, IComparable, IStructuralComparable
     {
+        public static class Tags { public const int ChallengeResponse = 0; public const int Pong = 1; public const int AdvancedSettingsStoreRequest = 2; public const int AlarmStoreRequest = 3; public const int AnalyticsStoreRequest = 4; public const int ExperimentStoreRequest = 5; public const int ExportStoreRequest = 6; public const int InstrumentStoreRequest = 7; public const int PresetStoreRequest = 8; public const int ResultStoreRequest = 9; public const int TemperatureSettingsRequest = 10; public const int WorkflowStoreRequest = 11; public const int TestRequest = 12; public const int IgnoredRequest = 13; }
         internal readonly int _tag;
 
         /// <summary>

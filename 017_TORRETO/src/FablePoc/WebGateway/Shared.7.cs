@@ -654,6 +654,7 @@ namespace TORRETO.FablePoc.WebGateway
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         public sealed class TemperatureLock : IEquatable<global::TORRETO.FablePoc.WebGateway.Shared.TemperatureLock>, IStructuralEquatable, IComparable<global::TORRETO.FablePoc.WebGateway.Shared.TemperatureLock>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int SetAndWait = 0; public const int SetButDontWait = 1; public const int CurrentTemperature = 2; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
             /// <summary>

@@ -86,8 +86,10 @@ namespace TORRETO.FablePoc.WebGateway {
         return this._clientId == other._clientId && this._request.Equals((object)other._request, comp);
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int ClientId => this._clientId;
 
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public ServerRequest Request => this._request;
 
       public bool Equals(ServerMsg obj) {
@@ -101,7 +103,9 @@ namespace TORRETO.FablePoc.WebGateway {
     }
 
     [Serializable, DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public partial class ClientMsg : IEquatable<ClientMsg>, IComparable<ClientMsg>, IStructuralEquatable, IComparable, IStructuralComparable {
+      public static class Tags { public const int Challenge = 0; public const int RegistrationNeeded = 1; public const int Ping = 2; public const int AdvancedSettingsStoreResponse = 3; public const int AnalyticsStoreResponse = 4; public const int ClientStoreResponse = 5; public const int ExperimentStoreResponse = 6; public const int ExportStoreResponse = 7; public const int InstrumentStoreResponse = 8; public const int PresetStoreResponse = 9; public const int ResultStoreResponse = 10; public const int WorkflowStoreResponse = 11; public const int CatastrophicError = 12; }
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
       internal readonly int _tag;
 

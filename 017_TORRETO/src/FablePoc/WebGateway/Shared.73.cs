@@ -12,6 +12,7 @@ namespace TORRETO.FablePoc.WebGateway
                 /// This partial part adds only the accessor; the item field and constructor come
                 /// from another part of the same class.
                 /// </summary>
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3, 0)]
                 public AdvancedSettingsStoreResponseMsg Item
                 {
                     get { return item; }
@@ -41,6 +42,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4, 0)]
                 public AnalyticsStoreResponseMsg Item
                 {
                     get { return item; }
@@ -61,6 +63,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5, 0)]
                 public ClientStoreResponseMsg Item
                 {
                     get { return item; }
@@ -77,6 +80,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6, 0)]
                 public ExperimentStoreResponseMsg Item
                 {
                     get { return item; }
@@ -93,6 +97,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7, 0)]
                 public ExportStoreResponseMsg Item
                 {
                     get { return item; }
@@ -109,6 +114,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 8, 0)]
                 public InstrumentStoreResponseMsg Item
                 {
                     get { return item; }
@@ -125,6 +131,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9, 0)]
                 public PresetStoreResponseMsg Item
                 {
                     get { return item; }
@@ -141,6 +148,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10, 0)]
                 public ResultStoreResponseMsg Item
                 {
                     get { return item; }
@@ -157,6 +165,7 @@ namespace TORRETO.FablePoc.WebGateway
                     this.item = item;
                 }
 
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11, 0)]
                 public WorkflowStoreResponseMsg Item
                 {
                     get { return item; }
@@ -185,6 +194,7 @@ namespace TORRETO.FablePoc.WebGateway
                 /// The lowercase name differs from the Item convention of the other cases and
                 /// should be kept as is for existing callers.
                 /// </summary>
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12, 0)]
                 public string details
                 {
                     get { return _details; }

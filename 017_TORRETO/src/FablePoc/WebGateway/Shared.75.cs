@@ -6,6 +6,7 @@ public static partial class Shared {
 		[System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
 		[Microsoft.FSharp.Core.CompilationMappingAttribute(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
 		public partial class CsvTraitType : System.IEquatable<Shared.PlateTraitTemplate.CsvTraitType>, System.Collections.IStructuralEquatable, System.IComparable<Shared.PlateTraitTemplate.CsvTraitType>, System.IComparable, System.Collections.IStructuralComparable{
+			public static class Tags { public const int Well = 0; public const int Sample = 1; public const int Concentration = 2; public const int DnDc = 3; public const int SolventName = 4; public const int UseInternalStandard = 5; public const int InternalStandardRh = 6; public const int InternalStandardRhRange = 7; public const int MwRModel = 8; public const int A2 = 9; public const int ParticleConcentrationCalculation = 10; public const int ParticleShape = 11; public const int Material = 12; public const int ParticleCoreRealRI = 13; public const int ParticleCoreImaginaryRI = 14; public const int ConformationModelForSLS = 15; public const int Other = 16; }
 			[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
 			internal readonly int _tag;
 

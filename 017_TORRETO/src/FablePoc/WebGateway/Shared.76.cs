@@ -47,6 +47,7 @@ namespace TORRETO.FablePoc.WebGateway
       }
 
       [System.Serializable]
+      [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
       public sealed partial class Sample : System.IEquatable<Shared.Samples.Sample>, System.Collections.IStructuralEquatable, System.IComparable<Shared.Samples.Sample>, System.IComparable, System.Collections.IStructuralComparable
       {
         internal string cbs;
@@ -87,6 +88,7 @@ namespace TORRETO.FablePoc.WebGateway
 
         internal Shared.Samples.ParticleShape cck;
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
         public string name
         {
           get
@@ -95,6 +97,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
         public string solvent
         {
           get
@@ -103,6 +106,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2)]
         public double concentration
         {
           get
@@ -111,6 +115,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 3)]
         public double dndc
         {
           get
@@ -119,6 +124,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 4)]
         public double ionicStrength
         {
           get
@@ -127,6 +133,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 5)]
         public string materialName
         {
           get
@@ -135,6 +142,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 6)]
         public double realRi
         {
           get
@@ -143,6 +151,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 7)]
         public double imaginaryRi
         {
           get
@@ -151,6 +160,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 8)]
         public Shared.ZetaPotentialModel zetaPotentialModel
         {
           get
@@ -159,6 +169,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 9)]
         public double zetaRH
         {
           get
@@ -167,6 +178,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 10)]
         public Shared.Samples.MwRModel mwRModel
         {
           get
@@ -175,6 +187,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 11)]
         public double a2
         {
           get
@@ -183,6 +196,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 12)]
         public Shared.Samples.RgModel rgModel
         {
           get
@@ -191,6 +205,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 13)]
         public bool useInternalStandard
         {
           get
@@ -199,6 +214,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 14)]
         public double internalStandardRh
         {
           get
@@ -207,6 +223,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 15)]
         public double internalStandardRhMin
         {
           get
@@ -215,6 +232,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 16)]
         public double internalStandardRhMax
         {
           get
@@ -223,6 +241,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 17)]
         public bool particleConcentrationCalculation
         {
           get
@@ -231,6 +250,7 @@ namespace TORRETO.FablePoc.WebGateway
           }
         }
 
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 18)]
         public Shared.Samples.ParticleShape particleShape
         {
           get

@@ -47,6 +47,7 @@ namespace TORRETO.FablePoc.WebGateway
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class ZetaPotentialModel : StructuralType<ZetaPotentialModel>
         {
+            public static class Tags { public const int Smoluchowski = 0; public const int Huckel = 1; public const int Henry = 2; }
             internal readonly int _tag;
             internal ZetaPotentialModel(int _tag) { this._tag = _tag; }
             internal override object Fields => Tuple.Create(_tag);
@@ -63,6 +64,7 @@ namespace TORRETO.FablePoc.WebGateway
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class DielectricConstantModel : StructuralType<DielectricConstantModel>
         {
+            public static class Tags { public const int Fixed = 0; public const int Aqueous = 1; }
             internal readonly int _tag;
             internal DielectricConstantModel(int _tag) { this._tag = _tag; }
             internal override object Fields => Tuple.Create(_tag);
@@ -101,6 +103,7 @@ namespace TORRETO.FablePoc.WebGateway
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class NetworkExportStatus : StructuralType<NetworkExportStatus>
         {
+            public static class Tags { public const int DirectoryNotFound = 0; public const int FileNotFound = 1; public const int UnauthorizedAccess = 2; public const int InvalidCredentials = 3; public const int Success = 4; public const int Valid = 5; public const int Unknown = 6; }
             internal readonly int _tag;
             internal NetworkExportStatus(int _tag) { this._tag = _tag; }
             internal override object Fields => Tuple.Create(_tag);
@@ -126,6 +129,7 @@ namespace TORRETO.FablePoc.WebGateway
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class Severity : StructuralType<Severity>
         {
+            public static class Tags { public const int Unset = 0; public const int Informational = 1; public const int Minor = 2; public const int Major = 3; public const int Critical = 4; }
             internal readonly int _tag;
             internal Severity(int _tag) { this._tag = _tag; }
             internal override object Fields => Tuple.Create(_tag);
@@ -206,6 +210,7 @@ namespace TORRETO.FablePoc.WebGateway
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class AlarmStoreRequestMsg : StructuralType<AlarmStoreRequestMsg>
         {
+            public static class Tags { public const int GetAlarms = 0; }
             internal override object Fields => Tuple.Create(0);
             public int Tag => 0;
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)] public static AlarmStoreRequestMsg GetAlarms { get; } = new AlarmStoreRequestMsg();
@@ -234,6 +239,7 @@ namespace TORRETO.FablePoc.WebGateway
             }
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class TemperatureRamp
         {
             public static class Tags
@@ -288,8 +294,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool Equals(object obj, IEqualityComparer comp) => obj is Workflow other && _tag == other._tag;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class WavelengthClass
         {
+            public static class Tags { public const int NanostarDefault = 0; public const int Nanostar2Default = 1; public const int ZetastarDefault = 2; public const int DawnDefault = 3; public const int WPRDefault = 4; }
             internal readonly int _tag;
             internal WavelengthClass(int _tag) { this._tag = _tag; }
             internal static readonly WavelengthClass _unique_NanostarDefault = new WavelengthClass(0);
@@ -301,8 +309,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsNanostarDefault => Tag == 0;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class Daemon
         {
+            public static class Tags { public const int NanostarControl = 0; public const int NanostarEos = 1; public const int Dls = 2; public const int Nanostar2Neon = 3; public const int ZetaStarNeon = 4; public const int OS = 5; public const int WAR = 6; public const int Atlas = 7; public const int WPRControl = 8; }
             internal readonly int _tag;
             internal Daemon(int _tag) { this._tag = _tag; }
             internal static readonly Daemon _unique_NanostarControl = new Daemon(0);
@@ -325,8 +335,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsNanostar2Neon => Tag == 3;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class Page
         {
+            public static class Tags { public const int Cuvette = 0; public const int Sample = 1; public const int Solvent = 2; public const int Temperature = 3; public const int Measurements = 4; public const int Summary = 5; public const int PlateWells = 6; public const int PlateReplicates = 7; public const int PlateDlsProperties = 8; public const int PlateTemperature = 9; public const int PlateSummary = 15; public const int Progress = 16; public const int Results = 17; public const int AdvancedSettings = 18; public const int Error = 19; }
             internal readonly int _tag;
             internal Page(int _tag) { this._tag = _tag; }
             internal static readonly Page _unique_Cuvette = new Page(0);
@@ -366,8 +378,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsPlateTemperature => Tag == 9;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class Application
         {
+            public static class Tags { public const int Dynamo = 0; public const int Dynamics = 1; public const int Astra = 2; public const int Firmware = 3; public const int OtherApplication = 4; public const int UnknownApplication = 5; }
             internal readonly int _tag;
             internal Application(int _tag) { this._tag = _tag; }
             internal static readonly Application _unique_Dynamo = new Application(0);
@@ -383,8 +397,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsAstra => Tag == 2;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class DirectoryError
         {
+            public static class Tags { public const int DirectoryNotFound = 0; public const int FileNotFound = 1; public const int UnauthorizedAccess = 2; public const int InvalidCredentials = 3; public const int NotOnNetwork = 4; public const int NetworkPathNotFound = 5; public const int UnknownError = 6; }
             internal readonly int _tag;
             internal DirectoryError(int _tag) { this._tag = _tag; }
             internal static readonly DirectoryError _unique_DirectoryNotFound = new DirectoryError(0);
@@ -400,8 +416,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsFileNotFound => Tag == 1;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class ConductivityState
         {
+            public static class Tags { public const int NotCollecting = 0; public const int SettingInstrumentParameters = 1; public const int CollectingConductivity = 2; public const int ConductivityError = 3; public const int ConductivityFinished = 4; public const int ConductivityFinishedWithWarning = 5; }
             internal readonly int _tag;
             internal ConductivityState(int _tag) { this._tag = _tag; }
             internal static readonly ConductivityState _unique_NotCollecting = new ConductivityState(0);
@@ -415,8 +433,10 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsCollectingConductivity => Tag == 2;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class PlateMeasurementError : IEquatable<PlateMeasurementError>, IStructuralEquatable, IComparable<PlateMeasurementError>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int StateSetError = 0; public const int DoorOpen = 1; public const int LockoutFailed = 2; public const int AutoAttenuationFailedError = 3; public const int StateChangedError = 4; public const int StageMovedDuringCollection = 5; public const int MoveToWellFailed = 6; public const int LowN2Temperature = 7; public const int WorkflowError = 8; public const int FailedToSaveExperimentFile = 9; }
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<PlateMeasurementError, string>, Unit, string, string, PlateMeasurementError>("%+A")).Invoke(this);
             public int CompareTo(PlateMeasurementError obj) => CompareTo(obj, LanguagePrimitives.GenericComparer);
             public int CompareTo(object obj) => CompareTo((PlateMeasurementError)obj);
@@ -467,6 +487,7 @@ namespace TORRETO.FablePoc.WebGateway
             public bool IsLockoutFailed => Tag == 5;
         }
 
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class InstrumentStoreResponseMsg
         {
             [CompilationMapping(SourceConstructFlags.UnionCase, 0)] public static InstrumentStoreResponseMsg NewCollectingId(int item) => new CollectingId(item);
@@ -857,6 +878,7 @@ namespace TORRETO.FablePoc.WebGateway
 
         public static partial class PlateTraitTemplate
         {
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class Trait
         {
             internal readonly int _tag;
@@ -1056,6 +1078,7 @@ namespace TORRETO.FablePoc.WebGateway
             public override string ToString() => ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<Workflow, string>, Unit, string, string, Workflow>("%+A")).Invoke(this);
         }
 
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed partial class ServerMsg
         {
             internal readonly int _clientId;
@@ -1116,7 +1139,7 @@ namespace TORRETO.FablePoc.WebGateway
             internal class AnalyticsStoreRequestDebugView { internal AnalyticsStoreRequest _obj; public AnalyticsStoreRequestDebugView(AnalyticsStoreRequest obj) { _obj = obj; } public AnalyticsStoreRequestMsg Item => _obj.item; }
 
             /// <summary>The case's payload, as the other cases have it (was missing).</summary>
-            public partial class AnalyticsStoreRequest { public AnalyticsStoreRequestMsg Item => this.item; }
+            public partial class AnalyticsStoreRequest { [CompilationMapping(SourceConstructFlags.Field, 4, 0)] public AnalyticsStoreRequestMsg Item => this.item; }
         }
     }
 }

@@ -373,6 +373,7 @@ internal Other(string item) : base(16) {
 this.item = item;
 }
 }
+[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 16, 0)]
 public string Item { get {
 return this.item;
 }}
@@ -381,7 +382,9 @@ return this.item;
 }
 public static partial class Samples {
 [Serializable]
+[Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
 public sealed partial class MwRModel : IEquatable<MwRModel>, IStructuralEquatable, IComparable<MwRModel>, IComparable, IStructuralComparable {
+    public static class Tags { public const int GlobularProteins = 0; public const int LinearPolymers = 1; public const int BranchedPolymers = 2; public const int StarburstPolymers = 3; }
 internal readonly int _tag;
 /// <summary>
 /// Each data-free case is a single shared instance per tag, so the properties below always return
