@@ -131,10 +131,12 @@ namespace TORRETO.DataQuality {
              
             internal InstrumentModel _instrumentModel;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public InstrumentModel instrumentModel { get { return this._instrumentModel; } }
 
             internal Software _software;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public Software software { get { return this._software; } }
 
             /// <summary>
@@ -143,90 +145,112 @@ namespace TORRETO.DataQuality {
             /// </summary>
             internal int _laserOn;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public int laserOn { get { return this._laserOn; } }
 
             internal int _lowlaserMode;
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public int lowlaserMode { get { return this._lowlaserMode; } }
 
             internal int _cuvetteDetected;
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public int cuvetteDetected { get { return this._cuvetteDetected; } }
 
             internal int _cuvetteIsDisposable;
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public int cuvetteIsDisposable { get { return this._cuvetteIsDisposable; } }
 
             internal double _laserPower;
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public double laserPower { get { return this._laserPower; } }
 
             internal double _forwardMonitor;
 
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public double forwardMonitor { get { return this._forwardMonitor; } }
 
             internal double _acfBaseline;
 
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public double acfBaseline { get { return this._acfBaseline; } }
 
             internal double _acfAmplitude;
 
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public double acfAmplitude { get { return this._acfAmplitude; } }
 
             internal double _countRate;
 
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public double countRate { get { return this._countRate; } }
 
             internal double _polydispersity;
 
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public double polydispersity { get { return this._polydispersity; } }
 
             internal double _slsIntensity;
 
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public double slsIntensity { get { return this._slsIntensity; } }
 
             internal double _sosError;
 
+            [CompilationMapping(SourceConstructFlags.Field, 13)]
             public double sosError { get { return this._sosError; } }
 
             internal double _forwardMonitorPALS;
 
+            [CompilationMapping(SourceConstructFlags.Field, 14)]
             public double forwardMonitorPALS { get { return this._forwardMonitorPALS; } }
 
             internal double _rh;
 
+            [CompilationMapping(SourceConstructFlags.Field, 15)]
             public double rh { get { return this._rh; } }
 
             internal double _normCountRate;
 
+            [CompilationMapping(SourceConstructFlags.Field, 16)]
             public double normCountRate { get { return this._normCountRate; } }
 
             internal MeasurementType _measType;
 
+            [CompilationMapping(SourceConstructFlags.Field, 17)]
             public MeasurementType measType { get { return this._measType; } }
 
             internal int _allAcqsMarked;
 
+            [CompilationMapping(SourceConstructFlags.Field, 18)]
             public int allAcqsMarked { get { return this._allAcqsMarked; } }
 
             internal int _numAcqs;
 
+            [CompilationMapping(SourceConstructFlags.Field, 19)]
             public int numAcqs { get { return this._numAcqs; } }
 
             internal int _numPalsReadings;
 
+            [CompilationMapping(SourceConstructFlags.Field, 20)]
             public int numPalsReadings { get { return this._numPalsReadings; } }
 
             internal int _completeMeasurement;
 
+            [CompilationMapping(SourceConstructFlags.Field, 21)]
             public int completeMeasurement { get { return this._completeMeasurement; } }
 
             internal int _manuallyCanceled;
 
+            [CompilationMapping(SourceConstructFlags.Field, 22)]
             public int manuallyCanceled { get { return this._manuallyCanceled; } }
 
             internal int _mwsNegative;
 
+            [CompilationMapping(SourceConstructFlags.Field, 23)]
             public int mwsNegative { get { return this._mwsNegative; } }
 
             /// <summary>
@@ -236,6 +260,7 @@ namespace TORRETO.DataQuality {
             /// </summary>
             internal IntPtr _slsIntensityFluctuationsPtr;
 
+            [CompilationMapping(SourceConstructFlags.Field, 24)]
             public IntPtr slsIntensityFluctuationsPtr { get { return this._slsIntensityFluctuationsPtr; } }
 
             /// <summary>
@@ -244,74 +269,92 @@ namespace TORRETO.DataQuality {
             /// </summary>
             internal int _numSlsIntensityFluctuations;
 
+            [CompilationMapping(SourceConstructFlags.Field, 25)]
             public int numSlsIntensityFluctuations { get { return this._numSlsIntensityFluctuations; } }
 
             internal double _bimodalSosError;
 
+            [CompilationMapping(SourceConstructFlags.Field, 26)]
             public double bimodalSosError { get { return this._bimodalSosError; } }
 
             internal int _calibrationConstant;
 
+            [CompilationMapping(SourceConstructFlags.Field, 27)]
             public int calibrationConstant { get { return this._calibrationConstant; } }
 
             internal int _solventOffset;
 
+            [CompilationMapping(SourceConstructFlags.Field, 28)]
             public int solventOffset { get { return this._solventOffset; } }
 
             internal int _haveTurbidityCalibration;
 
+            [CompilationMapping(SourceConstructFlags.Field, 29)]
             public int haveTurbidityCalibration { get { return this._haveTurbidityCalibration; } }
 
             internal int _normSlsIntensityOk;
 
+            [CompilationMapping(SourceConstructFlags.Field, 30)]
             public int normSlsIntensityOk { get { return this._normSlsIntensityOk; } }
 
             internal int _attenuationFailed;
 
+            [CompilationMapping(SourceConstructFlags.Field, 31)]
             public int attenuationFailed { get { return this._attenuationFailed; } }
 
             internal int _elsNumUnmarkedReadings;
 
+            [CompilationMapping(SourceConstructFlags.Field, 32)]
             public int elsNumUnmarkedReadings { get { return this._elsNumUnmarkedReadings; } }
 
             internal double _elsAvgShift;
 
+            [CompilationMapping(SourceConstructFlags.Field, 33)]
             public double elsAvgShift { get { return this._elsAvgShift; } }
 
             internal double _elsAvgAmplitude;
 
+            [CompilationMapping(SourceConstructFlags.Field, 34)]
             public double elsAvgAmplitude { get { return this._elsAvgAmplitude; } }
 
             internal double _elsMeasuredVoltage;
 
+            [CompilationMapping(SourceConstructFlags.Field, 35)]
             public double elsMeasuredVoltage { get { return this._elsMeasuredVoltage; } }
 
             internal int _cuvetteId;
 
+            [CompilationMapping(SourceConstructFlags.Field, 36)]
             public int cuvetteId { get { return this._cuvetteId; } }
 
             internal double _conductivity;
 
+            [CompilationMapping(SourceConstructFlags.Field, 37)]
             public double conductivity { get { return this._conductivity; } }
 
             internal double _lowConductivityThreshold;
 
+            [CompilationMapping(SourceConstructFlags.Field, 38)]
             public double lowConductivityThreshold { get { return this._lowConductivityThreshold; } }
 
             internal int _isConstCurrentEField;
 
+            [CompilationMapping(SourceConstructFlags.Field, 39)]
             public int isConstCurrentEField { get { return this._isConstCurrentEField; } }
 
             internal double _elsAvgWidth;
 
+            [CompilationMapping(SourceConstructFlags.Field, 40)]
             public double elsAvgWidth { get { return this._elsAvgWidth; } }
 
             internal ZetaModel _zetaModel;
 
+            [CompilationMapping(SourceConstructFlags.Field, 41)]
             public ZetaModel zetaModel { get { return this._zetaModel; } }
 
             internal int _elsDetectorSaturated;
 
+            [CompilationMapping(SourceConstructFlags.Field, 42)]
             public int elsDetectorSaturated { get { return this._elsDetectorSaturated; } }
 
             /// <summary>
@@ -563,18 +606,22 @@ namespace TORRETO.DataQuality {
             
             internal Violation _result;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public Violation result { get { return this._result; } }
 
             internal Severity _severity;
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public Severity severity { get { return this._severity; } }
 
             internal string _name;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string name { get { return this._name; } }
 
             internal string _details;
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public string details { get { return this._details; } }
 
             /// <summary>

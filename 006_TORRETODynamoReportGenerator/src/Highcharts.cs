@@ -633,6 +633,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         return Private.managerLoop<Unit>(inbox, new HighchartsManagerState("", "", null, "", FSharpList<HighchartsJob>.Empty));
       }
       [Serializable()]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal sealed class HighchartsProcess : IEquatable<HighchartsProcess>, IStructuralEquatable
       {
         internal HighchartsProcess(int port, Process proc)
@@ -720,6 +721,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return false;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal int port
         {
           get
@@ -727,6 +729,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _port;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal Process proc
         {
           get
@@ -738,6 +741,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         internal Process _proc;
       }
       [Serializable()]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal sealed class HighchartsJob
       {
         internal HighchartsJob(string infile, FSharpFunc<Tuple<int,string>,FSharpAsync<Unit>> job, CancellationTokenSource cancellationToken, FSharpAsyncReplyChannel<FSharpResult<string,string>> replyChannel, int id)
@@ -767,6 +771,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         {
           this._cancellationToken.Cancel();
         }
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal string infile
         {
           get
@@ -774,6 +779,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _infile;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal FSharpFunc<Tuple<int,string>,FSharpAsync<Unit>> job
         {
           get
@@ -781,6 +787,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _job;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         internal CancellationTokenSource cancellationToken
         {
           get
@@ -788,6 +795,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _cancellationToken;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         internal FSharpAsyncReplyChannel<FSharpResult<string,string>> replyChannel
         {
           get
@@ -795,6 +803,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _replyChannel;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         internal int id
         {
           get
@@ -809,6 +818,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         internal int _id;
       }
       [Serializable()]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal sealed class HighchartsManagerState
       {
         internal HighchartsManagerState(string highchartsInfoPath, string exeName, FSharpOption<HighchartsProcess> highchartsProcess, string infile, FSharpList<HighchartsJob> jobs)
@@ -823,6 +833,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         {
           return ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<HighchartsManagerState,string>,Unit,string,string>("%+A")).Invoke(this);
         }
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal string highchartsInfoPath
         {
           get
@@ -830,6 +841,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _highchartsInfoPath;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal string exeName
         {
           get
@@ -837,6 +849,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _exeName;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         internal FSharpOption<HighchartsProcess> highchartsProcess
         {
           get
@@ -844,6 +857,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _highchartsProcess;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         internal string infile
         {
           get
@@ -851,6 +865,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             return _infile;
           }
         }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         internal FSharpList<HighchartsJob> jobs
         {
           get
@@ -865,8 +880,10 @@ namespace TORRETO.Dynamo.ReportGenerator
         internal FSharpList<HighchartsJob> _jobs;
       }
       [Serializable()]
+      [CompilationMapping(SourceConstructFlags.SumType)]
       internal class HighchartsManagerMsg : IEquatable<HighchartsManagerMsg>, IStructuralEquatable
       {
+        public static class Tags { public const int StartHighcharts = 0; public const int SetHighchartsInfoPath = 1; public const int SetHighchartsExeName = 2; public const int TryStartHighcharts = 3; public const int GotHighchartsOutput = 4; public const int HighchartsExited = 5; public const int SetInfile = 6; public const int RunJob = 7; public const int JobFinished = 8; public const int StopHighcharts = 9; }
         internal readonly int _tag;
         internal HighchartsManagerMsg(int _tag)
         {
@@ -899,6 +916,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this._path = _path;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
           internal string path
           {
             get
@@ -928,6 +946,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this._exeName = _exeName;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
           internal string exeName
           {
             get
@@ -957,6 +976,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this._port = _port;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
           internal int port
           {
             get
@@ -986,6 +1006,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this._output = _output;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
           internal string output
           {
             get
@@ -1030,6 +1051,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this._infile = _infile;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
           internal string infile
           {
             get
@@ -1059,6 +1081,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this.item = item;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
           internal FSharpAsyncReplyChannel<FSharpResult<string,string>> Item
           {
             get
@@ -1089,6 +1112,7 @@ namespace TORRETO.Dynamo.ReportGenerator
             this._id = _id;
             this._result = _result;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 8, 0)]
           internal int id
           {
             get
@@ -1096,6 +1120,7 @@ namespace TORRETO.Dynamo.ReportGenerator
               return _id;
             }
           }
+          [CompilationMapping(SourceConstructFlags.Field, 8, 1)]
           internal FSharpResult<string,string> result
           {
             get
@@ -1126,6 +1151,7 @@ namespace TORRETO.Dynamo.ReportGenerator
           {
             this.item = item;
           }
+          [CompilationMapping(SourceConstructFlags.Field, 9, 0)]
           internal FSharpAsyncReplyChannel<Unit> Item
           {
             get

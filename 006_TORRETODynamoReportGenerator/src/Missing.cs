@@ -73,6 +73,7 @@ namespace TORRETO.Dynamo.ReportGenerator
         aac = index; aad = lowRadius; aae = highRadius; aaf = radius; aag = percentPolydispersity; aah = percentIntensity; aai = percentMass; aaj = particleConcentration;
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int index => aac;
 
       public int GetHashCode(IEqualityComparer comp) => hashRange(comp, this, null);

@@ -7,6 +7,7 @@ namespace TORRETO.Dynamo.ReportGenerator
     public static partial class ReportTypes
     {
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Report : IEquatable<Report>, global::System.Collections.IStructuralEquatable
         {
             internal ReportTypes.ReportType _reportType;
@@ -24,32 +25,46 @@ namespace TORRETO.Dynamo.ReportGenerator
             internal bool _autoscaleAcfs;
             internal bool _sizeAsDiameter;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public ReportTypes.ReportType reportType { get { return _reportType; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public ReportTypes.SampleSection sampleSection { get { return _sampleSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public ReportTypes.InstrumentSection instrumentSection { get { return _instrumentSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public FSharpOption<ReportTypes.SizeSection> sizeSection { get { return _sizeSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public FSharpOption<ReportTypes.MolarMassSection> molarMassSection { get { return _molarMassSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public FSharpOption<ReportTypes.SingleResultsSection> singleResultsSection { get { return _singleResultsSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public FSharpOption<ReportTypes.ZetaResultsSection> zetaResultsSection { get { return _zetaResultsSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public FSharpOption<ReportTypes.ZetaSection> zetaSection { get { return _zetaSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public FSharpOption<ReportTypes.ParticleConcSection> particleConcSection { get { return _particleConcSection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public FSharpOption<ReportTypes.TurbiditySection> turbiditySection { get { return _turbiditySection; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public ReportTypes.ReportTable table { get { return _table; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public FSharpList<ReportTypes.MeasurementResult> results { get { return _results; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public bool autoscaleAcfs { get { return _autoscaleAcfs; } }
 
+            [CompilationMapping(SourceConstructFlags.Field, 13)]
             public bool sizeAsDiameter { get { return _sizeAsDiameter; } }
 
             public Report(ReportTypes.ReportType reportType, ReportTypes.SampleSection sampleSection, ReportTypes.InstrumentSection instrumentSection, FSharpOption<ReportTypes.SizeSection> sizeSection, FSharpOption<ReportTypes.MolarMassSection> molarMassSection, FSharpOption<ReportTypes.SingleResultsSection> singleResultsSection, FSharpOption<ReportTypes.ZetaResultsSection> zetaResultsSection, FSharpOption<ReportTypes.ZetaSection> zetaSection, FSharpOption<ReportTypes.ParticleConcSection> particleConcSection, FSharpOption<ReportTypes.TurbiditySection> turbiditySection, ReportTypes.ReportTable table, FSharpList<ReportTypes.MeasurementResult> results, bool autoscaleAcfs, bool sizeAsDiameter)

@@ -101,16 +101,19 @@ namespace TORRETO.Dynamo.ReportGenerator {
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class AcfGraph : IEquatable<ReportTypes.AcfGraph>, IComparable<ReportTypes.AcfGraph>, IComparable, System.Collections.IStructuralEquatable, System.Collections.IStructuralComparable {
             [System.Diagnostics.DebuggerBrowsable((System.Diagnostics.DebuggerBrowsableState)System.Diagnostics.DebuggerBrowsableState.Never)]
             internal double _minCutoff;
             [System.Diagnostics.DebuggerBrowsable((System.Diagnostics.DebuggerBrowsableState)System.Diagnostics.DebuggerBrowsableState.Never)]
             internal FSharpList<AcfDataPoint> _data;
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double minCutoff {
                 get {
                     return this._minCutoff;
                 }
             }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpList<AcfDataPoint> data {
                 get {
                     return this._data;
@@ -247,6 +250,7 @@ namespace TORRETO.Dynamo.ReportGenerator {
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Sample : IEquatable<ReportTypes.Sample>, IComparable<ReportTypes.Sample>, IComparable, System.Collections.IStructuralEquatable, System.Collections.IStructuralComparable {
             [System.Diagnostics.DebuggerBrowsable((System.Diagnostics.DebuggerBrowsableState)System.Diagnostics.DebuggerBrowsableState.Never)]
             internal string _solvent;
@@ -276,84 +280,98 @@ namespace TORRETO.Dynamo.ReportGenerator {
             internal FSharpOption<string?> _zetaPotentialModel;
             [System.Diagnostics.DebuggerBrowsable((System.Diagnostics.DebuggerBrowsableState)System.Diagnostics.DebuggerBrowsableState.Never)]
             internal FSharpOption<double> _zetaRh;
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string solvent {
                 get {
                     return this._solvent;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double ri {
                 get {
                     return this._ri;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double viscosity {
                 get {
                     return this._viscosity;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public FSharpOption<double> concentration {
                 get {
                     return this._concentration;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public FSharpOption<double> dndc {
                 get {
                     return this._dndc;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public FSharpOption<double> dielectricConstant {
                 get {
                     return this._dielectricConstant;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public FSharpOption<string?> dielectricConstantModel {
                 get {
                     return this._dielectricConstantModel;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public FSharpOption<double> ionicStrength {
                 get {
                     return this._ionicStrength;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public FSharpOption<string?> name {
                 get {
                     return this._name;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public FSharpOption<string?> materialName {
                 get {
                     return this._materialName;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public FSharpOption<double> realRI {
                 get {
                     return this._realRI;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public FSharpOption<double> imaginaryRI {
                 get {
                     return this._imaginaryRI;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public FSharpOption<string?> zetaPotentialModel {
                 get {
                     return this._zetaPotentialModel;
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 13)]
             public FSharpOption<double> zetaRh {
                 get {
                     return this._zetaRh;

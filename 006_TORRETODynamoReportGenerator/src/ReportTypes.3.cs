@@ -5,7 +5,9 @@ using System.Collections.Generic;
 namespace TORRETO.Dynamo.ReportGenerator{
   public static partial class ReportTypes{
     public sealed partial class MeasurementDataQuality: IEquatable<MeasurementDataQuality>,System.Collections.IStructuralEquatable,IComparable,IComparable<MeasurementDataQuality>,System.Collections.IStructuralComparable{
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public MeasurementDataSeverity severity{get{ return this.aby;}}
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public string name{get{ return this.abz;}}
       public MeasurementDataQuality(MeasurementDataSeverity severity,string name){
         aby=severity;
@@ -147,6 +149,7 @@ namespace TORRETO.Dynamo.ReportGenerator{
         }
       }
     }
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     [Serializable]public sealed partial class MeasurementResult: IEquatable<MeasurementResult>,System.Collections.IStructuralEquatable{
       readonly DateTime ts;
       /// <summary>
@@ -208,47 +211,89 @@ namespace TORRETO.Dynamo.ReportGenerator{
       readonly FSharpOption<double> ecp;
       readonly FSharpOption<double> mob;
       readonly FSharpOption<double> ec;
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public DateTime timestamp{get{ return this.ts;}}
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public FSharpOption<FSharpResult<Cumulants,string>> cumulants{get{ return this.cups;}}
+      [CompilationMapping(SourceConstructFlags.Field, 2)]
       public FSharpOption<FSharpResult<ZetaPotential,string>> zeta{get{ return this.zs;}}
+      [CompilationMapping(SourceConstructFlags.Field, 3)]
       public FSharpOption<FSharpResult<Regularization,string>> regularization{get{ return this.rgls;}}
+      [CompilationMapping(SourceConstructFlags.Field, 4)]
       public FSharpOption<MobilityGraph> mobilityGraph{get{ return this.mgrp;}}
+      [CompilationMapping(SourceConstructFlags.Field, 5)]
       public FSharpOption<double> centralFrequency{get{ return this.cf;}}
+      [CompilationMapping(SourceConstructFlags.Field, 6)]
       public FSharpOption<AcfGraph> acfGraph{get{ return this.acfg;}}
+      [CompilationMapping(SourceConstructFlags.Field, 7)]
       public FSharpOption<FSharpResult<double,string>> mw{get{ return this.mw_;}}
+      [CompilationMapping(SourceConstructFlags.Field, 8)]
       public FSharpOption<FSharpResult<double,string>> particleConcentration{get{ return this.pc;}}
+      [CompilationMapping(SourceConstructFlags.Field, 9)]
       public FSharpOption<string> name{get{ return this.nm;}}
+      [CompilationMapping(SourceConstructFlags.Field, 10)]
       public string collectedByVersion{get{ return this.cbv;}}
+      [CompilationMapping(SourceConstructFlags.Field, 11)]
       public string savedByVersion{get{ return this.svbv;}}
+      [CompilationMapping(SourceConstructFlags.Field, 12)]
       public string firmwareVersion{get{ return this.fmv;}}
+      [CompilationMapping(SourceConstructFlags.Field, 13)]
       public IEnumerable<MeasurementDataQuality> dataQualityIssues{get{ return this.dqis;}}
+      [CompilationMapping(SourceConstructFlags.Field, 14)]
       public Sample sample{get{ return this.samp;}}
+      [CompilationMapping(SourceConstructFlags.Field, 15)]
       public FSharpOption<string> cuvetteName{get{ return this.cn;}}
+      [CompilationMapping(SourceConstructFlags.Field, 16)]
       public CuvetteId cuvetteType{get{ return this.ctype;}}
+      [CompilationMapping(SourceConstructFlags.Field, 17)]
       public FSharpOption<int> wellCount{get{ return this.wc;}}
+      [CompilationMapping(SourceConstructFlags.Field, 18)]
       public FSharpOption<string> sampleCellType{get{ return this.sct;}}
+      [CompilationMapping(SourceConstructFlags.Field, 19)]
       public double temperature{get{ return this.temp;}}
+      [CompilationMapping(SourceConstructFlags.Field, 20)]
       public double normalizedDLSIntensity{get{ return this.ndi;}}
+      [CompilationMapping(SourceConstructFlags.Field, 21)]
       public double laserPower{get{ return this.lp;}}
+      [CompilationMapping(SourceConstructFlags.Field, 22)]
       public FSharpOption<string> cuvetteVolume{get{ return this.cvol;}}
+      [CompilationMapping(SourceConstructFlags.Field, 23)]
       public FSharpOption<string> sampleCellSerialNumber{get{ return this.scsn;}}
+      [CompilationMapping(SourceConstructFlags.Field, 24)]
       public FSharpOption<double> cuvetteCalibrationConstant{get{ return this.ccc;}}
+      [CompilationMapping(SourceConstructFlags.Field, 25)]
       public FSharpList<double> plateCalibrationConstant{get{ return this.pcc;}}
+      [CompilationMapping(SourceConstructFlags.Field, 26)]
       public FSharpOption<double> normalizedStaticScatteringDetector{get{ return this.nssd;}}
+      [CompilationMapping(SourceConstructFlags.Field, 27)]
       public FSharpOption<double> solventScatteringIntensity{get{ return this.ssi;}}
+      [CompilationMapping(SourceConstructFlags.Field, 28)]
       public FSharpOption<double> solventOffset{get{ return this.so;}}
+      [CompilationMapping(SourceConstructFlags.Field, 29)]
       public FSharpOption<TurbidityCalibration> cuvetteTurbidityCalibration{get{ return this.ctc;}}
+      [CompilationMapping(SourceConstructFlags.Field, 30)]
       public FSharpOption<FSharpResult<double,string>> turbidity{get{ return this.turb;}}
+      [CompilationMapping(SourceConstructFlags.Field, 31)]
       public FSharpOption<double> zetaPotentialAmplitude{get{ return this.zpa;}}
+      [CompilationMapping(SourceConstructFlags.Field, 32)]
       public FSharpOption<double> zetaMeasurementTime{get{ return this.zmt;}}
+      [CompilationMapping(SourceConstructFlags.Field, 33)]
       public FSharpOption<double> zetaRh{get{ return this.zrh;}}
+      [CompilationMapping(SourceConstructFlags.Field, 34)]
       public FSharpOption<double> electricFieldFrequency{get{ return this.eff;}}
+      [CompilationMapping(SourceConstructFlags.Field, 35)]
       public FSharpOption<ElectricFieldMode> electricFieldMode{get{ return this.efm;}}
+      [CompilationMapping(SourceConstructFlags.Field, 36)]
       public FSharpOption<bool> useRhFromDlsMeasurement{get{ return this.uri;}}
+      [CompilationMapping(SourceConstructFlags.Field, 37)]
       public FSharpOption<double> voltageAmplitude{get{ return this.va;}}
+      [CompilationMapping(SourceConstructFlags.Field, 38)]
       public FSharpOption<double> currentAmplitude{get{ return this.ca;}}
+      [CompilationMapping(SourceConstructFlags.Field, 39)]
       public FSharpOption<double> elsCollectionPeriod{get{ return this.ecp;}}
+      [CompilationMapping(SourceConstructFlags.Field, 40)]
       public FSharpOption<double> mobility{get{ return this.mob;}}
+      [CompilationMapping(SourceConstructFlags.Field, 41)]
       public FSharpOption<double> effectiveCharge{get{ return this.ec;}}
       /// <summary>
       /// The argument order matches the field order; callers pass all values positionally, so

@@ -138,7 +138,9 @@ namespace TORRETO.AkkaUtilities {
         
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class Msg<internalMsg,externalMsg> : IEquatable<Msg<internalMsg,externalMsg>>, IStructuralEquatable, IComparable<Msg<internalMsg,externalMsg>>, IComparable, IStructuralComparable {
+            public static class Tags { public const int Internal = 0; public const int External = 1; public const int ActorStopped = 2; }
             /// <summary>
             /// The constructor is internal, so no code outside this assembly can add cases. Tag
             /// depends on this, since anything that is not External or ActorStopped is reported as

@@ -40,6 +40,7 @@ namespace TORRETO.AkkaUtilities
                 }
 
                 [System.Diagnostics.DebuggerNonUserCodeAttribute]
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public internalMsg Item => item;
             }
 
@@ -65,6 +66,7 @@ namespace TORRETO.AkkaUtilities
                 }
 
                 [System.Diagnostics.DebuggerNonUserCodeAttribute]
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public externalMsg Item => item;
             }
 
@@ -91,6 +93,7 @@ namespace TORRETO.AkkaUtilities
                 }
 
                 [System.Diagnostics.DebuggerNonUserCodeAttribute]
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public Akka.Actor.IActorRef Item => item;
             }
 
@@ -126,6 +129,7 @@ namespace TORRETO.AkkaUtilities
         /// actor that accepts that message type.
         /// </summary>
         [Serializable, StructuralComparison, StructuralEquality]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class SendMessageImpl<T0>
             : IEquatable<SendMessageImpl<T0>>,
                 IStructuralEquatable,
@@ -138,12 +142,14 @@ namespace TORRETO.AkkaUtilities
 
             internal T0 _msg;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal Akkling.ActorRefs.IActorRef<T0> receiver
             {
                 [System.Diagnostics.DebuggerNonUserCodeAttribute]
                 get => _receiver;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal T0 msg
             {
                 [System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -306,6 +312,7 @@ namespace TORRETO.AkkaUtilities
         }
 
         [Serializable, StructuralComparison, StructuralEquality]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public partial class Action<internalMsg, externalMsg, createActor>
             : IEquatable<Action<internalMsg, externalMsg, createActor>>,
                 IStructuralEquatable,
@@ -313,6 +320,7 @@ namespace TORRETO.AkkaUtilities
                 IComparable,
                 IStructuralComparable
         {
+            public static class Tags { public const int NoAction = 0; public const int Batch = 1; public const int Stop = 2; public const int SendMessage = 3; public const int SendInternalMessageToSelf = 4; public const int SendExternalMessageToSelf = 5; public const int Monitor = 6; public const int Demonitor = 7; public const int Stash = 8; public const int UnstashOne = 9; public const int UnstashAll = 10; public const int StartTimer = 11; public const int CancelTimer = 12; public const int CreateActor = 13; public const int OnStopSendMessage = 14; }
             /// <summary>
             /// The case discriminator. 0 is NoAction, 1 Batch, 2 Stop, 3 SendMessage, 4
             /// SendInternalMessageToSelf, 5 SendExternalMessageToSelf, 6 Monitor, 7 Demonitor, 8

@@ -177,6 +177,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 internal FSharpList<Action<internalMsg, externalMsg, createActor>> Item => item;
             }
 
@@ -191,6 +192,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
                 internal ISendMessage Item => item;
             }
 
@@ -205,6 +207,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 4, 0)]
                 internal internalMsg Item => item;
             }
 
@@ -219,6 +222,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 5, 0)]
                 internal externalMsg Item => item;
             }
 
@@ -233,6 +237,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 6, 0)]
                 internal Akka.Actor.IActorRef Item => item;
             }
 
@@ -247,6 +252,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 7, 0)]
                 internal Akka.Actor.IActorRef Item => item;
             }
 
@@ -269,10 +275,13 @@ namespace TORRETO.AkkaUtilities
                     this.item3 = item3;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 11, 0)]
                 internal TimeSpan Item1 => item1;
 
+                [CompilationMapping(SourceConstructFlags.Field, 11, 1)]
                 internal internalMsg Item2 => item2;
 
+                [CompilationMapping(SourceConstructFlags.Field, 11, 2)]
                 internal FSharpOption<TimerId> Item3 => item3;
             }
 
@@ -287,6 +296,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 12, 0)]
                 internal TimerId Item => item;
             }
 
@@ -305,6 +315,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 13, 0)]
                 internal createActor Item => item;
             }
 
@@ -323,6 +334,7 @@ namespace TORRETO.AkkaUtilities
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 14, 0)]
                 internal ISendMessage Item => item;
             }
         }

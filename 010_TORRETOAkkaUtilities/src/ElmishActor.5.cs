@@ -116,12 +116,19 @@ public static partial class ElmishActor
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal FSharpFunc<object, FSharpOption<intMsg>> _mapMessage;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] internal bool _persist;
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public IActorRefFactory parent { [DebuggerNonUserCode()] get => this._parent; }
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public string name { [DebuggerNonUserCode()] get => this._name; }
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public FSharpFunc<Akkling.ActorRefs.IActorRef<object>, Tuple<state, Action<intMsg, extMsg, T3>>> init { [DebuggerNonUserCode()] get => this._init; }
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public FSharpFunc<state, FSharpFunc<Msg<intMsg, extMsg>, Tuple<state, Action<intMsg, extMsg, T3>>>> update { [DebuggerNonUserCode()] get => this._update; }
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public FSharpFunc<IActorRefFactory, FSharpFunc<Akkling.ActorRefs.IActorRef<extMsg>, FSharpFunc<T3, intMsg>>> createActor { [DebuggerNonUserCode()] get => this._createActor; }
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public FSharpFunc<object, FSharpOption<intMsg>> mapMessage { [DebuggerNonUserCode()] get => this._mapMessage; }
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public bool persist { [DebuggerNonUserCode()] get => this._persist; }
 
         [DynamicDependency(DynamicallyAccessedMemberTypes.PublicFields | DynamicallyAccessedMemberTypes.NonPublicFields | DynamicallyAccessedMemberTypes.PublicProperties | DynamicallyAccessedMemberTypes.NonPublicProperties, typeof(Props<,,,>))]

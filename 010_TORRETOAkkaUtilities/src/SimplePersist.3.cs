@@ -203,8 +203,10 @@ public static partial class SimplePersist
     /// </summary>
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract class BehaviorResult<state, msg>
     {
+        public static class Tags { public const int NoChange = 0; public const int NewBehavior = 1; public const int Stop = 2; }
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal static readonly BehaviorResult<state, msg> _unique_NoChange = new _NoChange();
 
@@ -337,6 +339,7 @@ public static partial class SimplePersist
                 this.item2 = item2;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public state Item1
             {
                 get
@@ -345,6 +348,7 @@ public static partial class SimplePersist
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
             public FSharpFunc<msg, BehaviorResult<state, msg>> Item2
             {
                 get

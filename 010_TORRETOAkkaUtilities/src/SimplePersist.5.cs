@@ -9,8 +9,10 @@ namespace TORRETO.AkkaUtilities
     {
         internal sealed partial class RestartSimple<TState> : IEquatable<RestartSimple<TState>>, IStructuralEquatable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal Exception exc => mn;
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal object msg => mo;
 
             internal RestartSimple(TState state, Exception exc, object msg)

@@ -166,6 +166,7 @@ namespace TORRETO.Analysis
       }
 
       [Serializable]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal sealed class PeakLimits : IEquatable<PeakLimits>, IStructuralEquatable, IComparable<PeakLimits>, IComparable,
                                                     IStructuralComparable
       {
@@ -173,6 +174,7 @@ namespace TORRETO.Analysis
 
         internal int _last;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal int first
         {
           get
@@ -181,6 +183,7 @@ namespace TORRETO.Analysis
           }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal int last
         {
           get
@@ -388,6 +391,7 @@ namespace TORRETO.Analysis
       /// half height, as used by addSingleLorentz.
       /// </summary>
       [Serializable]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal struct SingleLorentzParameters : IEquatable<SingleLorentzParameters>, IStructuralEquatable,
                                                                 IComparable<SingleLorentzParameters>, IComparable,
                                                                 IStructuralComparable
@@ -398,6 +402,7 @@ namespace TORRETO.Analysis
 
         internal double _b;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal double a
         {
           get
@@ -406,6 +411,7 @@ namespace TORRETO.Analysis
           }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal double w0
         {
           get
@@ -414,6 +420,7 @@ namespace TORRETO.Analysis
           }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         internal double b
         {
           get
@@ -677,6 +684,7 @@ namespace TORRETO.Analysis
       }
 
       [Serializable]
+      [CompilationMapping(SourceConstructFlags.RecordType)]
       internal partial struct SingleLorentzDerivativesCols : IEquatable<SingleLorentzDerivativesCols>, IStructuralEquatable,
                                                                         IComparable<SingleLorentzDerivativesCols>, IComparable,
                                                                         IStructuralComparable
@@ -687,6 +695,7 @@ namespace TORRETO.Analysis
 
         internal int _bCol;
 
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         internal int aCol
         {
           get
@@ -695,6 +704,7 @@ namespace TORRETO.Analysis
           }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         internal int w0Col
         {
           get
@@ -703,6 +713,7 @@ namespace TORRETO.Analysis
           }
         }
 
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         internal int bCol
         {
           get

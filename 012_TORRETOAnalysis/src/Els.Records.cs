@@ -79,6 +79,7 @@ namespace TORRETO.Analysis
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class FitError : IEquatable<FitError>, IComparable<FitError>, IComparable
         {
+            public static class Tags { public const int NoData = 0; public const int XYSizeMismatch = 1; public const int NonPositiveData = 2; public const int NoPeaksFound = 3; public const int FitFailed = 4; public const int NotEnoughData = 5; public const int ModelMismatch = 6; public const int Infinity = 7; public const int BadData = 8; }
             private static readonly string[] names = { "NoData", "XYSizeMismatch", "NonPositiveData", "NoPeaksFound", "FitFailed", "NotEnoughData", "ModelMismatch", "Infinity", "BadData" };
 
             internal readonly int _tag;

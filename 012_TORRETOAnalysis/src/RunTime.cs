@@ -46,6 +46,7 @@ namespace TORRETO.Analysis
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential)]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class RunTimeParameters : IEquatable<RunTimeParameters>, IStructuralEquatable, IComparable<RunTimeParameters>, IComparable, IStructuralComparable
     {
       internal int numScansValue;
@@ -74,6 +75,7 @@ namespace TORRETO.Analysis
 
       internal int autoAttenuationEnabledValue;
 
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public int numScans
       {
         get
@@ -82,6 +84,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public int numWells
       {
         get
@@ -90,6 +93,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 2)]
       public int numMeasurements
       {
         get
@@ -98,6 +102,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 3)]
       public int numAcqs
       {
         get
@@ -106,6 +111,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 4)]
       public double acqTime
       {
         get
@@ -114,6 +120,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 5)]
       public double timeBetweenMeasurements
       {
         get
@@ -122,6 +129,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 6)]
       public double timeBetweenScans
       {
         get
@@ -130,6 +138,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 7)]
       public double startingTemperature
       {
         get
@@ -138,6 +147,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 8)]
       public double endingTemperature
       {
         get
@@ -146,6 +156,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 9)]
       public double deltaTPerScan
       {
         get
@@ -154,6 +165,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 10)]
       public int plateSls
       {
         get
@@ -162,6 +174,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 11)]
       public int captureImage
       {
         get
@@ -170,6 +183,7 @@ namespace TORRETO.Analysis
         }
       }
 
+      [CompilationMapping(SourceConstructFlags.Field, 12)]
       public int autoAttenuationEnabled
       {
         get

@@ -17,7 +17,9 @@ namespace TORRETO.Analysis
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Calibration
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double offset { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double slope { get; }
 
             public Calibration(double offset, double slope)

@@ -33,8 +33,10 @@ namespace TORRETO.TouchPersistence.Persistence
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
         public abstract class DeleteResult<Type, Id> : IEquatable<DeleteResult<Type, Id>>, IStructuralEquatable
         {
+            public static class Tags { public const int Success = 0; public const int UnknownId = 1; public const int UnknownError = 2; }
             /// <summary>
             /// Success carries no data, so one shared instance serves every caller. Reference
             /// comparison of two Success values therefore also holds.
@@ -103,6 +105,7 @@ namespace TORRETO.TouchPersistence.Persistence
                 {
                     this.item = item;
                 }
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1, 0)]
                 public Id Item
                 {
                     get
@@ -154,6 +157,7 @@ namespace TORRETO.TouchPersistence.Persistence
                 {
                     this.item = item;
                 }
+                [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 2, 0)]
                 public Exception Item
                 {
                     get
@@ -296,6 +300,7 @@ namespace TORRETO.TouchPersistence.Persistence
         /// </summary>
         [Serializable]
         [Microsoft.FSharp.Core.CLIMutableAttribute]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
         public sealed class RawBinaryData<Id> : IEquatable<RawBinaryData<Id>>, IStructuralEquatable, IComparable<RawBinaryData<Id>>, IComparable, IStructuralComparable
         {
             internal Id _id;
@@ -316,6 +321,7 @@ namespace TORRETO.TouchPersistence.Persistence
             /// Marks this property as the document key in the LiteDB collection.
             /// </summary>
             [LiteDB.BsonIdAttribute()]
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
             public Id id
             {
                 get { return _id; }
@@ -325,6 +331,7 @@ namespace TORRETO.TouchPersistence.Persistence
             /// The array is kept by reference, so changing it afterwards also changes equality,
             /// hash and order of this record.
             /// </summary>
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
             public byte[] data
             {
                 get { return _data; }
@@ -439,6 +446,7 @@ namespace TORRETO.TouchPersistence.Persistence
 
         [Serializable]
         [Microsoft.FSharp.Core.CLIMutableAttribute]
+        [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.RecordType)]
         public sealed partial class TypedBinaryData<Type, Id> : IEquatable<TypedBinaryData<Type, Id>>, IStructuralEquatable, IComparable<TypedBinaryData<Type, Id>>, IComparable, IStructuralComparable
         {
             internal Id gj;
@@ -459,11 +467,13 @@ namespace TORRETO.TouchPersistence.Persistence
             /// Document key in the LiteDB collection.
             /// </summary>
             [LiteDB.BsonIdAttribute()]
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 0)]
             public Id id
             {
                 get { return gj; }
                 set { gj = value; }
             }
+            [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.Field, 1)]
             public Type data
             {
                 get { return gk; }

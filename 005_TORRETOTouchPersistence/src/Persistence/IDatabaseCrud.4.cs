@@ -112,10 +112,12 @@ public static partial class IDatabaseCrud
     /// </summary>
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract class NewWithBinaryResult<Type, Id> :
         IEquatable<NewWithBinaryResult<Type, Id>>,
         IStructuralEquatable
     {
+        public static class Tags { public const int Success = 0; public const int ExistingId = 1; public const int UnknownError = 2; }
         /// <summary>
         /// The internal constructor keeps new cases from being added outside this assembly, so the
         /// three-way switches stay complete.
@@ -253,6 +255,7 @@ public static partial class IDatabaseCrud
                 this._id = _id;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public Id id => _id;
         }
 
@@ -267,6 +270,7 @@ public static partial class IDatabaseCrud
                 this._id = _id;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public Id id => _id;
         }
 
@@ -281,6 +285,7 @@ public static partial class IDatabaseCrud
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public Exception Item => item;
         }
     }
@@ -290,10 +295,12 @@ public static partial class IDatabaseCrud
     /// </summary>
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public abstract partial class UpdateWithBinaryResult<Type, Id> :
         IEquatable<UpdateWithBinaryResult<Type, Id>>,
         IStructuralEquatable
     {
+        public static class Tags { public const int Success = 0; public const int UnknownId = 1; public const int UnknownError = 2; }
         /// <summary>
         /// Every success shares this one instance, so IsSuccess and Tag check the type rather than
         /// compare references.

@@ -138,6 +138,7 @@ namespace TORRETO.TouchPersistence.Persistence
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public Id Item => item;
             }
 
@@ -151,6 +152,7 @@ namespace TORRETO.TouchPersistence.Persistence
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public Exception Item => item;
             }
         }

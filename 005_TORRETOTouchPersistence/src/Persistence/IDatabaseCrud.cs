@@ -10,8 +10,10 @@ namespace TORRETO.TouchPersistence.Persistence
         //Similar to FSharpResult but there are also successes with extra info in the bad cases:
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class NewResult<Type, Id> : IEquatable<NewResult<Type, Id>>, IStructuralEquatable
         {
+            public static class Tags { public const int Success = 0; public const int ExistingId = 1; public const int UnknownError = 2; }
             internal NewResult()
             {
             }
@@ -170,6 +172,7 @@ namespace TORRETO.TouchPersistence.Persistence
                     this._id = _id;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public Id id => _id;
             }
 
@@ -184,6 +187,7 @@ namespace TORRETO.TouchPersistence.Persistence
                     this._id = _id;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public Id id => _id;
             }
 
@@ -198,14 +202,17 @@ namespace TORRETO.TouchPersistence.Persistence
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public Exception Item => item;
             }
         }
 
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract partial class UpdateResult<Type, Id> : IEquatable<UpdateResult<Type, Id>>, IStructuralEquatable
         {
+            public static class Tags { public const int Success = 0; public const int UnknownId = 1; public const int UnknownError = 2; }
             /// <summary>
             /// Success has no payload, so one shared instance serves every caller; Success always
             /// returns that same object.

@@ -64,6 +64,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
         /// ReportCancel.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class ReportDoneMsg
             : IEquatable<ReportDoneMsg>,
             IStructuralEquatable,
@@ -71,6 +72,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             IComparable,
             IStructuralComparable
         {
+            public static class Tags { public const int ReportReady = 0; public const int ReportCancel = 1; }
             internal static readonly ReportDoneMsg _unique_ReportCancel = new _ReportCancel();
 
             internal ReportDoneMsg()
@@ -213,6 +215,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public int Item
                 {
                     get
@@ -236,6 +239,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
         /// checks and hashes below must stay consistent with that numbering.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class ReportStatusMsg
             : IEquatable<ReportStatusMsg>,
             IStructuralEquatable,
@@ -243,6 +247,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             IComparable,
             IStructuralComparable
         {
+            public static class Tags { public const int Generating = 0; public const int Ready = 1; public const int Error = 2; }
             internal ReportStatusMsg()
             {
             }
@@ -462,6 +467,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     this.item2 = item2;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public int Item1
                 {
                     get
@@ -470,6 +476,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
                 public Akkling.ActorRefs.IActorRef<ReportDoneMsg> Item2
                 {
                     get
@@ -489,6 +496,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public int Item
                 {
                     get
@@ -511,6 +519,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     this.item2 = item2;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                 public int Item1
                 {
                     get
@@ -519,6 +528,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
                 public string Item2
                 {
                     get
@@ -535,6 +545,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
         /// equal.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class ReportGenerationInfo
             : IEquatable<ReportGenerationInfo>,
             IStructuralEquatable,
@@ -565,42 +576,61 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 this.sizeAsDiameter = sizeAsDiameter;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string name { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public string @operator { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public string comments { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public FSharpList<Measurements.Measurement> measurements { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double wavelength { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public InstrumentConstants.DlsConstants dlsConstants { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public SampleContainers.Container sampleContainer { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public Solvents.Solvent solvent { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public UserParameters.SlsParameters slsParameters { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public FSharpOption<UserParameters.ElsParameters> elsParameters { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public InstrumentInfo.InstrumentType instrumentType { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public string networkName { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public string serialNumber { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 13)]
             public string firmwareVersion { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 14)]
             public double equilibrationTime { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 15)]
             public bool pressurized { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 16)]
             public int experimentId { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 17)]
             public FSharpOption<Akkling.ActorRefs.IActorRef<ReportStatusMsg>> reportStatusRecv { get; }
 
+            [CompilationMapping(SourceConstructFlags.Field, 18)]
             public bool sizeAsDiameter { get; }
 
             public override string ToString()
@@ -760,6 +790,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
         /// GenerateDummyReport is a field-less singleton.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class ReportGenerationActorMsg
             : IEquatable<ReportGenerationActorMsg>,
             IStructuralEquatable,
@@ -767,6 +798,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
             IComparable,
             IStructuralComparable
         {
+            public static class Tags { public const int GenerateReport = 0; public const int GenerateDummyReport = 1; }
             internal static readonly ReportGenerationActorMsg _unique_GenerateDummyReport = new _GenerateDummyReport();
 
             internal ReportGenerationActorMsg()
@@ -915,6 +947,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public ReportGenerationInfo Item
                 {
                     get

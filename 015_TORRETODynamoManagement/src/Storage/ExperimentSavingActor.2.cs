@@ -44,7 +44,9 @@ public static partial class ExperimentSavingActor {
     /// </summary>
     [Serializable]
     [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public class ExperimentSavingActorResponseMsg : System.IEquatable<ExperimentSavingActorResponseMsg>, System.Collections.IStructuralEquatable {
+        public static class Tags { public const int SavingExperimentInfoDone = 0; public const int SavingMeasurementDone = 1; public const int StoppingDueToError = 2; public const int DoneSaving = 3; public const int CancelSaving = 4; }
         public static ExperimentSavingActorResponseMsg SavingExperimentInfoDone { get { return _unique_SavingExperimentInfoDone; } } 
         
         public bool IsSavingExperimentInfoDone {
@@ -127,7 +129,9 @@ public static partial class ExperimentSavingActor {
                 public int totalCount { get { return this._obj._totalCount; } }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public int measCount { get { return this._measCount; } } 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
             public int totalCount { get { return this._totalCount; } } 
         }
         
@@ -158,6 +162,7 @@ public static partial class ExperimentSavingActor {
                 public System.Exception Item { get { return this._obj.item; } }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
             public System.Exception Item { get { return this.item; } } 
         }
         
@@ -325,7 +330,9 @@ public static partial class ExperimentSavingActor {
     /// option, so a missing id is None rather than null.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ExperimentSavingActorProps {
+        [CompilationMapping(SourceConstructFlags.Field, 0)]
         public Akka.Actor.IActorRefFactory parent {
             get {
                 return this._parent;
@@ -333,6 +340,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpFunc<string, IDatabase> createDatabase {
             get {
                 return this._createDatabase;
@@ -340,6 +348,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public MeasurementUserParameters userParameters {
             get {
                 return this._userParameters;
@@ -347,6 +356,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 3)]
         public InstrumentInfo instInfo {
             get {
                 return this._instInfo;
@@ -354,6 +364,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 4)]
         public string expFilePath {
             get {
                 return this._expFilePath;
@@ -361,6 +372,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 5)]
         public IActorRef<ExperimentSavingActorResponseMsg> recv {
             get {
                 return this._recv;
@@ -368,6 +380,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 6)]
         public FSharpFunc<Unit, Unit> stopPubSub {
             get {
                 return this._stopPubSub;
@@ -375,6 +388,7 @@ public static partial class ExperimentSavingActor {
             
         }
         
+        [CompilationMapping(SourceConstructFlags.Field, 7)]
         public FSharpOption<int> id {
             get {
                 return this._id;

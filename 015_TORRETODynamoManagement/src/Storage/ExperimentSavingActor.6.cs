@@ -33,7 +33,6 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         internal static partial class Private
         {
-            [CompilationMapping(SourceConstructFlags.SumType | SourceConstructFlags.NonPublicRepresentation)]
             internal abstract partial class SavingInProgressState : IEquatable<SavingInProgressState>, IStructuralEquatable, IComparable<SavingInProgressState>, IComparable, IStructuralComparable
             {
                 internal int Tag =>

@@ -78,6 +78,7 @@ public static partial class ExperimentStorageActor
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             public ExperimentStorageActor.LegacyPreset Item => item;
         }
         
@@ -91,13 +92,16 @@ public static partial class ExperimentStorageActor
                 this.item = item;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
             public TORRETO.DynamoCore.Common.Presets.DynamoPreset Item => item;
         }
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class SpectralDataMsg : IEquatable<SpectralDataMsg>, IStructuralEquatable, IComparable<SpectralDataMsg>, IComparable, IStructuralComparable
     {
+        public static class Tags { public const int GotSpectralData = 0; }
         internal readonly SpectralData item;
 
         public static SpectralDataMsg NewGotSpectralData(SpectralData item)
@@ -192,8 +196,10 @@ public static partial class ExperimentStorageActor
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class ExperimentIdMsg : IEquatable<ExperimentIdMsg>, IStructuralEquatable, IComparable<ExperimentIdMsg>, IComparable, IStructuralComparable
     {
+        public static class Tags { public const int ExperimentId = 0; }
         internal readonly int item;
 
         public static ExperimentIdMsg NewExperimentId(int item)
@@ -281,8 +287,10 @@ public static partial class ExperimentStorageActor
     }
 
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.SumType)]
     public partial class ExperimentStorageActorMsg : IEquatable<ExperimentStorageActorMsg>, IStructuralEquatable
     {
+        public static class Tags { public const int AddExperimentFile = 0; public const int UpdateExperiment = 1; public const int GenerateExperimentFile = 2; public const int LoadLegacyExperiment = 3; public const int DeleteExperiments = 4; public const int QueueForAutoDelete = 5; public const int FinishAutoDelete = 6; public const int UpdateNameOperatorComments = 7; public const int CancelExperimentProcessing = 8; }
         internal readonly int _tag;
         /// <summary>
         /// One shared instance serves the field-less case with tag 8, so it never allocates per

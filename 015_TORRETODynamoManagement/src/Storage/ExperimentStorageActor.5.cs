@@ -21,6 +21,7 @@ using static TORRETO.DynamoCore.Instrument.Info.Types;
 namespace TORRETO.Dynamo.Management.Storage {
   public static partial class ExperimentStorageActor {
     internal sealed partial class ExperimentFileMetaInfo: IEquatable<ExperimentFileMetaInfo>, IComparable<ExperimentFileMetaInfo>, System.Collections.IStructuralEquatable, System.IComparable, System.Collections.IStructuralComparable {
+      [CompilationMapping(SourceConstructFlags.Field, 3)]
       internal System.DateTime timestamp {
         get {
           return tt;
@@ -298,28 +299,39 @@ namespace TORRETO.Dynamo.Management.Storage {
     /// subscription endpoints and a database factory.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ExperimentStorageActorArgs {
+      [CompilationMapping(SourceConstructFlags.Field, 0)]
       public IActorRefFactory parent { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 1)]
       public ExperimentDirectories directories { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 2)]
       public IActorRef<CalculationTypes.CalculationMsg> calcActor { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 3)]
       public IActorRef<ReportGenerationActor.ReportGenerationActorMsg> reportGenerationActor { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 4)]
       public IActorRef<StorageSpaceMonitor.StorageSpaceMonitorMsg> storageSpaceMonitor { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 5)]
       public IActorRef<ExportActor.ExportActorMsg> exportActor { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 6)]
       public IActorRef<Subscribe<Types.InstrumentMsg>> instrumentDetectSub { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 7)]
       public IActorRef<Subscribe<ExperimentStorageActorMsg>> experimentStorageSub { get; }
 
+      [CompilationMapping(SourceConstructFlags.Field, 8)]
       public IActorRef<Subscribe<ExportSettings>> exportSettingsSub { get; }
 
       /// <summary>
       /// Curried factory: takes a string and then a bool, and returns a database handle.
       /// </summary>
+      [CompilationMapping(SourceConstructFlags.Field, 9)]
       public FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase>> getDynamoDatabase { get; }
 
       public ExperimentStorageActorArgs(IActorRefFactory parent, ExperimentDirectories directories, IActorRef<CalculationTypes.CalculationMsg> calcActor, IActorRef<ReportGenerationActor.ReportGenerationActorMsg> reportGenerationActor, IActorRef<StorageSpaceMonitor.StorageSpaceMonitorMsg> storageSpaceMonitor, IActorRef<ExportActor.ExportActorMsg> exportActor, IActorRef<Subscribe<Types.InstrumentMsg>> instrumentDetectSub, IActorRef<Subscribe<ExperimentStorageActorMsg>> experimentStorageSub, IActorRef<Subscribe<ExportSettings>> exportSettingsSub, FSharpFunc<string, FSharpFunc<bool, TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase>> getDynamoDatabase) {

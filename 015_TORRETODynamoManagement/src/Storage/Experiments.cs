@@ -30,6 +30,7 @@ namespace TORRETO.Dynamo.Management.Storage
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class Workflow : IEquatable<Workflow>, IStructuralEquatable, IComparable<Workflow>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Size = 0; public const int MolarMass = 1; public const int ParticleConcentration = 2; public const int Els = 3; public const int ElsAndParticleConcentration = 4; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
 

@@ -161,8 +161,10 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
         [Serializable()]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public class ResultsRehydrationProgress : IEquatable<ResultsRehydrationProgress>, System.Collections.IStructuralEquatable, IComparable<ResultsRehydrationProgress>, IComparable, System.Collections.IStructuralComparable
         {
+            public static class Tags { public const int RehydrationStart = 0; public const int RehydrationInProgress = 1; public const int RehydrationDone = 2; public const int RehydrationCancel = 3; }
             internal readonly int _tag;
 
             /// <summary>
@@ -400,6 +402,7 @@ namespace TORRETO.Dynamo.Management.Storage
             public class RehydrationInProgress : ResultsRehydrationProgress
             {
                 internal readonly double item;
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public double Item => item;
                 internal RehydrationInProgress(double item) : base(1) {
                     this.item = item;
@@ -420,8 +423,10 @@ namespace TORRETO.Dynamo.Management.Storage
         /// </summary>
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
         [Serializable()]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class Stop : System.IEquatable<ResultsRehydrationActor.Stop>, System.Collections.IStructuralEquatable, System.IComparable<ResultsRehydrationActor.Stop>, System.IComparable, System.Collections.IStructuralComparable
         {
+            public static class Tags { public const int Stop = 0; }
             internal static readonly ResultsRehydrationActor.Stop _unique_Stop = new ResultsRehydrationActor.Stop();
 
             internal Stop() {
@@ -607,8 +612,10 @@ namespace TORRETO.Dynamo.Management.Storage
             /// </summary>
             [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
             [Serializable()]
+            [CompilationMapping(SourceConstructFlags.SumType)]
             internal sealed class MessageResult : System.IEquatable<ResultsRehydrationActor.Private.MessageResult>, System.Collections.IStructuralEquatable, System.IComparable<ResultsRehydrationActor.Private.MessageResult>, System.IComparable, System.Collections.IStructuralComparable
             {
+                public static class Tags { public const int MessageResult = 0; }
                 internal static readonly ResultsRehydrationActor.Private.MessageResult _unique_MessageResult = new ResultsRehydrationActor.Private.MessageResult();
 
                 internal MessageResult()
@@ -730,6 +737,7 @@ namespace TORRETO.Dynamo.Management.Storage
             /// measurements collects the rebuilt results, newest first.
             /// </summary>
             [Serializable()]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             internal sealed class State : System.IEquatable<ResultsRehydrationActor.Private.State>, System.Collections.IStructuralEquatable, System.IComparable<ResultsRehydrationActor.Private.State>, System.IComparable, System.Collections.IStructuralComparable
             {
                 internal IActorRef<object> _recv;
@@ -746,42 +754,49 @@ namespace TORRETO.Dynamo.Management.Storage
 
                 internal FSharpList<Measurement> _measurements;
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 internal IActorRef<object> recv {
                     get {
                         return this._recv;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 internal FSharpOption<IActorRef<ResultsRehydrationActor.ResultsRehydrationProgress>> progressRecv {
                     get {
                         return this._progressRecv;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 internal IActorRef<object> pauseTimeoutActor {
                     get {
                         return this._pauseTimeoutActor;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 internal IActorRef<CalculationTypes.CalculationMsg> calcActor {
                     get {
                         return this._calcActor;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 internal FSharpList<CalcMeasurement.MeasurementInfo> calcInfo {
                     get {
                         return this._calcInfo;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 5)]
                 internal int noOfMeasurementsToCalc {
                     get {
                         return this._noOfMeasurementsToCalc;
                     }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 6)]
                 internal FSharpList<Measurement> measurements {
                     get {
                         return this._measurements;

@@ -166,16 +166,19 @@ namespace TORRETO
                     /// string may be null: equality, ordering and hashing all accept null.
                     /// </summary>
                     [Serializable]
+                    [CompilationMapping(SourceConstructFlags.RecordType)]
                     public sealed class ExperimentMetaInfo : IEquatable<ExperimentMetaInfo>, IStructuralEquatable, IComparable<ExperimentMetaInfo>, IComparable, IStructuralComparable
                     {
                         internal string _operator;
                         internal string _comments;
 
+                        [CompilationMapping(SourceConstructFlags.Field, 0)]
                         public string @operator
                         {
                             get { return _operator; }
                         }
 
+                        [CompilationMapping(SourceConstructFlags.Field, 1)]
                         public string comments
                         {
                             get { return _comments; }
@@ -309,16 +312,19 @@ namespace TORRETO
                     /// them throw NullReferenceException.
                     /// </summary>
                     [Serializable]
+                    [CompilationMapping(SourceConstructFlags.RecordType)]
                     public sealed class ExperimentLoadResult : IEquatable<ExperimentLoadResult>, IStructuralEquatable, IComparable<ExperimentLoadResult>, IComparable, IStructuralComparable
                     {
                         internal FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement> _measurements;
                         internal ExperimentMetaInfo _info;
 
+                        [CompilationMapping(SourceConstructFlags.Field, 0)]
                         public FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement> measurements
                         {
                             get { return _measurements; }
                         }
 
+                        [CompilationMapping(SourceConstructFlags.Field, 1)]
                         public ExperimentMetaInfo info
                         {
                             get { return _info; }
@@ -447,8 +453,10 @@ namespace TORRETO
 
                     [Serializable]
                     [DebuggerDisplay("{__DebugDisplay(),nq}")]
+                    [CompilationMapping(SourceConstructFlags.SumType)]
                     public abstract partial class PresetMsg : IEquatable<PresetMsg>, IStructuralEquatable, IComparable<PresetMsg>, IComparable, IStructuralComparable
                     {
+                        public static class Tags { public const int LegacyPreset = 0; public const int DynamoPreset = 1; }
                         [DebuggerNonUserCode]
                         internal PresetMsg()
                         {

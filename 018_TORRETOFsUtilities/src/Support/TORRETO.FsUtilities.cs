@@ -96,16 +96,19 @@ namespace TORRETO.FsUtilities
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Address : IEquatable<Address>, IStructuralEquatable, IComparable<Address>, IComparable, IStructuralComparable
         {
             internal string host;
             internal int portNumber;
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string hostname
             {
                 get { return host; }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public int port
             {
                 get { return portNumber; }
@@ -209,8 +212,10 @@ namespace TORRETO.FsUtilities
         }
 
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public abstract class ParseAddressError : IEquatable<ParseAddressError>, IStructuralEquatable, IComparable<ParseAddressError>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int PortIsNotANumber = 0; public const int TooManyFieldsInAddressString = 1; }
             internal ParseAddressError()
             {
             }
@@ -341,6 +346,7 @@ namespace TORRETO.FsUtilities
                     this._address = _address;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public string address
                 {
                     get { return _address; }
@@ -357,6 +363,7 @@ namespace TORRETO.FsUtilities
                     this._address = _address;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public string address
                 {
                     get { return _address; }

@@ -20,6 +20,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// may hash or order differently.
             /// </summary>
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class LegacyRehydrationInfo :
                 IEquatable<LegacyRehydrationInfo>,
                 IStructuralEquatable,
@@ -27,20 +28,35 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 IComparable,
                 IStructuralComparable
             {
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public FSharpList<LegacyMeasurement.P2D.RehydrationLegacyMeasurement> measurements { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public double wavelength { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public TORRETO.DynamoCore.Instrument.InstrumentConstants.DlsConstants dlsConstants { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 public TORRETO.DynamoCore.Common.Cuvettes.Cuvette cuvette { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 public TORRETO.DynamoCore.Common.Solvents.Solvent solvent { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 5)]
                 public TORRETO.DynamoCore.Common.UserParameters.SlsParameters slsParameters { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 6)]
                 public FSharpOption<LegacyParameters.P2D.RehydrationElsInfo> elsParameters { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 7)]
                 public TORRETO.DynamoCore.Instrument.Info.Types.InstrumentType instrumentType { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 8)]
                 public string networkName { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 9)]
                 public string serialNumber { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 10)]
                 public string firmwareVersion { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 11)]
                 public double equilibrationTime { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 12)]
                 public bool pressurized { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 13)]
                 public string @operator { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 14)]
                 public string comments { get; }
 
                 public LegacyRehydrationInfo(
@@ -319,14 +335,20 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// hashing only, with no ordering.
             /// </summary>
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class MakeExperimentListFromCollectionsProps :
                 IEquatable<MakeExperimentListFromCollectionsProps>,
                 IStructuralEquatable
             {
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public FSharpList<TORRETO.DynamoCore.Common.Measurements.Measurement> measurements { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public TORRETO.DynamoCore.Common.UserParameters.CuvetteUserParameters userParameters { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public TORRETO.DynamoCore.Instrument.Info.Types.InstrumentInfo instInfo { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 public string @operator { get; }
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 public string comments { get; }
 
                 public MakeExperimentListFromCollectionsProps(

@@ -16,6 +16,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// optional ELS and pressurization data. Equality, ordering and hashing are structural
             /// over all three fields.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class RehydrationLegacyMeasurement :
                 IEquatable<RehydrationLegacyMeasurement>,
                 IStructuralEquatable,
@@ -33,10 +34,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     this.pressurizationData = pressurizationData;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public FSharpList<DlsAcquisitionData> acqs { get; }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public FSharpOption<LegacyReading.P2D.RehydrationLegacyElsData> elsData { get; }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public FSharpOption<PressurizationData> pressurizationData { get; }
 
                 public override string ToString()

@@ -127,6 +127,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             /// ordering over both fields.
             /// </summary>
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class RehydrationElsInfo :
                 IEquatable<RehydrationElsInfo>,
                 IStructuralEquatable,
@@ -137,11 +138,13 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 internal ElsParameters parametersValue;
                 internal InstrumentConstants.ElsConstants constantsValue;
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public ElsParameters parameters
                 {
                     get { return parametersValue; }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public InstrumentConstants.ElsConstants constants
                 {
                     get { return constantsValue; }

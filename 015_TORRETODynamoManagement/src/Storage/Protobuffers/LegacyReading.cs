@@ -73,6 +73,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
             }
 
             [Serializable]
+            [CompilationMapping(SourceConstructFlags.RecordType)]
             public sealed class RehydrationLegacyElsData : IEquatable<RehydrationLegacyElsData>, IStructuralEquatable, IComparable<RehydrationLegacyElsData>, IComparable, IStructuralComparable
             {
                 internal FSharpOption<Reading.P2D.RehydrationElsEFieldMode> _eFieldMode;
@@ -81,11 +82,17 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
                 internal FSharpOption<Reading.P2D.RehydrationElsReadingsData> _mobilityData;
                 internal FSharpOption<Reading.P2D.RehydrationElsReadingsData> _radiusData;
                 internal bool _elsDetectorIsSaturated;
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public FSharpOption<Reading.P2D.RehydrationElsEFieldMode> eFieldMode => this._eFieldMode;
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public double conductivity => this._conductivity;
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public ElectrodeInfo electrodeInfo => this._electrodeInfo;
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 public FSharpOption<Reading.P2D.RehydrationElsReadingsData> mobilityData => this._mobilityData;
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 public FSharpOption<Reading.P2D.RehydrationElsReadingsData> radiusData => this._radiusData;
+                [CompilationMapping(SourceConstructFlags.Field, 5)]
                 public bool elsDetectorIsSaturated => this._elsDetectorIsSaturated;
                 public RehydrationLegacyElsData(FSharpOption<Reading.P2D.RehydrationElsEFieldMode> eFieldMode, double conductivity, ElectrodeInfo electrodeInfo, FSharpOption<Reading.P2D.RehydrationElsReadingsData> mobilityData, FSharpOption<Reading.P2D.RehydrationElsReadingsData> radiusData, bool elsDetectorIsSaturated)
                 {

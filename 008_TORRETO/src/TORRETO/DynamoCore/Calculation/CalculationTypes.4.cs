@@ -90,6 +90,7 @@ namespace TORRETO.DynamoCore.Calculation
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                 public StartCalculation Item => item;
             }
 
@@ -103,6 +104,7 @@ namespace TORRETO.DynamoCore.Calculation
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public CalculationId Item => item;
             }
 

@@ -100,6 +100,7 @@ namespace TORRETO.DynamoCore.Calculation
                         this.item = item;
                     }
 
+                    [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
                     public FSharpResult<double, CalculationError> Item
                     {
                         get { return item; }
@@ -121,6 +122,7 @@ namespace TORRETO.DynamoCore.Calculation
                         this.item = item;
                     }
 
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                     public FSharpResult<double, CalculationError> Item
                     {
                         get { return item; }
@@ -142,28 +144,33 @@ namespace TORRETO.DynamoCore.Calculation
                 /// </summary>
                 internal Akkling.ActorRefs.IActorRef<CalculationResultMsg<CalibrationResult>> _recv;
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public double wavelength
                 {
                     get { return _wavelength; }
                 }
 
                 /// <summary>The data at the solvent level.</summary>
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public double[] lsData
                 {
                     get { return _lsData; }
                 }
 
                 /// <summary>The data at the material level.</summary>
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public double[] lmData
                 {
                     get { return _lmData; }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 3)]
                 public double despikingLevel
                 {
                     get { return _despikingLevel; }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 4)]
                 public Akkling.ActorRefs.IActorRef<CalculationResultMsg<CalibrationResult>> recv
                 {
                     get { return _recv; }
@@ -361,16 +368,19 @@ namespace TORRETO.DynamoCore.Calculation
                 internal string _result;
                 internal Akkling.ActorRefs.IActorRef<CalculationResultMsg<string>> _recv;
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 public System.Threading.Barrier barrier
                 {
                     get { return _barrier; }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 public string result
                 {
                     get { return _result; }
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 2)]
                 public Akkling.ActorRefs.IActorRef<CalculationResultMsg<string>> recv
                 {
                     get { return _recv; }

@@ -184,13 +184,21 @@ namespace TORRETO.DynamoCore.Calculation
                 this.instCalcConst = instCalcConst;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double sampleIntensity { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double solventOffsetIntensity { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double A2 { get; } 
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public double C { get; } 
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double n { get; } 
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public double dndc { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public double wavelength_nm { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public double instCalcConst { get; }
 
             /// <summary>
@@ -471,17 +479,29 @@ namespace TORRETO.DynamoCore.Calculation
                 this.intensityLimit = intensityLimit;
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double calConst { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double wavelength_cm_sqrd { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double solventOffsetVoltage { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public int rgModel { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double Rh { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public double A2 { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public double C { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public double n { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public double dndc { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public double rawIntensity { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public double normIntensity { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public double intensityLimit { get; }
 
             /// <summary>

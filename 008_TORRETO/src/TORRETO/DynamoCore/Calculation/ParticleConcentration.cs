@@ -107,6 +107,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Raw intensity calculated
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double rawIntensity
             {
                 get
@@ -118,6 +119,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Intensity normalised to the measurement time and number of scans
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double normIntensity
             {
                 get
@@ -129,6 +131,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Intensity of the solvent
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double solventOffsetIntensity
             {
                 get
@@ -139,6 +142,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Refractive index of the solvent
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public double solventRI
             {
                 get
@@ -149,6 +153,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Real component of the refractive index of the sample
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double sampleRealRI
             {
                 get
@@ -159,6 +164,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Imaginary component of the refractive index of the sample
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public double sampleImaginaryRI
             {
                 get
@@ -169,6 +175,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Wavelength of the instrument in nm
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public double wavelength_nm
             {
                 get
@@ -179,6 +186,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Hydrodynamic radius in nm
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public double rH_nm
             {
                 get
@@ -189,6 +197,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Scattering angle in degrees
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public double scatteringAngle
             {
                 get
@@ -199,6 +208,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Instrument calibration constant
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public double instCalConst
             {
                 get
@@ -209,6 +219,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Polydispersity
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public double polydispersity
             {
                 get
@@ -220,6 +231,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// Read only by the range check in CalcParticleConcentrationMieSphere, which compares
             /// it with rawIntensity and not with normIntensity.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public double intensityLimit
             {
                 get
@@ -555,6 +567,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Raw intensity calculated
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double rawIntensity
             {
                 get
@@ -566,6 +579,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Intensity normalised to the measurement time and number of scans
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double normIntensity
             {
                 get
@@ -574,6 +588,7 @@ namespace TORRETO.DynamoCore.Calculation
                 }
             }
 
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public double intensityLimit
             {
                 get
@@ -585,6 +600,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Intensity of the solvent
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public double solventOffsetIntensity
             {
                 get
@@ -595,6 +611,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Refractive index of the solvent
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public double solventRI
             {
                 get
@@ -605,6 +622,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Real component of the refractive index of the sample
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public double sampleRealRI
             {
                 get
@@ -615,6 +633,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Imaginary component of the refractive index of the sample
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public double sampleImaginaryRI
             {
                 get
@@ -625,6 +644,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Wavelength of the instrument in nm
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public double wavelength_nm
             {
                 get
@@ -635,6 +655,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Scattering angle in degrees
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public double scatteringAngle
             {
                 get
@@ -645,6 +666,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Instrument calibration constant
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public double instCalConst
             {
                 get
@@ -655,6 +677,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Hydrodynamic radius of the peak in nm
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public double peakRadius_nm
             {
                 get
@@ -665,6 +688,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Fraction of scatter from the peak (0 .. 1 as opposed to 0 .. 100)
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public double peakFraction
             {
                 get
@@ -675,6 +699,7 @@ namespace TORRETO.DynamoCore.Calculation
             /// <summary>
             /// Returns the stored array itself, so callers can change its contents.
             /// </summary>
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public double[] distributionR
             {
                 get
@@ -682,6 +707,7 @@ namespace TORRETO.DynamoCore.Calculation
                     return _distributionR;
                 }
             }
+            [CompilationMapping(SourceConstructFlags.Field, 13)]
             public double[] distributionValue
             {
                 get
@@ -689,6 +715,7 @@ namespace TORRETO.DynamoCore.Calculation
                     return _distributionValue;
                 }
             }
+            [CompilationMapping(SourceConstructFlags.Field, 14)]
             public int distStart
             {
                 get
@@ -696,6 +723,7 @@ namespace TORRETO.DynamoCore.Calculation
                     return _distStart;
                 }
             }
+            [CompilationMapping(SourceConstructFlags.Field, 15)]
             public int distEnd
             {
                 get
@@ -703,6 +731,7 @@ namespace TORRETO.DynamoCore.Calculation
                     return _distEnd;
                 }
             }
+            [CompilationMapping(SourceConstructFlags.Field, 16)]
             public double confidenceAlpha
             {
                 get
@@ -1016,6 +1045,7 @@ namespace TORRETO.DynamoCore.Calculation
                 /// <summary>
                 /// Concentration in molL
                 /// </summary>
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 internal double pc
                 {
                     get
@@ -1030,6 +1060,7 @@ namespace TORRETO.DynamoCore.Calculation
                 /// <summary>
                 /// 0 - if calc failed to find a result, 1 if a result was found
                 /// </summary>
+                [CompilationMapping(SourceConstructFlags.Field, 1)]
                 internal int hasResult
                 {
                     get

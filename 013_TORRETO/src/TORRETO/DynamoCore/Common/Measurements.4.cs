@@ -11,6 +11,7 @@ public static partial class Measurements
         /// <summary>
         /// Exposes gh as stored, so it may be negative even though ToArray rejects such a value.
         /// </summary>
+        [CompilationMapping(SourceConstructFlags.Field, 2)]
         public int number => _nIncrements;
 
         public ElsFrequencies(double start, double increment, int number)

@@ -15,18 +15,31 @@ namespace TORRETO.DynamoCore.Common
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Measurement : IEquatable<Measurement>, IStructuralEquatable
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public DateTime timestamp { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpResult<CumulantsResults, string> cumulants { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public FSharpResult<RegularizationResults, string> regularization { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public OptionalCalculation<double> molarMass { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 4)]
             public OptionalCalculation<double> particleConcentration { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 5)]
             public DataQuality dataQuality { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 6)]
             public FSharpList<DlsAcquisition> acqs { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 7)]
             public OptionalCalculation<double> turbidity { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 8)]
             public FSharpOption<ElsDataAndResults> els { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 9)]
             public FSharpOption<ElsAveragedResults> elsAveragedResults { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 10)]
             public FSharpOption<PressurizationData> pressurization { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 11)]
             public FSharpOption<Plates.CollectionInfo> plateCollectionInfo { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 12)]
             public FSharpOption<string> imageId { get; }
 
             public Measurement(DateTime timestamp, FSharpResult<CumulantsResults, string> cumulants, FSharpResult<RegularizationResults, string> regularization, OptionalCalculation<double> molarMass, OptionalCalculation<double> particleConcentration, DataQuality dataQuality, FSharpList<DlsAcquisition> acqs, OptionalCalculation<double> turbidity, FSharpOption<ElsDataAndResults> els, FSharpOption<ElsAveragedResults> elsAveragedResults, FSharpOption<PressurizationData> pressurization, FSharpOption<Plates.CollectionInfo> plateCollectionInfo, FSharpOption<string> imageId)

@@ -32,7 +32,9 @@ namespace TORRETO.DynamoCore.Common
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class PlateCalibration : PlateRecord<PlateCalibration>
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public double attenuationLevel { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public double calibrationConstant { get; }
             public PlateCalibration(double attenuationLevel, double calibrationConstant)
             {
@@ -47,8 +49,11 @@ namespace TORRETO.DynamoCore.Common
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class Plate : PlateRecord<Plate>
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string name { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpList<PlateCalibration> calibrations { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public FSharpList<Common.SolventOffset> solventOffsets { get; }
             public Plate(string name, FSharpList<PlateCalibration> calibrations, FSharpList<Common.SolventOffset> solventOffsets)
             {
@@ -64,9 +69,13 @@ namespace TORRETO.DynamoCore.Common
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class CollectionInfo : PlateRecord<CollectionInfo>
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public int measId { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public int measNum { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public int scanNum { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             public PlateTypes.Position well { get; }
             public CollectionInfo(int measId, int measNum, int scanNum, PlateTypes.Position well)
             {
@@ -86,8 +95,11 @@ namespace TORRETO.DynamoCore.Common
         [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class WellContainer : PlateRecord<WellContainer>, Common.ISampleContainer
         {
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public PlateTypes.Position well { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public FSharpOption<Plate> plate { get; }
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public PlateTypes.WellCount wellCount { get; }
             public WellContainer(PlateTypes.Position well, FSharpOption<Plate> plate, PlateTypes.WellCount wellCount)
             {

@@ -698,6 +698,7 @@ namespace TORRETO.DynamoCore.Common
     public sealed partial class ElsAdaptiveFieldStrength : IEquatable<ElsAdaptiveFieldStrength>, IStructuralEquatable,
         IComparable<ElsAdaptiveFieldStrength>, IComparable, IStructuralComparable
     {
+        public static class Tags { public const int High = 0; public const int Medium = 1; public const int Low = 2; public const int VeryLow = 3; }
         /// <summary>
         /// Tag runs 0 to 3, from High to VeryLow, so comparing by tag puts higher field strengths
         /// first.

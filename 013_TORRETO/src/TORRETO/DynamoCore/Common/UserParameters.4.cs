@@ -21,6 +21,7 @@ namespace TORRETO.DynamoCore.Common
     {
         public sealed partial class Workflow : IEquatable<Workflow>, IStructuralEquatable, IComparable<Workflow>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Size = 0; public const int MolarMass = 1; public const int ParticleConcentration = 2; public const int Els = 3; public const int ElsAndParticleConcentration = 4; public const int PlateSls = 5; }
             [DebuggerNonUserCode]
             internal Workflow(int _tag)
             {
@@ -224,9 +225,11 @@ namespace TORRETO.DynamoCore.Common
 
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class WellSealant : IEquatable<WellSealant>, IStructuralEquatable, IComparable<WellSealant>,
             IComparable, IStructuralComparable
         {
+            public static class Tags { public const int NoSealant = 0; public const int SealingTape = 1; public const int Oil = 2; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
 
@@ -390,6 +393,7 @@ namespace TORRETO.DynamoCore.Common
         /// hashing and ordering all cover all three fields.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         public sealed class WellParameters : IEquatable<WellParameters>, IStructuralEquatable, IComparable<WellParameters>,
             IComparable, IStructuralComparable
         {
@@ -403,12 +407,15 @@ namespace TORRETO.DynamoCore.Common
             internal SlsParameters _slsParameters;
 
             [SpecialName]
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public PlateTypes.Position well => _well;
 
             [SpecialName]
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             public Solvents.Solvent solvent => _solvent;
 
             [SpecialName]
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             public SlsParameters slsParameters => _slsParameters;
 
             /// <summary>
@@ -618,6 +625,7 @@ namespace TORRETO.DynamoCore.Common
             internal string mt;
 
             [SpecialName]
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             public string name => mr;
         }
     }    

@@ -3,6 +3,7 @@ using Microsoft.FSharp.Collections;
 namespace TORRETO.DynamoCore.Common;
 public static partial class UserParameters
 {
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed partial class UserDefinedParam : global::System.IEquatable<UserParameters.UserDefinedParam>, global::System.Collections.IStructuralEquatable, global::System.IComparable<UserParameters.UserDefinedParam>, global::System.IComparable, global::System.Collections.IStructuralComparable
     {
         /// <summary>

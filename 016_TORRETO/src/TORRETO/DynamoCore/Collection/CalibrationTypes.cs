@@ -16,6 +16,7 @@ namespace TORRETO.DynamoCore.Collection
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class CalibrationMode : IEquatable<CalibrationMode>, IStructuralEquatable, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int CalConst = 0; public const int SolventOffset = 1; }
             public int Tag { get; }
 
             private CalibrationMode(int tag) { Tag = tag; }

@@ -750,6 +750,7 @@ namespace TORRETO.DynamoCore.Collection
       [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
       internal class DataMsgResult : IEquatable<CollectCuvetteData.Private.DataMsgResult>, IStructuralEquatable, IComparable<CollectCuvetteData.Private.DataMsgResult>, IComparable, IStructuralComparable
       {
+        public static class Tags { public const int NoSls = 0; public const int CollectionDone = 1; public const int NewReading = 2; public const int NothingNew = 3; }
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal readonly int _tag;
         /// <summary>

@@ -34,6 +34,7 @@ namespace TORRETO.DynamoCore.Collection
         [CompilationMapping(SourceConstructFlags.SumType | SourceConstructFlags.NonPublicRepresentation)]
         internal sealed class MeasurementDone : IEquatable<MeasurementDone>, IStructuralEquatable, IComparable<MeasurementDone>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int DlsDone = 0; public const int ElsDone = 1; }
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal readonly int _tag;
 

@@ -507,6 +507,7 @@ public static partial class MeasurementTypes
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   public class DlsError : IEquatable<MeasurementTypes.DlsError>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.DlsError>, IComparable, System.Collections.IStructuralComparable
   {
+    public static class Tags { public const int Cancelled = 0; public const int StateSetError = 1; public const int DoorOpen = 2; public const int LockoutFailed = 3; public const int AutoAttenuationFailedError = 4; public const int StateChangedError = 5; public const int WorkflowError = 6; public const int ConductivityTooLowForCuvette = 7; }
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal DlsError(int _tag)
     {
@@ -888,6 +889,7 @@ public static partial class MeasurementTypes
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   public abstract class CalculationProgressState : IEquatable<MeasurementTypes.CalculationProgressState>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.CalculationProgressState>, IComparable, System.Collections.IStructuralComparable
   {
+    public static class Tags { public const int StartCalculations = 0; public const int StepDone = 1; public const int CalculationsFinished = 2; }
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal CalculationProgressState()
     {
@@ -1309,6 +1311,7 @@ public static partial class MeasurementTypes
   [Microsoft.FSharp.Core.CompilationMapping(Microsoft.FSharp.Core.SourceConstructFlags.SumType)]
   public class CollectionMsg : IEquatable<MeasurementTypes.CollectionMsg>, System.Collections.IStructuralEquatable, IComparable<MeasurementTypes.CollectionMsg>, IComparable, System.Collections.IStructuralComparable
   {
+    public static class Tags { public const int TempLockProgress = 0; public const int EquilibrationProgress = 1; public const int SecondTempLockProgress = 2; public const int SecondEquilibrationProgress = 3; public const int PressurizationProgress = 4; public const int MeasurementProgress = 5; public const int InsertElectrodes = 6; public const int MeasurementProgressEls = 7; public const int GotMeasurement = 8; public const int Finished = 9; public const int Failure = 10; }
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     internal CollectionMsg(int _tag)
     {

@@ -108,6 +108,7 @@ namespace TORRETO.DynamoCore.Collection
                     this._maxNoOfSteps = _maxNoOfSteps;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 public int maxNoOfSteps => _maxNoOfSteps;
             }
 

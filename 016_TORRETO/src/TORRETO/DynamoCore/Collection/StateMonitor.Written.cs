@@ -37,6 +37,7 @@ namespace TORRETO.DynamoCore.Collection
                     bno = recv;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 0)]
                 internal InstrumentSettings.StateElement state => bnn;
                 internal IActorRef<StateBadMsg> Receiver => bno;
 
@@ -153,6 +154,7 @@ namespace TORRETO.DynamoCore.Collection
                 {
                     internal readonly StateBadMsg item;
                     internal MonitorStateIsBad(StateBadMsg item) { this.item = item; }
+                    [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                     internal StateBadMsg Item => item;
                 }
 
@@ -161,7 +163,9 @@ namespace TORRETO.DynamoCore.Collection
                     internal readonly StateBadMsg item1;
                     internal readonly NotificationElement item2;
                     internal NotificationStateIsBad(StateBadMsg item1, NotificationElement item2) { this.item1 = item1; this.item2 = item2; }
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
                     internal StateBadMsg Item1 => item1;
+                    [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
                     internal NotificationElement Item2 => item2;
                 }
 

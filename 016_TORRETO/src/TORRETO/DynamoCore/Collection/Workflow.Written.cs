@@ -40,6 +40,7 @@ namespace TORRETO.DynamoCore.Collection
         [CompilationMapping(SourceConstructFlags.SumType)]
         public sealed class Cancel : IEquatable<Cancel>, IStructuralEquatable
         {
+            public static class Tags { public const int Cancel = 0; }
             private Cancel()
             {
             }

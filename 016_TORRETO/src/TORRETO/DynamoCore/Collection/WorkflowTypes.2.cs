@@ -100,6 +100,7 @@ public static partial class WorkflowTypes
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class DlsGetResult : IEquatable<DlsGetResult>, IStructuralEquatable, IComparable<DlsGetResult>, IComparable, IStructuralComparable {
+        public static class Tags { public const int DlsGetResult = 0; }
         /// <summary>
         /// The reply address that receives calculated measurement results, either
         /// MeasurementResults or a CalculationError.
@@ -180,6 +181,7 @@ public static partial class WorkflowTypes
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     [CompilationMapping(SourceConstructFlags.SumType)]
     public sealed class CalcActor : IEquatable<CalcActor>, IStructuralEquatable {
+        public static class Tags { public const int CalcActor = 0; }
         /// <summary>
         /// Holds the path of the calculation worker rather than a live reference, so it can be
         /// resolved later.
