@@ -35,6 +35,7 @@ namespace InstrumentStandIn
         public int Seed = 1;
         public bool Atlas = false;
         public string Serial = "ZS-STANDIN-0001";
+        public int CellId = 1; // "Cell ID": the cuvette inserted (014 CuvetteId.cellIdToCuvetteId)
     }
 
     /// <summary>An ELS run started by StartMeasurement / StartNoFieldMeasurement.</summary>
@@ -172,8 +173,8 @@ namespace InstrumentStandIn
         public (double field, double volts, double amps) EField(Dictionary<string, string> neon)
         {
             if (Els == null || Els.NoField) return (0.0, 0.0, 0.0);
-            double gap = Num(neon, "Cell 1 ElectrodeGap", 0.001), area = Num(neon, "Cell 1 CellArea", 0.001);
-            double pf = Num(neon, "Cell 1 PhaseFactor", 1.0);
+            double gap = Num(neon, $"Cell {O.CellId} ElectrodeGap", 0.001), area = Num(neon, $"Cell {O.CellId} CellArea", 0.001);
+            double pf = Num(neon, $"Cell {O.CellId} PhaseFactor", 1.0);
             if (ConstantCurrent)
             {
                 double e = CurrentAmplitude * pf / (Conductivity * area);
@@ -206,7 +207,7 @@ namespace InstrumentStandIn
                 for (int i = 0; i < length; i++)
                 {
                     double x = (start + i * SpectrumIncrement - peak) / (width / 2);
-                    s[i] = Math.Max(0.0, amp / (1 + x * x) + amp * 0.01 * Gauss());
+                    s[i] = (amp / (1 + x * x) + amp * 0.01) * Math.Exp(0.1 * Gauss()); // a detector noise floor: a power spectrum stays positive (012 fits its log)
                 }
                 return s;
             }

@@ -108,6 +108,7 @@ namespace InstrumentStandIn
                         case "--seed": o.Seed = int.Parse(Next(), Inv); break;
                         case "--serial": o.Serial = Next(); break;
                         case "--atlas": o.Atlas = true; break;
+                        case "--cell-id": o.CellId = int.Parse(Next(), Inv); break;
                         case "--quiet": quiet = true; break;
                         case "--help": case "-h": Usage(); return 0;
                         default: throw new ArgumentException($"unknown option {a}");
@@ -150,7 +151,8 @@ namespace InstrumentStandIn
         static void Usage() => Console.WriteLine(
             "usage: instrument-standin --port P [--udp-port U] [--radius-nm R] [--zeta-mv Z]\n" +
             "         [--count-rate-kcps C] [--conductivity S] [--temperature T] [--refractive-index N]\n" +
-            "         [--viscosity-cp V] [--seed N] [--serial S] [--atlas] [--quiet]\n" +
+            "         [--viscosity-cp V] [--seed N] [--serial S] [--atlas] [--cell-id N] [--quiet]\n" +
+            "--cell-id: the cuvette in the cell holder, as the \"Cell ID\" slice element (1 PEEK zeta cell, 2 quartz, 3 disposable, 5 dip cell).\n" +
             "Serves a ZetaStar's daemons on 127.0.0.1: control ports P..P+4, data ports P+5..P+9.\n" +
             "Start the server with --maindaemonport P 127.0.0.1.");
 
@@ -284,7 +286,7 @@ namespace InstrumentStandIn
                 ("LowConductivityThreshold", "0.05"), ("FanControlViewEnabled", "1"), ("FanControlEnabled", "1"),
                 ("N2PressureLimit", "0.5"), ("ColdRoom", "0"), ("CollectionLockout", "0"), ("USBExportLockout", "0"),
                 ("TempCtrl_0_Min", "0"), ("TempCtrl_0_Max", "120"), ("TempLockRange", "0.1"),
-                ("Cell 1 PhaseFactor", "1"), ("Cell 1 CellArea", "0.001"), ("Cell 1 ElectrodeGap", "0.001"),
+                ($"Cell {o.CellId} PhaseFactor", "1"), ($"Cell {o.CellId} CellArea", "0.001"), ($"Cell {o.CellId} ElectrodeGap", "0.001"),
                 ("ObserverUiGateway", ""), ("LaserWavelength", F(Device.Wavelength)),
                 ("DDS0Frequency", "80000000"), ("DDS1Frequency", "80008300"), ("AutoInjectCounter", "0"),
                 ("InstrumentIdleModeAllowed", "1"),
@@ -331,6 +333,7 @@ namespace InstrumentStandIn
                     ("PressurizationDuration", "30"), ("EquilibrationDuration", "10"), ("LeakCheckDuration", "30"),
                     ("PressureDropThreshold", "0.1"), ("HiResBias", "0.5"), ("AtlasIsPresent", "1"), ("ValveState", "0"),
                 }) atlas.Params[k] = v;
+                foreach (var n in new[] { "Flush", "Leak Check", "Pressurized" }) atlas.Switches[n] = 0; // the valve state as 014 reads it
                 atlas.ActiveAlarms = AtlasAlarms;
                 atlas.Data = AtlasData;
                 atlas.Specific = (s, c, a) => AtlasCommand(atlas, c, a);
@@ -392,7 +395,7 @@ namespace InstrumentStandIn
                 rate / 1e6 + Noise(1e-4), dev.LaserOn ? 2.0 * dev.LaserPowerPct / 100 : 0.0, monitor,
                 3000.0 + Noise(10), drive,
                 rate * 0.1, rate * 0.01, inRun ? amps : 0.0, inRun ? sign * volts : 0.0, interval,
-                dev.LaserPowerPct, dev.AttenuationPct, 1.0);
+                dev.LaserPowerPct, dev.AttenuationPct, o.CellId);
         }
 
         static byte[] DlsData(double now, Daemon d)
@@ -920,6 +923,7 @@ namespace InstrumentStandIn
                     int v = (int)Arg(a, 0);
                     if (v < 0 || v > 3) return $"!ERR Unknown valve state {v}";
                     d.Params["ValveState"] = v.ToString(Inv);
+                    for (int k = 1; k < 4; k++) d.Switches[ValveStates[k]] = k == v ? 1 : 0;
                     return Lines("Success=1", $"Valve State={v}");
                 }
                 case "setleakalarm":

@@ -278,6 +278,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
         /// fields take part in Equals and GetHashCode.
         /// </summary>
         [Serializable]
+        [CompilationMapping(SourceConstructFlags.RecordType)]
         internal sealed class State :
             IEquatable<State>
         ,   System.Collections.IStructuralEquatable
@@ -295,18 +296,22 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             internal FSharpOption<ICancelable> _pauseTimeoutMonitoring;
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 0)]
             internal Actor<object> ctx =>
                 _ctx;
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 1)]
             internal FSharpOption<ICancelable> cancelTimer =>
                 _cancelTimer;
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 2)]
             internal UInt64 timerIndex =>
                 _timerIndex;
 
             [DebuggerNonUserCode]
+            [CompilationMapping(SourceConstructFlags.Field, 3)]
             internal FSharpOption<ICancelable> pauseTimeoutMonitoring =>
                 _pauseTimeoutMonitoring;
 

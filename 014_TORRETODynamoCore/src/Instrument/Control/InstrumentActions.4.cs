@@ -466,6 +466,7 @@ public static partial class InstrumentActions
     /// hashing are structural over all three fields.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class ElsFrequencyInfo : IEquatable<ElsFrequencyInfo>, IStructuralEquatable, IComparable<ElsFrequencyInfo>, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -664,6 +665,7 @@ public static partial class InstrumentActions
     /// two runs with the same settings but different receivers are not equal.
     /// </summary>
     [Serializable]
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed class NoFieldMeasurementParameters : IEquatable<NoFieldMeasurementParameters>, IStructuralEquatable, IComparable<NoFieldMeasurementParameters>, IComparable, IStructuralComparable {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal string nameValue;

@@ -7,6 +7,7 @@ using TORRETO.DynamoCore.Daemon;
 
 public static partial class DataMapping
 {
+    [CompilationMapping(SourceConstructFlags.RecordType)]
     public sealed partial class PressurizationMappingInfo : System.IEquatable<PressurizationMappingInfo>, System.Collections.IStructuralEquatable, System.IComparable<PressurizationMappingInfo>, System.IComparable, System.Collections.IStructuralComparable
     {
         internal Daemon.DaemonTypes.DaemonType dby;

@@ -16,8 +16,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
         /// </summary>
         [Serializable]
         [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal abstract class MalsError : IEquatable<MalsError>, System.Collections.IStructuralEquatable, IComparable<MalsError>, IComparable, System.Collections.IStructuralComparable
         {
+            public static class Tags { public const int MalsNotSupported = 0; public const int MissingDaemons = 1; }
             /// <summary>
             /// A single shared instance stands for every MalsNotSupported value, so equality for
             /// that case is usually a reference match.
@@ -63,6 +65,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                     this.item = item;
                 }
 
+                [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
                 internal FSharpList<TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType> Item { get { return this.item; } }
             }
 

@@ -109,8 +109,10 @@ public static class ControlClientPoller
         /// </summary>
         [Serializable]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
+        [CompilationMapping(SourceConstructFlags.SumType)]
         internal sealed class Countdown : IEquatable<Countdown>, IStructuralEquatable, IComparable<Countdown>, IComparable, IStructuralComparable
         {
+            public static class Tags { public const int Countdown = 0; }
             internal static readonly Countdown UniqueCountdown = new Countdown();
 
             internal Countdown()

@@ -526,6 +526,7 @@ return num2 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<F
       System.IComparable,
       System.Collections.IStructuralEquatable,
       System.Collections.IStructuralComparable {
+      public static class Tags { public const int High = 0; public const int Medium = 1; public const int Low = 2; public const int VeryLow = 3; }
 
       /// <summary>
       /// The tag alone identifies the case, since each case is a shared singleton created below
