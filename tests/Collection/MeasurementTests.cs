@@ -15,7 +15,7 @@ namespace TORRETO.Tests.Collection
     /// </summary>
     public class MeasurementTests
     {
-        internal static readonly TimeSpan Wait = TimeSpan.FromSeconds(60);
+        internal static readonly TimeSpan Wait = TimeSpan.FromSeconds(90); // above the stage waits (2 x 30 s)
 
         private static MeasurementTypes.MeasurementParameters Parameters(FakeInstrument inst, Akkling.ActorRefs.IActorRef<TORRETO.DynamoCore.Calculation.CalculationTypes.CalculationMsg> calc,
             FSharpOption<UserParameters.ElsParameters> els = null) =>

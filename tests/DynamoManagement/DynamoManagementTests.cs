@@ -17,6 +17,9 @@ using static TORRETO.Dynamo.Management.XML.Config;
 
 namespace TORRETO.Tests.DynamoManagement
 {
+    // An experiment store (a server's, a data-management actor's) opens every .dyno of the shared
+    // Experiments folder with LiteDB, which truncates a file that is no database: not beside them.
+    [Collection("Console output")]
     public sealed class DynamoManagementTests : IDisposable
     {
         private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
@@ -95,9 +98,7 @@ namespace TORRETO.Tests.DynamoManagement
         {
             string name = "dm-test-" + Guid.NewGuid().ToString("N");
             string experiment = Path.Combine(Directories.directories.Experiments, name + ".dyno");
-            // Written whole, then moved in: a running server's experiment store reads every .dyno it finds.
-            File.WriteAllText(Path.Combine(dir, "whole.tmp"), "experiment");
-            File.Move(Path.Combine(dir, "whole.tmp"), experiment);
+            File.WriteAllText(experiment, "experiment");
             try
             {
                 var settings = new ExportSettings { NetworkExportEnabled = true, AutoDeleteAfterNetworkExport = true, NetworkExportLocation = dir, NetworkExportUsername = "user", NetworkExportPasswordEnc = Encryption.encryptStringToBase64("pw") };

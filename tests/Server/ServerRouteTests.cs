@@ -52,6 +52,8 @@ namespace TORRETO.Tests.Server
         {
             started.cancel.Cancel();
             running.Wait();
+            // The chart renderer the server started (a test host is killed, not exited).
+            TORRETO.Dynamo.ReportGenerator.Highcharts.stopHighcharts();
         }
     }
 

@@ -63,6 +63,7 @@ namespace TORRETO.Tests.Server
             {
                 started.cancel.Cancel();
                 await running;
+                TORRETO.Dynamo.ReportGenerator.Highcharts.stopHighcharts();
                 File.Delete(portFile);
                 File.Delete(Path.Combine(directories.Reports, report));
             }
