@@ -115,10 +115,17 @@ namespace TORRETO.Tests.Server
         }
 
         /// <summary>Answers the challenge; gives the client id.</summary>
-        internal async Task<int> register()
+        internal async Task<int> answerChallenge()
         {
             var id = (int)next(m => m["Challenge"] != null)["Challenge"][0];
             await send(id, $"{{\"ChallengeResponse\":{id}}}");
+            return id;
+        }
+
+        /// <summary>Answers the challenge and waits for RegistrationNeeded; gives the client id.</summary>
+        internal async Task<int> register()
+        {
+            var id = await answerChallenge();
             next(m => m["RegistrationNeeded"] != null);
             return id;
         }
@@ -133,7 +140,7 @@ namespace TORRETO.Tests.Server
 
         public ServerRouteTests(RunningServer server) => this.server = server;
 
-        private static bool isStoreResponse(JToken message, string store, string response) =>
+        internal static bool isStoreResponse(JToken message, string store, string response) =>
             message[store] is JObject && message[store][response] != null;
 
         [Fact]

@@ -23,9 +23,7 @@ namespace TORRETO.Tests.Server
         {
             var client = await server.connect();
             clients.Add(client);
-            var id = (int)client.next(m => m["Challenge"] != null)["Challenge"][0];
-            await client.send(id, $"{{\"ChallengeResponse\":{id}}}");
-            return (client, id);
+            return (client, await client.answerChallenge());
         }
 
         public void Dispose()
@@ -52,7 +50,7 @@ namespace TORRETO.Tests.Server
 
         /// <summary>The content of the client's next response of that store and kind.</summary>
         internal static JToken answer(TouchClient client, string store, string response) =>
-            client.next(m => m[store] is JObject && m[store][response] != null)[store][response];
+            client.next(m => ServerRouteTests.isStoreResponse(m, store, response))[store][response];
 
         /// <summary>
         /// A new client sends the request ($ID: its id) and gets the answer: the store's next
