@@ -17,8 +17,7 @@ using static TORRETO.Dynamo.Management.XML.Config;
 
 namespace TORRETO.Tests.DynamoManagement
 {
-    // An experiment store (a server's, a data-management actor's) opens every .dyno of the shared
-    // Experiments folder with LiteDB, which truncates a file that is no database: not beside them.
+    // Its export test writes a .dyno into the shared Experiments folder that the servers' experiment stores list.
     [Collection("Console output")]
     public sealed class DynamoManagementTests : IDisposable
     {

@@ -156,6 +156,8 @@ namespace TORRETO.Dynamo.Management.Storage
             var logger = LogManager.GetLogger("TORRETO.Dynamo.Management.Storage.ExperimentStorageActor.tryReadExperimentFileMetaInfo");
             try
             {
+                // LiteDB cuts a file that is no database even when it opens it read-only: only its own files are opened.
+                if (!isLiteDbFile(experimentFile)) return tryParseLegacyExperimentFile(experimentFile);
                 using (var db = args.getDynamoDatabase.Invoke(experimentFile).Invoke(true))
                 using (var cts = new System.Threading.CancellationTokenSource())
                 {
@@ -173,6 +175,17 @@ namespace TORRETO.Dynamo.Management.Storage
                 logger.Debug($"{experimentFile} is not an experiment database: {e.Message}");
             }
             return tryParseLegacyExperimentFile(experimentFile);
+        }
+
+        /// <summary>A LiteDB file has "** This is a LiteDB file **" at byte 32 of its header page.</summary>
+        internal static bool isLiteDbFile(string file)
+        {
+            var header = new byte[59];
+            using (var stream = File.OpenRead(file))
+            {
+                return stream.ReadAtLeast(header, header.Length, false) == header.Length
+                    && System.Text.Encoding.ASCII.GetString(header, 32, 27) == "** This is a LiteDB file **";
+            }
         }
 
         /// <summary>
