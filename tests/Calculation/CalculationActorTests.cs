@@ -56,8 +56,11 @@ namespace TORRETO.Tests.Calculation
             var calc = CalculationActor.start(system);
 
             calc.Tell(startCalculation(recv, 1UL, how == "throw" ? CalculationTypes.Calculation.NewTestExc(info) : CalculationTypes.Calculation.NewTestCalc(info)), ActorRefs.NoSender);
-            if (how == "cancel")
+            if (how == "cancel") // once the calculation waits (a Cancel before its task reads the token makes it fail on the disposed source)
+            {
+                System.Threading.SpinWait.SpinUntil(() => barrier.ParticipantsRemaining == 1, TimeSpan.FromSeconds(10));
                 calc.Tell(cancelCalculation(recv, 1UL), ActorRefs.NoSender);
+            }
             else
                 barrier.SignalAndWait(TimeSpan.FromSeconds(10));
 

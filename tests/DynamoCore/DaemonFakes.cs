@@ -11,7 +11,8 @@ namespace TORRETO.Tests.DynamoCore
 {
     /// <summary>
     /// A control daemon on 127.0.0.1 for the tests: it greets with the prompt and answers each
-    /// line with answer(line) followed by the prompt "\r\n> ".
+    /// line with answer(line) followed by the prompt "\r\n> ". It takes every connection, so a
+    /// connection retried after a timeout (a loaded machine) is answered too.
     /// </summary>
     internal sealed class FakeDaemon : IDisposable
     {
@@ -26,17 +27,30 @@ namespace TORRETO.Tests.DynamoCore
             {
                 try
                 {
-                    using var client = listener.AcceptTcpClient();
-                    var stream = client.GetStream();
-                    var reader = new StreamReader(stream, Encoding.ASCII);
-                    void write(string s) { var b = Encoding.ASCII.GetBytes(s); stream.Write(b, 0, b.Length); }
-                    write("Test daemon\r\n> ");
-                    string line;
-                    while ((line = reader.ReadLine()) != null)
-                        write(answer(line) + "\r\n> ");
+                    while (true)
+                    {
+                        var accepted = listener.AcceptTcpClient();
+                        new Thread(() => Serve(accepted, answer)) { IsBackground = true }.Start();
+                    }
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
+        }
+
+        private static void Serve(TcpClient accepted, Func<string, string> answer)
+        {
+            try
+            {
+                using var client = accepted;
+                var stream = client.GetStream();
+                var reader = new StreamReader(stream, Encoding.ASCII);
+                void write(string s) { var b = Encoding.ASCII.GetBytes(s); stream.Write(b, 0, b.Length); }
+                write("Test daemon\r\n> ");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                    write(answer(line) + "\r\n> ");
+            }
+            catch (Exception) { }
         }
 
         public void Dispose() => listener.Stop();
