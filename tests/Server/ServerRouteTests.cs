@@ -101,9 +101,9 @@ namespace TORRETO.Tests.Server
             socket.SendAsync(Encoding.UTF8.GetBytes($"{{\"ClientId\":{clientId},\"Request\":{request}}}"), WebSocketMessageType.Text, true, CancellationToken.None);
 
         /// <summary>The next message with fields (not Ping) that matches, within 30 s.</summary>
-        internal JToken next(Func<JToken, bool> matches)
+        internal JToken next(Func<JToken, bool> matches, int seconds = 30)
         {
-            var deadline = DateTime.UtcNow.AddSeconds(30);
+            var deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (received.TryTake(out var message, deadline - DateTime.UtcNow > TimeSpan.Zero ? deadline - DateTime.UtcNow : TimeSpan.Zero))
             {
                 if (message is JObject && matches(message))
@@ -159,9 +159,20 @@ namespace TORRETO.Tests.Server
         {
             using var client = await server.connect();
             await client.register();
-            var response = await server.http.GetAsync("testerror");
-            Assert.Equal("error set", await response.Content.ReadAsStringAsync());
-            Assert.Equal("Test error URL hit", (string)client.next(m => m["CatastrophicError"] != null)["CatastrophicError"]);
+            // The client's error dispatcher subscribes after the registration: a report before that is not its.
+            for (int attempt = 0; ; attempt++)
+            {
+                var response = await server.http.GetAsync("testerror");
+                Assert.Equal("error set", await response.Content.ReadAsStringAsync());
+                try
+                {
+                    Assert.Equal("Test error URL hit", (string)client.next(m => m["CatastrophicError"] != null, 3)["CatastrophicError"]);
+                    return;
+                }
+                catch (TimeoutException) when (attempt < 9)
+                {
+                }
+            }
         }
 
         [Fact]
