@@ -180,11 +180,12 @@ namespace TORRETO.Dynamo.Management.Storage
         /// <summary>A LiteDB file has "** This is a LiteDB file **" at byte 32 of its header page.</summary>
         internal static bool isLiteDbFile(string file)
         {
-            var header = new byte[59];
+            const string headerInfo = "** This is a LiteDB file **";
+            var header = new byte[32 + headerInfo.Length];
             using (var stream = File.OpenRead(file))
             {
                 return stream.ReadAtLeast(header, header.Length, false) == header.Length
-                    && System.Text.Encoding.ASCII.GetString(header, 32, 27) == "** This is a LiteDB file **";
+                    && System.Text.Encoding.ASCII.GetString(header, 32, headerInfo.Length) == headerInfo;
             }
         }
 
