@@ -125,17 +125,22 @@ namespace TORRETO.Tests.Server
     }
 
     /// <summary>The instrument stand-in (stubs/instrument) on 127.0.0.1:24130-24139 and a server.</summary>
-    public sealed class ServerWithInstrument : IDisposable
+    public class ServerWithInstrument : IDisposable
     {
         internal const string address = "127.0.0.1:24130";
         private readonly Process instrument;
         internal readonly RunningServer server = new RunningServer();
         internal readonly StoreClients clients = new StoreClients();
 
-        public ServerWithInstrument()
+        public ServerWithInstrument() : this(24130, "")
+        {
+        }
+
+        /// <summary>The stand-in on 127.0.0.1:port-port+9, with its further arguments.</summary>
+        protected ServerWithInstrument(int port, string arguments)
         {
             var standIn = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source()), "../../stubs/instrument/bin/Debug/net10.0/instrument-standin.dll"));
-            instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port 24130 --udp-port 24130") { RedirectStandardOutput = true });
+            instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port {port} --udp-port {port} {arguments}") { RedirectStandardOutput = true });
             instrument.StandardOutput.ReadLine(); // its banner: listening
         }
 

@@ -137,12 +137,23 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
                 public override ActionBase<Actions, SimpleExtra> Invoke(Unit _)
                 {
-                    // startDataActors runs first and its Result goes to HandleSliceMapping. The
-                    // data map is computed from daemonMap at this point, not when the step is
-                    // built.
-                    return CommonActions.bindBase<FSharpResult<SliceMapping, string>, Actions, SimpleExtra>(
-                        new HandleSliceMapping(ctx, instDef, daemonMap, instConsts, log, streamSubs, streamActors, streamSubsMainOnly, stateActors),
-                        startDataActors(ctx.recv.informee, instDef.DataMap(daemonMap), daemonMap, instConsts, ctx.recv.data, streamSubs));
+                    // A raw alarm tracker per daemon, subscribed to its main stream, passes the
+                    // alarm slices on to ctx.recv.rawAlarms; then startDataActors runs and its
+                    // Result goes to HandleSliceMapping. The data map is computed from daemonMap
+                    // at this point, not when the step is built.
+                    return CommonActions.bindBase<Unit, Actions, SimpleExtra>(FuncConvert.FromFunc<Unit, ActionBase<Actions, SimpleExtra>>(started =>
+                        CommonActions.bindBase<FSharpResult<SliceMapping, string>, Actions, SimpleExtra>(
+                            new HandleSliceMapping(ctx, instDef, daemonMap, instConsts, log, streamSubs, streamActors, streamSubsMainOnly, stateActors),
+                            startDataActors(ctx.recv.informee, instDef.DataMap(daemonMap), daemonMap, instConsts, ctx.recv.data, streamSubs))),
+                        CommonActions.createChild<Unit, SimpleExtra>(FuncConvert.FromFunc<IActorRefFactory, Unit>(parent =>
+                        {
+                            foreach (var daemon in streamSubsMainOnly)
+                            {
+                                var tracker = RawAlarmTracker.start(parent, daemon.Key, ctx.recv.rawAlarms);
+                                daemon.Value.Tell(PubSub.Subscribe<DataMsg>.NewSubscribe(tracker), tracker.Underlying);
+                            }
+                            return null;
+                        })));
                 }
             }
 
