@@ -27,6 +27,7 @@ using SolventStorageActor = TORRETO.Dynamo.Management.Storage.SolventStorageActo
 using PresetStorageActor = TORRETO.Dynamo.Management.Storage.PresetStorageActor;
 using LeakCheckStorageActor = TORRETO.Dynamo.Management.Storage.LeakCheckStorageActor;
 using ColorStoreStorageActor = TORRETO.Dynamo.Management.Storage.ColorStoreStorageActor;
+using ColorStore = TORRETO.DynamoCore.Common.ColorStore;
 using PollingActor = TORRETO.Dynamo.Management.Polling.PollingActor;
 using FwCommunicationMonitor = TORRETO.Dynamo.Management.ConnectionMonitor.FwCommunicationMonitor;
 using CalculationActor = TORRETO.DynamoCore.Calculation.CalculationActor;
@@ -139,6 +140,7 @@ akka.persistence.snapshot-store.sql {{ connection-string = ""Data Source={db}"",
             var presets = ItemStorageActor.start(actorSys, "presets", Path.Combine(directories.Presets, "Presets.db"), new PresetStorageActor.Serializer());
             var leakChecks = ItemStorageActor.start(actorSys, "leak-checks", Path.Combine(directories.LeakCheck, "LeakCheck.db"), new LeakCheckStorageActor.Serializer());
             var colors = ItemStorageActor.start(actorSys, "colors", Path.Combine(directories.ColorStore, "Colors.db"), new ColorStoreStorageActor.Serializer());
+            colors.actor.Tell(ItemStorageActor.Msg<ColorStore.ColorScheme>.NewInitialize(ListModule.Singleton(ColorStore.defaultColorStore)), ActorRefs.NoSender);
             var dataManagement = DataManagementActor.start(actorSys, calculation, instrumentSelection.sub);
             var fwCommunication = PubSub.startPubSubSystemAlwaysUpdateInitial<string, FwCommunicationMonitor.FwCommunicationMonitorMsg>(actorSys, FSharpOption<string>.Some("fw-communication"), FSharpOption<FwCommunicationMonitor.FwCommunicationMonitorMsg>.Some(FwCommunicationMonitor.FwCommunicationMonitorMsg.NoError));
             Akkling.Spawn.spawn(actorSys, "fw-communication-monitor", Akkling.Props.Props<object>.Create<Akkling.Actors.FunActor<object>, Akkling.Actors.Actor<object>, object>(FwCommunicationMonitor.spawn(fwCommunication.pub)));

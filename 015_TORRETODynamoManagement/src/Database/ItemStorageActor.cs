@@ -32,8 +32,8 @@ namespace TORRETO.Dynamo.Management.Database
         }
 
         /// <summary>
-        /// Initialize seeds items, Add stores one under the next free id, Remove drops the item of
-        /// an id, Update replaces it.
+        /// Initialize seeds an empty store with items, Add stores one under the next free id,
+        /// Remove drops the item of an id, Update replaces it.
         /// </summary>
         [Serializable]
         public abstract class Msg<T>
@@ -142,7 +142,7 @@ namespace TORRETO.Dynamo.Management.Database
                         {
                             switch (msg)
                             {
-                                case Msg<T>.Initialize initialize:
+                                case Msg<T>.Initialize initialize when table.Count() == 0:
                                     foreach (T document in initialize.documents)
                                     {
                                         add(document);
