@@ -14,8 +14,8 @@ namespace TORRETO.Tests.Server
         /// <summary>A new client's colour scheme from a server of that session; with a background, updated to it first.</summary>
         private static async Task<JToken> scheme(string guid, JToken background = null)
         {
-            using var clients = new StoreClients();
             using var server = new RunningServer(false, guid);
+            using var clients = new StoreClients();
             var (client, id) = await clients.register(server);
             var scheme = ServerStoreTests.answer(client, "WorkflowStoreResponse", "ColorStoreUpdate");
             if (background == null)
