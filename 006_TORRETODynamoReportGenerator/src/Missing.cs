@@ -604,6 +604,7 @@ namespace TORRETO.Dynamo.ReportGenerator
 {
   using System.Collections.Generic;
   using System.Globalization;
+  using System.IO;
   using System.Linq;
   using Giraffe.ViewEngine;
   using Microsoft.FSharp.Collections;
@@ -688,6 +689,20 @@ namespace TORRETO.Dynamo.ReportGenerator
       return image == null ? null : image.Value;
     }
 
+    /// <summary>
+    /// Writes the report's stylesheet (report.css, embedded in this assembly) to the cssFile that
+    /// each report links, through a file of its own renamed over it, so that reports printed at the
+    /// same time never read a half-written stylesheet.
+    /// </summary>
+    internal static void writeStylesheet()
+    {
+      string part = StartupCode.API.cssFile + "." + Guid.NewGuid().ToString("N");
+      using (Stream css = typeof(API).Assembly.GetManifestResourceStream("report.css"))
+      using (FileStream file = File.Create(part))
+        css.CopyTo(file);
+      File.Move(part, StartupCode.API.cssFile, true);
+    }
+
     /// <summary>The report as PDF bytes: its HTML (generateHtml) printed by headless Chromium.</summary>
     public static FSharpResult<byte[], string> generatePdf(ReportTypes.Report report)
     {
@@ -696,7 +711,9 @@ namespace TORRETO.Dynamo.ReportGenerator
         FSharpOption<string> sampleName = uniqueField(report.results, SampleNameOption.Instance);
         var model = new ReportModel(report, StartupCode.API.cssFile, OptionModule.DefaultValue("N/A", sampleName),
           FSharpOption<string>.Some(report.sampleSection.fileName), null, null, DateTime.Now, "", null, null, null);
-        return FSharpResult<byte[], string>.NewOk(Pdf.print(generateHtml(model)));
+        string html = generateHtml(model);
+        writeStylesheet();
+        return FSharpResult<byte[], string>.NewOk(Pdf.print(html));
       }
       catch (Exception e)
       {

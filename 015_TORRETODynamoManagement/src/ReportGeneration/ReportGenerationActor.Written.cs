@@ -55,6 +55,13 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
 
             private static FSharpOption<T> some<T>(T value) => FSharpOption<T>.Some(value);
 
+            /// <summary>
+            /// The ELS results are in SI units (V and m²/(V s)); the report shows them in the units
+            /// of its headings, zeta potential in mV and mobility in µm cm/(V s).
+            /// </summary>
+            internal const double mVInV = 1000.0;
+            internal const double umCmInSquareM = 1e8;
+
             private static double averageOf(FSharpList<Measurements.DlsAcquisition> acqs, Func<Measurements.DlsAcquisition, double> value) =>
                 acqs.IsEmpty ? 0.0 : acqs.Average(value);
 
@@ -102,12 +109,13 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                 FSharpOption<global::TORRETO.DynamoCore.Common.UserParameters.ElsParameters> elsPs = info.elsParameters;
                 FSharpOption<Measurements.ElsResults> elsResults = els != null && els.Value.results.IsOk ? some(els.Value.results.ResultValue) : null;
                 FSharpOption<Measurements.ElsEFieldMode> eFieldMode = els?.Value.eFieldMode;
+                FSharpOption<double> mobility = elsResults == null ? null : some(elsResults.Value.mobility * umCmInSquareM);
 
                 var cumulants = some(meas.cumulants.IsOk
                     ? FSharpResult<ReportTypes.Cumulants, string>.NewOk(new ReportTypes.Cumulants(meas.cumulants.ResultValue.radius, meas.cumulants.ResultValue.percentPolyD))
                     : FSharpResult<ReportTypes.Cumulants, string>.NewError(meas.cumulants.ErrorValue));
                 var zeta = els == null ? null : some(elsResults != null
-                    ? FSharpResult<ReportTypes.ZetaPotential, string>.NewOk(new ReportTypes.ZetaPotential(els.Value.conductivity, some(elsResults.Value.mobility), some(elsResults.Value.zetaPotential), null))
+                    ? FSharpResult<ReportTypes.ZetaPotential, string>.NewOk(new ReportTypes.ZetaPotential(els.Value.conductivity, mobility, some(elsResults.Value.zetaPotential * mVInV), null))
                     : FSharpResult<ReportTypes.ZetaPotential, string>.NewError(els.Value.results.ErrorValue));
                 var regularization = some(meas.regularization.IsOk
                     ? FSharpResult<ReportTypes.Regularization, string>.NewOk(makeRegularization(meas.regularization.ResultValue))
@@ -158,7 +166,7 @@ namespace TORRETO.Dynamo.Management.ReportGeneration
                     eFieldMode?.Value is Measurements.ElsEFieldMode.ConstantVoltage v ? some(v.voltageAmplitude) : null,
                     eFieldMode?.Value is Measurements.ElsEFieldMode.ConstantCurrent c ? some(c.currentAmplitude) : null,
                     elsPs == null ? null : some(elsPs.Value.elsCollectionPeriod),
-                    elsResults == null ? null : some(elsResults.Value.mobility),
+                    mobility,
                     null);
             }
 
