@@ -33,7 +33,8 @@ namespace App.Sessions
                 /// session, which ends this one.
                 /// </summary>
                 internal static bool runSession(string server, string[] argv) {
-                        var startInfo = new ProcessStartInfo(server) { RedirectStandardOutput = true, UseShellExecute = false };
+                        // In the server's own folder: it reads Logging.xml from its working directory.
+                        var startInfo = new ProcessStartInfo(server) { RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(server) };
                         startInfo.ArgumentList.Add("--watch");
                         startInfo.ArgumentList.Add(Environment.ProcessId.ToString());
                         startInfo.ArgumentList.Add("--guid");
