@@ -299,12 +299,40 @@ namespace TORRETO.Tests.Server
                 spoil.CommandText = "UPDATE journal SET message = X'FFFFFFFFFFFF'";
                 spoil.ExecuteNonQuery();
             }
+            Assert.Contains("##RESTART WITH NEW SESSION##", await watchedOutput(guid, server => Task.FromResult<IDisposable>(null)));
+        }
+
+        [Fact]
+        public async Task AWatchedServerAsksForANewSessionWhenItsJournalCannotBeWritten()
+        {
+            var guid = $"test-unwritable-{Guid.NewGuid():N}";
+            Assert.Contains("##RESTART WITH NEW SESSION##", await watchedOutput(guid, async server =>
+            {
+                // Challenged, unanswered: the client manager has its journal; no client's router is started.
+                using var first = await server.connect();
+                first.next(m => m["Challenge"] != null);
+                using (var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}"))
+                {
+                    journal.Open();
+                    using var drop = journal.CreateCommand();
+                    drop.CommandText = "DROP TABLE journal";
+                    drop.ExecuteNonQuery();
+                }
+                // The client manager writes each new client to its journal; this one is held until the restart line.
+                return await server.connect();
+            }));
+        }
+
+        /// <summary>The console output of a watched server on the session, after the action, until its restart line (30 s at most).</summary>
+        private static async Task<string> watchedOutput(string guid, Func<RunningServer, Task<IDisposable>> act)
+        {
             var output = new StringWriter();
             var console = Console.Out;
             Console.SetOut(TextWriter.Synchronized(output));
             try
             {
                 using var server = new RunningServer(true, guid);
+                using var held = await act(server);
                 var deadline = DateTime.UtcNow.AddSeconds(30);
                 while (!output.ToString().Contains("##RESTART WITH NEW SESSION##") && DateTime.UtcNow < deadline)
                 {
@@ -315,7 +343,7 @@ namespace TORRETO.Tests.Server
             {
                 Console.SetOut(console);
             }
-            Assert.Contains("##RESTART WITH NEW SESSION##", output.ToString());
+            return output.ToString();
         }
     }
 }

@@ -179,9 +179,9 @@ public static partial class ClientManager {
                     return PersistentEffect<object>.NewPersist(ClientManager.Private.Evt.NewWorkflowClientChanged(workflowClient));
                 }
 
-                case PersistentLifecycleEvent lifecycle:
-                    if (lifecycle.IsReplaySucceed)
-                        this.ctx.Self.Tell(ClientManager.Private.InternalCmd.ClearClients, this.ctx.Self.Underlying);
+                // The failures go on to the persistence-error check below.
+                case PersistentLifecycleEvent lifecycle when lifecycle.IsReplaySucceed:
+                    this.ctx.Self.Tell(ClientManager.Private.InternalCmd.ClearClients, this.ctx.Self.Underlying);
                     return ActorEffect<object>.Ignore;
 
                 case TestStop _: {
