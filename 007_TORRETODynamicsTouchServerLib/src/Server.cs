@@ -149,8 +149,12 @@ namespace TORRETO.DynamicsTouch.ServerLib
         /// <summary>
         /// Signature matches an EventHandler so it can be attached to a process exit event.
         /// </summary>
-        internal static void killHighchartsOnExit(object sender, EventArgs e) =>
+        internal static void killHighchartsOnExit(object sender, EventArgs e)
+        {
+            // The manager's own kill first, so that its Exited handler doesn't start another.
+            Highcharts.stopHighcharts();
             Highcharts.killHighcharts(directories.HighchartsInfo);
+        }
 
         /// <summary>
         /// The second part runs only when the first returns Some; if the first yields None, the
