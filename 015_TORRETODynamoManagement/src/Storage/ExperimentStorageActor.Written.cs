@@ -491,6 +491,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 string name = DynamoExperimentFile.findFirstAvailableName(FuncConvert.FromFunc<string, string>(n => experimentPath(args, n)), info.name, 0);
                 File.WriteAllBytes(experimentPath(args, name), experimentList.ToByteArray());
                 LogFileMessage(args, fileLogger, $"Generated experiment file {name}");
+                args.storageSpaceMonitor.Tell(StorageSpaceMonitor.StorageSpaceMonitorMsg.CheckStorageSpace, Akka.Actor.ActorRefs.NoSender);
                 int id = nextId(state);
                 var experiments = ListModule.Append(state.experimentList, FSharpList<Experiment>.Cons(
                     new Experiment(id, name, DateTime.Now.ToBinary(), info.instInfo.instrumentType, LegacyParameters.P2D.extractLegacyWorkflow(experimentList)), FSharpList<Experiment>.Empty));
@@ -620,6 +621,7 @@ namespace TORRETO.Dynamo.Management.Storage
             public override Effect<object> Invoke(Actor<object> ctx)
             {
                 new StartHandler(args).Invoke(null);
+                args.storageSpaceMonitor.Tell(StorageSpaceMonitor.StorageSpaceMonitorMsg.CheckStorageSpace, Akka.Actor.ActorRefs.NoSender);
                 args.instrumentDetectSub.Tell(Subscribe<InstrumentMsg>.NewSubscribe(ctx.Self.Retype<InstrumentMsg>()), Akka.Actor.ActorRefs.NoSender);
                 args.experimentStorageSub.Tell(Subscribe<ExperimentStorageActorMsg>.NewSubscribe(ctx.Self.Retype<ExperimentStorageActorMsg>()), Akka.Actor.ActorRefs.NoSender);
                 args.exportSettingsSub.Tell(Subscribe<ExportSettings>.NewSubscribe(ctx.Self.Retype<ExportSettings>()), Akka.Actor.ActorRefs.NoSender);

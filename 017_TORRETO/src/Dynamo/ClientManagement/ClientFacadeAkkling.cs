@@ -102,6 +102,9 @@ namespace TORRETO.Dynamo.ClientManagement {
                 Dispatcher.startExportSettings(newCtx, index, ps.dataManagement.exportSettingsSubMgr, dispatch);
                 Dispatcher.startResultsSettings(newCtx, index, ps.dataManagement.resultsSettingsSubMgr, dispatch);
                 Dispatcher.startTemperatureSettings(newCtx, index, ps.dataManagement.temperatureSettingsSubMgr, dispatch);
+                // The analytics switch of the server configuration has no store of its own: it is read here.
+                dispatch.Invoke(ClientMsg.NewAnalyticsStoreResponse(AnalyticsStoreResponseMsg.NewAnalyticsEnabled(
+                    TORRETO.Dynamo.Management.XML.Config.DynamoConfig.FromXml(TORRETO.Common.Directories.directories.ConfigFile).AnalyticsSettings.Enabled)));
                 Dispatcher.startPolling(newCtx, index, ps.polling, dispatch);
                 Dispatcher.startHwInfo(newCtx, index, ps.instrumentDetectSub, dispatch);
                 Dispatcher.startSoftwareAlarms(new pr<

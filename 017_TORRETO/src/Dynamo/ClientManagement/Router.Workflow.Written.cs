@@ -46,6 +46,17 @@ namespace TORRETO.Dynamo.ClientManagement
                 }
             }
 
+            /// <summary>
+            /// The answer to a workflow request while another workflow runs: the WorkflowAlreadyRunning
+            /// error of the request's own workflow, where its error type has one.
+            /// </summary>
+            internal static FSharpOption<ClientMsg> alreadyRunning(WorkflowManager.WorkflowType workflowType) =>
+                workflowType.IsPerformLeakCheck ? FSharpOption<ClientMsg>.Some(ClientMsg.NewWorkflowStoreResponse(Shared.WorkflowStoreResponseMsg.NewLeakCheckState(
+                    Shared.LeakCheckState.NewLeakCheckError(Shared.LeakCheckError.WorkflowAlreadyRunning))))
+                : workflowType.IsCuvetteCalibration ? FSharpOption<ClientMsg>.Some(ClientMsg.NewWorkflowStoreResponse(Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(
+                    Shared.CalibrationState.NewCalibrationError(Shared.CalibrationError.WorkflowAlreadyRunning))))
+                : null;
+
             public override FSharpOption<Evt> Invoke(Shared.WorkflowStoreRequestMsg request)
             {
                 var workflowType = workflowTypeOf(request);
@@ -54,6 +65,9 @@ namespace TORRETO.Dynamo.ClientManagement
                     if (state.cancelWorkflow != null)
                     {
                         ctx.Log.Value.Log(LogLevel.WarningLevel, $"A workflow is already running, ignoring {request.GetType().Name}");
+                        var error = alreadyRunning(workflowType.Value);
+                        if (error != null)
+                            state.dispatch.Invoke(error.Value);
                         return null;
                     }
                     int index = state.nextWorkflowIndex;

@@ -307,6 +307,10 @@ namespace TORRETO.Dynamo.ClientManagement
                     {
                         ctx.Log.Value.Info($"Workflow {run.Item2} of client {run.Item1} refused: workflow {current.Value.workflowId} of client {current.Value.clientId} is running");
                         run.Item4.Tell(RunResult.AlreadyRunning, ctx.Self.Underlying);
+                        var error = Router.WorkflowRequestHandler.alreadyRunning(run.Item3);
+                        var dispatch = MapModule.TryFind(run.Item1, items.clients);
+                        if (error != null && dispatch != null)
+                            dispatch.Value.Invoke(error.Value);
                         return ActorEffect<object>.Ignore;
                     }
                     var res = StartWorkflow(a, run.Item1, run.Item2, run.Item3);
