@@ -49,7 +49,7 @@ namespace TORRETO.Tests.Server
         private static JToken named(TouchClient client, string kind, string name) =>
             client.next(m => m.SelectToken($"WorkflowStoreResponse.{kind}") is JArray list && list.Any(i => (string)i["name"] == name))["WorkflowStoreResponse"][kind].First(i => (string)i["name"] == name);
 
-        /// <summary>A new client, once the server is connected to the stand-in (the first client connects it).</summary>
+        /// <summary>A new client, once the server is connected to the stand-in and knows its state (the first client connects it).</summary>
         private async Task<(TouchClient client, int id)> connectedClient()
         {
             var (client, id) = await config.fixture.clients.register(config.fixture.server);
@@ -57,6 +57,8 @@ namespace TORRETO.Tests.Server
             {
                 await client.send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{config.fixture.address}\"}}}}");
                 client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
+                // A collection started before the instrument's state is known ends at once in DoorOpen.
+                client.next(m => (bool?)m.SelectToken("InstrumentStoreResponse.InstrumentState.doorOpen") == false);
                 config.connected = true;
             }
             return (client, id);
