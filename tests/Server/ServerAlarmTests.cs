@@ -24,7 +24,7 @@ namespace TORRETO.Tests.Server
         public async Task AnAlarmTheInstrumentRaisesIsInTheAlarmStateUntilItIsCleared()
         {
             var (client, id) = await fixture.clients.register(fixture.server);
-            await client.send(id, "{\"InstrumentStoreRequest\":{\"ConnectToInstrument\":\"127.0.0.1:25210\"}}");
+            await client.send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{fixture.address}\"}}}}");
             client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
             JToken leak(JToken alarms) => alarms.SingleOrDefault(alarm => (string)alarm["btn"] == "Leak");
             JToken alarmState(bool leaking) =>
