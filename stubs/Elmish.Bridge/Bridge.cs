@@ -29,9 +29,9 @@ namespace Elmish.Bridge
                 ctx.request.path != endpoint
                     ? ExtraTopLevelOperators.DefaultAsyncBuilder.Return<FSharpOption<HttpContext>>(null)
                     : global::Suave.WebSocket.handShake(FuncConvert.FromFunc((WebSocket socket) =>
-                        FuncConvert.FromFunc((HttpContext c) => FSharpAsync.AwaitTask(run(socket, inboxCreator))))).Invoke(ctx));
+                        FuncConvert.FromFunc((HttpContext c) => FSharpAsync.AwaitTask(run(socket, inboxCreator, ctx.runtime.logger))))).Invoke(ctx));
 
-        private static async Task run(WebSocket socket, InboxCreator inboxCreator)
+        private static async Task run(WebSocket socket, InboxCreator inboxCreator, global::Suave.Logging.Logger logger)
         {
             var sending = new SemaphoreSlim(1);
             var send = FuncConvert.FromFunc((string text) => FSharpAsync.AwaitTask(sendText(socket, sending, text)));
@@ -53,7 +53,16 @@ namespace Elmish.Bridge
                     {
                         var text = Encoding.UTF8.GetString(message.ToArray());
                         message.SetLength(0);
-                        inbox.Item1.Invoke(text);
+                        try
+                        {
+                            inbox.Item1.Invoke(text);
+                        }
+                        catch (Newtonsoft.Json.JsonException e)
+                        {
+                            // A text that is no message is logged and dropped; the socket stays open.
+                            logger.log(global::Suave.Logging.LogLevel.Warn, FuncConvert.FromFunc((global::Suave.Logging.LogLevel level) =>
+                                new global::Suave.Logging.Message(new[] { "Elmish", "Bridge" }, level, $"dropped a text that is no message ({e.Message}): {text}", null)));
+                        }
                     }
                 }
             }
@@ -88,7 +97,7 @@ namespace Elmish.Bridge
         /// unit) gives the first model and commands; each server message read from JSON goes
         /// through update (client dispatch, message, model), one at a time; commands dispatch
         /// further server messages; the client dispatch sends each client message as JSON. A text
-        /// that is no server message is dropped.
+        /// that is no server message throws a JsonException (the socket logs and drops it).
         /// </summary>
         public static InboxCreator mkServer<TModel, TServer, TClient>(
             FSharpFunc<FSharpFunc<TClient, Unit>, FSharpFunc<Unit, Tuple<TModel, FSharpList<FSharpFunc<FSharpFunc<TServer, Unit>, Unit>>>>> init,
@@ -134,20 +143,7 @@ namespace Elmish.Bridge
                 model = first.Item1;
                 runCommands(first.Item2);
                 return Tuple.Create(
-                    FuncConvert.FromAction((string text) =>
-                    {
-                        TServer msg;
-                        try
-                        {
-                            msg = Json.deserialize<TServer>(text);
-                        }
-                        catch (Newtonsoft.Json.JsonException)
-                        {
-                            // A text that is no server message is dropped, as the bridge does.
-                            return;
-                        }
-                        serverDispatch.Invoke(msg);
-                    }),
+                    FuncConvert.FromAction((string text) => serverDispatch.Invoke(Json.deserialize<TServer>(text))),
                     FuncConvert.FromAction((Unit unit) => closed = true));
             });
     }
