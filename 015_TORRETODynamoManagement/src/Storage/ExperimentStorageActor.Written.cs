@@ -178,7 +178,7 @@ namespace TORRETO.Dynamo.Management.Storage
         }
 
         /// <summary>A LiteDB file has "** This is a LiteDB file **" at byte 32 of its header page.</summary>
-        internal static bool isLiteDbFile(string file)
+        public static bool isLiteDbFile(string file)
         {
             const string headerInfo = "** This is a LiteDB file **";
             var header = new byte[32 + headerInfo.Length];

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Akka.Actor;
@@ -21,6 +22,8 @@ using ResultsSettingsActor = TORRETO.Dynamo.Management.DataManagement.ResultsSet
 using ItemStorageActor = TORRETO.Dynamo.Management.Database.ItemStorageActor;
 using DynamoPreset = TORRETO.DynamoCore.Common.Presets.DynamoPreset;
 using IDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase;
+using ResultsRehydrationProgress = TORRETO.Dynamo.Management.Storage.ResultsRehydrationActor.ResultsRehydrationProgress;
+using ReportDoneMsg = TORRETO.Dynamo.Management.ReportGeneration.ReportGenerationActor.ReportDoneMsg;
 
 namespace TORRETO.Dynamo.ClientManagement
 {
@@ -59,6 +62,62 @@ namespace TORRETO.Dynamo.ClientManagement
         internal static string archiveFilePath(string expName) =>
             Path.Combine(TORRETO.Common.Directories.directories.ExperimentsArchive, expName + ".dyno");
 
+        /// <summary>
+        /// An experiment whose file is no LiteDB database: a legacy protobuf file (a collection's
+        /// experiment), read and edited by the experiment storage actor, not by ExperimentFileHandlers.
+        /// </summary>
+        internal static bool isLegacyExperiment(FSharpList<Experiment> experiments, int experimentId)
+        {
+            var experiment = experiments.FirstOrDefault(e => e.Id == experimentId);
+            return experiment != null && File.Exists(ExperimentFilePath.Instance.Invoke(experiment.name))
+                && !ExperimentStorageActor.isLiteDbFile(ExperimentFilePath.Instance.Invoke(experiment.name));
+        }
+
+        /// <summary>
+        /// A short-lived actor for the experiment storage's replies about a legacy experiment: its
+        /// preset, its load progress and results (sent to the client as ExperimentFileHandlers sends
+        /// a loaded database experiment's), then its report's readiness, which ends it, as does a
+        /// cancelled load.
+        /// </summary>
+        internal static IActorRef<object> legacyExperimentReceiver(Eventsourced<object> ctx, FSharpFunc<ClientMsg, Unit> dispatch, Experiment experiment)
+        {
+            void result(Shared.ResultStoreResponseMsg msg) => dispatch.Invoke(ClientMsg.NewResultStoreResponse(msg));
+            Effect<object> loop(Actor<object> rctx) => Akkling.ComputationExpressions.actor.Bind(rctx.Receive(), FuncConvert.FromFunc((object msg) =>
+            {
+                switch (msg)
+                {
+                    case ExperimentStorageActor.PresetMsg.LegacyPreset preset:
+                        dispatch.Invoke(ClientMsg.NewWorkflowStoreResponse(Shared.WorkflowStoreResponseMsg.NewLastLoadedExperiment(PresetHandlers.translateLegacyPresetForExpActor(preset.Item))));
+                        break;
+                    case ResultsRehydrationProgress progress when progress.IsRehydrationStart:
+                        result(Shared.ResultStoreResponseMsg.NewExperimentLoadingProgress(Shared.ExperimentLoadingProgress.ExpLoadingStart));
+                        break;
+                    case ResultsRehydrationProgress.RehydrationInProgress progress:
+                        result(Shared.ResultStoreResponseMsg.NewExperimentLoadingProgress(Shared.ExperimentLoadingProgress.NewExpLoadingInProgress(progress.Item)));
+                        break;
+                    case ResultsRehydrationProgress progress when progress.IsRehydrationCancel:
+                        return (Effect<object>)ActorEffect<object>.Stop;
+                    case ExperimentStorageActor.ExperimentLoadResult loaded:
+                        result(Shared.ResultStoreResponseMsg.NewLoadingExperiment(new Shared.ResultLoadData(loaded.measurements.Length, experiment.name)));
+                        result(Shared.ResultStoreResponseMsg.NewExperimentMetaInfo(new Shared.ExperimentMetaInfo(loaded.info.@operator, loaded.info.comments)));
+                        result(Shared.ResultStoreResponseMsg.NewCollectionName(experiment.name));
+                        result(Shared.ResultStoreResponseMsg.NewCollectionId(experiment.Id));
+                        result(Shared.ResultStoreResponseMsg.NewDataQuality(MeasurementCommon.DataQualityCalculation.translateDataQuality(
+                            ListModule.Map(FuncConvert.FromFunc((TORRETO.DynamoCore.Common.Measurements.Measurement m) => m.dataQuality), loaded.measurements))));
+                        result(Shared.ResultStoreResponseMsg.NewMeasurements(MeasurementCommon.translateMeasurements(loaded.measurements)));
+                        result(Shared.ResultStoreResponseMsg.NewExperimentLoadingProgress(Shared.ExperimentLoadingProgress.ExpLoadingFinish));
+                        break;
+                    case ReportDoneMsg.ReportReady ready:
+                        result(Shared.ResultStoreResponseMsg.NewReportReady(ready.Item));
+                        return (Effect<object>)ActorEffect<object>.Stop;
+                    case ReportDoneMsg _:
+                        return (Effect<object>)ActorEffect<object>.Stop;
+                }
+                return loop(rctx);
+            }));
+            return Akkling.Spawn.spawnAnonymous(ctx, Akkling.Props.Props<object>.Create<FunActor<object>, Actor<object>, object>(FuncConvert.FromFunc<Actor<object>, Effect<object>>(loop)));
+        }
+
         internal static HandleServerRequestResult handleExperimentStoreRequest(Types.Parameters ps, Eventsourced<object> ctx, State state, FSharpFunc<ClientMsg, Unit> dispatch, Shared.ExperimentStoreRequestMsg req)
         {
             void tell(ExperimentStorageActor.ExperimentStorageActorMsg msg) =>
@@ -80,6 +139,13 @@ namespace TORRETO.Dynamo.ClientManagement
                     break;
                 case Shared.ExperimentStoreRequestMsg.LoadExperiment load:
                     stopMonitor(state, null);
+                    if (isLegacyExperiment(experiments, load.experimentId))
+                    {
+                        var recv = legacyExperimentReceiver(ctx, dispatch, experiments.First(e => e.Id == load.experimentId));
+                        tell(ExperimentStorageActor.ExperimentStorageActorMsg.NewLoadLegacyExperiment(new LoadLegacyExperimentArgs<int, IActorRef<ExperimentStorageActor.PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ExperimentStorageActor.ExperimentLoadResult>, IActorRef<ReportDoneMsg>>(
+                            load.experimentId, recv.Retype<ExperimentStorageActor.PresetMsg>(), FSharpOption<IActorRef<ResultsRehydrationProgress>>.Some(recv.Retype<ResultsRehydrationProgress>()), recv.Retype<ExperimentStorageActor.ExperimentLoadResult>(), recv.Retype<ReportDoneMsg>())));
+                        break;
+                    }
                     keepMonitor(ctx, ExperimentFileHandlers.handleLoadExperiment(runTask(ctx),
                         (dispatch, experimentFilePath, load.experimentId, experiments, FuncConvert.FromFunc<string, string>(archiveFilePath), getDynamoDatabase, self)));
                     break;
@@ -106,6 +172,13 @@ namespace TORRETO.Dynamo.ClientManagement
                 case Shared.ResultStoreRequestMsg.SaveExperimentAs save:
                 {
                     var (experimentId, _, name, @operator, comments) = save.Item;
+                    if (isLegacyExperiment(state.experimentStorageState.experiments, experimentId))
+                    {
+                        var recv = legacyExperimentReceiver(ctx, dispatch, null);
+                        ps.dataManagement.actor.Tell(ManagementMsg.NewExperimentStorage(ExperimentStorageActor.ExperimentStorageActorMsg.NewUpdateNameOperatorComments(
+                            new ExperimentRehydrationInfo<string, int, string, string, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ReportDoneMsg>>(comments, experimentId, name, @operator, null, recv.Retype<ReportDoneMsg>()))), ctx.Self.Underlying);
+                        break;
+                    }
                     keepMonitor(ctx, ExperimentFileHandlers.handleUpdateExperiment(runTask(ctx),
                         (comments, ps.dataManagement.actor, (FSharpFunc<string, string>)ExperimentFilePath.Instance, experimentId, state.experimentStorageState.experiments, name, (FSharpFunc<string, IDatabase>)OpenExperimentDatabase.Instance, @operator)));
                     break;
