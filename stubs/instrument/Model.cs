@@ -11,7 +11,11 @@
 //   ELS: heterodyne power spectra, a Lorentzian of FWHM D q^2 / pi around the carrier
 //        (|DDS1 - DDS0|), shifted by -/+ mu E n sin(yaw) cos(pitch) / lambda in the positive and
 //        negative field half cycles, mu = eps0 epsr zeta / eta (Smoluchowski);
-//   temperature: the cell follows the set point at the ramp rate.
+//   temperature: the cell follows the set point at the ramp rate;
+//   plate reader (--plate): the stage carries the plate, the optics read the well under them;
+//        each well holds the sample (--well A1=R sets its radius), and while the stage moves or
+//        stands at load/eject nothing is in the beam (no count rate); the motor door opens and
+//        closes in a second; the camera photographs a well as a JPEG of the well seen from above.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,6 +40,8 @@ namespace InstrumentStandIn
         public bool Atlas = false;
         public string Serial = "ZS-STANDIN-0001";
         public int CellId = 1; // "Cell ID": the cuvette inserted (014 CuvetteId.cellIdToCuvetteId)
+        public bool Plate = false;
+        public Dictionary<string, double> WellRadiusNm = new Dictionary<string, double>(); // "B3" -> nm
     }
 
     /// <summary>An ELS run started by StartMeasurement / StartNoFieldMeasurement.</summary>
@@ -77,8 +83,12 @@ namespace InstrumentStandIn
         public bool LaserConstantCurrent = false; // laser drive: switch "Constant Current Mode" (else constant power)
         public ElsRun Els;
         public double ConductivityDueAt = double.NaN;
-        public readonly Queue<(uint type, byte[] blob)> NeonTasks = new Queue<(uint, byte[])>();
         public double Conductivity;
+        // Plate reader: well plate count, the well under the optics (row -1: load/eject), the
+        // move in progress, the door (0 closed, 1 opening, 2 open, 3 closing) and the camera.
+        public int WellCount = 96, Row = -1, Col = 0, CameraRow = -1, CameraCol = 0, Door = 0;
+        public double MoveUntil, DoorUntil;
+        public bool Moving(double now) => now < MoveUntil;
 
         public Device(Options o)
         {
@@ -104,6 +114,7 @@ namespace InstrumentStandIn
                 CellTemp = Math.Abs(d) <= maxStep ? Target : CellTemp + Math.Sign(d) * maxStep;
             }
             lastStep = now;
+            StepDoor(now);
         }
 
         public bool TemperatureLocked => Math.Abs(CellTemp - Target) <= LockRange;
@@ -112,7 +123,49 @@ namespace InstrumentStandIn
         public double Viscosity => !double.IsNaN(O.ViscosityCp) ? O.ViscosityCp * 1e-3
             : 2.414e-5 * Math.Pow(10.0, 247.8 / (CellTemp + 273.15 - 140.0));
 
-        public double Diffusion => 1.380649e-23 * (CellTemp + 273.15) / (6 * Math.PI * Viscosity * O.RadiusNm * 1e-9);
+        /// <summary>The radius of the sample in the beam: the well's under the optics on a plate.</summary>
+        public double RadiusNm => O.Plate && O.WellRadiusNm.TryGetValue(WellName(Row, Col), out var r) ? r : O.RadiusNm;
+
+        public double Diffusion => 1.380649e-23 * (CellTemp + 273.15) / (6 * Math.PI * Viscosity * RadiusNm * 1e-9);
+
+        /// <summary>A sample is in the beam, unless the plate reader's stage moves or stands at load/eject.</summary>
+        public bool InBeam => !O.Plate || (Row >= 0 && !Moving(Now()) && Door == 0);
+
+        /// <summary>A well in the instrument's notation: "B3" (96, 384); 1536: block, subwell "A1b2".</summary>
+        public string WellName(int row, int col) => WellCount == 1536
+            ? $"{(char)('A' + row / 4)}{col / 4 + 1}{(char)('a' + row % 4)}{col % 4 + 1}" : $"{(char)('A' + row)}{col + 1}";
+
+        /// <summary>Parses "count:well" (MoveToWell 96:B3) into a row and column on that plate.</summary>
+        public static (int count, int row, int col) ParseWell(string arg)
+        {
+            var p = arg.Split(':');
+            int count = int.Parse(p[0], CultureInfo.InvariantCulture);
+            string w = p[1];
+            int i = 1;
+            while (i < w.Length && char.IsDigit(w[i])) i++;
+            int r = w[0] - 'A', c = int.Parse(w.Substring(1, i - 1), CultureInfo.InvariantCulture) - 1;
+            if (count == 1536) { r = r * 4 + (w[i] - 'a'); c = c * 4 + int.Parse(w.Substring(i + 1), CultureInfo.InvariantCulture) - 1; }
+            int rows = count == 96 ? 8 : count == 384 ? 16 : 32;
+            if (r < 0 || r >= rows || c < 0 || c >= count / rows) throw new ArgumentException($"no well {w} on a {count} well plate");
+            return (count, r, c);
+        }
+
+        /// <summary>
+        /// Moves the stage to the well: 0.5 s and 0.1 s per well of travel, so the client sees the
+        /// stage moving ("Stage Moving") and stopped at the well.
+        /// </summary>
+        public void MoveTo(int row, int col, double now)
+        {
+            double travel = Math.Abs(row - Math.Max(Row, 0)) + Math.Abs(col - Col);
+            Row = row; Col = col;
+            MoveUntil = now + 0.5 + 0.1 * travel;
+        }
+
+        /// <summary>The door goes 0 closed -> 1 opening -> 2 open, or 2 -> 3 closing -> 0, in a second.</summary>
+        public void StepDoor(double now)
+        {
+            if ((Door == 1 || Door == 3) && now >= DoorUntil) Door = Door == 1 ? 2 : 0;
+        }
 
         public double DlsAngle => DlsSwitch == 2 ? BackscatterAngle : NormalAngle;
 
@@ -132,7 +185,7 @@ namespace InstrumentStandIn
 
         /// <summary>Photon count rate at the detector, in counts per second.</summary>
         public double CountRateAt(double attenuationPct) =>
-            LaserOn ? O.CountRateKcps * 1000.0 * LaserPowerPct / 100.0 * attenuationPct / 100.0 : 0.0;
+            LaserOn && InBeam ? O.CountRateKcps * 1000.0 * Math.Pow(RadiusNm / O.RadiusNm, 3) * LaserPowerPct / 100.0 * attenuationPct / 100.0 : 0.0;
 
         public double CountRate => CountRateAt(AttenuationPct);
 
@@ -231,6 +284,62 @@ namespace InstrumentStandIn
             w.Write((ulong)0);
             foreach (var a in new[] { pos, neg, current, voltage })
                 foreach (var v in a) w.Write(v);
+            return ms.ToArray();
+        }
+
+        // Camera ----------------------------------------------------------------------------------
+
+        /// <summary>
+        /// The camera's picture of a well from above, 128 x 128 grey: the plate around a round well
+        /// whose sample looks the brighter the more it scatters (radius cubed), lit by the camera
+        /// light. A baseline JPEG of 8 x 8 blocks each of one grey (the DC terms alone).
+        /// </summary>
+        public byte[] WellImage(int row, int col, bool light)
+        {
+            const int n = 16; // blocks a side
+            double r = O.WellRadiusNm.TryGetValue(WellName(row, col), out var w) ? w : O.RadiusNm;
+            double sample = Math.Clamp(60 + 120 * Math.Pow(r / O.RadiusNm, 3) / (1 + Math.Pow(r / O.RadiusNm, 3)), 0, 255);
+            var ms = new MemoryStream();
+            void Seg(int marker, params byte[] body)
+            {
+                ms.WriteByte(0xFF); ms.WriteByte((byte)marker);
+                ms.WriteByte((byte)((body.Length + 2) >> 8)); ms.WriteByte((byte)(body.Length + 2));
+                ms.Write(body, 0, body.Length);
+            }
+            ms.WriteByte(0xFF); ms.WriteByte(0xD8);
+            var dqt = new byte[65]; dqt[1] = 8; for (int k = 2; k < 65; k++) dqt[k] = 1;
+            Seg(0xDB, dqt);
+            Seg(0xC0, 8, 0, n * 8, 0, n * 8, 1, 1, 0x11, 0);
+            // DC: the size categories 0..8, each a 4-bit code equal to the category; AC: end of block, code "0".
+            var dht = new byte[1 + 16 + 9 + 1 + 16 + 1];
+            dht[0] = 0x00; dht[4] = 9; for (int k = 0; k < 9; k++) dht[17 + k] = (byte)k;
+            dht[26] = 0x10; dht[27] = 1; dht[43] = 0x00;
+            Seg(0xC4, dht);
+            Seg(0xDA, 1, 1, 0x00, 0, 63, 0);
+            int acc = 0, bits = 0, prev = 0;
+            void Put(int value, int count)
+            {
+                for (int k = count - 1; k >= 0; k--)
+                {
+                    acc = acc << 1 | (value >> k & 1);
+                    if (++bits == 8) { ms.WriteByte((byte)acc); if (acc == 0xFF) ms.WriteByte(0); acc = 0; bits = 0; }
+                }
+            }
+            for (int by = 0; by < n; by++)
+                for (int bx = 0; bx < n; bx++)
+                {
+                    double dx = bx - n / 2 + 0.5, dy = by - n / 2 + 0.5;
+                    double grey = Math.Sqrt(dx * dx + dy * dy) < n * 0.4 ? sample : 200;
+                    if (!light) grey *= 0.2;
+                    int dc = (int)Math.Round(grey) - 128, diff = dc - prev, cat = 0;
+                    prev = dc;
+                    while ((Math.Abs(diff) >> cat) > 0) cat++;
+                    Put(cat, 4);
+                    if (cat > 0) Put(diff < 0 ? diff + (1 << cat) - 1 : diff, cat);
+                    Put(0, 1);
+                }
+            if (bits > 0) Put((1 << (8 - bits)) - 1, 8 - bits);
+            ms.WriteByte(0xFF); ms.WriteByte(0xD9);
             return ms.ToArray();
         }
     }

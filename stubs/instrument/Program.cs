@@ -5,6 +5,10 @@
 // It plays a ZetaStar: the main daemon (ZetaStarNeon, type 41) on --port P and, chained through
 // "Next Command Port", the Dls (5), WAR (27), OS (29) and, with --atlas, Atlas (24) daemons on
 // P+1..P+4; each daemon's data stream is on P+5..P+9 ("Data Port"). All on 127.0.0.1.
+// With --plate it plays a plate reader instead (014 WPRDef, InstrumentActions.11): the main daemon
+// WPRControl (type 42: laser, attenuation), then PR (42: stage, motor door, temperature), Dls, OS
+// and Camera (23: lights, camera moves, well images as task slices whose system id is the image's
+// job number).
 //
 // Control protocol (telnet-like, text): on connect the daemon sends a greeting ending in the prompt
 // "\r\n> ". Each command is one line (CR LF or LF); the answer is its text followed by "\r\n> ".
@@ -69,6 +73,7 @@ namespace InstrumentStandIn
         public bool ParamsChanged;  // a setting changed since the last slice: "Parameters updated" goes out again
         public ulong? LastBits;     // alarm bits of the last slice, for the alarm slices of the changes
         public uint TaskCounter;
+        public readonly Queue<(uint id, uint type, byte[] blob)> Tasks = new Queue<(uint, uint, byte[])>(); // task slices to send
         public readonly List<Session> Sessions = new List<Session>();
         public readonly List<Stream> DataClients = new List<Stream>();
     }
@@ -109,6 +114,8 @@ namespace InstrumentStandIn
                         case "--serial": o.Serial = Next(); break;
                         case "--atlas": o.Atlas = true; break;
                         case "--cell-id": o.CellId = int.Parse(Next(), Inv); break;
+                        case "--plate": o.Plate = true; o.Serial = "PR-STANDIN-0001"; break;
+                        case "--well": { var w = Next().Split('='); o.WellRadiusNm[w[0]] = double.Parse(w[1], Inv); break; }
                         case "--quiet": quiet = true; break;
                         case "--help": case "-h": Usage(); return 0;
                         default: throw new ArgumentException($"unknown option {a}");
@@ -141,7 +148,7 @@ namespace InstrumentStandIn
             foreach (var d in daemons)
                 new Thread(() => StreamData(d)) { IsBackground = true, Name = d.Name + "-data" }.Start();
             new Thread(Detection) { IsBackground = true, Name = "udp" }.Start();
-            Console.WriteLine($"instrument-standin: ZetaStar on {o.Host}: " +
+            Console.WriteLine($"instrument-standin: {daemons[0].Model} on {o.Host}: " +
                 string.Join(", ", daemons.Select(d => $"{d.Name} control {d.ControlPort} data {d.DataPort}")) +
                 $"; detection UDP {o.UdpPort}; sample radius {F(o.RadiusNm)} nm, zeta {F(o.ZetaMv)} mV");
             Thread.Sleep(Timeout.Infinite);
@@ -152,8 +159,10 @@ namespace InstrumentStandIn
             "usage: instrument-standin --port P [--udp-port U] [--radius-nm R] [--zeta-mv Z]\n" +
             "         [--count-rate-kcps C] [--conductivity S] [--temperature T] [--refractive-index N]\n" +
             "         [--viscosity-cp V] [--seed N] [--serial S] [--atlas] [--cell-id N] [--quiet]\n" +
+            "         [--plate [--well A1=R]...]\n" +
             "--cell-id: the cuvette in the cell holder, as the \"Cell ID\" slice element (1 PEEK zeta cell, 2 quartz, 3 disposable, 5 dip cell).\n" +
-            "Serves a ZetaStar's daemons on 127.0.0.1: control ports P..P+4, data ports P+5..P+9.\n" +
+            "--plate: a plate reader instead (stage, door, camera); --well A1=R: the sample radius (nm) in that well.\n" +
+            "Serves a ZetaStar's (or plate reader's) daemons on 127.0.0.1: control ports P..P+4, data ports P+5..P+9.\n" +
             "Start the server with --maindaemonport P 127.0.0.1.");
 
         // Daemons ---------------------------------------------------------------------------------
@@ -253,12 +262,14 @@ namespace InstrumentStandIn
             }
             d.Params["Firmware Version"] = "1.0.0-standin";
             d.Params["Computer Name"] = "instrument-standin";
+            d.Model = o.Plate ? "PlateReader" : "ZetaStar";
             d.Params["Model"] = d.Model;
             return d;
         }
 
         static void BuildDaemons()
         {
+            if (o.Plate) { BuildPlateReader(); return; }
             var neon = NewDaemon("ZetaStarNeon", 41, 0, NeonCommands,
                 new[]
                 {
@@ -343,6 +354,109 @@ namespace InstrumentStandIn
                 daemons[i].NextPort = i + 1 < daemons.Count ? daemons[i + 1].ControlPort : 0;
         }
 
+        static readonly string[] PlateControlCommands =
+        {
+            "SetLaser", "EnableLaser", "SetLaserPower", "SetPercentLaserPower", "GetLaserPower", "SetAttenuation", "GetAttenuation",
+            "EnableAutoAttenuation", "DoAutoAttenuation", "GetAutoAttenuationConfig", "AllowInstrumentIdleMode",
+        };
+
+        static readonly string[] PRCommands =
+        {
+            "SetTemperature 1 Sets a temperature control target: index, temperature (C), ramp rate (C/min)",
+            "GetTemperature 0 Set point (C) and ramp rate of a temperature control",
+            "GetTempCtrlInfo 0 Set point, ramp rate, limits and lock range of a temperature control",
+            "GetWellPlateCount 0 Wells of the plate: 96, 384 or 1536",
+            "SetWellPlateCount 1 Sets the wells of the plate: 96, 384 or 1536",
+            "GetWellPosition 0 Row and column (zero based) of the well under the optics; row -1: load/eject",
+            "GetCameraPosition 0 Row and column (zero based) of the well under the camera",
+            "MoveToWell 1 Moves the stage to a well: count:well, e.g. 96:B3",
+            "OpenDoor 1 Opens the door (the stage goes to load/eject)",
+            "CloseDoor 1 Closes the door",
+            "EnableDoorHeater 1 Turns the door heater on (1) or off (0)",
+            "EnableN2Purge 1 Turns the N2 purge on or off",
+        };
+
+        static readonly string[] CameraCommands =
+        {
+            "MoveCameraToWell 1 Moves the camera to a well: count:well",
+            "AcquireWellImage 1 Photographs a well: count:well; answers the image's job number (negative: error)",
+        };
+
+        /// <summary>The plate reader's daemons: WPRControl, PR, Dls, OS and Camera on P..P+4.</summary>
+        static void BuildPlateReader()
+        {
+            var ctl = NewDaemon("WPRControl", 42, 0, NeonCommands.Where(c => PlateControlCommands.Contains(c.Split(' ')[0])).ToArray(),
+                new[] { "Enable Auto Attenuation", "Auto Attenuation Failed", "Auto Attenuating", "Parameters updated" },
+                new[] { ("LS Detector", 1), ("Laser Monitor", 1), ("Laser Drive Current", 1), ("Laser Power", 1), ("Attenuation", 1), ("N2 Pressure", 1) },
+                () => 10.0);
+            ctl.Minor.Add("Auto Attenuation Failed");
+            foreach (var (k, v) in new[]
+            {
+                ("SerialNumber", o.Serial), ("Model Number", "PlateReader"), ("DetectorAngle", F(Device.NormalAngle)),
+                ("CollectionLockout", "0"), ("USBExportLockout", "0"), ("LaserWavelength", F(Device.Wavelength)), ("InstrumentIdleModeAllowed", "1"),
+            }) ctl.Params[k] = v;
+            ctl.ActiveAlarms = (now, d) =>
+            {
+                var on = new HashSet<string>();
+                if (dev.AutoAttenuation) on.Add("Enable Auto Attenuation");
+                if (dev.AutoAttFailed) on.Add("Auto Attenuation Failed");
+                if (now < dev.AutoAttenuatingUntil) on.Add("Auto Attenuating");
+                return on;
+            };
+            ctl.Data = (now, d) =>
+            {
+                var (drive, monitor) = dev.LaserReadings();
+                return Slots(dev.CountRate / 1e6 + Noise(1e-4), monitor, drive, dev.LaserPowerPct, dev.AttenuationPct, 2.0 + Noise(0.002));
+            };
+            ctl.Specific = (s, c, a) => NeonCommand(ctl, c, a);
+
+            var pr = NewDaemon("PR", 42, 1, PRCommands,
+                new[] { "Stage Moving", "Laser", "Temp Lock", "Door Open", "Door Closed", "Door Opening", "Door Closing", "Door Error", "Parameters updated" },
+                new[] { ("Temp", 1), ("N2 Pressure", 1), ("Humidity", 1) }, () => 10.0);
+            pr.Major.Add("Door Error");
+            foreach (var (k, v) in new[]
+            {
+                ("SerialNumber", o.Serial), ("ColdRoom", "0"), ("N2PressureLimit", "0.5"), ("TempCtrl_0_Min", "4"), ("TempCtrl_0_Max", "70"),
+                ("TempLockRange", "0.1"), ("DoorHeater", "0"), ("N2Purge", "0"),
+            }) pr.Params[k] = v;
+            dev.TempMin = 4.0; dev.TempMax = 70.0;
+            pr.ActiveAlarms = (now, d) =>
+            {
+                var on = new HashSet<string> { new[] { "Door Closed", "Door Opening", "Door Open", "Door Closing" }[dev.Door] };
+                if (dev.Moving(now)) on.Add("Stage Moving");
+                if (dev.LaserOn) on.Add("Laser");
+                if (!dev.TemperatureLocked) on.Add("Temp Lock");
+                return on;
+            };
+            pr.Data = (now, d) => Slots(dev.CellTemp + Noise(0.005), 2.0 + Noise(0.002), 30.0 + Noise(0.1));
+            pr.Specific = (s, c, a) => PRCommand(pr, c, a) ?? NeonCommand(pr, c, a);
+
+            var dls = NewDaemon("Dls", 5, 2, DlsCommands, new[] { "Parameters updated", "Correlator Overflow" },
+                new[] { ("Integration Time", 1), ("Linearized Intensity", 1), ("Flags", 1), ("Correlation", Device.AcfChannels / 2) },
+                () => 1.0 / dev.IntegrationTime);
+            dls.Params["IntegrationTime"] = "1";
+            dls.ActiveAlarms = (now, d) => new HashSet<string>();
+            dls.Data = DlsData;
+            dls.Specific = (s, c, a) => DlsCommand(dls, c, a);
+
+            var os = NewDaemon("OS", 29, 3, new string[0], new[] { "Power Button Released", "Parameters updated" },
+                new[] { ("CPU Temperature", 1), ("Uptime", 1) }, () => 2.0);
+            var started = Device.Now();
+            os.ActiveAlarms = (now, d) => new HashSet<string>();
+            os.Data = (now, d) => Slots(45.0, now - started);
+
+            var camera = NewDaemon("Camera", 23, 4, CameraCommands, new[] { "Parameters updated" }, new[] { ("Camera Temperature", 1) }, () => 4.0);
+            camera.Switches["Camera Light"] = 0;
+            camera.Switches["Top Light"] = 0;
+            camera.ActiveAlarms = (now, d) => new HashSet<string>();
+            camera.Data = (now, d) => Slots(35.0 + Noise(0.05));
+            camera.Specific = (s, c, a) => CameraCommand(camera, c, a);
+
+            daemons.AddRange(new[] { ctl, pr, dls, os, camera });
+            for (int i = 0; i < daemons.Count; i++)
+                daemons[i].NextPort = i + 1 < daemons.Count ? daemons[i + 1].ControlPort : 0;
+        }
+
         static byte[] Slots(params double[] values)
         {
             var b = new byte[values.Length * 8];
@@ -376,7 +490,7 @@ namespace InstrumentStandIn
                 while (run.Sent < Math.Min(cur, run.Count) - 1)
                 {
                     run.Sent++;
-                    dev.NeonTasks.Enqueue((5u, dev.ElsTaskBlob(run.Sent, d.Params)));
+                    d.Tasks.Enqueue((++d.TaskCounter, 5u, dev.ElsTaskBlob(run.Sent, d.Params)));
                 }
                 if (run.Sent >= run.Count - 1) dev.Els = null;
                 else interval = cur;
@@ -384,7 +498,7 @@ namespace InstrumentStandIn
             if (!double.IsNaN(dev.ConductivityDueAt) && now >= dev.ConductivityDueAt)
             {
                 dev.ConductivityDueAt = double.NaN;
-                dev.NeonTasks.Enqueue((6u, Slots(dev.Conductivity)));
+                d.Tasks.Enqueue((++d.TaskCounter, 6u, Slots(dev.Conductivity)));
             }
             double sign = Math.Sin(2 * Math.PI * dev.SwitchingFrequency * now) >= 0 ? 1.0 : -1.0;
             bool inRun = interval >= 0;
@@ -462,18 +576,17 @@ namespace InstrumentStandIn
                     d.LastBits = bits;
                     d.ParamsChanged = false;
                     records.Add(Record(0, now, bits, payload));
-                    if (d.Type == 41)
-                        while (dev.NeonTasks.Count > 0)
-                        {
-                            var (type, blob) = dev.NeonTasks.Dequeue();
-                            var task = new byte[16 + blob.Length];
-                            BitConverter.TryWriteBytes(task.AsSpan(0), ++d.TaskCounter);
-                            BitConverter.TryWriteBytes(task.AsSpan(4), 0u);
-                            BitConverter.TryWriteBytes(task.AsSpan(8), type);
-                            BitConverter.TryWriteBytes(task.AsSpan(12), 3u); // Complete
-                            blob.CopyTo(task, 16);
-                            records.Add(Record(2, now, bits, task));
-                        }
+                    while (d.Tasks.Count > 0)
+                    {
+                        var (id, type, blob) = d.Tasks.Dequeue();
+                        var task = new byte[16 + blob.Length];
+                        BitConverter.TryWriteBytes(task.AsSpan(0), id);
+                        BitConverter.TryWriteBytes(task.AsSpan(4), 0u);
+                        BitConverter.TryWriteBytes(task.AsSpan(8), type);
+                        BitConverter.TryWriteBytes(task.AsSpan(12), 3u); // Complete
+                        blob.CopyTo(task, 16);
+                        records.Add(Record(2, now, bits, task));
+                    }
                 }
                 lock (d.DataClients)
                     foreach (var c in d.DataClients.ToArray())
@@ -538,7 +651,7 @@ namespace InstrumentStandIn
                 {
                     using var stream = client.GetStream();
                     void Send(string text) { var b = Encoding.UTF8.GetBytes(text + Prompt); stream.Write(b, 0, b.Length); }
-                    Send($"{d.Name} stand-in daemon, ZetaStar {o.Serial}");
+                    Send($"{d.Name} stand-in daemon, {d.Model} {o.Serial}");
                     var buf = new byte[4096];
                     var pending = new StringBuilder();
                     int n;
@@ -885,6 +998,82 @@ namespace InstrumentStandIn
                 case "resetautoinjectcounter":
                     Store("AutoInjectCounter", "0");
                     return "Success=1";
+            }
+            return null;
+        }
+
+        /// <summary>The well's row and column as GetWellPosition / GetCameraPosition answer them (row -1: load/eject, -2: off that plate).</summary>
+        static string Position(int row, int col, string count)
+        {
+            int rows = count == "1536" ? 32 : count == "384" ? 16 : 8;
+            if (row >= rows || col >= int.Parse(count, Inv) / rows) row = -2;
+            return Lines($"Row={row}", $"Column={(row < 0 ? -1 : col)}");
+        }
+
+        static string PRCommand(Daemon d, string cmd, string[] a)
+        {
+            double now = Device.Now();
+            switch (cmd.ToLowerInvariant())
+            {
+                case "getwellplatecount":
+                    return Lines($"Well Plate Count={dev.WellCount}", $"Value={dev.WellCount}");
+                case "setwellplatecount":
+                {
+                    int count = (int)Arg(a, 0);
+                    if (count != 96 && count != 384 && count != 1536) return $"!ERR No {count} well plate";
+                    if (count != dev.WellCount) { dev.WellCount = count; dev.Row = -1; dev.CameraRow = -1; }
+                    return Lines("Success=1", $"Well Plate Count={count}");
+                }
+                case "getwellposition":
+                    return Position(dev.Row, dev.Col, a.Length > 0 ? a[0] : dev.WellCount.ToString(Inv));
+                case "getcameraposition":
+                    return Position(dev.CameraRow, dev.CameraCol, a.Length > 0 ? a[0] : dev.WellCount.ToString(Inv));
+                case "movetowell":
+                {
+                    var (count, row, col) = Device.ParseWell(a[0]);
+                    if (dev.Door != 0) return "Return value=3"; // the door is not closed
+                    dev.WellCount = count;
+                    dev.MoveTo(row, col, now);
+                    return "Return value=0";
+                }
+                case "opendoor":
+                    if (dev.Door == 0 || dev.Door == 3) { dev.Door = 1; dev.DoorUntil = now + 1.0; dev.Row = -1; }
+                    return "Success=1";
+                case "closedoor":
+                    if (dev.Door == 1 || dev.Door == 2) { dev.Door = 3; dev.DoorUntil = now + 1.0; }
+                    return "Success=1";
+                case "enabledoorheater":
+                    d.Params["DoorHeater"] = Flag(a, 0) ? "1" : "0";
+                    return "Success=1";
+            }
+            return null;
+        }
+
+        static string CameraCommand(Daemon d, string cmd, string[] a)
+        {
+            switch (cmd.ToLowerInvariant())
+            {
+                case "movecameratowell":
+                {
+                    var (_, row, col) = Device.ParseWell(a[0]);
+                    dev.CameraRow = row; dev.CameraCol = col;
+                    return "Return value=0";
+                }
+                case "acquirewellimage":
+                {
+                    // The image goes out as a task slice of the camera's stream, its system id the job number.
+                    const string key = "job number of image, or neg value for error";
+                    var (_, row, col) = Device.ParseWell(a[0]);
+                    if (dev.Door != 0) return $"{key}=-5";
+                    if (d.Tasks.Count > 0) return $"{key}=-3";
+                    // The stage carries the well under the camera and, the picture taken, back under the optics.
+                    dev.MoveTo(row, col, Device.Now());
+                    dev.MoveUntil += 0.5;
+                    dev.CameraRow = row; dev.CameraCol = col;
+                    uint job = ++d.TaskCounter;
+                    d.Tasks.Enqueue((job, 7u, dev.WellImage(row, col, d.Switches["Camera Light"] == 1 || d.Switches["Top Light"] == 1)));
+                    return $"{key}={job}";
+                }
             }
             return null;
         }
