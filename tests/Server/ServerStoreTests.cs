@@ -124,18 +124,23 @@ namespace TORRETO.Tests.Server
             Assert.Empty(await ask("{\"AlarmStoreRequest\":\"GetAlarms\"}", "InstrumentStoreResponse", "AlarmState"));
     }
 
-    /// <summary>The instrument stand-in (stubs/instrument) on 127.0.0.1:24130-24139 and a server.</summary>
-    public sealed class ServerWithInstrument : IDisposable
+    /// <summary>The instrument stand-in (stubs/instrument) on 127.0.0.1:24130-24139 (or the port given, with extra arguments) and a server.</summary>
+    public class ServerWithInstrument : IDisposable
     {
-        internal const string address = "127.0.0.1:24130";
+        internal readonly string address;
         private readonly Process instrument;
         internal readonly RunningServer server = new RunningServer();
         internal readonly StoreClients clients = new StoreClients();
 
-        public ServerWithInstrument()
+        public ServerWithInstrument() : this(24130, "")
         {
+        }
+
+        protected ServerWithInstrument(int port, string arguments)
+        {
+            address = $"127.0.0.1:{port}";
             var standIn = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source()), "../../stubs/instrument/bin/Debug/net10.0/instrument-standin.dll"));
-            instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port 24130 --udp-port 24130") { RedirectStandardOutput = true });
+            instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port {port} --udp-port {port} {arguments}") { RedirectStandardOutput = true });
             instrument.StandardOutput.ReadLine(); // its banner: listening
         }
 
@@ -161,7 +166,7 @@ namespace TORRETO.Tests.Server
         public async Task AdvancedSettingsStoreAnswersADaemonsCommandHelp()
         {
             var (client, id) = await fixture.clients.register(fixture.server);
-            await client.send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{ServerWithInstrument.address}\"}}}}");
+            await client.send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{fixture.address}\"}}}}");
             client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
             await client.send(id, "{\"AdvancedSettingsStoreRequest\":{\"GetCommandHelp\":[\"ZetaStarNeon\",\"SetLaserPower\"]}}");
             Assert.Contains("Description=Sets the laser power as a fraction", ServerStoreTests.answer(client, "AdvancedSettingsStoreResponse", "CommandArguments").Values<string>());
