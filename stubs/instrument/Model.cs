@@ -128,7 +128,7 @@ namespace InstrumentStandIn
 
         public double Diffusion => 1.380649e-23 * (CellTemp + 273.15) / (6 * Math.PI * Viscosity * RadiusNm * 1e-9);
 
-        /// <summary>A sample is in the beam, unless the plate reader's stage moves or stands at load/eject.</summary>
+        /// <summary>A sample is in the beam, unless the plate reader's stage moves or stands at load/eject, or its door is not closed.</summary>
         public bool InBeam => !O.Plate || (Row >= 0 && !Moving(Now()) && Door == 0);
 
         /// <summary>A well in the instrument's notation: "B3" (96, 384); 1536: block, subwell "A1b2".</summary>
