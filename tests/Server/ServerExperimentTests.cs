@@ -1,8 +1,5 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -13,24 +10,16 @@ namespace TORRETO.Tests.Server
     /// The instrument stand-in on 127.0.0.1:25110-25119, a server connected to it, and a DLS size
     /// experiment collected there (written as a legacy experiment file).
     /// </summary>
-    public sealed class ServerWithExperiment : IDisposable
+    public sealed class ServerWithExperiment : ServerWithInstrument
     {
-        private readonly Process instrument;
-        internal readonly RunningServer server;
-        internal readonly StoreClients clients = new StoreClients();
         internal readonly int experimentId;
 
-        public ServerWithExperiment()
+        public ServerWithExperiment() : base(25110)
         {
-            var standIn = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source()), "../../stubs/instrument/bin/Debug/net10.0/instrument-standin.dll"));
-            instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port 25110 --udp-port 25110") { RedirectStandardOutput = true });
-            instrument.StandardOutput.ReadLine(); // its banner: listening
-            server = new RunningServer();
             var (client, id) = clients.register(server).Result;
             bool listed(JToken m, string store, string list, string name) =>
                 ServerRouteTests.isStoreResponse(m, store, list) && m[store][list].Any(item => (string)item["name"] == name);
-            client.send(id, "{\"InstrumentStoreRequest\":{\"ConnectToInstrument\":\"127.0.0.1:25110\"}}").Wait();
-            client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
+            client.connectInstrument(id, address).Wait();
             client.send(id, "{\"WorkflowStoreRequest\":{\"NewCuvette\":{\"cuvetteVolume\":\"FourtyFiveMicroLiters\",\"name\":\"Test cell\",\"serialNumber\":null}}}").Wait();
             client.next(m => listed(m, "WorkflowStoreResponse", "Cuvettes", "Test cell"));
             client.send(id, "{\"WorkflowStoreRequest\":{\"SaveSolvent\":{\"name\":\"Test water\",\"temperatureModel\":\"Aqueous\",\"refractiveIndex\":1.333,"
@@ -43,16 +32,6 @@ namespace TORRETO.Tests.Server
             var experiments = client.next(m => listed(m, "ExperimentStoreResponse", "Experiments", name), 120)["ExperimentStoreResponse"]["Experiments"];
             experimentId = (int)experiments.Single(e => (string)e["name"] == name)["id"];
             ServerStoreTests.answer(client, "ResultStoreResponse", "ReportReady");
-        }
-
-        private static string source([CallerFilePath] string path = null) => path;
-
-        public void Dispose()
-        {
-            clients.Dispose();
-            server.Dispose();
-            instrument.Kill();
-            instrument.WaitForExit();
         }
     }
 

@@ -55,10 +55,7 @@ namespace TORRETO.Tests.Server
             var (client, id) = await config.fixture.clients.register(config.fixture.server);
             if (!config.connected)
             {
-                await client.send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{config.fixture.address}\"}}}}");
-                client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
-                // A collection started before the instrument's state is known ends at once in DoorOpen.
-                client.next(m => (bool?)m.SelectToken("InstrumentStoreResponse.InstrumentState.doorOpen") == false);
+                await client.connectInstrument(id, config.fixture.address);
                 config.connected = true;
             }
             return (client, id);

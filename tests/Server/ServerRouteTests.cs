@@ -130,6 +130,15 @@ namespace TORRETO.Tests.Server
             return id;
         }
 
+        /// <summary>Connects the server to the instrument at that address and waits until it knows the instrument's state.</summary>
+        internal async Task connectInstrument(int id, string address)
+        {
+            await send(id, $"{{\"InstrumentStoreRequest\":{{\"ConnectToInstrument\":\"{address}\"}}}}");
+            next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
+            // A collection started before the instrument's state is known ends at once in DoorOpen.
+            next(m => (bool?)m.SelectToken("InstrumentStoreResponse.InstrumentState.doorOpen") == false);
+        }
+
         public void Dispose() => socket.Abort();
     }
 
