@@ -137,7 +137,7 @@ akka.persistence.snapshot-store.sql {{ connection-string = ""Data Source={db}"",
             var cuvettes = ItemStorageActor.start(actorSys, "cuvettes", Path.Combine(directories.Cuvettes, "Cuvettes.db"), new CuvetteStorageActor.Serializer());
             var solvents = ItemStorageActor.start(actorSys, "solvents", Path.Combine(directories.Solvents, "Solvents.db"), new SolventStorageActor.Serializer());
             var presets = ItemStorageActor.start(actorSys, "presets", Path.Combine(directories.Presets, "Presets.db"), new PresetStorageActor.Serializer());
-            var leakChecks = ItemStorageActor.start(actorSys, "leak-checks", Path.Combine(directories.LeakCheck, "LeakCheck.db"), new LeakCheckStorageActor.Serializer());
+            var leakChecks = ItemStorageActor.start(actorSys, "leakChecks", Path.Combine(directories.LeakCheck, "LeakCheck.db"), new LeakCheckStorageActor.Serializer(), latestFirst: true);
             var colors = ItemStorageActor.start(actorSys, "colors", Path.Combine(directories.ColorStore, "Colors.db"), new ColorStoreStorageActor.Serializer());
             var dataManagement = DataManagementActor.start(actorSys, calculation, instrumentSelection.sub);
             var fwCommunication = PubSub.startPubSubSystemAlwaysUpdateInitial<string, FwCommunicationMonitor.FwCommunicationMonitorMsg>(actorSys, FSharpOption<string>.Some("fw-communication"), FSharpOption<FwCommunicationMonitor.FwCommunicationMonitorMsg>.Some(FwCommunicationMonitor.FwCommunicationMonitorMsg.NoError));

@@ -103,9 +103,10 @@ namespace TORRETO.Dynamo.Management.Database
 
         /// <summary>
         /// Starts the storage actor of name over the LiteDB file dbPath. Items that cannot be read
-        /// back are logged and left out of the list.
+        /// back are logged and left out of the list, which lists the oldest first, or the latest
+        /// first when latestFirst (the leak checks, whose dispatcher sends the head).
         /// </summary>
-        public static DatabaseActors<T> start<T>(IActorRefFactory parent, string name, string dbPath, ISerializer<T> serializer)
+        public static DatabaseActors<T> start<T>(IActorRefFactory parent, string name, string dbPath, ISerializer<T> serializer, bool latestFirst = false)
         {
             NLog.Logger logger = NLog.LogManager.GetLogger("TORRETO.Dynamo.Management.Database.ItemStorageActor");
             LiteDatabase db = new LiteDatabase($"Filename={dbPath};Connection=shared");
@@ -113,7 +114,7 @@ namespace TORRETO.Dynamo.Management.Database
             FSharpList<T> readAll()
             {
                 List<T> items = new List<T>();
-                foreach (Item row in table.FindAll().OrderBy(r => r.Id))
+                foreach (Item row in latestFirst ? table.FindAll().OrderByDescending(r => r.Id) : table.FindAll().OrderBy(r => r.Id))
                 {
                     FSharpResult<T, string> item = serializer.Deserialize(row.Id, row.Data);
                     if (item.IsOk)

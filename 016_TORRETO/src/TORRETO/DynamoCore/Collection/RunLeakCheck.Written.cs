@@ -11,6 +11,7 @@ namespace TORRETO.DynamoCore.Collection {
     /// Ongoing. After that it compares the high-resolution pressure with startPressure: a
     /// relative change beyond -pressureDropThreshold is PressureLow, beyond +threshold
     /// PressureHigh, otherwise Success (the threshold is a fraction, the default 0.05 is 5 %).
+    /// The result's percent change is the percent of start pressure lost, as 013's GetPercentChange.
     /// </summary>
     internal static WAkka.Common.CommonActions.ActionBase<LeakCheckStatus, WAkka.Simple.SimpleExtra> avl(
         Akkling.ActorRefs.IActorRef<LeakCheckTypes.LeakCheckMsg> progressRecv, LeakCheckTypes.LeakCheckIntrumentParameters instParams,
@@ -26,11 +27,11 @@ namespace TORRETO.DynamoCore.Collection {
             LeakCheckTypes.LeakCheckMsg.NewRunningLeakCheck(new LeakCheckTypes.LeakCheckData(pct, startPressure, current))));
       }
       double change = startPressure != 0.0 ? (current - startPressure) / startPressure : 0.0;
-      var data = new LeakCheckTypes.LeakCheckResultData(startPressure, current, change * 100.0, DateTime.Now);
+      var data = new LeakCheckTypes.LeakCheckResultData(startPressure, current, startPressure != 0.0 ? (startPressure - current) / startPressure * 100.0 : 0.0, DateTime.Now);
       var result = change < -instParams.pressureDropThreshold ? LeakCheckTypes.LeakCheckResult.NewPressureLow(data)
         : change > instParams.pressureDropThreshold ? LeakCheckTypes.LeakCheckResult.NewPressureHigh(data)
         : LeakCheckTypes.LeakCheckResult.NewSuccess(data);
-      Private.log.Info($"Leak check done after {elapsed} s: {startPressure} -> {current} ({change * 100.0} %)");
+      Private.log.Info($"Leak check done after {elapsed} s: {startPressure} -> {current} ({data.percentChange} % lost)");
       return WAkka.Simple.actor.Return<LeakCheckStatus, WAkka.Simple.SimpleExtra>(LeakCheckStatus.NewCompleted(result));
     }
   }
