@@ -39,7 +39,10 @@ namespace TORRETO.Tests.Collection
             Assert.Contains(msgs, m => m is LeakCheckTypes.LeakCheckMsg l && l.IsRunningLeakCheck);
         }
 
-        /// <summary>A pressure falling by more than the drop threshold is a leak: PressureLow, and the leak alarm is set.</summary>
+        /// <summary>
+        /// A pressure falling by more than the drop threshold is a leak: PressureLow, its percent change
+        /// the percent of start pressure lost (positive, as 013's GetPercentChange), and the leak alarm is set.
+        /// </summary>
         [Fact]
         public void Falling_pressure_is_reported_as_a_leak()
         {
@@ -50,6 +53,7 @@ namespace TORRETO.Tests.Collection
 
             var result = Assert.Single(msgs.OfType<LeakCheckTypes.LeakCheckMsg.GotLeakCheck>()).Item;
             Assert.True(result is LeakCheckTypes.LeakCheckResult.PressureLow, result.ToString());
+            Assert.True(((LeakCheckTypes.LeakCheckResult.PressureLow)result).Item.percentChange > 0, result.ToString());
             Assert.True(inst.Log.Has("SetLeakAlarm"));
         }
 
