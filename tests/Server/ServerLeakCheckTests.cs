@@ -1,6 +1,3 @@
-using System.Diagnostics;
-using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -14,59 +11,39 @@ namespace TORRETO.Tests.Server
     [Collection("Console output")]
     public class ServerLeakCheckTests
     {
-        private static string source([CallerFilePath] string path = null) => path;
-
-        /// <summary>A successful leak check's live result, once the client's request was taken (one runs at a time).</summary>
+        /// <summary>A successful leak check's live result, started again while the previous workflow still ends (one runs at a time).</summary>
         private static async Task<JToken> leakCheck(TouchClient client, int id)
         {
-            bool state(JToken m, string s) => m["WorkflowStoreResponse"]?["LeakCheckState"]?[s] != null;
-            for (int attempt = 0; ; attempt++)
+            while (true)
             {
                 await client.send(id, "{\"WorkflowStoreRequest\":\"PerformLeakCheck\"}");
-                try
-                {
-                    client.next(m => m["WorkflowStoreResponse"]?["LeakCheckState"] != null && !state(m, "LeakCheckFinished"), 3);
-                    return client.next(m => state(m, "LeakCheckFinished"), 120)["WorkflowStoreResponse"]["LeakCheckState"]["LeakCheckFinished"]["Success"];
-                }
-                catch (System.TimeoutException) when (attempt < 20)
-                {
-                }
+                var state = client.next(m => m["WorkflowStoreResponse"]?["LeakCheckState"] != null)["WorkflowStoreResponse"]["LeakCheckState"];
+                if ((string)state["LeakCheckError"] != "WorkflowAlreadyRunning")
+                    return client.next(m => m.SelectToken("WorkflowStoreResponse.LeakCheckState.LeakCheckFinished") != null, 120)["WorkflowStoreResponse"]["LeakCheckState"]["LeakCheckFinished"]["Success"];
+                await Task.Delay(500);
             }
         }
 
         [Fact]
         public async Task AClientThatRegistersAfterTwoLeakChecksGetsTheSecondAsTheLiveResultShowedIt()
         {
-            var standIn = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source()), "../../stubs/instrument/bin/Debug/net10.0/instrument-standin.dll"));
-            using var instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port 25310 --udp-port 25310 --atlas --quiet") { RedirectStandardOutput = true });
-            instrument.StandardOutput.ReadLine(); // its banner: listening
-            try
+            using var fixture = new ServerWithInstrument(25310, "--atlas --quiet");
+            var (client, id) = await fixture.clients.register(fixture.server);
+            await client.connectInstrument(id, fixture.address);
+            foreach (var setting in new[] { "PressurizationDuration 0.05", "EquilibrationDuration 0.15", "LeakCheckDuration 0.05" })
             {
-                using var server = new RunningServer();
-                using var clients = new StoreClients();
-                var (client, id) = await clients.register(server);
-                await client.send(id, "{\"InstrumentStoreRequest\":{\"ConnectToInstrument\":\"127.0.0.1:25310\"}}");
-                client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
-                foreach (var setting in new[] { "PressurizationDuration 0.05", "EquilibrationDuration 0.15", "LeakCheckDuration 0.05" })
-                {
-                    await client.send(id, $"{{\"AdvancedSettingsStoreRequest\":{{\"RunCommand\":[\"Atlas\",\"SetParameter {setting}\"]}}}}");
-                    ServerStoreTests.answer(client, "AdvancedSettingsStoreResponse", "Output");
-                }
-                await Task.Delay(3000); // the server reads the settings again on the daemon's "Parameters updated"
-                await leakCheck(client, id);
-                var second = await leakCheck(client, id);
-                ServerStoreTests.answer(client, "WorkflowStoreResponse", "LeakCheck"); // stored: the store sent it
+                await client.send(id, $"{{\"AdvancedSettingsStoreRequest\":{{\"RunCommand\":[\"Atlas\",\"SetParameter {setting}\"]}}}}");
+                ServerStoreTests.answer(client, "AdvancedSettingsStoreResponse", "Output");
+            }
+            await Task.Delay(3000); // the server reads the settings again on the daemon's "Parameters updated"
+            await leakCheck(client, id);
+            var second = await leakCheck(client, id);
+            ServerStoreTests.answer(client, "WorkflowStoreResponse", "LeakCheck"); // stored: the store sent it
 
-                var (late, _) = await clients.register(server);
-                var stored = ServerStoreTests.answer(late, "WorkflowStoreResponse", "LeakCheck");
-                Assert.Equal((double)second["startPressure"], (double)stored["startPressure"]);
-                Assert.Equal((double)second["percentChange"], (double)stored["percentChange"]);
-            }
-            finally
-            {
-                instrument.Kill();
-                instrument.WaitForExit();
-            }
+            var (late, _) = await fixture.clients.register(fixture.server);
+            var stored = ServerStoreTests.answer(late, "WorkflowStoreResponse", "LeakCheck");
+            Assert.Equal((double)second["startPressure"], (double)stored["startPressure"]);
+            Assert.Equal((double)second["percentChange"], (double)stored["percentChange"]);
         }
     }
 }
