@@ -173,7 +173,8 @@ namespace TORRETO.Tests.ReportGenerator
                 for (int i = 0; i < 50; i++)
                     r.AcfGraph.Data.Add(new Msg.AcfDataPoint { Time = 1e-6 * Math.Pow(1.3, i), Correlation = 1 + 0.8 * Math.Exp(-i / 10.0) });
                 using var pdf = Pdf(Fields(ReportType.Size, r));
-                Assert.Contains("1 [1 - 100nm]", string.Join(" ", pdf.GetPages().Select(page => page.Text)));
+                // The extracted text keeps the spaces between table cells only as the layout places them.
+                Assert.Contains("1[1-100nm]", string.Join("", pdf.GetPages().Select(page => page.Text)).Replace(" ", ""));
                 Assert.Equal(2, pdf.GetPages().Sum(page => page.GetImages().Count(image => image.WidthInSamples > 100)));
                 Assert.NotEqual("", Cpp.getHighchartsVersion());
             }
