@@ -380,7 +380,11 @@ namespace TORRETO.DynamoCore.Collection
                     }
                     case Msg.WaitForState wait:
                     {
-                        IActorRef<Private.WaiterMsg> waiter = Private.startWaiter(ctx, name, wait.item1, ListModule.Map(ToMonitoringElement2.Instance, wait.item2), wait.item3, wait.item4);
+                        IActorRef<Private.WaiterMsg> waiter;
+                        // The waiter of an earlier wait with this recipient and index can have answered and
+                        // not yet stopped: its name stays taken until its Terminated, which unstashes this wait.
+                        try { waiter = Private.startWaiter(ctx, name, wait.item1, ListModule.Map(ToMonitoringElement2.Instance, wait.item2), wait.item3, wait.item4); }
+                        catch (InvalidActorNameException) { ctx.Stash(); return ActorEffect<object>.Ignore; }
                         ctx.Watch(((TypedActorRef<Private.WaiterMsg>)waiter).Underlying);
                         FSharpOption<IState> current = CurrentState;
                         if (current != null)
@@ -411,6 +415,7 @@ namespace TORRETO.DynamoCore.Collection
                                 WaiterEffectFunc.Instance.Invoke(waiter);
                             return ActorEffect<object>.Stop;
                         }
+                        ctx.UnstashAll();
                         // A stopped waiter leaves the waiter list; a stopped notification
                         // receiver loses its notifications.
                         IActorRef<StateBadMsg> gone = new TypedActorRef<StateBadMsg>(terminated.ActorRef);
