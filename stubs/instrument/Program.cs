@@ -269,7 +269,7 @@ namespace InstrumentStandIn
 
         static void BuildDaemons()
         {
-            if (o.Plate) { BuildPlateReader(); return; }
+            if (o.Plate) { BuildPlateReader(); ChainDaemons(); return; }
             var neon = NewDaemon("ZetaStarNeon", 41, 0, NeonCommands,
                 new[]
                 {
@@ -310,23 +310,13 @@ namespace InstrumentStandIn
             neon.Data = NeonData;
             neon.Specific = (s, c, a) => NeonCommand(neon, c, a);
 
-            var dls = NewDaemon("Dls", 5, 1, DlsCommands, new[] { "Parameters updated", "Correlator Overflow" },
-                new[] { ("Integration Time", 1), ("Intensity", 1), ("Flags", 1), ("Correlation", Device.AcfChannels / 2) },
-                () => 1.0 / dev.IntegrationTime);
-            dls.Params["IntegrationTime"] = "1";
-            dls.ActiveAlarms = (now, d) => new HashSet<string>();
-            dls.Data = DlsData;
-            dls.Specific = (s, c, a) => DlsCommand(dls, c, a);
+            var dls = DlsDaemon(1, "Intensity");
 
             var war = NewDaemon("WAR", 27, 2, new string[0], new[] { "Parameters updated" }, new[] { ("Heartbeat", 1) }, () => 2.0);
             war.ActiveAlarms = (now, d) => new HashSet<string>();
             war.Data = (now, d) => Slots(now);
 
-            var os = NewDaemon("OS", 29, 3, new string[0], new[] { "Power Button Released", "Parameters updated" },
-                new[] { ("CPU Temperature", 1), ("Uptime", 1) }, () => 2.0);
-            var started = Device.Now();
-            os.ActiveAlarms = (now, d) => new HashSet<string>();
-            os.Data = (now, d) => Slots(45.0, now - started);
+            var os = OsDaemon(3);
 
             daemons.AddRange(new[] { neon, dls, war, os });
             if (o.Atlas)
@@ -350,8 +340,7 @@ namespace InstrumentStandIn
                 atlas.Specific = (s, c, a) => AtlasCommand(atlas, c, a);
                 daemons.Add(atlas);
             }
-            for (int i = 0; i < daemons.Count; i++)
-                daemons[i].NextPort = i + 1 < daemons.Count ? daemons[i + 1].ControlPort : 0;
+            ChainDaemons();
         }
 
         static readonly string[] PlateControlCommands =
@@ -431,19 +420,9 @@ namespace InstrumentStandIn
             pr.Data = (now, d) => Slots(dev.CellTemp + Noise(0.005), 2.0 + Noise(0.002), 30.0 + Noise(0.1));
             pr.Specific = (s, c, a) => PRCommand(pr, c, a) ?? NeonCommand(pr, c, a);
 
-            var dls = NewDaemon("Dls", 5, 2, DlsCommands, new[] { "Parameters updated", "Correlator Overflow" },
-                new[] { ("Integration Time", 1), ("Linearized Intensity", 1), ("Flags", 1), ("Correlation", Device.AcfChannels / 2) },
-                () => 1.0 / dev.IntegrationTime);
-            dls.Params["IntegrationTime"] = "1";
-            dls.ActiveAlarms = (now, d) => new HashSet<string>();
-            dls.Data = DlsData;
-            dls.Specific = (s, c, a) => DlsCommand(dls, c, a);
+            var dls = DlsDaemon(2, "Linearized Intensity");
 
-            var os = NewDaemon("OS", 29, 3, new string[0], new[] { "Power Button Released", "Parameters updated" },
-                new[] { ("CPU Temperature", 1), ("Uptime", 1) }, () => 2.0);
-            var started = Device.Now();
-            os.ActiveAlarms = (now, d) => new HashSet<string>();
-            os.Data = (now, d) => Slots(45.0, now - started);
+            var os = OsDaemon(3);
 
             var camera = NewDaemon("Camera", 23, 4, CameraCommands, new[] { "Parameters updated" }, new[] { ("Camera Temperature", 1) }, () => 4.0);
             camera.Switches["Camera Light"] = 0;
@@ -453,6 +432,35 @@ namespace InstrumentStandIn
             camera.Specific = (s, c, a) => CameraCommand(camera, c, a);
 
             daemons.AddRange(new[] { ctl, pr, dls, os, camera });
+        }
+
+        /// <summary>The Dls daemon (the correlator) at that index; intensity: the name of its intensity element.</summary>
+        static Daemon DlsDaemon(int index, string intensity)
+        {
+            var dls = NewDaemon("Dls", 5, index, DlsCommands, new[] { "Parameters updated", "Correlator Overflow" },
+                new[] { ("Integration Time", 1), (intensity, 1), ("Flags", 1), ("Correlation", Device.AcfChannels / 2) },
+                () => 1.0 / dev.IntegrationTime);
+            dls.Params["IntegrationTime"] = "1";
+            dls.ActiveAlarms = (now, d) => new HashSet<string>();
+            dls.Data = DlsData;
+            dls.Specific = (s, c, a) => DlsCommand(dls, c, a);
+            return dls;
+        }
+
+        /// <summary>The OS daemon at that index: CPU temperature and uptime.</summary>
+        static Daemon OsDaemon(int index)
+        {
+            var os = NewDaemon("OS", 29, index, new string[0], new[] { "Power Button Released", "Parameters updated" },
+                new[] { ("CPU Temperature", 1), ("Uptime", 1) }, () => 2.0);
+            var started = Device.Now();
+            os.ActiveAlarms = (now, d) => new HashSet<string>();
+            os.Data = (now, d) => Slots(45.0, now - started);
+            return os;
+        }
+
+        /// <summary>Each daemon names the next one's control port ("Next Command Port"); the last 0.</summary>
+        static void ChainDaemons()
+        {
             for (int i = 0; i < daemons.Count; i++)
                 daemons[i].NextPort = i + 1 < daemons.Count ? daemons[i + 1].ControlPort : 0;
         }
