@@ -63,14 +63,15 @@ namespace TORRETO.Dynamo.ClientManagement
             Path.Combine(TORRETO.Common.Directories.directories.ExperimentsArchive, expName + ".dyno");
 
         /// <summary>
-        /// An experiment whose file is no LiteDB database: a legacy protobuf file (a collection's
-        /// experiment), read and edited by the experiment storage actor, not by ExperimentFileHandlers.
+        /// The experiment of that id when its file is no LiteDB database (else null): a legacy protobuf
+        /// file (a collection's experiment), read and edited by the experiment storage actor, not by
+        /// ExperimentFileHandlers.
         /// </summary>
-        internal static bool isLegacyExperiment(FSharpList<Experiment> experiments, int experimentId)
+        internal static Experiment legacyExperiment(FSharpList<Experiment> experiments, int experimentId)
         {
             var experiment = experiments.FirstOrDefault(e => e.Id == experimentId);
-            return experiment != null && File.Exists(ExperimentFilePath.Instance.Invoke(experiment.name))
-                && !ExperimentStorageActor.isLiteDbFile(ExperimentFilePath.Instance.Invoke(experiment.name));
+            var file = experiment == null ? null : ExperimentFilePath.Instance.Invoke(experiment.name);
+            return file != null && File.Exists(file) && !ExperimentStorageActor.isLiteDbFile(file) ? experiment : null;
         }
 
         /// <summary>
@@ -139,9 +140,10 @@ namespace TORRETO.Dynamo.ClientManagement
                     break;
                 case Shared.ExperimentStoreRequestMsg.LoadExperiment load:
                     stopMonitor(state, null);
-                    if (isLegacyExperiment(experiments, load.experimentId))
+                    var legacy = legacyExperiment(experiments, load.experimentId);
+                    if (legacy != null)
                     {
-                        var recv = legacyExperimentReceiver(ctx, dispatch, experiments.First(e => e.Id == load.experimentId));
+                        var recv = legacyExperimentReceiver(ctx, dispatch, legacy);
                         tell(ExperimentStorageActor.ExperimentStorageActorMsg.NewLoadLegacyExperiment(new LoadLegacyExperimentArgs<int, IActorRef<ExperimentStorageActor.PresetMsg>, FSharpOption<IActorRef<ResultsRehydrationProgress>>, IActorRef<ExperimentStorageActor.ExperimentLoadResult>, IActorRef<ReportDoneMsg>>(
                             load.experimentId, recv.Retype<ExperimentStorageActor.PresetMsg>(), FSharpOption<IActorRef<ResultsRehydrationProgress>>.Some(recv.Retype<ResultsRehydrationProgress>()), recv.Retype<ExperimentStorageActor.ExperimentLoadResult>(), recv.Retype<ReportDoneMsg>())));
                         break;
@@ -172,7 +174,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 case Shared.ResultStoreRequestMsg.SaveExperimentAs save:
                 {
                     var (experimentId, _, name, @operator, comments) = save.Item;
-                    if (isLegacyExperiment(state.experimentStorageState.experiments, experimentId))
+                    if (legacyExperiment(state.experimentStorageState.experiments, experimentId) != null)
                     {
                         var recv = legacyExperimentReceiver(ctx, dispatch, null);
                         ps.dataManagement.actor.Tell(ManagementMsg.NewExperimentStorage(ExperimentStorageActor.ExperimentStorageActorMsg.NewUpdateNameOperatorComments(
