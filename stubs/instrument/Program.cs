@@ -14,6 +14,8 @@
 // "\r\n> ". Each command is one line (CR LF or LF); the answer is its text followed by "\r\n> ".
 // Answers are "Key=Value" lines; errors contain "!ERR"; an unknown command answers "Command not
 // found". "help" lists "name level description" (level 1: needs control, 2: needs admin).
+// "LoadParameter *" loads the factory defaults (the parameters, switches and settings the instrument
+// started with); "RestartInstrument code" answers, drops every connection and listens again 2 s later.
 //
 // Data stream (binary, little-endian, one record per slice, sent to every connected client), as
 // 014's Daemon/Streaming/ByteStream/Internal/State.cs reads it: a 24-byte header of
@@ -27,7 +29,8 @@
 //   alarm: int32 alarm id, int32 state (0/1); one goes out for each alarm that changed since the
 //          last slice (the client follows alarms from these after its first data slice), and a
 //          daemon raises "Parameters updated" for 1.5 s after each command that changes a setting
-//          (Set.../Enable.../Allow.../Reset...), sent again when another change comes meanwhile;
+//          (Set.../Enable.../Allow.../Reset..., and each daemon on LoadParameter *), sent again when
+//          another change comes meanwhile;
 //   task:  uint32 system id, uint32 user id, uint32 task type, uint32 status, then the task blob;
 //   blob:  the bytes.
 //
@@ -51,6 +54,7 @@ namespace InstrumentStandIn
     internal sealed class Session
     {
         public string ClientId = "", Name = "";
+        public TcpClient Client;
         public bool Control;
         public double LockoutUntil;
     }
@@ -64,6 +68,8 @@ namespace InstrumentStandIn
         public (string name, int slots)[] Elements;
         public Dictionary<string, string> Params = new Dictionary<string, string>();
         public Dictionary<string, int> Switches = new Dictionary<string, int>();
+        public Dictionary<string, string> DefaultParams;  // the factory defaults: the parameters and
+        public Dictionary<string, int> DefaultSwitches;   // switches it started with (LoadParameter)
         public Dictionary<string, (int level, string desc)> Commands = new Dictionary<string, (int, string)>(StringComparer.OrdinalIgnoreCase);
         public Func<double> Rate;
         public Func<double, Daemon, HashSet<string>> ActiveAlarms;
@@ -84,6 +90,7 @@ namespace InstrumentStandIn
         static Device dev;
         static bool quiet;
         static readonly List<Daemon> daemons = new List<Daemon>();
+        static readonly List<TcpListener> listeners = new List<TcpListener>();
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         const string Prompt = "\r\n> ";
 
@@ -132,13 +139,10 @@ namespace InstrumentStandIn
 
             dev = new Device(o);
             BuildDaemons();
+            foreach (var d in daemons) (d.DefaultParams, d.DefaultSwitches) = (new Dictionary<string, string>(d.Params), new Dictionary<string, int>(d.Switches));
             try
             {
-                foreach (var d in daemons)
-                {
-                    Listen(d.ControlPort, c => ControlSession(d, c));
-                    Listen(d.DataPort, c => { var st = c.GetStream(); st.WriteTimeout = 5000; lock (d.DataClients) d.DataClients.Add(st); });
-                }
+                ListenAll();
             }
             catch (SocketException e)
             {
@@ -193,6 +197,8 @@ namespace InstrumentStandIn
             "GetFirmwareVersion 0 Firmware version",
             "GetComputerName 0 Computer name",
             "SetDateTime 1 Sets the clock",
+            "LoadParameter 1 Loads the factory defaults (*): the instrument's parameters and settings as it started",
+            "RestartInstrument 1 Restarts the instrument's daemons (with the confirmation code)",
             "ConnectObserver 0 Connects the observer display",
         };
 
@@ -634,26 +640,54 @@ namespace InstrumentStandIn
 
         // Control sessions ------------------------------------------------------------------------
 
+        static void ListenAll()
+        {
+            foreach (var d in daemons)
+            {
+                Listen(d.ControlPort, c => ControlSession(d, c));
+                Listen(d.DataPort, c => { var st = c.GetStream(); st.WriteTimeout = 5000; lock (d.DataClients) d.DataClients.Add(st); });
+            }
+        }
+
         static void Listen(int port, Action<TcpClient> onClient)
         {
             var listener = new TcpListener(IPAddress.Parse(o.Host), port);
             listener.Start();
+            lock (listeners) listeners.Add(listener);
             new Thread(() =>
             {
                 while (true)
                 {
-                    var c = listener.AcceptTcpClient();
+                    TcpClient c;
+                    try { c = listener.AcceptTcpClient(); }
+                    catch (Exception) { return; } // stopped by a restart
                     c.NoDelay = true;
                     onClient(c);
                 }
             }) { IsBackground = true }.Start();
         }
 
+        /// <summary>A restart: the daemons stop listening and drop every connection, and listen again 2 s later.</summary>
+        static void Restart()
+        {
+            Thread.Sleep(200); // the answer goes out first
+            lock (listeners) { foreach (var l in listeners) l.Stop(); listeners.Clear(); }
+            lock (dev.Lock)
+                foreach (var d in daemons)
+                {
+                    foreach (var s in d.Sessions) s.Client.Close();
+                    lock (d.DataClients) { foreach (var c in d.DataClients) c.Dispose(); d.DataClients.Clear(); }
+                }
+            Thread.Sleep(2000);
+            ListenAll();
+            if (!quiet) Console.WriteLine("instrument-standin: restarted");
+        }
+
         static void ControlSession(Daemon d, TcpClient client)
         {
             new Thread(() =>
             {
-                var s = new Session();
+                var s = new Session { Client = client };
                 lock (dev.Lock) d.Sessions.Add(s);
                 try
                 {
@@ -848,6 +882,28 @@ namespace InstrumentStandIn
                 }
                 case "setdatetime":
                 case "connectobserver":
+                    return "Success=1";
+                case "loadparameter":
+                {
+                    if (a.Length != 1 || a[0] != "*") return "!ERR LoadParameter loads the factory defaults: LoadParameter *";
+                    // The factory defaults: each daemon's parameters and switches as it started, and the
+                    // settings of the device as it starts; each daemon raises "Parameters updated".
+                    foreach (var x in daemons)
+                    {
+                        (x.Params, x.Switches) = (new Dictionary<string, string>(x.DefaultParams), new Dictionary<string, int>(x.DefaultSwitches));
+                        x.PulseUntil = now + 1.5;
+                        x.ParamsChanged = true;
+                    }
+                    var f = new Device(o);
+                    (dev.Target, dev.RampRate, dev.LaserOn, dev.LaserPowerPct, dev.AttenuationPct, dev.AutoAttenuation, dev.AAOverride) =
+                        (f.Target, f.RampRate, f.LaserOn, f.LaserPowerPct, f.AttenuationPct, f.AutoAttenuation, f.AAOverride);
+                    (dev.DlsSwitch, dev.VaporLevel, dev.IntegrationTime, dev.SwitchingFrequency, dev.VoltageAmplitude, dev.CurrentAmplitude) =
+                        (f.DlsSwitch, f.VaporLevel, f.IntegrationTime, f.SwitchingFrequency, f.VoltageAmplitude, f.CurrentAmplitude);
+                    (dev.ConstantCurrent, dev.LaserConstantCurrent) = (f.ConstantCurrent, f.LaserConstantCurrent);
+                    return "Success=1";
+                }
+                case "restartinstrument":
+                    new Thread(Restart) { IsBackground = true }.Start();
                     return "Success=1";
             }
             return null;
@@ -1045,7 +1101,7 @@ namespace InstrumentStandIn
                     return "Return value=0";
                 }
                 case "opendoor":
-                    if (dev.Door == 0 || dev.Door == 3) { dev.Door = 1; dev.DoorUntil = now + 1.0; dev.Row = -1; }
+                    if (dev.Door == 0 || dev.Door == 3) { dev.Door = 1; dev.DoorUntil = now + 1.0; dev.MoveTo(-1, 0, now); dev.CameraRow = -1; }
                     return "Success=1";
                 case "closedoor":
                     if (dev.Door == 1 || dev.Door == 2) { dev.Door = 3; dev.DoorUntil = now + 1.0; }
@@ -1064,6 +1120,9 @@ namespace InstrumentStandIn
                 case "movecameratowell":
                 {
                     var (_, row, col) = Device.ParseWell(a[0]);
+                    if (dev.Door != 0) return "Return value=3"; // the door is not closed
+                    // The stage carries the well under the camera, as MoveToWell under the optics ("Stage Moving").
+                    dev.MoveUntil = Device.Now() + 0.5 + 0.1 * (Math.Abs(row - Math.Max(dev.CameraRow, 0)) + Math.Abs(col - dev.CameraCol));
                     dev.CameraRow = row; dev.CameraCol = col;
                     return "Return value=0";
                 }

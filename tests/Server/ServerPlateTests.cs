@@ -29,6 +29,47 @@ namespace TORRETO.Tests.Server
         }
     }
 
+    /// <summary>The instrument stand-in as a plate reader on 127.0.0.1:26550-26559, for the instrument store's commands.</summary>
+    public sealed class ServerWithPlateReaderForCommands : ServerWithInstrument
+    {
+        public ServerWithPlateReaderForCommands() : base(26550, "--plate --quiet")
+        {
+        }
+    }
+
+    /// <summary>The instrument store's stage and instrument commands through the server's web socket, against the plate reader.</summary>
+    [Collection("Console output")]
+    public class ServerPlateCommandTests : IClassFixture<ServerWithPlateReaderForCommands>
+    {
+        private readonly ServerWithPlateReaderForCommands fixture;
+
+        public ServerPlateCommandTests(ServerWithPlateReaderForCommands fixture) => this.fixture = fixture;
+
+        [Fact]
+        public async Task CameraMoveDoorOpeningAndFactoryDefaultsReachTheStateAndTheInstrumentComesBack()
+        {
+            var (client, id) = await fixture.clients.register(fixture.server);
+            await client.connectInstrument(id, fixture.address);
+            Task instrument(string request) => client.send(id, $"{{\"InstrumentStoreRequest\":{request}}}");
+            bool state(JToken m, string path, JToken value) => JToken.DeepEquals(m.SelectToken("InstrumentStoreResponse.InstrumentState." + path), value);
+
+            await instrument("{\"MoveCameraToWell\":{\"wellCount\":\"W96\",\"position\":{\"row\":3,\"col\":4}}}");
+            client.next(m => state(m, "cameraPosition.AtPosition", new JObject { ["row"] = 3, ["col"] = 4 }));
+            await instrument("{\"MoveLaserToWell\":{\"wellCount\":\"W96\",\"position\":{\"row\":1,\"col\":2}}}");
+            client.next(m => state(m, "wellPosition.AtPosition", new JObject { ["row"] = 1, ["col"] = 2 }));
+            await instrument("{\"SetMotorDoor\":\"OpenMotorDoor\"}");
+            client.next(m => state(m, "wellPosition", "LoadEject") && state(m, "cameraPosition", "LoadEject"));
+
+            await client.send(id, "{\"AdvancedSettingsStoreRequest\":{\"RunCommand\":[\"WPRControl\",\"SetParameter InstrumentIdleModeAllowed 0\"]}}");
+            ServerStoreTests.answer(client, "AdvancedSettingsStoreResponse", "Output");
+            await instrument("\"LoadFactoryDefaults\""); // loads the parameters, then restarts the instrument
+            client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "FailedToConnect");
+            client.next(m => (string)m["InstrumentStoreResponse"]?["ConnectingState"] == "Connected");
+            await client.send(id, "{\"AdvancedSettingsStoreRequest\":{\"RunCommand\":[\"WPRControl\",\"GetParameter InstrumentIdleModeAllowed\"]}}");
+            Assert.StartsWith("InstrumentIdleModeAllowed=1", (string)ServerStoreTests.answer(client, "AdvancedSettingsStoreResponse", "Output"));
+        }
+    }
+
     /// <summary>The plate workflows through the server's web socket, against the plate reader.</summary>
     [Collection("Console output")]
     public class ServerPlateTests : IClassFixture<ServerWithPlateReader>

@@ -13,7 +13,7 @@ namespace TORRETO.Dynamo.ClientManagement
   /// RunActions.mapAction, which exist nowhere (014 has no owner; written here over
   /// Actions.Common.sendCommand as the lead said). The command texts are guesses in the style of
   /// the daemon's other commands (GetParameter name, SetSwitch "name" 0|1); the instrument
-  /// stand-in knows SetDateTime only.
+  /// stand-in answers all three.
   /// </summary>
   internal static class DaemonCommands
   {
