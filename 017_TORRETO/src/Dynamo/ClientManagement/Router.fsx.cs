@@ -45,7 +45,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
         /// <summary>
         /// Runs the instrument action in a new child actor and reports the outcome through
-        /// IgnoreActionResult.Instance. Without a selected instrument the command is dropped after an
+        /// CommandResult.result. Without a selected instrument the command is dropped after an
         /// error is logged.
         /// </summary>
         internal static void send(Eventsourced<object> ctx, State state, FSharpFunc<InstrumentActions.Actions, DaemonActionTypes.Action<Unit>> cmd)
@@ -62,7 +62,7 @@ namespace TORRETO.Dynamo.ClientManagement
                 var cancel = RunActions.runActionsNewActor(
                     ctx,
                     string.Format("router-inst-cmd-{0}", ci),
-                    IgnoreActionResult.Instance,
+                    CommandResult.result,
                     cmd.Invoke(actions));
             }
             else
