@@ -260,7 +260,7 @@ public static partial class ElsReadingActor
     {
         internal static Logger log { get; } = LogManager.GetCurrentClassLogger();
 
-        internal static FitSettings fitSettings { get; }
+        internal static FitSettings fitSettings { get; } = TORRETO.DynamoCore.Collection.ElsReadingSettings.fitSettings;
 
         /// <summary>
         /// Last step of the reading checks: validates the current and, if it is finite, returns
