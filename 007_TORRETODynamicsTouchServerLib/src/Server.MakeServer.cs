@@ -141,6 +141,8 @@ akka.persistence.snapshot-store.sql {{ connection-string = ""Data Source={db}"",
             var leakChecks = ItemStorageActor.start(actorSys, "leakChecks", Path.Combine(directories.LeakCheck, "LeakCheck.db"), new LeakCheckStorageActor.Serializer(), latestFirst: true);
             var colors = ItemStorageActor.start(actorSys, "colors", Path.Combine(directories.ColorStore, "Colors.db"), new ColorStoreStorageActor.Serializer());
             colors.actor.Tell(ItemStorageActor.Msg<ColorStore.ColorScheme>.NewInitialize(ListModule.Singleton(ColorStore.defaultColorStore)), ActorRefs.NoSender);
+            solvents.actor.Tell(ItemStorageActor.Msg<TORRETO.DynamoCore.Common.Solvents.Solvent>.NewInitialize(TORRETO.DynamoCore.Common.Solvents.defaultSolvents), ActorRefs.NoSender);
+            cuvettes.actor.Tell(ItemStorageActor.Msg<TORRETO.DynamoCore.Common.Cuvettes.Cuvette>.NewInitialize(TORRETO.DynamoCore.Common.Cuvettes.defaultCuvettes), ActorRefs.NoSender);
             var dataManagement = DataManagementActor.start(actorSys, calculation, instrumentSelection.sub);
             var fwCommunication = PubSub.startPubSubSystemAlwaysUpdateInitial<string, FwCommunicationMonitor.FwCommunicationMonitorMsg>(actorSys, FSharpOption<string>.Some("fw-communication"), FSharpOption<FwCommunicationMonitor.FwCommunicationMonitorMsg>.Some(FwCommunicationMonitor.FwCommunicationMonitorMsg.NoError));
             Akkling.Spawn.spawn(actorSys, "fw-communication-monitor", Akkling.Props.Props<object>.Create<Akkling.Actors.FunActor<object>, Akkling.Actors.Actor<object>, object>(FwCommunicationMonitor.spawn(fwCommunication.pub)));
