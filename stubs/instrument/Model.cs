@@ -115,6 +115,9 @@ namespace InstrumentStandIn
             }
             lastStep = now;
             StepDoor(now);
+            // An auto attenuation that failed for want of light (the stage moving or at load/eject,
+            // the laser off) runs again once light is back in the beam: a well under the optics.
+            if (AutoAttenuation && AutoAttFailed && CountRateAt(100.0) > 0) DoAutoAttenuation(now);
         }
 
         public bool TemperatureLocked => Math.Abs(CellTemp - Target) <= LockRange;

@@ -10,9 +10,13 @@ namespace TORRETO.Tests.Server
     /// The instrument stand-in as a plate reader on 127.0.0.1:25810-25819 (well A2 holds 120 nm
     /// spheres, the others 50 nm) and a server connected to it, with the solvent Water saved.
     /// </summary>
-    public sealed class ServerWithPlateReader : ServerWithInstrument
+    public class ServerWithPlateReader : ServerWithInstrument
     {
-        public ServerWithPlateReader() : base(25810, "--plate --well A2=120 --quiet")
+        public ServerWithPlateReader() : this(25810)
+        {
+        }
+
+        internal ServerWithPlateReader(int port) : base(port, "--plate --well A2=120 --quiet")
         {
             var (client, id) = clients.register(server).GetAwaiter().GetResult();
             client.send(id, "{\"WorkflowStoreRequest\":{\"SaveSolvent\":{\"name\":\"Water\",\"temperatureModel\":\"Aqueous\",\"refractiveIndex\":1.333,"
@@ -29,6 +33,14 @@ namespace TORRETO.Tests.Server
         }
     }
 
+    /// <summary>A new plate reader (on 127.0.0.1:26300-26309) for a sequence of plate workflows.</summary>
+    public sealed class ServerWithNewPlateReader : ServerWithPlateReader
+    {
+        public ServerWithNewPlateReader() : base(26300)
+        {
+        }
+    }
+
     /// <summary>The plate workflows through the server's web socket, against the plate reader.</summary>
     [Collection("Console output")]
     public class ServerPlateTests : IClassFixture<ServerWithPlateReader>
@@ -38,7 +50,7 @@ namespace TORRETO.Tests.Server
         public ServerPlateTests(ServerWithPlateReader fixture) => this.fixture = fixture;
 
         /// <summary>A plate measurement of the wells (each Water with its own sample), 2 acquisitions of 0.5 s a well.</summary>
-        private static string plateMeasurement(string name, string wells) =>
+        internal static string plateMeasurement(string name, string wells) =>
             "{\"WorkflowStoreRequest\":{\"StartCollection\":[{\"UserPlateParams\":{\"numScans\":1,\"numMeasurements\":1,\"numAcqs\":2,\"acqTime\":0.5,"
             + "\"timeBetweenScans\":0.0,\"timeBetweenMeasurements\":0.0,\"measurementsLabel\":null,\"temperatureRamp\":\"FixedTemp\",\"startingTemperature\":25.0,"
             + "\"endingTemperature\":null,\"deltaTPerScan\":null,\"waitForInitialTempLock\":false,\"postCollectionSetPoint\":null,\"n2PurgeAlwaysOn\":false,"
@@ -94,6 +106,32 @@ namespace TORRETO.Tests.Server
             var (client, id) = await fixture.clients.register(fixture.server);
             await client.send(id, plateMeasurement($"plate {Guid.NewGuid():N}", ""));
             Assert.Equal("NotCollecting", (string)ServerStoreTests.answer(client, "InstrumentStoreResponse", "PlateMeasurementState"));
+        }
+    }
+
+    [Collection("Console output")]
+    public class ServerPlateSequenceTests : IClassFixture<ServerWithNewPlateReader>
+    {
+        private readonly ServerWithNewPlateReader fixture;
+
+        public ServerPlateSequenceTests(ServerWithNewPlateReader fixture) => this.fixture = fixture;
+
+        /// <summary>
+        /// The quick measurement turns auto attenuation on with the stage at load/eject (no light in
+        /// the beam) before it moves to B3; the plate measurement after it (2 s acquisitions, as the
+        /// quick measurement's) measures A1, then A2.
+        /// </summary>
+        [Fact]
+        public async Task PlateMeasurementAfterAPlateQuickMeasurementMeasuresEachWell()
+        {
+            var (client, id) = await fixture.clients.register(fixture.server);
+            await client.send(id, "{\"WorkflowStoreRequest\":{\"PerformPlateQuickMeasurement\":{\"wellSelection\":{\"row\":1,\"col\":2},\"wellCount\":\"W96\","
+                + "\"solvent\":\"Water\",\"acqTime\":2,\"numAcqs\":2,\"autoAttenuationEnabled\":true,\"laserPower\":100,\"attenuationLevel\":100,\"n2AlwaysOn\":false}}}");
+            client.next(m => m.SelectToken("WorkflowStoreResponse.PlateQuickMeasurementState.PlateQuickMeasFinished") != null, 90);
+            await client.send(id, ServerPlateTests.plateMeasurement($"plate {Guid.NewGuid():N}", "{\"row\":0,\"col\":0},{\"row\":0,\"col\":1}").Replace("\"acqTime\":0.5", "\"acqTime\":2"));
+            var end = client.next(m => m.SelectToken("ResultStoreResponse.Measurements") is JArray measured && measured.Any(x => (int)x["plateCollectionInfo"]["well"]["col"] == 1)
+                || m.SelectToken("InstrumentStoreResponse.PlateMeasurementState.MeasurementError") != null, 90);
+            Assert.Null((string)end.SelectToken("InstrumentStoreResponse.PlateMeasurementState.MeasurementError"));
         }
     }
 }
