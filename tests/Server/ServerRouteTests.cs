@@ -62,6 +62,8 @@ namespace TORRETO.Tests.Server
     {
         private readonly ClientWebSocket socket = new ClientWebSocket();
         private readonly BlockingCollection<JToken> received = new BlockingCollection<JToken>();
+        private readonly SemaphoreSlim sending = new SemaphoreSlim(1);
+        private int id;
 
         internal static async Task<TouchClient> connect(int port)
         {
@@ -87,7 +89,13 @@ namespace TORRETO.Tests.Server
                     message.Write(buffer, 0, part.Count);
                     if (part.EndOfMessage)
                     {
-                        received.Add(JToken.Parse(Encoding.UTF8.GetString(message.ToArray())));
+                        var token = JToken.Parse(Encoding.UTF8.GetString(message.ToArray()));
+                        // A client that doesn't answer each Ping is dropped after about 20 s.
+                        if (token.Type == JTokenType.String && (string)token == "Ping" && id != 0)
+                        {
+                            _ = send(id, $"{{\"Pong\":{id}}}");
+                        }
+                        received.Add(token);
                         message.SetLength(0);
                     }
                 }
@@ -97,8 +105,18 @@ namespace TORRETO.Tests.Server
             }
         }
 
-        internal Task send(int clientId, string request) =>
-            socket.SendAsync(Encoding.UTF8.GetBytes($"{{\"ClientId\":{clientId},\"Request\":{request}}}"), WebSocketMessageType.Text, true, CancellationToken.None);
+        internal async Task send(int clientId, string request)
+        {
+            await sending.WaitAsync();
+            try
+            {
+                await socket.SendAsync(Encoding.UTF8.GetBytes($"{{\"ClientId\":{clientId},\"Request\":{request}}}"), WebSocketMessageType.Text, true, CancellationToken.None);
+            }
+            finally
+            {
+                sending.Release();
+            }
+        }
 
         /// <summary>The next message with fields (not Ping) that matches, within 30 s.</summary>
         internal JToken next(Func<JToken, bool> matches, int seconds = 30)
@@ -117,7 +135,7 @@ namespace TORRETO.Tests.Server
         /// <summary>Answers the challenge; gives the client id.</summary>
         internal async Task<int> answerChallenge()
         {
-            var id = (int)next(m => m["Challenge"] != null)["Challenge"][0];
+            id = (int)next(m => m["Challenge"] != null)["Challenge"][0];
             await send(id, $"{{\"ChallengeResponse\":{id}}}");
             return id;
         }
