@@ -383,6 +383,9 @@ namespace InstrumentStandIn
             {
                 ("SerialNumber", o.Serial), ("Model Number", "PlateReader"), ("DetectorAngle", F(Device.NormalAngle)),
                 ("CollectionLockout", "0"), ("USBExportLockout", "0"), ("LaserWavelength", F(Device.Wavelength)), ("InstrumentIdleModeAllowed", "1"),
+                // Auto attenuation limits in the Dls "Linearized Intensity" unit, cps, which 016's plate auto-leveling compares with
+                // them: the count rates 003's data quality rules hold for a plate reader (too low, low, high, too high).
+                ("AALowerThreshold", "2000"), ("AALowerTarget", "400000"), ("AAUpperTarget", "5000000"), ("AAUpperThreshold", "20000000"),
             }) ctl.Params[k] = v;
             ctl.ActiveAlarms = (now, d) =>
             {
@@ -395,9 +398,11 @@ namespace InstrumentStandIn
             ctl.Data = (now, d) =>
             {
                 var (drive, monitor) = dev.LaserReadings();
-                return Slots(dev.CountRate / 1e6 + Noise(1e-4), monitor, drive, dev.LaserPowerPct, dev.AttenuationPct, 2.0 + Noise(0.002));
+                return Slots(dev.CountRate / 1e6 + Noise(1e-4), monitor, drive, dev.LaserPowerPct, 100 - dev.AttenuationPct, 2.0 + Noise(0.002));
             };
-            ctl.Specific = (s, c, a) => NeonCommand(ctl, c, a);
+            ctl.Commands["SetAttenuation"] = (1, "Sets the attenuation as a fraction");
+            ctl.Commands["GetAttenuation"] = (0, "Attenuation as a fraction");
+            ctl.Specific = (s, c, a) => PlateAttenuation(c, a) ?? NeonCommand(ctl, c, a);
 
             var pr = NewDaemon("PR", 42, 1, PRCommands,
                 new[] { "Stage Moving", "Laser", "Temp Lock", "Door Open", "Door Closed", "Door Opening", "Door Closing", "Door Error", "Parameters updated" },
@@ -1016,6 +1021,27 @@ namespace InstrumentStandIn
             int rows = count == "1536" ? 32 : count == "384" ? 16 : 8;
             if (row >= rows || col >= int.Parse(count, Inv) / rows) row = -2;
             return Lines($"Row={row}", $"Column={(row < 0 ? -1 : col)}");
+        }
+
+        /// <summary>
+        /// The plate reader's attenuator in 014's unit (AttenuationCommon.setLevel sends the level / 100, the "Attenuation"
+        /// element is the level, 016's auto-leveling steps it 0 .. 99 to lower the intensity): the part attenuated, where the
+        /// device model keeps the part transmitted.
+        /// </summary>
+        static string PlateAttenuation(string cmd, string[] a)
+        {
+            switch (cmd.ToLowerInvariant())
+            {
+                case "setattenuation":
+                {
+                    double f = Math.Clamp(Arg(a, 0), 0.0, 0.999);
+                    dev.AttenuationPct = 100 - f * 100;
+                    return Lines("Success=1", $"Value set={F(f)}");
+                }
+                case "getattenuation":
+                    return Lines($"Attenuation={F(1 - dev.AttenuationPct / 100)}", $"Value={F(1 - dev.AttenuationPct / 100)}");
+            }
+            return null;
         }
 
         static string PRCommand(Daemon d, string cmd, string[] a)

@@ -10,9 +10,13 @@ namespace TORRETO.Tests.Server
     /// The instrument stand-in as a plate reader on 127.0.0.1:25810-25819 (well A2 holds 120 nm
     /// spheres, the others 50 nm) and a server connected to it, with the solvent Water saved.
     /// </summary>
-    public sealed class ServerWithPlateReader : ServerWithInstrument
+    public class ServerWithPlateReader : ServerWithInstrument
     {
-        public ServerWithPlateReader() : base(25810, "--plate --well A2=120 --quiet")
+        public ServerWithPlateReader() : this(25810)
+        {
+        }
+
+        internal ServerWithPlateReader(int port) : base(port, "--plate --well A2=120 --quiet")
         {
             var (client, id) = clients.register(server).GetAwaiter().GetResult();
             client.send(id, "{\"WorkflowStoreRequest\":{\"SaveSolvent\":{\"name\":\"Water\",\"temperatureModel\":\"Aqueous\",\"refractiveIndex\":1.333,"
@@ -38,7 +42,7 @@ namespace TORRETO.Tests.Server
         public ServerPlateTests(ServerWithPlateReader fixture) => this.fixture = fixture;
 
         /// <summary>A plate measurement of the wells (each Water with its own sample), 2 acquisitions of 0.5 s a well.</summary>
-        private static string plateMeasurement(string name, string wells) =>
+        internal static string plateMeasurement(string name, string wells) =>
             "{\"WorkflowStoreRequest\":{\"StartCollection\":[{\"UserPlateParams\":{\"numScans\":1,\"numMeasurements\":1,\"numAcqs\":2,\"acqTime\":0.5,"
             + "\"timeBetweenScans\":0.0,\"timeBetweenMeasurements\":0.0,\"measurementsLabel\":null,\"temperatureRamp\":\"FixedTemp\",\"startingTemperature\":25.0,"
             + "\"endingTemperature\":null,\"deltaTPerScan\":null,\"waitForInitialTempLock\":false,\"postCollectionSetPoint\":null,\"n2PurgeAlwaysOn\":false,"

@@ -77,8 +77,9 @@ namespace TORRETO.DynamoCore.Instrument.Info
         /// <summary>
         /// The constants program (WPRConfig.GetConstants): the WPRControl daemon's instrument info
         /// (its wavelength is required), "SerialNumber", the firmware of WPRControl and Dls, the
-        /// computer name, then the Dls delay times and collection interval and the "DetectorAngle"
-        /// parameter of WPRControl; a missing WPRControl or Dls daemon ends it as MissingDaemon.
+        /// computer name and auto attenuation defaults, then the Dls delay times and collection
+        /// interval and the "DetectorAngle" parameter of WPRControl, also the SLS angle (with the
+        /// NanoStar's intensity limit, as DynaPro); a missing WPRControl or Dls daemon ends it as MissingDaemon.
         /// </summary>
         internal static ActionTypes.Action<InfoResult> makeGetInfoProgram(FSharpMap<DaemonType, IActorRef<ControlMsg>> daemons)
         {
@@ -102,6 +103,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                        then(DaemonActions.Common.getFirmwareVersion(control), controlFirmware =>
                        then(DaemonActions.Common.getFirmwareVersion(dls), dlsFirmware =>
                        then(DaemonActions.Common.getComputerName(control), compName =>
+                       then(DaemonActions.Attenuation.getAutoAttenuationDefaults(control), attenuationDefaults =>
                        then(DaemonActions.Dls.getDelayTimes(dls), delayTimes =>
                        then(DaemonActions.Common.getCollectionInterval(dls), collectionInterval =>
                        then(DaemonActions.Common.getParameter(control, "DetectorAngle"), angleStr =>
@@ -117,13 +119,13 @@ namespace TORRETO.DynamoCore.Instrument.Info
                                    "",
                                    FSharpOption<InstrumentConstants.LaserConstants>.Some(new InstrumentConstants.LaserConstants(wavelength, InstrumentConstants.WavelengthClass.WPRDefault)),
                                    null,
-                                   null,
+                                   FSharpOption<AutoAttenuationConfig>.Some(attenuationDefaults),
                                    FSharpOption<InstrumentConstants.DlsConstants>.Some(new InstrumentConstants.DlsConstants(InstrumentConstants.DlsAngles.NewSingle(angle), delayTimes, collectionInterval)),
-                                   null,
+                                   FSharpOption<InstrumentConstants.SlsConstants>.Some(new InstrumentConstants.SlsConstants(angle, 11.35)),
                                    null,
                                    null,
                                    false,
-                                   null)))))))))));
+                                   null))))))))))));
             });
         }
 
