@@ -287,8 +287,10 @@ namespace TORRETO.Tests.Server
             using (var server = new RunningServer(false, guid))
             using (var client = await server.connect())
             {
-                // Answered, so that the manager has written the new client to its journal.
+                // Answered, and the manager has written the new client (received, started) to its journal:
+                // a write after this server stops would take the sequence number of the next server's first write.
                 first = await client.register();
+                waitForJournal(guid, "/user/client-manager", 2);
             }
             using (var server = new RunningServer(false, guid))
             using (var client = await server.connect())
@@ -309,15 +311,7 @@ namespace TORRETO.Tests.Server
                 await client.send(id, "{\"InstrumentStoreRequest\":{\"ConnectToInstrument\":\"127.0.0.1\"}}");
                 client.next(m => m["InstrumentStoreResponse"]?["ConnectingState"] != null);
                 // The selection is in the journal before this server stops.
-                using var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}");
-                journal.Open();
-                using var selected = journal.CreateCommand();
-                selected.CommandText = "SELECT COUNT(*) FROM journal WHERE persistence_id = '/user/instrument-selection'";
-                var deadline = DateTime.UtcNow.AddSeconds(30);
-                while ((long)selected.ExecuteScalar() == 0 && DateTime.UtcNow < deadline)
-                {
-                    Thread.Sleep(100);
-                }
+                waitForJournal(guid, "/user/instrument-selection", 1);
             }
             using (var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}"))
             {
@@ -348,6 +342,21 @@ namespace TORRETO.Tests.Server
                 // The client manager writes each new client to its journal; this one is held until the restart line.
                 return await server.connect();
             }));
+        }
+
+        /// <summary>Waits (30 s at most) until the session's journal holds that many events of the persistent actor.</summary>
+        private static void waitForJournal(string guid, string persistenceId, long events)
+        {
+            using var journal = new SqliteConnection($"Data Source={Path.Combine(directories.Persistence, guid + ".db")}");
+            journal.Open();
+            using var count = journal.CreateCommand();
+            count.CommandText = "SELECT COUNT(*) FROM journal WHERE persistence_id = $id";
+            count.Parameters.AddWithValue("$id", persistenceId);
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while ((long)count.ExecuteScalar() < events && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(100);
+            }
         }
 
         /// <summary>The console output of a watched server on the session, after the action, until its restart line (30 s at most).</summary>
