@@ -143,6 +143,7 @@ namespace TORRETO.Tests.Server
             var standIn = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source()), "../../stubs/instrument/bin/Debug/net10.0/instrument-standin.dll"));
             instrument = Process.Start(new ProcessStartInfo("dotnet", $"{standIn} --port {port} --udp-port {port} {extra}") { RedirectStandardOutput = true });
             instrument.StandardOutput.ReadLine(); // its banner: listening
+            _ = instrument.StandardOutput.BaseStream.CopyToAsync(Stream.Null); // then its command log, which would fill the pipe and stop it
         }
 
         private static string source([CallerFilePath] string path = null) => path;

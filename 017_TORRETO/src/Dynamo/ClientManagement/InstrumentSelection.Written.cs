@@ -129,8 +129,10 @@ namespace TORRETO.Dynamo.ClientManagement
             }
             if (msg is Private.Evt evt) {
                 if (evt.IsSelected) {
+                    // The next index, as after a failed connection: the stopped instrument's actors
+                    // keep their names until they have stopped.
                     ctx.Self.Tell(Private.StartInst.Instance, ctx.Self.Underlying);
-                    return startingInstrument(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index, ((Private.Evt.Selected)evt).item, errorReporter0);
+                    return startingInstrument(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index + 1, ((Private.Evt.Selected)evt).item, errorReporter0);
                 }
                 if (evt.IsConnectionFailed) {
                     return ahe(parent, sessionGuid, initInstrumentIp, mainDaemonPort, errorReporter, startInstActor, startInstDetector, pubSub, ctx, index + 1);
