@@ -159,10 +159,18 @@ namespace InstrumentStandIn
         /// </summary>
         public void MoveTo(int row, int col, double now)
         {
-            double travel = Math.Abs(row - Math.Max(Row, 0)) + Math.Abs(col - Col);
+            MoveUntil = now + TravelTime(Row, Col, row, col);
             Row = row; Col = col;
-            MoveUntil = now + 0.5 + 0.1 * travel;
         }
+
+        /// <summary>Carries the well under the camera: the stage moves as in MoveTo, from the camera's well.</summary>
+        public void MoveCameraTo(int row, int col, double now)
+        {
+            MoveUntil = now + TravelTime(CameraRow, CameraCol, row, col);
+            CameraRow = row; CameraCol = col;
+        }
+
+        static double TravelTime(int fromRow, int fromCol, int row, int col) => 0.5 + 0.1 * (Math.Abs(row - Math.Max(fromRow, 0)) + Math.Abs(col - fromCol));
 
         /// <summary>The door goes 0 closed -> 1 opening -> 2 open, or 2 -> 3 closing -> 0, in a second.</summary>
         public void StepDoor(double now)

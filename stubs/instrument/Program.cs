@@ -1147,9 +1147,7 @@ namespace InstrumentStandIn
                 {
                     var (_, row, col) = Device.ParseWell(a[0]);
                     if (dev.Door != 0) return "Return value=3"; // the door is not closed
-                    // The stage carries the well under the camera, as MoveToWell under the optics ("Stage Moving").
-                    dev.MoveUntil = Device.Now() + 0.5 + 0.1 * (Math.Abs(row - Math.Max(dev.CameraRow, 0)) + Math.Abs(col - dev.CameraCol));
-                    dev.CameraRow = row; dev.CameraCol = col;
+                    dev.MoveCameraTo(row, col, Device.Now()); // "Stage Moving", as MoveToWell
                     return "Return value=0";
                 }
                 case "acquirewellimage":
