@@ -404,6 +404,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 proc.Exited += (sender, e) => inbox.Post(HighchartsManagerMsg.HighchartsExited);
                 // A null Data value marks the end of the stream. The output handler ignores null.
                 proc.OutputDataReceived += (sender, e) => inbox.Post(HighchartsManagerMsg.NewGotHighchartsOutput(e.Data));
+                proc.ErrorDataReceived += (sender, e) => inbox.Post(HighchartsManagerMsg.NewGotHighchartsOutput(e.Data));
                 if(!proc.Start())
                 {
                   Highcharts.log.Error<Unit>(new PrintfFormat<Unit,Unit,string,Unit>("Failed to start highcharts executable"));
@@ -419,6 +420,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                     // Reading output can only begin after Start, and must begin before output
                     // lines can be delivered.
                     proc.BeginOutputReadLine();
+                    proc.BeginErrorReadLine();
                     // Records the new process in the info file so that a later start, or a later
                     // killHighcharts call, can kill it.
                     Private.writeHighchartsInfo(state._highchartsInfoPath, proc);
