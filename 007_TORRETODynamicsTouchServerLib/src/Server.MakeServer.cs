@@ -171,7 +171,7 @@ akka.persistence.snapshot-store.sql {{ connection-string = ""Data Source={db}"",
                 Suave.Filters.pathScan(
                     new PrintfFormat<FSharpFunc<string, WebPart>, Unit, string, WebPart, string>("/reports/%s"),
                     FuncConvert.FromFunc((string filename) => downloadReport(log, filename))),
-                compose(compose(compose(Suave.Filters.POST, Suave.Filters.path("/cuvettes")), parseCuvettes(cuvettes)), Suave.Successful.OK("Received cuvettes.")),
+                compose(compose(Suave.Filters.POST, Suave.Filters.path("/cuvettes")), parseCuvettes(cuvettes)),
                 compose(compose(Suave.Filters.POST, Suave.Filters.path("/preset")), parsePreset(presets)),
                 Suave.Filters.pathScan(
                     new PrintfFormat<FSharpFunc<Tuple<int, int, string, string, string>, WebPart>, Unit, string, WebPart, Tuple<int, int, string, string, string>>("/datamanagement/%d/%d/%s/%s/%s"),

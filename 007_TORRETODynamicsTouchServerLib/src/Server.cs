@@ -113,11 +113,11 @@ namespace TORRETO.DynamicsTouch.ServerLib
         // Cuvettes input endpoint
         internal static WebPart parseCuvettes(CuvetteActors cuvetteActors) =>
             FuncConvert.FromFunc((HttpContext x) => asyncBuilder.Delay(FuncConvert.FromFunc((Unit unit) =>
-                asyncBuilder.Bind(
-                    asyncBuilder.TryWith(
+                asyncBuilder.TryWith(
+                    asyncBuilder.Bind(
                         asyncBuilder.Delay(new ReceiveCuvettes(cuvetteActors, x)),
-                        FuncConvert.FromFunc((Exception ex) => asyncBuilder.Zero())),
-                    FuncConvert.FromFunc((Unit done) => asyncBuilder.Return(FSharpOption<HttpContext>.Some(x)))))));
+                        FuncConvert.FromFunc((Unit done) => Suave.Successful.OK("Received cuvettes.").Invoke(x))),
+                    FuncConvert.FromFunc((Exception ex) => badRequest(x, ex))))));
 
         internal static WebPart parsePreset(PresetActors presetActors) =>
             FuncConvert.FromFunc((HttpContext x) => asyncBuilder.Delay(FuncConvert.FromFunc((Unit unit) =>

@@ -222,6 +222,13 @@ namespace TORRETO.Tests.Server
         }
 
         [Fact]
+        public async Task CuvetteUploadAnswers400ToABodyThatIsNoCuvettes()
+        {
+            var response = await server.http.PostAsync("cuvettes", new ByteArrayContent(Encoding.UTF8.GetBytes("not cuvettes")));
+            Assert.Equal(400, (int)response.StatusCode);
+        }
+
+        [Fact]
         public async Task PresetUploadAddsThePresetToThePresetStore()
         {
             using var client = await server.connect();
