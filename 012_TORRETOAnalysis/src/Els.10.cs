@@ -44,9 +44,15 @@ namespace TORRETO.Analysis
           configLogger.Error($"Error reading config: {ex}\n\tusing defaults: {defaultConfiguration}");
           Interlocked.Exchange(ref elsConfigValue, defaultConfiguration);
           // The message is written beside the config so the failure can be seen outside the log.
-          // If this write throws, the exception leaves loadConfig after config has already been
-          // set to defaults.
-          File.WriteAllText(Path.Combine(configPath, "dynamics_els_config_error"), ex.Message);
+          // If this write throws, the failure is logged and config stays at defaults.
+          try
+          {
+            File.WriteAllText(Path.Combine(configPath, "dynamics_els_config_error"), ex.Message);
+          }
+          catch (Exception writeEx)
+          {
+            configLogger.Error($"Error writing config error file: {writeEx}");
+          }
         }
       }
 
