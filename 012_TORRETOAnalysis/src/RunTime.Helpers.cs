@@ -52,7 +52,7 @@ namespace TORRETO.Analysis
         /// All scans of the plate at one temperature.
         /// </summary>
         public static FSharpOption<double> calculateFixedTemperatureSeconds(FSharpFunc<double, bool> isValueValid, RunTimeParameters expParams) =>
-            valid(isValueValid, expParams.OnePlateSeconds);
+            valid(isValueValid, expParams._numScans * (expParams.OnePlateSeconds + expParams.ScansWaitSeconds));
 
         /// <summary>
         /// Plate reads at each temperature step from the start to the end; None without an ending
@@ -70,7 +70,7 @@ namespace TORRETO.Analysis
             if (expParams._endingTemperature == null || expParams._deltaTPerScan == null)
                 return null;
             double reads = Math.Max(1.0, Math.Ceiling(Math.Abs(expParams._endingTemperature.Value - expParams._startingTemperature) / expParams._deltaTPerScan.Value));
-            return valid(isValueValid, reads * expParams.OnePlateSeconds);
+            return valid(isValueValid, reads * expParams._numScans * (expParams.OnePlateSeconds + expParams.ScansWaitSeconds));
         }
     }
 

@@ -493,9 +493,9 @@ namespace TORRETO.Analysis
                 {
                     var @this = this;
                     // Each well costs its measurement time plus a fixed 10 s, the same value as
-                    // OneWellSeconds. The scan wait is then added once per scan.
+                    // OneWellSeconds. Scan count and scan wait are applied by the callers.
                     var num = this._numWells * (@this.OneWellMeasurementsSeconds + 10.0);
-                    var num2 = this._numScans * (num + @this.ScansWaitSeconds);
+                    var num2 = num;
                     return num2;
                 }
             }
@@ -620,8 +620,7 @@ namespace TORRETO.Analysis
             var num7 = expParams.OnePlateSeconds + num4 + num6;
             var numScans = (double)expParams._numScans;
             // The wait between scans is counted numScans - 1 times here, because there is no wait
-            // after the last scan. OnePlateSeconds already includes the scan wait once per scan,
-            // so the total includes both.
+            // after the last scan. OnePlateSeconds covers one plate read of one scan only.
             var num8 = numScans * num7 + (numScans - 1.0) * expParams.ScansWaitSeconds;
             FSharpOption<double> fsharpOption2;
 

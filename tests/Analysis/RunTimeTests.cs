@@ -65,5 +65,25 @@ namespace TORRETO.Tests.Analysis
                 RunTime.calculateContinuousRampSecondsCpp(ps, &seconds);
             Assert.Equal(expected, seconds);
         }
+
+        [Theory]
+        [InlineData("fixed", 144)]
+        [InlineData("discrete", 135)]
+        [InlineData("continuous", 288)]
+        public unsafe void RunTimeCountsEachScanOnce(string mode, int expected)
+        {
+            // Two scans 1 min apart, one well of one 2 s acquisition: 12 s per plate read. Fixed is
+            // 2 x (12 + 60) s; a discrete ramp from 20 to 40 degC in steps of 10 is
+            // 2 x (3 x 12 s + 2 x 0.83 s) + 60 s; a continuous one is 2 reads of the fixed time.
+            var ps = new RunTime.RunTimeParameters(2, 1, 1, 1, 2.0, 0.0, 1.0, 20.0, 40.0, 10.0, 0, 0, 0);
+            int seconds = 0;
+            if (mode == "fixed")
+                RunTime.calculateFixedTemperatureSecondsCpp(ps, &seconds);
+            else if (mode == "discrete")
+                RunTime.calculateDiscreteIncrementSecondsCpp(ps, &seconds);
+            else
+                RunTime.calculateContinuousRampSecondsCpp(ps, &seconds);
+            Assert.Equal(expected, seconds);
+        }
     }
 }
