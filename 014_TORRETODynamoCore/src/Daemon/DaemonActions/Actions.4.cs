@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using static Akkling.ActorRefs;
@@ -68,7 +69,7 @@ namespace TORRETO.DynamoCore.Daemon.DaemonActions
             /// Utility function that parses floats and returns an option
             internal static FSharpOption<double> parseFloat(string s)
             {
-                if (double.TryParse(s, out var value))
+                if (double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var value))
                 {
                     return FSharpOption<double>.Some(MeasurementUnits.addUnits(value));
                 }
