@@ -121,6 +121,7 @@ namespace TORRETO.DynamoCore.Daemon
             }
             return false;
           }
+          return false;
         }
         return obj == null;
       }
@@ -165,6 +166,7 @@ namespace TORRETO.DynamoCore.Daemon
               return DaemonTypes.EqualsTempCtrlInfo(this, obj, (IEqualityComparer) null);
             return false;
           }
+          return false;
         }
         return obj == null;
       }
