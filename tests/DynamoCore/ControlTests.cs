@@ -82,6 +82,29 @@ namespace TORRETO.Tests.DynamoCore
         }
 
         [Fact]
+        public void SetTemperatureSendsAndReadsDotDecimalsUnderACommaCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using var inst = new Instrument("control-temperature-culture", Internal.LockoutType.ControlCommand,
+                    (_, line) => line.StartsWith("SetTemperature") ? "Success=1\r\nTemperature Set=25.5" : "");
+                var temperature = InstrumentActions.Implementations.TemperatureDefault.Make(inst.Lockout, inst.Control, 0, null).Value;
+
+                var result = inst.Run(temperature.SetTemperatureAndRampRate(25.5, 0.5));
+
+                Assert.Equal(25.5, Assert.IsType<Types.ActionResult<double>.Success>(result).Item);
+                Assert.Contains("SetTemperature 0 25.5 0.5", inst.Lines);
+                Assert.Equal(25.5, Actions.Internal.parseFloat("25.5").Value);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void SetLaserPowerSendsAFractionAndReturnsPercent()
         {
             using var inst = new Instrument("control-laser", Internal.LockoutType.ControlCommand,

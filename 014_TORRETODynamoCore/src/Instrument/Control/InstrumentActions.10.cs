@@ -204,7 +204,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 {
                     // Two arguments are formatted into the command text: crs as a double and crt
                     // as a uint.
-                    string command = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, System.Tuple<double, uint>>("StartNoFieldMeasurement %P() %P()", new object[] { parameters.intervalLength, parameters.numIntervals }, null));
+                    string command = PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, System.Tuple<string, uint>>("StartNoFieldMeasurement %P() %P()", new object[] { System.Convert.ToString(parameters.intervalLength, System.Globalization.CultureInfo.InvariantCulture), parameters.numIntervals }, null));
                     // Order matters here. The start command goes out through ctc only after the
                     // collection actor has confirmed it started. The frequencies are read only
                     // after that command succeeds, so a failed command never produces a cancel

@@ -42,7 +42,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
                 // Written from IPressurizationSystemActions: the high resolution pressure bias.
                 DaemonActions.Types.Action<Unit> InstrumentActions.IPressurizationSystemActions.SetHiResBias(double bias) =>
-                    implementCmdAction(instControl, daemon, $"SetHiResBias {bias}",
+                    implementCmdAction(instControl, daemon, FormattableString.Invariant($"SetHiResBias {bias}"),
                                        FSharpFunc<string, FSharpResult<Unit, string>>.FromConverter(s => FSharpResult<Unit, string>.NewOk(null)));
 
                 /// <summary>

@@ -157,7 +157,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // "SetAttenuation 0.5". ParseLevelSet multiplies the reply by 100, so a
                     // set-and-read round trip is in the same units as the argument.
                     return implementCmdAction<double>((instControl), (daemon),
-                        PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, double>("SetAttenuation %P()", new object[] { MeasurementUnits.stripUnits(level * 0.01) }, null)),
+                        PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, string>("SetAttenuation %P()", new object[] { Convert.ToString(MeasurementUnits.stripUnits(level * 0.01), System.Globalization.CultureInfo.InvariantCulture) }, null)),
                         ParseLevelSet.Instance);
                 }
 
@@ -427,7 +427,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     {
                         return Types.Action<Unit>.NewError(Types.ActionError.NewCommandError($"Analog output {output} does not exist"));
                     }
-                    return implementCmdAction<Unit>(instControl, daemon, $"SetAnalogOutput {output} {value}", IgnoreToOk<string, string>.Instance);
+                    return implementCmdAction<Unit>(instControl, daemon, FormattableString.Invariant($"SetAnalogOutput {output} {value}"), IgnoreToOk<string, string>.Instance);
                 }
 
                 Types.Action<Unit> IBackPanelOutputActions.SetInjectOut(bool value)

@@ -57,7 +57,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                     // by 100 before sending: 50 becomes "SetLaserPower 0.5".
                     return implementCmdAction(instControl,
                         daemon,
-                        $"SetLaserPower {power / 100}",
+                        FormattableString.Invariant($"SetLaserPower {power / 100}"),
                         FuncConvert.FromFunc<string, FSharpResult<double, string>>(results =>
                         {
                             // The reply is split into key/value results and the value under
@@ -248,7 +248,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 {
                     return implementCmdAction(instControl,
                         daemon,
-                        $"SetPercentLaserPower {power * .01}",
+                        FormattableString.Invariant($"SetPercentLaserPower {power * .01}"),
                         FuncConvert.FromFunc<string, FSharpResult<double, string>>(res =>
                         {
                             // This reads the same reply key as the NanoStar, "PercentPower Set",
@@ -303,7 +303,7 @@ namespace TORRETO.DynamoCore.Instrument.Control{
                 {
                     return implementCmdAction(instControl,
                         daemon,
-                        $"SetLaserPower {power * .01}",
+                        FormattableString.Invariant($"SetLaserPower {power * .01}"),
                         FuncConvert.FromFunc<string, FSharpResult<double, string>>(res =>
                         {
                             // This model reports the accepted power under "Value Set" instead of

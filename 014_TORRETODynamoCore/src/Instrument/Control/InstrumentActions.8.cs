@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using Akka.Actor;
 using FsToolkit.ErrorHandling;
 using Microsoft.FSharp.Core;
@@ -393,10 +394,9 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 }
                 
                 /// <summary>
-                /// The three values are appended with StringBuilder.Append, so their text form
-                /// follows the current culture; for example index 1, 25.5 and 0.5 give
-                /// "SetTemperature 1 25.5 0.5" under an invariant-style culture, but a
-                /// comma-decimal culture would emit "25,5".
+                /// The three values are formatted with the invariant culture before being appended;
+                /// for example index 1, 25.5 and 0.5 give "SetTemperature 1 25.5 0.5" whatever
+                /// the current culture is.
                 /// </summary>
                 internal DaemonActions.Types.Action<double> setTemperature<a, b, c>(a index, b temperature, c rampRate)
                 {
@@ -405,11 +405,11 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // 25 is only the initial capacity; the builder grows if the numbers make the
                     // command longer.
                     StringBuilder sb = new StringBuilder("SetTemperature ",25);
-                    sb.Append(index);
+                    sb.Append(Convert.ToString(index, CultureInfo.InvariantCulture));
                     sb.Append(" ");
-                    sb.Append(temperature);
+                    sb.Append(Convert.ToString(temperature, CultureInfo.InvariantCulture));
                     sb.Append(" ");
-                    sb.Append(rampRate);
+                    sb.Append(Convert.ToString(rampRate, CultureInfo.InvariantCulture));
                     string command = sb.ToString();
                     FSharpFunc<string, FSharpOption<double>> parse = ParseTemperature.Instance;
                     // The reply key comes from setTempResultStr, set per instrument, so different
@@ -476,7 +476,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 // reports as set.
                 DaemonActions.Types.Action<double> ICorrelatorActions.SetIntegrationTime(double time)
                 {
-                    return InstrumentActions.Implementations.implementCmdAction(instControl, daemon, $"SetIntegrationTime {time}", new FloatValueResult(ParseFloatValue.Instance));
+                    return InstrumentActions.Implementations.implementCmdAction(instControl, daemon, FormattableString.Invariant($"SetIntegrationTime {time}"), new FloatValueResult(ParseFloatValue.Instance));
                 }
                 DaemonActions.Types.Action<bool> ICorrelatorActions.RestartIntegration()
                 {

@@ -168,7 +168,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // Frequency info is read only after StartMeasurement succeeds. The command
                     // carries the duration first, then the run count.
                     return RunActions.bindAction<Unit, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(new GetFrequencies(@this, collAct), runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                        new PrintfFormat<string, Unit, string, string, Tuple<double, uint>>("StartMeasurement %P() %P()", new object[] { parameters.intervalLength, parameters.numIntervals }, null))));
+                        new PrintfFormat<string, Unit, string, string, Tuple<string, uint>>("StartMeasurement %P() %P()", new object[] { Convert.ToString(parameters.intervalLength, System.Globalization.CultureInfo.InvariantCulture), parameters.numIntervals }, null))));
                 }
             }
             [Serializable]
@@ -237,14 +237,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
                         ElsFieldMode.ConstantVoltage constantVoltage = (ElsFieldMode.ConstantVoltage)fieldMode;
                         double voltageAmplitude = constantVoltage._voltageAmplitude;
                         fieldStep = RunActions.bindAction<Unit, Unit>(VoltageSet.Instance, runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                            new PrintfFormat<string, Unit, string, string, double>("SetEFieldVoltage %P()", new object[] { voltageAmplitude }, null))));
+                            new PrintfFormat<string, Unit, string, string, string>("SetEFieldVoltage %P()", new object[] { Convert.ToString(voltageAmplitude, System.Globalization.CultureInfo.InvariantCulture) }, null))));
                     }
                     else
                     {
                         ElsFieldMode.ConstantCurrent constantCurrent = (ElsFieldMode.ConstantCurrent)fieldMode;
                         double currentAmplitude = constantCurrent._currentAmplitude;
                         fieldStep = RunActions.bindAction<Unit, Unit>(CurrentSet.Instance, runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                            new PrintfFormat<string, Unit, string, string, double>("SetEFieldCurrent %P()", new object[] { currentAmplitude }, null))));
+                            new PrintfFormat<string, Unit, string, string, string>("SetEFieldCurrent %P()", new object[] { Convert.ToString(currentAmplitude, System.Globalization.CultureInfo.InvariantCulture) }, null))));
                     }
                     // StartMeasurement is sent only after the field amplitude command has
                     // completed.
@@ -273,7 +273,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // instrument rejects it, the field mode and start commands are never sent.
                     return RunActions.bindAction<Unit, Tuple<ElsFrequencyInfo, FSharpFunc<Unit, Unit>>>(
                     new SetFieldModeCommand(@this, parameters, collAct), runElsCommand(@this, PrintfModule.PrintFormatToStringThen<string>(
-                    new PrintfFormat<string, Unit, string, string, double>("SetEFieldSwitchingFrequency %P()", new object[] { parameters.eFieldFrequency }, null))));
+                    new PrintfFormat<string, Unit, string, string, string>("SetEFieldSwitchingFrequency %P()", new object[] { Convert.ToString(parameters.eFieldFrequency, System.Globalization.CultureInfo.InvariantCulture) }, null))));
                 }
             }
             [Serializable]
