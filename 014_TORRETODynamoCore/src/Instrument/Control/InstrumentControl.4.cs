@@ -179,7 +179,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             }
 
             [Serializable]
-            internal sealed class ApplyNewRefs : FSharpFunc<Unit, ActionBase<State, SimpleExtra>>
+            internal sealed partial class ApplyNewRefs : FSharpFunc<Unit, ActionBase<State, SimpleExtra>>
             {
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)] public Parameters ps;
 
