@@ -1193,6 +1193,15 @@ public static partial class ExportActor
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, "Network path not found");
                     result = ExportActor.ExportResult.NetworkPathNotFound;
                 }
+                else if (e2 is UnauthorizedAccessException ex5)
+                {
+                    string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, UnauthorizedAccessException>("access to location denied: %P()", new object[]
+                    {
+                        ex5
+                    }, null));
+                    LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
+                    result = ExportActor.ExportResult.UnauthorizedAccess;
+                }
                 else
                 {
                     string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, Exception>("Got unknown error: %P()", new object[]
@@ -1448,7 +1457,7 @@ public static partial class ExportActor
                 string path = Path.Combine(this.info.path, "PermissionCheck.tmp");
                 // An empty file is enough to prove write access. A refusal here surfaces as an
                 // exception, for example UnauthorizedAccessException, which catchExportErrors
-                // reports as UnknownError because it has no case of its own.
+                // reports as UnauthorizedAccess.
                 File.WriteAllBytes(path, new byte[0]);
                 // The probe is deleted straight away, so a successful check leaves the folder as
                 // it was. If this delete throws, Valid is not returned.
