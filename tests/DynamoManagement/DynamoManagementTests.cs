@@ -81,6 +81,16 @@ namespace TORRETO.Tests.DynamoManagement
         }
 
         [Fact]
+        public void Export_setting_change_is_published()
+        {
+            string path = Path.Combine(dir, "Server.config");
+            var settings = ExportSettingsActor.start(sys, Probe<ExportActor.ExportActorMsg>(out _), DynamoConfig.FromXml(path), path);
+            Assert.False(Subscribe(settings.subscriptionManager, out var inbox).SizeAsDiameter);
+            settings.actor.Tell(new ExportSettingsActor.ExportSettingsActorMsg.SizeAsDiameter(true), ActorRefs.NoSender);
+            Assert.True(((ExportSettings)inbox.Receive(Wait)).SizeAsDiameter);
+        }
+
+        [Fact]
         public void Temperature_setting_change_is_published_and_saved()
         {
             string path = Path.Combine(dir, "Server.config");

@@ -160,6 +160,7 @@ public static partial class ExportSettingsActor
                     // Saving runs after every message, including ones that set a value it already
                     // had.
                     saveConfig();
+                    publisher.Tell(config.ExportSettings, Akka.Actor.ActorRefs.NoSender);
                     // Recursing with the same config and path keeps the actor's state in this one
                     // mutable object rather than in a new value per message.
                     return handleMessages(ctx, publisher, export, config, path);
