@@ -1019,7 +1019,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     // This writes with the same pattern the loader parses, so sub-second precision
                     // and DateTime.Kind are dropped. A record that is saved and reloaded therefore
                     // compares equal only when its timestamp had whole seconds.
-                    experimentInfo.Timestamp = value.ToString("yyyyMMddTHHmmss");
+                    experimentInfo.Timestamp = value.ToString("yyyyMMddTHHmmss", global::System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 MeasurementUserParameters userParameters = props.userParameters;
