@@ -45,9 +45,10 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers {
              */
             public static InstrumentConstants.SlsConstants extractSlsConstants(Dynamo.ProtocolBuffers.Instrument.Instrument instrument)
             {
-                // The scattering angle is read from ScatteringAngle, which makeInstrument always
-                // writes as 90, not from SlsAngle.
-                var scatteringAngle = MeasurementUnits.addUnits(instrument.ScatteringAngle);
+                // The scattering angle is read from SlsAngle; a stored 0 means "unset" and falls
+                // back to ScatteringAngle, which makeInstrument always writes as 90.
+                var scatteringAngle = MeasurementUnits.addUnits(
+                    instrument.SlsAngle != 0 ? instrument.SlsAngle : instrument.ScatteringAngle);
                 // A stored limit of 0 means "unset" and falls back to a per-model default, e.g. a
                 // Nanostar2 message with limit 0 reads back as 10.0 and any other model as 11.35.
                 // A genuine limit of exactly 0 therefore cannot survive a round trip.
