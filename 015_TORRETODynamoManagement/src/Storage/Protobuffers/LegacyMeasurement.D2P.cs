@@ -21,7 +21,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 var inst = new PbLegacyMeasurement();
                 // Seconds resolution with no time zone, so sub-second parts and the DateTime kind
                 // are lost; the reader must parse the same pattern.
-                inst.Timestamp = meas.timestamp.ToString("yyyyMMddTHHmmss");
+                inst.Timestamp = meas.timestamp.ToString("yyyyMMddTHHmmss", System.Globalization.CultureInfo.InvariantCulture);
 
                 inst.DlsAcquisitions.Add(
                     ListModule.Map(

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using DomainDlsAcquisition = TORRETO.DynamoCore.Common.Measurements.DlsAcquisition;
@@ -21,7 +22,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 var inst = new PbMeasurement();
                 // Must stay in step with the pattern the reader parses, or stored timestamps will
                 // no longer load.
-                inst.Timestamp = meas.timestamp.ToString("yyyyMMddTHHmmss");
+                inst.Timestamp = meas.timestamp.ToString("yyyyMMddTHHmmss", CultureInfo.InvariantCulture);
                 // These results are always written, whereas the fields further down are written
                 // only when their option is present.
                 inst.CumulantsResults = CalculatedResult.D2P.makeCumulantsResult(meas.cumulants);
