@@ -298,8 +298,8 @@ public static partial class D2P {
 public static TORRETO.Dynamo.ProtocolBuffers.Readings.DlsAcquisition makeAcquisition(TORRETO.DynamoCore.Instrument.InstrumentConstants.FirmwareVersions @firmwareVersions, TORRETO.DynamoCore.Common.Measurements.DlsAcquisition acq) {
     TORRETO.Dynamo.ProtocolBuffers.Readings.DlsAcquisition protoObj;
     var obj = new TORRETO.Dynamo.ProtocolBuffers.Readings.DlsAcquisition();
-    // DateTime.ToString with a custom pattern still uses the current culture's calendar.
-    obj.Timestamp = acq.timestamp.ToString("yyyyMMddTHHmmss");
+    // DateTime.ToString with a custom pattern still uses the culture's calendar, so the invariant culture is given.
+    obj.Timestamp = acq.timestamp.ToString("yyyyMMddTHHmmss", global::System.Globalization.CultureInfo.InvariantCulture);
     obj.InstrumentState = Instrument.D2P.makeInstState(acq.instState, @firmwareVersions, 0);
     obj.AutoAttenFailed = acq.autoAttenFailed;
     protoObj = obj;
