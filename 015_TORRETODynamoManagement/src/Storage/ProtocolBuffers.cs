@@ -137,7 +137,7 @@ namespace TORRETO.Dynamo.Management.Storage
         // stored in LiteDB database
         public static InstrumentState extractInstrumentState(TORRETO.Dynamo.ProtocolBuffers.Instrument.InstrumentState instState)
         {
-            var temperature = addUnits(instState.TemperatureSetPoint);
+            var temperature = addUnits(instState.Temperature);
             var tempSetPoint = addUnits(instState.TemperatureSetPoint);
             var laserPower = addUnits(instState.LaserPower);
             var dlsAcqPeriod = addUnits(instState.DlsAcqPeriod);
