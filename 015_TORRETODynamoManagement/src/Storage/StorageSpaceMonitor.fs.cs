@@ -29,8 +29,8 @@ namespace TORRETO.Dynamo.Management.Storage {
 
       /// <summary>
       /// Matches a drive to the experiments folder by comparing the drive name with the folder's
-      /// path root, ordinal and case-sensitive. For example "C:\" matches a folder under "C:\", but
-      /// "c:\" does not.
+      /// path root, ordinal and case-insensitive. For example "C:\" matches a folder under "C:\" or
+      /// "c:\".
       /// </summary>
       [Serializable]
       internal sealed class IsExperimentsDrive : FSharpFunc<DriveInfo, bool> {
@@ -42,7 +42,7 @@ namespace TORRETO.Dynamo.Management.Storage {
         }
 
         public override bool Invoke(DriveInfo drive) {
-          return string.Equals(drive.Name, Path.GetPathRoot(experimentsFolder));
+          return string.Equals(drive.Name, Path.GetPathRoot(experimentsFolder), StringComparison.OrdinalIgnoreCase);
         }
       }
 
