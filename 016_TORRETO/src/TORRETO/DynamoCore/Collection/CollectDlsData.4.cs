@@ -163,10 +163,10 @@ namespace TORRETO.DynamoCore.Collection
                                     // attenuation level 100.0, with the attempt count raised by
                                     // one.
                                     var newAutoLevelingFinalState = new AutoLevelingFinalState(0.0, 100.0, autoLevelingFinalState.noOfAAReset + 1);
-                                    // The method recurses with the raised count, so it keeps
-                                    // resetting until the count reaches 3 and never returns an Ok
-                                    // result.
-                                    return resetRoutineForAutoLeveling(ctx, laser, attenuator, newAutoLevelingFinalState);
+                                    // One reset is made per call; the raised count is returned so
+                                    // the next call knows how many attempts were made.
+                                    return WAkka.EventSourced.actor.Return<FSharpResult<AutoLevelingFinalState, string>, EventSourcedExtra<NoSnapshotExtra>>(
+                                        FSharpResult<AutoLevelingFinalState, string>.NewOk(newAutoLevelingFinalState));
                                 }),
                                 persistResult(ctx, ActionsCommon.Private.runAction("set attenuation level", resetAttenuation, unitResultOf(resetAttenuation))));
                         }),
