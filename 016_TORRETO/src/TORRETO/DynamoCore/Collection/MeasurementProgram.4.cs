@@ -22,7 +22,7 @@ namespace TORRETO.DynamoCore.Collection
                 log.Info("Done Collecting measurements");
 
                 var finalSettings = makePostCollectionSettings(parameters);
-                // With no post-collection settings, monitoring is left running and nothing further
+                // With no post-collection settings, monitoring is stopped and nothing further
                 // happens.
                 if (finalSettings.Length > 0)
                 {
@@ -33,7 +33,7 @@ namespace TORRETO.DynamoCore.Collection
                         bindBase(setPostCollectionSettings(wfActions, finalSettings),
                             wfActions.StopMonitoringStateAll()));
                 }
-                return WAkka.EventSourced.actor.Zero<EsExtra>();
+                return wfActions.StopMonitoringStateAll();
             }
 
             internal static EsAction acCollectAndFinish(
