@@ -375,7 +375,7 @@ public static partial class PlateMeasurementProgram
                                     // Only the lock state is monitored again, and the old target
                                     // is not included. This lets later target changes proceed
                                     // without tripping the monitor.
-                                    return wfActions.StopMonitoringState(
+                                    return wfActions.StartMonitoringState(WorkflowTypes.WorkflowErrorType.StateChangeError,
                                         FSharpList<InstrumentSettings.StateElement>.Cons(
                                             InstrumentSettings.StateElement.NewTemperatureLocked(
                                                 true),
