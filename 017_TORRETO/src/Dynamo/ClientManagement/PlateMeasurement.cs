@@ -135,6 +135,8 @@ public static partial class PlateMeasurement
         {
             string eM = matchValue.ErrorValue;
             Private.logger.Error($"Failed to start experiment saving actor: {eM}");
+            ps.stop.Invoke(null);
+            savingStatusPs.stop.Invoke(null);
 
             // The detailed failure goes only to the log. The client gets a generic message that
             // names the file path.
@@ -198,6 +200,8 @@ public static partial class PlateMeasurement
         if (File.Exists(expFilePath))
         {
             Private.logger.Error($"Experiment file {expFilePath} already exists.");
+            ps.stop.Invoke(null);
+            savingStatusPs.stop.Invoke(null);
             validateFileExists = FSharpResult<Unit, string>.NewError("Experiment file already exists, please choose a different name or delete the existing file.");
         }
         else
