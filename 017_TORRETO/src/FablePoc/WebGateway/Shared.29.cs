@@ -690,7 +690,7 @@ namespace TORRETO.FablePoc.WebGateway {
             double voltage2 = obj._voltage;
             // Same three-way test as for current, written as one expression: smaller gives -1,
             // larger 1, equal 0, anything else (NaN) goes to the generic comparison.
-            return voltage1 >= voltage2 ? (voltage1 <= voltage2 ? (voltage1 == voltage2 ? 0 : HashCompare.GenericComparisonWithComparerIntrinsic<double>(genericComparer2, voltage1, voltage2)) : 1) : -1;
+            return voltage1 < voltage2 ? -1 : (voltage1 > voltage2 ? 1 : (voltage1 == voltage2 ? 0 : HashCompare.GenericComparisonWithComparerIntrinsic<double>(genericComparer2, voltage1, voltage2)));
           }
           return 1;
         }
@@ -727,7 +727,7 @@ namespace TORRETO.FablePoc.WebGateway {
               return num1;
             double voltage1 = this._voltage;
             double voltage2 = obj1._voltage;
-            return voltage1 >= voltage2 ? (voltage1 <= voltage2 ? (voltage1 == voltage2 ? 0 : HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, voltage1, voltage2)) : 1) : -1;
+            return voltage1 < voltage2 ? -1 : (voltage1 > voltage2 ? 1 : (voltage1 == voltage2 ? 0 : HashCompare.GenericComparisonWithComparerIntrinsic<double>(comp, voltage1, voltage2)));
           }
           return 1;
         }
