@@ -49,13 +49,13 @@ namespace TORRETO.FablePoc.WebGateway
     }
 
     /// <summary>
-    /// Same field order as bmf, but an earlier result n is passed in. A positive n is returned at
-    /// once. A zero or negative n does not stop the walk, and the fields are compared again from
+    /// Same field order as bmf, but an earlier result n is passed in. A non-zero n is returned at
+    /// once. A zero n does not stop the walk, and the fields are compared again from
     /// bxm.
     /// </summary>
     internal static int bmh(ExportSettings @this, ExportSettings objTemp, int n, Unit unitVar)
     {
-      if (n > 0)
+      if (n != 0)
         return n;
       bool b1 = @this.bxm;
       bool b2 = objTemp.bxm;
