@@ -204,7 +204,7 @@ namespace TORRETO.FsUtilities
 
     /// <summary>
     /// Final step of the controller loop. It does not call ReceiveLoop again, so messages posted
-    /// after Dispose are never handled.
+    /// after Dispose are never broadcast; only Subscribe still gets a reply.
     /// </summary>
     internal static FSharpAsync<Unit> HandleDispose<msg>(FSharpOption<FSharpFunc<Unit, Unit>> onDisposed, FSharpMailboxProcessor<Internal.ObservableMsg<msg>> inbox, Internal.ObservableState<msg> state)
     {
@@ -214,8 +214,43 @@ namespace TORRETO.FsUtilities
       // The cleanup callback runs only if one was supplied. It runs on the agent thread, after the
       // Stop messages have been posted.
       OptionModule.Iterate<FSharpFunc<Unit, Unit>>(MulticastObservable.InvokeUnitFunc.Instance, onDisposed);
-      // Returns an empty async, which ends the agent body.
-      return ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(MulticastObservable.ZeroAsyncFunc.Instance);
+      // Continues with a loop that only answers Subscribe, so a late subscriber is not left waiting.
+      return MulticastObservable.DrainAfterDispose<msg>(inbox, state.nextIdCounter);
+    }
+
+    private static FSharpAsync<Unit> DrainAfterDispose<msg>(FSharpMailboxProcessor<Internal.ObservableMsg<msg>> inbox, int nextId)
+    {
+      FSharpAsync<Internal.ObservableMsg<msg>> computation = inbox.Receive(null);
+      FSharpFunc<Internal.ObservableMsg<msg>, FSharpAsync<Unit>> binder = new MulticastObservable.DisposedMsgHandler<msg>(inbox, nextId);
+      return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(computation, binder);
+    }
+
+    /// <summary>
+    /// Handles messages after Dispose: Subscribe is answered with a fresh id, everything else is
+    /// dropped.
+    /// </summary>
+    [Serializable]
+    internal sealed class DisposedMsgHandler<msg> : FSharpFunc<Internal.ObservableMsg<msg>, FSharpAsync<Unit>>
+    {
+      public FSharpMailboxProcessor<Internal.ObservableMsg<msg>> inbox;
+
+      public int nextId;
+
+      internal DisposedMsgHandler(FSharpMailboxProcessor<Internal.ObservableMsg<msg>> inbox, int nextId)
+      {
+        this.inbox = inbox;
+        this.nextId = nextId;
+      }
+
+      public override FSharpAsync<Unit> Invoke(Internal.ObservableMsg<msg> _arg1)
+      {
+        if (_arg1.Tag == 0)
+        {
+          ((Internal.ObservableMsg<msg>.Subscribe)_arg1).item2.Reply(this.nextId);
+          return MulticastObservable.DrainAfterDispose<msg>(this.inbox, this.nextId + 1);
+        }
+        return MulticastObservable.DrainAfterDispose<msg>(this.inbox, this.nextId);
+      }
     }
 
     /// <summary>

@@ -285,11 +285,12 @@ namespace TORRETO.FsUtilities
         {
           Private.Msg<msg>.Stop stop = (Private.Msg<msg>.Stop)message;
           FSharpAsyncReplyChannel<Unit> item4 = stop.item;
-          // Stop does not call OnCompleted on anyone. Observers simply stop receiving events once
-          // the loop ends.
+          // Stop does not call OnCompleted on anyone. Observers simply stop receiving events after
+          // it.
           item4.Reply(null);
-          // Returning a finished computation instead of RunAgentLoop is what terminates the agent.
-          return AsyncPrimitives.MakeAsync<Unit>(SynchronousObservable.SuccessReturn.Instance);
+          // Continues with a loop that only answers Subscribe and Unsubscribe, so a late subscriber
+          // is not left waiting.
+          return SynchronousObservable.DrainAfterStop<msg>(inbox, state.nextIndex);
         }
         Private.Msg<msg>.Next next = (Private.Msg<msg>.Next)message;
         FSharpAsyncReplyChannel<Unit> replyChannel = next.item2;
@@ -1405,6 +1406,27 @@ namespace TORRETO.FsUtilities
     internal static FSharpAsync<Unit> RunAgentLoop<msg>(FSharpMailboxProcessor<SynchronousObservable.Private.Msg<msg>> inbox, SynchronousObservable.Private.State<msg> state)
     {
       return ExtraTopLevelOperators.DefaultAsyncBuilder.Delay<Unit>(new SynchronousObservable.ReceiveLoop<msg>(inbox, state));
+    }
+
+    /// <summary>
+    /// The loop after Stop: Subscribe gets a fresh id and Unsubscribe its reply, everything else is
+    /// dropped; no observer is kept or called.
+    /// </summary>
+    internal static FSharpAsync<Unit> DrainAfterStop<msg>(FSharpMailboxProcessor<SynchronousObservable.Private.Msg<msg>> inbox, int nextIndex)
+    {
+      return ExtraTopLevelOperators.DefaultAsyncBuilder.Bind(inbox.Receive(null), FSharpFunc<SynchronousObservable.Private.Msg<msg>, FSharpAsync<Unit>>.FromConverter(message =>
+      {
+        if (message.IsSubscribe)
+        {
+          ((Private.Msg<msg>.Subscribe)message).item2.Reply(nextIndex);
+          return SynchronousObservable.DrainAfterStop<msg>(inbox, nextIndex + 1);
+        }
+        if (message.IsUnsubscribe)
+        {
+          ((Private.Msg<msg>.Unsubscribe)message).item2.Reply(null);
+        }
+        return SynchronousObservable.DrainAfterStop<msg>(inbox, nextIndex);
+      }));
     }
   }
 }

@@ -194,6 +194,25 @@ namespace TORRETO.Tests.FsUtilities
             Assert.True(disposed.Wait(5000));
             Assert.False(a.Got.TryTake(out _, 200));
         }
+
+        [Fact]
+        public void Multicast_SubscribeAfterDispose_Returns()
+        {
+            var c = new MulticastObservable.Controller<int>(null);
+            c.Dispose();
+            var subscribe = System.Threading.Tasks.Task.Run(() => c.Observable.Subscribe(new Obs<int>()));
+            Assert.True(subscribe.Wait(5000));
+            subscribe.Result.Dispose();
+        }
+
+        [Fact]
+        public void Synchronous_SubscribeAfterDispose_Returns()
+        {
+            var c = new SynchronousObservable.Controller<int>();
+            c.Dispose();
+            var subscribe = System.Threading.Tasks.Task.Run(() => c.Observable.Subscribe(new Obs<int>()).Dispose());
+            Assert.True(subscribe.Wait(5000));
+        }
     }
 
     public class FileSystemTests
