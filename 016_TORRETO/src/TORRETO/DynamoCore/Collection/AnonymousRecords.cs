@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the F# anonymous records ({| a: ..; b: .. |}) that the files read
+    /// Written new: the F# anonymous records ({| a: ..; b: .. |}) that the files read
     /// under their compiled names (et, wk, wl, wj, ags, Pair) and no file declares. Fields are in
     /// the alphabetical order of the F# record; equality, hash and ordering are structural over
     /// the fields in that order.

@@ -6,7 +6,7 @@ using static Akkling.ActorRefs;
 namespace TORRETO.DynamoCore.Collection;
 
 /// <summary>
-/// Written new (issue 10) from its callers (waitForData): tells the pressurization collection,
+/// Written new from its callers (waitForData): tells the pressurization collection,
 /// when one runs, that a part of the measurement is done.
 /// </summary>
 internal static partial class CollectMeasurement

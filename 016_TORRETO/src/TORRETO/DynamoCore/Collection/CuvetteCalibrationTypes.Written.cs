@@ -1,7 +1,7 @@
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the calibration records' fields under the names their readers use
+    /// Written new: the calibration records' fields under the names their readers use
     /// (the obfuscated bmg ... bms in field order, and the names of other versions).
     /// </summary>
     public static partial class CuvetteCalibrationTypes
@@ -27,7 +27,7 @@ namespace TORRETO.DynamoCore.Collection
     public static partial class CuvetteCalibrationProgram
     {
         /// <summary>
-        /// Written new (issue 10) from its caller (program): the instrument state a cuvette
+        /// Written new from its caller (program): the instrument state a cuvette
         /// calibration collects in: the laser on at the calibration temperature.
         /// </summary>
         internal static Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings> makeSettings(CuvetteCalibrationTypes.CalibrationParameters parameters) =>

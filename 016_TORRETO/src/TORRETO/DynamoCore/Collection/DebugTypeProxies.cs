@@ -1,4 +1,4 @@
-// Written new (issue 10): the debugger views that the case attributes name and no file declares.
+// Written new: the debugger views that the case attributes name and no file declares.
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 

@@ -115,7 +115,7 @@ namespace TORRETO.DynamoCore.Collection
         }
 
         /// <summary>
-        /// Written new (issue 10) from its callers (the programs start monitoring the state
+        /// Written new from its callers (the programs start monitoring the state
         /// elements of the settings they set): the state element a setting is read back as; None
         /// for settings the instrument state does not report (write-only ones, SetOnly, the auto
         /// attenuation mode, the lights and heaters, a dither bound to measurements).

@@ -11,7 +11,7 @@ using ElsParameters = TORRETO.DynamoCore.Common.UserParameters.ElsParameters;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the MeasurementProgram pieces its files use and no file has.
+    /// Written new: the MeasurementProgram pieces its files use and no file has.
     /// </summary>
     public static partial class MeasurementProgram
     {

@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the record fields of MeasurementTypes under the names the
+    /// Written new: the record fields of MeasurementTypes under the names the
     /// obfuscated readers use (bje ... bkh, in field order).
     /// </summary>
     public static partial class MeasurementTypes
@@ -56,7 +56,7 @@ namespace TORRETO.DynamoCore.Collection
 
 namespace TORRETO.DynamoCore.Collection
 {
-    /// <summary>Written new (issue 10): the ElsCollectionResults comparison helpers its CompareTo calls.</summary>
+    /// <summary>Written new: the ElsCollectionResults comparison helpers its CompareTo calls.</summary>
     public static partial class MeasurementTypes
     {
         internal static int CompareElsCollectionResultsRest(ElsCollectionResults a, ElsCollectionResults b, Microsoft.FSharp.Core.Unit _) =>

@@ -14,7 +14,7 @@ using Position = TORRETO.DynamoCore.Instrument.PlateTypes.Position;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the plate measurement program's functions and closure halves that
+    /// Written new: the plate measurement program's functions and closure halves that
     /// its pieces call and no piece has. The plate is measured scan by scan (numberOfScans), each
     /// scan well by well (wellsParameters: move, set laser and attenuation, measure), each well
     /// numberOfMeasurements times; temperature ramps repeat the scans per temperature step.

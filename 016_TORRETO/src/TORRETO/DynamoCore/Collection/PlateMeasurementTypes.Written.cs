@@ -67,7 +67,7 @@ namespace TORRETO.DynamoCore.Collection
 {
     public static partial class PlateMeasurementTypes
     {
-        /// <summary>Written new (issue 10): the record fields under the other names its readers use
+        /// <summary>Written new: the record fields under the other names its readers use
         /// (bht ... bhx = fields 0 ... 4; settings and userParams = userParameters).</summary>
         public sealed partial class PlateMeasurementParameters
         {

@@ -14,7 +14,7 @@ using StateUpdate = TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the StateMonitor pieces that its files use and no file declares.
+    /// Written new: the StateMonitor pieces that its files use and no file declares.
     /// </summary>
     internal static partial class StateMonitor
     {

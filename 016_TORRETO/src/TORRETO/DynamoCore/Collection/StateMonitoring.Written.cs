@@ -5,7 +5,7 @@ using static WAkka.EventSourced;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10): the bodies of the StateMonitoring closures whose Invoke no file has.
+    /// Written new: the bodies of the StateMonitoring closures whose Invoke no file has.
     /// </summary>
     internal static partial class StateMonitoring
     {

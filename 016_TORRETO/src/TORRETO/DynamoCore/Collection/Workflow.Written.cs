@@ -18,7 +18,7 @@ using StateUpdate = TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate;
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10) from its callers (MeasurementWorkflow.start, the other workflows'
+    /// Written new from its callers (MeasurementWorkflow.start, the other workflows'
     /// start functions, 017 ClientManagement): runs one workflow. The runner actor starts a state
     /// monitor for the workflow and the program (an event-sourced actor running the program's
     /// action on a Context whose termination receiver is the runner). Every collection the

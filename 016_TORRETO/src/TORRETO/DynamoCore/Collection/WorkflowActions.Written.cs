@@ -13,7 +13,7 @@ namespace TORRETO.DynamoCore.Collection
     internal static partial class WorkflowActions
     {
         /// <summary>
-        /// Written new (issue 10) from its callers (the workflows' start functions wrap each
+        /// Written new from its callers (the workflows' start functions wrap each
         /// Context in it): the workflow actions of a program, each the module function of the
         /// step run on the workflow's Context.
         /// </summary>

@@ -9,7 +9,7 @@ namespace TORRETO.DynamoCore.Collection
     public static partial class WorkflowTypes
     {
         /// <summary>
-        /// Written new (issue 10): runs a simple action as one persisted step of the workflow
+        /// Written new: runs a simple action as one persisted step of the workflow
         /// (its result is written to the journal and replayed on recovery); a rejected write ends
         /// the workflow with PersistentRejection (PersistActionBinder / PersistResultHandler).
         /// </summary>
@@ -21,7 +21,7 @@ namespace TORRETO.DynamoCore.Collection
 
 
         /// <summary>
-        /// Written new (issue 10): the Context fields under the other names its readers use
+        /// Written new: the Context fields under the other names its readers use
         /// (the obfuscated bgo ... bgu in field order, and the names of other versions).
         /// </summary>
         internal sealed partial class Context<wfResult>
@@ -54,7 +54,7 @@ namespace TORRETO.DynamoCore.Collection
         internal partial class WorkflowErrorType
         {
             /// <summary>
-            /// Written new (issue 10): the case numbers of the union (the F# compiled Tags class),
+            /// Written new: the case numbers of the union (the F# compiled Tags class),
             /// which PlateMeasurementWorkflow and PlateQuickMeasurementWorkflow switch on.
             /// </summary>
             internal static class Tags

@@ -10,7 +10,7 @@ using UnitAction = WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.U
 namespace TORRETO.DynamoCore.Collection
 {
     /// <summary>
-    /// Written new (issue 10) from their caller (017 ClientManagement's start hooks): the start
+    /// Written new from their caller (017 ClientManagement's start hooks): the start
     /// functions of the workflows other than the DLS measurement (MeasurementWorkflow.start), each
     /// running its program and calculations through Workflow.runWorkflow, the way
     /// MeasurementWorkflow.start does. A cancel ends each of them with WorkflowCancelled (as the conductivity workflow's own closures do).
