@@ -5,7 +5,7 @@
 // It plays a ZetaStar: the main daemon (ZetaStarNeon, type 41) on --port P and, chained through
 // "Next Command Port", the Dls (5), WAR (27), OS (29) and, with --atlas, Atlas (24) daemons on
 // P+1..P+4; each daemon's data stream is on P+5..P+9 ("Data Port"). All on 127.0.0.1.
-// With --plate it plays a plate reader instead (014 WPRDef, InstrumentActions.11): the main daemon
+// With --plate it plays a plate reader instead (014 WPRDef, InstrumentActions.SystemDefaults): the main daemon
 // WPRControl (type 42: laser, attenuation), then PR (42: stage, motor door, temperature), Dls, OS
 // and Camera (23: lights, camera moves, well images as task slices whose system id is the image's
 // job number).
