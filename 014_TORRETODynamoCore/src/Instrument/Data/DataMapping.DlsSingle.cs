@@ -1,6 +1,6 @@
 // Written new for the build: the fields, constructor, ordering and hash of the single-daemon DLS
-// slice mapping (DataMapping.12.cs holds its equality only). Fields in the order DataMapping.5.cs
-// constructs it and DataMapping.12.cs compares it.
+// slice mapping (DataMapping.DlsSingleEquality.cs holds its equality only). Fields in the order DataMapping.SliceLookupAndDlsMapping.cs
+// constructs it and DataMapping.DlsSingleEquality.cs compares it.
 using System.Collections;
 using Microsoft.FSharp.Core;
 using DaemonType = TORRETO.DynamoCore.Daemon.DaemonTypes.DaemonType;

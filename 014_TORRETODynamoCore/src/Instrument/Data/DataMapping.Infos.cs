@@ -1,5 +1,5 @@
 // Written new for the build: the HPLC and HPLC Connect mapping-info records, and the constructor,
-// last three fields and equality/ordering of ElsMappingInfo (DataMapping.3.cs has its first
+// last three fields and equality/ordering of ElsMappingInfo (DataMapping.DlsMalsCameraInfo.cs has its first
 // fields), were not among the sources. Fields in the order their callers construct them and
 // under the names their readers use (dbf.. are the records' field names in the DataMapping pieces).
 using System;
