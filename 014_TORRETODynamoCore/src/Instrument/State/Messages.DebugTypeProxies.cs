@@ -1,6 +1,6 @@
 // Written new for the build: the debugger views named by the DebuggerTypeProxy attributes of the
-// Change cases in Messages.10.cs and Messages.11.cs (tags 43 to 66) were not among the sources
-// (Messages.12.cs holds the first half of FlowRate's). Same shape as the views in Messages.11.cs.
+// Change cases in Messages.ChangeCasesFlowRateToWellPosition.cs and Messages.PlateCasesAndFirstDebugTypeProxies.cs (tags 43 to 66) were not among the sources
+// (Messages.DebugTypeProxiesPowerButtonToFlowRate.cs holds the first half of FlowRate's). Same shape as the views in Messages.PlateCasesAndFirstDebugTypeProxies.cs.
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Core;
