@@ -5,7 +5,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 {
     /// <summary>
     /// The structural equality, ordering and hashing helpers that the Nanostar2Def.InstState and
-    /// InternalStateNeon members (Nanostar2Def.5.cs, .7.cs, .8.cs) hand on to but that no piece
+    /// InternalStateNeon members (Nanostar2Def.InstStateCompare.cs, .InstStateEqualsAndNeon.cs, .InternalStateDlsAndOs.cs) hand on to but that no piece
     /// writes. Each works on the record's fields in declaration order, starting after the fields
     /// its caller has already compared; ordering and equality use F# generic comparison / equality
     /// (ER equality, NaN = NaN, where no comparer is given), the hash mixes every field the way

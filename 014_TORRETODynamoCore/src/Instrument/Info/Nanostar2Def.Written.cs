@@ -14,7 +14,7 @@ using DaemonActions = TORRETO.DynamoCore.Daemon.DaemonActions;
 namespace TORRETO.DynamoCore.Instrument.Info
 {
     /// <summary>
-    /// Functions of Nanostar2Def that its pieces call (Nanostar2Def.2.cs, .9.cs) but that no piece
+    /// Functions of Nanostar2Def that its pieces call (Nanostar2Def.MonitorsAndActions.cs, .InternalStateWarAndMonitors.cs) but that no piece
     /// writes; written from those callers after ZetaStarDef's equivalents (the same Neon/Dls/OS/WAR
     /// daemon family).
     /// </summary>

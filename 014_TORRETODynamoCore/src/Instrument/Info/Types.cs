@@ -259,7 +259,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal override object[] Fields => new object[] { instrumentType, constants, capabilities, commands };
         }
 
-        /// <summary>What an instrument definition gets to build its command actions (InstrumentInfoActor.11).</summary>
+        /// <summary>What an instrument definition gets to build its command actions (InstrumentInfoActor.CommandActions).</summary>
         [Serializable]
         internal sealed class CommandActionsArgs
         {

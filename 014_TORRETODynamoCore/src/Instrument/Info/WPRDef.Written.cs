@@ -134,7 +134,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
 
         /// <summary>
         /// The state monitors (WPRConfig.StateMonitors, with the WPRControl daemon found): the
-        /// WPRControl stream is required, then the getMonitorsPrMainCtl chain (WPRDef.2.cs).
+        /// WPRControl stream is required, then the getMonitorsPrMainCtl chain (WPRDef.MonitorsAndActions.cs).
         /// </summary>
         internal static FSharpResult<FSharpList<MonitorsWrapper>, Types.ConfigError> bkj(
             FSharpMap<DaemonType, IActorRef<ControlMsg>> daemons,
@@ -165,7 +165,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         }
 
         /// <summary>
-        /// The command actions (get3Actions, WPRDef.2.cs): the defaults with the plate reader's
+        /// The command actions (get3Actions, WPRDef.MonitorsAndActions.cs): the defaults with the plate reader's
         /// laser and attenuation on WPRControl, the Dls correlator, and, where their daemon is
         /// present, the temperature, stage and motor door of the PR daemon (whose state holds
         /// them) and the Camera daemon's camera.

@@ -22,7 +22,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
     /// <summary>
     /// Reads the frequency of DDS channel <paramref name="index"/> (0 or 1) of the Neon daemon
     /// ("GetDDSFrequency i", reply "DDS Frequency=&lt;Hz&gt;"). Called by the constants chain
-    /// (ZetaStarDef.5.cs) but written nowhere; the electrode distance is derived from the two values.
+    /// (ZetaStarDef.ResolveControlsAndElsConstants.cs) but written nowhere; the electrode distance is derived from the two values.
     /// </summary>
     internal static DaemonActionTypes.Action<double> getDdsFrequency(IActorRef<ControlMsg> daemon, int index)
     {

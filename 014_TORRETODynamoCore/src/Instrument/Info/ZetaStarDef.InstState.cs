@@ -1,9 +1,9 @@
 namespace TORRETO.DynamoCore.Instrument.Info
 {
     /// <summary>
-    /// The storage of ZetaStarDef.InstState: its constructor (ZetaStarDef.8.cs) and readers
-    /// (ZetaStarDef.2/.7/.8/.9/.10.cs, ZetaStarDef.cs) use these 49 fields, which no piece declares
-    /// (ZetaStarDef.7.cs declares a different, unused set).
+    /// The storage of ZetaStarDef.InstState: its constructor (ZetaStarDef.InstStateConstructor.cs) and readers
+    /// (ZetaStarDef.InstStateHashAndNeonCompare/.InstStateFieldsAndAngleSteps/.InstStateConstructor/.InstStateUpdate/.InstStateInterfacesAndNeon.cs, ZetaStarDef.cs) use these 49 fields, which no piece declares
+    /// (ZetaStarDef.InstStateFieldsAndAngleSteps.cs declares a different, unused set).
     /// </summary>
     internal static partial class ZetaStarDef
     {

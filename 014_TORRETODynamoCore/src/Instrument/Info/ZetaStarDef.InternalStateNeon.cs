@@ -8,21 +8,21 @@ using AutoAttenuationState = TORRETO.DynamoCore.Instrument.State.Messages.AutoAt
 namespace TORRETO.DynamoCore.Instrument.Info
 {
     /// <summary>
-    /// The members of ZetaStarDef.InternalStateNeon that its declaration (ZetaStarDef.10.cs)
+    /// The members of ZetaStarDef.InternalStateNeon that its declaration (ZetaStarDef.InstStateInterfacesAndNeon.cs)
     /// lists but no piece writes: the state elements (each update copies the record with one
     /// field replaced; the minimum temperature without N2 and the default N2 pressure limit are
     /// the fixed 20 of the other Neon states) and the structural equality, hashing and ordering
-    /// that hand on to the helpers in ZetaStarDef.2.cs / ZetaStarDef.3.cs.
+    /// that hand on to the helpers in ZetaStarDef.InstStateHashAndNeonCompare.cs / ZetaStarDef.HashesAndMonitors.cs.
     /// </summary>
     internal static partial class ZetaStarDef
     {
-        // The record mapping lets the "%+A" ToString of ZetaStarDef.10.cs print the record instead
+        // The record mapping lets the "%+A" ToString of ZetaStarDef.InstStateInterfacesAndNeon.cs print the record instead
         // of calling itself.
         [CompilationMapping(SourceConstructFlags.RecordType | SourceConstructFlags.NonPublicRepresentation)]
         internal sealed partial class InternalStateNeon
         {
             /// <summary>
-            /// The start state of monitorsNeon (ZetaStarDef.3.cs), with the same values as
+            /// The start state of monitorsNeon (ZetaStarDef.HashesAndMonitors.cs), with the same values as
             /// Nanostar2Def.InternalStateNeon.Default (N2 limit 20, port 9004, collection and USB
             /// export on); the DLS angle starts Normal, no electrode is known, the alarm output
             /// is not switchable until the daemon says otherwise.
