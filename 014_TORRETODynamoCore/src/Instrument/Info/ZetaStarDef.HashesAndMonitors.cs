@@ -414,7 +414,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
         [CompilationMapping(SourceConstructFlags.Value)]
         internal static Types.IInstrumentConfig zetaStar
         {
-            // This returns the module-level value configInstance (ZetaStarDef.12.cs), so every
+            // This returns the module-level value configInstance (ZetaStarDef.ParameterMonitorsAndConfig.cs), so every
             // read yields that same stored value.
             get
             {
