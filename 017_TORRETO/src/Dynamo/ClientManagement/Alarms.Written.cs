@@ -8,8 +8,8 @@ namespace TORRETO.Dynamo.ClientManagement
   /// <summary>
   /// Written for the build: the alarms Dispatcher raises itself (firmware communication, stage
   /// moved during a collection) and the description closures of the daemon alarm table in
-  /// Alarms.2.cs were missing. The closures' texts are not known; each one describes its alarm by
-  /// name and the daemon that reported it.
+  /// Alarms.DaemonAlarmDescriptions.cs were missing. The closures' texts are not known; each one
+  /// describes its alarm by name and the daemon that reported it.
   /// </summary>
   internal static partial class Alarms
   {

@@ -53,8 +53,8 @@ namespace TORRETO.Dynamo.ClientManagement
 
     /// <summary>
     /// Written for the build. The router pieces call the module's functions both by their names
-    /// (Router.fsx.cs) and by the compiled short names (Router.4/.5); the short names forward to the
-    /// named ones. Missing were: the Evt cases with data, the instrument dispatchers' constructor
+    /// (Router.fsx.cs) and by the compiled short names (Router.ReceiveMessage.cs,
+    /// Router.Recovery.cs); the short names forward to the named ones. Missing were: the Evt cases with data, the instrument dispatchers' constructor
     /// and Stop, handleServerRequest (each store's requests), the test request, the workflow
     /// resume after recovery and start.
     /// </summary>
