@@ -8,8 +8,9 @@ namespace TORRETO.DynamoCore.Collection
     {
         /// <summary>
         /// Written new from its callers (Settings.TemperatureTargetWithLowN2TempCheck in
-        /// InstrumentSettings.3.cs, SetInstrumentState.getAction, PlateMeasurementProgram.6): the
-        /// temperature target with an optional ramp rate, set with a check for the low N2 reading.
+        /// InstrumentSettings.Settings.cs, SetInstrumentState.getAction,
+        /// PlateMeasurementProgram.TemperatureRampAndLock.cs): the temperature target with an
+        /// optional ramp rate, set with a check for the low N2 reading.
         /// </summary>
         [Serializable]
         [CompilationMapping(SourceConstructFlags.RecordType)]
@@ -45,8 +46,8 @@ namespace TORRETO.DynamoCore.Collection
 
         /// <summary>
         /// Written new: the equality and structural comparison members of the Settings union that
-        /// its declaration (InstrumentSettings.3.cs) lists and no piece has. Same case and equal
-        /// payload (under the comparer) is equal; ordering is CompareTo(Settings).
+        /// its declaration (InstrumentSettings.Settings.cs) lists and no piece has. Same case and
+        /// equal payload (under the comparer) is equal; ordering is CompareTo(Settings).
         /// </summary>
         public abstract partial class Settings
         {

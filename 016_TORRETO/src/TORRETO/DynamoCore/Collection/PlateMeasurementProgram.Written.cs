@@ -263,7 +263,8 @@ namespace TORRETO.DynamoCore.Collection
         }
 
         /// <summary>Moved from PlateMeasurementProgram.Temperature.cs (left out of the build): the
-        /// lock-progress callback waitForTempLockWithProgress (.6) hands to WaitForTempLock.</summary>
+        /// lock-progress callback waitForTempLockWithProgress
+        /// (PlateMeasurementProgram.TemperatureRampAndLock.cs) hands to WaitForTempLock.</summary>
         internal static partial class Temperature
         {
       /// <summary>
