@@ -821,8 +821,9 @@ namespace TORRETO.Dynamo.ReportGenerator
 
   public static partial class ReportTypes
   {
-    // Read by ReportTypes.10 and MolarMassModelOf: the report data (the ReportFields messages and
-    // the records above) carries none of these, so they are always absent.
+    // Read by ReportTypes.MeasurementGetters.cs and MolarMassModelOf: the report data (the
+    // ReportFields messages and the records above) carries none of these, so they are always
+    // absent.
     public sealed partial class MeasurementResult
     {
       public FSharpOption<double> RelativeResidual => null;
