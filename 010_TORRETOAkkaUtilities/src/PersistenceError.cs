@@ -25,8 +25,8 @@ namespace TORRETO.AkkaUtilities
                         logger.Error($"Persistence failure: {err}");
                         // The log entry is written before the handler runs.
                         onError.Invoke(err);
-                        // Each message is handled once and the behaviour is not looped, so the
-                        // actor reacts to only the first PersistFailed it receives.
+                        // Each message is handled once; the behaviour stays in place after
+                        // Ignore, so the actor reacts to every PersistFailed it receives.
                         return ActorEffect<PersistFailed>.Ignore;
                     })));
 

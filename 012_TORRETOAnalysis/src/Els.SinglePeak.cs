@@ -245,9 +245,9 @@ namespace TORRETO.Analysis
                         var centerFreq = initPs.w2;
 
                         var initPsRaw = new double[6];
-                        // Only the first amplitude is divided by amplitudeScale. The second
-                        // amplitude and the offset go in unscaled, yet the result is built from
-                        // the raw fitted values, so a1 comes back in the scaled units.
+                        // Only the first amplitude's starting value is divided by amplitudeScale;
+                        // the second amplitude and the offset start unscaled. The data are not
+                        // scaled, so the fitted a1 comes back in the data's units.
                         initPsRaw[0] = initPs.a1 / elsConfig.amplitudeScale;
                         // The starting width is raised to wMin if it falls below it. The lower
                         // bound for this slot is 10, so a wMin below 10 could still give a start
