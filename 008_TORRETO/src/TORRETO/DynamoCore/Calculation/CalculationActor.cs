@@ -88,7 +88,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                 public sealed override int GetHashCode()
                 {
-                    return this.GetHashCode((IEqualityComparer)LanguagePrimitives.GenericEqualityComparer);
+                    return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
                 }
 
                 public bool Equals(object obj, IEqualityComparer comp)
@@ -97,13 +97,13 @@ namespace TORRETO.DynamoCore.Calculation
                         return false;
                     else
                     {
-                        State obj1 = (State)obj;
-                        if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<CancellationTokenSource>(comp, this.cancelAll, obj1.cancelAll))
+                        State other = (State)obj;
+                        if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<CancellationTokenSource>(comp, this.cancelAll, other.cancelAll))
                             return false;
-                        else if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<IActorRef, CancellationTokenSource>>(comp, this.recvs, obj1.recvs))
+                        else if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<IActorRef, CancellationTokenSource>>(comp, this.recvs, other.recvs))
                             return false;
                         else
-                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<CalculationId, CancellationTokenSource>>(comp, this.calcs, obj1.calcs);
+                            return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<CalculationId, CancellationTokenSource>>(comp, this.calcs, other.calcs);
                     }
                 }
 
@@ -270,7 +270,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                 public sealed override int GetHashCode()
                 {
-                    return this.GetHashCode((IEqualityComparer)LanguagePrimitives.GenericEqualityComparer);
+                    return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
                 }
 
                 #endregion
@@ -331,9 +331,9 @@ namespace TORRETO.DynamoCore.Calculation
             /// </summary>
             internal static State handleStartCalc(Context ctx, State state, StartCalculation info)
             {
-                var p = info.calculation;
+                var calculation = info.calculation;
                 Tuple<State, IActorRef> started;
-                switch (p)
+                switch (calculation)
                 {
                     case Calculation.TestCalc testCalc:
                     {
@@ -361,8 +361,7 @@ namespace TORRETO.DynamoCore.Calculation
                                 FSharpFunc<CancellationToken, string>.FromConverter(cancel => 
                                         {
                                             calc.barrier.SignalAndWait(cancel);
-                                            string msg = calc.result;
-                                            throw new Exception(msg);
+                                            throw new Exception(calc.result);
                                         }
                         ));
 
@@ -375,8 +374,7 @@ namespace TORRETO.DynamoCore.Calculation
                     case Calculation.TestCrash testCrash:
                     {
                         var calc = testCrash.Item;
-                        var _msg = calc.result;
-                        throw new Exception(_msg);
+                        throw new Exception(calc.result);
                     }
                     case Calculation.CuvetteCalibration cuvetteCalibration:
                     {
@@ -405,7 +403,7 @@ namespace TORRETO.DynamoCore.Calculation
                     // wrapped as Ok.
                     default:
                     {
-                        var measurement = (Calculation.MeasurementCalculation) p;
+                        var measurement = (Calculation.MeasurementCalculation) calculation;
                         var calc = measurement.Item1;
                         var recv = measurement.Item2;
                         var newState = startCalc<object, FSharpResult<Measurement.MeasurementResults, CalculationError>>(
@@ -421,7 +419,7 @@ namespace TORRETO.DynamoCore.Calculation
 
                 // Watching the requester makes the actor receive Terminated when it stops, which
                 // drives CancelTerminated. Watching an already watched actor again is allowed.
-                var watched = ctx.Watch(started.Item2);
+                ctx.Watch(started.Item2);
                 return started.Item1;
             }
 
@@ -464,7 +462,7 @@ namespace TORRETO.DynamoCore.Calculation
                         log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, CalculationId>("Cancelling calculation %P()", new object[] { info }, null)));
                         var cancelledState = state.CancelCalc(info);
                         return BehaviorResult<State, TMsg>.NewNewBehavior(cancelledState, FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(
-                                    _msg1 => handleMessages<TMsg>(ctx, cancelledState, _msg1)));
+                                    nextMsg => handleMessages<TMsg>(ctx, cancelledState, nextMsg)));
                     }
                     // Stopping the actor triggers the stop hook registered in start, which cancels
                     // all running calculations.
@@ -481,7 +479,7 @@ namespace TORRETO.DynamoCore.Calculation
                         return BehaviorResult<State, TMsg>.NewNewBehavior(
                             startedState, 
                             FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(
-                                _msg1 => handleMessages<TMsg>(ctx, startedState, (object)_msg1)));
+                                nextMsg => handleMessages<TMsg>(ctx, startedState, nextMsg)));
                     }
                 }
                 // A finished calculation's id is dropped from the state so later Cancel messages
@@ -490,12 +488,12 @@ namespace TORRETO.DynamoCore.Calculation
                 {
                     log.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, CalcDone>("calculation done: %P()", new object[] { done }, null)));
                     var doneState = state.RemoveCalc(done.id);
-                    return BehaviorResult<State, TMsg>.NewNewBehavior(doneState, FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(_msg1 => handleMessages<TMsg>(ctx, doneState, _msg1)));
+                    return BehaviorResult<State, TMsg>.NewNewBehavior(doneState, FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(nextMsg => handleMessages<TMsg>(ctx, doneState, nextMsg)));
                 }
                 if (msg is Terminated terminated)
                 {
                     var terminatedState = state.CancelTerminated(terminated.ActorRef);
-                    return BehaviorResult<State, TMsg>.NewNewBehavior(terminatedState, FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(_msg1 => handleMessages<TMsg>(ctx, terminatedState, _msg1)));
+                    return BehaviorResult<State, TMsg>.NewNewBehavior(terminatedState, FSharpFunc<TMsg, BehaviorResult<State, TMsg>>.FromConverter(nextMsg => handleMessages<TMsg>(ctx, terminatedState, nextMsg)));
                 }
                 return BehaviorResult<State, TMsg>.NoChange;
             }
