@@ -106,9 +106,9 @@ namespace TORRETO.DynamoCore.Calculation
             object[] these = restFields(@this), those = restFields(obj);
             for (int i = 0; i < these.Length; i++)
             {
-                int num = HashCompare.GenericComparisonWithComparerIntrinsic(comp, these[i], those[i]);
-                if (num != 0)
-                    return num;
+                int order = HashCompare.GenericComparisonWithComparerIntrinsic(comp, these[i], those[i]);
+                if (order != 0)
+                    return order;
             }
             return 0;
         }

@@ -521,9 +521,9 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// <summary>
 			/// Returns the number of acquisitions in the data info, which is 0 for an empty array.
 			/// </summary>
-			public override int Invoke(ElsDataInfo _arg2)
+			public override int Invoke(ElsDataInfo data)
 			{
-				return _arg2.readings.Length;
+				return data.readings.Length;
 			}
 
 			internal static readonly AcquisitionCountFunc Instance = new AcquisitionCountFunc();
@@ -539,9 +539,9 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// <summary>
 			/// Yields None when acquisitionOrder is absent, otherwise the acquisition count.
 			/// </summary>
-			public override FSharpOption<int> Invoke(ElsInfo _arg1)
+			public override FSharpOption<int> Invoke(ElsInfo info)
 			{
-				return OptionModule.Map(AcquisitionCountFunc.Instance, _arg1.mobilityData);
+				return OptionModule.Map(AcquisitionCountFunc.Instance, info.mobilityData);
 			}
 
 			internal static readonly AcquisitionOrderCountFunc Instance = new AcquisitionOrderCountFunc();
@@ -656,9 +656,9 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// <summary>
 			/// ConstantVoltage maps to 0 and every other field mode maps to 1.
 			/// </summary>
-			public override int Invoke(ElsEFieldMode _arg4)
+			public override int Invoke(ElsEFieldMode mode)
 			{
-				if (_arg4 is ElsEFieldMode.ConstantVoltage)
+				if (mode is ElsEFieldMode.ConstantVoltage)
 				{
 					return 0;
 				}
@@ -675,10 +675,10 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			{
 			}
 
-			public override FSharpOption<int> Invoke(ElsInfo _arg3)
+			public override FSharpOption<int> Invoke(ElsInfo info)
 			{
 				// Yields None when no field mode is set.
-				return OptionModule.Map(FieldModeIndexFunc.Instance, _arg3.eFieldMode);
+				return OptionModule.Map(FieldModeIndexFunc.Instance, info.eFieldMode);
 			}
 
 			internal static readonly FieldModeFunc Instance = new FieldModeFunc();
@@ -691,10 +691,10 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			{
 			}
 
-			public override ZetaModel Invoke(ElsInfo _arg5)
+			public override ZetaModel Invoke(ElsInfo info)
 			{
 				// Any zeta potential model other than Smoluchowski or Huckel is reported as Henry.
-				return _arg5.parameters.zetaPotentialModel switch
+				return info.parameters.zetaPotentialModel switch
 				{
 					{ IsSmoluchowski: true } => ZetaModel.Smoluchowski, 
 					{ IsHuckel: true } => ZetaModel.Huckel, 
@@ -715,9 +715,9 @@ internal sealed class AcquisitionCountFunc : FSharpFunc<ElsDataInfo, int> {
 			/// <summary>
 			/// Converts the flag to 1 for set and 0 for clear.
 			/// </summary>
-			public override int Invoke(ElsInfo _arg6)
+			public override int Invoke(ElsInfo info)
 			{
-				if (_arg6.elsDetectorIsSaturated)
+				if (info.elsDetectorIsSaturated)
 				{
 					return 1;
 				}

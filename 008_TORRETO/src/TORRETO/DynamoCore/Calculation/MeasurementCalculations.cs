@@ -426,13 +426,13 @@ namespace TORRETO.DynamoCore.Calculation
 
                 // This is a plain mean over readings. With no readings each bin divides by zero
                 // and becomes NaN.
-                double num = readings.Length;
+                double readingCount = readings.Length;
 
                 for (int i = 0; i < avgPos.Length; i++)
-                    avgPos[i] /= num;
+                    avgPos[i] /= readingCount;
 
                 for (int i = 0; i < avgNeg.Length; i++)
-                    avgNeg[i] /= num;
+                    avgNeg[i] /= readingCount;
 
                 return new Tuple<double[], double[]>(avgPos, avgNeg);
             }
