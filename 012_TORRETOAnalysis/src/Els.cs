@@ -97,9 +97,9 @@ namespace TORRETO.Analysis
       ce<double, double, double, double, double, double, double> initPs,
       Unit unitVar0)
     {
-      // No fit was run, so the flag is false and the fit object is null. Callers must not
+      // No fit was run, so fixedCenter is false and the fit object is null. Callers must not
       // dereference the fit object in this result.
-      bool flag = false;
+      bool fixedCenter = false;
       IFitResult fitResult = null;
       double amplitude1;
       // When ls is set, the estimates are in squared form. The amplitude becomes lMax·2a²/(π·b²);
@@ -136,7 +136,6 @@ namespace TORRETO.Analysis
       // The second peak sits at the centre frequency itself, which matches the fixed position used
       // by the dual fit.
       double position2 = center;
-      double scale = lMax;
       double offset;
       if (Private.elsConfig.ls)
         offset = initPs.d * initPs.d;
@@ -144,7 +143,7 @@ namespace TORRETO.Analysis
         offset = initPs.d;
       // The offset is scaled by lMax in the same way as the amplitudes, so all of them are in the
       // units of the unnormalised data.
-      return FSharpResult<PeakFitResult, FitError>.NewOk(PeakFitResult.NewDual(new DualPeakFitResult(flag, fitResult, amplitude1, position1, width1, amplitude2, width2, position2, scale * offset)));
+      return FSharpResult<PeakFitResult, FitError>.NewOk(PeakFitResult.NewDual(new DualPeakFitResult(fixedCenter, fitResult, amplitude1, position1, width1, amplitude2, width2, position2, lMax * offset)));
     }
 
     internal static FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> checkAmplitude(
@@ -245,12 +244,12 @@ namespace TORRETO.Analysis
       // residual (SSE) and the R².
       if (res.Tag != 1)
       {
-        Private.SinglePeak.FitParameters item1 = res.ResultValue.Item1;
+        Private.SinglePeak.FitParameters peakParams = res.ResultValue.Item1;
         IFitResult fitResult = res.ResultValue.Item2;
         return PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<Private.SinglePeak.FitParameters, double, double, double>>("Ok: (%P(), shift = %P() SSE = %P(), RSquared = %P())", new object[4]
         {
-          item1,
-          item1.tz - MeasurementUnits.stripUnits(center),
+          peakParams,
+          peakParams.tz - MeasurementUnits.stripUnits(center),
           fitResult.Residual,
           fitResult.RSquared
         }, null));
@@ -265,14 +264,14 @@ namespace TORRETO.Analysis
     {
       if (res.Tag != 1)
       {
-        Private.DualPeakFitParameters item1 = res.ResultValue.Item1;
+        Private.DualPeakFitParameters peakParams = res.ResultValue.Item1;
         IFitResult fitResult = res.ResultValue.Item2;
         // The shifts of both peak positions are given relative to the centre frequency, so a fixed
         // second peak shows a shift of 0.
-        ch<double, double> peakLocationsRelativeToCenter = new ch<double, double>(item1.tl - MeasurementUnits.stripUnits(center), item1.to - MeasurementUnits.stripUnits(center));
+        ch<double, double> peakLocationsRelativeToCenter = new ch<double, double>(peakParams.tl - MeasurementUnits.stripUnits(center), peakParams.to - MeasurementUnits.stripUnits(center));
         return PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<Private.DualPeakFitParameters, ch<double, double>, double, double>>("Ok: (%P(), shifts = %P(), SSE = %P(), RSquared = %P())", new object[4]
         {
-          item1,
+          peakParams,
           peakLocationsRelativeToCenter,
           fitResult.Residual,
           fitResult.RSquared
@@ -292,59 +291,58 @@ namespace TORRETO.Analysis
       ce<double, double, double, double, double, double, double> initPs,
       double[] logData)
     {
-      FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception> res1;
+      FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception> singleResult;
       // When lm is set, single-peak fitting is skipped and recorded as an error. The choice below
       // then falls to the dual result alone, or to FitFailed.
       if (!Private.elsConfig.lm)
-        res1 = Private.SinglePeak.fit(center, freqs, logData, new Private.SinglePeak.FitParameters(initPs.a1, initPs.b1, initPs.w1, initPs.d), FitSettings.FitIterations(fitSettings.onePeakMaxIterations, fitSettings.fitIterationsScaleFactor));
+        singleResult = Private.SinglePeak.fit(center, freqs, logData, new Private.SinglePeak.FitParameters(initPs.a1, initPs.b1, initPs.w1, initPs.d), FitSettings.FitIterations(fitSettings.onePeakMaxIterations, fitSettings.fitIterationsScaleFactor));
       else
-        res1 = FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception>.NewError(new Exception("Single peak is disabled"));
-      FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception> fsharpResult1 = res1;
+        singleResult = FSharpResult<Tuple<Private.SinglePeak.FitParameters, IFitResult>, Exception>.NewError(new Exception("Single peak is disabled"));
       // The dual fit starts from the same estimates, reshaped. Both amplitudes are divided by lu,
       // b1 is multiplied by lv, and the second peak's position is set to the stripped centre
       // frequency.
-      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> fsharpResult2 = Private.DualPeakSecondFixed.fit(freqs, logData, new Private.DualPeakFitParameters(initPs.a1 / Private.elsConfig.lu, initPs.b1 * Private.elsConfig.lv, initPs.w1, initPs.a2 / Private.elsConfig.lu, initPs.b2, MeasurementUnits.stripUnits(center), initPs.d), FitSettings.FitIterations(fitSettings.twoPeakMaxIterations, fitSettings.fitIterationsScaleFactor));
-      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> fsharpResult5;
-      if (fsharpResult2.Tag != 0)
+      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> dualFitResult = Private.DualPeakSecondFixed.fit(freqs, logData, new Private.DualPeakFitParameters(initPs.a1 / Private.elsConfig.lu, initPs.b1 * Private.elsConfig.lv, initPs.w1, initPs.a2 / Private.elsConfig.lu, initPs.b2, MeasurementUnits.stripUnits(center), initPs.d), FitSettings.FitIterations(fitSettings.twoPeakMaxIterations, fitSettings.fitIterationsScaleFactor));
+      FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception> dualResult;
+      if (dualFitResult.Tag != 0)
       {
-        fsharpResult5 = FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception>.NewError(fsharpResult2.ErrorValue);
+        dualResult = FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception>.NewError(dualFitResult.ErrorValue);
       }
       else
       {
-        Private.DualPeakFitParameters dualParams = fsharpResult2.ResultValue.Item1;
-        IFitResult dualFit = fsharpResult2.ResultValue.Item2;
+        Private.DualPeakFitParameters dualParams = dualFitResult.ResultValue.Item1;
+        IFitResult dualFit = dualFitResult.ResultValue.Item2;
         // The dual result is accepted only if it passes every check in a fixed chain: a1, b1, w1,
         // a2, b2, d, then amplitude. The first failure becomes the error, and the later checks
         // never run.
-        FSharpResult<Unit, Exception> fsharpResult4 = FsToolkit.ErrorHandling.Result.requireTrue<Exception>(new Exception("a1 saturated"), (100.0 - dualParams.tj) / 100.0 > 1E-05);
-        fsharpResult5 = fsharpResult4.Tag == 1 ? FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception>.NewError(fsharpResult4.ErrorValue) : checkB1Saturation(frequencies, data, center, lMax, dualParams, dualFit, fsharpResult4.ResultValue);
+        FSharpResult<Unit, Exception> a1Check = FsToolkit.ErrorHandling.Result.requireTrue<Exception>(new Exception("a1 saturated"), (100.0 - dualParams.tj) / 100.0 > 1E-05);
+        dualResult = a1Check.Tag == 1 ? FSharpResult<Tuple<Private.DualPeakFitParameters, IFitResult>, Exception>.NewError(a1Check.ErrorValue) : checkB1Saturation(frequencies, data, center, lMax, dualParams, dualFit, a1Check.ResultValue);
       }
       // Both attempts are logged before a result is chosen, with the same fit number on each line,
       // so the outcome and the reasons for it can be matched up in the log.
       logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<long, string>>("Fit %P(): Single peak result %P()", new object[2]
       {
         (object) Private.fitNum.Value,
-        (object) describeSinglePeakResult(center, fsharpResult1)
+        (object) describeSinglePeakResult(center, singleResult)
       }, null)));
       logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, Tuple<long, string>>("Fit %P(): Two peaks fixed result %P()", new object[2]
       {
         (object) Private.fitNum.Value,
-        (object) describeDualPeakResult(center, fsharpResult5)
+        (object) describeDualPeakResult(center, dualResult)
       }, null)));
       FSharpFunc<Private.DualPeakFitParameters, FSharpFunc<IFitResult, PeakFitResult>> constructPeakFitResult = new ax(lMax);
-      if (fsharpResult1.Tag == 0)
+      if (singleResult.Tag == 0)
       {
-        if (fsharpResult5.Tag == 0)
-          return jb<Private.DualPeakFitParameters, FitError>(lMax, fsharpResult1.ResultValue.Item1, fsharpResult1.ResultValue.Item2, fsharpResult5.ResultValue.Item1, fsharpResult5.ResultValue.Item2, constructPeakFitResult);
-        Private.SinglePeak.FitParameters singleParams = fsharpResult1.ResultValue.Item1;
-        IFitResult singleFit = fsharpResult1.ResultValue.Item2;
+        if (dualResult.Tag == 0)
+          return jb<Private.DualPeakFitParameters, FitError>(lMax, singleResult.ResultValue.Item1, singleResult.ResultValue.Item2, dualResult.ResultValue.Item1, dualResult.ResultValue.Item2, constructPeakFitResult);
+        Private.SinglePeak.FitParameters singleParams = singleResult.ResultValue.Item1;
+        IFitResult singleFit = singleResult.ResultValue.Item2;
         logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, long>("Fit %P(): chose SINGLE based on DUAL FIXED failure", new object[1]
         {
           (object) Private.fitNum.Value
         }, null)));
         return FSharpResult<PeakFitResult, FitError>.NewOk(iy(lMax, singleParams, singleFit));
       }
-      if (fsharpResult5.Tag != 0)
+      if (dualResult.Tag != 0)
       {
         logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, long>("Fit %P(): all failed", new object[1]
         {
@@ -354,8 +352,8 @@ namespace TORRETO.Analysis
         // logged above.
         return FSharpResult<PeakFitResult, FitError>.NewError(FitError.FitFailed);
       }
-      Private.DualPeakFitParameters chosenParams = fsharpResult5.ResultValue.Item1;
-      IFitResult chosenFit = fsharpResult5.ResultValue.Item2;
+      Private.DualPeakFitParameters chosenParams = dualResult.ResultValue.Item1;
+      IFitResult chosenFit = dualResult.ResultValue.Item2;
       logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, long>("Fit %P(): chose DUAL FIXED due to SINGLE failure", new object[1]
       {
         (object) Private.fitNum.Value
@@ -405,19 +403,18 @@ namespace TORRETO.Analysis
       // every fit fails.
       ce<double, double, double, double, double, double, double> initPs = Private.findInitialParams(center, freqs, normData, peaks);
       logger.Value.Debug(PrintfModule.PrintFormatToStringThen<string>(new PrintfFormat<string, Unit, string, string, ce<double, double, double, double, double, double, double>>("Initial parameters: %P()", new object[1] { initPs }, null)));
-      FSharpResult<Unit, FitError> fsharpResult;
+      FSharpResult<Unit, FitError> csvResult;
       // When ll is set, the frequencies, data and estimates are appended to a CSV file on every
       // call. This branch always yields Ok, so the fit goes ahead whether or not the file is
       // written.
       if (Private.elsConfig.ll)
       {
         File.AppendAllLines("C:\\ProgramData\\TORRETO\\DYNAMICS 8\\els-fit-info.csv", (IEnumerable<string>) new ar(freqs, dataSeq, initPs, 0, null));
-        fsharpResult = FSharpResult<Unit, FitError>.NewOk((Unit) null);
+        csvResult = FSharpResult<Unit, FitError>.NewOk((Unit) null);
       }
       else
-        fsharpResult = FSharpResult<Unit, FitError>.NewOk((Unit) null);
-      FSharpResult<Unit, FitError> unitVar0 = fsharpResult;
-      return unitVar0.Tag == 1 ? FSharpResult<PeakFitResult, FitError>.NewError(unitVar0.ErrorValue) : fitWithInitialParams(frequencies, fitSettings, data, center, freqs, lMax, normData, initPs, unitVar0.ResultValue);
+        csvResult = FSharpResult<Unit, FitError>.NewOk((Unit) null);
+      return csvResult.Tag == 1 ? FSharpResult<PeakFitResult, FitError>.NewError(csvResult.ErrorValue) : fitWithInitialParams(frequencies, fitSettings, data, center, freqs, lMax, normData, initPs, csvResult.ResultValue);
     }
   }
 }
