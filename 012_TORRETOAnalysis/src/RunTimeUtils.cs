@@ -459,7 +459,6 @@ namespace TORRETO.Analysis
             {
                 get
                 {
-                    var @this = this;
                     var a = this._numAcqs * this._acqTimeSec;
                     double b;
 
@@ -473,8 +472,8 @@ namespace TORRETO.Analysis
                         b = 0.0;
                     }
 
-                    var num = a + b;
-                    return (@this.MeasurementsWaitSeconds + num) * this._numMeasurements;
+                    var measurementSeconds = a + b;
+                    return (this.MeasurementsWaitSeconds + measurementSeconds) * this._numMeasurements;
                 }
             }
 
@@ -482,8 +481,7 @@ namespace TORRETO.Analysis
             {
                 get
                 {
-                    var @this = this;
-                    return @this.OneWellMeasurementsSeconds + 10.0;
+                    return this.OneWellMeasurementsSeconds + 10.0;
                 }
             }
 
@@ -491,12 +489,9 @@ namespace TORRETO.Analysis
             {
                 get
                 {
-                    var @this = this;
                     // Each well costs its measurement time plus a fixed 10 s, the same value as
                     // OneWellSeconds. Scan count and scan wait are applied by the callers.
-                    var num = this._numWells * (@this.OneWellMeasurementsSeconds + 10.0);
-                    var num2 = num;
-                    return num2;
+                    return this._numWells * (this.OneWellMeasurementsSeconds + 10.0);
                 }
             }
 
@@ -584,51 +579,49 @@ namespace TORRETO.Analysis
             }
 
             var option = fsharpOption;
-            double num2;
+            double partialStep;
 
             if (option != null)
             {
-                num2 = option.Value;
+                partialStep = option.Value;
             }
             else
             {
-                num2 = 0.0;
+                partialStep = 0.0;
             }
 
-            var num3 = num2;
             // Cost of one increment is a temperature-change term of deltaTPerScan * 0.083333 plus
             // one full plate read. The same 0.083333 factor is applied to the leftover partial
             // step.
             num = deltaTPerScan * 0.083333 + expParams.OnePlateSeconds;
-            var num4 = numIncrements * num;
-            double num5;
+            var incrementsSeconds = numIncrements * num;
+            double partialStepSeconds;
 
             // A partial final step is charged only when the remainder is positive. An exact
             // multiple, such as 20 to 40 in steps of 10, adds nothing here.
-            if (num3 > 0.0)
+            if (partialStep > 0.0)
             {
-                num5 = num3 * 0.083333 + expParams.OnePlateSeconds;
+                partialStepSeconds = partialStep * 0.083333 + expParams.OnePlateSeconds;
             }
             else
             {
-                num5 = 0.0;
+                partialStepSeconds = 0.0;
             }
 
-            var num6 = num5;
             // Total for one ramp pass is the initial plate read, then each whole increment, then
             // the optional partial step.
-            var num7 = expParams.OnePlateSeconds + num4 + num6;
+            var passSeconds = expParams.OnePlateSeconds + incrementsSeconds + partialStepSeconds;
             var numScans = (double)expParams._numScans;
             // The wait between scans is counted numScans - 1 times here, because there is no wait
             // after the last scan. OnePlateSeconds covers one plate read of one scan only.
-            var num8 = numScans * num7 + (numScans - 1.0) * expParams.ScansWaitSeconds;
+            var totalSeconds = numScans * passSeconds + (numScans - 1.0) * expParams.ScansWaitSeconds;
             FSharpOption<double> fsharpOption2;
 
             // The result is dropped to None when isValueValid rejects it. This lets the caller
             // filter out NaN or infinite totals, for example those produced by a zero step.
-            if (isValueValid.Invoke(num8))
+            if (isValueValid.Invoke(totalSeconds))
             {
-                fsharpOption2 = FSharpOption<double>.Some(num8);
+                fsharpOption2 = FSharpOption<double>.Some(totalSeconds);
             }
             else
             {
@@ -641,8 +634,7 @@ namespace TORRETO.Analysis
                 return null;
             }
 
-            var option2 = option;
-            return FSharpOption<double>.Some(option2.Value);
+            return FSharpOption<double>.Some(option.Value);
         }
 
         internal static FSharpOption<double> RunSecondsForRamp(FSharpFunc<double, bool> isValueValid,
@@ -651,12 +643,12 @@ namespace TORRETO.Analysis
             // Number of whole steps in the ramp. For example, start 20, end 45 and step 10 give
             // 2.5, which the cast truncates to 2 increments. A negative span counts the same as a
             // positive one because of Math.Abs.
-            var num = Math.Abs(endingTemperature - expParams._startingTemperature) / deltaTPerScan;
+            var steps = Math.Abs(endingTemperature - expParams._startingTemperature) / deltaTPerScan;
             FSharpOption<double> fsharpOption;
 
-            if (isValueValid.Invoke(num))
+            if (isValueValid.Invoke(steps))
             {
-                fsharpOption = FSharpOption<double>.Some(num);
+                fsharpOption = FSharpOption<double>.Some(steps);
             }
             else
             {
@@ -668,11 +660,10 @@ namespace TORRETO.Analysis
 
             if (option != null)
             {
-                var option2 = option;
-                num = option2.Value;
+                steps = option.Value;
                 // The cast truncates toward zero. A value above int range has no defined result,
                 // so isValueValid must reject such values first.
-                fsharpOption2 = FSharpOption<int>.Some((int)num);
+                fsharpOption2 = FSharpOption<int>.Some((int)steps);
             }
             else
             {
@@ -685,8 +676,7 @@ namespace TORRETO.Analysis
                 return null;
             }
 
-            var option4 = option3;
-            return RunSecondsForIncrements(isValueValid, expParams, endingTemperature, deltaTPerScan, option4.Value);
+            return RunSecondsForIncrements(isValueValid, expParams, endingTemperature, deltaTPerScan, option3.Value);
         }
     }
 }

@@ -19,7 +19,6 @@ public static partial class TemperatureUtils {
       // gives 28.8 min. If no wells are selected this is zero, and the division below then yields
       // infinity or NaN.
       double loopTime = timePerWell * (double) parameters._selectedWells;
-      FSharpOption<double> rampRateOption;
       // This is degrees per minute. For example, a step of 1 per scan over a 28.8 min loop gives
       // about 0.0347. The caller's validity check is the only guard against infinite, NaN or
       // negative rates.
@@ -30,15 +29,13 @@ public static partial class TemperatureUtils {
       if (isValueValid.Invoke(rampRate))
         validRampRate = new FSharpOption<double>(rampRate);
       else
-        validRampRate = (FSharpOption<double>) null;
-      rampRateOption = validRampRate;
+        validRampRate = null;
       // A null option is None in F#, so this check is the early exit for a rejected rate.
-      if (rampRateOption != null) {}
+      if (validRampRate != null) {}
       else
-        return (FSharpOption<TemperatureUtils.EstimateResults>) null;
-      FSharpOption<double> validatedRampRate = rampRateOption;
+        return null;
       // Loop count and total time are derived in gc from the same per-well and loop times, so
       // every result is in minutes.
-      return TemperatureUtils.gc(isValueValid, parameters, timePerWell, loopTime, validatedRampRate.Value);
+      return TemperatureUtils.gc(isValueValid, parameters, timePerWell, loopTime, validRampRate.Value);
     }
 }
