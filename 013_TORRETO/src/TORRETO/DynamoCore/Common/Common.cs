@@ -218,16 +218,16 @@ namespace TORRETO.DynamoCore.Common
         public static FSharpOption<double> interpolateSolventOffset(string solventName, double temperature, FSharpList<Common.SolventOffset> solventOffsets)
         {
           // The name filter keeps the entries in their original list order.
-          FSharpList<Common.SolventOffset> a = ListModule.Filter<Common.SolventOffset>(new Common.MatchesSolventName(solventName), solventOffsets);
+          FSharpList<Common.SolventOffset> matching = ListModule.Filter<Common.SolventOffset>(new Common.MatchesSolventName(solventName), solventOffsets);
 
           // In an F# list only the empty list has a null tail. This test is therefore true only
           // when no entry matched the name; a single match still goes on to interpolateOffsetAt.
-          if ((object)a.TailOrNull == null) {
+          if ((object)matching.TailOrNull == null) {
             // A null FSharpOption is None.
             return null;
           }
 
-          return Common.interpolateOffsetAt(temperature, a, null);
+          return Common.interpolateOffsetAt(temperature, matching, null);
         }
 
         /// <summary>

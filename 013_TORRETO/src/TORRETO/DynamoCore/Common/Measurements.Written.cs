@@ -90,7 +90,7 @@ namespace TORRETO.DynamoCore.Common
                 Tuple.Create(obj.dopplerShift, obj.mobilityGraphData, obj.shift, obj.width, obj.amplitude, obj.eFieldStrength));
 
         /// <summary>The i-th frequency of an ELS frequency set: start + i * increment.</summary>
-        internal static double frequencyAt(ElsFrequencies frequencies, int i) => frequencies._start + frequencies._increment * (double)i;
+        internal static double frequencyAt(ElsFrequencies frequencies, int i) => frequencies._start + frequencies._increment * i;
 
         public sealed partial class ElsFrequencies
         {

@@ -552,17 +552,17 @@ namespace TORRETO.DynamoCore.Common
           return false;
         bool sameIndex = this._daemonIndex == daemonConfig._daemonIndex;
         string ownConfig = this._config;
-        string b = daemonConfig._config;
-        bool flag1;
+        string otherConfig = daemonConfig._config;
+        bool sameConfig;
         // Two null configs are equal; a null config never equals a non-null one. String equality
         // here is ordinal, matching the ordinal ordering in CompareTo.
         if (ownConfig == null)
-          flag1 = b == null;
+          sameConfig = otherConfig == null;
         else
-          flag1 = ((object) ownConfig).Equals((object) b);
+          sameConfig = ((object) ownConfig).Equals((object) otherConfig);
         // The non-short-circuit & evaluates both flags; the result is true only when index and
         // config both match.
-        return sameIndex & flag1;
+        return sameIndex & sameConfig;
       }
     }
   }

@@ -125,12 +125,12 @@ namespace TORRETO.DynamoCore.Common
             {
               if (this is Container.CuvetteType cuvetteType1)
               {
-                SampleContainer.Container.CuvetteType option = (Container.CuvetteType)other;
-                return cuvetteType1.item.CompareTo((object)option.item, comp);
+                SampleContainer.Container.CuvetteType otherCuvette = (Container.CuvetteType)other;
+                return cuvetteType1.item.CompareTo((object)otherCuvette.item, comp);
               }
               Container.WellType wellType1 = (Container.WellType)this;
-              Container.WellType option1 = (Container.WellType)other;
-              return wellType1.item.CompareTo((object)option1.item, comp);
+              Container.WellType otherWell = (Container.WellType)other;
+              return wellType1.item.CompareTo((object)otherWell.item, comp);
             }
             else
               return num1 - num2;
@@ -174,10 +174,10 @@ namespace TORRETO.DynamoCore.Common
           // are never equal.
           if (obj is Container other)
           {
-            if (this is Container.CuvetteType cuvetteType1 && other is Container.CuvetteType option)
-              return ((IStructuralEquatable)cuvetteType1.item).Equals((object)option.item, comp);
-            if (this is Container.WellType wellType1 && other is Container.WellType option1)
-              return ((IStructuralEquatable)wellType1.item).Equals((object)option1.item, comp);
+            if (this is Container.CuvetteType cuvetteType1 && other is Container.CuvetteType otherCuvette)
+              return ((IStructuralEquatable)cuvetteType1.item).Equals((object)otherCuvette.item, comp);
+            if (this is Container.WellType wellType1 && other is Container.WellType otherWell)
+              return ((IStructuralEquatable)wellType1.item).Equals((object)otherWell.item, comp);
             return false;
           }
           return false;
