@@ -120,17 +120,17 @@ namespace TORRETO.DynamoCore.Collection{
 			/// </summary>
 			public override WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Microsoft.FSharp.Core.Unit _arg13){
 				var postCollectionSettings=Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewLaserEnabled(prevLaserState),Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Empty);
-				var performRestore=PlateQuickMeasurementProgram.ReturnUnitAfterRestore.Instance;
-				WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> _arg12;
+				var returnUnit=PlateQuickMeasurementProgram.ReturnUnitAfterRestore.Instance;
+				WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> restore;
 				if(postCollectionSettings.Length>0){
 					// The order is: SetState with the earlier laser state, then stop all
 					// monitoring again, then log the restored settings, then return unit.
-					_arg12=WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new LogPostCollectionState(postCollectionSettings),WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new StopMonitoringAfterRestore(wfActions),wfActions.SetState(postCollectionSettings)));
+					restore=WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new LogPostCollectionState(postCollectionSettings),WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new StopMonitoringAfterRestore(wfActions),wfActions.SetState(postCollectionSettings)));
 				}
 				else{
-					_arg12=WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
+					restore=WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
 				}
-				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(performRestore,_arg12);
+				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(returnUnit,restore);
 			}
 		}
 		[global::System.Serializable]
@@ -255,22 +255,22 @@ namespace TORRETO.DynamoCore.Collection{
 				this.prevLaserState=prevLaserState;
 			}
 			public override WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Microsoft.FSharp.Core.Unit _arg9){
-				var disableCameraLights=new PlateQuickMeasurementProgram.CollectDlsMeasurement(parameters,recv,wfActions,collectionDataRecv,userPs,prevLaserState);
-				WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> _arg8;
+				var collectDls=new PlateQuickMeasurementProgram.CollectDlsMeasurement(parameters,recv,wfActions,collectionDataRecv,userPs,prevLaserState);
+				WAkka.Common.CommonActions.ActionBase<Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> disableLights;
 				// Lights can only be turned off when camera actions are present. Without them, the
 				// measurement still goes ahead, with only a debug log entry.
 				if(parameters.bhd.camera!=null){
 					// The top light and camera light are both turned off in one SetState call
 					// before collection starts.
-					_arg8=WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(PlateQuickMeasurementProgram.LogLightsDisabled.Instance,wfActions.SetState(Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewEnableTopLight(false),Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewEnableCameraLight(false),Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Empty))));
+					disableLights=WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(PlateQuickMeasurementProgram.LogLightsDisabled.Instance,wfActions.SetState(Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewEnableTopLight(false),Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewEnableCameraLight(false),Microsoft.FSharp.Collections.FSharpList<InstrumentSettings.Settings>.Empty))));
 				}
 				else{
 					Private.log.Debug("Camera actions not available, lights cannot be disabled");
-					_arg8=WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
+					disableLights=WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
 				}
 				// Collection runs after the light step in both branches, whether or not the lights
 				// could be turned off.
-				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(disableCameraLights,_arg8);
+				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(collectDls,disableLights);
 			}
 		}
 		[global::System.Serializable]
@@ -366,10 +366,10 @@ namespace TORRETO.DynamoCore.Collection{
 				// Only settings that settingToElement maps to a state element are monitored.
 				// Choose drops the ones with no element, so changes to those settings do not raise
 				// StateChangeError.
-				var _arg4=Microsoft.FSharp.Collections.ListModule.Choose<InstrumentSettings.Settings,InstrumentSettings.StateElement>(PlateQuickMeasurementProgram.SettingToElement.Instance,settings);
+				var monitoredElements=Microsoft.FSharp.Collections.ListModule.Choose<InstrumentSettings.Settings,InstrumentSettings.StateElement>(PlateQuickMeasurementProgram.SettingToElement.Instance,settings);
 				// This monitor starts only after SetState has finished, so the instrument's move
 				// into the new settings does not count as a state change error.
-				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new PlateQuickMeasurementProgram.NotifyMovingToWell(parameters,recv,wfActions,collectionDataRecv,userPs,prevLaserState),wfActions.StartMonitoringState(WorkflowTypes.WorkflowErrorType.StateChangeError,_arg4));
+				return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(new PlateQuickMeasurementProgram.NotifyMovingToWell(parameters,recv,wfActions,collectionDataRecv,userPs,prevLaserState),wfActions.StartMonitoringState(WorkflowTypes.WorkflowErrorType.StateChangeError,monitoredElements));
 			}
 		}
 		[global::System.Serializable]
