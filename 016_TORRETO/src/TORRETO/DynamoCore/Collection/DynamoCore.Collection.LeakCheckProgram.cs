@@ -20,7 +20,7 @@ namespace TORRETO.DynamoCore.Collection{
     /// Loops until the pressurization time has elapsed (Success) or the workflow is terminated
     /// (Failed). Each pass sends one PressurizationProgress message to recv.
     /// </summary>
-    internal static WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra> waitForPressurization(Akkling.ActorRefs.IActorRef<LeakCheckTypes.LeakCheckMsg> recv,WorkflowActions.IWorkflowActions wfActions,WAkka.Common.IActorContext actor,DateTime pressuizeStartTime,double pressurizationDurationTime,Unit unitVar0){WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra> arg00;
+    internal static WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra> waitForPressurization(Akkling.ActorRefs.IActorRef<LeakCheckTypes.LeakCheckMsg> recv,WorkflowActions.IWorkflowActions wfActions,WAkka.Common.IActorContext actor,DateTime pressuizeStartTime,double pressurizationDurationTime,Unit unitVar0){WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra> waitResult;
     double elapsedSeconds = TORRETO.DynamoCore.Common.Utilities.getActorTime(actor).Subtract(pressuizeStartTime).TotalSeconds;
     // Progress is the elapsed share of the pressurization time. It is the same as elapsed /
     // duration * 100. For example, with a duration of 300 s and 75 s elapsed, this gives 100 -
@@ -31,18 +31,18 @@ namespace TORRETO.DynamoCore.Collection{
     // elapsed is below the duration. A computed progress of 100 or more is therefore never
     // reported, and it is discarded when the duration is zero.
     if(elapsedSeconds >= pressurizationDurationTime){
-    arg00 = WAkka.Simple.actor.Return<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra>(LeakCheckProgramWaitResult.Success);
+    waitResult = WAkka.Simple.actor.Return<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra>(LeakCheckProgramWaitResult.Success);
     }
     else
     {
-      var arg200 = LeakCheckTypes.LeakCheckMsg.NewPressurizationProgress(progress);
-      recv.Tell(arg200, Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
+      var progressMsg = LeakCheckTypes.LeakCheckMsg.NewPressurizationProgress(progress);
+      recv.Tell(progressMsg, Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
       // This waits up to 2 s for any workflow termination event. If none arrives, the continuation
       // calls this method again, so progress is re-reported about every 2 s until the duration has
       // passed. A termination turns the whole wait into Failed.
-      arg00 = WAkka.Common.CommonActions.bindBase(((FSharpFunc<FSharpOption<WorkflowTypes.WorkflowTerminatedEvent<object>>,WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra>>)(new CheckPressurizationTerminated(recv,wfActions,actor,pressuizeStartTime,pressurizationDurationTime))), WAkka.Simple.Actions.Receive.FilterOnly<WorkflowTypes.WorkflowTerminatedEvent<object>>(TimeSpan.FromSeconds(2), (FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<object>,bool>)AcceptAnyTermination.Instance, null));
+      waitResult = WAkka.Common.CommonActions.bindBase(((FSharpFunc<FSharpOption<WorkflowTypes.WorkflowTerminatedEvent<object>>,WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra>>)(new CheckPressurizationTerminated(recv,wfActions,actor,pressuizeStartTime,pressurizationDurationTime))), WAkka.Simple.Actions.Receive.FilterOnly<WorkflowTypes.WorkflowTerminatedEvent<object>>(TimeSpan.FromSeconds(2), (FSharpFunc<WorkflowTypes.WorkflowTerminatedEvent<object>,bool>)AcceptAnyTermination.Instance, null));
     }
-    return arg00;}
+    return waitResult;}
     /// <summary>
     /// Entry point. The steps run in this order: check the cell, read the parameters, record the
     /// start time, monitor the door, pressurize, equilibrate, run the leak check, flush, set the
@@ -285,11 +285,11 @@ namespace TORRETO.DynamoCore.Collection{
       }
       public override WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Unit progressSent)
       {
-      var arg00 = new SetLoadStateAfterFlush(wfActions,res);
+      var setLoadState = new SetLoadStateAfterFlush(wfActions,res);
       WorkflowActions.IWorkflowActions workflowActions = wfActions;
       // The flush lasts a fixed 10 s and is not taken from the instrument parameters.
       double otherDuration = (((double)(10) / 1.0));
-      var flushMonitor = WAkka.Common.CommonActions.bindBase(arg00, workflowActions.Delay(TimeSpan.FromSeconds(otherDuration), new ReportFlushProgress(recv)));
+      var flushMonitor = WAkka.Common.CommonActions.bindBase(setLoadState, workflowActions.Delay(TimeSpan.FromSeconds(otherDuration), new ReportFlushProgress(recv)));
       return flushMonitor;}}
     [Serializable]
     internal sealed class StartFlushProgress: FSharpFunc<Unit,WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>
@@ -352,9 +352,7 @@ namespace TORRETO.DynamoCore.Collection{
       log.Info("Finished Leak Check. Changing Pressurization State to Flush");
       // The flush start time is persisted before the Flush state is set. Like the other start
       // times, it is only logged.
-      var arg1 = WAkka.Common.CommonActions.bindBase(new StartFlush(recv,wfActions,res), WAkka.EventSourced.Actions.persistSimple<DateTime, WAkka.EventSourced.NoSnapshotExtra>(WAkka.Common.CommonActions.bindBase(new GetFlushStartTime(actor), WAkka.Common.CommonActions.getActor<object,WAkka.Simple.SimpleExtra>())));
-      var arg0 = arg1;
-      return arg0;}}
+      return WAkka.Common.CommonActions.bindBase(new StartFlush(recv,wfActions,res), WAkka.EventSourced.Actions.persistSimple<DateTime, WAkka.EventSourced.NoSnapshotExtra>(WAkka.Common.CommonActions.bindBase(new GetFlushStartTime(actor), WAkka.Common.CommonActions.getActor<object,WAkka.Simple.SimpleExtra>())));}}
     [Serializable]
     internal sealed class RunLeakCheckAfterEquilibration: FSharpFunc<Unit,WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>
     {
@@ -411,15 +409,14 @@ namespace TORRETO.DynamoCore.Collection{
       }
       public override WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Unit progressSent)
       {
-      var a00 = new RunLeakCheckAfterEquilibration(parameters,recv,wfActions,instParameters,actor);
+      var runLeakCheck = new RunLeakCheckAfterEquilibration(parameters,recv,wfActions,instParameters,actor);
       WorkflowActions.IWorkflowActions workflowActions = wfActions;
       // blr is multiplied by 60, so it is taken to be in minutes. For example, blr = 5 gives a 300
       // s equilibration delay.
       double time = ((instParameters.equilibrationDuration * 60.0));
       // Delay calls ReportThermalEquilibrationProgress with elapsed and total time while waiting.
       // The leak check runs only after the delay ends.
-      var arg00 = WAkka.Common.CommonActions.bindBase(a00, workflowActions.Delay(TimeSpan.FromSeconds(time / 1.0), new ReportThermalEquilibrationProgress(recv)));
-      return arg00;}}
+      return WAkka.Common.CommonActions.bindBase(runLeakCheck, workflowActions.Delay(TimeSpan.FromSeconds(time / 1.0), new ReportThermalEquilibrationProgress(recv)));}}
     [Serializable]
     internal sealed class StartThermalEquilibration: FSharpFunc<DateTime,WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>
     {
@@ -478,8 +475,8 @@ namespace TORRETO.DynamoCore.Collection{
       internal PressurizationFailedResult(){
       }
       public override WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(Unit stateSet){
-      var arg0 = LeakCheckTypes.LeakCheckResult.NewFailed("Failed to pressurize before leak check");
-      return WAkka.EventSourced.actor.Return<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(arg0);}
+      var failed = LeakCheckTypes.LeakCheckResult.NewFailed("Failed to pressurize before leak check");
+      return WAkka.EventSourced.actor.Return<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>(failed);}
       internal static readonly PressurizationFailedResult Instance=new PressurizationFailedResult();
     }
     [Serializable]
@@ -502,23 +499,23 @@ namespace TORRETO.DynamoCore.Collection{
       }
       public override WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> Invoke(LeakCheckProgramWaitResult pressurizationResult){
       var completeLeakCheck = new PublishLeakCheckResult(collectionDataRecv);
-      WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> arg00;
+      WAkka.Common.CommonActions.ActionBase<LeakCheckTypes.LeakCheckResult,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> leakCheckAction;
       // Failed pressurization switches the instrument to Flush and produces a Failed result with a
       // fixed message. The equilibration, leak check and flush sequence is skipped.
       if(pressurizationResult.IsFailed){
       log.Error("Failed to complete pressurization step in leak check");
-      arg00 = WAkka.Common.CommonActions.bindBase(PressurizationFailedResult.Instance, wfActions.SetState(FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewPressurizationState(TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState.Flush),FSharpList<InstrumentSettings.Settings>.Empty)));
+      leakCheckAction = WAkka.Common.CommonActions.bindBase(PressurizationFailedResult.Instance, wfActions.SetState(FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewPressurizationState(TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState.Flush),FSharpList<InstrumentSettings.Settings>.Empty)));
       }
       else
       {
         log.Info("Completed pressurization for leak check. Switching state from Pressurize to LeakCheck");
         // On success, the LeakCheck pressure state is set before the thermal equilibration delay
         // begins.
-        arg00 = WAkka.Common.CommonActions.bindBase(new BeginThermalEquilibration(parameters,recv,wfActions,instParameters,actor), wfActions.SetState(FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewPressurizationState(TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState.LeakCheck),FSharpList<InstrumentSettings.Settings>.Empty)));
+        leakCheckAction = WAkka.Common.CommonActions.bindBase(new BeginThermalEquilibration(parameters,recv,wfActions,instParameters,actor), wfActions.SetState(FSharpList<InstrumentSettings.Settings>.Cons(InstrumentSettings.Settings.NewPressurizationState(TORRETO.DynamoCore.Daemon.DaemonTypes.PressureState.LeakCheck),FSharpList<InstrumentSettings.Settings>.Empty)));
       }
       // Both branches end in PublishLeakCheckResult, so collectionDataRecv receives a result
       // whether the leak check ran or pressurization failed.
-      return WAkka.Common.CommonActions.bindBase(completeLeakCheck, arg00);}}
+      return WAkka.Common.CommonActions.bindBase(completeLeakCheck, leakCheckAction);}}
     [Serializable]
     internal sealed class CheckPressurizationTerminated: FSharpFunc<FSharpOption<WorkflowTypes.WorkflowTerminatedEvent<object>>,WAkka.Common.CommonActions.ActionBase<LeakCheckProgramWaitResult,WAkka.Simple.SimpleExtra>>
     {
@@ -777,7 +774,7 @@ namespace TORRETO.DynamoCore.Collection{
       {
       var f = new ReadInstrumentParameters(parameters,recv,wfActions,collectionDataRecv,monitoredState);
       FSharpOption<TORRETO.DynamoCore.Instrument.State.State.ICuvetteState> matchValue = TORRETO.DynamoCore.Instrument.State.State.getCuvetteState.Invoke(monitoredState);
-      WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> arg00;
+      WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>> cuvetteCheck;
       if(matchValue != null){
       var value = matchValue.Value;
       var cuvetteId = value.CuvetteId;
@@ -785,29 +782,28 @@ namespace TORRETO.DynamoCore.Collection{
       if(!cuvetteId.Equals((object)TORRETO.DynamoCore.Instrument.State.CuvetteId.yz.PEEKZetaCell, LanguagePrimitives.GenericEqualityComparer)){
       // Door and laser monitoring is stopped first, so these checks are not active while the cell
       // is exchanged. The same two elements are monitored again in ResumeStateMonitoring.
-      var arg10 = wfActions.StopMonitoringState(FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewDoorClosed(true),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewLaserEnabled(true),FSharpList<InstrumentSettings.StateElement>.Empty)));
+      var stopMonitoring = wfActions.StopMonitoringState(FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewDoorClosed(true),FSharpList<InstrumentSettings.StateElement>.Cons(InstrumentSettings.StateElement.NewLaserEnabled(true),FSharpList<InstrumentSettings.StateElement>.Empty)));
       // Order here is: stop monitoring, tell recv WaitForValidCuvette, wait for the cell plus door
       // closed and laser enabled, then restart monitoring.
-      arg00 = WAkka.Common.CommonActions.bindBase(new RequestValidCuvette(recv,wfActions), arg10);
+      cuvetteCheck = WAkka.Common.CommonActions.bindBase(new RequestValidCuvette(recv,wfActions), stopMonitoring);
       }
       else
       {
         // The right cell is already fitted, so nothing extra happens before the instrument
         // parameters are read.
-        arg00 = WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
+        cuvetteCheck = WAkka.EventSourced.actor.Zero<WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>();
       }
       }
       else
       {
         // A snapshot with no cuvette section ends the workflow with a StateMissingError naming
         // "cuvette".
-        var arg101 = wfActions.TerminateWorkflow<Unit>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("cuvette"));
-        arg00 = WAkka.Common.CommonActions.bindBase(TerminationCompleted.Instance, arg101);
+        var terminate = wfActions.TerminateWorkflow<Unit>(WorkflowTypes.WorkflowErrorType.NewStateMissingError("cuvette"));
+        cuvetteCheck = WAkka.Common.CommonActions.bindBase(TerminationCompleted.Instance, terminate);
       }
       // ReadInstrumentParameters is bound after whichever cuvette branch ran, so the parameters
       // are read only once that branch has finished.
-      var endWorklowAction = WAkka.Common.CommonActions.bindBase(f, arg00);
-      return endWorklowAction;}}
+      return WAkka.Common.CommonActions.bindBase(f, cuvetteCheck);}}
     [Serializable]
     internal sealed class StartWorkflow: FSharpFunc<Akkling.ActorRefs.IActorRef<object>,WAkka.Common.CommonActions.ActionBase<Unit,WAkka.EventSourced.EventSourcedExtra<WAkka.EventSourced.NoSnapshotExtra>>>
     {
@@ -826,9 +822,8 @@ namespace TORRETO.DynamoCore.Collection{
       {
       log.Info("Starting leak check workflow");
       // The whole workflow is driven from this single snapshot of the monitored state.
-      var arg10 = wfActions.GetMonitoredState();
-      var arg00 = WAkka.Common.CommonActions.bindBase(new CheckCuvette(parameters, recv, wfActions, collectionDataRecv), arg10);
-      return arg00;}}
+      var getState = wfActions.GetMonitoredState();
+      return WAkka.Common.CommonActions.bindBase(new CheckCuvette(parameters, recv, wfActions, collectionDataRecv), getState);}}
     [CompilationMapping(SourceConstructFlags.Module)]
     public static class Calculations
     {
