@@ -167,8 +167,8 @@ internal static partial class CollectDlsData
                 {
                     // Any result that is not a state update is treated as a reading, so a new case
                     // added to CollectAcqsRes must be handled before this cast or it will throw.
-                    CollectAcqsRes.GotReading other = (CollectAcqsRes.GotReading)res;
-                    DlsReading reading = other.item;
+                    CollectAcqsRes.GotReading gotReading = (CollectAcqsRes.GotReading)res;
+                    DlsReading reading = gotReading.item;
                     // The reading is folded into the run state and persisted as an event before
                     // the loop continues, so a replay rebuilds the same state from the stored
                     // readings.
@@ -188,7 +188,7 @@ internal static partial class CollectDlsData
             {
                 this.state = state;
             }
-            public override ActionBase<CollectAcqsRes, SimpleExtra> Invoke(object _arg1)
+            public override ActionBase<CollectAcqsRes, SimpleExtra> Invoke(object msg)
             {
                 Reading readingData;
                 DlsReading reading;
@@ -197,18 +197,18 @@ internal static partial class CollectDlsData
                 // Only DLS readings and state updates advance the loop; every other message,
                 // including readings of other kinds, goes back to bak with the unchanged state,
                 // which keeps waiting.
-                if (!(_arg1 is Reading))
+                if (!(msg is Reading))
                 {
-                    if (!(_arg1 is StateUpdate))
+                    if (!(msg is StateUpdate))
                     {
                         return bak<TState>(state);
                     }
 
-                    newState = (StateUpdate)_arg1;
+                    newState = (StateUpdate)msg;
                     return WAkka.Simple.actor.Return<CollectAcqsRes, SimpleExtra>(CollectAcqsRes.NewGotStateUpdate(newState));
                 }
 
-                readingData = (Reading)_arg1;
+                readingData = (Reading)msg;
                 // A Reading that is not tagged Dls is turned away here, since the cast to
                 // Reading.Dls below would fail for any other case.
                 if (!(readingData is Reading.Dls))

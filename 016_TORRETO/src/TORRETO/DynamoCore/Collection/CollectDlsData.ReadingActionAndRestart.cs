@@ -27,8 +27,7 @@ namespace TORRETO.DynamoCore.Collection {
     // A saved start time is reused only while the reading does not flag the start of a new
     // integration; otherwise the run is treated as starting fresh.
     if (!acfIntegrationStart && savedStart!=null) {
-      FSharpOption<DateTime> startTime__ = savedStart;
-      startTime = ((FSharpOption<DateTime>) startTime__).Value;
+      startTime = savedStart.Value;
       state_.contents = this.state;
       startTime_.contents = startTime;
     } else {
@@ -51,11 +50,11 @@ namespace TORRETO.DynamoCore.Collection {
     double[] correlation = intReading.Item;
     // The new measurement's number is one more than the count already held, so the first
     // measurement is 1, and with three stored the next is 4.
-    int num = state_.contents.bas.Length+1;
+    int acqNum = state_.contents.bas.Length+1;
     // The logger is fetched first and then passed to vd together with the shared refs, so vd sees
     // the state and start time chosen above.
     return CommonActions.bindBase<Logger, CollectDlsData.Private.State, SimpleExtra>(
-         new CollectDlsData.Private.vd(this.parameters, this.reading, this.aaFailed, state_, startTime_, drs, correlation, num),
+         new CollectDlsData.Private.vd(this.parameters, this.reading, this.aaFailed, state_, startTime_, drs, correlation, acqNum),
          CommonActions.getLogger<SimpleExtra>()); }
     // The returned state keeps every other field unchanged and replaces only the reading list with
     // the one that includes the new reading.
