@@ -231,9 +231,9 @@ namespace TORRETO.DynamoCore.Collection
       public override CommonActions.ActionBase<Unit, SimpleExtra> Invoke(Tuple<int, CollectCuvetteData.Private.CalData> indexed)
       {
         CollectCuvetteData.Private.CalData reading = indexed.Item2;
-        int num = indexed.Item1;
-        this.ls[num] = reading._intensity;
-        this.lm[num] = reading._laserMonitor;
+        int index = indexed.Item1;
+        this.ls[index] = reading._intensity;
+        this.lm[index] = reading._laserMonitor;
         return WAkka.Simple.actor.Zero<SimpleExtra>();
       }
     }
@@ -311,22 +311,22 @@ namespace TORRETO.DynamoCore.Collection
         Tuple<DlsReading, SlsReading> tuple = pair.Value;
         SlsReading slsReading = tuple.Item2;
         DlsReading dlsReading = tuple.Item1;
-        double num1 = dlsReading.time - this.start;
+        double elapsed = dlsReading.time - this.start;
         // Progress is whole percent of the configured collect time since the first slice,
         // truncated toward zero. Example: start 10.0, reading at 25.5, collectTime 60 gives 15.5 /
         // 60 * 100 = 25.83, so 25. A reading timed before start gives a negative value and is
         // treated as nothing new.
-        int num2 = (int) (num1 / this.parameters.collectTime * 100.0) * 1;
+        int newProgress = (int) (elapsed / this.parameters.collectTime * 100.0) * 1;
         CollectCuvetteData.Private.CalData reading = new CollectCuvetteData.Private.CalData(dlsReading.time, slsReading.slsIntensity, slsReading.laserMonitor);
         // A Progress message is sent only when the percent rises past the last one reported and is
         // still below 100. Readings in the same percent are dropped and never stored, so at most
         // one sample per percent step is kept, about 100 in all.
-        if (num2 < 100 && num2 > this.progress)
-          return CommonActions.bindBase<Unit, CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(new CollectCuvetteData.ReturnNewReading(num2, reading), CommonActions.send<CuvetteCalibrationTypes.CalibrationMsg, SimpleExtra>(this.progressRecv, CuvetteCalibrationTypes.CalibrationMsg.NewProgress(num2)));
+        if (newProgress < 100 && newProgress > this.progress)
+          return CommonActions.bindBase<Unit, CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(new CollectCuvetteData.ReturnNewReading(newProgress, reading), CommonActions.send<CuvetteCalibrationTypes.CalibrationMsg, SimpleExtra>(this.progressRecv, CuvetteCalibrationTypes.CalibrationMsg.NewProgress(newProgress)));
         // Reaching 100 or more ends collection: the current reading is added to the stored ones
         // and Progress 100 is sent once before the final data is built. Anything between the
         // thresholds yields NothingNew, which stores nothing.
-        return num2 >= 100 ? CommonActions.bindBase<Unit, CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(new CollectCuvetteData.BuildCollectionData(this.readings, reading), CommonActions.send<CuvetteCalibrationTypes.CalibrationMsg, SimpleExtra>(this.progressRecv, CuvetteCalibrationTypes.CalibrationMsg.NewProgress(100))) : WAkka.Simple.actor.Return<CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(CollectCuvetteData.Private.DataMsgResult.NothingNew);
+        return newProgress >= 100 ? CommonActions.bindBase<Unit, CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(new CollectCuvetteData.BuildCollectionData(this.readings, reading), CommonActions.send<CuvetteCalibrationTypes.CalibrationMsg, SimpleExtra>(this.progressRecv, CuvetteCalibrationTypes.CalibrationMsg.NewProgress(100))) : WAkka.Simple.actor.Return<CollectCuvetteData.Private.DataMsgResult, SimpleExtra>(CollectCuvetteData.Private.DataMsgResult.NothingNew);
       }
     }
 
