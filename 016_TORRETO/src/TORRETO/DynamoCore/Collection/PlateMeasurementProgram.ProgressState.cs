@@ -302,10 +302,10 @@ namespace TORRETO.DynamoCore.Collection{
               var measInfo = (PlateMeasurementProgram.Progress.MeasProgress.MeasInfo)msg;
               var item = measInfo.item;
               var measId = item.measId;
-              var item2 = item.measNum;
+              var measNum = item.measNum;
               // The id and measurement number come from the message's item, not from the state,
               // and the item count is left as it stands.
-              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.ReportMeasurementProgress(this.recv, this.totalItemsPerWell, this.state, measId, item2, this.state._numItems));
+              return WAkka.Simple.actor.Return<PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(PlateMeasurementProgram.Progress.ReportMeasurementProgress(this.recv, this.totalItemsPerWell, this.state, measId, measNum, this.state._numItems));
             case 5:
               return WAkka.Common.CommonActions.bindBase<Microsoft.FSharp.Core.Unit, PlateMeasurementProgram.Progress.ProgressState, WAkka.Simple.SimpleExtra>(new PlateMeasurementProgram.Progress.ReturnStateAfterImage(this.state), WAkka.Common.CommonActions.send<PlateMeasurementTypes.CollectionMsg, WAkka.Simple.SimpleExtra>(this.recv, PlateMeasurementTypes.CollectionMsg.NewAcquiringImage(this.state._collectionInfo)));
             case 7:

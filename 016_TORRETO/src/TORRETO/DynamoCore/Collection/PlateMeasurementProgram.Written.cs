@@ -289,15 +289,15 @@ namespace TORRETO.DynamoCore.Collection
         {
           // Absolute differences make the percentage independent of whether the run is heating or
           // cooling toward the target.
-          double val2_1 = Math.Abs(this.targetTemp - cur);
-          double val2_2 = Math.Abs(this.targetTemp - init);
+          double remaining = Math.Abs(this.targetTemp - cur);
+          double startDistance = Math.Abs(this.targetTemp - init);
           // Progress is 100 minus the remaining distance as a percentage of the starting distance,
           // floored at 0. Example: target 37, init 25, cur 34 gives 100 - 3/12*100 = 75. A reading
           // that overshoots further from target than the start clamps to 0 rather than going
           // negative. When init already equals the target the divisor is zero, so 100 is reported
           // instead of dividing.
-          double num = val2_2 == 0.0 ? 100.0 : Math.Max(0.0, 100.0 - val2_1 / val2_2 * 100.0);
-          PlateMeasurementTypes.CollectionMsg collectionMsg = PlateMeasurementTypes.CollectionMsg.NewTempLockProgress(num);
+          double percent = startDistance == 0.0 ? 100.0 : Math.Max(0.0, 100.0 - remaining / startDistance * 100.0);
+          PlateMeasurementTypes.CollectionMsg collectionMsg = PlateMeasurementTypes.CollectionMsg.NewTempLockProgress(percent);
           ((Akkling.ActorRefs.ICanTell<PlateMeasurementTypes.CollectionMsg>)this.recv).Tell(collectionMsg, Akka.Actor.ActorCell.GetCurrentSelfOrNoSender());
           return null;
         }
