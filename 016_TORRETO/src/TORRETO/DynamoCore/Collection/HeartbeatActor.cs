@@ -260,11 +260,11 @@ namespace TORRETO.DynamoCore.Collection
                 ILockoutActions action = actions.lockout;
                 // The cast assumes that the ref from getActor is a TypedActorRef, so that its
                 // Underlying untyped ref can be passed to AcquireLockout.
-                TypedActorRef<object> obj1 = (TypedActorRef<object>)(object)self;
+                TypedActorRef<object> typedSelf = (TypedActorRef<object>)self;
                 // The lockout is requested with the actor's own untyped ref and false as its
                 // second argument. While that request runs, every message that arrives is stashed
                 // instead of handled.
-                return bindBase<ActionResult<InstrumentControl.LockoutResult>, Unit, SimpleExtra>(bind, runActions<InstrumentControl.LockoutResult>(next, action.AcquireLockout(obj1.Underlying, false)));
+                return bindBase<ActionResult<InstrumentControl.LockoutResult>, Unit, SimpleExtra>(bind, runActions<InstrumentControl.LockoutResult>(next, action.AcquireLockout(typedSelf.Underlying, false)));
             }
         }
     }

@@ -396,9 +396,9 @@ namespace TORRETO.DynamoCore.Collection {
             // This is the same check order as the comparer overload, but without a comparer, so
             // nested values use their own equality. Keep the two overloads comparing the same
             // fields, or Equals and GetHashCode will disagree.
-            if (string.Equals(this._id, ((PlateMeasurementParameters)obj)._id)) {
-              if (this._userParameters.Equals(((PlateMeasurementParameters)obj)._userParameters)) {
-                return PlateMeasurementTypes.bho(this, (PlateMeasurementParameters)obj, null); //{ @this: PlateMeasurementParameters, obj: PlateMeasurementParameters }
+            if (string.Equals(this._id, obj._id)) {
+              if (this._userParameters.Equals(obj._userParameters)) {
+                return PlateMeasurementTypes.bho(this, obj, null); //{ @this: PlateMeasurementParameters, obj: PlateMeasurementParameters }
               }
                else {
                 return false;

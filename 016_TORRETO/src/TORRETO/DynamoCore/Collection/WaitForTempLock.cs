@@ -164,7 +164,7 @@ namespace TORRETO.DynamoCore.Collection
               if (this is InitResult.InitTemp)
               {
                 InitResult.InitTemp temp = (InitResult.InitTemp)this;
-                InitResult.InitTemp temp2 = (InitResult.InitTemp)((InitResult)obj);
+                InitResult.InitTemp temp2 = (InitResult.InitTemp)obj;
                 IComparer genericComparer = LanguagePrimitives.GenericComparer;
                 double temp3 = temp._temp;
                 double temp4 = temp2._temp;
@@ -328,7 +328,7 @@ namespace TORRETO.DynamoCore.Collection
               if (this is InitResult.InitTemp)
               {
                 InitResult.InitTemp temp = (InitResult.InitTemp)this;
-                InitResult.InitTemp temp2 = (InitResult.InitTemp)((InitResult)obj);
+                InitResult.InitTemp temp2 = (InitResult.InitTemp)obj;
                 double temp3 = temp._temp;
                 double temp4 = temp2._temp;
                 if (temp3 == temp4)

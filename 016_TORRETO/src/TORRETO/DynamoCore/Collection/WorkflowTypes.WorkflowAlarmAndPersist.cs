@@ -234,7 +234,7 @@ namespace TORRETO.DynamoCore.Collection
                     return false;
                 }
 
-                return ((bool) (Equals((WorkflowAlarm) objTyped)));
+                return Equals(objTyped);
             }
         }
         
