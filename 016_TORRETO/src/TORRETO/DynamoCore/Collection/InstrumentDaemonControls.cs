@@ -268,13 +268,13 @@ namespace TORRETO.DynamoCore.Collection
 
             public int CompareTo(object obj, IComparer comp)
             {
-                InstrumentDaemonControls.PauseDataStreamTimeoutMonitoringMsg PauseDataStreamTimeoutMonitoringMsg = (InstrumentDaemonControls.PauseDataStreamTimeoutMonitoringMsg)obj;
+                InstrumentDaemonControls.PauseDataStreamTimeoutMonitoringMsg other = (InstrumentDaemonControls.PauseDataStreamTimeoutMonitoringMsg)obj;
                 if (this != null)
                 {
                     if ((InstrumentDaemonControls.PauseDataStreamTimeoutMonitoringMsg)obj != null)
                     {
                         int tag1 = this._tag;
-                        int tag2 = PauseDataStreamTimeoutMonitoringMsg._tag;
+                        int tag2 = other._tag;
                         if (tag1 == tag2)
                             return 0;
                         return tag1 - tag2;

@@ -143,9 +143,9 @@ namespace TORRETO.DynamoCore.Collection
 			// 1) sorts before (20, 2), and both sort before (21, 0).
 			if (@this is StateElement.TemperatureTargetWithRampRate rampTarget) {
 				var other = (StateElement.TemperatureTargetWithRampRate)obj;
-				var num = CompareFloats(comparer, rampTarget.item1, other.item1);
-				if (num != 0) {
-					return num;
+				var targetOrder = CompareFloats(comparer, rampTarget.item1, other.item1);
+				if (targetOrder != 0) {
+					return targetOrder;
 				}
 				return CompareFloats(comparer, rampTarget.item2, other.item2);
 			}
