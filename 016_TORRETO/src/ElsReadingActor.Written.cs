@@ -1,4 +1,4 @@
-// Written for 016: members the calls in ElsReadingActor.cs need and nothing defined.
+// Written for the build: members the calls in ElsReadingActor.cs need and nothing defined.
 using System;
 using System.Linq;
 using Microsoft.FSharp.Collections;

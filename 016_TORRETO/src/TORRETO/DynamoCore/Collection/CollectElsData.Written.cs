@@ -1,4 +1,4 @@
-// Written for 016: constantCurrentMode, which currentFieldMode calls and nothing defined.
+// Written for the build: constantCurrentMode, which currentFieldMode calls and nothing defined.
 using InstrumentActions = TORRETO.DynamoCore.Instrument.Control.InstrumentActions;
 
 namespace TORRETO.DynamoCore.Collection

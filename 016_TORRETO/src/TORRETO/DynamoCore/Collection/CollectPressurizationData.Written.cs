@@ -1,4 +1,4 @@
-// Written for 016: defaultState and the State comparison helpers, which the file calls and
+// Written for the build: defaultState and the State comparison helpers, which the file calls and
 // nothing defined.
 using System.Collections;
 using Microsoft.FSharp.Collections;

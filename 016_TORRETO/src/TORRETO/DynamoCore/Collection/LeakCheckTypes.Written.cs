@@ -1,4 +1,4 @@
-// Written for 016: the record comparison/equality helpers LeakCheckTypes.cs calls and nothing
+// Written for the build: the record comparison/equality helpers LeakCheckTypes.cs calls and nothing
 // defined. Fields are compared in declaration order, as F# records do.
 using System.Collections;
 using Microsoft.FSharp.Core;

@@ -1,4 +1,4 @@
-// Written for 016: tryGetElsInfo, which calcPs calls and nothing defined.
+// Written for the build: tryGetElsInfo, which calcPs calls and nothing defined.
 using Microsoft.FSharp.Core;
 using CalcMeasurement = TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;
 using InstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;

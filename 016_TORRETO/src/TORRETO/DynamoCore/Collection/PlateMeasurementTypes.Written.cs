@@ -1,4 +1,4 @@
-// Written for 016: the PlateMeasurementTypes names its readers use and nothing defined:
+// Written for the build: the PlateMeasurementTypes names its readers use and nothing defined:
 // Measurement bik/bil (fields 0/1), PlateMeasurementCalibrationData bit..biw (fields 0..3),
 // the PlateMeasurementParameters equality helpers bhn/bho and the PlateDlsError case-field
 // comparisons CompareCaseFields(With).

@@ -1,4 +1,4 @@
-// Written for 016: Common.calcPs, which performCalculations calls and nothing defined.
+// Written for the build: Common.calcPs, which performCalculations calls and nothing defined.
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using CalcMeasurement = TORRETO.DynamoCore.Calculation.CalculationTypes.Measurement;

@@ -1,4 +1,4 @@
-// Written for 016: the PlateQuickMeasurementParameters names its readers use (bha = field 1,
+// Written for the build: the PlateQuickMeasurementParameters names its readers use (bha = field 1,
 // bhd = field 4) and the equality helpers of its Equals (bgx, bgy) that nothing defined.
 using System.Collections;
 using Microsoft.FSharp.Core;

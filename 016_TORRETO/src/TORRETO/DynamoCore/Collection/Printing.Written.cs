@@ -1,4 +1,4 @@
-// Written for 016: the text of the types whose ToString printed themselves with F#'s "%+A" but
+// Written for the build: the text of the types whose ToString printed themselves with F#'s "%+A" but
 // lack the F# metadata (union/record attributes) that "%+A" reads, so "%+A" fell back to ToString
 // and recursed until the stack overflowed. Their ToString now calls show, which prints the same
 // shape from the fields: "Case" or "Type { field = value; ... }".

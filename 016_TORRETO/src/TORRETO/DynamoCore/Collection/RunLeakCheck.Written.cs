@@ -1,4 +1,4 @@
-// Written for 016: avl, the per-reading step monitorPressure calls and nothing defined.
+// Written for the build: avl, the per-reading step monitorPressure calls and nothing defined.
 using System;
 using Microsoft.FSharp.Core;
 using Readings = TORRETO.DynamoCore.Instrument.Data.Readings;
