@@ -193,13 +193,13 @@ namespace TORRETO.Dynamo.ReportGenerator
 
     internal static string statsHeader(ReportModel model, int n)
     {
-      FSharpList<string> fsharpList = SeqModule.ToList<string>(StatsHeaders(model));
+      FSharpList<string> headers = SeqModule.ToList<string>(StatsHeaders(model));
       // With exactly three headers the first is dropped, so that n counts from the second. Any
       // other count is used as it stands.
-      FSharpList<string> source2 = fsharpList.Length != 3 ? fsharpList : fsharpList.Tail;
+      FSharpList<string> shownHeaders = headers.Length != 3 ? headers : headers.Tail;
       // n is 1-based. An n past the end yields "" instead of throwing, but n of 0 or less still
       // indexes out of range.
-      return n - 1 >= source2.Length ? "" : source2[n - 1];
+      return n - 1 >= shownHeaders.Length ? "" : shownHeaders[n - 1];
     }
 
     /// <summary>
@@ -252,34 +252,32 @@ namespace TORRETO.Dynamo.ReportGenerator
     internal static IEnumerable<XmlNode> generateResults(ReportModel model, bool tableHasCumulants, bool tableHasPc, bool tableHasTurbidity, bool tableHasMw, bool tableHasZeta, bool hasNoRanges, bool sizeAsDiameter, Unit unitVar)
     {
       ReportTypes.ReportTable reportTable = model.content.table;
-      int num1;
+      int nRanges;
       if (!(reportTable is ReportTypes.ReportTable.MultipleResultsTableCase))
       {
         var singleResultTableCase = (ReportTypes.ReportTable.SingleResultTableCase) reportTable;
         // The range count comes from ranges for a single-result table and from rangeIndicies
-        // otherwise. Both counts are passed on as num2.
-        num1 = singleResultTableCase.item.ranges.Length;
+        // otherwise. Both counts are passed on as nRanges.
+        nRanges = singleResultTableCase.item.ranges.Length;
       }
       else
       {
         var resultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase) reportTable;
         var multipleResultsTable = resultsTableCase.item;
-        num1 = multipleResultsTable.rangeIndicies.Length;
+        nRanges = multipleResultsTable.rangeIndicies.Length;
       }
-      int num2 = num1;
       reportTable = model.content.table;
-      int num3;
+      int nStats;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
       {
         var resultsTableCase = (ReportTypes.ReportTable.MultipleResultsTableCase)reportTable ;
         var multipleResultsTable = resultsTableCase.item ;
         // Only multiple-results tables have stat names and a split point. For a single table both
-        // are 0, so num6, the first range after the split, is 1.
-        num3 = multipleResultsTable.statNames.Length;
+        // are 0, so splitAfterInc, the first range after the split, is 1.
+        nStats = multipleResultsTable.statNames.Length;
       }
       else
-        num3 = 0;
-      int num4 = num3;
+        nStats = 0;
       reportTable = model.content.table;
       int splitAfterRange;
       if (!(reportTable is ReportTypes.ReportTable.SingleResultTableCase))
@@ -289,14 +287,13 @@ namespace TORRETO.Dynamo.ReportGenerator
       }
       else
         splitAfterRange = 0;
-      int num5 = splitAfterRange;
-      // num6 is the 1-based index of the range that starts the second part of a split table.
-      int num6 = num5 + 1;
+      // splitAfterInc is the 1-based index of the range that starts the second part of a split table.
+      int splitAfterInc = splitAfterRange + 1;
       // The statistics header section always comes first, and the result tables follow lazily.
       // Nothing inside ResultsTablesDelay runs until the sequence is enumerated.
       return SeqModule.Append<XmlNode>(
         SeqModule.Singleton<XmlNode>(HtmlElements.div.Invoke(FSharpList<XmlAttribute>.Cons(Attributes._id.Invoke("statistics-header-section"), FSharpList<XmlAttribute>.Empty)).Invoke(FSharpList<XmlNode>.Cons(HtmlElements.p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(FSharpList<XmlNode>.Cons(XmlNode.NewText("Results - Statistics Table"), FSharpList<XmlNode>.Empty)), FSharpList<XmlNode>.Cons(HtmlElements.p.Invoke(FSharpList<XmlAttribute>.Empty).Invoke(SeqModule.ToList<XmlNode>(StatisticsHeader(model))), FSharpList<XmlNode>.Empty)))),
-        SeqModule.Delay<XmlNode>(FuncConvert.FromFunc((Unit _) => StatisticsTableColumn(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, num2, num4, num5, num6))));
+        SeqModule.Delay<XmlNode>(FuncConvert.FromFunc((Unit _) => StatisticsTableColumn(model, tableHasCumulants, tableHasPc, tableHasTurbidity, tableHasMw, tableHasZeta, hasNoRanges, sizeAsDiameter, nRanges, nStats, splitAfterRange, splitAfterInc))));
     }
 
     internal static int resultRangeIndex(ReportModel model, int n)
