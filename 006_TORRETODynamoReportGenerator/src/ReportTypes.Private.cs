@@ -56,29 +56,29 @@ namespace TORRETO.Dynamo.ReportGenerator
             internal static string formatFloatEx(double value, FSharpFunc<double, string> fFmt)
             {
                 // Units are stripped first, so the thresholds below apply to the bare number.
-                double num = global::TORRETO.FsUtilities.MeasurementUnits.stripUnits(value);
-                double num2 = Math.Abs(num);
-                bool flag;
+                double number = global::TORRETO.FsUtilities.MeasurementUnits.stripUnits(value);
+                double magnitude = Math.Abs(number);
+                bool scientific;
                 // Zero is kept out of scientific notation so it goes through fFmt like other
                 // mid-range values.
-                if (num2 < 0.01 && num2 != 0.0)
+                if (magnitude < 0.01 && magnitude != 0.0)
                 {
-                    flag = true;
+                    scientific = true;
                 }
                 else
                 {
                     // Magnitudes below 0.01 or at least 1000 switch to a fixed scientific format;
                     // for example 12345 becomes "1.2e04" and 0.00456 becomes "4.6e-03".
-                    flag = (num2 >= 1000.0);
+                    scientific = (magnitude >= 1000.0);
                 }
                 string result;
-                if (flag)
+                if (scientific)
                 {
-                    result = num.ToString("0.0e00");
+                    result = number.ToString("0.0e00");
                 }
                 else
                 {
-                    result = fFmt.Invoke(num);
+                    result = fFmt.Invoke(number);
                 }
                 return result;
             }
@@ -107,17 +107,17 @@ namespace TORRETO.Dynamo.ReportGenerator
                     }
                     else
                     {
-                        double num = 0.0;
+                        double sum = 0.0;
                         FSharpList<double> node = items;
                         FSharpList<double> next;
                         for (FSharpList<double> rest = node.TailOrNull; rest != null; rest = next)
                         {
                             double value = node.HeadOrDefault;
-                            num += ReportTypes.Private.ahv(div, mean, value);
+                            sum += ReportTypes.Private.ahv(div, mean, value);
                             node = rest;
                             next = node.TailOrNull;
                         }
-                        x = num;
+                        x = sum;
                     }
                     return Math.Sqrt(x);
                 }
@@ -254,28 +254,26 @@ namespace TORRETO.Dynamo.ReportGenerator
             /// </summary>
             internal static int calcSmoothingInterval(double[] delayTimes)
             {
-                double num;
+                double width;
                 // With fewer than two delay times there is no spacing, so the width becomes 0 and
                 // the result falls back to 1.
                 if (delayTimes.Length >= 2)
                 {
-                    num = 4.8E-07 / (delayTimes[1] - delayTimes[0]);
+                    width = 4.8E-07 / (delayTimes[1] - delayTimes[0]);
                 }
                 else
                 {
-                    num = 0.0;
+                    width = 0.0;
                 }
-                double num2 = num;
                 // Rounds down to an odd count so the window can be centred; for example a spacing
                 // of 1e-07 gives 4.8, floor(2.4) = 2, and 1 + 2*2 = 5.
-                int num3 = 1 + 2 * (int)Math.Floor(num2 * 0.5);
+                int count = 1 + 2 * (int)Math.Floor(width * 0.5);
                 int result;
                 // A negative width, for example from descending delay times, would give a
                 // non-positive count, so the result is clamped to 1.
-                if (num3 > 0)
+                if (count > 0)
                 {
-                    int num4 = num3;
-                    result = num4;
+                    result = count;
                 }
                 else
                 {
@@ -310,10 +308,10 @@ namespace TORRETO.Dynamo.ReportGenerator
                         // The next sum is formed by dropping src[startIndex] and adding
                         // src[endIndex] rather than re-summing, so the sum passed in must match
                         // the window exactly.
-                        double num = sum - this.src[startIndex] + this.src[endIndex];
+                        double nextSum = sum - this.src[startIndex] + this.src[endIndex];
                         // The value emitted is the sum before sliding, that is, the average of the
                         // current window.
-                        result = FSharpOption<Tuple<double, Tuple<int, int, double>>>.Some(new Tuple<double, Tuple<int, int, double>>(sum / this.intervalF, new Tuple<int, int, double>(startIndex + 1, endIndex + 1, num)));
+                        result = FSharpOption<Tuple<double, Tuple<int, int, double>>>.Some(new Tuple<double, Tuple<int, int, double>>(sum / this.intervalF, new Tuple<int, int, double>(startIndex + 1, endIndex + 1, nextSum)));
                     }
                     else
                     {
