@@ -49,8 +49,8 @@ public static class LiteDbCrud
             GetAll(CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<Type>, Exception>>.FromConverter(
-                _arg1
-                    => FSharpResult<List<Type>, Exception>.NewError(_arg1)),
+                ex
+                    => FSharpResult<List<Type>, Exception>.NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<List<Type>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<List<Type>, Exception>.NewOk(items.FindAll().ToList()))));
@@ -60,8 +60,8 @@ public static class LiteDbCrud
             Get(Id id, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<FSharpOption<Type>, Exception>>.FromConverter(
-                _arg2
-                    => FSharpResult<FSharpOption<Type>, Exception>.NewError(_arg2)),
+                ex
+                    => FSharpResult<FSharpOption<Type>, Exception>.NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<FSharpOption<Type>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<FSharpOption<Type>, Exception>.NewOk(
@@ -76,8 +76,8 @@ public static class LiteDbCrud
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.NewResult<Type, Id>>.FromConverter(
-                    _arg15
-                        => IDatabaseCrud.NewResult<Type, Id>.NewUnknownError(_arg15)),
+                    ex
+                        => IDatabaseCrud.NewResult<Type, Id>.NewUnknownError(ex)),
                 FSharpFunc<Unit, Task<IDatabaseCrud.NewResult<Type, Id>>>.FromConverter(_ =>
                 {
                     var id = crudItem.GetId(newItem);
@@ -99,8 +99,8 @@ public static class LiteDbCrud
         public Task<FSharpResult<List<Type>, Exception>> GetItems(IEnumerable<Id> ids, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<Type>, Exception>>.FromConverter(
-                    _arg16
-                        => FSharpResult<List<Type>, Exception>.NewError(_arg16)),
+                    ex
+                        => FSharpResult<List<Type>, Exception>.NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<List<Type>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<List<Type>, Exception>.NewOk(
@@ -111,8 +111,8 @@ public static class LiteDbCrud
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateResult<Type, Id>>.FromConverter(
-                    _arg3
-                        => IDatabaseCrud.UpdateResult<Type, Id>.NewUnknownError(_arg3)),
+                    ex
+                        => IDatabaseCrud.UpdateResult<Type, Id>.NewUnknownError(ex)),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateResult<Type, Id>>>.FromConverter(_ =>
                 {
                     // LiteDB's Update returns false when no document has the item's id, so that
@@ -127,8 +127,8 @@ public static class LiteDbCrud
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateOrNewResult<Type, Id>>.FromConverter(
-                    _arg4
-                        => IDatabaseCrud.UpdateOrNewResult<Type, Id>.NewUnknownError(_arg4)),
+                    ex
+                        => IDatabaseCrud.UpdateOrNewResult<Type, Id>.NewUnknownError(ex)),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateOrNewResult<Type, Id>>>.FromConverter(_ =>
                 {
                     // Upsert is only reached for a non-empty id, so an item whose id equals
@@ -144,9 +144,9 @@ public static class LiteDbCrud
             CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.DeleteResult<Type, Id>>.FromConverter(
-                    _arg5 =>
+                    ex =>
                     {
-                        return IDatabaseCrud.DeleteResult<Type, Id>.NewUnknownError(_arg5);
+                        return IDatabaseCrud.DeleteResult<Type, Id>.NewUnknownError(ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.DeleteResult<Type, Id>>>.FromConverter(_ =>
                 {
@@ -180,9 +180,9 @@ public static class LiteDbCrud
             IDatabaseCrud.IDatabaseWithBinaryCrud<Type, Id>.GetAll(CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>.FromConverter(
-                    _arg6
+                    ex
                         => FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>.
-                            NewError(_arg6)),
+                            NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<List<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>.
@@ -196,8 +196,8 @@ public static class LiteDbCrud
             GetAllAsBinary(CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>>.FromConverter(
-                    _arg7
-                        => FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewError(_arg7)),
+                    ex
+                        => FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>>>.FromConverter(
                     _
                         => Task.FromResult(FSharpResult<List<IDatabaseCrud.RawBinaryData<Id>>, Exception>.
@@ -208,9 +208,9 @@ public static class LiteDbCrud
             IDatabaseCrud.IDatabaseWithBinaryCrud<Type, Id>.Get(Id id, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>.FromConverter(
-                    _arg8
+                    ex
                         => FSharpResult<FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>.
-                            NewError(_arg8)),
+                            NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<FSharpOption<IDatabaseCrud.TypedBinaryData<Type, Id>>, Exception>>>.FromConverter(
                     _ =>
                     {
@@ -234,8 +234,8 @@ public static class LiteDbCrud
                 CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>>.FromConverter(
-                    _arg9
-                        => FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewError(_arg9)),
+                    ex
+                        => FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewError(ex)),
                 FSharpFunc<Unit, Task<FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>>>.FromConverter(
                     _ => Task.FromResult(
                         FSharpResult<FSharpOption<IDatabaseCrud.RawBinaryData<Id>>, Exception>.NewOk(
@@ -250,8 +250,8 @@ public static class LiteDbCrud
             IDatabaseCrud.TypedBinaryData<Type, Id> newItem, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.NewWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg17
-                        => IDatabaseCrud.NewWithBinaryResult<Type, Id>.NewUnknownError(_arg17)),
+                    ex
+                        => IDatabaseCrud.NewWithBinaryResult<Type, Id>.NewUnknownError(ex)),
                 FSharpFunc<Unit, Task<IDatabaseCrud.NewWithBinaryResult<Type, Id>>>.FromConverter(_ =>
                 {
                     var raw = new IDatabaseCrud.RawBinaryData<Id>(newItem.gj,
@@ -300,9 +300,9 @@ public static class LiteDbCrud
             IDatabaseCrud.TypedBinaryData<Type, Id> item, CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg10 =>
+                    ex =>
                     {
-                        return IDatabaseCrud.UpdateWithBinaryResult<Type, Id>.NewUnknownError(_arg10);
+                        return IDatabaseCrud.UpdateWithBinaryResult<Type, Id>.NewUnknownError(ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateWithBinaryResult<Type, Id>>>.FromConverter(
                     _ =>
@@ -326,10 +326,10 @@ public static class LiteDbCrud
                 CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateMultiplesWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg11 =>
+                    ex =>
                     {
                         return IDatabaseCrud.UpdateMultiplesWithBinaryResult<Type, Id>.NewUnknownError(
-                            _arg11);
+                            ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateMultiplesWithBinaryResult<Type, Id>>>.FromConverter(
                     _ =>
@@ -342,12 +342,12 @@ public static class LiteDbCrud
                                 IDatabaseCrud.RawBinaryData<Id>>.FromConverter(
                                 (c) => new IDatabaseCrud.RawBinaryData<Id>(c.gj,
                                     crudItem.GetByteArray(c.gk))), items);
-                        int num = collection.Update(rawItems);
+                        int updated = collection.Update(rawItems);
                         // Counts the sequence a second time after the update; the mapping is lazy,
                         // so each element is serialized again. Any shortfall, including zero
                         // matched ids, reports IncompleteUpdate with the number actually written
                         // rather than which ids were missing.
-                        if (num == Microsoft.FSharp.Collections.SeqModule.Length(rawItems))
+                        if (updated == Microsoft.FSharp.Collections.SeqModule.Length(rawItems))
                             return
                                 Task.FromResult(
                                     IDatabaseCrud.UpdateMultiplesWithBinaryResult<Type,
@@ -355,7 +355,7 @@ public static class LiteDbCrud
                         return
                             Task.FromResult(
                                 IDatabaseCrud.UpdateMultiplesWithBinaryResult<Type,
-                                    Id>.NewIncompleteUpdate(num));
+                                    Id>.NewIncompleteUpdate(updated));
                     }
                 ));
         }
@@ -365,10 +365,10 @@ public static class LiteDbCrud
                 CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateOrNewWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg12 =>
+                    ex =>
                     {
                         return IDatabaseCrud.UpdateOrNewWithBinaryResult<Type, Id>.NewUnknownError(
-                            _arg12);
+                            ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateOrNewWithBinaryResult<Type, Id>>>.FromConverter(
                     _ =>
@@ -396,11 +396,11 @@ public static class LiteDbCrud
                 CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.UpdateOrNewMultiplesWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg13 =>
+                    ex =>
                     {
                         return
                             IDatabaseCrud.UpdateOrNewMultiplesWithBinaryResult<Type, Id>.
-                                NewUnknownError(_arg13);
+                                NewUnknownError(ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.UpdateOrNewMultiplesWithBinaryResult<Type, Id>>>.FromConverter(
                     _ =>
@@ -439,9 +439,9 @@ public static class LiteDbCrud
                 CancellationToken _cancel)
         {
             return LiteDbCrud.handleError(FSharpFunc<Exception, IDatabaseCrud.DeleteWithBinaryResult<Type, Id>>.FromConverter(
-                    _arg14 =>
+                    ex =>
                     {
-                        return IDatabaseCrud.DeleteWithBinaryResult<Type, Id>.NewUnknownError(_arg14);
+                        return IDatabaseCrud.DeleteWithBinaryResult<Type, Id>.NewUnknownError(ex);
                     }),
                 FSharpFunc<Unit, Task<IDatabaseCrud.DeleteWithBinaryResult<Type, Id>>>.FromConverter(
                     _ => Task.FromResult(
