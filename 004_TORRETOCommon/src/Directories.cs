@@ -30,8 +30,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeAppDataDir("DynamoAkkaConfig");
+                    return makeAppDataDir("DynamoAkkaConfig");
                 }
             }
 
@@ -39,8 +38,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeAppDataDir("Logs");
+                    return makeAppDataDir("Logs");
                 }
             }
 
@@ -48,8 +46,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeAppDataDir("LogConfig");
+                    return makeAppDataDir("LogConfig");
                 }
             }
 
@@ -57,8 +54,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Reports");
+                    return makeDocumentsDir("Reports");
                 }
             }
 
@@ -66,8 +62,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Experiments");
+                    return makeDocumentsDir("Experiments");
                 }
             }
 
@@ -75,8 +70,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("ExperimentsArchive");
+                    return makeDocumentsDir("ExperimentsArchive");
                 }
             }
 
@@ -84,8 +78,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Downloads");
+                    return makeDocumentsDir("Downloads");
                 }
             }
 
@@ -93,8 +86,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Analytics");
+                    return makeDocumentsDir("Analytics");
                 }
             }
 
@@ -102,8 +94,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Test");
+                    return makeDocumentsDir("Test");
                 }
             }
 
@@ -117,8 +108,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Solvents");
+                    return makeDocumentsDir("Solvents");
                 }
             }
 
@@ -126,8 +116,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Cuvettes");
+                    return makeDocumentsDir("Cuvettes");
                 }
             }
 
@@ -135,8 +124,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("LeakCheck");
+                    return makeDocumentsDir("LeakCheck");
                 }
             }
 
@@ -144,8 +132,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Presets");
+                    return makeDocumentsDir("Presets");
                 }
             }
 
@@ -153,8 +140,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Persistence");
+                    return makeDocumentsDir("Persistence");
                 }
             }
 
@@ -162,8 +148,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Colors");
+                    return makeDocumentsDir("Colors");
                 }
             }
 
@@ -171,8 +156,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Collections");
+                    return makeDocumentsDir("Collections");
                 }
             }
 
@@ -182,8 +166,7 @@ namespace TORRETO.Common
             {
                 get
                 {
-                    AppDirectories tupledArg = this;
-                    return tupledArg.makeDocumentsDir("Starter");
+                    return makeDocumentsDir("Starter");
                 }
             }
 
@@ -239,7 +222,6 @@ namespace TORRETO.Common
 
             internal string makeAppDataDir(string name)
             {
-                AppDirectories thisSpecialized = this;
                 string wholePath;
                 // The "%s\\%s" format joins base and name with a backslash, so for base C:\Data
                 // and name Logs the result is C:\Data\Logs; unlike Path.Combine, a rooted name is
@@ -249,17 +231,16 @@ namespace TORRETO.Common
                 // The directory is created on every read of a directory property, so each access
                 // touches the file system; the path is still returned when creation failed, so
                 // callers cannot tell from the result whether the folder exists.
-                thisSpecialized.createDirectory(wholePath);
+                createDirectory(wholePath);
                 return wholePath;
             }
 
             internal string makeDocumentsDir(string name)
             {
-                AppDirectories thisSpecialized = this;
                 string wholePath;
                 FSharpFunc<string, FSharpFunc<string, string>> formatPath = PrintfModule.PrintFormatToStringThen<FSharpFunc<string, FSharpFunc<string, string>>>(new PrintfFormat<FSharpFunc<string, FSharpFunc<string, string>>, Unit, string, string, Tuple<string, string>>("%s\\%s"));
                 wholePath = FSharpFunc<string, string>.InvokeFast<string>(formatPath, documentsDirectory, name);
-                thisSpecialized.createDirectory(wholePath);
+                createDirectory(wholePath);
                 return wholePath;
             }
 
