@@ -48,9 +48,9 @@ public static partial class Main
         internal static Violation[] checkIncompleteMeasurement(Input input, Violation[] violations)
         {
             var hasRule = false;
-            foreach (var rule in violations)
+            foreach (var violation in violations)
             {
-                hasRule = Violation.IncompleteMeasurement == rule;
+                hasRule = Violation.IncompleteMeasurement == violation;
                 if (hasRule)
                 {
                     break;
@@ -70,9 +70,9 @@ public static partial class Main
         internal static Violation[] allAcqsMarkedFilter(Violation[] violations)
         {
             var hasRule = false;
-            foreach (var rule in violations)
+            foreach (var violation in violations)
             {
-                hasRule = Violation.AllAcqsMarked == rule;
+                hasRule = Violation.AllAcqsMarked == violation;
                 if (hasRule)
                 {
                     break;
@@ -92,9 +92,9 @@ public static partial class Main
         internal static Violation[] noParticlesDetectedFilter(Violation[] violations)
         {
             var hasRule = false;
-            foreach (var rule in violations)
+            foreach (var violation in violations)
             {
-                hasRule = Violation.NoParticlesDetected == rule;
+                hasRule = Violation.NoParticlesDetected == violation;
                 if (hasRule)
                 {
                     break;

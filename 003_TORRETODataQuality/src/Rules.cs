@@ -446,14 +446,14 @@ namespace TORRETO.DataQuality
       public override bool Invoke(Configuration.configuration config, Types.Input input)
       {
         Types.InstrumentModel model = input.instrumentModel;
-        int flag = input.haveTurbidityCalibration;
+        int haveTurbidityCalibration = input.haveTurbidityCalibration;
         switch (model)
         {
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
             // Counterpart to the NanoStar2/ZetaStar branch of UnflaggedExcessCheck, with the same
             // jh threshold; fw decides which of the two rules can fire.
-            if (flag != 0 && input.slsIntensity > config.intensityTooHighThresholdNG)
+            if (haveTurbidityCalibration != 0 && input.slsIntensity > config.intensityTooHighThresholdNG)
               return !(input.measType == Types.MeasurementType.SizeOnly);
             return false;
           default:
