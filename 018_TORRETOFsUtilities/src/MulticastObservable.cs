@@ -179,16 +179,14 @@ namespace TORRETO.FsUtilities
     {
       // Each subscriber gets its own mailbox agent. A slow observer then delays only its own
       // queue, not the controller or the other subscribers.
-      FSharpMailboxProcessor<Internal.ObserverMsg<msg>> item = FSharpMailboxProcessor<Internal.ObserverMsg<msg>>.Start(new MulticastObservable.ObserverAgentFunc<msg>(obs), null);
+      FSharpMailboxProcessor<Internal.ObserverMsg<msg>> agent = FSharpMailboxProcessor<Internal.ObserverMsg<msg>>.Start(new MulticastObservable.ObserverAgentFunc<msg>(obs), null);
       // The id handed out is the current counter. Ids start at 0 and rise by 1 per subscribe: the
       // first subscriber gets 0, the second 1. Ids are never reused.
       reply.Reply(state.nextIdCounter);
-      FSharpOption<FSharpFunc<Unit, Unit>> onDisposed2 = onDisposed;
-      FSharpMailboxProcessor<Internal.ObservableMsg<msg>> inbox2 = inbox;
       int id = state.nextIdCounter;
       // Builds a new immutable state. Example: state {map: {}, next: 0} becomes {map: {0 ->
       // agent}, next: 1}.
-      return MulticastObservable.ReceiveLoop<msg>(onDisposed2, inbox2, new Internal.ObservableState<msg>(state.subscriberMap.Add(id, item), state.nextIdCounter + 1));
+      return MulticastObservable.ReceiveLoop<msg>(onDisposed, inbox, new Internal.ObservableState<msg>(state.subscriberMap.Add(id, agent), state.nextIdCounter + 1));
     }
 
     /// <summary>
@@ -242,11 +240,11 @@ namespace TORRETO.FsUtilities
         this.nextId = nextId;
       }
 
-      public override FSharpAsync<Unit> Invoke(Internal.ObservableMsg<msg> _arg1)
+      public override FSharpAsync<Unit> Invoke(Internal.ObservableMsg<msg> message)
       {
-        if (_arg1.Tag == 0)
+        if (message.Tag == 0)
         {
-          ((Internal.ObservableMsg<msg>.Subscribe)_arg1).item2.Reply(this.nextId);
+          ((Internal.ObservableMsg<msg>.Subscribe)message).item2.Reply(this.nextId);
           return MulticastObservable.DrainAfterDispose<msg>(this.inbox, this.nextId + 1);
         }
         return MulticastObservable.DrainAfterDispose<msg>(this.inbox, this.nextId);
@@ -512,17 +510,17 @@ namespace TORRETO.FsUtilities
         this.inbox = inbox;
       }
 
-      public override FSharpAsync<Unit> Invoke(Internal.ObserverMsg<msg> _arg2)
+      public override FSharpAsync<Unit> Invoke(Internal.ObserverMsg<msg> message)
       {
-        switch (_arg2.Tag)
+        switch (message.Tag)
         {
           case 0:
           {
-            Internal.ObserverMsg<msg>.Next next = (Internal.ObserverMsg<msg>.Next)_arg2;
-            msg item = next.item;
+            Internal.ObserverMsg<msg>.Next next = (Internal.ObserverMsg<msg>.Next)message;
+            msg value = next.item;
             // Runs on this subscriber's agent. If OnNext throws, the observer's own agent loop
             // ends there, and the exception does not reach the controller.
-            this.obs.OnNext(item);
+            this.obs.OnNext(value);
             return MulticastObservable.ObserverLoop<msg>(this.obs, this.inbox, null);
           }
           case 1:
@@ -534,10 +532,10 @@ namespace TORRETO.FsUtilities
           }
           case 2:
           {
-            Internal.ObserverMsg<msg>.Error error = (Internal.ObserverMsg<msg>.Error)_arg2;
-            Exception item2 = error.item;
+            Internal.ObserverMsg<msg>.Error error = (Internal.ObserverMsg<msg>.Error)message;
+            Exception exception = error.item;
             // The loop continues after OnError as well.
-            this.obs.OnError(item2);
+            this.obs.OnError(exception);
             return MulticastObservable.ObserverLoop<msg>(this.obs, this.inbox, null);
           }
           // Tag 3 (Stop) returns an empty async, which ends this observer's agent. Messages queued

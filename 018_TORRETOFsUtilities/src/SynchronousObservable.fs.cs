@@ -258,7 +258,7 @@ namespace TORRETO.FsUtilities
         {
           Private.Msg<msg>.Subscribe subscribe = (Private.Msg<msg>.Subscribe)message;
           FSharpAsyncReplyChannel<int> item2 = subscribe.item2;
-          IObserver<msg> item3 = subscribe.item1;
+          IObserver<msg> observer = subscribe.item1;
           // The id is replied before the new state is built. This is still consistent, because the
           // agent handles no other message until this method returns the next loop. Example: with
           // nextIndex 3, the observer is stored under 3 and the counter becomes 4.
@@ -266,7 +266,7 @@ namespace TORRETO.FsUtilities
           item2.Reply(nextIndex);
           // Ids are never reused, since removal does not lower the counter. A later subscriber
           // cannot take over a disposed subscriber's id.
-          return SynchronousObservable.RunAgentLoop<msg>(inbox, new SynchronousObservable.Private.State<msg>(nextIndex + 1, state.ObserversMap.Add(nextIndex, item3)));
+          return SynchronousObservable.RunAgentLoop<msg>(inbox, new SynchronousObservable.Private.State<msg>(nextIndex + 1, state.ObserversMap.Add(nextIndex, observer)));
         }
         if (message.IsUnsubscribe)
         {
@@ -274,12 +274,12 @@ namespace TORRETO.FsUtilities
           FSharpAsyncReplyChannel<Unit> item4 = unsubscribe.item2;
           // Removing an id that is absent leaves the map unchanged. Disposing a subscription
           // twice, or after the observer was already removed, is therefore harmless.
-          int item5 = unsubscribe.item1;
+          int id = unsubscribe.item1;
           // The reply is sent before the map shrinks. This ordering is safe because the next
           // message is not taken until the new state is in place, so no event delivered after
           // Dispose returns reaches this observer.
           item4.Reply(null);
-          return SynchronousObservable.RunAgentLoop<msg>(inbox, new SynchronousObservable.Private.State<msg>(state.nextIndex, state.ObserversMap.Remove(item5)));
+          return SynchronousObservable.RunAgentLoop<msg>(inbox, new SynchronousObservable.Private.State<msg>(state.nextIndex, state.ObserversMap.Remove(id)));
         }
         if (message.IsStop)
         {
