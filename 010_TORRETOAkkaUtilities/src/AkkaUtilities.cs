@@ -415,12 +415,12 @@ namespace TORRETO.AkkaUtilities{
         this.action = action;
       }
 
-      public override Akkling.Actors.Effect<object> Invoke(object _arg1)
+      public override Akkling.Actors.Effect<object> Invoke(object message)
       {
         // This matches Akka's Terminated message. Only the watchee is watched, so any match means
         // it has stopped. The action then runs exactly once and this actor stops, so it can never
         // fire twice.
-        FSharpOption<Tuple<Akkling.ActorRefs.IActorRef<object>, bool, bool>> terminated = Akkling.MessagePatterns.__n82f3c05996c55cb86bdd0193<object>(_arg1);
+        FSharpOption<Tuple<Akkling.ActorRefs.IActorRef<object>, bool, bool>> terminated = Akkling.MessagePatterns.__n82f3c05996c55cb86bdd0193<object>(message);
         if (terminated != null)
         {
           Akkling.ActorRefs.IActorRef<object> terminatedRef = terminated.Value.Item1;
@@ -429,7 +429,7 @@ namespace TORRETO.AkkaUtilities{
         }
         // Cancel stops the watcher without running the action. Every other message is ignored and
         // the watch stays active.
-        return _arg1 is OnStop.Cancel ? Akkling.Actors.ActorEffect<object>.Stop : Akkling.Actors.ActorEffect<object>.Ignore;
+        return message is OnStop.Cancel ? Akkling.Actors.ActorEffect<object>.Stop : Akkling.Actors.ActorEffect<object>.Ignore;
       }
     }
 
