@@ -687,8 +687,7 @@ public static partial class ClientManager {
         /// ref cell between building the filter and applying it changes which entries match.
         /// </summary>
         public override bool Invoke(Tuple<int,ActorRefs.IActorRef<ClientFacade.Cmd>> tupledArg) {
-            int num = tupledArg.Item1;
-            return num == this.clientId.contents;
+            return tupledArg.Item1 == this.clientId.contents;
         }
     }
 
@@ -846,8 +845,8 @@ public static partial class ClientManager {
         /// leaves the map unchanged.
         /// </summary>
         public override Effect<object> Invoke(Tuple<int,ActorRefs.IActorRef<ClientFacade.Cmd>> timedOut) {
-            int num = timedOut.Item1;
-            this.newClients.contents = MapModule.Remove<int,ClientManager.Private.Client>(num, this.newClients.contents);
+            int clientId = timedOut.Item1;
+            this.newClients.contents = MapModule.Remove<int,ClientManager.Private.Client>(clientId, this.newClients.contents);
             // Ignore is returned because the only purpose of this call is its side effect on the
             // ref cell.
             return ActorEffect<object>.Ignore;
@@ -916,10 +915,10 @@ public static partial class ClientManager {
         /// original order.
         /// </summary>
         public override bool Invoke(Tuple<int,ActorRefs.IActorRef<ClientFacade.Cmd>> tupledArg) {
-            ActorRefs.IActorRef<ClientFacade.Cmd> iActorRef = tupledArg.Item2;
+            ActorRefs.IActorRef<ClientFacade.Cmd> facade = tupledArg.Item2;
             // Structural generic equality is used for the actor reference rather than reference
             // identity.
-            return !LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<ActorRefs.IActorRef<ClientFacade.Cmd>>(iActorRef, this.act);
+            return !LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<ActorRefs.IActorRef<ClientFacade.Cmd>>(facade, this.act);
         }
     }
 
