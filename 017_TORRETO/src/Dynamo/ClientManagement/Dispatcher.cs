@@ -99,13 +99,13 @@ namespace TORRETO.Dynamo.ClientManagement
 
         internal static Shared.DlsReading translateDlsReading(Readings.DlsReading reading)
         {
-            double num = Common.convWithInfHandling(reading.time);
+            double sliceTime = Common.convWithInfHandling(reading.time);
             // The ACF data array is passed by reference, without the infinity handling that is
             // applied to the scalar fields.
             double[] data = reading.acf.Data;
             // The done flag tells clients whether this ACF finished integrating. The throttled
             // dispatcher prefers readings where this is true.
-            bool flag = reading.acf is Readings.Acf.IntegrationDone;
+            bool acqDone = reading.acf is Readings.Acf.IntegrationDone;
             FSharpOption<Shared.SlsReading> slsReading;
             if (reading.sls != null)
             {
@@ -138,7 +138,7 @@ namespace TORRETO.Dynamo.ClientManagement
             double integrationTime = Common.convWithInfHandling(reading.integrationTime);
             FSharpOption<double> eFieldCurrent = reading.eFieldCurrent != null ? FSharpOption<double>.Some(Common.convWithInfHandling(reading.eFieldCurrent.Value)) : null;
             FSharpOption<double> eFieldVoltage = reading.eFieldVoltage != null ? FSharpOption<double>.Some(Common.convWithInfHandling(reading.eFieldVoltage.Value)) : null;
-            return new Shared.DlsReading(num, data, flag, slsReading, benchTemperature, laserDriveCurrent, dlsIntensity, n2Pressure, temperature, systemTemperature, fanSpeed, integrationTime, palsAmplitude, eFieldCurrent, eFieldVoltage);
+            return new Shared.DlsReading(sliceTime, data, acqDone, slsReading, benchTemperature, laserDriveCurrent, dlsIntensity, n2Pressure, temperature, systemTemperature, fanSpeed, integrationTime, palsAmplitude, eFieldCurrent, eFieldVoltage);
         }
 
         internal static Shared.PressurizationReading translatePressurizationReading(Readings.PressurizationReading reading)
@@ -169,10 +169,10 @@ namespace TORRETO.Dynamo.ClientManagement
             if (turbidity == null)
                 return null;
             TORRETO.DynamoCore.Common.Common.TurbidityCalibration value = turbidity.Value;
-            double num1 = Common.convWithInfHandling(value.offset);
-            double num2 = Common.convWithInfHandling(value.slope);
-            double num3 = Common.convWithInfHandling(value.laserPower);
-            double num4 = Common.convWithInfHandling(value.filterThreshold);
+            double offset = Common.convWithInfHandling(value.offset);
+            double slope = Common.convWithInfHandling(value.slope);
+            double laserPower = Common.convWithInfHandling(value.laserPower);
+            double filterThreshold = Common.convWithInfHandling(value.filterThreshold);
             // rSquared is passed as it is. Every other numeric field goes through infinity
             // handling.
             double rSquared = value.rSquared;
@@ -181,16 +181,16 @@ namespace TORRETO.Dynamo.ClientManagement
             // throws.
             if (normalizedVoltage == null)
                 throw new ArgumentNullException("array");
-            double[] array2 = new double[normalizedVoltage.Length];
-            for (int index = 0; index < array2.Length; ++index)
-                array2[index] = Common.convWithInfHandling(normalizedVoltage[index]);
+            double[] convertedVoltage = new double[normalizedVoltage.Length];
+            for (int index = 0; index < convertedVoltage.Length; ++index)
+                convertedVoltage[index] = Common.convWithInfHandling(normalizedVoltage[index]);
             double[] turbidity1 = value.turbidity;
             if (turbidity1 == null)
                 throw new ArgumentNullException("array");
-            double[] array4 = new double[turbidity1.Length];
-            for (int index = 0; index < array4.Length; ++index)
-                array4[index] = Common.convWithInfHandling(turbidity1[index]);
-            return FSharpOption<Shared.TurbidityCalibration>.Some(new Shared.TurbidityCalibration(num1, num2, num3, num4, rSquared, array2, array4, value.goodData));
+            double[] convertedTurbidity = new double[turbidity1.Length];
+            for (int index = 0; index < convertedTurbidity.Length; ++index)
+                convertedTurbidity[index] = Common.convWithInfHandling(turbidity1[index]);
+            return FSharpOption<Shared.TurbidityCalibration>.Some(new Shared.TurbidityCalibration(offset, slope, laserPower, filterThreshold, rSquared, convertedVoltage, convertedTurbidity, value.goodData));
         }
 
         [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
@@ -651,8 +651,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override Unit Invoke(Unit unitVar0, Tuple<t, Actor<t>> tupledArg)
             {
-                t fst = tupledArg.Item1;
-                return this.dispatch.Invoke(fst);
+                return this.dispatch.Invoke(tupledArg.Item1);
             }
         }
 
@@ -1161,24 +1160,24 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override Dispatcher.DataState Invoke(Dispatcher.DataState state, Tuple<Readings.Reading, Actor<Readings.Reading>> tupledArg)
             {
-                Readings.Reading fst = tupledArg.Item1;
-                Actor<Readings.Reading> snd = tupledArg.Item2;
+                Readings.Reading reading = tupledArg.Item1;
+                Actor<Readings.Reading> actor = tupledArg.Item2;
                 DateTimeOffset lastReadingTime = state._lastReadingTime;
                 FSharpOption<Readings.DlsReading> lastDlsWithAcqDone = state._lastDlsWithAcqDone;
                 // Only DLS readings are throttled. ELS, pressurization and camera readings go out
                 // on every message, and any other reading tag is dropped without changing state.
-                switch (fst.Tag)
+                switch (reading.Tag)
                 {
                     case 0:
                         {
-                            Readings.DlsReading nonData = ((Readings.Reading.Dls)fst).Item;
+                            Readings.DlsReading nonData = ((Readings.Reading.Dls)reading).Item;
                             if (nonData.acf is Readings.Acf.IntegrationDone)
                                 lastDlsWithAcqDone = FSharpOption<Readings.DlsReading>.Some(nonData);
                             // Elapsed time since the last DLS reading was sent, measured on the
                             // actor system's scheduler clock rather than the wall clock. The first
                             // reading always passes because the state starts at
                             // DateTimeOffset.MinValue.
-                            TimeSpan timeSpan = ((ITimeProvider)snd.System.Scheduler).Now - state._lastReadingTime;
+                            TimeSpan timeSpan = ((ITimeProvider)actor.System.Scheduler).Now - state._lastReadingTime;
                             if (LanguagePrimitives.HashCompare.GenericGreaterOrEqualIntrinsic<TimeSpan>(timeSpan, Dispatcher.minReadingInterval))
                             {
                                 // A throttled send prefers the latest reading whose ACF reached
@@ -1191,7 +1190,7 @@ namespace TORRETO.Dynamo.ClientManagement
                                 this.dispatch.Invoke(Shared.ClientMsg.NewInstrumentStoreResponse(Shared.InstrumentStoreResponseMsg.NewDlsReading(Dispatcher.translateDlsReading(dlsReading))));
                                 // The next window is measured from the time the send happened, not
                                 // from the reading's own timestamp.
-                                lastReadingTime = ((ITimeProvider)snd.System.Scheduler).Now;
+                                lastReadingTime = ((ITimeProvider)actor.System.Scheduler).Now;
                                 // The remembered done reading is cleared only after a send, so one
                                 // done reading is sent at most once. A later done reading inside
                                 // the same window replaces it.
@@ -1201,19 +1200,19 @@ namespace TORRETO.Dynamo.ClientManagement
                         }
                     case 3:
                         {
-                            Readings.ElsReading nonData = ((Readings.Reading.Els)fst).Item;
+                            Readings.ElsReading nonData = ((Readings.Reading.Els)reading).Item;
                             this.dispatch.Invoke(Shared.ClientMsg.NewInstrumentStoreResponse(Shared.InstrumentStoreResponseMsg.NewElsReading(Dispatcher.translateElsReading(nonData))));
                             break;
                         }
                     case 5:
                         {
-                            Readings.PressurizationReading data = ((Readings.Reading.Pressurization)fst).Item;
+                            Readings.PressurizationReading data = ((Readings.Reading.Pressurization)reading).Item;
                             this.dispatch.Invoke(Shared.ClientMsg.NewInstrumentStoreResponse(Shared.InstrumentStoreResponseMsg.NewPressurizationReading(Dispatcher.translatePressurizationReading(data))));
                             break;
                         }
                     case 7:
                         {
-                            Readings.CameraReading data = ((Readings.Reading.CameraImage)fst).Item;
+                            Readings.CameraReading data = ((Readings.Reading.CameraImage)reading).Item;
                             this.dispatch.Invoke(Shared.ClientMsg.NewInstrumentStoreResponse(Shared.InstrumentStoreResponseMsg.NewCameraReading(new Shared.CameraReading(data.jpegBytes))));
                             break;
                         }
@@ -1286,16 +1285,16 @@ namespace TORRETO.Dynamo.ClientManagement
 
             public override Unit Invoke(TORRETO.DynamoCore.Instrument.State.StateActor.StateUpdate update)
             {
-                FSharpOption<StateTypes.IDoorState> option1 = StateTypes.getDoorState.Invoke(update.state);
+                FSharpOption<StateTypes.IDoorState> doorState = StateTypes.getDoorState.Invoke(update.state);
                 // The door is reported open only when a door state exists and is not closed. With
                 // no door state, the door counts as closed.
-                bool flag2 = option1 != null ? !option1.Value.Closed : false;
+                bool doorOpen = doorState != null ? !doorState.Value.Closed : false;
 
-                FSharpOption<StateTypes.IMotorDoorState> option2 = StateTypes.getMotorDoorState.Invoke(update.state);
+                FSharpOption<StateTypes.IMotorDoorState> motorDoorState = StateTypes.getMotorDoorState.Invoke(update.state);
                 Shared.MotorDoorState doorState2;
-                if (option2 != null)
+                if (motorDoorState != null)
                 {
-                    switch (option2.Value.MotorDoorState.Tag)
+                    switch (motorDoorState.Value.MotorDoorState.Tag)
                     {
                         case 1:
                             doorState2 = Shared.MotorDoorState.DoorClosing;
@@ -1322,8 +1321,8 @@ namespace TORRETO.Dynamo.ClientManagement
                 else
                     doorState2 = Shared.MotorDoorState.DoorClosed;
 
-                FSharpOption<StateTypes.ICuvetteState> option3 = StateTypes.getCuvetteState.Invoke(update.state);
-                Shared.CuvetteId cuvetteId2 = option3 != null ? Dispatcher.translateCuvetteId(option3.Value.CuvetteId) : Shared.CuvetteId.NoCuvette;
+                FSharpOption<StateTypes.ICuvetteState> cuvetteState = StateTypes.getCuvetteState.Invoke(update.state);
+                Shared.CuvetteId cuvetteId2 = cuvetteState != null ? Dispatcher.translateCuvetteId(cuvetteState.Value.CuvetteId) : Shared.CuvetteId.NoCuvette;
 
                 FSharpOption<StateTypes.IAttenuationState> attenuationState = StateTypes.getAttenuationState.Invoke(update.state);
                 bool enabled1;
@@ -1370,14 +1369,14 @@ namespace TORRETO.Dynamo.ClientManagement
 
                 FSharpOption<StateTypes.ITemperatureState> temperatureState = StateTypes.getTemperatureState.Invoke(update.state);
                 double lockRange;
-                bool flag4;
+                bool temperatureLocked;
                 double setPoint;
                 double minimum;
                 double maximum;
                 if (temperatureState != null)
                 {
                     StateTypes.ITemperatureState temperatureState1 = temperatureState.Value;
-                    flag4 = temperatureState1.Locked;
+                    temperatureLocked = temperatureState1.Locked;
                     setPoint = Common.convWithInfHandling(temperatureState1.Target);
                     minimum = Common.convWithInfHandling(temperatureState1.Minimum);
                     maximum = Common.convWithInfHandling(temperatureState1.Maximum);
@@ -1389,7 +1388,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     // locked, with a 0.5 lock range and zero set point and limits, so a missing
                     // temperature state raises no lock warning.
                     lockRange = 0.5;
-                    flag4 = true;
+                    temperatureLocked = true;
                     setPoint = 0.0;
                     minimum = 0.0;
                     maximum = 0.0;
@@ -1483,7 +1482,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
                 // Presence of a DLS angle state is sent on its own, apart from the translated
                 // angle value.
-                bool flag5 = StateTypes.getDlsAngleState.Invoke(update.state) != null;
+                bool hasSwitchableDlsAngle = StateTypes.getDlsAngleState.Invoke(update.state) != null;
                 FSharpOption<StateTypes.IDlsAngleState> dlsAngleState = StateTypes.getDlsAngleState.Invoke(update.state);
                 Shared.DlsAngle dlsAngle3;
                 if (dlsAngleState != null)
@@ -1584,7 +1583,7 @@ namespace TORRETO.Dynamo.ClientManagement
 
                 // The two literal arguments, an empty string and Available, are fixed values that
                 // this dispatcher always sends for those fields.
-                Shared.InstrumentState instrumentState = new Shared.InstrumentState(isStarting, hasFailedToStart, flag4, setPoint, minimum, maximum, lockRange, cuvetteId2, enabled1, attLevel, lowerTarget, lowerThreshold, upperTarget, upperThreshold, enabled2, power, integrationTime, powerButtonReleased, flag2, doorState2, ipAddress, subnetMask, dhcpEnabled, port, collectionEnabled, usbExportEnabled, fiberSwitchable, fiberExternal, alarmOutSwitchState3.IsSwitchable, alarmOutSwitchState3.IsLow, vaporSensitivity2, flag5, dlsAngle3, isHardwarePresent, pressureState2, autoInjectionCount, "", Shared.IPAddressValidationResponseMsg.Available, daemonConfiguration, error, wellCount1, wellPosition1, wellPosition2, stageMoving);
+                Shared.InstrumentState instrumentState = new Shared.InstrumentState(isStarting, hasFailedToStart, temperatureLocked, setPoint, minimum, maximum, lockRange, cuvetteId2, enabled1, attLevel, lowerTarget, lowerThreshold, upperTarget, upperThreshold, enabled2, power, integrationTime, powerButtonReleased, doorOpen, doorState2, ipAddress, subnetMask, dhcpEnabled, port, collectionEnabled, usbExportEnabled, fiberSwitchable, fiberExternal, alarmOutSwitchState3.IsSwitchable, alarmOutSwitchState3.IsLow, vaporSensitivity2, hasSwitchableDlsAngle, dlsAngle3, isHardwarePresent, pressureState2, autoInjectionCount, "", Shared.IPAddressValidationResponseMsg.Available, daemonConfiguration, error, wellCount1, wellPosition1, wellPosition2, stageMoving);
                 // Only logged here. The release flag itself reaches clients inside the instrument
                 // state.
                 if (powerButtonReleased)
