@@ -908,12 +908,12 @@ namespace TORRETO.Dynamo.ClientManagement
                     case 1:
                     default:
                     {
-                        int item = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.Progress)msg).Item;
+                        int progress = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.Progress)msg).Item;
                         this.logger.Debug(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, int>("Got progress %P()", new object[]
                         {
-                            item
+                            progress
                         }, null)));
-                        this.dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewCalibrating(item))));
+                        this.dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewCalibrating(progress))));
                         return global::WAkka.Simple.Actions.HandleMessagesResult<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg, global::Microsoft.FSharp.Core.Unit>.Continue;
                     }
                     // Temperature-lock progress is passed through convWithInfHandling before it is
@@ -921,17 +921,17 @@ namespace TORRETO.Dynamo.ClientManagement
                     // args._dispatch rather than the handler's dispatch field.
                     case 0:
                     {
-                        double item2 = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.TempLockProgress)msg).Item;
-                        this.args._dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewWaitingForTempLock(global::TORRETO.Dynamo.ClientManagement.Common.convWithInfHandling(item2)))));
+                        double tempLockProgress = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.TempLockProgress)msg).Item;
+                        this.args._dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewWaitingForTempLock(global::TORRETO.Dynamo.ClientManagement.Common.convWithInfHandling(tempLockProgress)))));
                         return global::WAkka.Simple.Actions.HandleMessagesResult<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg, global::Microsoft.FSharp.Core.Unit>.Continue;
                     }
                     case 2:
                     {
-                        double item3 = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.GotCalConst)msg).Item;
+                        double calConst = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.GotCalConst)msg).Item;
                         // Both the earlier result, if any, and the new constant go to
                         // pickFirstResult. Whatever it returns becomes the state of the next
                         // handler.
-                        global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalibrationResult> result = global::TORRETO.Dynamo.ClientManagement.Common.pickFirstResult<global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalibrationResult>(this.logger, this.result, new global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalConstResult(item3));
+                        global::Microsoft.FSharp.Core.FSharpOption<global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalibrationResult> result = global::TORRETO.Dynamo.ClientManagement.Common.pickFirstResult<global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalibrationResult>(this.logger, this.result, new global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.CalConstResult(calConst));
                         return global::WAkka.Simple.Actions.HandleMessagesResult<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg, global::Microsoft.FSharp.Core.Unit>.NewContinueWith(global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.handleCalibrationMsg(this.args, this.dispatch, this.cuvette, this.logger, result));
                     }
                     case 3:
@@ -976,13 +976,13 @@ namespace TORRETO.Dynamo.ClientManagement
                     {
                         // The failure is logged in its original form and then translated, so the
                         // log keeps detail that the client error loses.
-                        global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationError item4 = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.Failure)msg).Item;
+                        global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationError failure = ((global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg.Failure)msg).Item;
                         this.logger.Debug(global::Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>(new global::Microsoft.FSharp.Core.PrintfFormat<string, global::Microsoft.FSharp.Core.Unit, string, string, global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationError>("Got failure %P()", new object[]
                         {
-                            item4
+                            failure
                         }, null)));
-                        global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError item5 = global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.translateCuvetteCalibrationError(item4);
-                        this.dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewCalibrationError(item5))));
+                        global::TORRETO.FablePoc.WebGateway.Shared.CalibrationError calibrationError = global::TORRETO.Dynamo.ClientManagement.CuvetteCalibration.translateCuvetteCalibrationError(failure);
+                        this.dispatch.Invoke(global::TORRETO.FablePoc.WebGateway.Shared.ClientMsg.NewWorkflowStoreResponse(global::TORRETO.FablePoc.WebGateway.Shared.WorkflowStoreResponseMsg.NewCuvetteCalibrationState(global::TORRETO.FablePoc.WebGateway.Shared.CalibrationState.NewCalibrationError(calibrationError))));
                         // Any failure ends handling. Nothing here retries.
                         return global::WAkka.Simple.Actions.HandleMessagesResult<global::TORRETO.DynamoCore.Collection.CuvetteCalibrationTypes.CalibrationMsg, global::Microsoft.FSharp.Core.Unit>.NewIsDone(null);
                     }
