@@ -41,14 +41,14 @@ namespace TORRETO.Dynamo.ClientManagement
                 return null;
             var avgPos = new double[readings.Head.posData.Length];
             var avgNeg = new double[readings.Head.negData.Length];
-            double num = readings.Length;
+            double readingCount = readings.Length;
             var frequencies = data.frequencies;
             var freqs = Enumerable.Range(0, frequencies.number).Select(i => frequencies.start + i * frequencies.increment).ToArray();
             var done =
                 OptionModule.Bind(FSharpFunc<Unit, FSharpOption<Unit>>.FromConverter(_ =>
                     OptionModule.Bind(FSharpFunc<Unit, FSharpOption<Unit>>.FromConverter(__ =>
-                            avgNegativeFrequencies(avgNeg, num, Enumerable.Range(0, avgNeg.Length).GetEnumerator())),
-                        avgPositiveFrequencies(avgPos, num, Enumerable.Range(0, avgPos.Length).GetEnumerator()))),
+                            avgNegativeFrequencies(avgNeg, readingCount, Enumerable.Range(0, avgNeg.Length).GetEnumerator())),
+                        avgPositiveFrequencies(avgPos, readingCount, Enumerable.Range(0, avgPos.Length).GetEnumerator()))),
                     accumulateAverages(avgPos, avgNeg, ((IEnumerable<ElsReading>)readings).GetEnumerator()));
             return done != null ? FSharpOption<ElsAveragedData>.Some(new ElsAveragedData(freqs, avgPos, avgNeg)) : null;
         }

@@ -153,28 +153,28 @@ namespace TORRETO.Dynamo.ClientManagement
                 }));
 
         internal static FSharpOption<Unit> avgPositiveFrequency(
-            double[] avgPos, double num, int i)
+            double[] avgPos, double readingCount, int i)
         {
-            avgPos[i] /= num;
+            avgPos[i] /= readingCount;
             return FSharpOption<Unit>.Some(null);
         }
 
         /// <summary>
-        /// Divides each listed bin by num to turn the sums into averages. A num of zero makes the
-        /// bins infinite, or NaN for a zero sum, instead of throwing.
+        /// Divides each listed bin by readingCount to turn the sums into averages. A readingCount of
+        /// zero makes the bins infinite, or NaN for a zero sum, instead of throwing.
         /// </summary>
         internal static FSharpOption<Unit> avgPositiveFrequencies(
-            double[] avgPos, double num,
+            double[] avgPos, double readingCount,
             IEnumerator<int> enum1) =>
             FsToolkit.ErrorHandling.OptionCE.option.While(
                 FSharpFunc<Unit, bool>.FromConverter(unitVar => enum1.MoveNext()),
                 FSharpFunc<Unit, FSharpOption<Unit>>.FromConverter(unitVar =>
-                    avgPositiveFrequency(avgPos, num, enum1.Current)));
+                    avgPositiveFrequency(avgPos, readingCount, enum1.Current)));
 
         internal static FSharpOption<Unit> avgNegativeFrequency(
-            double[] avgNeg, double num, int i)
+            double[] avgNeg, double readingCount, int i)
         {
-            avgNeg[i] /= num;
+            avgNeg[i] /= readingCount;
             return FSharpOption<Unit>.Some(null);
         }
 
@@ -183,12 +183,12 @@ namespace TORRETO.Dynamo.ClientManagement
         /// the enumerator are touched.
         /// </summary>
         internal static FSharpOption<Unit> avgNegativeFrequencies(
-            double[] avgNeg, double num,
+            double[] avgNeg, double readingCount,
             IEnumerator<int> enum1) =>
             FsToolkit.ErrorHandling.OptionCE.option.While(
                 FSharpFunc<Unit, bool>.FromConverter(unitVar => enum1.MoveNext()),
                 FSharpFunc<Unit, FSharpOption<Unit>>.FromConverter(unitVar =>
-                    avgNegativeFrequency(avgNeg, num, enum1.Current)));
+                    avgNegativeFrequency(avgNeg, readingCount, enum1.Current)));
 
         internal static FSharpOption<FSharpResult<ElsAveragedResults, string>> translateElsAveragedResults(
             FSharpOption<TORRETO.DynamoCore.Common.Measurements.ElsDataAndResults> option, Unit unitVar)
