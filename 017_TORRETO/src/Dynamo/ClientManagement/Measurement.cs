@@ -10,7 +10,6 @@ using ElsReading = TORRETO.FablePoc.WebGateway.Shared.ElsReading;
 using WavelengthClass = TORRETO.FablePoc.WebGateway.Shared.WavelengthClass;
 using UserCuvetteParameters = TORRETO.FablePoc.WebGateway.Shared.UserCuvetteParameters;
 using Workflow = TORRETO.FablePoc.WebGateway.Shared.Workflow;
-using SharedMeasurement = TORRETO.FablePoc.WebGateway.Shared.Measurement;
 using CollectionMsg = TORRETO.DynamoCore.Collection.MeasurementTypes.CollectionMsg;
 using DlsError = TORRETO.DynamoCore.Collection.MeasurementTypes.DlsError;
 using MeasurementParameters = TORRETO.DynamoCore.Collection.MeasurementTypes.MeasurementParameters;
@@ -151,11 +150,9 @@ namespace TORRETO.Dynamo.ClientManagement
             dispatch.Invoke(ClientMsg.NewResultStoreResponse(ResultStoreResponseMsg.NewCollectionName(tempName)));
             // Sends a zeroed ELS reading so the client stops showing the last live value once
             // collection ends.
-            var s = new ElsReading(0d, 0d);
-            dispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewElsReading(s)));
+            dispatch.Invoke(ClientMsg.NewInstrumentStoreResponse(InstrumentStoreResponseMsg.NewElsReading(new ElsReading(0d, 0d))));
             dispatch.Invoke(ClientMsg.NewResultStoreResponse(ResultStoreResponseMsg.NewDataQuality(MeasurementCommon.DataQualityCalculation.translateDataQuality(dataQualities))));
-            FSharpList<SharedMeasurement> t3 = MeasurementCommon.translateMeasurements(measurements);
-            dispatch.Invoke(ClientMsg.NewResultStoreResponse(ResultStoreResponseMsg.NewMeasurements(t3)));
+            dispatch.Invoke(ClientMsg.NewResultStoreResponse(ResultStoreResponseMsg.NewMeasurements(MeasurementCommon.translateMeasurements(measurements))));
             // Results are stored under the same name that was just sent to the client, so the
             // stored collection and the client's view agree.
             FSharpFunc<string, CuvetteUserParameters>.InvokeFast(args.storeMeasurements, tempName, userPs, measurements);

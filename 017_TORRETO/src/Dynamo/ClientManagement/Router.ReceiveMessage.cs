@@ -525,8 +525,7 @@ namespace TORRETO.Dynamo.ClientManagement
                     terminated = Akkling.MessagePatterns.__n82f3c05996c55cb86bdd0193<object>(msg);
                     if (terminated != null)
                     {
-                        IActorRef<object> item2 = terminated.Value.Item1;
-                        return Router.ajk<object>(this.parent, this.clientId, this.ps, this.workflow, this.ctx, this.state, item2);
+                        return Router.ajk<object>(this.parent, this.clientId, this.ps, this.workflow, this.ctx, this.state, terminated.Value.Item1);
                     }
                     else if (msg is Private.Evt)
                     {
