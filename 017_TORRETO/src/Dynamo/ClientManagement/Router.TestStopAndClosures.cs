@@ -491,7 +491,7 @@ namespace TORRETO.Dynamo.ClientManagement
             /// Discards the result, including errors and cancellations. Use it only where the
             /// outcome of the action does not matter.
             /// </summary>
-            public override Microsoft.FSharp.Core.Unit Invoke(TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Microsoft.FSharp.Core.Unit> _arg1)
+            public override Microsoft.FSharp.Core.Unit Invoke(TORRETO.DynamoCore.Daemon.DaemonActions.Types.ActionResult<Microsoft.FSharp.Core.Unit> result)
             {
                 return null;
             }
