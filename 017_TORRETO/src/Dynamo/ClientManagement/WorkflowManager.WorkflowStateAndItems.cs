@@ -119,7 +119,7 @@ internal static partial class WorkflowManager
                 return;
             }
 
-            // Special case for pressure reset at end of current workflow (see #37).
+            // Special case for pressure reset at end of current workflow.
             WorkflowType wfType = wfState.currentWorkflow.Value.wfType;
             // A DLS measurement needs a pressure Load only when its pressurize flag is set. A leak
             // check (the pressure workflow; no PVT workflow exists) always needs one. Every other
