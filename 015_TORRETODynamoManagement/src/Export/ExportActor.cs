@@ -1095,8 +1095,7 @@ public static partial class ExportActor
                     // A relative path has an empty root, and DriveInfo then throws. That
                     // exception, and any other one here, is caught below and makes the path count
                     // as non-local.
-                    string path_Root = Path.GetPathRoot(path);
-                    DriveInfo driveInfo = new DriveInfo(path_Root);
+                    DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(path));
                     result = (driveInfo.DriveType == DriveType.Fixed);
                 }
             }
@@ -1130,15 +1129,14 @@ public static partial class ExportActor
                 // LogonType.NewCredentials makes the given credentials apply to outgoing network
                 // connections, while local access keeps the process identity. This suits copying
                 // to a share that needs its own login.
-                res result2 = Impersonation.RunAsUser<res>(userCredentials, LogonType.NewCredentials, new Func<res>(new ExportActor.Private.RunAsUserFunc<res>(func).Invoke));
-                result = result2;
+                result = Impersonation.RunAsUser<res>(userCredentials, LogonType.NewCredentials, new Func<res>(new ExportActor.Private.RunAsUserFunc<res>(func).Invoke));
             }
-            catch (Exception e2)
+            catch (Exception e)
             {
                 text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, Tuple<string, Exception>>("Got error when trying to impersonate user %P(): %P()", new object[]
                 {
                     username,
-                    e2
+                    e
                 }, null));
                 LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
                 // Exceptions escaping func also end up here. When func is already wrapped in
@@ -1160,44 +1158,43 @@ public static partial class ExportActor
             try
             {
                 // null stands for the F# Unit argument.
-                ExportActor.ExportResult exportResult = f.Invoke(null);
-                result = exportResult;
+                result = f.Invoke(null);
             }
-            catch (Exception e2)
+            catch (Exception e)
             {
-                if (e2 is DirectoryNotFoundException ex2)
+                if (e is DirectoryNotFoundException directoryNotFound)
                 {
                     string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, DirectoryNotFoundException>("directory location not found: %P()", new object[]
                     {
-                        ex2
+                        directoryNotFound
                     }, null));
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
                     result = ExportActor.ExportResult.DirectoryNotFound;
                 }
-                else if (e2 is FileNotFoundException ex6)
+                else if (e is FileNotFoundException fileNotFound)
                 {
                     string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, FileNotFoundException>("file location not found: %P()", new object[]
                     {
-                        ex6
+                        fileNotFound
                     }, null));
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
                     result = ExportActor.ExportResult.FileNotFound;
                 }
-                else if (e2 is IOException ex3 && ex3.Message.Contains("The user name or password is incorrect"))
+                else if (e is IOException loginError && loginError.Message.Contains("The user name or password is incorrect"))
                 {
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, "User supplied invalid login credentials");
                     result = ExportActor.ExportResult.InvalidCredentials;
                 }
-                else if (e2 is IOException ex4 && ex4.Message.Contains("The network path was not found"))
+                else if (e is IOException networkPathError && networkPathError.Message.Contains("The network path was not found"))
                 {
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, "Network path not found");
                     result = ExportActor.ExportResult.NetworkPathNotFound;
                 }
-                else if (e2 is UnauthorizedAccessException ex5)
+                else if (e is UnauthorizedAccessException accessDenied)
                 {
                     string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, UnauthorizedAccessException>("access to location denied: %P()", new object[]
                     {
-                        ex5
+                        accessDenied
                     }, null));
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
                     result = ExportActor.ExportResult.UnauthorizedAccess;
@@ -1206,7 +1203,7 @@ public static partial class ExportActor
                 {
                     string text = PrintfModule.PrintFormatToStringThen<string>((PrintfFormat<string, Unit, string, string>)new PrintfFormat<string, Unit, string, string, Exception>("Got unknown error: %P()", new object[]
                     {
-                        e2
+                        e
                     }, null));
                     LoggingExtensions.Log(ctx.Log.Value, LogLevel.ErrorLevel, text);
                     result = ExportActor.ExportResult.UnknownError;
