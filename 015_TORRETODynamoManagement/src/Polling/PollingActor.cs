@@ -297,20 +297,18 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public int CompareTo(PollingActor.USBDevice obj)
             {
-                var dockSubstate = this;
-                if (dockSubstate != null)
+                var thisDevice = this;
+                if (thisDevice != null)
                 {
-                    var dockSubstate1 = obj;
-                    if (dockSubstate1 != null)
+                    var otherDevice = obj;
+                    if (otherDevice != null)
                     {
                         int num;
                         IComparer genericComparer = LanguagePrimitives.GenericComparer;
-                        var dockSubstate2 = dockSubstate;
-                        var dockSubstate3 = dockSubstate1;
                         // Ordering is by free megabytes first, then by name, then by volume label.
                         // The subtraction of the two comparisons gives exactly -1, 0 or 1 and
                         // cannot overflow the way subtracting the longs could.
-                        num = ((dockSubstate2._availableSpace > dockSubstate3._availableSpace ? 1 : 0) - (dockSubstate2._availableSpace < dockSubstate3._availableSpace ? 1 : 0));
+                        num = ((thisDevice._availableSpace > otherDevice._availableSpace ? 1 : 0) - (thisDevice._availableSpace < otherDevice._availableSpace ? 1 : 0));
                         if (num < 0)
                         {
                             return num;
@@ -323,7 +321,7 @@ namespace TORRETO.Dynamo.Management.Polling
                         // CompareOrdinal compares raw character codes, ignoring culture and case
                         // rules. So "E:\" and "e:\" are different and sort by code value, and a
                         // null string sorts before any non-null one.
-                        int num1 = string.CompareOrdinal(dockSubstate2._name, dockSubstate3._name);
+                        int num1 = string.CompareOrdinal(thisDevice._name, otherDevice._name);
                         if (num1 < 0)
                         {
                             return num1;
@@ -333,7 +331,7 @@ namespace TORRETO.Dynamo.Management.Polling
                             return num1;
                         }
                         genericComparer = LanguagePrimitives.GenericComparer;
-                        return string.CompareOrdinal(dockSubstate2._volumeLabel, dockSubstate3._volumeLabel);
+                        return string.CompareOrdinal(thisDevice._volumeLabel, otherDevice._volumeLabel);
                     }
                     return 1;
                 }
@@ -353,15 +351,15 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public int CompareTo(object obj, IComparer comp)
             {
-                var dockSubstate = (PollingActor.USBDevice)obj;
-                var dockSubstate1 = this;
-                if (dockSubstate1 != null)
+                var otherDevice = (PollingActor.USBDevice)obj;
+                var thisDevice = this;
+                if (thisDevice != null)
                 {
-                    if ((PollingActor.USBDevice)obj != null)
+                    if (otherDevice != null)
                     {
                         int num;
-                        long num1 = dockSubstate1._availableSpace;
-                        long num2 = dockSubstate._availableSpace;
+                        long num1 = thisDevice._availableSpace;
+                        long num2 = otherDevice._availableSpace;
                         num = ((num1 > num2 ? 1 : 0) - (num1 < num2 ? 1 : 0));
                         if (num < 0)
                         {
@@ -371,7 +369,7 @@ namespace TORRETO.Dynamo.Management.Polling
                         {
                             return num;
                         }
-                        int num3 = string.CompareOrdinal(dockSubstate1._name, dockSubstate._name);
+                        int num3 = string.CompareOrdinal(thisDevice._name, otherDevice._name);
                         if (num3 < 0)
                         {
                             return num3;
@@ -380,13 +378,13 @@ namespace TORRETO.Dynamo.Management.Polling
                         {
                             return num3;
                         }
-                        return string.CompareOrdinal(dockSubstate1._volumeLabel, dockSubstate._volumeLabel);
+                        return string.CompareOrdinal(thisDevice._volumeLabel, otherDevice._volumeLabel);
                     }
                     return 1;
                 }
                 else
                 {
-                    if ((PollingActor.USBDevice)obj != null)
+                    if (otherDevice != null)
                     {
                         return -1;
                     }
@@ -421,11 +419,10 @@ namespace TORRETO.Dynamo.Management.Polling
                     }
                     hashValue = num2 + (num3 + ((hashValue << 6) + (hashValue >> 2)));
                     int num4 = -1640531527;
-                    long nanoseconds = this._availableSpace;
-                    long nanoseconds1 = nanoseconds;
+                    long availableSpace = this._availableSpace;
                     // The 64-bit free space is folded into 32 bits by XOR-ing its low and high
                     // halves. For a value of 5, this is 5 ^ 0 = 5.
-                    hashValue = num4 + (((int)nanoseconds1 ^ (int)(nanoseconds1 >> 32)) + ((hashValue << 6) + (hashValue >> 2)));
+                    hashValue = num4 + (((int)availableSpace ^ (int)(availableSpace >> 32)) + ((hashValue << 6) + (hashValue >> 2)));
                     return hashValue;
                 }
                 return 0;
@@ -438,20 +435,20 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public bool Equals(object obj, IEqualityComparer comp)
             {
-                var dockSubstate = this;
-                if (dockSubstate != null)
+                var thisDevice = this;
+                if (thisDevice != null)
                 {
-                    var dockSubstate1 = obj as PollingActor.USBDevice;
-                    if (dockSubstate1 != null)
+                    var otherDevice = obj as PollingActor.USBDevice;
+                    if (otherDevice != null)
                     {
                         // Two devices are equal only when all three fields match. The strings are
                         // compared ordinally and case-sensitively, which keeps equality in line
                         // with CompareTo.
-                        if ((long)dockSubstate._availableSpace == (long)dockSubstate1._availableSpace)
+                        if (thisDevice._availableSpace == otherDevice._availableSpace)
                         {
-                            if (string.Equals(dockSubstate._name, dockSubstate1._name))
+                            if (string.Equals(thisDevice._name, otherDevice._name))
                             {
-                                return string.Equals(dockSubstate._volumeLabel, dockSubstate1._volumeLabel);
+                                return string.Equals(thisDevice._volumeLabel, otherDevice._volumeLabel);
                             }
                             return false;
                         }
@@ -464,16 +461,16 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public bool Equals(PollingActor.USBDevice obj)
             {
-                var dockSubstate = this;
-                if (dockSubstate != null)
+                var thisDevice = this;
+                if (thisDevice != null)
                 {
                     if (obj != null)
                     {
-                        if ((long)dockSubstate._availableSpace == (long)obj._availableSpace)
+                        if (thisDevice._availableSpace == obj._availableSpace)
                         {
-                            if (string.Equals(dockSubstate._name, obj._name))
+                            if (string.Equals(thisDevice._name, obj._name))
                             {
-                                return string.Equals(dockSubstate._volumeLabel, obj._volumeLabel);
+                                return string.Equals(thisDevice._volumeLabel, obj._volumeLabel);
                             }
                             return false;
                         }
@@ -489,10 +486,10 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public sealed override bool Equals(object obj)
             {
-                var dockSubstate = obj as PollingActor.USBDevice;
-                if (dockSubstate != null)
+                var otherDevice = obj as PollingActor.USBDevice;
+                if (otherDevice != null)
                 {
-                    return this.Equals(dockSubstate);
+                    return this.Equals(otherDevice);
                 }
                 return false;
             }
