@@ -1182,9 +1182,8 @@ namespace TORRETO.Dynamo.Management.DataManagement
             {
                 return ComputationExpressions.actor.Combine<DataManagementActor.ManagementMsg>(
                     ComputationExpressions.actor.Bind<DataManagementActor.ManagementMsg>(ctx.Receive(),
-                        (FSharpFunc<DataManagementActor.ManagementMsg, Effect<DataManagementActor.ManagementMsg>>)
                         new DataManagementActor.Private.MessageHandler(state)),
-                    (FSharpFunc<Unit, Effect<DataManagementActor.ManagementMsg>>) DataManagementActor.Private.IgnoreEffect.Instance);
+                    DataManagementActor.Private.IgnoreEffect.Instance);
             }
 
             /// <summary>
@@ -1586,9 +1585,8 @@ namespace TORRETO.Dynamo.Management.DataManagement
 
             public override IDatabase Invoke(string path, bool @readonly)
             {
-                TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Config _arg2 =
-                    new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Config(path, @readonly);
-                return (IDatabase) new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Database(_arg2);
+                return new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Database(
+                    new TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase.Config(path, @readonly));
             }
 
             /// <summary>
