@@ -86,7 +86,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
         internal sealed partial class SendAfterStartSnapshot : FSharpFunc<Unit, ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>>>
         {
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg18)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 // Saving the snapshot runs before this; the self-send then queues a check for
                 // pending measurements, and evtLoop continues with the new state.
@@ -106,7 +106,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public Private.SnapshotState newState;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg20)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 return this.@this.evtLoop(newState);
             }
@@ -120,7 +120,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public Private.SnapshotState newState;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg21)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 return this.@this.evtLoop(newState);
             }
@@ -134,7 +134,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public Private.SnapshotState state;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg22)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 return this.@this.evtLoop(state);
             }
@@ -148,7 +148,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public Private.SnapshotState newState;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg24)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 return this.@this.evtLoop(newState);
             }
@@ -164,7 +164,7 @@ namespace TORRETO.Dynamo.Management.Storage
 
             public Private.SnapshotState newState;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg23)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 // The order is snapshot first, then the kick to save the next queued measurement,
                 // then back to the loop.
@@ -182,7 +182,7 @@ namespace TORRETO.Dynamo.Management.Storage
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg25)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 // Cleanup runs before the pub-sub is stopped and before the actor stops.
                 // StopAfterDone does the same steps without deleting anything; only the cancel
@@ -199,7 +199,7 @@ namespace TORRETO.Dynamo.Management.Storage
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg26)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 this.@this.cleanUp();
                 this.@this.stopPubSub.Invoke((Unit)null);
@@ -213,7 +213,7 @@ namespace TORRETO.Dynamo.Management.Storage
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             public ExperimentSavingActor.ActorImpl @this;
 
-            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit _arg27)
+            public override ActionBase<Unit, EventSourcedExtra<SnapshotExtra<Private.SnapshotState>>> Invoke(Unit unitVar)
             {
                 this.@this.cleanUp();
                 // Deleting the partial file comes after cleanup and before the pub-sub stops. This

@@ -186,7 +186,7 @@ namespace TORRETO.Dynamo.Management.Storage
                 this.newState = newState;
             }
 
-            public override ActionBase<Unit, EsExtra> Invoke(Unit _arg19)
+            public override ActionBase<Unit, EsExtra> Invoke(Unit unitVar)
             {
                 return this.@this.evtLoop(newState);
             }

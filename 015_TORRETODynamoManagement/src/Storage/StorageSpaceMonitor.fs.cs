@@ -69,7 +69,7 @@ namespace TORRETO.Dynamo.Management.Storage {
         internal IgnoreException() {
         }
 
-        public override Effect<StorageSpaceMonitorMsg> Invoke(Exception _arg2) {
+        public override Effect<StorageSpaceMonitorMsg> Invoke(Exception ex) {
           return ActorEffect<StorageSpaceMonitorMsg>.Ignore;
         }
 
@@ -110,7 +110,7 @@ namespace TORRETO.Dynamo.Management.Storage {
         /// check does not stop later ones, because the check is wrapped in TryWith before the
         /// completion step.
         /// </summary>
-        public override Effect<StorageSpaceMonitorMsg> Invoke(StorageSpaceMonitorMsg _arg1) {
+        public override Effect<StorageSpaceMonitorMsg> Invoke(StorageSpaceMonitorMsg msg) {
           return actor.Combine<StorageSpaceMonitorMsg>(actor.TryWith<StorageSpaceMonitorMsg>(new CheckSpace(publisher, storageSpaceSettings), IgnoreException.Instance), IgnoreCompletion.Instance);
         }
       }
