@@ -29,8 +29,7 @@ namespace TORRETO.Dynamo.Management.Storage
         {
           get
           {
-            int result = pendingReports;
-            return result;
+            return pendingReports;
           }
         }
     
@@ -61,8 +60,7 @@ namespace TORRETO.Dynamo.Management.Storage
             int num2 = reportInfo.pendingReports;
             // Yields exactly -1, 0 or 1 rather than a subtraction, so extreme counts such as
             // int.MinValue against a positive value cannot overflow into the wrong sign.
-            int num3 = (num > num2 ? 1 : 0) - (num < num2 ? 1 : 0);
-            return num3;
+            return (num > num2 ? 1 : 0) - (num < num2 ? 1 : 0);
           }
 
           // A non-null instance always sorts after a null argument.
@@ -83,16 +81,15 @@ namespace TORRETO.Dynamo.Management.Storage
           ExperimentStorageActor.ReportStatus.ReportInfo reportInfo = (ExperimentStorageActor.ReportStatus.ReportInfo)obj;
           if (this == null)
           {
-            return (ExperimentStorageActor.ReportStatus.ReportInfo)obj != null ? -1 : 0;
+            return reportInfo != null ? -1 : 0;
           }
       
-          if ((ExperimentStorageActor.ReportStatus.ReportInfo)obj != null)
+          if (reportInfo != null)
           {
             ExperimentStorageActor.ReportStatus.ReportInfo reportInfo2 = reportInfo;
             int num = pendingReports;
             int num2 = reportInfo2.pendingReports;
-            int num3 = (num > num2 ? 1 : 0) - (num < num2 ? 1 : 0);
-            return num3;
+            return (num > num2 ? 1 : 0) - (num < num2 ? 1 : 0);
           }
       
           return 1;
@@ -189,8 +186,7 @@ namespace TORRETO.Dynamo.Management.Storage
         {
           get
           {
-            int result = experimentId;
-            return result;
+            return experimentId;
           }
         }
   
@@ -199,8 +195,7 @@ namespace TORRETO.Dynamo.Management.Storage
         {
           get
           {
-            FSharpOption<IActorRef<ReportGenerationActor.ReportDoneMsg>> result = statusReceiver;
-            return result;
+            return statusReceiver;
           }
         }
   
@@ -209,8 +204,7 @@ namespace TORRETO.Dynamo.Management.Storage
         {
           get
           {
-            FSharpMap<int, ExperimentStorageActor.ReportStatus.ReportInfo> result = infoByExperiment;
-            return result;
+            return infoByExperiment;
           }
         }
   
@@ -288,10 +282,10 @@ namespace TORRETO.Dynamo.Management.Storage
           ExperimentStorageActor.ReportStatus.ReportState reportState = (ExperimentStorageActor.ReportStatus.ReportState)obj;
           if (this == null)
           {
-            return (ExperimentStorageActor.ReportStatus.ReportState)obj != null ? -1 : 0;
+            return reportState != null ? -1 : 0;
           }
     
-          if ((ExperimentStorageActor.ReportStatus.ReportState)obj != null)
+          if (reportState != null)
           {
             ExperimentStorageActor.ReportStatus.ReportState reportState2 = reportState;
             int num = experimentId;
