@@ -477,22 +477,19 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // holds None rather than default constants.
                 if (expInfo.Instrument.ElsConstants != null)
                 {
-                    FSharpOption<InstrumentConstants.ElsConstants> val = new FSharpOption<InstrumentConstants.ElsConstants>(Instrument.P2D.extractElsConstants(expInfo.Instrument.ElsConstants));
-                    elsConstants = val;
+                    elsConstants = new FSharpOption<InstrumentConstants.ElsConstants>(Instrument.P2D.extractElsConstants(expInfo.Instrument.ElsConstants));
                 }
                 else
                 {
                     elsConstants = null;
                 }
 
-                InstrumentConstants.SlsConstants item = slsConstants;
                 // The instrument's Model field fills the record's instrumentName.
                 string model = expInfo.Instrument.Model;
                 InstrumentType instrumentType = Instrument.P2D.extractInstrumentType(expInfo.Instrument.InstrumentType);
                 string networkName = expInfo.Instrument.NetworkName;
                 string serialNumber = expInfo.Instrument.SerialNumber;
                 InstrumentConstants.FirmwareVersions firmwareVersion = Instrument.P2D.extractFirmwareVersions(expInfo.Instrument.FirmwareVersions);
-                MeasurementUserParameters item2 = userParameters;
                 // A message with no meta info reloads with empty strings, never null. Saving
                 // always writes a meta info block, so after one round trip these values come back
                 // exactly as they were saved.
@@ -509,15 +506,14 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                     // machine's locale. A mismatch throws FormatException out of this method
                     // instead of producing an Error result. The parsed DateTime has Kind
                     // Unspecified.
-                    FSharpOption<DateTime> val2 = new FSharpOption<DateTime>(DateTime.ParseExact(expInfo.Timestamp, "yyyyMMddTHHmmss", global::System.Globalization.CultureInfo.InvariantCulture));
-                    timestamp = val2;
+                    timestamp = new FSharpOption<DateTime>(DateTime.ParseExact(expInfo.Timestamp, "yyyyMMddTHHmmss", global::System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else
                 {
                     timestamp = null;
                 }
 
-                return new ExperimentInfoRehydrationInfo(version, wavelength, dlsAngles, dlsDelayTimes, elsConstants, item, model, instrumentType, networkName, serialNumber, firmwareVersion, item2, @operator, comments, timestamp);
+                return new ExperimentInfoRehydrationInfo(version, wavelength, dlsAngles, dlsDelayTimes, elsConstants, slsConstants, model, instrumentType, networkName, serialNumber, firmwareVersion, userParameters, @operator, comments, timestamp);
             }
 
             /// <summary>
@@ -1028,14 +1024,12 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 if (!(userParameters is MeasurementUserParameters.PlatePs))
                 {
                     MeasurementUserParameters.CuvettePs cuvettePs = (MeasurementUserParameters.CuvettePs)userParameters;
-                    CuvetteUserParameters item = cuvettePs.Item;
-                    experimentInfo.CuvetteUserParameters = TORRETO.Dynamo.Management.Storage.Protobuffers.UserParameters.D2P.makeCuvetteUserParameter(item, props.instrumentType);
+                    experimentInfo.CuvetteUserParameters = TORRETO.Dynamo.Management.Storage.Protobuffers.UserParameters.D2P.makeCuvetteUserParameter(cuvettePs.Item, props.instrumentType);
                 }
                 else
                 {
                     MeasurementUserParameters.PlatePs platePs = (MeasurementUserParameters.PlatePs)userParameters;
-                    PlateUserParameters item2 = platePs.Item;
-                    experimentInfo.PlateUserParameters = TORRETO.Dynamo.Management.Storage.Protobuffers.UserParameters.D2P.makePlateUserParameter(item2, props.instrumentType);
+                    experimentInfo.PlateUserParameters = TORRETO.Dynamo.Management.Storage.Protobuffers.UserParameters.D2P.makePlateUserParameter(platePs.Item, props.instrumentType);
                 }
 
                 return experimentInfo;
