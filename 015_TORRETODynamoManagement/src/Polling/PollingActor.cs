@@ -81,12 +81,12 @@ namespace TORRETO.Dynamo.Management.Polling
                 var pollingMsg = this;
                 if ((object)pollingMsg != null)
                 {
-                    var collimationAdjustMsg = obj;
-                    if ((object)collimationAdjustMsg != null)
+                    var otherMsg = obj;
+                    if ((object)otherMsg != null)
                     {
                         // Lists are ordered element by element using USBDevice ordering. When one
                         // list is a prefix of the other, the shorter one sorts first.
-                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<PollingActor.USBDevice[]>(LanguagePrimitives.GenericComparer, pollingMsg.item, collimationAdjustMsg.item);
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<PollingActor.USBDevice[]>(LanguagePrimitives.GenericComparer, pollingMsg.item, otherMsg.item);
                     }
                     return 1;
                 }
@@ -112,21 +112,19 @@ namespace TORRETO.Dynamo.Management.Polling
 
             public int CompareTo(object obj, IComparer comp)
             {
-                var collimationAdjustMsg = (PollingActor.PollingMsg)obj;
-                var collimationAdjustMsg1 = this;
-                if ((object)collimationAdjustMsg1 != null)
+                var otherMsg = (PollingActor.PollingMsg)obj;
+                var pollingMsg = this;
+                if ((object)pollingMsg != null)
                 {
-                    if ((PollingActor.PollingMsg)obj != null)
+                    if (otherMsg != null)
                     {
-                        var collimationAdjustMsg2 = collimationAdjustMsg1;
-                        var collimationAdjustMsg3 = collimationAdjustMsg;
-                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<PollingActor.USBDevice[]>(comp, collimationAdjustMsg2.item, collimationAdjustMsg3.item);
+                        return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<PollingActor.USBDevice[]>(comp, pollingMsg.item, otherMsg.item);
                     }
                     return 1;
                 }
                 else
                 {
-                    if ((PollingActor.PollingMsg)obj != null)
+                    if (otherMsg != null)
                     {
                         return -1;
                     }
@@ -159,12 +157,10 @@ namespace TORRETO.Dynamo.Management.Polling
                 var pollingMsg = this;
                 if ((object)pollingMsg != null)
                 {
-                    var pollingMsg2 = obj as PollingActor.PollingMsg;
-                    if (pollingMsg2 != null)
+                    var otherMsg = obj as PollingActor.PollingMsg;
+                    if (otherMsg != null)
                     {
-                        var collimationAdjustMsg = pollingMsg;
-                        var collimationAdjustMsg1 = pollingMsg2;
-                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<PollingActor.USBDevice[]>(comp, collimationAdjustMsg.item, collimationAdjustMsg1.item);
+                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<PollingActor.USBDevice[]>(comp, pollingMsg.item, otherMsg.item);
                     }
                     return false;
                 }
@@ -177,11 +173,9 @@ namespace TORRETO.Dynamo.Management.Polling
                 {
                     if ((object)obj != null)
                     {
-                        var collimationAdjustMsg = this;
-                        var collimationAdjustMsg1 = obj;
                         // Arrays of USBDevice are equal when they have the same length and equal
                         // devices at each index. Reference identity of the arrays does not matter.
-                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<PollingActor.USBDevice[]>(collimationAdjustMsg.item, collimationAdjustMsg1.item);
+                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<PollingActor.USBDevice[]>(this.item, obj.item);
                     }
                     return false;
                 }
