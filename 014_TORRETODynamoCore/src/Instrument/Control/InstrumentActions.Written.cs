@@ -51,12 +51,12 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
         internal static int cqz(IComparer comp, ElsFrequencyInfo @this, ElsFrequencyInfo obj, Unit unitVar)
         {
-            int num = compareFloats(comp, @this.startValue, obj.startValue);
-            if (num != 0)
-                return num;
-            num = compareFloats(comp, @this.incrementValue, obj.incrementValue);
-            if (num != 0)
-                return num;
+            int order = compareFloats(comp, @this.startValue, obj.startValue);
+            if (order != 0)
+                return order;
+            order = compareFloats(comp, @this.incrementValue, obj.incrementValue);
+            if (order != 0)
+                return order;
             return @this.lengthValue < obj.lengthValue ? -1 : (@this.lengthValue > obj.lengthValue ? 1 : 0);
         }
 
@@ -71,14 +71,14 @@ namespace TORRETO.DynamoCore.Instrument.Control
 
         internal static int crb(IComparer comp, NoFieldMeasurementParameters @this, NoFieldMeasurementParameters obj, Unit unitVar)
         {
-            int num = compareFloats(comp, @this.intervalLengthValue, obj.intervalLengthValue);
-            if (num != 0)
-                return num;
+            int order = compareFloats(comp, @this.intervalLengthValue, obj.intervalLengthValue);
+            if (order != 0)
+                return order;
             if (@this.numIntervalsValue != obj.numIntervalsValue)
                 return @this.numIntervalsValue < obj.numIntervalsValue ? -1 : 1;
-            num = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, @this.errorRecvValue, obj.errorRecvValue);
-            if (num != 0)
-                return num;
+            order = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, @this.errorRecvValue, obj.errorRecvValue);
+            if (order != 0)
+                return order;
             return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, @this.dataRecvValue, obj.dataRecvValue);
         }
 
