@@ -53,7 +53,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
 				this.ctx = ctx;
 			}
 
-			public override Akkling.Actors.Effect<object> Invoke(Microsoft.FSharp.Core.Unit _arg1)
+			public override Akkling.Actors.Effect<object> Invoke(Microsoft.FSharp.Core.Unit _)
 			{
 				FSharpFunc<object, Akkling.Actors.Effect<object>> next = new InitialConnectionBehavior(ctx);
 				return new Akkling.Actors.Become<object>(next);

@@ -294,7 +294,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             /// </summary>
             public override TState Invoke(TState state, TExc exc, TMsg msg)
             {
-                string text;
+                string message;
                 // The format takes three %A holes, for state, exception and message in that order.
                 // The CrashFormatStep chain feeds them in one at a time, matching the curried
                 // shape.
@@ -302,8 +302,8 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
                 // InvokeFast applies all three arguments in one call through the step chain. The
                 // result is the finished string, for example "Actor crash: state = ..., exc = ...,
                 // msg = ...".
-                text = Microsoft.FSharp.Core.FSharpFunc<TState, TExc>.InvokeFast<TMsg, string>((Microsoft.FSharp.Core.FSharpFunc<TState, Microsoft.FSharp.Core.FSharpFunc<TExc, Microsoft.FSharp.Core.FSharpFunc<TMsg, string>>>)(new ConnectionMonitor.CrashFormatStep1<TState, TExc, TMsg>(format)), state, exc, msg);
-                Akka.Event.LoggingExtensions.Log(this.ctx.Log.Value, Akka.Event.LogLevel.ErrorLevel, text);
+                message = Microsoft.FSharp.Core.FSharpFunc<TState, TExc>.InvokeFast<TMsg, string>((Microsoft.FSharp.Core.FSharpFunc<TState, Microsoft.FSharp.Core.FSharpFunc<TExc, Microsoft.FSharp.Core.FSharpFunc<TMsg, string>>>)(new ConnectionMonitor.CrashFormatStep1<TState, TExc, TMsg>(format)), state, exc, msg);
+                Akka.Event.LoggingExtensions.Log(this.ctx.Log.Value, Akka.Event.LogLevel.ErrorLevel, message);
                 return state;
             }
         }
@@ -671,7 +671,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             public override Akkling.Actors.Effect<object> Invoke(object msg)
             {
                 ConnectionMonitor.RestartSelf restart = msg as ConnectionMonitor.RestartSelf;
-                string text;
+                string message;
 
                 // Only RestartSelf triggers a restart. Every other message is dropped with Ignore,
                 // so while in this state the actor just waits and does no other work.
@@ -679,12 +679,12 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
                 {
                     // The text names the actor, the message and the current issue. It is built
                     // before logging and throwing, so both carry the same string.
-                    text = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>((Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string>)new Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<Akkling.ActorRefs.IActorRef<object>, object, ConnectionState.LastConnectionResult>>("Restarting actor %P() due to msg %P(), issue is %P()", new object[]{(object)this.ctx.Self, (object)msg, (object)this.issue}, (Type[])null));
-                    Akka.Event.LoggingExtensions.Log(this.ctx.Log.Value, Akka.Event.LogLevel.DebugLevel, text);
+                    message = Microsoft.FSharp.Core.PrintfModule.PrintFormatToStringThen<string>((Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string>)new Microsoft.FSharp.Core.PrintfFormat<string, Microsoft.FSharp.Core.Unit, string, string, Tuple<Akkling.ActorRefs.IActorRef<object>, object, ConnectionState.LastConnectionResult>>("Restarting actor %P() due to msg %P(), issue is %P()", new object[]{this.ctx.Self, msg, this.issue}, (Type[])null));
+                    Akka.Event.LoggingExtensions.Log(this.ctx.Log.Value, Akka.Event.LogLevel.DebugLevel, message);
                     // Throwing here is what makes the actor restart. The supervisor sees the
                     // failure and restarts it, and the debug log line above is the only record of
                     // the request, because the exception text repeats it.
-                    throw new System.Exception(text);
+                    throw new System.Exception(message);
                 }
 
                 return Akkling.Actors.ActorEffect<object>.Ignore;
@@ -852,7 +852,7 @@ namespace TORRETO.DynamoCore.Daemon.Streaming
             /// Answers false for every message, so no incoming message is selected by this
             /// predicate.
             /// </summary>
-            public override bool Invoke(object _arg1)
+            public override bool Invoke(object _)
             {
                 return false;
             }
