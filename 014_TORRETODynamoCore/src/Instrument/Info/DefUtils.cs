@@ -174,11 +174,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // Minimum temperature is derived, not stored. It is computed from the old and
                     // new states after all three updates, since N2 limit or cold room may also
                     // affect it.
-                    double item1 = getMinTemp(state);
-                    double item2 = getMinTemp(state_.contents);
-                    if (force || item2 != item1)
+                    double oldMinTemp = getMinTemp(state);
+                    double newMinTemp = getMinTemp(state_.contents);
+                    if (force || newMinTemp != oldMinTemp)
                     {
-                        changes = FSharpList<Change>.Cons(Change.NewMinimumTemperature(item2), changes);
+                        changes = FSharpList<Change>.Cons(Change.NewMinimumTemperature(newMinTemp), changes);
                     }
                     // Maximum temperature comes straight from TempInfo.efp. It is compared against
                     // the original state, not against state_.
@@ -367,11 +367,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
                     // Minimum temperature is computed from the old state and from the state after
                     // all updates. For example, a cold-room change alone can add a
                     // MinimumTemperature change.
-                    double item1 = getMinTemp(state);
-                    double item2 = getMinTemp(state_.contents);
-                    if (force || item2 != item1)
+                    double oldMinTemp = getMinTemp(state);
+                    double newMinTemp = getMinTemp(state_.contents);
+                    if (force || newMinTemp != oldMinTemp)
                     {
-                        changes = FSharpList<Change>.Cons(Change.NewMinimumTemperature(item2), changes);
+                        changes = FSharpList<Change>.Cons(Change.NewMinimumTemperature(newMinTemp), changes);
                     }
                     if (force || state_.contents.TempInfo.efp != state.TempInfo.efp)
                     {
