@@ -214,7 +214,7 @@ internal static partial class ConnectionStateTracker
 		/// Restart policy for the persisted state: the set held before the failure is kept
 		/// unchanged, whatever the exception or the message being processed at the time.
 		/// </summary>
-		public override FSharpSet<DaemonType> Invoke(FSharpSet<DaemonType> s, Exception _arg2, object _arg1)
+		public override FSharpSet<DaemonType> Invoke(FSharpSet<DaemonType> s, Exception exn, object msg)
 		{
 			return s;
 		}

@@ -315,7 +315,7 @@ internal static partial class DefUtils
         [CompilationMapping(SourceConstructFlags.Closure)]
         internal sealed class nw<State> : IDataSliceMonitorElement<State> where State : DefUtils.InternalStateElements.IMotorDoorStateElement<State>
         {
-            Action<Tuple<FSharpList<Change>, State>> IDataSliceMonitorElement<State>.Check(bool _arg3, State state, ulong _arg2, double[] _arg1)
+            Action<Tuple<FSharpList<Change>, State>> IDataSliceMonitorElement<State>.Check(bool forceChanges, State state, ulong alarms, double[] data)
             {
                 FSharpList<Change> value = FSharpList<Change>.Empty;
                 return Action<Tuple<FSharpList<Change>, State>>.NewDone(new Tuple<FSharpList<Change>, State>(value, state));

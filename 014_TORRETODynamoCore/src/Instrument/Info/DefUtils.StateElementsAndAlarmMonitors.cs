@@ -18,15 +18,15 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// rather than changing this one.
                 /// </summary>
                 double PressurizationDuration { get; }
-                State UpdatePressurizionDurState(double _arg1);
+                State UpdatePressurizionDurState(double value);
                 double EquilibrationDuration { get; }
-                State UpdateEquilibrationDurState(double _arg1);
+                State UpdateEquilibrationDurState(double value);
                 double LeakCheckDuration { get; }
-                State UpdateLeakCheckDurState(double _arg1);
+                State UpdateLeakCheckDurState(double value);
                 double PressureDropThreshold { get; }
-                State UpdatePressureDropThreshState(double _arg1);
+                State UpdatePressureDropThreshState(double value);
                 double HiResBias { get; }
-                State UpdateHiResBias(double _arg1);
+                State UpdateHiResBias(double value);
             }
 
             /// <summary>
@@ -36,11 +36,11 @@ namespace TORRETO.DynamoCore.Instrument.Info
             internal interface IStageStateElements<State>
             {
                 PlateTypes.WellPosition WellPosition { get; }
-                State UpdateWellPosition(PlateTypes.WellPosition _arg1);
+                State UpdateWellPosition(PlateTypes.WellPosition value);
                 PlateTypes.WellPosition CameraPosition { get; }
-                State UpdateCameraPosition(PlateTypes.WellPosition _arg1);
+                State UpdateCameraPosition(PlateTypes.WellPosition value);
                 PlateTypes.WellCount WellCount { get; }
-                State UpdateWellCount(PlateTypes.WellCount _arg1);
+                State UpdateWellCount(PlateTypes.WellCount value);
             }
 
             /// <summary>
@@ -55,7 +55,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// <summary>
                 /// Returns a new state holding the given value rather than changing this one.
                 /// </summary>
-                State Update(T2 _arg1);
+                State Update(T2 value);
             }
 
             /// <summary>
@@ -69,22 +69,22 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 /// </summary>
                 double MinTemperatureWithoutN2 { get; }
                 Daemon.DaemonTypes.TempCtrlInfo TempInfo { get; }
-                State UpdateTempInfo(Daemon.DaemonTypes.TempCtrlInfo _arg1);
+                State UpdateTempInfo(Daemon.DaemonTypes.TempCtrlInfo value);
                 double Target { get; }
-                State UpdateTarget(double _arg1);
+                State UpdateTarget(double value);
                 double RampRate { get; }
-                State UpdateRampRate(double _arg1);
+                State UpdateRampRate(double value);
                 double DefaultN2PressureLimit { get; }
                 /// <summary>
                 /// The active limit, which can differ from DefaultN2PressureLimit once
                 /// UpdateN2PressureLimit is called.
                 /// </summary>
                 double N2PressureLimit { get; }
-                State UpdateN2PressureLimit(double _arg1);
+                State UpdateN2PressureLimit(double value);
                 double N2Pressure { get; }
-                State UpdateN2Pressure(double _arg1);
+                State UpdateN2Pressure(double value);
                 bool ColdRoom { get; }
-                State UpdateColdRoom(bool _arg1);
+                State UpdateColdRoom(bool value);
             }
         }
 

@@ -110,7 +110,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     this.err = err;
                 }
-                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(global::Microsoft.FSharp.Core.Unit _arg5)
+                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(global::Microsoft.FSharp.Core.Unit _)
                 {
                     {
                         // The error text uses the same format as the log line in
@@ -134,7 +134,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
                 {
                     this.res = res;
                 }
-                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(global::Microsoft.FSharp.Core.Unit _arg7)
+                public override ActionBase<FSharpResult<SliceMapping, string>, SimpleExtra> Invoke(global::Microsoft.FSharp.Core.Unit _)
                 {
                     {
                         // The returned text repeats the logged message, keeping the caller's error

@@ -610,7 +610,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                     get;
                 }
                 [CompilationArgumentCounts(new int[] { 1, 1 })]
-                global::System.Tuple<Messages.Change, FSharpOption<State>> Changed(bool _arg1, State _arg2);
+                global::System.Tuple<Messages.Change, FSharpOption<State>> Changed(bool alarmState, State state);
             }
 
             [CompilationMapping(SourceConstructFlags.ObjectType)]
@@ -630,7 +630,7 @@ namespace TORRETO.DynamoCore.Instrument.State
             public interface IDataSliceMonitorFactory<state>
             {
                 [CompilationArgumentCounts(new int[] { 1, 1 })]
-                global::Microsoft.FSharp.Core.FSharpResult<TORRETO.DynamoCore.Instrument.State.Monitors.IDataSliceMonitor<state>, string> CreateMonitor(string[] _arg1, global::TORRETO.DynamoCore.Daemon.DaemonTypes.SliceElement[] _arg2);
+                global::Microsoft.FSharp.Core.FSharpResult<TORRETO.DynamoCore.Instrument.State.Monitors.IDataSliceMonitor<state>, string> CreateMonitor(string[] alarms, global::TORRETO.DynamoCore.Daemon.DaemonTypes.SliceElement[] sliceElements);
             }
 
             [CompilationMapping(SourceConstructFlags.ObjectType)]
