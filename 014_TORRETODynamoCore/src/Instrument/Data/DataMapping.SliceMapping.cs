@@ -269,10 +269,10 @@ namespace TORRETO.DynamoCore.Instrument.Data
                     this.ifError = ifError;
                 }
                 /// <summary>
-                /// The message in _arg1 is deliberately unused, so it is lost at this point. Log it
+                /// The message is deliberately unused, so it is lost at this point. Log it
                 /// before this handler if it matters.
                 /// </summary>
-                public override FSharpResult<FSharpOption<SingleValueMapping>, string> Invoke(string _arg1)
+                public override FSharpResult<FSharpOption<SingleValueMapping>, string> Invoke(string message)
                 {
                     return this.ifError;
                 }

@@ -937,7 +937,7 @@ namespace TORRETO.DynamoCore.Instrument.Data
                 if (instConsts.dlsConstants != null)
                 {
                     DlsConstants value = instConsts.dlsConstants.Value;
-                    int num;
+                    int lastDelay;
                     {
                         // Finds the last entry in the delay table dng that is no greater than the
                         // integration time. If no delay fits, the whole table length is used
@@ -945,25 +945,24 @@ namespace TORRETO.DynamoCore.Instrument.Data
                         FSharpOption<int> delayIndex = Microsoft.FSharp.Collections.ArrayModule.TryFindIndexBack<double>(new Dls.Private.DelayWithinIntTime(intTime), value.delayTimes);
                         // Example: with dng = [1, 2, 4, 8] and intTime = 5 the index is 2; with
                         // intTime = 0.5 nothing matches, so the index becomes 3.
-                        num = ((delayIndex != null) ? delayIndex.Value : (value.delayTimes.Length - 1));
+                        lastDelay = ((delayIndex != null) ? delayIndex.Value : (value.delayTimes.Length - 1));
                     }
                     int n;
                     {
-                        // Only the first num + 1 points are searched, so points past the
+                        // Only the first lastDelay + 1 points are searched, so points past the
                         // integration-time cutoff never decide where the curve ends. Within that
                         // range the last point above the threshold marks the cut.
-                        FSharpOption<int> lastAbove = Microsoft.FSharp.Collections.ArrayModule.TryFindIndexBack<double>(Dls.Private.AboveAcfThreshold.Instance, Microsoft.FSharp.Collections.ArrayModule.Truncate<double>(num + 1, acf));
+                        FSharpOption<int> lastAbove = Microsoft.FSharp.Collections.ArrayModule.TryFindIndexBack<double>(Dls.Private.AboveAcfThreshold.Instance, Microsoft.FSharp.Collections.ArrayModule.Truncate<double>(lastDelay + 1, acf));
                         // If no point in the searched range is above the threshold, the index
                         // falls back to the last index of the whole acf rather than of the
                         // searched prefix. Such a curve is therefore left at full length instead
                         // of being trimmed.
                         n = ((lastAbove != null) ? lastAbove.Value : (acf.Length - 1));
                     }
-                    int num2 = n;
-                    // Truncate keeps at most num2 + 1 points and does not throw when the array is
-                    // shorter. Example: acf = [0.9, 0.5, 0.00001, 0.0] with num = 3 ends at index
-                    // 1 and returns [0.9, 0.5].
-                    return Microsoft.FSharp.Collections.ArrayModule.Truncate<double>(num2 + 1, acf);
+                    // Truncate keeps at most n + 1 points and does not throw when the array is
+                    // shorter. Example: acf = [0.9, 0.5, 0.00001, 0.0] with lastDelay = 3 ends at
+                    // index 1 and returns [0.9, 0.5].
+                    return Microsoft.FSharp.Collections.ArrayModule.Truncate<double>(n + 1, acf);
                 }
                 return acf;
             }
