@@ -39,7 +39,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// Fallback used when the descriptive-key lookup fails: re-reads the stored reply
                 /// text under "Success", ignoring its own argument.
                 /// </summary>
-                public override FSharpResult<int, string> Invoke(string _arg1)
+                public override FSharpResult<int, string> Invoke(string _)
                 {
                     FSharpFunc<string, FSharpOption<int>> parse = ParseSuccessInt.Instance;
                     string key = "Success";
@@ -310,7 +310,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 /// The reply text is ignored entirely; success here only means the command round
                 /// trip completed without an error from implementCmdAction.
                 /// </summary>
-                public override FSharpResult<bool, string> Invoke(string _arg2)
+                public override FSharpResult<bool, string> Invoke(string _)
                 {
                     return FSharpResult<bool, string>.NewOk(this.enable);
                 }

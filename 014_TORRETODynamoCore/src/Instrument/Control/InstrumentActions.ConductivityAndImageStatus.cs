@@ -188,8 +188,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     }
                     else
                     {
-                        object obj = nameValue;
-                        nameHash = obj.GetHashCode();
+                        nameHash = nameValue.GetHashCode();
                     }
                     hash = seed + (nameHash + ((hash << 6) + (hash >> 2)));
                     return hash;

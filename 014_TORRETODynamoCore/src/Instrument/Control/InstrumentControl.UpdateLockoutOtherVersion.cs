@@ -41,7 +41,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
                     // On success, the new owner is recorded only after Obtained has been sent, and
                     // the loop then resumes through updateLockoutAux_obtained with the earlier
                     // state.
-                    ActionBase<a, SimpleExtra> lambda(Unit _arg20) => bindBase<State, a, SimpleExtra>(updateLockoutAux_obtained<a>(ps, refreshTime, self, log,
+                    ActionBase<a, SimpleExtra> lambda(Unit _) => bindBase<State, a, SimpleExtra>(updateLockoutAux_obtained<a>(ps, refreshTime, self, log,
                         stashWithStopCheck, lockoutCmd, forceCmd, releaseCmd, state),
                         setLockoutOwner(updatedClients, owner));
                     return bindBase<Unit, a, SimpleExtra>(FSharpFunc<Unit, ActionBase<a, SimpleExtra>>.FromConverter(lambda),
@@ -60,9 +60,9 @@ namespace TORRETO.DynamoCore.Instrument.Control
                 Logger log, FSharpFunc<Object, MessageAction> stashWithStopCheck, FSharpRef<String> lockoutCmd, FSharpRef<String> forceCmd,
                 FSharpRef<String> releaseCmd, State state, IActorRef<LockoutResult> recv, IActorRef owner)
             {
-                return FSharpFunc<bool, ActionBase<a, SimpleExtra>>.FromConverter(_arg18 =>
+                return FSharpFunc<bool, ActionBase<a, SimpleExtra>>.FromConverter(mayLockout =>
                 {
-                    if (_arg18)
+                    if (mayLockout)
                     {
                         // Both flags are false here, so other clients are not forced off on this
                         // pass; the updated state is then checked for Self ownership.
@@ -85,7 +85,7 @@ namespace TORRETO.DynamoCore.Instrument.Control
             IActorRef<UpdateClients> self, Logger log, FSharpFunc<Object, MessageAction> stashWithStopCheck,
                 FSharpRef<String> lockoutCmd, FSharpRef<String> forceCmd, FSharpRef<String> releaseCmd, State state)
             {
-                return FSharpFunc<Unit, ActionBase<a, SimpleExtra>>.FromConverter(_arg28 => bindBase<State, a, SimpleExtra>(
+                return FSharpFunc<Unit, ActionBase<a, SimpleExtra>>.FromConverter(_ => bindBase<State, a, SimpleExtra>(
                     updateClients<a>(ps, refreshTime, self, log, stashWithStopCheck, lockoutCmd, forceCmd, releaseCmd),
                     updateForceClients(ps, log, stashWithStopCheck, forceCmd, state, false, !state.forceClients.IsEmpty)));
             }
