@@ -182,8 +182,8 @@ namespace TORRETO.DynamoCore.Instrument
                         {
                             if (this is DlsAngles.Single)
                             {
-                                var _unique_Single = (DlsAngles.Single)(object)this;
-                                var _unique_Single2 = (DlsAngles.Single)(object)obj;
+                                var _unique_Single = (DlsAngles.Single)this;
+                                var _unique_Single2 = (DlsAngles.Single)obj;
                                 var gencomp = LanguagePrimitives.GenericComparer;
                                 double item = _unique_Single.item;
                                 double item2 = _unique_Single2.item;
@@ -201,8 +201,8 @@ namespace TORRETO.DynamoCore.Instrument
                             }
                             else
                             {
-                                var _unique_Multiple = (DlsAngles.Multiple)(object)this;
-                                var _unique_Multiple2 = (DlsAngles.Multiple)(object)obj;
+                                var _unique_Multiple = (DlsAngles.Multiple)this;
+                                var _unique_Multiple2 = (DlsAngles.Multiple)obj;
                                 // Map comparison is structural over its sorted key/value pairs,
                                 // using the F# generic comparer.
                                 return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<DaemonTypes.DlsAngle, double>>(LanguagePrimitives.GenericComparer, _unique_Multiple.item, _unique_Multiple2.item);
@@ -246,8 +246,8 @@ namespace TORRETO.DynamoCore.Instrument
                         {
                             if (this is DlsAngles.Single)
                             {
-                                var _unique_Single = (DlsAngles.Single)(object)this;
-                                var _unique_Single2 = (DlsAngles.Single)(object)DlsAngles;
+                                var _unique_Single = (DlsAngles.Single)this;
+                                var _unique_Single2 = (DlsAngles.Single)DlsAngles;
                                 var item = _unique_Single.item;
                                 var item2 = _unique_Single2.item;
                                 if (item < item2)
@@ -261,8 +261,8 @@ namespace TORRETO.DynamoCore.Instrument
                             }
                             else
                             {
-                                var _unique_Multiple = (DlsAngles.Multiple)(object)this;
-                                var _unique_Multiple2 = (DlsAngles.Multiple)(object)DlsAngles;
+                                var _unique_Multiple = (DlsAngles.Multiple)this;
+                                var _unique_Multiple2 = (DlsAngles.Multiple)DlsAngles;
                                 return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpMap<DaemonTypes.DlsAngle, double>>(comp, _unique_Multiple.item, _unique_Multiple2.item);
                             }
                         }
@@ -295,7 +295,7 @@ namespace TORRETO.DynamoCore.Instrument
                     var num = 0;
                     if (this is DlsAngles.Single)
                     {
-                        var _unique_Single = (DlsAngles.Single)(object)this;
+                        var _unique_Single = (DlsAngles.Single)this;
                         num = 0;
                         // -1640531527 is 0x9E3779B9 read as a signed int. The shift-and-add mixes
                         // earlier state into each step, and integer overflow wraps, which is
@@ -305,7 +305,7 @@ namespace TORRETO.DynamoCore.Instrument
                     }
                     else
                     {
-                        var _unique_Multiple = (DlsAngles.Multiple)(object)this;
+                        var _unique_Multiple = (DlsAngles.Multiple)this;
                         num = 1;
                         num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<FSharpMap<DaemonTypes.DlsAngle, double>>(comp, _unique_Multiple.item) + ((num << 6) + (num >> 2)));
                         return num;
@@ -337,14 +337,14 @@ namespace TORRETO.DynamoCore.Instrument
                         {
                             if (this is DlsAngles.Single)
                             {
-                                var _unique_Single = (DlsAngles.Single)(object)this;
-                                var _unique_Single2 = (DlsAngles.Single)(object)obj;
+                                var _unique_Single = (DlsAngles.Single)this;
+                                var _unique_Single2 = (DlsAngles.Single)obj;
                                 return _unique_Single.item == _unique_Single2.item;
                             }
                             else
                             {
-                                var _unique_Multiple = (DlsAngles.Multiple)(object)this;
-                                var _unique_Multiple2 = (DlsAngles.Multiple)(object)obj;
+                                var _unique_Multiple = (DlsAngles.Multiple)this;
+                                var _unique_Multiple2 = (DlsAngles.Multiple)obj;
                                 return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<FSharpMap<DaemonTypes.DlsAngle, double>>(comp, _unique_Multiple.item, _unique_Multiple2.item);
                             }
                         }
@@ -385,8 +385,8 @@ namespace TORRETO.DynamoCore.Instrument
                         {
                             if (this is DlsAngles.Single)
                             {
-                                var _unique_Single = (DlsAngles.Single)(object)this;
-                                var _unique_Single2 = (DlsAngles.Single)(object)obj;
+                                var _unique_Single = (DlsAngles.Single)this;
+                                var _unique_Single2 = (DlsAngles.Single)obj;
                                 double item = _unique_Single.item;
                                 double item2 = _unique_Single2.item;
                                 // item != item is true only for NaN. Two NaN angles therefore
@@ -401,8 +401,8 @@ namespace TORRETO.DynamoCore.Instrument
                             }
                             else
                             {
-                                var _unique_Multiple = (DlsAngles.Multiple)(object)this;
-                                var _unique_Multiple2 = (DlsAngles.Multiple)(object)obj;
+                                var _unique_Multiple = (DlsAngles.Multiple)this;
+                                var _unique_Multiple2 = (DlsAngles.Multiple)obj;
                                 return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpMap<DaemonTypes.DlsAngle, double>>(_unique_Multiple.item, _unique_Multiple2.item);
                             }
                         }

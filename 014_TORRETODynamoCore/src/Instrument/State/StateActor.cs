@@ -795,7 +795,7 @@ namespace TORRETO.DynamoCore.Instrument.State
                                 if (this is Event.StateChangeEvent)
                                 {
                                     Event.StateChangeEvent x_StateChangeEvent = (Event.StateChangeEvent)this;
-                                    Event.StateChangeEvent y_StateChangeEvent = (Event.StateChangeEvent)(StateActor.PrivatePer.Event)obj;
+                                    Event.StateChangeEvent y_StateChangeEvent = (Event.StateChangeEvent)obj;
                                     FSharpList<M.Change> item = x_StateChangeEvent.item;
                                     FSharpList<M.Change> item2 = y_StateChangeEvent.item;
                                     return item.CompareTo((object)item2, comp);
