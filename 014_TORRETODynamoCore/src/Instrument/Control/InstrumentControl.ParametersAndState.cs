@@ -406,13 +406,13 @@ namespace TORRETO.DynamoCore.Instrument.Control {
             // depends on unchecked arithmetic. In a checked context the sums overflow and throw.
             num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<IActorRef<LockoutStatus>>(comp, recvField) + ((num << 6) + (num >> 2)));
             num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<IActorRef<DaemonControl.ControlMsg>>(comp, mainDaemonField) + ((num << 6) + (num >> 2)));
-            string text = sessionIdField;
+            string sessionId = sessionIdField;
             // A null id contributes 0, so null and an id whose hash is 0 fold the same way.
-            num = -1640531527 + ((text != null ? text.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
-            string text2 = clientIdField;
-            num = -1640531527 + ((text2 != null ? text2.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
-            string text3 = instNameField;
-            num = -1640531527 + ((text3 != null ? text3.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+            num = -1640531527 + ((sessionId != null ? sessionId.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+            string clientId = clientIdField;
+            num = -1640531527 + ((clientId != null ? clientId.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
+            string instName = instNameField;
+            num = -1640531527 + ((instName != null ? instName.GetHashCode() : 0) + ((num << 6) + (num >> 2)));
             num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<IActorRefFactory>(comp, parentField) + ((num << 6) + (num >> 2)));
             return -1640531527 + (lockoutTypeField.GetHashCode(comp) + ((num << 6) + (num >> 2)));
           }
