@@ -699,13 +699,12 @@ namespace TORRETO.DataQuality
         Types.InstrumentModel model = input.instrumentModel;
         switch (model)
         {
-          // NanoStar and NanoStar2/ZetaStar share the jv threshold, even though they sit in
-          // separate cases.
+          // NanoStar uses the DPN threshold and NanoStar2/ZetaStar the NG one.
           case Types.InstrumentModel.NanoStar:
             return input.countRate >= config.countRateHighThresholdDPN;
           case Types.InstrumentModel.NanoStar2:
           case Types.InstrumentModel.ZetaStar:
-            return input.countRate >= config.countRateHighThresholdDPN;
+            return input.countRate >= config.countRateHighThresholdNG;
           case Types.InstrumentModel.WPR1:
           case Types.InstrumentModel.WPR2:
           case Types.InstrumentModel.WPR3:

@@ -80,7 +80,7 @@ namespace TORRETO.Tests.DataQuality
             Configuration.readConfig(Configuration.defaultConfiguration, new[] { "countRateHighThresholdNG = 3000000" }).config;
 
         [Theory]
-        [InlineData(InstrumentModel.NanoStar2, 3.5e6, 1e6, 0, new Violation[0])] // shares the DPN threshold
+        [InlineData(InstrumentModel.NanoStar2, 3.5e6, 1e6, 0, new[] { Violation.CountRateHigh })] // its own NG threshold
         [InlineData(InstrumentModel.NanoStar, 3.5e6, 1e6, 0, new Violation[0])]
         [InlineData(InstrumentModel.Mobius, 4e6, 1e6, 0, new[] { Violation.CountRateHigh })] // inclusive
         [InlineData(InstrumentModel.WPR1, 4.5e6, 1e6, 0, new Violation[0])]
