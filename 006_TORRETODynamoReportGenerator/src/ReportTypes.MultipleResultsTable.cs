@@ -553,7 +553,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 }
                 catch (Exception ex)
                 {
-                    IndexOutOfRangeException indexError = ex as IndexOutOfRangeException;
+                    ArgumentException indexError = ex as ArgumentException;
                     if (indexError != null)
                     {
                         result = "N/A";
@@ -605,7 +605,7 @@ namespace TORRETO.Dynamo.ReportGenerator
                 }
                 catch (Exception ex)
                 {
-                    IndexOutOfRangeException indexError = ex as IndexOutOfRangeException;
+                    ArgumentException indexError = ex as ArgumentException;
                     if (indexError != null)
                     {
                         result = "N/A";

@@ -123,6 +123,15 @@ namespace TORRETO.Tests.ReportGenerator
         }
 
         [Fact]
+        public void MultipleResultsTable_StatOrRangeBeyondTheList_IsNA()
+        {
+            var table = new RT.MultipleResultsTable(Cpp.Private.getResults(new[] { Result(40), Result(60) }), false);
+            Assert.Equal("50.0", table.GetStat("Radius", 1));
+            Assert.Equal("N/A", table.GetStat("Radius", table.NumStats + 1));
+            Assert.Equal("N/A", table.GetReguStat("Radius", 1, 1));
+        }
+
+        [Fact]
         public void DataQualityIssuesInfo_WorstFirst_CutAtLimit()
         {
             Msg.MeasurementResult Issues(params (Msg.MeasurementDataQuality.Types.Severity, string)[] issues)
