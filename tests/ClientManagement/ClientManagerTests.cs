@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Generic = System.Collections.Generic;
 using Akka.Actor;
 using Akka.Configuration;
@@ -21,6 +23,10 @@ using InstrumentActions = TORRETO.DynamoCore.Instrument.Control.InstrumentAction
 using InstrumentControl = TORRETO.DynamoCore.Instrument.Control.InstrumentControl;
 using InstrumentConstants = TORRETO.DynamoCore.Instrument.InstrumentConstants;
 using ManagementMsg = TORRETO.Dynamo.Management.DataManagement.DataManagementActor.ManagementMsg;
+using IDynamoDatabase = TORRETO.TouchPersistence.Persistence.IDynamoDatabase.IDatabase;
+using LiteDbDynamoDatabase = TORRETO.TouchPersistence.Persistence.LiteDb.LiteDbDynamoDatabase;
+using ExperimentD2P = TORRETO.Dynamo.Management.Storage.Protobuffers.Experiment.D2P;
+using StorageTests = TORRETO.Tests.DynamoManagement.DynamoManagementStorageTests;
 
 namespace TORRETO.Tests.ClientManagement
 {
@@ -288,6 +294,37 @@ namespace TORRETO.Tests.ClientManagement
                 r.Item is S.WorkflowStoreResponseMsg.ConductivityState c && c.Item is S.ConductivityState.ConductivityFinished);
             var finished = (S.ConductivityState.ConductivityFinished)((S.WorkflowStoreResponseMsg.ConductivityState)state.Item).Item;
             Assert.Equal(0.25, finished.Item);
+        }
+    }
+
+    /// An experiment file is migrated to the next version when the experiment store loads it.
+    public sealed class ExperimentFileMigrationTests : IDisposable
+    {
+        readonly string dir = Directory.CreateTempSubdirectory("experiment-file-tests").FullName;
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        static IDynamoDatabase Open(string path) => new LiteDbDynamoDatabase.Database(new LiteDbDynamoDatabase.Config(path, false));
+
+        /// A version 1 file (no experiment timestamp) takes the step from version 1 to version 2.
+        [Fact]
+        public void LoadingAVersion1FileRecordsVersion2()
+        {
+            string path = Path.Combine(dir, "exp-1.dyno");
+            using (var db = Open(path))
+                db.ExperimentInfos.UpdateExperimentInfo(ExperimentD2P.makeExperimentInfo(new ExperimentD2P.MakeExperimentInfoProps(
+                    TORRETO.DynamoCore.Common.UserParameters.MeasurementUserParameters.NewCuvettePs(StorageTests.CuvetteParameters),
+                    TORRETO.Dynamo.Management.Storage.Protobuffers.Instrument.D2P.makeInstrumentFromInfo(StorageTests.InstrumentInfo()),
+                    InfoTypes.InstrumentType.Nanostar, "", "", null, 1)), CancellationToken.None).Wait();
+            var experiment = new TORRETO.Dynamo.Management.Storage.Experiments.Experiment(1, "exp-1", 0L, InfoTypes.InstrumentType.Nanostar, TORRETO.DynamoCore.Common.UserParameters.Workflow.Size);
+            var result = ExperimentFileHandlers.handleLoadExperiment(
+                FuncConvert.FromFunc((string _) => FuncConvert.FromFunc((FSharpFunc<CancellationToken, Task<FSharpResult<Unit, Exception>>> task) => task.Invoke(CancellationToken.None).Result)),
+                (FuncConvert.FromAction<S.ClientMsg>(_ => { }), FuncConvert.FromFunc((string name) => Path.Combine(dir, name + ".dyno")), 1, ListModule.OfSeq(new[] { experiment }),
+                    FuncConvert.FromFunc((string name) => Path.Combine(dir, name + ".archive")), FuncConvert.FromFunc<string, IDynamoDatabase>(Open),
+                    typed<ExperimentFileHandlers.ExperimentFileMsg>(Akka.Actor.ActorRefs.Nobody)));
+            Assert.True(result.IsOk, result.IsOk ? "" : result.ErrorValue.ToString());
+            using (var db = Open(path))
+                Assert.Equal(2, db.ExperimentInfos.Crud.GetAll(CancellationToken.None).Result.ResultValue.Single().data.Version);
         }
     }
 }

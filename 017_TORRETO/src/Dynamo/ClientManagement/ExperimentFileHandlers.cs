@@ -489,7 +489,7 @@ namespace TORRETO.Dynamo.ClientManagement {
           currentExpInfo.@operator,
           currentExpInfo.comments,
           FSharpOption<DateTime>.Some(timestamp),
-          4));
+          2));
 
         var updateResult = ExperimentFileDb.updateExperimentInfo(db, currentExpInfoWithId.id, experimentInfo, cancel).Result;
         if (updateResult.IsError) return error(updateResult.ErrorValue);
