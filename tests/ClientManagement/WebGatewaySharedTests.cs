@@ -94,5 +94,22 @@ namespace TORRETO.Tests.ClientManagement
             // A blank cell gives no trait.
             Assert.Equal(2, traits[1].traits.Length);
         }
+
+        /// The numbers of a trait CSV have a decimal point whatever the server's culture.
+        [Fact]
+        public void PlateTraitCsvNumbersReadTheSameInACommaDecimalCulture()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var traits = CsvToTraitTemplate.CsvParsing.parseWellTraitsFromCsvString(S.WellCount.W96, "Well,Concentration (mg/mL)\nA1,1.5\n").Single();
+                Assert.Equal(S.PlateTraitTemplate.Trait.NewConcentrationTrait(1.5), traits.traits.Single());
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -94,9 +94,9 @@ namespace TORRETO.FablePoc.WebGateway
             /// Attempt to parse a double, given various inputs.
             internal static FSharpOption<double> tryParseDouble(string value)
             {
-                // double.TryParse uses the current culture, so the decimal separator accepted
-                // depends on the machine's settings.
-                if (double.TryParse(value, out var x))
+                // The invariant culture reads the decimal point whatever the machine's settings, as
+                // the template CSV is written.
+                if (double.TryParse(value, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out var x))
                 {
                     return FSharpOption<double>.Some(x);
                 }
