@@ -33,7 +33,7 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
             public static ProtocolBuffers.Plate.WellSealant makeWellSealant(WellSealant wellSealing)
             {
                 // Matches on the union tag, so any case other than SealingTape and Oil is stored
-                // as WsNone.
+                // as NoSealant.
                 return wellSealing.Tag switch
                 {
                     1 => ProtocolBuffers.Plate.WellSealant.SealingTape,

@@ -136,11 +136,11 @@ namespace TORRETO.Dynamo.Management.Storage.Protobuffers
                 // Repeats the WavelengthClass already set in the initializer; both calls read only
                 // instrumentType, so they give the same value.
                 p.WavelengthClass = Parameters.D2P.makeWavelengthClass(Instrument.Common.instrumentTypeToWavelengthClass(instrumentType));
-                // Any count other than 96 or 384 is stored as 24 wells.
+                // Any count other than 96 or 384 is stored as 1536 wells.
                 p.NumberOfWells = userParams.wellCount.IsW96 ? Proto.Plate.WellCount._96
                                 : userParams.wellCount.IsW384 ? Proto.Plate.WellCount._384
                                 : Proto.Plate.WellCount._1536;
-                // Any sealing other than foil or UV is stored as no sealant.
+                // Any sealing other than sealing tape or oil is stored as no sealant.
                 p.WellSealing = userParams.wellSealing.IsSealingTape ? Proto.Plate.WellSealant.SealingTape
                               : userParams.wellSealing.IsOil ? Proto.Plate.WellSealant.Oil
                               : Proto.Plate.WellSealant.NoSealant;
