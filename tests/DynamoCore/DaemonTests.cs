@@ -41,6 +41,29 @@ namespace TORRETO.Tests.DynamoCore
         }
 
         [Fact]
+        public void AdminCommandIsSentWithControlTakenAndAdvancedModeSetThenControlGivenBack()
+        {
+            var lines = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            using var daemon = new FakeDaemon(line =>
+            {
+                lines.Enqueue(line);
+                return line == "help" ? "ResetCounters 2 resets the counters" : "Success=1";
+            });
+            using var system = ActorSystem.Create("daemon-control-admin");
+            var (states, _) = Collector.Start(system);
+            var (resultsRef, results) = Collector.Start(system);
+            var control = DaemonControl.start(system, new EndPoint.HostPort("127.0.0.1", daemon.Port), "tests", new TypedActorRef<Common.ConnectionState>(states));
+
+            control.Tell(DaemonControl.ControlMsg.NewCommand(Common.CommandMsg.Make("ResetCounters", new TypedActorRef<Common.CommandResult>(resultsRef), null, null)), ActorRefs.NoSender);
+
+            Assert.Equal(new Common.CommandResult("ResetCounters", Common.CommandOutcome.NewCommandSuccess("Success=1")), results.Take(wait));
+            var deadline = DateTime.UtcNow + wait;
+            while (!lines.Contains("control 0") && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(50);
+            var sent = lines.SkipWhile(line => line != "help").Select(line => line.Split(' ')[0] == "setAdvancedMode" ? "setAdvancedMode" : line).ToArray();
+            Assert.Equal(new[] { "help", "control 1", "setAdvancedMode", "ResetCounters", "control 0" }, sent);
+        }
+
+        [Fact]
         public void CommandQueueSendsOneCommandAtATimeInOrder()
         {
             using var system = ActorSystem.Create("command-queue");

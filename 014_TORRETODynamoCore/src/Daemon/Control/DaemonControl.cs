@@ -228,7 +228,7 @@ namespace TORRETO.DynamoCore.Daemon.Control
     /// <summary>
     /// Create a daemon control actor. On start it asks the daemon for its list of
     /// commands and their access levels; afterwards every command is forwarded to
-    /// the command queue, preceded by taking control or enabling advanced mode when
+    /// the command queue, preceded by taking control (and enabling advanced mode) when
     /// the command requires it.
     /// </summary>
     public static IActorRef<ControlMsg> start(IActorRefFactory parent, EndPoint endpoint, string clientId,
@@ -361,15 +361,16 @@ namespace TORRETO.DynamoCore.Daemon.Control
         }
         else if (access != null && access.Value.IsNeedAdmin)
         {
-          // Sends advanced mode, the command, then release-control. The release follows even
-          // though control was never requested here. If the command takes control, control is
-          // taken again after the release, so the daemon ends up holding it.
-          sending = Then<Unit, Unit>(sendCmd(commandQueue, setAdmin), adminSet =>
-            Then<Unit, Unit>(sendCmd(commandQueue, cmd), cmdSent =>
-              Then<Unit, Unit>(sendCmd(commandQueue, releaseControl), released =>
-                cmd.instrumentLocked
-                  ? Then<Unit, Unit>(sendCmd(commandQueue, takeControl), controlTaken => done())
-                  : WAkka.Simple.actor.Zero<SimpleExtra>())));
+          // Sends take-control, advanced mode, the command, then release-control. If the command
+          // takes control, control is taken again after the release, so the daemon ends up
+          // holding it.
+          sending = Then<Unit, Unit>(sendCmd(commandQueue, takeControl), controlTaken =>
+            Then<Unit, Unit>(sendCmd(commandQueue, setAdmin), adminSet =>
+              Then<Unit, Unit>(sendCmd(commandQueue, cmd), cmdSent =>
+                Then<Unit, Unit>(sendCmd(commandQueue, releaseControl), released =>
+                  cmd.instrumentLocked
+                    ? Then<Unit, Unit>(sendCmd(commandQueue, takeControl), controlRetaken => done())
+                    : WAkka.Simple.actor.Zero<SimpleExtra>()))));
         }
         else
         {
