@@ -8,6 +8,7 @@ using TORRETO.DynamoCore.Daemon.Streaming;
 using TORRETO.FsUtilities;
 using Xunit;
 using Types = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using StreamerTypes = TORRETO.DynamoCore.Daemon.Streaming.Types;
 using static Akkling.ActorRefs;
 
 namespace TORRETO.Tests.DynamoCore
@@ -114,6 +115,27 @@ namespace TORRETO.Tests.DynamoCore
             Assert.Equal(DaemonTypes.DaemonType.Dls, first.daemon);
             Assert.Equal(new Slices.Slice(1.5, 4UL, Slices.SlicePayload.NewData(new Slices.DataSlice(new[] { 1.0, 2.0, 3.0 }))), first.slice);
             Assert.Equal(new Slices.Slice(2.5, 0UL, Slices.SlicePayload.NewData(new Slices.DataSlice(new[] { 7.0 }))), second.slice);
+        }
+
+        [Fact]
+        public void DataStreamerPassesAPauseOnToItsMonitorAndEndsOnStop()
+        {
+            // One slice, then nothing: without a pause the monitor gives up on the stream after 5 s.
+            using var daemon = new FakeDataDaemon(slice(1.5, 0UL, 1.0));
+            using var system = ActorSystem.Create("data-streamer-commands");
+            var (statesRef, states) = Collector.Start(system);
+            var (dataRef, _) = Collector.Start(system);
+            var streamer = DataStreamer.start(DaemonTypes.DaemonType.Dls, system, new EndPoint.HostPort("127.0.0.1", daemon.Port), 10.0, true,
+                new TypedActorRef<ConnectionState.avn>(statesRef), new TypedActorRef<DataStreamer.DataMsg>(dataRef));
+            while (!(states.Take(wait) is ConnectionState.avn state && state.IsConnected)) { }
+
+            streamer.Tell(StreamerTypes.DataStreamerCommand.NewPauseTimeoutMonitoring(StreamerTypes.TimeoutMonitoringPauseMsg.NewPauseMonitoring(30.0)), ActorRefs.NoSender);
+
+            Assert.False(states.TryTake(out var after, TimeSpan.FromSeconds(7)), $"the stream was given up: {after}");
+            var inbox = Inbox.Create(system);
+            inbox.Watch(streamer.Underlying);
+            streamer.Tell(StreamerTypes.DataStreamerCommand.Stop, ActorRefs.NoSender);
+            Assert.IsType<Terminated>(inbox.Receive(wait));
         }
 
         private static byte[] frame(double time, uint kind, byte[] payload) =>

@@ -91,9 +91,14 @@ public static class DataStreamer
             ctx.Receive(),
             FuncConvert.FromFunc<Types.DataStreamerCommand, Effect<Types.DataStreamerCommand>>(msg =>
             {
-                // Every command is received and ignored; recursing returns the same behaviour so
-                // the actor keeps running and never stops on its own.
-                return processData(ctx, conn);
+                // A pause (or resume) goes on to the connection monitor and the actor keeps
+                // running; Stop ends the actor, and its children with it.
+                if (msg is Types.DataStreamerCommand.PauseTimeoutMonitoring pause)
+                {
+                    conn.Tell(pause.Item, ctx.Self.Underlying);
+                    return processData(ctx, conn);
+                }
+                return ActorEffect<Types.DataStreamerCommand>.Stop;
             }));
 
     internal static IActorRef<Types.DataStreamerCommand> start(DaemonTypes.DaemonType daemonType, IActorRefFactory parent, EndPoint endpoint, double dataRate, bool monitorTimeout, IActorRef<ConnectionState.avn> connStateRecv, IActorRef<DataMsg> dataRecv)
