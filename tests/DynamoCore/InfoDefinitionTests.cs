@@ -162,6 +162,18 @@ namespace TORRETO.Tests.DynamoCore
         }
 
         [Fact]
+        public void ColdRoomKeepsTheMinimumTemperatureWithoutN2AtAnyN2Pressure()
+        {
+            DefUtils.InternalStateElements.ITemperatureStateElements<ZetaStarDef.InternalStateNeon> state = ZetaStarDef.InternalStateNeon.Default;
+            state = state.UpdateTempInfo(new DaemonTypes.TempCtrlInfo(25.0, 1.0, -10.0, 90.0, 0.1));
+            state = state.UpdateN2Pressure(35.0);
+            // N2 above its limit (20) outside the cold room: the lower minimum of the control info.
+            Assert.Equal(-10.0, DefUtils.Triggers.getMinTemp((ZetaStarDef.InternalStateNeon)state));
+            state = state.UpdateColdRoom(true);
+            Assert.Equal(20.0, DefUtils.Triggers.getMinTemp((ZetaStarDef.InternalStateNeon)state));
+        }
+
+        [Fact]
         public void AFailingDaemonReadFailsTheTriggerInsteadOfUpdatingTheState()
         {
             using var daemon = new Daemon("info-trigger-error", new Dictionary<string, string>(), _ => null);

@@ -122,7 +122,7 @@ namespace TORRETO.DynamoCore.Instrument.Info
             /// </summary>
             internal static double getMinTemp<State>(State state) where State : InternalStateElements.ITemperatureStateElements<State>
             {
-                return (state.ColdRoom || !(state.N2Pressure > state.N2PressureLimit)) && !state.ColdRoom ? state.MinTemperatureWithoutN2 : state.TempInfo.minTemp;
+                return state.ColdRoom || !(state.N2Pressure > state.N2PressureLimit) ? state.MinTemperatureWithoutN2 : state.TempInfo.minTemp;
             }
 
             /// <summary>
