@@ -8,6 +8,7 @@ using TORRETO.DynamoCore.Daemon.Streaming;
 using TORRETO.FsUtilities;
 using Xunit;
 using Types = TORRETO.DynamoCore.Daemon.DaemonActions.Types;
+using StreamerTypes = TORRETO.DynamoCore.Daemon.Streaming.Types;
 using static Akkling.ActorRefs;
 
 namespace TORRETO.Tests.DynamoCore
@@ -38,6 +39,29 @@ namespace TORRETO.Tests.DynamoCore
 
             var result = Assert.IsType<Types.ActionResult<Actions.Common.InstrumentInfo>.Success>(results.Take(wait));
             Assert.Equal(new Actions.Common.InstrumentInfo(3, 10.0, 1234, null, 24, null, "Test model"), result.Item);
+        }
+
+        [Fact]
+        public void AdminCommandIsSentWithControlTakenAndAdvancedModeSetThenControlGivenBack()
+        {
+            var lines = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            using var daemon = new FakeDaemon(line =>
+            {
+                lines.Enqueue(line);
+                return line == "help" ? "ResetCounters 2 resets the counters" : "Success=1";
+            });
+            using var system = ActorSystem.Create("daemon-control-admin");
+            var (states, _) = Collector.Start(system);
+            var (resultsRef, results) = Collector.Start(system);
+            var control = DaemonControl.start(system, new EndPoint.HostPort("127.0.0.1", daemon.Port), "tests", new TypedActorRef<Common.ConnectionState>(states));
+
+            control.Tell(DaemonControl.ControlMsg.NewCommand(Common.CommandMsg.Make("ResetCounters", new TypedActorRef<Common.CommandResult>(resultsRef), null, null)), ActorRefs.NoSender);
+
+            Assert.Equal(new Common.CommandResult("ResetCounters", Common.CommandOutcome.NewCommandSuccess("Success=1")), results.Take(wait));
+            var deadline = DateTime.UtcNow + wait;
+            while (!lines.Contains("control 0") && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(50);
+            var sent = lines.SkipWhile(line => line != "help").Select(line => line.Split(' ')[0] == "setAdvancedMode" ? "setAdvancedMode" : line).ToArray();
+            Assert.Equal(new[] { "help", "control 1", "setAdvancedMode", "ResetCounters", "control 0" }, sent);
         }
 
         [Fact]
@@ -91,6 +115,27 @@ namespace TORRETO.Tests.DynamoCore
             Assert.Equal(DaemonTypes.DaemonType.Dls, first.daemon);
             Assert.Equal(new Slices.Slice(1.5, 4UL, Slices.SlicePayload.NewData(new Slices.DataSlice(new[] { 1.0, 2.0, 3.0 }))), first.slice);
             Assert.Equal(new Slices.Slice(2.5, 0UL, Slices.SlicePayload.NewData(new Slices.DataSlice(new[] { 7.0 }))), second.slice);
+        }
+
+        [Fact]
+        public void DataStreamerPassesAPauseOnToItsMonitorAndEndsOnStop()
+        {
+            // One slice, then nothing: without a pause the monitor gives up on the stream after 5 s.
+            using var daemon = new FakeDataDaemon(slice(1.5, 0UL, 1.0));
+            using var system = ActorSystem.Create("data-streamer-commands");
+            var (statesRef, states) = Collector.Start(system);
+            var (dataRef, _) = Collector.Start(system);
+            var streamer = DataStreamer.start(DaemonTypes.DaemonType.Dls, system, new EndPoint.HostPort("127.0.0.1", daemon.Port), 10.0, true,
+                new TypedActorRef<ConnectionState.avn>(statesRef), new TypedActorRef<DataStreamer.DataMsg>(dataRef));
+            while (!(states.Take(wait) is ConnectionState.avn state && state.IsConnected)) { }
+
+            streamer.Tell(StreamerTypes.DataStreamerCommand.NewPauseTimeoutMonitoring(StreamerTypes.TimeoutMonitoringPauseMsg.NewPauseMonitoring(30.0)), ActorRefs.NoSender);
+
+            Assert.False(states.TryTake(out var after, TimeSpan.FromSeconds(7)), $"the stream was given up: {after}");
+            var inbox = Inbox.Create(system);
+            inbox.Watch(streamer.Underlying);
+            streamer.Tell(StreamerTypes.DataStreamerCommand.Stop, ActorRefs.NoSender);
+            Assert.IsType<Terminated>(inbox.Receive(wait));
         }
 
         private static byte[] frame(double time, uint kind, byte[] payload) =>
