@@ -5,6 +5,7 @@ using Microsoft.FSharp.Core;
 using TORRETO.DynamoCore.Collection;
 using TORRETO.DynamoCore.Common;
 using TORRETO.DynamoCore.Instrument;
+using TORRETO.DynamoCore.Instrument.State;
 using Xunit;
 
 namespace TORRETO.Tests.Collection
@@ -109,6 +110,29 @@ namespace TORRETO.Tests.Collection
             var measurement = Assert.Single(msgs.OfType<MeasurementTypes.CollectionMsg.GotMeasurement>()).Item;
             Assert.NotNull(measurement.els);
             Assert.True(inst.Log.Has("MeasureConductivity") && inst.Log.Has("ElsStartMeasurement"));
+        }
+
+        /// <summary>
+        /// When auto attenuation reports Failed while a DLS/ELS collection runs, the failure is
+        /// handled: the attenuation is set to 100 before the integration is restarted.
+        /// </summary>
+        [Fact]
+        public void Failed_auto_attenuation_in_a_dls_els_collection_sets_the_attenuation_to_100()
+        {
+            using var inst = new FakeInstrument("dls-els-aa-failed");
+            inst.Hold = true;
+            var (recv, _) = Inbox.Start<MeasurementTypes.CollectionMsg>(inst.System);
+            var els = new UserParameters.ElsParameters(UserParameters.ZetaPotentialModel.Smoluchowski, 0.01, false, 50.0, 10.0, 4.0, false, 0.05, 0.5,
+                UserParameters.ElsAdaptiveFieldStrength.Medium, 10.0, 9.0);
+
+            MeasurementWorkflow.start(inst.System, Parameters(inst, TORRETO.DynamoCore.Calculation.CalculationActor.start(inst.System), FSharpOption<UserParameters.ElsParameters>.Some(els)), recv);
+            var deadline = DateTime.UtcNow + Wait;
+            while (!inst.Log.Has("RestartIntegration") && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(50);
+            inst.Change(() => { inst.AttLevel = 40.0; inst.AutoAtt = Messages.AutoAttenuationState.Failed; });
+
+            deadline = DateTime.UtcNow + TimeSpan.FromSeconds(10);
+            while (inst.AttLevel != 100.0 && DateTime.UtcNow < deadline) System.Threading.Thread.Sleep(50);
+            Assert.Equal(100.0, inst.AttLevel);
         }
     }
 }

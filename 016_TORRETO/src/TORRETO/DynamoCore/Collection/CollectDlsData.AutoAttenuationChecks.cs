@@ -56,9 +56,9 @@ namespace TORRETO.DynamoCore.Collection
 
             /// <summary>
             /// Maps the attenuation state to Ok(running), Ok(false) after a handled DLS/ELS
-            /// failure, or an error.
+            /// failure (once the level is set to 100.0), or an error.
             /// </summary>
-            internal static FSharpResult<bool, WorkflowErrorType> bag<a>(
+            internal static ActionBase<FSharpResult<bool, WorkflowErrorType>, SimpleExtra> bag<a>(
                 Context<a> ctx,
                 InstrumentActions.IAttenuationActions attenuator,
                 bool isDlsEls,
@@ -93,28 +93,29 @@ namespace TORRETO.DynamoCore.Collection
                 // attenuation again.
                 if (autoAttenFailure && isDlsEls)
                 {
-                    // The action built here is discarded, so the level change takes effect only if
-                    // persistResult acts when it is called, not when it is bound.
-                    _ = persistResult(ctx, ActionsCommon.Private.runAction(
+                    // The level is set when the caller runs the returned action; an error setting it
+                    // is passed on instead of Ok(false).
+                    var setLevel = ActionsCommon.Private.runAction(
                         "set attenuation level",
                         attenuator.SetLevel(100.0),
-                        FuncConvert.FromFunc<double, FSharpResult<double, WorkflowErrorType>>(FSharpResult<double, WorkflowErrorType>.NewOk)));
+                        FuncConvert.FromFunc<double, FSharpResult<double, WorkflowErrorType>>(FSharpResult<double, WorkflowErrorType>.NewOk));
                     setAaFailed.Invoke(true);
-                    return FSharpResult<bool, WorkflowErrorType>.NewOk(false);
+                    return mapResult(FuncConvert.FromFunc<FSharpResult<double, WorkflowErrorType>, FSharpResult<bool, WorkflowErrorType>>(set =>
+                        set.IsError ? FSharpResult<bool, WorkflowErrorType>.NewError(set.ErrorValue) : FSharpResult<bool, WorkflowErrorType>.NewOk(false)), setLevel);
                 }
                 else if (autoAttenFailure)
                 {
                     setAaFailed.Invoke(true);
                     // On other paths a failure becomes a workflow error after the flag is set.
-                    return FSharpResult<bool, WorkflowErrorType>.NewError(WorkflowErrorType.AutoAttenuationFailedError);
+                    return S.actor.Return<FSharpResult<bool, WorkflowErrorType>, SimpleExtra>(FSharpResult<bool, WorkflowErrorType>.NewError(WorkflowErrorType.AutoAttenuationFailedError));
                 }
                 else
                 {
-                    return FSharpResult<bool, WorkflowErrorType>.NewOk(autoAttenRunning);
+                    return S.actor.Return<FSharpResult<bool, WorkflowErrorType>, SimpleExtra>(FSharpResult<bool, WorkflowErrorType>.NewOk(autoAttenRunning));
                 }
             }
 
-            internal static FSharpResult<bool, WorkflowErrorType> getAA<a>(
+            internal static ActionBase<FSharpResult<bool, WorkflowErrorType>, SimpleExtra> getAA<a>(
                 Context<a> ctx,
                 InstrumentActions.IAttenuationActions attenuator,
                 StateActor.StateUpdate update,
@@ -126,7 +127,7 @@ namespace TORRETO.DynamoCore.Collection
                 var attenuation = Result.requireSome(WorkflowErrorType.NewStateMissingError("attenuator"), getAttenuationState.Invoke(update.state));
                 if (attenuation.IsError)
                 {
-                    return FSharpResult<bool, WorkflowErrorType>.NewError(attenuation.ErrorValue);
+                    return S.actor.Return<FSharpResult<bool, WorkflowErrorType>, SimpleExtra>(FSharpResult<bool, WorkflowErrorType>.NewError(attenuation.ErrorValue));
                 }
                 return bag(ctx, attenuator, isDlsEls, setAaFailed, attenuation.ResultValue);
             }
@@ -250,8 +251,7 @@ namespace TORRETO.DynamoCore.Collection
                 });
                 return bindBase(
                     new wd<wfResult>(ps, aaFailed, setAAFailed),
-                    persistResult(ps.ctx, S.actor.Return<FSharpResult<bool, WorkflowErrorType>, SimpleExtra>(
-                        getAA(ps.ctx, ps.attenuator, ps.update, ps.parameters.isDlsEls, setAAFailed))));
+                    persistResult(ps.ctx, getAA(ps.ctx, ps.attenuator, ps.update, ps.parameters.isDlsEls, setAAFailed)));
             }
 
             internal static ActionBase<CollectAcqsRes, SimpleExtra> bak<b>(b state) =>

@@ -318,8 +318,8 @@ this._obj = obj; } } }
               StateActor.StateUpdate msg) {
               // getAA reports whether auto-attenuation is still settling; an error ends the wait
               // at once and is passed back to the caller.
-              FSharpResult<bool, WorkflowTypes.WorkflowErrorType> aaResult =
-                        CollectDlsData.Private.getAA(this.ctx, this.attenuator, msg, this.isDlsEls, this.setAaFailed); if (aaResult.IsError) {
+              return bindBase(FuncConvert.FromFunc<FSharpResult<bool, WorkflowTypes.WorkflowErrorType>, ActionBase<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, SimpleExtra>>(aaResult => {
+                        if (aaResult.IsError) {
                         WorkflowTypes.WorkflowErrorType e = aaResult.ErrorValue;
                         return WAkka.Simple.actor.Return<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, SimpleExtra>(FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>.NewError(e)); }
                    bool waitMore = aaResult.ResultValue;
@@ -329,7 +329,8 @@ this._obj = obj; } } }
                    if (!waitMore) {
                      CollectDlsData.Private.log.Debug("Done waiting for auto-attenuation");
                      return WAkka.Simple.actor.Return<FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>, SimpleExtra>(FSharpResult<Unit, WorkflowTypes.WorkflowErrorType>.NewOk(null)); }
-                   return CollectDlsData.Private.bah(this.ctx, this.attenuator, this.isDlsEls, this.setAaFailed, null); }
+                   return CollectDlsData.Private.bah(this.ctx, this.attenuator, this.isDlsEls, this.setAaFailed, null); }),
+                   CollectDlsData.Private.getAA(this.ctx, this.attenuator, msg, this.isDlsEls, this.setAaFailed)); }
 
           }
 
