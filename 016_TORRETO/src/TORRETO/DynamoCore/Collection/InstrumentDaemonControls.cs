@@ -20,11 +20,12 @@ namespace TORRETO.DynamoCore.Collection
     public static class InstrumentDaemonControls
     {
         /// <summary>
-        /// While a daemon call is in progress, any message that arrives is discarded rather than
-        /// handled, including a SendTimeout, Terminated or stop request.
+        /// While a daemon call is in progress, a Terminated or stop request is kept for the loop to
+        /// handle once the call is done; any other message, a SendTimeout included, is discarded.
         /// </summary>
-        private static readonly FSharpFunc<object, RunActions.MessageAction> ignoreAllMessages =
-            FSharpFunc<object, RunActions.MessageAction>.FromConverter(_ => RunActions.MessageAction.Ignore);
+        private static readonly FSharpFunc<object, RunActions.MessageAction> stashEndRequests =
+            FSharpFunc<object, RunActions.MessageAction>.FromConverter(msg =>
+                msg is Terminated || msg is PauseDataStreamTimeoutMonitoringMsg ? RunActions.MessageAction.NewStash(true) : RunActions.MessageAction.Ignore);
 
         private static readonly FSharpFunc<Unit, CommonActions.ActionBase<Unit, SimpleExtra>> finish =
             FSharpFunc<Unit, CommonActions.ActionBase<Unit, SimpleExtra>>.FromConverter(_ => WAkka.Simple.actor.Return<Unit, SimpleExtra>(null));
@@ -34,7 +35,7 @@ namespace TORRETO.DynamoCore.Collection
             // Replies to the pause request are ignored, and the helper does not wait on them
             // before returning to its loop.
             return CommonActions.ignoreResult<Types.ActionResult<string>, SimpleExtra>(
-                RunActions.runActions<string>(ignoreAllMessages, daemonsAction.PauseDataStreamTimeoutMonitoring(msg)));
+                RunActions.runActions<string>(stashEndRequests, daemonsAction.PauseDataStreamTimeoutMonitoring(msg)));
         }
 
         /// <summary>
