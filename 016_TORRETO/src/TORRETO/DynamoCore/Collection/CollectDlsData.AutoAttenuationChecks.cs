@@ -98,10 +98,9 @@ namespace TORRETO.DynamoCore.Collection
                     var setLevel = ActionsCommon.Private.runAction(
                         "set attenuation level",
                         attenuator.SetLevel(100.0),
-                        FuncConvert.FromFunc<double, FSharpResult<double, WorkflowErrorType>>(FSharpResult<double, WorkflowErrorType>.NewOk));
+                        FuncConvert.FromFunc<double, FSharpResult<bool, WorkflowErrorType>>(_ => FSharpResult<bool, WorkflowErrorType>.NewOk(false)));
                     setAaFailed.Invoke(true);
-                    return mapResult(FuncConvert.FromFunc<FSharpResult<double, WorkflowErrorType>, FSharpResult<bool, WorkflowErrorType>>(set =>
-                        set.IsError ? FSharpResult<bool, WorkflowErrorType>.NewError(set.ErrorValue) : FSharpResult<bool, WorkflowErrorType>.NewOk(false)), setLevel);
+                    return setLevel;
                 }
                 else if (autoAttenFailure)
                 {
